@@ -77,8 +77,8 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E043A
 			public static int label_hole_par = 2131625018;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int recycler_view = 2131625467;
+			// aapt resource value: 0x7F0E05FD
+			public static int recycler_view = 2131625469;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

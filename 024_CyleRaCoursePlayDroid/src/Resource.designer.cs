@@ -475,191 +475,191 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E048B
 			public static int map_view = 2131625099;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int middle_action = 2131625129;
+			// aapt resource value: 0x7F0E04AB
+			public static int middle_action = 2131625131;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int month_name_view = 2131625150;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int name_input = 2131625161;
+			// aapt resource value: 0x7F0E04C0
+			public static int month_name_view = 2131625152;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int name_view = 2131625163;
+			public static int name_input = 2131625163;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int nearby_card_image = 2131625168;
+			// aapt resource value: 0x7F0E04CD
+			public static int name_view = 2131625165;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int nearby_card_image_shadow = 2131625169;
+			// aapt resource value: 0x7F0E04D2
+			public static int nearby_card_image = 2131625170;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int nextBtn = 2131625179;
+			// aapt resource value: 0x7F0E04D3
+			public static int nearby_card_image_shadow = 2131625171;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int next_image = 2131625180;
+			// aapt resource value: 0x7F0E04DD
+			public static int nextBtn = 2131625181;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int order_header_icon = 2131625205;
-			
-			// aapt resource value: 0x7F0E04F6
-			public static int order_header_text = 2131625206;
+			// aapt resource value: 0x7F0E04DE
+			public static int next_image = 2131625182;
 			
 			// aapt resource value: 0x7F0E04F7
-			public static int order_header_text_status = 2131625207;
+			public static int order_header_icon = 2131625207;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int orders_caption_status_layout = 2131625210;
+			// aapt resource value: 0x7F0E04F8
+			public static int order_header_text = 2131625208;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int oval_id = 2131625214;
+			// aapt resource value: 0x7F0E04F9
+			public static int order_header_text_status = 2131625209;
+			
+			// aapt resource value: 0x7F0E04FC
+			public static int orders_caption_status_layout = 2131625212;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int overflow_action = 2131625216;
+			public static int oval_id = 2131625216;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int parLabel = 2131625223;
-			
-			// aapt resource value: 0x7F0E0508
-			public static int parNumber = 2131625224;
+			// aapt resource value: 0x7F0E0502
+			public static int overflow_action = 2131625218;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int parTxt = 2131625225;
+			public static int parLabel = 2131625225;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int penaltiesNp = 2131625279;
+			// aapt resource value: 0x7F0E050A
+			public static int parNumber = 2131625226;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int phone = 2131625286;
+			// aapt resource value: 0x7F0E050B
+			public static int parTxt = 2131625227;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int playerName = 2131625309;
+			// aapt resource value: 0x7F0E0541
+			public static int penaltiesNp = 2131625281;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int player_list = 2131625313;
+			// aapt resource value: 0x7F0E0548
+			public static int phone = 2131625288;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int plus_handicap_radio = 2131625320;
+			// aapt resource value: 0x7F0E055F
+			public static int playerName = 2131625311;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int plus_handicap_symbol = 2131625321;
+			// aapt resource value: 0x7F0E0563
+			public static int player_list = 2131625315;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int plus_handicap_title = 2131625322;
+			public static int plus_handicap_radio = 2131625322;
 			
-			// aapt resource value: 0x7F0E05A8
-			public static int progressBar = 2131625384;
+			// aapt resource value: 0x7F0E056B
+			public static int plus_handicap_symbol = 2131625323;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int puttsNp = 2131625420;
+			// aapt resource value: 0x7F0E056C
+			public static int plus_handicap_title = 2131625324;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerView = 2131625462;
+			// aapt resource value: 0x7F0E05AA
+			public static int progressBar = 2131625386;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int recycler_view = 2131625467;
+			// aapt resource value: 0x7F0E05CE
+			public static int puttsNp = 2131625422;
+			
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview = 2131625469;
+			public static int recycler_view = 2131625469;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int resumeRoundBtn = 2131625494;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int save = 2131625543;
+			// aapt resource value: 0x7F0E0618
+			public static int resumeRoundBtn = 2131625496;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int saveBtn = 2131625544;
+			// aapt resource value: 0x7F0E0649
+			public static int save = 2131625545;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int scoreDecoration = 2131625549;
+			// aapt resource value: 0x7F0E064A
+			public static int saveBtn = 2131625546;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int scoreNp = 2131625550;
+			// aapt resource value: 0x7F0E064F
+			public static int scoreDecoration = 2131625551;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int score_view = 2131625554;
+			// aapt resource value: 0x7F0E0650
+			public static int scoreNp = 2131625552;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int scoring_type_view = 2131625568;
+			// aapt resource value: 0x7F0E0654
+			public static int score_view = 2131625556;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int searchCoursesBtn = 2131625571;
+			// aapt resource value: 0x7F0E0662
+			public static int scoring_type_view = 2131625570;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int select = 2131625589;
+			// aapt resource value: 0x7F0E0665
+			public static int searchCoursesBtn = 2131625573;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int select_golfers = 2131625590;
+			// aapt resource value: 0x7F0E0677
+			public static int select = 2131625591;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int slider = 2131625625;
+			// aapt resource value: 0x7F0E0678
+			public static int select_golfers = 2131625592;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int startRoundBtn = 2131625662;
+			// aapt resource value: 0x7F0E069B
+			public static int slider = 2131625627;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int start_action = 2131625663;
+			// aapt resource value: 0x7F0E06C0
+			public static int startRoundBtn = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int start_view = 2131625665;
+			public static int start_action = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int static_information_view_container = 2131625673;
+			// aapt resource value: 0x7F0E06C3
+			public static int start_view = 2131625667;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subTitle = 2131625679;
+			// aapt resource value: 0x7F0E06CB
+			public static int static_information_view_container = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtext_bottom = 2131625683;
+			// aapt resource value: 0x7F0E06D1
+			public static int subTitle = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int subtext_end = 2131625684;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtext_bottom = 2131625685;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int swipe_refresh = 2131625704;
+			// aapt resource value: 0x7F0E06D6
+			public static int subtext_end = 2131625686;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int swiperefresh = 2131625706;
+			public static int swipe_refresh = 2131625706;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int time_header_text = 2131625767;
+			// aapt resource value: 0x7F0E06EC
+			public static int swiperefresh = 2131625708;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
+			// aapt resource value: 0x7F0E0729
+			public static int time_header_text = 2131625769;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int title_view = 2131625778;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int to_par_view = 2131625783;
+			// aapt resource value: 0x7F0E0734
+			public static int title_view = 2131625780;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar = 2131625792;
+			// aapt resource value: 0x7F0E0739
+			public static int to_par_view = 2131625785;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int tripleTxt = 2131625821;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int value = 2131625918;
+			// aapt resource value: 0x7F0E075F
+			public static int tripleTxt = 2131625823;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int value_view = 2131625922;
+			// aapt resource value: 0x7F0E07C0
+			public static int value = 2131625920;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int view_switcher = 2131625938;
-			
-			// aapt resource value: 0x7F0E07D3
-			public static int view_tester23 = 2131625939;
+			// aapt resource value: 0x7F0E07C4
+			public static int value_view = 2131625924;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int viewpager = 2131625940;
+			public static int view_switcher = 2131625940;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int worstTxt = 2131625965;
+			// aapt resource value: 0x7F0E07D5
+			public static int view_tester23 = 2131625941;
+			
+			// aapt resource value: 0x7F0E07D6
+			public static int viewpager = 2131625942;
+			
+			// aapt resource value: 0x7F0E07EF
+			public static int worstTxt = 2131625967;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

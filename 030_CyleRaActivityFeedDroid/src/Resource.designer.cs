@@ -75,35 +75,35 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0483
 			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int overflowMenu = 2131625215;
+			// aapt resource value: 0x7F0E0501
+			public static int overflowMenu = 2131625217;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerView = 2131625462;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int static_information_view_container = 2131625673;
+			// aapt resource value: 0x7F0E06CB
+			public static int static_information_view_container = 2131625675;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipeRefresh = 2131625701;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textCircleView = 2131625741;
+			// aapt resource value: 0x7F0E070F
+			public static int textCircleView = 2131625743;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int textLabel = 2131625742;
+			// aapt resource value: 0x7F0E0710
+			public static int textLabel = 2131625744;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int titleLabel = 2131625771;
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int viewSwitcher = 2131625935;
+			// aapt resource value: 0x7F0E07D1
+			public static int viewSwitcher = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -715,455 +715,455 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E048B
 			public static int map_view = 2131625099;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int modifyReservationNumberOfPlayersGroup = 2131625130;
+			// aapt resource value: 0x7F0E04AC
+			public static int modifyReservationNumberOfPlayersGroup = 2131625132;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int moreInfoAction = 2131625151;
+			// aapt resource value: 0x7F0E04C1
+			public static int moreInfoAction = 2131625153;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int name = 2131625155;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int one_golfer_option = 2131625193;
+			// aapt resource value: 0x7F0E04EB
+			public static int one_golfer_option = 2131625195;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int optin_switch = 2131625198;
+			// aapt resource value: 0x7F0E04F0
+			public static int optin_switch = 2131625200;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int optin_title = 2131625199;
+			// aapt resource value: 0x7F0E04F1
+			public static int optin_title = 2131625201;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int password = 2131625232;
-			
-			// aapt resource value: 0x7F0E0517
-			public static int payCheckInBtn = 2131625239;
+			// aapt resource value: 0x7F0E0512
+			public static int password = 2131625234;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int pay_image = 2131625241;
+			public static int payCheckInBtn = 2131625241;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int payment = 2131625242;
+			// aapt resource value: 0x7F0E051B
+			public static int pay_image = 2131625243;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int phoneNumberTextField = 2131625290;
-			
-			// aapt resource value: 0x7F0E054B
-			public static int phoneNumberTextFieldLayout = 2131625291;
+			// aapt resource value: 0x7F0E051C
+			public static int payment = 2131625244;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int phone_number = 2131625292;
+			public static int phoneNumberTextField = 2131625292;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int pointsTextView = 2131625327;
+			// aapt resource value: 0x7F0E054D
+			public static int phoneNumberTextFieldLayout = 2131625293;
+			
+			// aapt resource value: 0x7F0E054E
+			public static int phone_number = 2131625294;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int policy = 2131625329;
-			
-			// aapt resource value: 0x7F0E0572
-			public static int policyAgreementSwitch = 2131625330;
+			public static int pointsTextView = 2131625329;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int policyConstraintLayout = 2131625331;
+			public static int policy = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int policyTextView = 2131625332;
+			public static int policyAgreementSwitch = 2131625332;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int postalCodeTextField = 2131625345;
+			// aapt resource value: 0x7F0E0575
+			public static int policyConstraintLayout = 2131625333;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int postalCodeTextFieldLayout = 2131625346;
+			// aapt resource value: 0x7F0E0576
+			public static int policyTextView = 2131625334;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int postal_code = 2131625347;
+			public static int postalCodeTextField = 2131625347;
 			
 			// aapt resource value: 0x7F0E0584
-			public static int price = 2131625348;
+			public static int postalCodeTextFieldLayout = 2131625348;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int primaryActionButton = 2131625357;
+			// aapt resource value: 0x7F0E0585
+			public static int postal_code = 2131625349;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int primary_action = 2131625362;
+			// aapt resource value: 0x7F0E0586
+			public static int price = 2131625350;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int promo_bubble_imgview = 2131625386;
+			// aapt resource value: 0x7F0E058F
+			public static int primaryActionButton = 2131625359;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int promo_card_view = 2131625387;
+			// aapt resource value: 0x7F0E0594
+			public static int primary_action = 2131625364;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_card_view_body_TextView = 2131625388;
+			public static int promo_bubble_imgview = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_card_view_button_TextView = 2131625389;
+			public static int promo_card_view = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_card_view_title_TextView = 2131625390;
+			public static int promo_card_view_body_TextView = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_code = 2131625391;
+			public static int promo_card_view_button_TextView = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_code_tv = 2131625392;
+			public static int promo_card_view_title_TextView = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promo_description_tv = 2131625393;
+			public static int promo_code = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promo_disabled_whitewash = 2131625394;
+			public static int promo_code_tv = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int promo_expiration_tv = 2131625395;
+			public static int promo_description_tv = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int promo_layout = 2131625396;
+			public static int promo_disabled_whitewash = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int promo_selector_discount_amount = 2131625397;
+			public static int promo_expiration_tv = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int promo_selector_due_now_amount = 2131625398;
+			public static int promo_layout = 2131625398;
 			
 			// aapt resource value: 0x7F0E05B7
-			public static int promo_selector_recyclerview = 2131625399;
+			public static int promo_selector_discount_amount = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int promo_selector_remove_all_btn = 2131625400;
+			public static int promo_selector_due_now_amount = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int promo_selector_retuen_button = 2131625401;
+			public static int promo_selector_recyclerview = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int promo_stckable_tv = 2131625402;
+			public static int promo_selector_remove_all_btn = 2131625402;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int purchase_date = 2131625416;
+			// aapt resource value: 0x7F0E05BB
+			public static int promo_selector_retuen_button = 2131625403;
+			
+			// aapt resource value: 0x7F0E05BC
+			public static int promo_stckable_tv = 2131625404;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int purchase_text = 2131625418;
+			public static int purchase_date = 2131625418;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rate_tags_container = 2131625439;
+			// aapt resource value: 0x7F0E05CC
+			public static int purchase_text = 2131625420;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int rate_type = 2131625440;
+			// aapt resource value: 0x7F0E05E1
+			public static int rate_tags_container = 2131625441;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int rating_bar = 2131625445;
+			// aapt resource value: 0x7F0E05E2
+			public static int rate_type = 2131625442;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int rating_container = 2131625446;
+			// aapt resource value: 0x7F0E05E7
+			public static int rating_bar = 2131625447;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int rating_text = 2131625448;
+			public static int rating_container = 2131625448;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerView = 2131625462;
+			// aapt resource value: 0x7F0E05EA
+			public static int rating_text = 2131625450;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int recycler_view_cancel = 2131625468;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int refundAmount = 2131625476;
-			
-			// aapt resource value: 0x7F0E0605
-			public static int refundDescription = 2131625477;
+			// aapt resource value: 0x7F0E05FE
+			public static int recycler_view_cancel = 2131625470;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int refundTitle = 2131625478;
+			public static int refundAmount = 2131625478;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int refundable = 2131625479;
+			public static int refundDescription = 2131625479;
+			
+			// aapt resource value: 0x7F0E0608
+			public static int refundTitle = 2131625480;
 			
 			// aapt resource value: 0x7F0E0609
-			public static int reject_action = 2131625481;
+			public static int refundable = 2131625481;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int reject_button = 2131625482;
+			// aapt resource value: 0x7F0E060B
+			public static int reject_action = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int remove_promo = 2131625484;
+			public static int reject_button = 2131625484;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int reservationDetailRecyclerView = 2131625487;
+			// aapt resource value: 0x7F0E060E
+			public static int remove_promo = 2131625486;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int restricted_message = 2131625493;
+			// aapt resource value: 0x7F0E0611
+			public static int reservationDetailRecyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int rightFieldLabel = 2131625523;
+			// aapt resource value: 0x7F0E0617
+			public static int restricted_message = 2131625495;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int rightValueLabel = 2131625525;
+			public static int rightFieldLabel = 2131625525;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int rootToolbar = 2131625527;
+			public static int rightValueLabel = 2131625527;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int secondary_totals = 2131625583;
+			// aapt resource value: 0x7F0E0639
+			public static int rootToolbar = 2131625529;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int section_header_checkout_image_view = 2131625586;
+			// aapt resource value: 0x7F0E0671
+			public static int secondary_totals = 2131625585;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int section_header_checkout_text_view = 2131625587;
+			// aapt resource value: 0x7F0E0674
+			public static int section_header_checkout_image_view = 2131625588;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int select_month = 2131625593;
+			// aapt resource value: 0x7F0E0675
+			public static int section_header_checkout_text_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int select_month_label = 2131625594;
+			// aapt resource value: 0x7F0E067B
+			public static int select_month = 2131625595;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int select_year = 2131625596;
+			public static int select_month_label = 2131625596;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int select_year_label = 2131625597;
+			// aapt resource value: 0x7F0E067E
+			public static int select_year = 2131625598;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int selectedLabel = 2131625600;
+			// aapt resource value: 0x7F0E067F
+			public static int select_year_label = 2131625599;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int selected_indicator = 2131625601;
+			// aapt resource value: 0x7F0E0682
+			public static int selectedLabel = 2131625602;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int settingsRecyclerView = 2131625606;
+			// aapt resource value: 0x7F0E0683
+			public static int selected_indicator = 2131625603;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int seven_golfers_option = 2131625613;
+			// aapt resource value: 0x7F0E0688
+			public static int settingsRecyclerView = 2131625608;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int share = 2131625614;
+			// aapt resource value: 0x7F0E068F
+			public static int seven_golfers_option = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int sidecart_webView = 2131625616;
+			public static int share = 2131625616;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int six_golfers_option = 2131625619;
+			// aapt resource value: 0x7F0E0692
+			public static int sidecart_webView = 2131625618;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int spinner_cancellation_reason = 2131625652;
+			// aapt resource value: 0x7F0E0695
+			public static int six_golfers_option = 2131625621;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int splitPaymentSwitch = 2131625655;
+			// aapt resource value: 0x7F0E06B6
+			public static int spinner_cancellation_reason = 2131625654;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int start_text = 2131625664;
+			// aapt resource value: 0x7F0E06B9
+			public static int splitPaymentSwitch = 2131625657;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int stateProvinceSpinner = 2131625668;
+			// aapt resource value: 0x7F0E06C2
+			public static int start_text = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int state_select = 2131625670;
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int stepIndicator = 2131625677;
+			// aapt resource value: 0x7F0E06C8
+			public static int state_select = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtext = 2131625682;
+			// aapt resource value: 0x7F0E06CF
+			public static int stepIndicator = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtext_bottom = 2131625683;
+			// aapt resource value: 0x7F0E06D4
+			public static int subtext = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int subtext_top = 2131625685;
+			public static int subtext_bottom = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int subtitle = 2131625686;
+			// aapt resource value: 0x7F0E06D7
+			public static int subtext_top = 2131625687;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int subtitleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06D8
+			public static int subtitle = 2131625688;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipeRefresh = 2131625701;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int swipe_refresh = 2131625704;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int switchControl = 2131625707;
+			// aapt resource value: 0x7F0E06EA
+			public static int swipe_refresh = 2131625706;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int tee_time_agreement_label = 2131625731;
-			
-			// aapt resource value: 0x7F0E0704
-			public static int tee_time_agreement_switch = 2131625732;
+			// aapt resource value: 0x7F0E06ED
+			public static int switchControl = 2131625709;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int tee_time_confirmation_primary_action_btn = 2131625733;
+			public static int tee_time_agreement_label = 2131625733;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int tee_time_agreement_switch = 2131625734;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int terms = 2131625735;
-			
-			// aapt resource value: 0x7F0E0708
-			public static int terms_and_conditions = 2131625736;
+			public static int tee_time_confirmation_primary_action_btn = 2131625735;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int terms_cond_string = 2131625737;
+			public static int terms = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int terms_summary = 2131625738;
+			public static int terms_and_conditions = 2131625738;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int thank_you = 2131625753;
+			// aapt resource value: 0x7F0E070B
+			public static int terms_cond_string = 2131625739;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int three_golfers_option = 2131625760;
+			// aapt resource value: 0x7F0E070C
+			public static int terms_summary = 2131625740;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time = 2131625763;
+			// aapt resource value: 0x7F0E071B
+			public static int thank_you = 2131625755;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int time_and_golfers = 2131625766;
+			// aapt resource value: 0x7F0E0722
+			public static int three_golfers_option = 2131625762;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
+			// aapt resource value: 0x7F0E0725
+			public static int time = 2131625765;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int titleLabel = 2131625771;
+			// aapt resource value: 0x7F0E0728
+			public static int time_and_golfers = 2131625768;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int titleTextView = 2131625775;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toastHeaderText = 2131625784;
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int toastIcon = 2131625785;
+			// aapt resource value: 0x7F0E0731
+			public static int titleTextView = 2131625777;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int toastLinkLabel = 2131625786;
+			public static int toastHeaderText = 2131625786;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int toastSubheaderText = 2131625787;
+			public static int toastIcon = 2131625787;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar = 2131625792;
+			// aapt resource value: 0x7F0E073C
+			public static int toastLinkLabel = 2131625788;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int transaction_amount_tv = 2131625814;
+			// aapt resource value: 0x7F0E073D
+			public static int toastSubheaderText = 2131625789;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int transaction_created_date_tv = 2131625815;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int transaction_description_tv = 2131625816;
+			public static int transaction_amount_tv = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int transaction_expiration_tv = 2131625817;
+			public static int transaction_created_date_tv = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int transaction_icon_fl = 2131625818;
+			public static int transaction_description_tv = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int transaction_icon_iv = 2131625819;
+			public static int transaction_expiration_tv = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int transaction_reservation_tv = 2131625820;
+			public static int transaction_icon_fl = 2131625820;
+			
+			// aapt resource value: 0x7F0E075D
+			public static int transaction_icon_iv = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_add_protection_linearlayout = 2131625822;
-			
-			// aapt resource value: 0x7F0E075F
-			public static int ttp_add_protection_radiobutton = 2131625823;
+			public static int transaction_reservation_tv = 2131625822;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_add_protection_title_textview = 2131625824;
+			public static int ttp_add_protection_linearlayout = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int ttp_add_protection_value_textview = 2131625825;
+			public static int ttp_add_protection_radiobutton = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int ttp_description_textview = 2131625826;
+			public static int ttp_add_protection_title_textview = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int ttp_non_refundable_linearlayout = 2131625827;
+			public static int ttp_add_protection_value_textview = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int ttp_non_refundable_radiobutton = 2131625828;
+			public static int ttp_description_textview = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int ttp_non_refundable_title_textview = 2131625829;
+			public static int ttp_non_refundable_linearlayout = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int ttp_non_refundable_value_textview = 2131625830;
+			public static int ttp_non_refundable_radiobutton = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int ttp_policy_textview = 2131625831;
+			public static int ttp_non_refundable_title_textview = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int ttp_title_textview = 2131625832;
+			public static int ttp_non_refundable_value_textview = 2131625832;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int two_golfers_option = 2131625876;
+			// aapt resource value: 0x7F0E0769
+			public static int ttp_policy_textview = 2131625833;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int upsaleHeaderText = 2131625895;
+			// aapt resource value: 0x7F0E076A
+			public static int ttp_title_textview = 2131625834;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int upsaleSubheaderText = 2131625896;
+			// aapt resource value: 0x7F0E0796
+			public static int two_golfers_option = 2131625878;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int use_add_header = 2131625897;
+			public static int upsaleHeaderText = 2131625897;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int use_header = 2131625898;
+			public static int upsaleSubheaderText = 2131625898;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int valueTextView = 2131625920;
+			// aapt resource value: 0x7F0E07AB
+			public static int use_add_header = 2131625899;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int viewBlocker = 2131625932;
+			// aapt resource value: 0x7F0E07AC
+			public static int use_header = 2131625900;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int viewSwitcher = 2131625935;
+			// aapt resource value: 0x7F0E07C2
+			public static int valueTextView = 2131625922;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int vipContinueButton = 2131625941;
+			// aapt resource value: 0x7F0E07CE
+			public static int viewBlocker = 2131625934;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int vipWebView = 2131625942;
+			// aapt resource value: 0x7F0E07D1
+			public static int viewSwitcher = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int vip_button_label = 2131625943;
+			public static int vipContinueButton = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int vip_rewards_action = 2131625944;
+			public static int vipWebView = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int vip_rewards_label = 2131625945;
+			public static int vip_button_label = 2131625945;
 			
 			// aapt resource value: 0x7F0E07DA
-			public static int vip_rewards_title = 2131625946;
+			public static int vip_rewards_action = 2131625946;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int vip_text = 2131625947;
+			public static int vip_rewards_label = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int vip_web_view = 2131625948;
+			public static int vip_rewards_title = 2131625948;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int vip_web_view_done = 2131625949;
+			public static int vip_text = 2131625949;
 			
 			// aapt resource value: 0x7F0E07DE
-			public static int vox_toggle = 2131625950;
+			public static int vip_web_view = 2131625950;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int walletImageView = 2131625954;
+			// aapt resource value: 0x7F0E07DF
+			public static int vip_web_view_done = 2131625951;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int vox_toggle = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int web_view = 2131625956;
+			public static int walletImageView = 2131625956;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int weekday_details = 2131625959;
+			// aapt resource value: 0x7F0E07E6
+			public static int web_view = 2131625958;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int write_course_review = 2131625966;
+			// aapt resource value: 0x7F0E07E9
+			public static int weekday_details = 2131625961;
+			
+			// aapt resource value: 0x7F0E07F0
+			public static int write_course_review = 2131625968;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

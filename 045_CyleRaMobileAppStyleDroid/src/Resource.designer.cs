@@ -50,26 +50,26 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0483
 			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int rb_star = 2131625449;
+			// aapt resource value: 0x7F0E05EB
+			public static int rb_star = 2131625451;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
-			
-			// aapt resource value: 0x7F0E076D
-			public static int tv_course_address = 2131625837;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int tv_course_title = 2131625839;
+			public static int tv_course_address = 2131625839;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_reviewcount = 2131625864;
+			// aapt resource value: 0x7F0E0771
+			public static int tv_course_title = 2131625841;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int v_menu_action = 2131625917;
+			// aapt resource value: 0x7F0E078A
+			public static int tv_reviewcount = 2131625866;
+			
+			// aapt resource value: 0x7F0E07BF
+			public static int v_menu_action = 2131625919;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -193,83 +193,83 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E046D
 			public static int loginBenefitsLabel = 2131625069;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int optin_desc = 2131625195;
-			
-			// aapt resource value: 0x7F0E04EC
-			public static int optin_header = 2131625196;
-			
 			// aapt resource value: 0x7F0E04ED
-			public static int optin_sub_header = 2131625197;
+			public static int optin_desc = 2131625197;
 			
 			// aapt resource value: 0x7F0E04EE
-			public static int optin_switch = 2131625198;
+			public static int optin_header = 2131625198;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int passwordEd = 2131625233;
+			// aapt resource value: 0x7F0E04EF
+			public static int optin_sub_header = 2131625199;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int password_ed = 2131625238;
+			// aapt resource value: 0x7F0E04F0
+			public static int optin_switch = 2131625200;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phoneNumberEd = 2131625287;
+			// aapt resource value: 0x7F0E0513
+			public static int passwordEd = 2131625235;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phoneNumberField = 2131625288;
+			// aapt resource value: 0x7F0E0518
+			public static int password_ed = 2131625240;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int phoneNumberFieldLayout = 2131625289;
+			public static int phoneNumberEd = 2131625289;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int phone_number_ed = 2131625293;
+			// aapt resource value: 0x7F0E054A
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int phone_number_il = 2131625294;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int postalCodeField = 2131625343;
+			// aapt resource value: 0x7F0E054F
+			public static int phone_number_ed = 2131625295;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int postalCodeFieldLayout = 2131625344;
+			// aapt resource value: 0x7F0E0550
+			public static int phone_number_il = 2131625296;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int resetPassword = 2131625490;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int spinner_country = 2131625653;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int spinner_state = 2131625654;
+			// aapt resource value: 0x7F0E0614
+			public static int resetPassword = 2131625492;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int stateProvinceSpinner = 2131625668;
+			// aapt resource value: 0x7F0E06B7
+			public static int spinner_country = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int state_label = 2131625669;
+			// aapt resource value: 0x7F0E06B8
+			public static int spinner_state = 2131625656;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar = 2131625792;
+			// aapt resource value: 0x7F0E06C6
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int updateProfileButton = 2131625893;
+			// aapt resource value: 0x7F0E06C7
+			public static int state_label = 2131625671;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int usernameEd = 2131625913;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int usernameField = 2131625914;
+			// aapt resource value: 0x7F0E07A7
+			public static int updateProfileButton = 2131625895;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int usernameFieldLayout = 2131625915;
+			public static int usernameEd = 2131625915;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int viewAnimator = 2131625931;
+			// aapt resource value: 0x7F0E07BC
+			public static int usernameField = 2131625916;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int zipcodeEd = 2131625971;
+			// aapt resource value: 0x7F0E07BD
+			public static int usernameFieldLayout = 2131625917;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int zipcodeEdLayout = 2131625972;
+			// aapt resource value: 0x7F0E07CD
+			public static int viewAnimator = 2131625933;
+			
+			// aapt resource value: 0x7F0E07F5
+			public static int zipcodeEd = 2131625973;
+			
+			// aapt resource value: 0x7F0E07F6
+			public static int zipcodeEdLayout = 2131625974;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

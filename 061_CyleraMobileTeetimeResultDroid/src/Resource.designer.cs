@@ -491,281 +491,281 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E048C
 			public static int media_switch = 2131625100;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int money_value = 2131625149;
+			// aapt resource value: 0x7F0E04BF
+			public static int money_value = 2131625151;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int name = 2131625155;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int nine_hole = 2131625182;
+			// aapt resource value: 0x7F0E04E0
+			public static int nine_hole = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int off_course_rb = 2131625188;
+			// aapt resource value: 0x7F0E04E6
+			public static int off_course_rb = 2131625190;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int one_golfer = 2131625192;
+			// aapt resource value: 0x7F0E04EA
+			public static int one_golfer = 2131625194;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int par = 2131625222;
-			
-			// aapt resource value: 0x7F0E0533
-			public static int pc_applicable_for_textView = 2131625267;
-			
-			// aapt resource value: 0x7F0E0534
-			public static int pc_blackout_dates_textView = 2131625268;
+			// aapt resource value: 0x7F0E0508
+			public static int par = 2131625224;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_description_textview = 2131625269;
+			public static int pc_applicable_for_textView = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_gp_savings_textView = 2131625270;
+			public static int pc_blackout_dates_textView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_icon_imageView = 2131625271;
+			public static int pc_description_textview = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int pc_linearlayout = 2131625272;
+			public static int pc_gp_savings_textView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pc_stackable_message_textView = 2131625273;
+			public static int pc_icon_imageView = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int pc_title_textview = 2131625274;
+			public static int pc_linearlayout = 2131625274;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int pc_valid_dates_header_textView = 2131625275;
+			public static int pc_stackable_message_textView = 2131625275;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int pc_valid_dates_textView = 2131625276;
+			public static int pc_title_textview = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int pc_valid_times_header_textView = 2131625277;
+			public static int pc_valid_dates_header_textView = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int pc_valid_times_textView = 2131625278;
+			public static int pc_valid_dates_textView = 2131625278;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int perks_image = 2131625285;
+			// aapt resource value: 0x7F0E053F
+			public static int pc_valid_times_header_textView = 2131625279;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int place_play_rb = 2131625301;
+			// aapt resource value: 0x7F0E0540
+			public static int pc_valid_times_textView = 2131625280;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int place_selector = 2131625302;
+			// aapt resource value: 0x7F0E0547
+			public static int perks_image = 2131625287;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int price = 2131625348;
+			// aapt resource value: 0x7F0E0557
+			public static int place_play_rb = 2131625303;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int price_bar = 2131625351;
+			// aapt resource value: 0x7F0E0558
+			public static int place_selector = 2131625304;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int price_range = 2131625352;
+			// aapt resource value: 0x7F0E0586
+			public static int price = 2131625350;
+			
+			// aapt resource value: 0x7F0E0589
+			public static int price_bar = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int price_text = 2131625354;
+			public static int price_range = 2131625354;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int privateCourse_switch = 2131625374;
+			// aapt resource value: 0x7F0E058C
+			public static int price_text = 2131625356;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int private_badge = 2131625375;
+			// aapt resource value: 0x7F0E05A0
+			public static int privateCourse_switch = 2131625376;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int progress_bar_review = 2131625385;
+			// aapt resource value: 0x7F0E05A1
+			public static int private_badge = 2131625377;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int promoted_campaign_promos_relativelayout = 2131625403;
-			
-			// aapt resource value: 0x7F0E05BC
-			public static int promoted_campaign_view = 2131625404;
+			// aapt resource value: 0x7F0E05AB
+			public static int progress_bar_review = 2131625387;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int promoted_campaign_view_background = 2131625405;
+			public static int promoted_campaign_promos_relativelayout = 2131625405;
 			
 			// aapt resource value: 0x7F0E05BE
-			public static int promoted_campaign_view_close_imageview = 2131625406;
+			public static int promoted_campaign_view = 2131625406;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int promoted_campaign_view_recyclerview = 2131625407;
+			public static int promoted_campaign_view_background = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int promoted_campaign_view_title_textview = 2131625408;
+			public static int promoted_campaign_view_close_imageview = 2131625408;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int rate_name_value = 2131625438;
+			// aapt resource value: 0x7F0E05C1
+			public static int promoted_campaign_view_recyclerview = 2131625409;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int rating = 2131625441;
+			// aapt resource value: 0x7F0E05C2
+			public static int promoted_campaign_view_title_textview = 2131625410;
+			
+			// aapt resource value: 0x7F0E05E0
+			public static int rate_name_value = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int ratingBar = 2131625443;
+			public static int rating = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int rating_bar = 2131625445;
+			public static int ratingBar = 2131625445;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int recomended = 2131625460;
+			// aapt resource value: 0x7F0E05E7
+			public static int rating_bar = 2131625447;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int recyclerView = 2131625462;
+			public static int recomended = 2131625462;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview = 2131625469;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int refresh_map_btn = 2131625475;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int reviewSubmittedView = 2131625497;
+			// aapt resource value: 0x7F0E0605
+			public static int refresh_map_btn = 2131625477;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int review_rb = 2131625507;
+			// aapt resource value: 0x7F0E061B
+			public static int reviewSubmittedView = 2131625499;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int reviewsWebView = 2131625509;
+			public static int review_rb = 2131625509;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int reviews_number = 2131625510;
+			// aapt resource value: 0x7F0E0627
+			public static int reviewsWebView = 2131625511;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int save = 2131625543;
+			// aapt resource value: 0x7F0E0628
+			public static int reviews_number = 2131625512;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int saveView = 2131625546;
+			// aapt resource value: 0x7F0E0649
+			public static int save = 2131625545;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int selectable = 2131625598;
+			// aapt resource value: 0x7F0E064C
+			public static int saveView = 2131625548;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int slope = 2131625626;
+			// aapt resource value: 0x7F0E0680
+			public static int selectable = 2131625600;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int smartPlay_badge = 2131625629;
+			// aapt resource value: 0x7F0E069C
+			public static int slope = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int sort_btn = 2131625639;
-			
-			// aapt resource value: 0x7F0E06A8
-			public static int sort_by = 2131625640;
+			// aapt resource value: 0x7F0E069F
+			public static int smartPlay_badge = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_distance = 2131625641;
+			public static int sort_btn = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int sort_name = 2131625642;
+			public static int sort_by = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int sort_price = 2131625643;
+			public static int sort_distance = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int sort_rating = 2131625644;
+			public static int sort_name = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int sort_relevance = 2131625645;
+			public static int sort_price = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int sort_time = 2131625646;
+			public static int sort_rating = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int space_after_feature = 2131625649;
+			// aapt resource value: 0x7F0E06AF
+			public static int sort_relevance = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int space_after_perks = 2131625650;
+			// aapt resource value: 0x7F0E06B0
+			public static int sort_time = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int space_after_private = 2131625651;
+			public static int space_after_feature = 2131625651;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int sponsorImage = 2131625656;
+			// aapt resource value: 0x7F0E06B4
+			public static int space_after_perks = 2131625652;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int staff_friend_rb = 2131625657;
+			// aapt resource value: 0x7F0E06B5
+			public static int space_after_private = 2131625653;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int stats_container = 2131625674;
+			// aapt resource value: 0x7F0E06BA
+			public static int sponsorImage = 2131625658;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int swiperefresh = 2131625706;
+			// aapt resource value: 0x7F0E06BB
+			public static int staff_friend_rb = 2131625659;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int tag_holes_value = 2131625717;
+			// aapt resource value: 0x7F0E06CC
+			public static int stats_container = 2131625676;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int tag_more_action = 2131625718;
+			// aapt resource value: 0x7F0E06EC
+			public static int swiperefresh = 2131625708;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int tag_par_value = 2131625719;
+			public static int tag_holes_value = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int tag_yard_value = 2131625720;
+			public static int tag_more_action = 2131625720;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int three_golfers = 2131625759;
+			// aapt resource value: 0x7F0E06F9
+			public static int tag_par_value = 2131625721;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time = 2131625763;
+			// aapt resource value: 0x7F0E06FA
+			public static int tag_yard_value = 2131625722;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int time_range = 2131625768;
+			// aapt resource value: 0x7F0E0721
+			public static int three_golfers = 2131625761;
+			
+			// aapt resource value: 0x7F0E0725
+			public static int time = 2131625765;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
+			public static int time_range = 2131625770;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int title_bar = 2131625776;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar = 2131625792;
+			// aapt resource value: 0x7F0E0732
+			public static int title_bar = 2131625778;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int topAnnoucement = 2131625796;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int topAnnoucementWebview = 2131625797;
+			// aapt resource value: 0x7F0E0746
+			public static int topAnnoucement = 2131625798;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int top_pick_badge = 2131625800;
+			// aapt resource value: 0x7F0E0747
+			public static int topAnnoucementWebview = 2131625799;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int top_view = 2131625801;
+			// aapt resource value: 0x7F0E074A
+			public static int top_pick_badge = 2131625802;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int total_number = 2131625808;
-			
-			// aapt resource value: 0x7F0E0751
-			public static int total_rb = 2131625809;
+			// aapt resource value: 0x7F0E074B
+			public static int top_view = 2131625803;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int total_review = 2131625810;
+			public static int total_number = 2131625810;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int two_golfers = 2131625875;
+			// aapt resource value: 0x7F0E0753
+			public static int total_rb = 2131625811;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int value_rb = 2131625921;
+			// aapt resource value: 0x7F0E0754
+			public static int total_review = 2131625812;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int verified = 2131625924;
+			// aapt resource value: 0x7F0E0795
+			public static int two_golfers = 2131625877;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewAllBtn = 2131625930;
+			// aapt resource value: 0x7F0E07C3
+			public static int value_rb = 2131625923;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int view_pager = 2131625937;
+			// aapt resource value: 0x7F0E07C6
+			public static int verified = 2131625926;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int webView = 2131625955;
+			// aapt resource value: 0x7F0E07CC
+			public static int viewAllBtn = 2131625932;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int write_reviews_button = 2131625967;
+			// aapt resource value: 0x7F0E07D3
+			public static int view_pager = 2131625939;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int yardage = 2131625970;
+			// aapt resource value: 0x7F0E07E5
+			public static int webView = 2131625957;
+			
+			// aapt resource value: 0x7F0E07F1
+			public static int write_reviews_button = 2131625969;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int yardage = 2131625972;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

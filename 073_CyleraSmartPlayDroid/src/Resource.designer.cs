@@ -403,218 +403,218 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0482
 			public static int mainNoteLabel = 2131625090;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int message_container = 2131625127;
+			// aapt resource value: 0x7F0E04A9
+			public static int message_container = 2131625129;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int modify_img = 2131625147;
+			// aapt resource value: 0x7F0E04BD
+			public static int modify_img = 2131625149;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int modify_text = 2131625148;
+			// aapt resource value: 0x7F0E04BE
+			public static int modify_text = 2131625150;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int name = 2131625155;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int nearby_card_image = 2131625168;
+			// aapt resource value: 0x7F0E04D2
+			public static int nearby_card_image = 2131625170;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int nearby_card_image_shadow = 2131625169;
+			// aapt resource value: 0x7F0E04D3
+			public static int nearby_card_image_shadow = 2131625171;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int number = 2131625186;
+			// aapt resource value: 0x7F0E04E4
+			public static int number = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int number_card = 2131625187;
+			// aapt resource value: 0x7F0E04E5
+			public static int number_card = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int one_golfer_option = 2131625193;
-			
-			// aapt resource value: 0x7F0E04F3
-			public static int order = 2131625203;
-			
-			// aapt resource value: 0x7F0E04F4
-			public static int order_delivered = 2131625204;
+			// aapt resource value: 0x7F0E04EB
+			public static int one_golfer_option = 2131625195;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int order_header_icon = 2131625205;
+			public static int order = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int order_header_text = 2131625206;
+			public static int order_delivered = 2131625206;
 			
 			// aapt resource value: 0x7F0E04F7
-			public static int order_header_text_status = 2131625207;
+			public static int order_header_icon = 2131625207;
+			
+			// aapt resource value: 0x7F0E04F8
+			public static int order_header_text = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int order_number = 2131625209;
-			
-			// aapt resource value: 0x7F0E04FA
-			public static int orders_caption_status_layout = 2131625210;
+			public static int order_header_text_status = 2131625209;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int orerPlacedTextView = 2131625211;
+			public static int order_number = 2131625211;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int overlay_imageView = 2131625218;
+			// aapt resource value: 0x7F0E04FC
+			public static int orders_caption_status_layout = 2131625212;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int parent_container = 2131625227;
+			// aapt resource value: 0x7F0E04FD
+			public static int orerPlacedTextView = 2131625213;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int parent_selected = 2131625228;
+			// aapt resource value: 0x7F0E0504
+			public static int overlay_imageView = 2131625220;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int payCheckinHeaderLayout = 2131625240;
+			// aapt resource value: 0x7F0E050D
+			public static int parent_container = 2131625229;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int paymentInfoLabel = 2131625248;
+			// aapt resource value: 0x7F0E050E
+			public static int parent_selected = 2131625230;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int phone_number = 2131625292;
+			// aapt resource value: 0x7F0E051A
+			public static int payCheckinHeaderLayout = 2131625242;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int pickUpButn = 2131625299;
+			// aapt resource value: 0x7F0E0522
+			public static int paymentInfoLabel = 2131625250;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int pickUpButn_disabled_whitewash = 2131625300;
+			// aapt resource value: 0x7F0E054E
+			public static int phone_number = 2131625294;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int price = 2131625348;
+			// aapt resource value: 0x7F0E0555
+			public static int pickUpButn = 2131625301;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int purchaseBtn = 2131625414;
+			// aapt resource value: 0x7F0E0556
+			public static int pickUpButn_disabled_whitewash = 2131625302;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int purchateTotalLabel = 2131625419;
+			// aapt resource value: 0x7F0E0586
+			public static int price = 2131625350;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int quantity = 2131625422;
+			// aapt resource value: 0x7F0E05C8
+			public static int purchaseBtn = 2131625416;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerView = 2131625462;
+			// aapt resource value: 0x7F0E05CD
+			public static int purchateTotalLabel = 2131625421;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview = 2131625469;
+			// aapt resource value: 0x7F0E05D0
+			public static int quantity = 2131625424;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int recyclerviewGroup = 2131625470;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int recyclerview_course = 2131625471;
+			public static int recyclerview = 2131625471;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int recyclerview_payment = 2131625472;
+			public static int recyclerviewGroup = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int recyclerview_product = 2131625473;
+			public static int recyclerview_course = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int recyclerview_total = 2131625474;
+			public static int recyclerview_payment = 2131625474;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int remove = 2131625483;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerview_product = 2131625475;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int reservationDetailsLabel = 2131625488;
+			// aapt resource value: 0x7F0E0604
+			public static int recyclerview_total = 2131625476;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int rightTitleTextView = 2131625524;
+			// aapt resource value: 0x7F0E060D
+			public static int remove = 2131625485;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int scrollView = 2131625569;
+			// aapt resource value: 0x7F0E0612
+			public static int reservationDetailsLabel = 2131625490;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int server_name = 2131625605;
+			// aapt resource value: 0x7F0E0636
+			public static int rightTitleTextView = 2131625526;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int seven_golfers_option = 2131625613;
+			// aapt resource value: 0x7F0E0663
+			public static int scrollView = 2131625571;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int six_golfers_option = 2131625619;
+			// aapt resource value: 0x7F0E0687
+			public static int server_name = 2131625607;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int smMenuViewRight = 2131625627;
+			// aapt resource value: 0x7F0E068F
+			public static int seven_golfers_option = 2131625615;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int smartPlayCheckInMessage = 2131625628;
+			// aapt resource value: 0x7F0E0695
+			public static int six_golfers_option = 2131625621;
+			
+			// aapt resource value: 0x7F0E069D
+			public static int smMenuViewRight = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int smartplayMenu = 2131625630;
+			public static int smartPlayCheckInMessage = 2131625630;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int sml = 2131625631;
+			// aapt resource value: 0x7F0E06A0
+			public static int smartplayMenu = 2131625632;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int startOrderButton = 2131625661;
+			// aapt resource value: 0x7F0E06A1
+			public static int sml = 2131625633;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int status = 2131625675;
+			// aapt resource value: 0x7F0E06BF
+			public static int startOrderButton = 2131625663;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int subTitleRightTextView = 2131625680;
+			// aapt resource value: 0x7F0E06CD
+			public static int status = 2131625677;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int subtitleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06D2
+			public static int subTitleRightTextView = 2131625682;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int swipeToRefresh = 2131625703;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int teeTimeRating = 2131625730;
+			// aapt resource value: 0x7F0E06E9
+			public static int swipeToRefresh = 2131625705;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int textView2 = 2131625744;
+			// aapt resource value: 0x7F0E0704
+			public static int teeTimeRating = 2131625732;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int textView3 = 2131625745;
+			// aapt resource value: 0x7F0E0712
+			public static int textView2 = 2131625746;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int three_golfers_option = 2131625760;
+			// aapt resource value: 0x7F0E0713
+			public static int textView3 = 2131625747;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time = 2131625763;
+			// aapt resource value: 0x7F0E0722
+			public static int three_golfers_option = 2131625762;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int time_header_text = 2131625767;
+			// aapt resource value: 0x7F0E0725
+			public static int time = 2131625765;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
+			// aapt resource value: 0x7F0E0729
+			public static int time_header_text = 2131625769;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int titleTextView = 2131625775;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar = 2131625792;
+			// aapt resource value: 0x7F0E0731
+			public static int titleTextView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int topFringeImage = 2131625798;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int totalLabel = 2131625802;
+			// aapt resource value: 0x7F0E0748
+			public static int topFringeImage = 2131625800;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int total_info_title = 2131625806;
+			// aapt resource value: 0x7F0E074C
+			public static int totalLabel = 2131625804;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int total_info_value = 2131625807;
+			// aapt resource value: 0x7F0E0750
+			public static int total_info_title = 2131625808;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int two_golfers_option = 2131625876;
+			// aapt resource value: 0x7F0E0751
+			public static int total_info_value = 2131625809;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int txtProdName = 2131625877;
+			// aapt resource value: 0x7F0E0796
+			public static int two_golfers_option = 2131625878;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int vaultIcon = 2131625923;
+			// aapt resource value: 0x7F0E0797
+			public static int txtProdName = 2131625879;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int vertical_line = 2131625927;
+			// aapt resource value: 0x7F0E07C5
+			public static int vaultIcon = 2131625925;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int whatsNextLabel = 2131625961;
+			// aapt resource value: 0x7F0E07C9
+			public static int vertical_line = 2131625929;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int whatsNextLabel = 2131625963;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -746,8 +746,8 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04024E
 			public static int layout_total_info_item = 2130969166;
 			
-			// aapt resource value: 0x7F040277
-			public static int smart_menu_group = 2130969207;
+			// aapt resource value: 0x7F040279
+			public static int smart_menu_group = 2130969209;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -444,248 +444,248 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E046B
 			public static int locationProfile = 2131625067;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int name = 2131625155;
-			
-			// aapt resource value: 0x7F0E04C4
-			public static int nameLabel = 2131625156;
-			
 			// aapt resource value: 0x7F0E04C5
-			public static int nameProfile = 2131625157;
+			public static int name = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int nameText = 2131625158;
+			public static int nameLabel = 2131625158;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int pb_editPhoto = 2131625266;
+			// aapt resource value: 0x7F0E04C7
+			public static int nameProfile = 2131625159;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int pendingTag = 2131625282;
+			// aapt resource value: 0x7F0E04C8
+			public static int nameText = 2131625160;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phoneNumberField = 2131625288;
+			// aapt resource value: 0x7F0E0534
+			public static int pb_editPhoto = 2131625268;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int phoneNumberFieldLayout = 2131625289;
+			// aapt resource value: 0x7F0E0544
+			public static int pendingTag = 2131625284;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int placeholderImageView = 2131625303;
+			// aapt resource value: 0x7F0E054A
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int playStyleContainerView = 2131625304;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int playStyleOptionTextView = 2131625305;
+			public static int placeholderImageView = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int playStyleOptionsView = 2131625306;
+			public static int playStyleContainerView = 2131625306;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int plus_handicap_radio = 2131625320;
+			// aapt resource value: 0x7F0E055B
+			public static int playStyleOptionTextView = 2131625307;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int plus_handicap_symbol = 2131625321;
+			// aapt resource value: 0x7F0E055C
+			public static int playStyleOptionsView = 2131625308;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int plus_handicap_title = 2131625322;
+			public static int plus_handicap_radio = 2131625322;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int png_defaultProfile = 2131625323;
+			public static int plus_handicap_symbol = 2131625323;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int postalCodeField = 2131625343;
+			// aapt resource value: 0x7F0E056C
+			public static int plus_handicap_title = 2131625324;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int postalCodeFieldLayout = 2131625344;
+			// aapt resource value: 0x7F0E056D
+			public static int png_defaultProfile = 2131625325;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int privacy_green_check = 2131625366;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int privacy_loading = 2131625367;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_settings_description = 2131625368;
+			public static int privacy_green_check = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int privacy_settings_recyclerView = 2131625369;
+			public static int privacy_loading = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int privacy_settings_value = 2131625370;
+			public static int privacy_settings_description = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int privacy_settings_value_description = 2131625371;
+			public static int privacy_settings_recyclerView = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int privacy_settings_values_recycler_view = 2131625372;
+			public static int privacy_settings_value = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int privacy_toolbar = 2131625373;
+			public static int privacy_settings_value_description = 2131625373;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int profileActionButton = 2131625376;
+			// aapt resource value: 0x7F0E059E
+			public static int privacy_settings_values_recycler_view = 2131625374;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int ratingBar = 2131625443;
+			// aapt resource value: 0x7F0E059F
+			public static int privacy_toolbar = 2131625375;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerView = 2131625462;
+			// aapt resource value: 0x7F0E05A2
+			public static int profileActionButton = 2131625378;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview = 2131625469;
+			// aapt resource value: 0x7F0E05E5
+			public static int ratingBar = 2131625445;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int requestTag = 2131625485;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int roundPlayCountLabel = 2131625531;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int rv_settingsValues = 2131625542;
+			// aapt resource value: 0x7F0E060F
+			public static int requestTag = 2131625487;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int save = 2131625543;
+			// aapt resource value: 0x7F0E063D
+			public static int roundPlayCountLabel = 2131625533;
+			
+			// aapt resource value: 0x7F0E0648
+			public static int rv_settingsValues = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int saveButton = 2131625545;
+			public static int save = 2131625545;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int scrollView = 2131625569;
+			// aapt resource value: 0x7F0E064B
+			public static int saveButton = 2131625547;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int searchBar = 2131625570;
+			// aapt resource value: 0x7F0E0663
+			public static int scrollView = 2131625571;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int selectable = 2131625598;
+			// aapt resource value: 0x7F0E0664
+			public static int searchBar = 2131625572;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int skillLevelContainerView = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int skillLevelField = 2131625621;
+			// aapt resource value: 0x7F0E0680
+			public static int selectable = 2131625600;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int skillLevelFieldLayout = 2131625622;
+			public static int skillLevelContainerView = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int skillLevelLabel = 2131625623;
+			public static int skillLevelField = 2131625623;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int skillLevelSpinner = 2131625624;
+			public static int skillLevelFieldLayout = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_confirm = 2131625633;
+			// aapt resource value: 0x7F0E0699
+			public static int skillLevelLabel = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int solvitro_item_description = 2131625634;
+			// aapt resource value: 0x7F0E069A
+			public static int skillLevelSpinner = 2131625626;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int solvitro_item_status = 2131625635;
+			public static int solvitro_confirm = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int solvitro_item_switch = 2131625636;
+			public static int solvitro_item_description = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int solvitro_item_title = 2131625637;
+			public static int solvitro_item_status = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int solvitro_list = 2131625638;
+			public static int solvitro_item_switch = 2131625638;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int stateField = 2131625666;
+			// aapt resource value: 0x7F0E06A7
+			public static int solvitro_item_title = 2131625639;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int stateFieldLayout = 2131625667;
+			// aapt resource value: 0x7F0E06A8
+			public static int solvitro_list = 2131625640;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int stateProvinceSpinner = 2131625668;
+			public static int stateField = 2131625668;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int status = 2131625675;
+			// aapt resource value: 0x7F0E06C5
+			public static int stateFieldLayout = 2131625669;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int subtitle = 2131625686;
+			// aapt resource value: 0x7F0E06C6
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipeRefresh = 2131625701;
+			// aapt resource value: 0x7F0E06CD
+			public static int status = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int swipeRefreshLayout = 2131625702;
+			// aapt resource value: 0x7F0E06D8
+			public static int subtitle = 2131625688;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int tabBarLy = 2131625712;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tabContainerLy = 2131625713;
+			// aapt resource value: 0x7F0E06E8
+			public static int swipeRefreshLayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textCircleView = 2131625741;
+			// aapt resource value: 0x7F0E06F2
+			public static int tabBarLy = 2131625714;
+			
+			// aapt resource value: 0x7F0E06F3
+			public static int tabContainerLy = 2131625715;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int textView = 2131625743;
-			
-			// aapt resource value: 0x7F0E0710
-			public static int textView2 = 2131625744;
+			public static int textCircleView = 2131625743;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int textView3 = 2131625745;
+			public static int textView = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int textView5 = 2131625746;
+			public static int textView2 = 2131625746;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int text_circle_view_guest = 2131625751;
+			// aapt resource value: 0x7F0E0713
+			public static int textView3 = 2131625747;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title = 2131625770;
+			// aapt resource value: 0x7F0E0714
+			public static int textView5 = 2131625748;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int titleLabel = 2131625771;
+			// aapt resource value: 0x7F0E0719
+			public static int text_circle_view_guest = 2131625753;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar = 2131625792;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
+			
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int toolbarTitle = 2131625794;
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int toolbar_layout = 2131625795;
+			// aapt resource value: 0x7F0E0744
+			public static int toolbarTitle = 2131625796;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int tv_averageScoreLabel = 2131625836;
+			// aapt resource value: 0x7F0E0745
+			public static int toolbar_layout = 2131625797;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int tv_friendCountLabel = 2131625844;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_averageScoreLabel = 2131625838;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int tv_privacySettingDescription = 2131625863;
+			// aapt resource value: 0x7F0E0776
+			public static int tv_friendCountLabel = 2131625846;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int tv_roundPlayCountLabel = 2131625867;
+			// aapt resource value: 0x7F0E0789
+			public static int tv_privacySettingDescription = 2131625865;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int userHour = 2131625899;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_roundPlayCountLabel = 2131625869;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int userImage = 2131625900;
+			// aapt resource value: 0x7F0E07AD
+			public static int userHour = 2131625901;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int userPhotoImageView = 2131625905;
+			// aapt resource value: 0x7F0E07AE
+			public static int userImage = 2131625902;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int usernameField = 2131625914;
-			
-			// aapt resource value: 0x7F0E07BB
-			public static int usernameFieldLayout = 2131625915;
+			// aapt resource value: 0x7F0E07B3
+			public static int userPhotoImageView = 2131625907;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int usernameLabel = 2131625916;
+			public static int usernameField = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int view = 2131625929;
+			// aapt resource value: 0x7F0E07BD
+			public static int usernameFieldLayout = 2131625917;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int welteren_privacy_policy_description = 2131625960;
+			// aapt resource value: 0x7F0E07BE
+			public static int usernameLabel = 2131625918;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int view = 2131625931;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int welteren_privacy_policy_description = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -28,17 +28,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E03B6
 			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int overlayView = 2131625217;
+			// aapt resource value: 0x7F0E0503
+			public static int overlayView = 2131625219;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int quickLinksGridView = 2131625423;
+			// aapt resource value: 0x7F0E05D1
+			public static int quickLinksGridView = 2131625425;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int subtitleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int titleTextView = 2131625775;
+			// aapt resource value: 0x7F0E0731
+			public static int titleTextView = 2131625777;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
