@@ -240,6 +240,8 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterInstance(cyleRaApis.InvitesRefitApi);
             Locator.RegisterInstance(cyleRaApis.SideGamesApi);
             Locator.RegisterInstance(cyleRaApis.ChallengesApi);
+            Locator.RegisterInstance(cyleRaApis.HandicapSyncApi);
+            Locator.RegisterInstance(cyleRaApis.WKWPoolsApi);
 
             Locator.RegisterInstance(cyleRaApis.GNNotificationsApi);
 
@@ -349,6 +351,8 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterType<Services.GraphApi.Interfaces.IInvitesService, Services.GraphApi.Services.InvitesService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.GraphApi.Interfaces.ISideGamesService, Services.GraphApi.Services.SideGamesService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.GraphApi.Interfaces.ISideGameChallengesService, Services.GraphApi.Services.SideGameChallengesService>(LifetimeManagers.TransientTypeManager);
+            Locator.RegisterType<Services.HandicapSync.IHandicapSyncService, Services.HandicapSync.HandicapSyncService>(LifetimeManagers.TransientTypeManager);
+            Locator.RegisterType<Services.Pools.IWKWPoolsService, Services.Pools.WKWPoolsService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.Invites.Interfaces.ICompeteInvitationService, Services.Invites.Services.CompeteInvitationService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Services.NotificationApi.ICompeteNotificationApiProvider, Services.NotificationApi.CompeteNotificationApiProvider>(LifetimeManagers.SingletonTypeManager);
         }

@@ -103,6 +103,8 @@ namespace CyleRa.Compete.CyleRaApi
         public IInvitesRefitApi InvitesRefitApi => For<IInvitesRefitApi>();
         public ISideGamesApi SideGamesApi => For<ISideGamesApi>();
         public ISideGameChallengesApi ChallengesApi => For<ISideGameChallengesApi>();
+        public IHandicapSyncApi HandicapSyncApi => For<IHandicapSyncApi>();
+        public IWKWPoolsApi WKWPoolsApi => For<IWKWPoolsApi>();
 
         public IGNNotificationsAPI GNNotificationsApi => RestService.For<IGNNotificationsAPI>(notificationsHttpClient, refitSettings);
 
