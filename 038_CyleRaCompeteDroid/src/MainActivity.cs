@@ -89,6 +89,7 @@ namespace CyleRa.Compete.Droid
             {
                 case FeatureItem.Competitions: return CompetitionsFragment.NewInstance();
                 case FeatureItem.Invites: return InvitationFragment.NewInstance();
+                case FeatureItem.Play: return new Features.CoursePlay.Fragments.LandingPlayFragment();
             }
             var fragment = new StaticPlaceholderXFragment();
             fragment.SetUI(Title(featureItem));

@@ -1,8 +1,10 @@
 using Android.App;
+using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using AndroidX.Activity;
+using CyleRa.Compete.Droid.Services.DeviceServices;
 using Splat;
 
 namespace CyleRa.Compete.Droid.Util
@@ -54,6 +56,42 @@ namespace CyleRa.Compete.Droid.Util
                 activity.Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
                 activity.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
                 activity.Window.SetStatusBarColor(color);
+            }
+        }
+
+        /// <summary>
+        /// Android ends the app's process when a permission is taken away in the system settings,
+        /// and brings the screen back in a new process. When the app's services are not loaded in
+        /// it, the app starts again from the splash screen instead.
+        /// </summary>
+        public static void CheckHardResetFromPermissionsChange(Activity activity)
+        {
+            if (activity == null || CyleRa.Compete.Bootstrapping.Locator.Instance?.IsReady == true)
+            {
+                return;
+            }
+
+            var intent = new Intent(activity, typeof(SplashActivity));
+            intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
+            activity.StartActivity(intent);
+            activity.Finish();
+        }
+
+        /// <summary>
+        /// A location permission granted in the app's settings page (rather than in the permission
+        /// dialog) answers a pending permission request as the dialog would.
+        /// </summary>
+        public static void CheckRequestLocationResult(Context context)
+        {
+            if (context == null)
+            {
+                return;
+            }
+
+            var result = AndroidX.Core.Content.ContextCompat.CheckSelfPermission(context, Android.Manifest.Permission.AccessFineLocation);
+            if (result == Android.Content.PM.Permission.Granted)
+            {
+                context.SendBroadcast(new Intent(GetPermissionsActivity.ACTION_GRANTED));
             }
         }
     }

@@ -19,7 +19,6 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
 {
     using System.Globalization;
     using Fragments;
-    using Model.DTO;
     using Math = System.Math;
     
     /// <summary>

@@ -12,8 +12,6 @@ using CyleRa.Compete.Droid.Features.WebView;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Services.Analytics.Util;
-using CyleRa.Compete.Services.Analytics.Consts;
-using CyleRa.Compete.Services.Feature.Interfaces;
 using CyleRa.Compete.Util;
 using Google.Android.Material.TextField;
 

@@ -28,7 +28,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Core.Fragments;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.CoordinatorLayout.Widget;
 using static Android.Views.View;

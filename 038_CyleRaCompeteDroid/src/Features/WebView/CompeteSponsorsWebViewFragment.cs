@@ -1,14 +1,9 @@
 using Android.App;
 using Android.Content;
-using Android.OS;
-using Android.Views;
-using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.WebView.Managers;
-using CyleRa.Droid.Common.WebView;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace CyleRa.Compete.Droid.Features.WebView
@@ -25,15 +20,9 @@ namespace CyleRa.Compete.Droid.Features.WebView
     /// <summary>
     /// Shows a sponsor's page in the app; links the deep-link service knows open in the app instead.
     /// </summary>
-    public class CompeteSponsorsWebViewFragment : BaseXFragment, IWebViewViewManager, IProgressViewManager
+    public class CompeteSponsorsWebViewFragment : CompeteWebViewFragment
     {
-        private const string TitleKey = "Title";
-        private const string UrlKey = "Url";
-
-        protected CompeteWebView WebView { get; set; }
-        protected DroidWebViewViewModel ViewModel { get; set; }
-
-        public static void Show(Context context, string title, string url)
+        public static new void Show(Context context, string title, string url)
         {
             var intent = new Intent(context, typeof(CompeteSponsorsWebViewActivity));
             intent.PutExtra(TitleKey, title);
@@ -41,26 +30,9 @@ namespace CyleRa.Compete.Droid.Features.WebView
             context.StartActivity(intent);
         }
 
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        protected override WebViewManager CreateWebViewManager()
         {
-            WebView = new CompeteWebView(Context);
-            WebView.Initialize();
-            ViewModel = new DroidWebViewViewModel(this, new CompeteSponsorsWebViewManager(WebView, Locator.Get<IDeepLinkService>()));
-            if (Activity != null)
-                Activity.Title = Arguments?.GetString(TitleKey);
-            ViewModel.LoadUrlAsyc(Arguments?.GetString(UrlKey));
-            return WebView;
-        }
-
-        public void IsBusy(bool isBusy)
-        {
-            IsBusySpinnerXDialogFragment.IsBusy(Activity, isBusy);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            ViewModel?.Dispose();
-            base.Dispose(disposing);
+            return new CompeteSponsorsWebViewManager(WebView, Locator.Get<IDeepLinkService>());
         }
     }
 }
