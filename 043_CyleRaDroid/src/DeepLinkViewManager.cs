@@ -113,6 +113,7 @@ namespace CyleRa.Droid
 
         public void ShowOnlineStoreWithActiveTab(int activeTabIndex, IEnumerable<int> facilityIds)
         {
+            OnlineStore.OnlineStoreActivity.Show(activity, activeTabIndex, facilityIds);
         }
 
         public void ShowSmartPlayMenuView(int facilityId)

@@ -30,7 +30,7 @@ namespace CyleRa.Droid.CyleRaVIP
 
         public override void IsBusy(bool busy)
         {
-            RunOnUiThread(() => purchaseButton?.SetEnabled(!busy));
+            RunOnUiThread(() => { if (purchaseButton != null) purchaseButton.Enabled = !busy; });
         }
 
         public override void OnNotAuthenticated()

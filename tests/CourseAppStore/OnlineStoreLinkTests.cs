@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Reactive.Linq;
+using Android.App;
+using CyleRa.Business;
+using CyleRa.Business.Services.DeepLinks;
+using CyleRa.Droid.OnlineStore;
+using CyleRa.Droid.OnlineStore.Fragments;
+using Google.Android.Material.Tabs;
+using Host;
+using Xunit;
+
+namespace Tests.CourseAppStore
+{
+    /// <summary>
+    /// A store link opened in the app shows the store on its memberships tab, for the link's courses.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class OnlineStoreLinkTests
+    {
+        [Fact]
+        public void AStoreLinkOpensTheStoreOnItsMembershipsTabForTheLinksCourses()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            try
+            {
+                // The intro once, so that the next start goes to the main screen.
+                Akavache.BlobCache.Secure.InvalidateAll().Wait();
+                AppHost.Start("course", AppHost.FindRoot(), data);
+                ActivityThread.Stop();
+                AppHost.Start("course", AppHost.FindRoot(), data);
+
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://www.cylera.example/onlinestore/facility/12,34");
+                ActivityThread.RunUntilIdle();
+
+                var store = Assert.IsType<OnlineStoreActivity>(ActivityThread.CurrentActivity);
+                var tabs = store.FindViewById<TabLayout>(CyleRa.Droid.Resource.Id.tabbarOnlineStore);
+                Assert.Equal(2, tabs.TabCount);
+                Assert.Equal("MEMBERSHIP", tabs.GetTabAt(tabs.SelectedTabPosition).Text);
+                var page = Assert.IsType<OnlineStoreFragment>(store.SupportFragmentManager.FindFragmentById(store.FragmentContainerId));
+                Assert.Equal(new[] { 12, 34 }, page.Arguments.GetIntArray(OnlineStoreFragment.FacilityIdsKey));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
