@@ -93,7 +93,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
                         IsCaptain = playerRound.IsCaptain(),
                         Clickable = true
                     };
-                    golferItem.Click = () => RunOnUiThread(() => ViewManager.OpenRoundManageGolfers(golferItem));
+                    golferItem.Click = () => RunOnUiThread(() => OpenGolfer(golferItem, groupId));
                     golferItems.Add(golferItem);
                 }
 
@@ -137,6 +137,22 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
             });
 
             RunOnUiThread(() => ViewManager.UpdateUi(items, forceUpdate));
+        }
+
+        /// <summary>
+        /// A golfer of an outing round, which is played in tee groups, is moved to another group;
+        /// any other golfer's round details open.
+        /// </summary>
+        protected void OpenGolfer(RoundGolferItem golferItem, long groupId)
+        {
+            var roundGame = RoundGameManager.RoundGame;
+            if (roundGame?.GolfOutingRound != null)
+            {
+                ViewManager.OpenChangeGroup(groupId, roundGame.TeeGroups, null, golferItem);
+                return;
+            }
+
+            ViewManager.OpenRoundManageGolfers(golferItem);
         }
 
         public void SetGolfers(long groupId, IList<RecentSocialInteractionProfileEntryBase> golferProfiles)

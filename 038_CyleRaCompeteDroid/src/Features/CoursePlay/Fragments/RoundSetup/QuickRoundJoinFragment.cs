@@ -230,9 +230,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
             VerifiedIcon = view.FindViewById<ImageView>(Resource.Id.round_invite_verified_icon);
             VerifiedIcon.SetImageResource(Resource.Drawable.verified_icon);
 
-            // BottomSheet is set only by ShowQuickRoundJoinBottomSheet, so when the fragment is
-            // hosted by QuickRoundJoinActivity this line dereferences null.
-            BottomSheet.ExpandBottomSheet();
+            BottomSheet?.ExpandBottomSheet();
         }
 
         private void HandicapLayoutOnClick(object sender, EventArgs e)
