@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Features.CoursePlay.ViewModels;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
@@ -68,6 +70,14 @@ namespace Tests.CompeteOuting
             Api.Replies["/api/v2/scoring/golfOutings/5/invites/accept"] = "{\"ResultMetadata\":{\"ResponseType\":0}}";
             await Locator.Get<IGolfOutingsService>().AcceptOutingInvite(5);
             Assert.Contains(Api.Sent, x => x.Request.Method.Method == "PATCH" && x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/golfOutings/5/invites/accept");
+
+            // On the joined outing round's golfers page a golfer opens the change-group screen.
+            await Locator.Get<IRoundGameManager>().LoadRoundDataIfNeededAsync(false);
+            var golfers = Screen.Of<IManageRoundGolfersViewManager>(out var golfersScreen);
+            new ManageRoundGolfersViewModel(golfers).Initialize();
+            var items = (IList<ViewItem>)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.UpdateUi))[0];
+            ((SetupManageGolfersItem)items[0]).GolferItems[0].Click();
+            Assert.Equal(31, ((RoundGolferItem)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.OpenChangeGroup))[3]).PlayerRound.PlayerRoundId);
             await scoring.EndPlayerRound(false);
         }
 
