@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0261
-			public static int errorContainerView = 2131624545;
-			
 			// aapt resource value: 0x7F0E0262
-			public static int errorImage = 2131624546;
+			public static int errorContainerView = 2131624546;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int fadeInView = 2131624605;
+			// aapt resource value: 0x7F0E0263
+			public static int errorImage = 2131624547;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int progressBar = 2131625383;
+			// aapt resource value: 0x7F0E029E
+			public static int fadeInView = 2131624606;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int retryBtn = 2131625494;
+			// aapt resource value: 0x7F0E05AA
+			public static int progressBar = 2131625386;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int subtitleLbl = 2131625687;
+			// aapt resource value: 0x7F0E0619
+			public static int retryBtn = 2131625497;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipeRefreshLayout = 2131625701;
+			// aapt resource value: 0x7F0E06DA
+			public static int subtitleLbl = 2131625690;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int titleLbl = 2131625771;
+			// aapt resource value: 0x7F0E06E8
+			public static int swipeRefreshLayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int webView = 2131625954;
-			
-			// aapt resource value: 0x7F0E07E4
-			public static int webview_custom_toolbar = 2131625956;
+			// aapt resource value: 0x7F0E072E
+			public static int titleLbl = 2131625774;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int webview_custom_toolbar_title = 2131625957;
+			public static int webView = 2131625957;
+			
+			// aapt resource value: 0x7F0E07E7
+			public static int webview_custom_toolbar = 2131625959;
+			
+			// aapt resource value: 0x7F0E07E8
+			public static int webview_custom_toolbar_title = 2131625960;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateLabel = 2131624434;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateLabel = 2131624435;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int loadingAnimationView = 2131625059;
+			// aapt resource value: 0x7F0E0464
+			public static int loadingAnimationView = 2131625060;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int main_action = 2131625090;
+			// aapt resource value: 0x7F0E0483
+			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int message = 2131625121;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int overflowMenu = 2131625214;
+			// aapt resource value: 0x7F0E0501
+			public static int overflowMenu = 2131625217;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int recyclerView = 2131625461;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int static_information_view_container = 2131625672;
+			// aapt resource value: 0x7F0E06CB
+			public static int static_information_view_container = 2131625675;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int swipeRefresh = 2131625700;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textCircleView = 2131625740;
+			// aapt resource value: 0x7F0E070F
+			public static int textCircleView = 2131625743;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textLabel = 2131625741;
+			// aapt resource value: 0x7F0E0710
+			public static int textLabel = 2131625744;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int title = 2131625769;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleLabel = 2131625770;
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int viewSwitcher = 2131625934;
+			// aapt resource value: 0x7F0E07D1
+			public static int viewSwitcher = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

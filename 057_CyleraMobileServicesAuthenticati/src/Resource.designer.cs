@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010B
 			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int cityEd = 2131624306;
-			
 			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
+			public static int cityEd = 2131624307;
 			
 			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			public static int cityField = 2131624308;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int closeBtn = 2131624315;
+			// aapt resource value: 0x7F0E0175
+			public static int cityFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int continueAsGuest = 2131624372;
+			// aapt resource value: 0x7F0E017C
+			public static int closeBtn = 2131624316;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int continueBtn = 2131624373;
+			public static int continueAsGuest = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int continueButton = 2131624374;
+			public static int continueBtn = 2131624374;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			// aapt resource value: 0x7F0E01B7
+			public static int continueButton = 2131624375;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int createAccountBtn = 2131624414;
+			// aapt resource value: 0x7F0E01C2
+			public static int countrySpinner = 2131624386;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			// aapt resource value: 0x7F0E01DF
+			public static int createAccountBtn = 2131624415;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			public static int dateOfBirthField = 2131624436;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			// aapt resource value: 0x7F0E01F5
+			public static int dateOfBirthFieldLayout = 2131624437;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			public static int emailAddressField = 2131624522;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int emailEd = 2131624524;
+			// aapt resource value: 0x7F0E024B
+			public static int emailAddressFieldLayout = 2131624523;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int email_address_ed = 2131624528;
+			// aapt resource value: 0x7F0E024D
+			public static int emailEd = 2131624525;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int email_address_il = 2131624529;
+			public static int email_address_ed = 2131624529;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int firstNameEd = 2131624644;
+			// aapt resource value: 0x7F0E0252
+			public static int email_address_il = 2131624530;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameEd = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			public static int firstNameField = 2131624647;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int genderSpinner = 2131624714;
+			// aapt resource value: 0x7F0E02C8
+			public static int firstNameFieldLayout = 2131624648;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int gnImage = 2131624741;
+			// aapt resource value: 0x7F0E030B
+			public static int genderSpinner = 2131624715;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapContainerView = 2131624792;
+			// aapt resource value: 0x7F0E0326
+			public static int gnImage = 2131624742;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapDecreaseValueImage = 2131624793;
+			public static int handicapContainerView = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicapDecreaseValueView = 2131624794;
+			public static int handicapDecreaseValueImage = 2131624794;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicapIncreaseValueImage = 2131624798;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapDecreaseValueView = 2131624795;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapIncreaseValueView = 2131624799;
+			public static int handicapIncreaseValueImage = 2131624799;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int handicapSlider = 2131624804;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapIncreaseValueView = 2131624800;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapStaticLabel = 2131624805;
+			public static int handicapSlider = 2131624805;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapValueLabel = 2131624808;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapStaticLabel = 2131624806;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int imageViewStep = 2131624892;
+			// aapt resource value: 0x7F0E0369
+			public static int handicapValueLabel = 2131624809;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int lastNameEd = 2131625028;
+			// aapt resource value: 0x7F0E03BD
+			public static int imageViewStep = 2131624893;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int lastNameField = 2131625030;
+			// aapt resource value: 0x7F0E0445
+			public static int lastNameEd = 2131625029;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int lastNameFieldLayout = 2131625031;
+			public static int lastNameField = 2131625031;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int logInBtn = 2131625067;
+			// aapt resource value: 0x7F0E0448
+			public static int lastNameFieldLayout = 2131625032;
 			
 			// aapt resource value: 0x7F0E046C
-			public static int loginBenefitsLabel = 2131625068;
+			public static int logInBtn = 2131625068;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int optin_desc = 2131625194;
-			
-			// aapt resource value: 0x7F0E04EB
-			public static int optin_header = 2131625195;
-			
-			// aapt resource value: 0x7F0E04EC
-			public static int optin_sub_header = 2131625196;
+			// aapt resource value: 0x7F0E046D
+			public static int loginBenefitsLabel = 2131625069;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int optin_switch = 2131625197;
+			public static int optin_desc = 2131625197;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int passwordEd = 2131625232;
+			// aapt resource value: 0x7F0E04EE
+			public static int optin_header = 2131625198;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int password_ed = 2131625237;
+			// aapt resource value: 0x7F0E04EF
+			public static int optin_sub_header = 2131625199;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int phoneNumberEd = 2131625286;
+			// aapt resource value: 0x7F0E04F0
+			public static int optin_switch = 2131625200;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phoneNumberField = 2131625287;
+			// aapt resource value: 0x7F0E0513
+			public static int passwordEd = 2131625235;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phoneNumberFieldLayout = 2131625288;
+			// aapt resource value: 0x7F0E0518
+			public static int password_ed = 2131625240;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int phone_number_ed = 2131625292;
+			// aapt resource value: 0x7F0E0549
+			public static int phoneNumberEd = 2131625289;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int phone_number_il = 2131625293;
+			// aapt resource value: 0x7F0E054A
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int postalCodeField = 2131625342;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int postalCodeFieldLayout = 2131625343;
+			// aapt resource value: 0x7F0E054F
+			public static int phone_number_ed = 2131625295;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int resetPassword = 2131625489;
+			// aapt resource value: 0x7F0E0550
+			public static int phone_number_il = 2131625296;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int spinner_country = 2131625652;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int spinner_state = 2131625653;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int stateProvinceSpinner = 2131625667;
+			// aapt resource value: 0x7F0E0614
+			public static int resetPassword = 2131625492;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int state_label = 2131625668;
+			// aapt resource value: 0x7F0E06B7
+			public static int spinner_country = 2131625655;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int toolbar = 2131625791;
+			// aapt resource value: 0x7F0E06B8
+			public static int spinner_state = 2131625656;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int updateProfileButton = 2131625892;
+			// aapt resource value: 0x7F0E06C6
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int usernameEd = 2131625912;
+			// aapt resource value: 0x7F0E06C7
+			public static int state_label = 2131625671;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int usernameField = 2131625913;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int usernameFieldLayout = 2131625914;
+			// aapt resource value: 0x7F0E07A7
+			public static int updateProfileButton = 2131625895;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewAnimator = 2131625930;
+			// aapt resource value: 0x7F0E07BB
+			public static int usernameEd = 2131625915;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int zipcodeEd = 2131625970;
+			// aapt resource value: 0x7F0E07BC
+			public static int usernameField = 2131625916;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int zipcodeEdLayout = 2131625971;
+			// aapt resource value: 0x7F0E07BD
+			public static int usernameFieldLayout = 2131625917;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int viewAnimator = 2131625933;
+			
+			// aapt resource value: 0x7F0E07F5
+			public static int zipcodeEd = 2131625973;
+			
+			// aapt resource value: 0x7F0E07F6
+			public static int zipcodeEdLayout = 2131625974;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

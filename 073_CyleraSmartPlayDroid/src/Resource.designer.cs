@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0155
 			public static int cart_view_animator = 2131624277;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_button = 2131624288;
+			// aapt resource value: 0x7F0E0161
+			public static int checkout_button = 2131624289;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int chevronImageView = 2131624295;
+			// aapt resource value: 0x7F0E0168
+			public static int chevronImageView = 2131624296;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int close = 2131624314;
+			// aapt resource value: 0x7F0E017B
+			public static int close = 2131624315;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int close_card = 2131624319;
+			// aapt resource value: 0x7F0E0180
+			public static int close_card = 2131624320;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int competeNoteLabel = 2131624328;
+			// aapt resource value: 0x7F0E0189
+			public static int competeNoteLabel = 2131624329;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int confirmationLabel = 2131624343;
-			
-			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			// aapt resource value: 0x7F0E0198
+			public static int confirmationLabel = 2131624344;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int container_order_list = 2131624358;
+			public static int container_loading = 2131624358;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int courseAddressTextView = 2131624388;
+			// aapt resource value: 0x7F0E01A7
+			public static int container_order_list = 2131624359;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int courseDeliveryButton = 2131624389;
+			public static int courseAddressTextView = 2131624389;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int courseDeliveryButton_disabled_whitewash = 2131624390;
+			public static int courseDeliveryButton = 2131624390;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int courseNameTextView = 2131624395;
+			// aapt resource value: 0x7F0E01C7
+			public static int courseDeliveryButton_disabled_whitewash = 2131624391;
 			
 			// aapt resource value: 0x7F0E01CC
-			public static int courseNoteLabel = 2131624396;
+			public static int courseNameTextView = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseNoteLabel = 2131624397;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_container = 2131624405;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_address = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_container = 2131624406;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_image = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_name = 2131624412;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int deliveryIcon = 2131624454;
+			// aapt resource value: 0x7F0E01F2
+			public static int date = 2131624434;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryMessageTextView = 2131624455;
+			public static int deliveryIcon = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryMethodTextView = 2131624456;
+			public static int deliveryMessageTextView = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int deliveryOptionInfoButton = 2131624457;
+			public static int deliveryMethodTextView = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int deliveryOptionsHeaderTV = 2131624458;
+			public static int deliveryOptionInfoButton = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int delivery_option_info_body = 2131624459;
+			public static int deliveryOptionsHeaderTV = 2131624459;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int delivery_option_info_title = 2131624460;
+			public static int delivery_option_info_body = 2131624460;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			public static int delivery_option_info_title = 2131624461;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int eight_golfers_option = 2131624517;
+			// aapt resource value: 0x7F0E020E
+			public static int description = 2131624462;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int exploreMenuButton = 2131624584;
+			// aapt resource value: 0x7F0E0246
+			public static int eight_golfers_option = 2131624518;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int facilityImageView = 2131624593;
+			// aapt resource value: 0x7F0E0289
+			public static int exploreMenuButton = 2131624585;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityLabel = 2131624599;
+			// aapt resource value: 0x7F0E0292
+			public static int facilityImageView = 2131624594;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int facilityNameTextView = 2131624601;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityLabel = 2131624600;
 			
-			// aapt resource value: 0x7F0E02CB
-			public static int five_golfer_option = 2131624651;
+			// aapt resource value: 0x7F0E029A
+			public static int facilityNameTextView = 2131624602;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int four_golfers_option = 2131624666;
+			// aapt resource value: 0x7F0E02CC
+			public static int five_golfer_option = 2131624652;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_ad_view = 2131624680;
+			// aapt resource value: 0x7F0E02DB
+			public static int four_golfers_option = 2131624667;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_action = 2131624753;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_ad_view = 2131624681;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_four = 2131624754;
+			public static int golfer_count_selection_action = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_group = 2131624755;
+			public static int golfer_count_selection_four = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golfer_count_selection_one = 2131624756;
+			public static int golfer_count_selection_group = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int golfer_count_selection_three = 2131624757;
+			public static int golfer_count_selection_one = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int golfer_count_selection_title = 2131624758;
+			public static int golfer_count_selection_three = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfer_count_selection_two = 2131624759;
+			public static int golfer_count_selection_title = 2131624759;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int golfersLabel = 2131624763;
+			// aapt resource value: 0x7F0E0338
+			public static int golfer_count_selection_two = 2131624760;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int group_image = 2131624781;
+			// aapt resource value: 0x7F0E033C
+			public static int golfersLabel = 2131624764;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E034E
+			public static int group_image = 2131624782;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int imageBackground = 2131624881;
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int imageIcon = 2131624883;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageBackground = 2131624882;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageIcon = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B6
-			public static int imageView2 = 2131624886;
+			public static int imageView = 2131624886;
 			
 			// aapt resource value: 0x7F0E03B7
-			public static int imageView4 = 2131624887;
+			public static int imageView2 = 2131624887;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int imageViewContainer = 2131624888;
+			public static int imageView4 = 2131624888;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int image_card = 2131624895;
+			// aapt resource value: 0x7F0E03B9
+			public static int imageViewContainer = 2131624889;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int inner_container = 2131624939;
+			// aapt resource value: 0x7F0E03C0
+			public static int image_card = 2131624896;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int invoiceItemLayout = 2131624961;
+			// aapt resource value: 0x7F0E03EC
+			public static int inner_container = 2131624940;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int landing_page_view_animator = 2131625026;
+			// aapt resource value: 0x7F0E0402
+			public static int invoiceItemLayout = 2131624962;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int loadingContainer = 2131625060;
+			// aapt resource value: 0x7F0E0443
+			public static int landing_page_view_animator = 2131625027;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int mainNoteLabel = 2131625089;
+			// aapt resource value: 0x7F0E0465
+			public static int loadingContainer = 2131625061;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int message = 2131625121;
+			// aapt resource value: 0x7F0E0482
+			public static int mainNoteLabel = 2131625090;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int message_container = 2131625126;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int modify_img = 2131625146;
+			// aapt resource value: 0x7F0E04A9
+			public static int message_container = 2131625129;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int modify_text = 2131625147;
+			// aapt resource value: 0x7F0E04BD
+			public static int modify_img = 2131625149;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int name = 2131625154;
+			// aapt resource value: 0x7F0E04BE
+			public static int modify_text = 2131625150;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int nearby_card_image = 2131625167;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int nearby_card_image_shadow = 2131625168;
+			// aapt resource value: 0x7F0E04D2
+			public static int nearby_card_image = 2131625170;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int number = 2131625185;
+			// aapt resource value: 0x7F0E04D3
+			public static int nearby_card_image_shadow = 2131625171;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int number_card = 2131625186;
+			// aapt resource value: 0x7F0E04E4
+			public static int number = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int one_golfer_option = 2131625192;
+			// aapt resource value: 0x7F0E04E5
+			public static int number_card = 2131625189;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int order = 2131625202;
-			
-			// aapt resource value: 0x7F0E04F3
-			public static int order_delivered = 2131625203;
-			
-			// aapt resource value: 0x7F0E04F4
-			public static int order_header_icon = 2131625204;
+			// aapt resource value: 0x7F0E04EB
+			public static int one_golfer_option = 2131625195;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int order_header_text = 2131625205;
+			public static int order = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int order_header_text_status = 2131625206;
+			public static int order_delivered = 2131625206;
+			
+			// aapt resource value: 0x7F0E04F7
+			public static int order_header_icon = 2131625207;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int order_number = 2131625208;
+			public static int order_header_text = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int orders_caption_status_layout = 2131625209;
+			public static int order_header_text_status = 2131625209;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int orerPlacedTextView = 2131625210;
+			// aapt resource value: 0x7F0E04FB
+			public static int order_number = 2131625211;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int overlay_imageView = 2131625217;
+			// aapt resource value: 0x7F0E04FC
+			public static int orders_caption_status_layout = 2131625212;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int parent_container = 2131625226;
+			// aapt resource value: 0x7F0E04FD
+			public static int orerPlacedTextView = 2131625213;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int parent_selected = 2131625227;
+			// aapt resource value: 0x7F0E0504
+			public static int overlay_imageView = 2131625220;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int payCheckinHeaderLayout = 2131625239;
+			// aapt resource value: 0x7F0E050D
+			public static int parent_container = 2131625229;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int paymentInfoLabel = 2131625247;
+			// aapt resource value: 0x7F0E050E
+			public static int parent_selected = 2131625230;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int phone_number = 2131625291;
+			// aapt resource value: 0x7F0E051A
+			public static int payCheckinHeaderLayout = 2131625242;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int pickUpButn = 2131625298;
+			// aapt resource value: 0x7F0E0522
+			public static int paymentInfoLabel = 2131625250;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int pickUpButn_disabled_whitewash = 2131625299;
+			// aapt resource value: 0x7F0E054E
+			public static int phone_number = 2131625294;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int price = 2131625347;
+			// aapt resource value: 0x7F0E0555
+			public static int pickUpButn = 2131625301;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int purchaseBtn = 2131625413;
+			// aapt resource value: 0x7F0E0556
+			public static int pickUpButn_disabled_whitewash = 2131625302;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int purchateTotalLabel = 2131625418;
+			// aapt resource value: 0x7F0E0586
+			public static int price = 2131625350;
+			
+			// aapt resource value: 0x7F0E05C8
+			public static int purchaseBtn = 2131625416;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int quantity = 2131625421;
+			public static int purchateTotalLabel = 2131625421;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int recyclerView = 2131625461;
+			// aapt resource value: 0x7F0E05D0
+			public static int quantity = 2131625424;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview = 2131625468;
-			
-			// aapt resource value: 0x7F0E05FD
-			public static int recyclerviewGroup = 2131625469;
-			
-			// aapt resource value: 0x7F0E05FE
-			public static int recyclerview_course = 2131625470;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int recyclerview_payment = 2131625471;
+			public static int recyclerview = 2131625471;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int recyclerview_product = 2131625472;
+			public static int recyclerviewGroup = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int recyclerview_total = 2131625473;
+			public static int recyclerview_course = 2131625473;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int remove = 2131625482;
+			// aapt resource value: 0x7F0E0602
+			public static int recyclerview_payment = 2131625474;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int reservationDetailsLabel = 2131625487;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerview_product = 2131625475;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int rightTitleTextView = 2131625523;
+			// aapt resource value: 0x7F0E0604
+			public static int recyclerview_total = 2131625476;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int scrollView = 2131625568;
+			// aapt resource value: 0x7F0E060D
+			public static int remove = 2131625485;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int server_name = 2131625604;
+			// aapt resource value: 0x7F0E0612
+			public static int reservationDetailsLabel = 2131625490;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int seven_golfers_option = 2131625612;
+			// aapt resource value: 0x7F0E0636
+			public static int rightTitleTextView = 2131625526;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int six_golfers_option = 2131625618;
+			// aapt resource value: 0x7F0E0663
+			public static int scrollView = 2131625571;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int smMenuViewRight = 2131625626;
+			// aapt resource value: 0x7F0E0687
+			public static int server_name = 2131625607;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int smartPlayCheckInMessage = 2131625627;
+			// aapt resource value: 0x7F0E068F
+			public static int seven_golfers_option = 2131625615;
+			
+			// aapt resource value: 0x7F0E0695
+			public static int six_golfers_option = 2131625621;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int smartplayMenu = 2131625629;
+			public static int smMenuViewRight = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int sml = 2131625630;
+			public static int smartPlayCheckInMessage = 2131625630;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int startOrderButton = 2131625660;
+			// aapt resource value: 0x7F0E06A0
+			public static int smartplayMenu = 2131625632;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int status = 2131625674;
+			// aapt resource value: 0x7F0E06A1
+			public static int sml = 2131625633;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subTitleRightTextView = 2131625679;
+			// aapt resource value: 0x7F0E06BF
+			public static int startOrderButton = 2131625663;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int subtitleTextView = 2131625689;
+			// aapt resource value: 0x7F0E06CD
+			public static int status = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int swipeToRefresh = 2131625702;
+			// aapt resource value: 0x7F0E06D2
+			public static int subTitleRightTextView = 2131625682;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int teeTimeRating = 2131625729;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int textView2 = 2131625743;
+			// aapt resource value: 0x7F0E06E9
+			public static int swipeToRefresh = 2131625705;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int textView3 = 2131625744;
+			// aapt resource value: 0x7F0E0704
+			public static int teeTimeRating = 2131625732;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int three_golfers_option = 2131625759;
+			// aapt resource value: 0x7F0E0712
+			public static int textView2 = 2131625746;
+			
+			// aapt resource value: 0x7F0E0713
+			public static int textView3 = 2131625747;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int time = 2131625762;
+			public static int three_golfers_option = 2131625762;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int time_header_text = 2131625766;
+			// aapt resource value: 0x7F0E0725
+			public static int time = 2131625765;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int title = 2131625769;
+			public static int time_header_text = 2131625769;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int titleTextView = 2131625774;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int toolbar = 2131625791;
+			// aapt resource value: 0x7F0E0731
+			public static int titleTextView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int topFringeImage = 2131625797;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int totalLabel = 2131625801;
+			// aapt resource value: 0x7F0E0748
+			public static int topFringeImage = 2131625800;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int total_info_title = 2131625805;
+			// aapt resource value: 0x7F0E074C
+			public static int totalLabel = 2131625804;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int total_info_value = 2131625806;
+			// aapt resource value: 0x7F0E0750
+			public static int total_info_title = 2131625808;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int two_golfers_option = 2131625875;
+			// aapt resource value: 0x7F0E0751
+			public static int total_info_value = 2131625809;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int txtProdName = 2131625876;
+			// aapt resource value: 0x7F0E0796
+			public static int two_golfers_option = 2131625878;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int vaultIcon = 2131625922;
+			// aapt resource value: 0x7F0E0797
+			public static int txtProdName = 2131625879;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int vertical_line = 2131625926;
+			// aapt resource value: 0x7F0E07C5
+			public static int vaultIcon = 2131625925;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int whatsNextLabel = 2131625960;
+			// aapt resource value: 0x7F0E07C9
+			public static int vertical_line = 2131625929;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int whatsNextLabel = 2131625963;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -746,8 +746,8 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04024E
 			public static int layout_total_info_item = 2130969166;
 			
-			// aapt resource value: 0x7F040277
-			public static int smart_menu_group = 2130969207;
+			// aapt resource value: 0x7F040279
+			public static int smart_menu_group = 2130969209;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

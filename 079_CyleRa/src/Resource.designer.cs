@@ -228,464 +228,464 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0141
 			public static int cancelButton = 2131624257;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
-			
 			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			public static int cityField = 2131624308;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbar = 2131624320;
+			// aapt resource value: 0x7F0E0175
+			public static int cityFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E0181
+			public static int collapsingToolbar = 2131624321;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int container_error = 2131624356;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			public static int container_error = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int contentContainer = 2131624360;
+			// aapt resource value: 0x7F0E01A6
+			public static int container_loading = 2131624358;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int contentView = 2131624361;
+			public static int contentContainer = 2131624361;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int countryField = 2131624383;
+			// aapt resource value: 0x7F0E01AA
+			public static int contentView = 2131624362;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int countryFieldLayout = 2131624384;
+			public static int countryField = 2131624384;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			public static int countryFieldLayout = 2131624385;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			// aapt resource value: 0x7F0E01C2
+			public static int countrySpinner = 2131624386;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			public static int dateOfBirthField = 2131624436;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int declineBtn = 2131624447;
+			// aapt resource value: 0x7F0E01F5
+			public static int dateOfBirthFieldLayout = 2131624437;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int description_1 = 2131624463;
+			// aapt resource value: 0x7F0E0200
+			public static int declineBtn = 2131624448;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int description_2 = 2131624464;
+			public static int description_1 = 2131624464;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int detailButton = 2131624469;
+			// aapt resource value: 0x7F0E0211
+			public static int description_2 = 2131624465;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int editUserPhotoButton = 2131624512;
+			// aapt resource value: 0x7F0E0216
+			public static int detailButton = 2131624470;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int editUserPhotoProgressbar = 2131624513;
+			public static int editUserPhotoButton = 2131624513;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int editing_fragment_handicap_container = 2131624516;
+			// aapt resource value: 0x7F0E0242
+			public static int editUserPhotoProgressbar = 2131624514;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			// aapt resource value: 0x7F0E0245
+			public static int editing_fragment_handicap_container = 2131624517;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			public static int emailAddressField = 2131624522;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int errorTitle = 2131624550;
+			// aapt resource value: 0x7F0E024B
+			public static int emailAddressFieldLayout = 2131624523;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int error_message = 2131624552;
+			// aapt resource value: 0x7F0E0267
+			public static int errorTitle = 2131624551;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int error_messages = 2131624553;
+			public static int error_message = 2131624553;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int facilityImage = 2131624592;
+			// aapt resource value: 0x7F0E026A
+			public static int error_messages = 2131624554;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityName = 2131624600;
+			// aapt resource value: 0x7F0E0291
+			public static int facilityImage = 2131624593;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			// aapt resource value: 0x7F0E0299
+			public static int facilityName = 2131624601;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			public static int firstNameField = 2131624647;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int footerContainerView = 2131624653;
+			// aapt resource value: 0x7F0E02C8
+			public static int firstNameFieldLayout = 2131624648;
 			
 			// aapt resource value: 0x7F0E02CE
-			public static int footerLabel = 2131624654;
+			public static int footerContainerView = 2131624654;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int friendCountLabel = 2131624692;
+			// aapt resource value: 0x7F0E02CF
+			public static int footerLabel = 2131624655;
 			
 			// aapt resource value: 0x7F0E02F5
-			public static int friend_list = 2131624693;
+			public static int friendCountLabel = 2131624693;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int friend_list_refresh = 2131624694;
+			public static int friend_list = 2131624694;
 			
 			// aapt resource value: 0x7F0E02F7
-			public static int friend_list_save = 2131624695;
+			public static int friend_list_refresh = 2131624695;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int genderField = 2131624710;
+			// aapt resource value: 0x7F0E02F8
+			public static int friend_list_save = 2131624696;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int genderFieldLayout = 2131624711;
+			public static int genderField = 2131624711;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int genderSpinner = 2131624714;
+			// aapt resource value: 0x7F0E0308
+			public static int genderFieldLayout = 2131624712;
 			
-			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencyContainerView = 2131624744;
+			// aapt resource value: 0x7F0E030B
+			public static int genderSpinner = 2131624715;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int golfFrequencyField = 2131624745;
+			public static int golfFrequencyContainerView = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int golfFrequencyFieldLayout = 2131624746;
+			public static int golfFrequencyField = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int golfFrequencyLabel = 2131624747;
+			public static int golfFrequencyFieldLayout = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int golfFrequencySpinner = 2131624748;
+			public static int golfFrequencyLabel = 2131624748;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int guest_description = 2131624783;
+			// aapt resource value: 0x7F0E032D
+			public static int golfFrequencySpinner = 2131624749;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int guest_link = 2131624788;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_description = 2131624784;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int guest_view = 2131624790;
+			// aapt resource value: 0x7F0E0355
+			public static int guest_link = 2131624789;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapContainerView = 2131624792;
+			// aapt resource value: 0x7F0E0357
+			public static int guest_view = 2131624791;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicapField = 2131624796;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapContainerView = 2131624793;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int handicapFieldLayout = 2131624797;
+			public static int handicapField = 2131624797;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int handicap_message = 2131624816;
+			// aapt resource value: 0x7F0E035E
+			public static int handicapFieldLayout = 2131624798;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_title = 2131624817;
+			public static int handicap_message = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicap_value = 2131624818;
+			public static int handicap_title = 2131624818;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int headerTitle = 2131624827;
+			// aapt resource value: 0x7F0E0373
+			public static int handicap_value = 2131624819;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E037C
+			public static int headerTitle = 2131624828;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image_guest = 2131624896;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imgProfile = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int image_guest = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imgStatus = 2131624901;
+			// aapt resource value: 0x7F0E03C4
+			public static int imgProfile = 2131624900;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int invitationLabel = 2131624944;
+			// aapt resource value: 0x7F0E03C6
+			public static int imgStatus = 2131624902;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int inviteAddress = 2131624945;
+			public static int invitationLabel = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int inviteDescriptionTextView = 2131624946;
+			public static int inviteAddress = 2131624946;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int inviteGolfers = 2131624947;
+			public static int inviteDescriptionTextView = 2131624947;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int inviteLayout = 2131624950;
+			// aapt resource value: 0x7F0E03F4
+			public static int inviteGolfers = 2131624948;
 			
 			// aapt resource value: 0x7F0E03F7
-			public static int inviteTextView = 2131624951;
+			public static int inviteLayout = 2131624951;
 			
 			// aapt resource value: 0x7F0E03F8
-			public static int inviteTime = 2131624952;
+			public static int inviteTextView = 2131624952;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int inviterLayout = 2131624958;
+			// aapt resource value: 0x7F0E03F9
+			public static int inviteTime = 2131624953;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int iv_userPhoto = 2131624994;
+			// aapt resource value: 0x7F0E03FF
+			public static int inviterLayout = 2131624959;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int lastNameField = 2131625030;
+			// aapt resource value: 0x7F0E0423
+			public static int iv_userPhoto = 2131624995;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int lastNameFieldLayout = 2131625031;
+			public static int lastNameField = 2131625031;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int link = 2131625048;
+			// aapt resource value: 0x7F0E0448
+			public static int lastNameFieldLayout = 2131625032;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int locationLabel = 2131625065;
+			// aapt resource value: 0x7F0E0459
+			public static int link = 2131625049;
 			
 			// aapt resource value: 0x7F0E046A
-			public static int locationProfile = 2131625066;
+			public static int locationLabel = 2131625066;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int name = 2131625154;
-			
-			// aapt resource value: 0x7F0E04C3
-			public static int nameLabel = 2131625155;
-			
-			// aapt resource value: 0x7F0E04C4
-			public static int nameProfile = 2131625156;
+			// aapt resource value: 0x7F0E046B
+			public static int locationProfile = 2131625067;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int nameText = 2131625157;
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int pb_editPhoto = 2131625265;
+			// aapt resource value: 0x7F0E04C6
+			public static int nameLabel = 2131625158;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int pendingTag = 2131625281;
+			// aapt resource value: 0x7F0E04C7
+			public static int nameProfile = 2131625159;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phoneNumberField = 2131625287;
+			// aapt resource value: 0x7F0E04C8
+			public static int nameText = 2131625160;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phoneNumberFieldLayout = 2131625288;
+			// aapt resource value: 0x7F0E0534
+			public static int pb_editPhoto = 2131625268;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int placeholderImageView = 2131625302;
+			// aapt resource value: 0x7F0E0544
+			public static int pendingTag = 2131625284;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int playStyleContainerView = 2131625303;
+			// aapt resource value: 0x7F0E054A
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int playStyleOptionTextView = 2131625304;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int playStyleOptionsView = 2131625305;
+			public static int placeholderImageView = 2131625305;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int plus_handicap_radio = 2131625319;
+			// aapt resource value: 0x7F0E055A
+			public static int playStyleContainerView = 2131625306;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int plus_handicap_symbol = 2131625320;
+			// aapt resource value: 0x7F0E055B
+			public static int playStyleOptionTextView = 2131625307;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int plus_handicap_title = 2131625321;
+			// aapt resource value: 0x7F0E055C
+			public static int playStyleOptionsView = 2131625308;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int png_defaultProfile = 2131625322;
+			public static int plus_handicap_radio = 2131625322;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int postalCodeField = 2131625342;
+			// aapt resource value: 0x7F0E056B
+			public static int plus_handicap_symbol = 2131625323;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int postalCodeFieldLayout = 2131625343;
+			// aapt resource value: 0x7F0E056C
+			public static int plus_handicap_title = 2131625324;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int privacy_green_check = 2131625365;
+			// aapt resource value: 0x7F0E056D
+			public static int png_defaultProfile = 2131625325;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int privacy_loading = 2131625366;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_description = 2131625367;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_settings_recyclerView = 2131625368;
+			public static int privacy_green_check = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int privacy_settings_value = 2131625369;
+			public static int privacy_loading = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int privacy_settings_value_description = 2131625370;
+			public static int privacy_settings_description = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int privacy_settings_values_recycler_view = 2131625371;
+			public static int privacy_settings_recyclerView = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int privacy_toolbar = 2131625372;
+			public static int privacy_settings_value = 2131625372;
+			
+			// aapt resource value: 0x7F0E059D
+			public static int privacy_settings_value_description = 2131625373;
+			
+			// aapt resource value: 0x7F0E059E
+			public static int privacy_settings_values_recycler_view = 2131625374;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int profileActionButton = 2131625375;
+			public static int privacy_toolbar = 2131625375;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int ratingBar = 2131625442;
+			// aapt resource value: 0x7F0E05A2
+			public static int profileActionButton = 2131625378;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int recyclerView = 2131625461;
+			// aapt resource value: 0x7F0E05E5
+			public static int ratingBar = 2131625445;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview = 2131625468;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int requestTag = 2131625484;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int roundPlayCountLabel = 2131625530;
+			// aapt resource value: 0x7F0E060F
+			public static int requestTag = 2131625487;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int rv_settingsValues = 2131625541;
-			
-			// aapt resource value: 0x7F0E0646
-			public static int save = 2131625542;
+			// aapt resource value: 0x7F0E063D
+			public static int roundPlayCountLabel = 2131625533;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int saveButton = 2131625544;
+			public static int rv_settingsValues = 2131625544;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int scrollView = 2131625568;
+			// aapt resource value: 0x7F0E0649
+			public static int save = 2131625545;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int searchBar = 2131625569;
+			// aapt resource value: 0x7F0E064B
+			public static int saveButton = 2131625547;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int selectable = 2131625597;
+			// aapt resource value: 0x7F0E0663
+			public static int scrollView = 2131625571;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int skillLevelContainerView = 2131625619;
+			// aapt resource value: 0x7F0E0664
+			public static int searchBar = 2131625572;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int skillLevelField = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int skillLevelFieldLayout = 2131625621;
+			// aapt resource value: 0x7F0E0680
+			public static int selectable = 2131625600;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int skillLevelLabel = 2131625622;
+			public static int skillLevelContainerView = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int skillLevelSpinner = 2131625623;
+			public static int skillLevelField = 2131625623;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_confirm = 2131625632;
+			// aapt resource value: 0x7F0E0698
+			public static int skillLevelFieldLayout = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_item_description = 2131625633;
+			// aapt resource value: 0x7F0E0699
+			public static int skillLevelLabel = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int solvitro_item_status = 2131625634;
+			// aapt resource value: 0x7F0E069A
+			public static int skillLevelSpinner = 2131625626;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int solvitro_item_switch = 2131625635;
+			public static int solvitro_confirm = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int solvitro_item_title = 2131625636;
+			public static int solvitro_item_description = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int solvitro_list = 2131625637;
+			public static int solvitro_item_status = 2131625637;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int stateField = 2131625665;
+			// aapt resource value: 0x7F0E06A6
+			public static int solvitro_item_switch = 2131625638;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int stateFieldLayout = 2131625666;
+			// aapt resource value: 0x7F0E06A7
+			public static int solvitro_item_title = 2131625639;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int stateProvinceSpinner = 2131625667;
+			// aapt resource value: 0x7F0E06A8
+			public static int solvitro_list = 2131625640;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int status = 2131625674;
+			// aapt resource value: 0x7F0E06C4
+			public static int stateField = 2131625668;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitle = 2131625685;
+			// aapt resource value: 0x7F0E06C5
+			public static int stateFieldLayout = 2131625669;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int swipeRefresh = 2131625700;
+			// aapt resource value: 0x7F0E06C6
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipeRefreshLayout = 2131625701;
+			// aapt resource value: 0x7F0E06CD
+			public static int status = 2131625677;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int tabBarLy = 2131625711;
+			// aapt resource value: 0x7F0E06D8
+			public static int subtitle = 2131625688;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int tabContainerLy = 2131625712;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textCircleView = 2131625740;
+			// aapt resource value: 0x7F0E06E8
+			public static int swipeRefreshLayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int textView = 2131625742;
+			// aapt resource value: 0x7F0E06F2
+			public static int tabBarLy = 2131625714;
+			
+			// aapt resource value: 0x7F0E06F3
+			public static int tabContainerLy = 2131625715;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int textView2 = 2131625743;
-			
-			// aapt resource value: 0x7F0E0710
-			public static int textView3 = 2131625744;
+			public static int textCircleView = 2131625743;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int textView5 = 2131625745;
+			public static int textView = 2131625745;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int text_circle_view_guest = 2131625750;
+			// aapt resource value: 0x7F0E0712
+			public static int textView2 = 2131625746;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int title = 2131625769;
+			// aapt resource value: 0x7F0E0713
+			public static int textView3 = 2131625747;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleLabel = 2131625770;
+			// aapt resource value: 0x7F0E0714
+			public static int textView5 = 2131625748;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int toolbar = 2131625791;
+			// aapt resource value: 0x7F0E0719
+			public static int text_circle_view_guest = 2131625753;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int toolbarTitle = 2131625793;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
+			
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int toolbar_layout = 2131625794;
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int tv_averageScoreLabel = 2131625835;
+			// aapt resource value: 0x7F0E0744
+			public static int toolbarTitle = 2131625796;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int tv_friendCountLabel = 2131625843;
+			// aapt resource value: 0x7F0E0745
+			public static int toolbar_layout = 2131625797;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int tv_privacySettingDescription = 2131625862;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_averageScoreLabel = 2131625838;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int tv_roundPlayCountLabel = 2131625866;
+			// aapt resource value: 0x7F0E0776
+			public static int tv_friendCountLabel = 2131625846;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int userHour = 2131625898;
+			// aapt resource value: 0x7F0E0789
+			public static int tv_privacySettingDescription = 2131625865;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int userImage = 2131625899;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_roundPlayCountLabel = 2131625869;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int userPhotoImageView = 2131625904;
+			// aapt resource value: 0x7F0E07AD
+			public static int userHour = 2131625901;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int usernameField = 2131625913;
+			// aapt resource value: 0x7F0E07AE
+			public static int userImage = 2131625902;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int usernameFieldLayout = 2131625914;
+			// aapt resource value: 0x7F0E07B3
+			public static int userPhotoImageView = 2131625907;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int usernameLabel = 2131625915;
+			// aapt resource value: 0x7F0E07BC
+			public static int usernameField = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int view = 2131625928;
+			// aapt resource value: 0x7F0E07BD
+			public static int usernameFieldLayout = 2131625917;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int welteren_privacy_policy_description = 2131625959;
+			// aapt resource value: 0x7F0E07BE
+			public static int usernameLabel = 2131625918;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int view = 2131625931;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int welteren_privacy_policy_description = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

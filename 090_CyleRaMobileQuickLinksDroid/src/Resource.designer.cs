@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int overlayView = 2131625216;
+			// aapt resource value: 0x7F0E0503
+			public static int overlayView = 2131625219;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int quickLinksGridView = 2131625422;
+			// aapt resource value: 0x7F0E05D1
+			public static int quickLinksGridView = 2131625425;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int subtitleTextView = 2131625689;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int titleTextView = 2131625774;
+			// aapt resource value: 0x7F0E0731
+			public static int titleTextView = 2131625777;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
