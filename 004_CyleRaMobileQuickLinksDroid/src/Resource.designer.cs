@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E029E
 			public static int fadeInView = 2131624606;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int progressBar = 2131625380;
+			// aapt resource value: 0x7F0E05AA
+			public static int progressBar = 2131625386;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int retryBtn = 2131625491;
+			// aapt resource value: 0x7F0E0619
+			public static int retryBtn = 2131625497;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int subtitleLbl = 2131625684;
+			// aapt resource value: 0x7F0E06DA
+			public static int subtitleLbl = 2131625690;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefreshLayout = 2131625698;
+			// aapt resource value: 0x7F0E06E8
+			public static int swipeRefreshLayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int titleLbl = 2131625768;
+			// aapt resource value: 0x7F0E072E
+			public static int titleLbl = 2131625774;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int webView = 2131625951;
+			// aapt resource value: 0x7F0E07E5
+			public static int webView = 2131625957;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int webview_custom_toolbar = 2131625953;
+			// aapt resource value: 0x7F0E07E7
+			public static int webview_custom_toolbar = 2131625959;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int webview_custom_toolbar_title = 2131625954;
+			// aapt resource value: 0x7F0E07E8
+			public static int webview_custom_toolbar_title = 2131625960;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

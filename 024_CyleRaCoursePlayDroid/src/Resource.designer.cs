@@ -448,218 +448,218 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E03F0
 			public static int invisibleLayer = 2131624944;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int label = 2131624998;
+			// aapt resource value: 0x7F0E0429
+			public static int label = 2131625001;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int labelDown = 2131625005;
+			// aapt resource value: 0x7F0E0430
+			public static int labelDown = 2131625008;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int labelUp = 2131625009;
+			// aapt resource value: 0x7F0E0434
+			public static int labelUp = 2131625012;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int linearLayout_tm = 2131625044;
+			// aapt resource value: 0x7F0E0458
+			public static int linearLayout_tm = 2131625048;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int list = 2131625049;
+			// aapt resource value: 0x7F0E045D
+			public static int list = 2131625053;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int loading_indicator = 2131625060;
-			
-			// aapt resource value: 0x7F0E047F
-			public static int main_action = 2131625087;
+			// aapt resource value: 0x7F0E0468
+			public static int loading_indicator = 2131625064;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int main_view = 2131625091;
+			public static int main_action = 2131625091;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int map_view = 2131625095;
+			public static int main_view = 2131625095;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int message = 2131625118;
+			// aapt resource value: 0x7F0E048B
+			public static int map_view = 2131625099;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int middle_action = 2131625125;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int month_name_view = 2131625146;
+			// aapt resource value: 0x7F0E04AB
+			public static int middle_action = 2131625131;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int name_input = 2131625157;
+			// aapt resource value: 0x7F0E04C0
+			public static int month_name_view = 2131625152;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int name_view = 2131625159;
-			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image = 2131625164;
+			// aapt resource value: 0x7F0E04CB
+			public static int name_input = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int nearby_card_image_shadow = 2131625165;
+			public static int name_view = 2131625165;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int nextBtn = 2131625175;
+			// aapt resource value: 0x7F0E04D2
+			public static int nearby_card_image = 2131625170;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int next_image = 2131625176;
+			// aapt resource value: 0x7F0E04D3
+			public static int nearby_card_image_shadow = 2131625171;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int order_header_icon = 2131625201;
+			// aapt resource value: 0x7F0E04DD
+			public static int nextBtn = 2131625181;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text = 2131625202;
+			// aapt resource value: 0x7F0E04DE
+			public static int next_image = 2131625182;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int order_header_text_status = 2131625203;
+			// aapt resource value: 0x7F0E04F7
+			public static int order_header_icon = 2131625207;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int orders_caption_status_layout = 2131625206;
+			// aapt resource value: 0x7F0E04F8
+			public static int order_header_text = 2131625208;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int oval_id = 2131625210;
+			// aapt resource value: 0x7F0E04F9
+			public static int order_header_text_status = 2131625209;
 			
 			// aapt resource value: 0x7F0E04FC
-			public static int overflow_action = 2131625212;
+			public static int orders_caption_status_layout = 2131625212;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int parLabel = 2131625219;
+			// aapt resource value: 0x7F0E0500
+			public static int oval_id = 2131625216;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int parNumber = 2131625220;
+			// aapt resource value: 0x7F0E0502
+			public static int overflow_action = 2131625218;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int parTxt = 2131625221;
+			// aapt resource value: 0x7F0E0509
+			public static int parLabel = 2131625225;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int penaltiesNp = 2131625275;
+			// aapt resource value: 0x7F0E050A
+			public static int parNumber = 2131625226;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phone = 2131625282;
+			// aapt resource value: 0x7F0E050B
+			public static int parTxt = 2131625227;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int playerName = 2131625305;
+			// aapt resource value: 0x7F0E0541
+			public static int penaltiesNp = 2131625281;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int player_list = 2131625309;
+			// aapt resource value: 0x7F0E0548
+			public static int phone = 2131625288;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_radio = 2131625316;
+			// aapt resource value: 0x7F0E055F
+			public static int playerName = 2131625311;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_symbol = 2131625317;
+			// aapt resource value: 0x7F0E0563
+			public static int player_list = 2131625315;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int plus_handicap_title = 2131625318;
+			// aapt resource value: 0x7F0E056A
+			public static int plus_handicap_radio = 2131625322;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int progressBar = 2131625380;
+			// aapt resource value: 0x7F0E056B
+			public static int plus_handicap_symbol = 2131625323;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int puttsNp = 2131625416;
+			// aapt resource value: 0x7F0E056C
+			public static int plus_handicap_title = 2131625324;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recyclerView = 2131625458;
+			// aapt resource value: 0x7F0E05AA
+			public static int progressBar = 2131625386;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int recycler_view = 2131625463;
+			// aapt resource value: 0x7F0E05CE
+			public static int puttsNp = 2131625422;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int recyclerview = 2131625465;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int resumeRoundBtn = 2131625490;
+			// aapt resource value: 0x7F0E05FD
+			public static int recycler_view = 2131625469;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int save = 2131625539;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int saveBtn = 2131625540;
+			// aapt resource value: 0x7F0E0618
+			public static int resumeRoundBtn = 2131625496;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int scoreDecoration = 2131625545;
+			public static int save = 2131625545;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int scoreNp = 2131625546;
+			public static int saveBtn = 2131625546;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int score_view = 2131625550;
+			// aapt resource value: 0x7F0E064F
+			public static int scoreDecoration = 2131625551;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scoring_type_view = 2131625564;
+			// aapt resource value: 0x7F0E0650
+			public static int scoreNp = 2131625552;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int searchCoursesBtn = 2131625567;
+			// aapt resource value: 0x7F0E0654
+			public static int score_view = 2131625556;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int select = 2131625585;
+			// aapt resource value: 0x7F0E0662
+			public static int scoring_type_view = 2131625570;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int select_golfers = 2131625586;
+			// aapt resource value: 0x7F0E0665
+			public static int searchCoursesBtn = 2131625573;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int slider = 2131625621;
+			// aapt resource value: 0x7F0E0677
+			public static int select = 2131625591;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int startRoundBtn = 2131625658;
+			// aapt resource value: 0x7F0E0678
+			public static int select_golfers = 2131625592;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int start_action = 2131625659;
+			// aapt resource value: 0x7F0E069B
+			public static int slider = 2131625627;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int start_view = 2131625661;
+			// aapt resource value: 0x7F0E06C0
+			public static int startRoundBtn = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int static_information_view_container = 2131625669;
+			// aapt resource value: 0x7F0E06C1
+			public static int start_action = 2131625665;
+			
+			// aapt resource value: 0x7F0E06C3
+			public static int start_view = 2131625667;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int subTitle = 2131625675;
+			public static int static_information_view_container = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtext_bottom = 2131625679;
+			// aapt resource value: 0x7F0E06D1
+			public static int subTitle = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int subtext_end = 2131625680;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtext_bottom = 2131625685;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int swipe_refresh = 2131625700;
+			// aapt resource value: 0x7F0E06D6
+			public static int subtext_end = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int swiperefresh = 2131625702;
+			// aapt resource value: 0x7F0E06EA
+			public static int swipe_refresh = 2131625706;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time_header_text = 2131625763;
+			// aapt resource value: 0x7F0E06EC
+			public static int swiperefresh = 2131625708;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int title = 2131625766;
+			// aapt resource value: 0x7F0E0729
+			public static int time_header_text = 2131625769;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int title_view = 2131625774;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int to_par_view = 2131625779;
+			// aapt resource value: 0x7F0E0734
+			public static int title_view = 2131625780;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int toolbar = 2131625788;
+			// aapt resource value: 0x7F0E0739
+			public static int to_par_view = 2131625785;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int tripleTxt = 2131625817;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int value = 2131625914;
+			// aapt resource value: 0x7F0E075F
+			public static int tripleTxt = 2131625823;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int value_view = 2131625918;
+			// aapt resource value: 0x7F0E07C0
+			public static int value = 2131625920;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int view_switcher = 2131625934;
+			// aapt resource value: 0x7F0E07C4
+			public static int value_view = 2131625924;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int view_tester23 = 2131625935;
+			// aapt resource value: 0x7F0E07D4
+			public static int view_switcher = 2131625940;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int viewpager = 2131625936;
+			// aapt resource value: 0x7F0E07D5
+			public static int view_tester23 = 2131625941;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int worstTxt = 2131625961;
+			// aapt resource value: 0x7F0E07D6
+			public static int viewpager = 2131625942;
+			
+			// aapt resource value: 0x7F0E07EF
+			public static int worstTxt = 2131625967;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -69,41 +69,41 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E03B6
 			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int loadingAnimationView = 2131625056;
+			// aapt resource value: 0x7F0E0464
+			public static int loadingAnimationView = 2131625060;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int main_action = 2131625087;
+			// aapt resource value: 0x7F0E0483
+			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int message = 2131625118;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int overflowMenu = 2131625211;
+			// aapt resource value: 0x7F0E0501
+			public static int overflowMenu = 2131625217;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recyclerView = 2131625458;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int static_information_view_container = 2131625669;
+			// aapt resource value: 0x7F0E06CB
+			public static int static_information_view_container = 2131625675;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefresh = 2131625697;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int textCircleView = 2131625737;
+			// aapt resource value: 0x7F0E070F
+			public static int textCircleView = 2131625743;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textLabel = 2131625738;
+			// aapt resource value: 0x7F0E0710
+			public static int textLabel = 2131625744;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int title = 2131625766;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleLabel = 2131625767;
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int viewSwitcher = 2131625931;
+			// aapt resource value: 0x7F0E07D1
+			public static int viewSwitcher = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -41,35 +41,35 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E03B1
 			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int iv_restaurantimage = 2131624990;
+			// aapt resource value: 0x7F0E0421
+			public static int iv_restaurantimage = 2131624993;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int ll_star_container = 2131625053;
+			// aapt resource value: 0x7F0E0461
+			public static int ll_star_container = 2131625057;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int main_action = 2131625087;
+			// aapt resource value: 0x7F0E0483
+			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int message = 2131625118;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int rb_star = 2131625445;
+			// aapt resource value: 0x7F0E05EB
+			public static int rb_star = 2131625451;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int title = 2131625766;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int tv_course_address = 2131625833;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_course_address = 2131625839;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int tv_course_title = 2131625835;
+			// aapt resource value: 0x7F0E0771
+			public static int tv_course_title = 2131625841;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int tv_reviewcount = 2131625860;
+			// aapt resource value: 0x7F0E078A
+			public static int tv_reviewcount = 2131625866;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int v_menu_action = 2131625913;
+			// aapt resource value: 0x7F0E07BF
+			public static int v_menu_action = 2131625919;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

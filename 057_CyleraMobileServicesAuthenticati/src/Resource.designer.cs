@@ -178,98 +178,98 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E03BD
 			public static int imageViewStep = 2131624893;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int lastNameEd = 2131625026;
-			
-			// aapt resource value: 0x7F0E0444
-			public static int lastNameField = 2131625028;
-			
 			// aapt resource value: 0x7F0E0445
-			public static int lastNameFieldLayout = 2131625029;
+			public static int lastNameEd = 2131625029;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int logInBtn = 2131625064;
+			// aapt resource value: 0x7F0E0447
+			public static int lastNameField = 2131625031;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int loginBenefitsLabel = 2131625065;
+			// aapt resource value: 0x7F0E0448
+			public static int lastNameFieldLayout = 2131625032;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int optin_desc = 2131625191;
+			// aapt resource value: 0x7F0E046C
+			public static int logInBtn = 2131625068;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int optin_header = 2131625192;
+			// aapt resource value: 0x7F0E046D
+			public static int loginBenefitsLabel = 2131625069;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int optin_sub_header = 2131625193;
+			// aapt resource value: 0x7F0E04ED
+			public static int optin_desc = 2131625197;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int optin_switch = 2131625194;
+			// aapt resource value: 0x7F0E04EE
+			public static int optin_header = 2131625198;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int passwordEd = 2131625229;
+			// aapt resource value: 0x7F0E04EF
+			public static int optin_sub_header = 2131625199;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int password_ed = 2131625234;
+			// aapt resource value: 0x7F0E04F0
+			public static int optin_switch = 2131625200;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberEd = 2131625283;
+			// aapt resource value: 0x7F0E0513
+			public static int passwordEd = 2131625235;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberField = 2131625284;
-			
-			// aapt resource value: 0x7F0E0545
-			public static int phoneNumberFieldLayout = 2131625285;
+			// aapt resource value: 0x7F0E0518
+			public static int password_ed = 2131625240;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int phone_number_ed = 2131625289;
+			public static int phoneNumberEd = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int phone_number_il = 2131625290;
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeField = 2131625339;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int postalCodeFieldLayout = 2131625340;
+			// aapt resource value: 0x7F0E054F
+			public static int phone_number_ed = 2131625295;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int resetPassword = 2131625486;
+			// aapt resource value: 0x7F0E0550
+			public static int phone_number_il = 2131625296;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int spinner_country = 2131625649;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int spinner_state = 2131625650;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int stateProvinceSpinner = 2131625664;
+			// aapt resource value: 0x7F0E0614
+			public static int resetPassword = 2131625492;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int state_label = 2131625665;
+			// aapt resource value: 0x7F0E06B7
+			public static int spinner_country = 2131625655;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int toolbar = 2131625788;
+			// aapt resource value: 0x7F0E06B8
+			public static int spinner_state = 2131625656;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int updateProfileButton = 2131625889;
+			// aapt resource value: 0x7F0E06C6
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameEd = 2131625909;
+			// aapt resource value: 0x7F0E06C7
+			public static int state_label = 2131625671;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameField = 2131625910;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int usernameFieldLayout = 2131625911;
+			// aapt resource value: 0x7F0E07A7
+			public static int updateProfileButton = 2131625895;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int viewAnimator = 2131625927;
+			// aapt resource value: 0x7F0E07BB
+			public static int usernameEd = 2131625915;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int zipcodeEd = 2131625967;
+			// aapt resource value: 0x7F0E07BC
+			public static int usernameField = 2131625916;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int zipcodeEdLayout = 2131625968;
+			// aapt resource value: 0x7F0E07BD
+			public static int usernameFieldLayout = 2131625917;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int viewAnimator = 2131625933;
+			
+			// aapt resource value: 0x7F0E07F5
+			public static int zipcodeEd = 2131625973;
+			
+			// aapt resource value: 0x7F0E07F6
+			public static int zipcodeEdLayout = 2131625974;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -473,299 +473,299 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E03E3
 			public static int information = 2131624931;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int location = 2131625061;
+			// aapt resource value: 0x7F0E0469
+			public static int location = 2131625065;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int lowestRated = 2131625072;
-			
-			// aapt resource value: 0x7F0E0484
-			public static int map = 2131625092;
-			
-			// aapt resource value: 0x7F0E0486
-			public static int map_container_address = 2131625094;
-			
-			// aapt resource value: 0x7F0E0487
-			public static int map_view = 2131625095;
+			// aapt resource value: 0x7F0E0474
+			public static int lowestRated = 2131625076;
 			
 			// aapt resource value: 0x7F0E0488
-			public static int media_switch = 2131625096;
+			public static int map = 2131625096;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int message = 2131625118;
+			// aapt resource value: 0x7F0E048A
+			public static int map_container_address = 2131625098;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int money_value = 2131625145;
+			// aapt resource value: 0x7F0E048B
+			public static int map_view = 2131625099;
+			
+			// aapt resource value: 0x7F0E048C
+			public static int media_switch = 2131625100;
+			
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int name = 2131625151;
+			public static int money_value = 2131625151;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int nine_hole = 2131625178;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int off_course_rb = 2131625184;
+			public static int nine_hole = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer = 2131625188;
+			// aapt resource value: 0x7F0E04E6
+			public static int off_course_rb = 2131625190;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int par = 2131625218;
+			// aapt resource value: 0x7F0E04EA
+			public static int one_golfer = 2131625194;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int pc_applicable_for_textView = 2131625263;
-			
-			// aapt resource value: 0x7F0E0530
-			public static int pc_blackout_dates_textView = 2131625264;
-			
-			// aapt resource value: 0x7F0E0531
-			public static int pc_description_textview = 2131625265;
-			
-			// aapt resource value: 0x7F0E0532
-			public static int pc_gp_savings_textView = 2131625266;
-			
-			// aapt resource value: 0x7F0E0533
-			public static int pc_icon_imageView = 2131625267;
-			
-			// aapt resource value: 0x7F0E0534
-			public static int pc_linearlayout = 2131625268;
+			// aapt resource value: 0x7F0E0508
+			public static int par = 2131625224;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_stackable_message_textView = 2131625269;
+			public static int pc_applicable_for_textView = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_title_textview = 2131625270;
+			public static int pc_blackout_dates_textView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_valid_dates_header_textView = 2131625271;
+			public static int pc_description_textview = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int pc_valid_dates_textView = 2131625272;
+			public static int pc_gp_savings_textView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pc_valid_times_header_textView = 2131625273;
+			public static int pc_icon_imageView = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int pc_valid_times_textView = 2131625274;
+			public static int pc_linearlayout = 2131625274;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int perks_image = 2131625281;
+			// aapt resource value: 0x7F0E053B
+			public static int pc_stackable_message_textView = 2131625275;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int place_play_rb = 2131625297;
+			// aapt resource value: 0x7F0E053C
+			public static int pc_title_textview = 2131625276;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int place_selector = 2131625298;
+			// aapt resource value: 0x7F0E053D
+			public static int pc_valid_dates_header_textView = 2131625277;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int price = 2131625344;
+			// aapt resource value: 0x7F0E053E
+			public static int pc_valid_dates_textView = 2131625278;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int price_bar = 2131625347;
+			// aapt resource value: 0x7F0E053F
+			public static int pc_valid_times_header_textView = 2131625279;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int price_range = 2131625348;
+			// aapt resource value: 0x7F0E0540
+			public static int pc_valid_times_textView = 2131625280;
+			
+			// aapt resource value: 0x7F0E0547
+			public static int perks_image = 2131625287;
+			
+			// aapt resource value: 0x7F0E0557
+			public static int place_play_rb = 2131625303;
+			
+			// aapt resource value: 0x7F0E0558
+			public static int place_selector = 2131625304;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int price_text = 2131625350;
+			public static int price = 2131625350;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int privateCourse_switch = 2131625370;
+			// aapt resource value: 0x7F0E0589
+			public static int price_bar = 2131625353;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int private_badge = 2131625371;
+			// aapt resource value: 0x7F0E058A
+			public static int price_range = 2131625354;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int progress_bar_review = 2131625381;
+			// aapt resource value: 0x7F0E058C
+			public static int price_text = 2131625356;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int promoted_campaign_promos_relativelayout = 2131625399;
+			// aapt resource value: 0x7F0E05A0
+			public static int privateCourse_switch = 2131625376;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int promoted_campaign_view = 2131625400;
+			// aapt resource value: 0x7F0E05A1
+			public static int private_badge = 2131625377;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int promoted_campaign_view_background = 2131625401;
+			// aapt resource value: 0x7F0E05AB
+			public static int progress_bar_review = 2131625387;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int promoted_campaign_view_close_imageview = 2131625402;
+			// aapt resource value: 0x7F0E05BD
+			public static int promoted_campaign_promos_relativelayout = 2131625405;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int promoted_campaign_view_recyclerview = 2131625403;
+			// aapt resource value: 0x7F0E05BE
+			public static int promoted_campaign_view = 2131625406;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int promoted_campaign_view_title_textview = 2131625404;
+			// aapt resource value: 0x7F0E05BF
+			public static int promoted_campaign_view_background = 2131625407;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int rate_name_value = 2131625434;
+			// aapt resource value: 0x7F0E05C0
+			public static int promoted_campaign_view_close_imageview = 2131625408;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int rating = 2131625437;
+			// aapt resource value: 0x7F0E05C1
+			public static int promoted_campaign_view_recyclerview = 2131625409;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int ratingBar = 2131625439;
+			// aapt resource value: 0x7F0E05C2
+			public static int promoted_campaign_view_title_textview = 2131625410;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int rating_bar = 2131625441;
+			// aapt resource value: 0x7F0E05E0
+			public static int rate_name_value = 2131625440;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int recomended = 2131625456;
+			// aapt resource value: 0x7F0E05E3
+			public static int rating = 2131625443;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recyclerView = 2131625458;
+			// aapt resource value: 0x7F0E05E5
+			public static int ratingBar = 2131625445;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int recyclerview = 2131625465;
+			// aapt resource value: 0x7F0E05E7
+			public static int rating_bar = 2131625447;
+			
+			// aapt resource value: 0x7F0E05F6
+			public static int recomended = 2131625462;
+			
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int refresh_map_btn = 2131625471;
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int reviewSubmittedView = 2131625493;
+			// aapt resource value: 0x7F0E0605
+			public static int refresh_map_btn = 2131625477;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int review_rb = 2131625503;
+			// aapt resource value: 0x7F0E061B
+			public static int reviewSubmittedView = 2131625499;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int reviewsWebView = 2131625505;
+			// aapt resource value: 0x7F0E0625
+			public static int review_rb = 2131625509;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int reviews_number = 2131625506;
+			// aapt resource value: 0x7F0E0627
+			public static int reviewsWebView = 2131625511;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int save = 2131625539;
+			// aapt resource value: 0x7F0E0628
+			public static int reviews_number = 2131625512;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int saveView = 2131625542;
+			// aapt resource value: 0x7F0E0649
+			public static int save = 2131625545;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int selectable = 2131625594;
+			// aapt resource value: 0x7F0E064C
+			public static int saveView = 2131625548;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int slope = 2131625622;
+			// aapt resource value: 0x7F0E0680
+			public static int selectable = 2131625600;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int smartPlay_badge = 2131625625;
+			// aapt resource value: 0x7F0E069C
+			public static int slope = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int sort_btn = 2131625635;
-			
-			// aapt resource value: 0x7F0E06A4
-			public static int sort_by = 2131625636;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int sort_distance = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int sort_name = 2131625638;
-			
-			// aapt resource value: 0x7F0E06A7
-			public static int sort_price = 2131625639;
-			
-			// aapt resource value: 0x7F0E06A8
-			public static int sort_rating = 2131625640;
+			// aapt resource value: 0x7F0E069F
+			public static int smartPlay_badge = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_relevance = 2131625641;
+			public static int sort_btn = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int sort_time = 2131625642;
+			public static int sort_by = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int sort_distance = 2131625643;
+			
+			// aapt resource value: 0x7F0E06AC
+			public static int sort_name = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int space_after_feature = 2131625645;
+			public static int sort_price = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int space_after_perks = 2131625646;
+			public static int sort_rating = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int space_after_private = 2131625647;
+			public static int sort_relevance = 2131625647;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int sort_time = 2131625648;
+			
+			// aapt resource value: 0x7F0E06B3
+			public static int space_after_feature = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int sponsorImage = 2131625652;
+			public static int space_after_perks = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int staff_friend_rb = 2131625653;
+			public static int space_after_private = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int stats_container = 2131625670;
+			// aapt resource value: 0x7F0E06BA
+			public static int sponsorImage = 2131625658;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int swiperefresh = 2131625702;
+			// aapt resource value: 0x7F0E06BB
+			public static int staff_friend_rb = 2131625659;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tag_holes_value = 2131625713;
+			// aapt resource value: 0x7F0E06CC
+			public static int stats_container = 2131625676;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int tag_more_action = 2131625714;
+			// aapt resource value: 0x7F0E06EC
+			public static int swiperefresh = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int tag_par_value = 2131625715;
+			// aapt resource value: 0x7F0E06F7
+			public static int tag_holes_value = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int tag_yard_value = 2131625716;
+			// aapt resource value: 0x7F0E06F8
+			public static int tag_more_action = 2131625720;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers = 2131625755;
+			// aapt resource value: 0x7F0E06F9
+			public static int tag_par_value = 2131625721;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int time = 2131625759;
+			// aapt resource value: 0x7F0E06FA
+			public static int tag_yard_value = 2131625722;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int time_range = 2131625764;
+			// aapt resource value: 0x7F0E0721
+			public static int three_golfers = 2131625761;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int title = 2131625766;
+			// aapt resource value: 0x7F0E0725
+			public static int time = 2131625765;
+			
+			// aapt resource value: 0x7F0E072A
+			public static int time_range = 2131625770;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int title_bar = 2131625772;
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int toolbar = 2131625788;
+			// aapt resource value: 0x7F0E0732
+			public static int title_bar = 2131625778;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int topAnnoucement = 2131625792;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int topAnnoucementWebview = 2131625793;
+			// aapt resource value: 0x7F0E0746
+			public static int topAnnoucement = 2131625798;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int top_pick_badge = 2131625796;
+			// aapt resource value: 0x7F0E0747
+			public static int topAnnoucementWebview = 2131625799;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int top_view = 2131625797;
+			// aapt resource value: 0x7F0E074A
+			public static int top_pick_badge = 2131625802;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int total_number = 2131625804;
+			// aapt resource value: 0x7F0E074B
+			public static int top_view = 2131625803;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int total_rb = 2131625805;
+			// aapt resource value: 0x7F0E0752
+			public static int total_number = 2131625810;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int total_review = 2131625806;
+			// aapt resource value: 0x7F0E0753
+			public static int total_rb = 2131625811;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers = 2131625871;
+			// aapt resource value: 0x7F0E0754
+			public static int total_review = 2131625812;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int value_rb = 2131625917;
+			// aapt resource value: 0x7F0E0795
+			public static int two_golfers = 2131625877;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int verified = 2131625920;
+			// aapt resource value: 0x7F0E07C3
+			public static int value_rb = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int viewAllBtn = 2131625926;
+			public static int verified = 2131625926;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int view_pager = 2131625933;
+			// aapt resource value: 0x7F0E07CC
+			public static int viewAllBtn = 2131625932;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int webView = 2131625951;
+			// aapt resource value: 0x7F0E07D3
+			public static int view_pager = 2131625939;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int write_reviews_button = 2131625963;
+			// aapt resource value: 0x7F0E07E5
+			public static int webView = 2131625957;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int yardage = 2131625966;
+			// aapt resource value: 0x7F0E07F1
+			public static int write_reviews_button = 2131625969;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int yardage = 2131625972;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

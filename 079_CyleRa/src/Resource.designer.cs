@@ -426,266 +426,266 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E03FF
 			public static int inviterLayout = 2131624959;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int iv_userPhoto = 2131624992;
+			// aapt resource value: 0x7F0E0423
+			public static int iv_userPhoto = 2131624995;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int lastNameField = 2131625028;
+			// aapt resource value: 0x7F0E0447
+			public static int lastNameField = 2131625031;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int lastNameFieldLayout = 2131625029;
+			// aapt resource value: 0x7F0E0448
+			public static int lastNameFieldLayout = 2131625032;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int link = 2131625045;
+			// aapt resource value: 0x7F0E0459
+			public static int link = 2131625049;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int locationLabel = 2131625062;
+			// aapt resource value: 0x7F0E046A
+			public static int locationLabel = 2131625066;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int locationProfile = 2131625063;
+			// aapt resource value: 0x7F0E046B
+			public static int locationProfile = 2131625067;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int name = 2131625151;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int nameLabel = 2131625152;
+			// aapt resource value: 0x7F0E04C6
+			public static int nameLabel = 2131625158;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int nameProfile = 2131625153;
+			// aapt resource value: 0x7F0E04C7
+			public static int nameProfile = 2131625159;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int nameText = 2131625154;
+			// aapt resource value: 0x7F0E04C8
+			public static int nameText = 2131625160;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int pb_editPhoto = 2131625262;
-			
-			// aapt resource value: 0x7F0E053E
-			public static int pendingTag = 2131625278;
+			// aapt resource value: 0x7F0E0534
+			public static int pb_editPhoto = 2131625268;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberField = 2131625284;
+			public static int pendingTag = 2131625284;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int phoneNumberFieldLayout = 2131625285;
+			// aapt resource value: 0x7F0E054A
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int placeholderImageView = 2131625299;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int playStyleContainerView = 2131625300;
+			// aapt resource value: 0x7F0E0559
+			public static int placeholderImageView = 2131625305;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int playStyleOptionTextView = 2131625301;
+			// aapt resource value: 0x7F0E055A
+			public static int playStyleContainerView = 2131625306;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int playStyleOptionsView = 2131625302;
+			// aapt resource value: 0x7F0E055B
+			public static int playStyleOptionTextView = 2131625307;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_radio = 2131625316;
+			// aapt resource value: 0x7F0E055C
+			public static int playStyleOptionsView = 2131625308;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_symbol = 2131625317;
+			// aapt resource value: 0x7F0E056A
+			public static int plus_handicap_radio = 2131625322;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int plus_handicap_title = 2131625318;
+			// aapt resource value: 0x7F0E056B
+			public static int plus_handicap_symbol = 2131625323;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int png_defaultProfile = 2131625319;
+			// aapt resource value: 0x7F0E056C
+			public static int plus_handicap_title = 2131625324;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeField = 2131625339;
+			// aapt resource value: 0x7F0E056D
+			public static int png_defaultProfile = 2131625325;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int postalCodeFieldLayout = 2131625340;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int privacy_green_check = 2131625362;
-			
-			// aapt resource value: 0x7F0E0593
-			public static int privacy_loading = 2131625363;
-			
-			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_description = 2131625364;
-			
-			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_recyclerView = 2131625365;
-			
-			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_value = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_value_description = 2131625367;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_settings_values_recycler_view = 2131625368;
+			public static int privacy_green_check = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int privacy_toolbar = 2131625369;
+			public static int privacy_loading = 2131625369;
+			
+			// aapt resource value: 0x7F0E059A
+			public static int privacy_settings_description = 2131625370;
+			
+			// aapt resource value: 0x7F0E059B
+			public static int privacy_settings_recyclerView = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int profileActionButton = 2131625372;
+			public static int privacy_settings_value = 2131625372;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int ratingBar = 2131625439;
+			// aapt resource value: 0x7F0E059D
+			public static int privacy_settings_value_description = 2131625373;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recyclerView = 2131625458;
+			// aapt resource value: 0x7F0E059E
+			public static int privacy_settings_values_recycler_view = 2131625374;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int recyclerview = 2131625465;
+			// aapt resource value: 0x7F0E059F
+			public static int privacy_toolbar = 2131625375;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int requestTag = 2131625481;
+			// aapt resource value: 0x7F0E05A2
+			public static int profileActionButton = 2131625378;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int roundPlayCountLabel = 2131625527;
+			// aapt resource value: 0x7F0E05E5
+			public static int ratingBar = 2131625445;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int rv_settingsValues = 2131625538;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int save = 2131625539;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int saveButton = 2131625541;
+			// aapt resource value: 0x7F0E060F
+			public static int requestTag = 2131625487;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int scrollView = 2131625565;
+			// aapt resource value: 0x7F0E063D
+			public static int roundPlayCountLabel = 2131625533;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int searchBar = 2131625566;
+			// aapt resource value: 0x7F0E0648
+			public static int rv_settingsValues = 2131625544;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int selectable = 2131625594;
+			// aapt resource value: 0x7F0E0649
+			public static int save = 2131625545;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int skillLevelContainerView = 2131625616;
+			// aapt resource value: 0x7F0E064B
+			public static int saveButton = 2131625547;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int skillLevelField = 2131625617;
+			// aapt resource value: 0x7F0E0663
+			public static int scrollView = 2131625571;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int skillLevelFieldLayout = 2131625618;
+			// aapt resource value: 0x7F0E0664
+			public static int searchBar = 2131625572;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int skillLevelLabel = 2131625619;
+			// aapt resource value: 0x7F0E0680
+			public static int selectable = 2131625600;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int skillLevelSpinner = 2131625620;
+			// aapt resource value: 0x7F0E0696
+			public static int skillLevelContainerView = 2131625622;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int solvitro_confirm = 2131625629;
+			// aapt resource value: 0x7F0E0697
+			public static int skillLevelField = 2131625623;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_description = 2131625630;
+			// aapt resource value: 0x7F0E0698
+			public static int skillLevelFieldLayout = 2131625624;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_status = 2131625631;
+			// aapt resource value: 0x7F0E0699
+			public static int skillLevelLabel = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_switch = 2131625632;
+			// aapt resource value: 0x7F0E069A
+			public static int skillLevelSpinner = 2131625626;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_item_title = 2131625633;
+			// aapt resource value: 0x7F0E06A3
+			public static int solvitro_confirm = 2131625635;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int solvitro_list = 2131625634;
+			// aapt resource value: 0x7F0E06A4
+			public static int solvitro_item_description = 2131625636;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int stateField = 2131625662;
+			// aapt resource value: 0x7F0E06A5
+			public static int solvitro_item_status = 2131625637;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateFieldLayout = 2131625663;
+			// aapt resource value: 0x7F0E06A6
+			public static int solvitro_item_switch = 2131625638;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int stateProvinceSpinner = 2131625664;
+			// aapt resource value: 0x7F0E06A7
+			public static int solvitro_item_title = 2131625639;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int status = 2131625671;
+			// aapt resource value: 0x7F0E06A8
+			public static int solvitro_list = 2131625640;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtitle = 2131625682;
+			// aapt resource value: 0x7F0E06C4
+			public static int stateField = 2131625668;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefresh = 2131625697;
+			// aapt resource value: 0x7F0E06C5
+			public static int stateFieldLayout = 2131625669;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefreshLayout = 2131625698;
+			// aapt resource value: 0x7F0E06C6
+			public static int stateProvinceSpinner = 2131625670;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tabBarLy = 2131625708;
+			// aapt resource value: 0x7F0E06CD
+			public static int status = 2131625677;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int tabContainerLy = 2131625709;
+			// aapt resource value: 0x7F0E06D8
+			public static int subtitle = 2131625688;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int textCircleView = 2131625737;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipeRefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textView = 2131625739;
+			// aapt resource value: 0x7F0E06E8
+			public static int swipeRefreshLayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textView2 = 2131625740;
+			// aapt resource value: 0x7F0E06F2
+			public static int tabBarLy = 2131625714;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textView3 = 2131625741;
+			// aapt resource value: 0x7F0E06F3
+			public static int tabContainerLy = 2131625715;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int textView5 = 2131625742;
+			// aapt resource value: 0x7F0E070F
+			public static int textCircleView = 2131625743;
+			
+			// aapt resource value: 0x7F0E0711
+			public static int textView = 2131625745;
+			
+			// aapt resource value: 0x7F0E0712
+			public static int textView2 = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int text_circle_view_guest = 2131625747;
+			public static int textView3 = 2131625747;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int title = 2131625766;
+			// aapt resource value: 0x7F0E0714
+			public static int textView5 = 2131625748;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleLabel = 2131625767;
+			// aapt resource value: 0x7F0E0719
+			public static int text_circle_view_guest = 2131625753;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int toolbar = 2131625788;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int toolbarTitle = 2131625790;
+			// aapt resource value: 0x7F0E072D
+			public static int titleLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int toolbar_layout = 2131625791;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_averageScoreLabel = 2131625832;
+			// aapt resource value: 0x7F0E0744
+			public static int toolbarTitle = 2131625796;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int tv_friendCountLabel = 2131625840;
+			// aapt resource value: 0x7F0E0745
+			public static int toolbar_layout = 2131625797;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_privacySettingDescription = 2131625859;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_averageScoreLabel = 2131625838;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int tv_roundPlayCountLabel = 2131625863;
+			// aapt resource value: 0x7F0E0776
+			public static int tv_friendCountLabel = 2131625846;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int userHour = 2131625895;
+			// aapt resource value: 0x7F0E0789
+			public static int tv_privacySettingDescription = 2131625865;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int userImage = 2131625896;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_roundPlayCountLabel = 2131625869;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int userPhotoImageView = 2131625901;
+			public static int userHour = 2131625901;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameField = 2131625910;
+			// aapt resource value: 0x7F0E07AE
+			public static int userImage = 2131625902;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int usernameFieldLayout = 2131625911;
+			// aapt resource value: 0x7F0E07B3
+			public static int userPhotoImageView = 2131625907;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int usernameLabel = 2131625912;
+			// aapt resource value: 0x7F0E07BC
+			public static int usernameField = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int view = 2131625925;
+			// aapt resource value: 0x7F0E07BD
+			public static int usernameFieldLayout = 2131625917;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int welteren_privacy_policy_description = 2131625956;
+			// aapt resource value: 0x7F0E07BE
+			public static int usernameLabel = 2131625918;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int view = 2131625931;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int welteren_privacy_policy_description = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
