@@ -388,6 +388,9 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E03BF
 			public static int image_card = 2131624895;
 			
+			// aapt resource value: 0x7F0E03C4
+			public static int imgRemove = 2131624900;
+			
 			// aapt resource value: 0x7F0E03EB
 			public static int inner_container = 2131624939;
 			
@@ -606,6 +609,9 @@ namespace Cylera.Smart.Play.Droid {
 			
 			// aapt resource value: 0x7F0E0790
 			public static int txtProdName = 2131625872;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int txtRemove = 2131625873;
 			
 			// aapt resource value: 0x7F0E07BE
 			public static int vaultIcon = 2131625918;

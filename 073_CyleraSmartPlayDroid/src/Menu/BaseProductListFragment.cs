@@ -545,6 +545,23 @@ namespace Cylera.Smart.Play.Droid.Menu
             base.OnStart();
         }
 
+        /// <summary>
+        /// Back from login the view model goes on to checkout; otherwise the category's products
+        /// are loaded.
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            if (BackFromLogin)
+            {
+                System.Threading.Tasks.Task.Run(viewModel.BackToLoginAction);
+            }
+            else
+            {
+                viewModel.Load(MenuId, CategoryId);
+            }
+        }
+
         public override void OnStop()
         {
             viewModel?.UnsubscribeEvents();
