@@ -388,6 +388,9 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E03C0
 			public static int image_card = 2131624896;
 			
+			// aapt resource value: 0x7F0E03C5
+			public static int imgRemove = 2131624901;
+			
 			// aapt resource value: 0x7F0E03EC
 			public static int inner_container = 2131624940;
 			
@@ -606,6 +609,9 @@ namespace Cylera.Smart.Play.Droid {
 			
 			// aapt resource value: 0x7F0E0797
 			public static int txtProdName = 2131625879;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int txtRemove = 2131625880;
 			
 			// aapt resource value: 0x7F0E07C5
 			public static int vaultIcon = 2131625925;
