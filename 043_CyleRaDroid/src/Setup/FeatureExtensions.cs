@@ -45,6 +45,12 @@ namespace CyleRa.Droid.Setup
         /// </summary>
         public static void ShowFeature(this GnFeatureType type, Context context, Bundle args = null)
         {
+            if (type == GnFeatureType.OnlineStore)
+            {
+                // The store's tab and facility ids in args become the extras its activity reads.
+                context.StartActivity(new Intent(context, typeof(OnlineStore.OnlineStoreActivity)).PutExtras(args ?? new Bundle()));
+                return;
+            }
             var feature = Locator.Get<IFeatureService>().GetFeatureByType(type) ?? new GnFeatureItem(0, type, GnFeatureZone.None);
             var fragment = feature.GetFragment(context, args);
             if (fragment != null && context is BaseFeatureActivity activity)
