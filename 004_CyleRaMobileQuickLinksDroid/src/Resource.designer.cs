@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0614
 			public static int retryBtn = 2131625492;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleLbl = 2131625685;
+			// aapt resource value: 0x7F0E06DE
+			public static int subtitleLbl = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipeRefreshLayout = 2131625699;
+			// aapt resource value: 0x7F0E06EC
+			public static int swipeRefreshLayout = 2131625708;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int titleLbl = 2131625769;
+			// aapt resource value: 0x7F0E0732
+			public static int titleLbl = 2131625778;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int webView = 2131625952;
+			// aapt resource value: 0x7F0E07E9
+			public static int webView = 2131625961;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int webview_custom_toolbar = 2131625954;
+			// aapt resource value: 0x7F0E07EB
+			public static int webview_custom_toolbar = 2131625963;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int webview_custom_toolbar_title = 2131625955;
+			// aapt resource value: 0x7F0E07EC
+			public static int webview_custom_toolbar_title = 2131625964;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

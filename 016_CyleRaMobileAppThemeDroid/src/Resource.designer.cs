@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_scoring_summary = 2130968862;
-			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_scoring_summary_recycler_item = 2130968863;
+			public static int fragment_scoring_summary = 2130968863;
+			
+			// aapt resource value: 0x7F040120
+			public static int fragment_scoring_summary_recycler_item = 2130968864;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -568,98 +568,98 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0613
 			public static int resumeRoundBtn = 2131625491;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int save = 2131625540;
+			// aapt resource value: 0x7F0E064D
+			public static int save = 2131625549;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int saveBtn = 2131625541;
+			// aapt resource value: 0x7F0E064E
+			public static int saveBtn = 2131625550;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int scoreDecoration = 2131625546;
+			// aapt resource value: 0x7F0E0653
+			public static int scoreDecoration = 2131625555;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int scoreNp = 2131625547;
+			// aapt resource value: 0x7F0E0654
+			public static int scoreNp = 2131625556;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int score_view = 2131625551;
+			// aapt resource value: 0x7F0E0658
+			public static int score_view = 2131625560;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int scoring_type_view = 2131625565;
+			// aapt resource value: 0x7F0E0666
+			public static int scoring_type_view = 2131625574;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int searchCoursesBtn = 2131625568;
+			// aapt resource value: 0x7F0E0669
+			public static int searchCoursesBtn = 2131625577;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int select = 2131625586;
+			// aapt resource value: 0x7F0E067B
+			public static int select = 2131625595;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int select_golfers = 2131625587;
+			// aapt resource value: 0x7F0E067C
+			public static int select_golfers = 2131625596;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int slider = 2131625622;
+			// aapt resource value: 0x7F0E069F
+			public static int slider = 2131625631;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int startRoundBtn = 2131625659;
+			// aapt resource value: 0x7F0E06C4
+			public static int startRoundBtn = 2131625668;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int start_action = 2131625660;
+			// aapt resource value: 0x7F0E06C5
+			public static int start_action = 2131625669;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int start_view = 2131625662;
+			// aapt resource value: 0x7F0E06C7
+			public static int start_view = 2131625671;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int static_information_view_container = 2131625670;
+			// aapt resource value: 0x7F0E06CF
+			public static int static_information_view_container = 2131625679;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int subTitle = 2131625676;
+			// aapt resource value: 0x7F0E06D5
+			public static int subTitle = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int subtext_bottom = 2131625680;
+			// aapt resource value: 0x7F0E06D9
+			public static int subtext_bottom = 2131625689;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtext_end = 2131625681;
+			// aapt resource value: 0x7F0E06DA
+			public static int subtext_end = 2131625690;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipe_refresh = 2131625701;
+			// aapt resource value: 0x7F0E06EE
+			public static int swipe_refresh = 2131625710;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int swiperefresh = 2131625703;
+			// aapt resource value: 0x7F0E06F0
+			public static int swiperefresh = 2131625712;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int time_header_text = 2131625764;
+			// aapt resource value: 0x7F0E072D
+			public static int time_header_text = 2131625773;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int title_view = 2131625775;
-			
-			// aapt resource value: 0x7F0E0734
-			public static int to_par_view = 2131625780;
+			// aapt resource value: 0x7F0E0738
+			public static int title_view = 2131625784;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			public static int to_par_view = 2131625789;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int tripleTxt = 2131625818;
+			// aapt resource value: 0x7F0E0746
+			public static int toolbar = 2131625798;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int value = 2131625915;
+			// aapt resource value: 0x7F0E0763
+			public static int tripleTxt = 2131625827;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int value_view = 2131625919;
+			// aapt resource value: 0x7F0E07C4
+			public static int value = 2131625924;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int view_switcher = 2131625935;
+			// aapt resource value: 0x7F0E07C8
+			public static int value_view = 2131625928;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int view_tester23 = 2131625936;
+			// aapt resource value: 0x7F0E07D8
+			public static int view_switcher = 2131625944;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int viewpager = 2131625937;
+			// aapt resource value: 0x7F0E07D9
+			public static int view_tester23 = 2131625945;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int worstTxt = 2131625962;
+			// aapt resource value: 0x7F0E07DA
+			public static int viewpager = 2131625946;
+			
+			// aapt resource value: 0x7F0E07F3
+			public static int worstTxt = 2131625971;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -707,110 +707,110 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400E6
 			public static int fragment_gps_scoring_view = 2130968806;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_round_detail_course_play = 2130968853;
+			// aapt resource value: 0x7F040116
+			public static int fragment_round_detail_course_play = 2130968854;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_scorecard_history_course_play = 2130968859;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_scorecard_history_course_play = 2130968860;
 			
-			// aapt resource value: 0x7F040129
-			public static int fragment_select_scoring_friend = 2130968873;
-			
-			// aapt resource value: 0x7F040167
-			public static int item_course_name_address_course_play = 2130968935;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_select_scoring_friend = 2130968874;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_course_play_module_header = 2130968936;
+			public static int item_course_name_address_course_play = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_course_play_settings = 2130968937;
+			public static int item_course_play_module_header = 2130968937;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_golfer_summary_course_play = 2130968943;
+			// aapt resource value: 0x7F04016A
+			public static int item_course_play_settings = 2130968938;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_golfer_summary_course_play_plus_separator = 2130968944;
+			public static int item_golfer_summary_course_play = 2130968944;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_hole_select_course_play = 2130968946;
+			// aapt resource value: 0x7F040171
+			public static int item_golfer_summary_course_play_plus_separator = 2130968945;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_round_setup_action_course_play = 2130968973;
+			// aapt resource value: 0x7F040173
+			public static int item_hole_select_course_play = 2130968947;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_scorecard_history_course_play = 2130968981;
+			// aapt resource value: 0x7F04018E
+			public static int item_round_setup_action_course_play = 2130968974;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_scoring_select_info_course_play = 2130968982;
+			public static int item_scorecard_history_course_play = 2130968982;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_team_structure_course_play = 2130968991;
+			// aapt resource value: 0x7F040197
+			public static int item_scoring_select_info_course_play = 2130968983;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int item_text_check_course_play = 2130969001;
+			// aapt resource value: 0x7F0401A0
+			public static int item_team_structure_course_play = 2130968992;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_text_switch = 2130969002;
+			public static int item_text_check_course_play = 2130969002;
 			
-			// aapt resource value: 0x7F0401AC
-			public static int item_unit_measurement_course_play = 2130969004;
+			// aapt resource value: 0x7F0401AB
+			public static int item_text_switch = 2130969003;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_data_analysis_item = 2130969068;
+			// aapt resource value: 0x7F0401AD
+			public static int item_unit_measurement_course_play = 2130969005;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_data_analysis_item_fairways = 2130969069;
+			public static int layout_gps_data_analysis_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_data_analysis_item_hazards = 2130969070;
+			public static int layout_gps_data_analysis_item_fairways = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_data_analysis_item_header = 2130969071;
+			public static int layout_gps_data_analysis_item_hazards = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_data_analysis_item_no_data = 2130969072;
+			public static int layout_gps_data_analysis_item_header = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_data_analysis_item_scores = 2130969073;
+			public static int layout_gps_data_analysis_item_no_data = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_data_analysis_item_short_game = 2130969074;
+			public static int layout_gps_data_analysis_item_scores = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_data_analysis_item_stroke = 2130969075;
+			public static int layout_gps_data_analysis_item_short_game = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_distance_item = 2130969076;
+			public static int layout_gps_data_analysis_item_stroke = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_gps_distances = 2130969077;
+			public static int layout_gps_distance_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_gps_nearby_course = 2130969078;
+			public static int layout_gps_distances = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_gps_ongoing_round = 2130969079;
+			public static int layout_gps_nearby_course = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_gps_option = 2130969080;
+			public static int layout_gps_ongoing_round = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_gps_score = 2130969081;
+			public static int layout_gps_option = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_gps_search_btn = 2130969082;
+			public static int layout_gps_score = 2130969082;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_header_recycler_view_course_play = 2130969085;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_gps_search_btn = 2130969083;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_slider_action_view_course_play = 2130969148;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_header_recycler_view_course_play = 2130969086;
 			
-			// aapt resource value: 0x7F04024C
-			public static int layout_template_distance = 2130969164;
+			// aapt resource value: 0x7F04023D
+			public static int layout_slider_action_view_course_play = 2130969149;
 			
 			// aapt resource value: 0x7F04024D
-			public static int layout_template_distance_icon = 2130969165;
+			public static int layout_template_distance = 2130969165;
+			
+			// aapt resource value: 0x7F04024E
+			public static int layout_template_distance_icon = 2130969166;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

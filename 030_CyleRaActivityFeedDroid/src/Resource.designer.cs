@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05F3
 			public static int recyclerView = 2131625459;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int static_information_view_container = 2131625670;
+			// aapt resource value: 0x7F0E06CF
+			public static int static_information_view_container = 2131625679;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06EB
+			public static int swipeRefresh = 2131625707;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textCircleView = 2131625738;
+			// aapt resource value: 0x7F0E0713
+			public static int textCircleView = 2131625747;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textLabel = 2131625739;
+			// aapt resource value: 0x7F0E0714
+			public static int textLabel = 2131625748;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int titleLabel = 2131625768;
+			// aapt resource value: 0x7F0E0731
+			public static int titleLabel = 2131625777;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int viewSwitcher = 2131625932;
+			// aapt resource value: 0x7F0E07D5
+			public static int viewSwitcher = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -118,11 +118,11 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F040106
 			public static int fragment_personal_activity_feed = 2130968838;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_activity_feed_footer = 2130968905;
-			
 			// aapt resource value: 0x7F04014A
-			public static int item_activity_feed_item = 2130968906;
+			public static int item_activity_feed_footer = 2130968906;
+			
+			// aapt resource value: 0x7F04014B
+			public static int item_activity_feed_item = 2130968907;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -880,275 +880,275 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0612
 			public static int restricted_message = 2131625490;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int rightFieldLabel = 2131625520;
+			// aapt resource value: 0x7F0E0639
+			public static int rightFieldLabel = 2131625529;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int rightValueLabel = 2131625522;
+			// aapt resource value: 0x7F0E063B
+			public static int rightValueLabel = 2131625531;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int rootToolbar = 2131625524;
+			// aapt resource value: 0x7F0E063D
+			public static int rootToolbar = 2131625533;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int secondary_totals = 2131625580;
+			// aapt resource value: 0x7F0E0675
+			public static int secondary_totals = 2131625589;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int section_header_checkout_image_view = 2131625583;
-			
-			// aapt resource value: 0x7F0E0670
-			public static int section_header_checkout_text_view = 2131625584;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int select_month = 2131625590;
-			
-			// aapt resource value: 0x7F0E0677
-			public static int select_month_label = 2131625591;
+			// aapt resource value: 0x7F0E0678
+			public static int section_header_checkout_image_view = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int select_year = 2131625593;
+			public static int section_header_checkout_text_view = 2131625593;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int select_year_label = 2131625594;
+			// aapt resource value: 0x7F0E067F
+			public static int select_month = 2131625599;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int selectedLabel = 2131625597;
+			// aapt resource value: 0x7F0E0680
+			public static int select_month_label = 2131625600;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int selected_indicator = 2131625598;
+			// aapt resource value: 0x7F0E0682
+			public static int select_year = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int settingsRecyclerView = 2131625603;
+			public static int select_year_label = 2131625603;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int seven_golfers_option = 2131625610;
+			// aapt resource value: 0x7F0E0686
+			public static int selectedLabel = 2131625606;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int share = 2131625611;
+			// aapt resource value: 0x7F0E0687
+			public static int selected_indicator = 2131625607;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int sidecart_webView = 2131625613;
+			// aapt resource value: 0x7F0E068C
+			public static int settingsRecyclerView = 2131625612;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int six_golfers_option = 2131625616;
+			// aapt resource value: 0x7F0E0693
+			public static int seven_golfers_option = 2131625619;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int spinner_cancellation_reason = 2131625649;
+			// aapt resource value: 0x7F0E0694
+			public static int share = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int splitPaymentSwitch = 2131625652;
+			// aapt resource value: 0x7F0E0696
+			public static int sidecart_webView = 2131625622;
+			
+			// aapt resource value: 0x7F0E0699
+			public static int six_golfers_option = 2131625625;
+			
+			// aapt resource value: 0x7F0E06BA
+			public static int spinner_cancellation_reason = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int start_text = 2131625661;
+			public static int splitPaymentSwitch = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int stateProvinceSpinner = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C3
-			public static int state_select = 2131625667;
+			// aapt resource value: 0x7F0E06C6
+			public static int start_text = 2131625670;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int stepIndicator = 2131625674;
+			public static int stateProvinceSpinner = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtext = 2131625679;
-			
-			// aapt resource value: 0x7F0E06D0
-			public static int subtext_bottom = 2131625680;
-			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtext_top = 2131625682;
+			// aapt resource value: 0x7F0E06CC
+			public static int state_select = 2131625676;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int subtitle = 2131625683;
+			public static int stepIndicator = 2131625683;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int subtitleTextView = 2131625687;
+			// aapt resource value: 0x7F0E06D8
+			public static int subtext = 2131625688;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06D9
+			public static int subtext_bottom = 2131625689;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipe_refresh = 2131625701;
+			// aapt resource value: 0x7F0E06DB
+			public static int subtext_top = 2131625691;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int switchControl = 2131625704;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitle = 2131625692;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int tee_time_agreement_label = 2131625728;
+			// aapt resource value: 0x7F0E06E0
+			public static int subtitleTextView = 2131625696;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int tee_time_agreement_switch = 2131625729;
+			// aapt resource value: 0x7F0E06EB
+			public static int swipeRefresh = 2131625707;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int tee_time_confirmation_primary_action_btn = 2131625730;
+			// aapt resource value: 0x7F0E06EE
+			public static int swipe_refresh = 2131625710;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int terms = 2131625732;
+			// aapt resource value: 0x7F0E06F1
+			public static int switchControl = 2131625713;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int terms_and_conditions = 2131625733;
+			// aapt resource value: 0x7F0E0709
+			public static int tee_time_agreement_label = 2131625737;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int terms_cond_string = 2131625734;
+			// aapt resource value: 0x7F0E070A
+			public static int tee_time_agreement_switch = 2131625738;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int terms_summary = 2131625735;
+			// aapt resource value: 0x7F0E070B
+			public static int tee_time_confirmation_primary_action_btn = 2131625739;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int thank_you = 2131625750;
+			// aapt resource value: 0x7F0E070D
+			public static int terms = 2131625741;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int three_golfers_option = 2131625757;
+			// aapt resource value: 0x7F0E070E
+			public static int terms_and_conditions = 2131625742;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int time = 2131625760;
+			// aapt resource value: 0x7F0E070F
+			public static int terms_cond_string = 2131625743;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time_and_golfers = 2131625763;
+			// aapt resource value: 0x7F0E0710
+			public static int terms_summary = 2131625744;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E071F
+			public static int thank_you = 2131625759;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int titleLabel = 2131625768;
+			// aapt resource value: 0x7F0E0726
+			public static int three_golfers_option = 2131625766;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int time = 2131625769;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int titleTextView = 2131625772;
+			public static int time_and_golfers = 2131625772;
+			
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
+			
+			// aapt resource value: 0x7F0E0731
+			public static int titleLabel = 2131625777;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int toastHeaderText = 2131625781;
+			public static int titleTextView = 2131625781;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toastIcon = 2131625782;
+			// aapt resource value: 0x7F0E073E
+			public static int toastHeaderText = 2131625790;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toastLinkLabel = 2131625783;
+			// aapt resource value: 0x7F0E073F
+			public static int toastIcon = 2131625791;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toastSubheaderText = 2131625784;
+			// aapt resource value: 0x7F0E0740
+			public static int toastLinkLabel = 2131625792;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			// aapt resource value: 0x7F0E0741
+			public static int toastSubheaderText = 2131625793;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int transaction_amount_tv = 2131625811;
-			
-			// aapt resource value: 0x7F0E0754
-			public static int transaction_created_date_tv = 2131625812;
-			
-			// aapt resource value: 0x7F0E0755
-			public static int transaction_description_tv = 2131625813;
-			
-			// aapt resource value: 0x7F0E0756
-			public static int transaction_expiration_tv = 2131625814;
-			
-			// aapt resource value: 0x7F0E0757
-			public static int transaction_icon_fl = 2131625815;
-			
-			// aapt resource value: 0x7F0E0758
-			public static int transaction_icon_iv = 2131625816;
-			
-			// aapt resource value: 0x7F0E0759
-			public static int transaction_reservation_tv = 2131625817;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int ttp_add_protection_linearlayout = 2131625819;
+			// aapt resource value: 0x7F0E0746
+			public static int toolbar = 2131625798;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_add_protection_radiobutton = 2131625820;
+			public static int transaction_amount_tv = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_add_protection_title_textview = 2131625821;
+			public static int transaction_created_date_tv = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_add_protection_value_textview = 2131625822;
+			public static int transaction_description_tv = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_description_textview = 2131625823;
+			public static int transaction_expiration_tv = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_non_refundable_linearlayout = 2131625824;
+			public static int transaction_icon_fl = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int ttp_non_refundable_radiobutton = 2131625825;
+			public static int transaction_icon_iv = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int ttp_non_refundable_title_textview = 2131625826;
-			
-			// aapt resource value: 0x7F0E0763
-			public static int ttp_non_refundable_value_textview = 2131625827;
+			public static int transaction_reservation_tv = 2131625826;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int ttp_policy_textview = 2131625828;
+			public static int ttp_add_protection_linearlayout = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int ttp_title_textview = 2131625829;
+			public static int ttp_add_protection_radiobutton = 2131625829;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int two_golfers_option = 2131625873;
+			// aapt resource value: 0x7F0E0766
+			public static int ttp_add_protection_title_textview = 2131625830;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int upsaleHeaderText = 2131625892;
+			// aapt resource value: 0x7F0E0767
+			public static int ttp_add_protection_value_textview = 2131625831;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int upsaleSubheaderText = 2131625893;
+			// aapt resource value: 0x7F0E0768
+			public static int ttp_description_textview = 2131625832;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int use_add_header = 2131625894;
+			// aapt resource value: 0x7F0E0769
+			public static int ttp_non_refundable_linearlayout = 2131625833;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int use_header = 2131625895;
+			// aapt resource value: 0x7F0E076A
+			public static int ttp_non_refundable_radiobutton = 2131625834;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int valueTextView = 2131625917;
+			// aapt resource value: 0x7F0E076B
+			public static int ttp_non_refundable_title_textview = 2131625835;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int viewBlocker = 2131625929;
+			// aapt resource value: 0x7F0E076C
+			public static int ttp_non_refundable_value_textview = 2131625836;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int viewSwitcher = 2131625932;
+			// aapt resource value: 0x7F0E076D
+			public static int ttp_policy_textview = 2131625837;
+			
+			// aapt resource value: 0x7F0E076E
+			public static int ttp_title_textview = 2131625838;
+			
+			// aapt resource value: 0x7F0E079A
+			public static int two_golfers_option = 2131625882;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int upsaleHeaderText = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int upsaleSubheaderText = 2131625902;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int use_add_header = 2131625903;
+			
+			// aapt resource value: 0x7F0E07B0
+			public static int use_header = 2131625904;
+			
+			// aapt resource value: 0x7F0E07C6
+			public static int valueTextView = 2131625926;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vipContinueButton = 2131625938;
-			
-			// aapt resource value: 0x7F0E07D3
-			public static int vipWebView = 2131625939;
-			
-			// aapt resource value: 0x7F0E07D4
-			public static int vip_button_label = 2131625940;
+			public static int viewBlocker = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vip_rewards_action = 2131625941;
-			
-			// aapt resource value: 0x7F0E07D6
-			public static int vip_rewards_label = 2131625942;
-			
-			// aapt resource value: 0x7F0E07D7
-			public static int vip_rewards_title = 2131625943;
-			
-			// aapt resource value: 0x7F0E07D8
-			public static int vip_text = 2131625944;
-			
-			// aapt resource value: 0x7F0E07D9
-			public static int vip_web_view = 2131625945;
-			
-			// aapt resource value: 0x7F0E07DA
-			public static int vip_web_view_done = 2131625946;
+			public static int viewSwitcher = 2131625941;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int vox_toggle = 2131625947;
+			public static int vipContinueButton = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int vipWebView = 2131625948;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int vip_button_label = 2131625949;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int vip_rewards_action = 2131625950;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int walletImageView = 2131625951;
+			public static int vip_rewards_label = 2131625951;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int vip_rewards_title = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int web_view = 2131625953;
+			public static int vip_text = 2131625953;
+			
+			// aapt resource value: 0x7F0E07E2
+			public static int vip_web_view = 2131625954;
+			
+			// aapt resource value: 0x7F0E07E3
+			public static int vip_web_view_done = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int weekday_details = 2131625956;
+			public static int vox_toggle = 2131625956;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int write_course_review = 2131625963;
+			// aapt resource value: 0x7F0E07E8
+			public static int walletImageView = 2131625960;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int web_view = 2131625962;
+			
+			// aapt resource value: 0x7F0E07ED
+			public static int weekday_details = 2131625965;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int write_course_review = 2131625972;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1220,233 +1220,233 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040112
 			public static int fragment_reservation_history = 2130968850;
 			
-			// aapt resource value: 0x7F040128
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968872;
+			// aapt resource value: 0x7F040129
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968873;
 			
-			// aapt resource value: 0x7F04012C
-			public static int fragment_sidecart_create_account = 2130968876;
+			// aapt resource value: 0x7F04012D
+			public static int fragment_sidecart_create_account = 2130968877;
 			
-			// aapt resource value: 0x7F040132
-			public static int fragment_split_payment_overlay = 2130968882;
-			
-			// aapt resource value: 0x7F040134
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968884;
+			// aapt resource value: 0x7F040133
+			public static int fragment_split_payment_overlay = 2130968883;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_tee_time_confirmation = 2130968885;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_tee_time_detail_plus = 2130968886;
+			public static int fragment_tee_time_confirmation = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int fragment_tee_time_reservation_detail = 2130968887;
+			public static int fragment_tee_time_detail_plus = 2130968887;
 			
-			// aapt resource value: 0x7F040139
-			public static int fragment_vip_checkout = 2130968889;
+			// aapt resource value: 0x7F040138
+			public static int fragment_tee_time_reservation_detail = 2130968888;
 			
 			// aapt resource value: 0x7F04013A
-			public static int fragment_vip_confirmation = 2130968890;
+			public static int fragment_vip_checkout = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int fragment_vip_landing = 2130968891;
+			public static int fragment_vip_confirmation = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int fragment_vip_settings = 2130968892;
+			public static int fragment_vip_landing = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int fragment_vip_web_view = 2130968893;
+			public static int fragment_vip_settings = 2130968893;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_account_balance_transaction = 2130968902;
+			// aapt resource value: 0x7F04013E
+			public static int fragment_vip_web_view = 2130968894;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_account_credit_detail = 2130968903;
+			public static int item_account_balance_transaction = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_account_credit_terms = 2130968904;
+			public static int item_account_credit_detail = 2130968904;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_ad_web_view_container = 2130968907;
+			// aapt resource value: 0x7F040149
+			public static int item_account_credit_terms = 2130968905;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_bay_reservation = 2130968911;
+			// aapt resource value: 0x7F04014C
+			public static int item_ad_web_view_container = 2130968908;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_description = 2130968912;
+			public static int item_bay_reservation = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_dropdown_field = 2130968913;
+			public static int item_cancellation_workflow_description = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_header = 2130968914;
+			public static int item_cancellation_workflow_dropdown_field = 2130968914;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_cancellation_workflow_label_field = 2130968915;
+			public static int item_cancellation_workflow_header = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_cancellation_workflow_lanredor = 2130968916;
+			public static int item_cancellation_workflow_label_field = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_cancellation_workflow_refund_detail_item = 2130968917;
+			public static int item_cancellation_workflow_lanredor = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_cancellation_workflow_separator_line = 2130968918;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_cancellation_workflow_status_toast = 2130968919;
+			public static int item_cancellation_workflow_separator_line = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_cancellation_workflow_step_indicator = 2130968920;
+			public static int item_cancellation_workflow_status_toast = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_cancellation_workflow_tee_time_credits = 2130968921;
+			public static int item_cancellation_workflow_step_indicator = 2130968921;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_charity_section = 2130968923;
+			// aapt resource value: 0x7F04015A
+			public static int item_cancellation_workflow_tee_time_credits = 2130968922;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_checkout_eligiable_promo_view = 2130968924;
+			public static int item_charity_section = 2130968924;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_confirmation_action_view = 2130968933;
+			// aapt resource value: 0x7F04015D
+			public static int item_checkout_eligiable_promo_view = 2130968925;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_confirmation_policy = 2130968934;
+			public static int item_confirmation_action_view = 2130968934;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_cvv_input = 2130968939;
+			// aapt resource value: 0x7F040167
+			public static int item_confirmation_policy = 2130968935;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_estimated_savings = 2130968940;
+			public static int item_cvv_input = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_facility_info_reviews_checkout_module = 2130968941;
+			public static int item_estimated_savings = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_golfer_count_checkout_module = 2130968942;
+			public static int item_facility_info_reviews_checkout_module = 2130968942;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_invite_to_play_container = 2130968949;
+			// aapt resource value: 0x7F04016F
+			public static int item_golfer_count_checkout_module = 2130968943;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_line_item_checkout_module = 2130968955;
+			// aapt resource value: 0x7F040176
+			public static int item_invite_to_play_container = 2130968950;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_loyalty = 2130968957;
+			// aapt resource value: 0x7F04017C
+			public static int item_line_item_checkout_module = 2130968956;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_loyalty_points = 2130968958;
+			public static int item_loyalty = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_map_checkout_module = 2130968959;
+			public static int item_loyalty_points = 2130968959;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_optin_checkout_module = 2130968961;
+			// aapt resource value: 0x7F040180
+			public static int item_map_checkout_module = 2130968960;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_pay_check_in = 2130968962;
+			public static int item_optin_checkout_module = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_payment_action_checkout_module = 2130968963;
+			public static int item_pay_check_in = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_payment_method_checkout_module = 2130968964;
+			public static int item_payment_action_checkout_module = 2130968964;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_policy_checkout_module = 2130968966;
+			// aapt resource value: 0x7F040185
+			public static int item_payment_method_checkout_module = 2130968965;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_promo_code = 2130968967;
+			public static int item_policy_checkout_module = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_promo_code_remove = 2130968968;
+			public static int item_promo_code = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_purchase_vip = 2130968969;
+			public static int item_promo_code_remove = 2130968969;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_reservation_history = 2130968972;
+			// aapt resource value: 0x7F04018A
+			public static int item_purchase_vip = 2130968970;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_section_header_checkout_module = 2130968983;
+			// aapt resource value: 0x7F04018D
+			public static int item_reservation_history = 2130968973;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_section_header_checkout_module_new = 2130968984;
+			public static int item_section_header_checkout_module = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_section_image_header_checkout_module = 2130968985;
+			public static int item_section_header_checkout_module_new = 2130968985;
 			
-			// aapt resource value: 0x7F04019C
-			public static int item_single_item_card_view = 2130968988;
+			// aapt resource value: 0x7F04019A
+			public static int item_section_image_header_checkout_module = 2130968986;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_split_payment_checkout_module = 2130968989;
+			public static int item_single_item_card_view = 2130968989;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_confirmation_error = 2130968992;
+			// aapt resource value: 0x7F04019E
+			public static int item_split_payment_checkout_module = 2130968990;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_tee_time_confirmation_number = 2130968993;
+			public static int item_tee_time_confirmation_error = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_tee_time_confirmation_vip_purchase = 2130968994;
+			public static int item_tee_time_confirmation_number = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_tee_time_date_checkout_module = 2130968995;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_tee_time_protection = 2130968996;
+			public static int item_tee_time_date_checkout_module = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_tee_time_rate_checkout_module = 2130968997;
+			public static int item_tee_time_protection = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_tee_time_rate_tag_checkout_module = 2130968998;
+			public static int item_tee_time_rate_checkout_module = 2130968998;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969000;
+			// aapt resource value: 0x7F0401A7
+			public static int item_tee_time_rate_tag_checkout_module = 2130968999;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int item_vip_button_item = 2130969005;
+			// aapt resource value: 0x7F0401A9
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969001;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vip_header = 2130969006;
+			public static int item_vip_button_item = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_vip_line_item = 2130969007;
+			public static int item_vip_header = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_vip_payment_option = 2130969008;
+			public static int item_vip_line_item = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_vip_rewards = 2130969009;
+			public static int item_vip_payment_option = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int item_vip_spinner = 2130969010;
+			public static int item_vip_rewards = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int item_vip_spinner_list_item = 2130969011;
+			public static int item_vip_spinner = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int item_vip_switch_input = 2130969012;
+			public static int item_vip_spinner_list_item = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int item_vip_user_profile_input = 2130969013;
+			public static int item_vip_switch_input = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int item_vox_elect = 2130969014;
+			public static int item_vip_user_profile_input = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int item_wallet_credit_card = 2130969015;
+			public static int item_vox_elect = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int item_wallet_image_check = 2130969016;
+			public static int item_wallet_credit_card = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int item_wallet_two_text = 2130969017;
+			public static int item_wallet_image_check = 2130969017;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_blocker_view = 2130969023;
+			// aapt resource value: 0x7F0401BA
+			public static int item_wallet_two_text = 2130969018;
+			
+			// aapt resource value: 0x7F0401C0
+			public static int layout_blocker_view = 2130969024;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

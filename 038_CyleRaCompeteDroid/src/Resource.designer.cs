@@ -3102,605 +3102,605 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E061F
 			public static int review_invite_layout = 2131625503;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int right_overlay_view = 2131625523;
-			
-			// aapt resource value: 0x7F0E0635
-			public static int root_view = 2131625525;
-			
-			// aapt resource value: 0x7F0E0636
-			public static int roundDescription = 2131625526;
-			
-			// aapt resource value: 0x7F0E0637
-			public static int roundDetail = 2131625527;
-			
-			// aapt resource value: 0x7F0E0638
-			public static int roundPlayCountLabel = 2131625528;
-			
-			// aapt resource value: 0x7F0E0639
-			public static int roundTitle = 2131625529;
-			
-			// aapt resource value: 0x7F0E063A
-			public static int roundTypeClickView = 2131625530;
-			
-			// aapt resource value: 0x7F0E063B
-			public static int roundTypeEditText = 2131625531;
-			
 			// aapt resource value: 0x7F0E063C
-			public static int roundTypeInfo = 2131625532;
-			
-			// aapt resource value: 0x7F0E063D
-			public static int roundTypeLayout = 2131625533;
+			public static int right_overlay_view = 2131625532;
 			
 			// aapt resource value: 0x7F0E063E
-			public static int round_invitation_text_view = 2131625534;
+			public static int root_view = 2131625534;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int round_invite_contents = 2131625535;
+			public static int roundDescription = 2131625535;
 			
 			// aapt resource value: 0x7F0E0640
-			public static int round_invite_usga_icon = 2131625536;
+			public static int roundDetail = 2131625536;
 			
 			// aapt resource value: 0x7F0E0641
-			public static int round_invite_verified_icon = 2131625537;
+			public static int roundPlayCountLabel = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int rvSelected = 2131625538;
+			public static int roundTitle = 2131625538;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int rv_settingsValues = 2131625539;
+			public static int roundTypeClickView = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int save = 2131625540;
+			public static int roundTypeEditText = 2131625540;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int roundTypeInfo = 2131625541;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int saveButton = 2131625542;
+			public static int roundTypeLayout = 2131625542;
+			
+			// aapt resource value: 0x7F0E0647
+			public static int round_invitation_text_view = 2131625543;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int save_button = 2131625544;
+			public static int round_invite_contents = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int scoreChart = 2131625545;
+			public static int round_invite_usga_icon = 2131625545;
+			
+			// aapt resource value: 0x7F0E064A
+			public static int round_invite_verified_icon = 2131625546;
+			
+			// aapt resource value: 0x7F0E064B
+			public static int rvSelected = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int score_mode_btn = 2131625548;
+			public static int rv_settingsValues = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int score_mode_container = 2131625549;
+			public static int save = 2131625549;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int score_stats_view = 2131625550;
+			// aapt resource value: 0x7F0E064F
+			public static int saveButton = 2131625551;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int scorecard_stroke_adjust_container = 2131625555;
+			// aapt resource value: 0x7F0E0651
+			public static int save_button = 2131625553;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int scoresGames_acceptBtn = 2131625556;
+			// aapt resource value: 0x7F0E0652
+			public static int scoreChart = 2131625554;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int scoresGames_deleteBtn = 2131625557;
+			public static int score_mode_btn = 2131625557;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int scoresGames_gamesBtn = 2131625558;
+			public static int score_mode_container = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int scoresGames_pastActions = 2131625559;
-			
-			// aapt resource value: 0x7F0E0658
-			public static int scoresGames_scorecardBtn = 2131625560;
-			
-			// aapt resource value: 0x7F0E0659
-			public static int scoresGames_toggleGroup = 2131625561;
-			
-			// aapt resource value: 0x7F0E065A
-			public static int scoresGames_viewPager = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int scoring_summary_container = 2131625563;
+			public static int score_stats_view = 2131625559;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int scoring_text_view = 2131625564;
+			public static int scorecard_stroke_adjust_container = 2131625564;
+			
+			// aapt resource value: 0x7F0E065D
+			public static int scoresGames_acceptBtn = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int scrollView = 2131625566;
+			public static int scoresGames_deleteBtn = 2131625566;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int searchBar = 2131625567;
+			public static int scoresGames_gamesBtn = 2131625567;
+			
+			// aapt resource value: 0x7F0E0660
+			public static int scoresGames_pastActions = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int searchView = 2131625569;
+			public static int scoresGames_scorecardBtn = 2131625569;
+			
+			// aapt resource value: 0x7F0E0662
+			public static int scoresGames_toggleGroup = 2131625570;
+			
+			// aapt resource value: 0x7F0E0663
+			public static int scoresGames_viewPager = 2131625571;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int secondEarnings = 2131625572;
+			public static int scoring_summary_container = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int secondImageView = 2131625573;
-			
-			// aapt resource value: 0x7F0E0666
-			public static int secondInitialsTCV = 2131625574;
+			public static int scoring_text_view = 2131625573;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int secondView = 2131625575;
+			public static int scrollView = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int secondaryActionButton = 2131625576;
-			
-			// aapt resource value: 0x7F0E0669
-			public static int secondary_action_button = 2131625577;
+			public static int searchBar = 2131625576;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int secondary_btn = 2131625578;
+			public static int searchView = 2131625578;
+			
+			// aapt resource value: 0x7F0E066D
+			public static int secondEarnings = 2131625581;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int sectionTitleTxt = 2131625582;
+			public static int secondImageView = 2131625582;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int select_location_list = 2131625588;
+			// aapt resource value: 0x7F0E066F
+			public static int secondInitialsTCV = 2131625583;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int select_location_search = 2131625589;
+			// aapt resource value: 0x7F0E0670
+			public static int secondView = 2131625584;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int selectable = 2131625595;
+			// aapt resource value: 0x7F0E0671
+			public static int secondaryActionButton = 2131625585;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int selectedChallengesContainer = 2131625596;
+			// aapt resource value: 0x7F0E0672
+			public static int secondary_action_button = 2131625586;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int sendButton = 2131625599;
+			// aapt resource value: 0x7F0E0673
+			public static int secondary_btn = 2131625587;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int sendInvitationBtn = 2131625600;
+			// aapt resource value: 0x7F0E0677
+			public static int sectionTitleTxt = 2131625591;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int separator = 2131625601;
+			// aapt resource value: 0x7F0E067D
+			public static int select_location_list = 2131625597;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int shareButton = 2131625612;
+			// aapt resource value: 0x7F0E067E
+			public static int select_location_search = 2131625598;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int signUpButton = 2131625614;
+			// aapt resource value: 0x7F0E0684
+			public static int selectable = 2131625604;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int skillLevelContainerView = 2131625617;
+			// aapt resource value: 0x7F0E0685
+			public static int selectedChallengesContainer = 2131625605;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int skillLevelField = 2131625618;
+			// aapt resource value: 0x7F0E0688
+			public static int sendButton = 2131625608;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int skillLevelFieldLayout = 2131625619;
+			// aapt resource value: 0x7F0E0689
+			public static int sendInvitationBtn = 2131625609;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int skillLevelLabel = 2131625620;
+			// aapt resource value: 0x7F0E068A
+			public static int separator = 2131625610;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int skillLevelSpinner = 2131625621;
+			public static int shareButton = 2131625621;
+			
+			// aapt resource value: 0x7F0E0697
+			public static int signUpButton = 2131625623;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int skillLevelContainerView = 2131625626;
+			
+			// aapt resource value: 0x7F0E069B
+			public static int skillLevelField = 2131625627;
+			
+			// aapt resource value: 0x7F0E069C
+			public static int skillLevelFieldLayout = 2131625628;
+			
+			// aapt resource value: 0x7F0E069D
+			public static int skillLevelLabel = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_confirm = 2131625630;
+			public static int skillLevelSpinner = 2131625630;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_description = 2131625631;
+			// aapt resource value: 0x7F0E06A7
+			public static int solvitro_confirm = 2131625639;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_status = 2131625632;
+			// aapt resource value: 0x7F0E06A8
+			public static int solvitro_item_description = 2131625640;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_item_switch = 2131625633;
+			// aapt resource value: 0x7F0E06A9
+			public static int solvitro_item_status = 2131625641;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int solvitro_item_title = 2131625634;
+			// aapt resource value: 0x7F0E06AA
+			public static int solvitro_item_switch = 2131625642;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int solvitro_list = 2131625635;
+			// aapt resource value: 0x7F0E06AB
+			public static int solvitro_item_title = 2131625643;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int space = 2131625645;
+			// aapt resource value: 0x7F0E06AC
+			public static int solvitro_list = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int spinner_country = 2131625650;
+			// aapt resource value: 0x7F0E06B6
+			public static int space = 2131625654;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int spinner_state = 2131625651;
+			// aapt resource value: 0x7F0E06BB
+			public static int spinner_country = 2131625659;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int stageNameTextView = 2131625655;
-			
-			// aapt resource value: 0x7F0E06B8
-			public static int stage_details_label = 2131625656;
-			
-			// aapt resource value: 0x7F0E06B9
-			public static int startBtn = 2131625657;
-			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateField = 2131625663;
+			// aapt resource value: 0x7F0E06BC
+			public static int spinner_state = 2131625660;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int stateFieldLayout = 2131625664;
+			public static int stageNameTextView = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int stateProvinceSpinner = 2131625665;
+			public static int stage_details_label = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int state_label = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C5
-			public static int staticPlaceholderContainer = 2131625669;
-			
-			// aapt resource value: 0x7F0E06C6
-			public static int static_information_view_container = 2131625670;
+			public static int startBtn = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int status = 2131625672;
+			public static int stateField = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int statusText = 2131625673;
+			public static int stateFieldLayout = 2131625673;
+			
+			// aapt resource value: 0x7F0E06CA
+			public static int stateProvinceSpinner = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int strokes_picker = 2131625675;
+			public static int state_label = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int subTitleTextView = 2131625678;
+			public static int staticPlaceholderContainer = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitle = 2131625683;
+			// aapt resource value: 0x7F0E06CF
+			public static int static_information_view_container = 2131625679;
+			
+			// aapt resource value: 0x7F0E06D1
+			public static int status = 2131625681;
+			
+			// aapt resource value: 0x7F0E06D2
+			public static int statusText = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int subtitleLabel = 2131625684;
+			public static int strokes_picker = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int subtitleTextLabel = 2131625686;
+			// aapt resource value: 0x7F0E06D7
+			public static int subTitleTextView = 2131625687;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int subtitle_label = 2131625688;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitle = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeContainer = 2131625696;
+			// aapt resource value: 0x7F0E06DD
+			public static int subtitleLabel = 2131625693;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06DF
+			public static int subtitleTextLabel = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipeRefreshLayout = 2131625699;
-			
-			// aapt resource value: 0x7F0E06E5
-			public static int swipe_refresh = 2131625701;
-			
-			// aapt resource value: 0x7F0E06E6
-			public static int swipe_refresh_layout = 2131625702;
+			// aapt resource value: 0x7F0E06E1
+			public static int subtitle_label = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int switchTracking = 2131625705;
+			public static int swipeContainer = 2131625705;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int switch_handicap = 2131625706;
+			// aapt resource value: 0x7F0E06EB
+			public static int swipeRefresh = 2131625707;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int switch_side_game_item_is_enabled = 2131625708;
-			
-			// aapt resource value: 0x7F0E06ED
-			public static int tabBarLy = 2131625709;
+			public static int swipeRefreshLayout = 2131625708;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tabContainerLy = 2131625710;
+			public static int swipe_refresh = 2131625710;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int teeInfoTextView = 2131625723;
+			// aapt resource value: 0x7F0E06EF
+			public static int swipe_refresh_layout = 2131625711;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int text1 = 2131625736;
+			// aapt resource value: 0x7F0E06F2
+			public static int switchTracking = 2131625714;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int text2 = 2131625737;
+			// aapt resource value: 0x7F0E06F3
+			public static int switch_handicap = 2131625715;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textCircleView = 2131625738;
+			// aapt resource value: 0x7F0E06F5
+			public static int switch_side_game_item_is_enabled = 2131625717;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textLabel = 2131625739;
+			// aapt resource value: 0x7F0E06F6
+			public static int tabBarLy = 2131625718;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textView = 2131625740;
+			// aapt resource value: 0x7F0E06F7
+			public static int tabContainerLy = 2131625719;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textView2 = 2131625741;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int textView3 = 2131625742;
-			
-			// aapt resource value: 0x7F0E070F
-			public static int textView5 = 2131625743;
-			
-			// aapt resource value: 0x7F0E0710
-			public static int textViewMoreMenuItemTitle = 2131625744;
+			// aapt resource value: 0x7F0E0704
+			public static int teeInfoTextView = 2131625732;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int textViewPublicProfileName = 2131625745;
+			public static int text1 = 2131625745;
+			
+			// aapt resource value: 0x7F0E0712
+			public static int text2 = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int textViewTitle = 2131625747;
+			public static int textCircleView = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int text_circle_view_guest = 2131625748;
+			public static int textLabel = 2131625748;
+			
+			// aapt resource value: 0x7F0E0715
+			public static int textView = 2131625749;
+			
+			// aapt resource value: 0x7F0E0716
+			public static int textView2 = 2131625750;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int thirdEarnings = 2131625751;
+			public static int textView3 = 2131625751;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int thirdImageView = 2131625752;
+			public static int textView5 = 2131625752;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int thirdInitialsTCV = 2131625753;
+			public static int textViewMoreMenuItemTitle = 2131625753;
 			
 			// aapt resource value: 0x7F0E071A
-			public static int thirdView = 2131625754;
+			public static int textViewPublicProfileName = 2131625754;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int thru_header_label = 2131625758;
+			// aapt resource value: 0x7F0E071C
+			public static int textViewTitle = 2131625756;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int thru_label = 2131625759;
+			// aapt resource value: 0x7F0E071D
+			public static int text_circle_view_guest = 2131625757;
+			
+			// aapt resource value: 0x7F0E0720
+			public static int thirdEarnings = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int timeLabel = 2131625761;
+			public static int thirdImageView = 2131625761;
+			
+			// aapt resource value: 0x7F0E0722
+			public static int thirdInitialsTCV = 2131625762;
+			
+			// aapt resource value: 0x7F0E0723
+			public static int thirdView = 2131625763;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			public static int thru_header_label = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int titleLabel = 2131625768;
+			public static int thru_label = 2131625768;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int titleText = 2131625770;
-			
-			// aapt resource value: 0x7F0E072B
-			public static int titleTextLabel = 2131625771;
-			
-			// aapt resource value: 0x7F0E072C
-			public static int titleTextView = 2131625772;
-			
-			// aapt resource value: 0x7F0E072E
-			public static int title_label = 2131625774;
+			public static int timeLabel = 2131625770;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int toParHeaderTextView = 2131625776;
+			public static int title = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int toParTextView = 2131625777;
-			
-			// aapt resource value: 0x7F0E0732
-			public static int to_par_header_label = 2131625778;
+			public static int titleLabel = 2131625777;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int to_par_label = 2131625779;
+			public static int titleText = 2131625779;
+			
+			// aapt resource value: 0x7F0E0734
+			public static int titleTextLabel = 2131625780;
+			
+			// aapt resource value: 0x7F0E0735
+			public static int titleTextView = 2131625781;
+			
+			// aapt resource value: 0x7F0E0737
+			public static int title_label = 2131625783;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int toast_alert = 2131625785;
+			public static int toParHeaderTextView = 2131625785;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int toast_header = 2131625786;
+			public static int toParTextView = 2131625786;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int toast_screen = 2131625787;
+			public static int to_par_header_label = 2131625787;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			// aapt resource value: 0x7F0E073C
+			public static int to_par_label = 2131625788;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int toolbarTitle = 2131625791;
+			// aapt resource value: 0x7F0E0742
+			public static int toast_alert = 2131625794;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar_layout = 2131625792;
+			// aapt resource value: 0x7F0E0743
+			public static int toast_header = 2131625795;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int topMargin = 2131625796;
+			public static int toast_screen = 2131625796;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int totalValueTextView = 2131625802;
+			// aapt resource value: 0x7F0E0746
+			public static int toolbar = 2131625798;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int total_wager_text_view = 2131625808;
+			// aapt resource value: 0x7F0E0748
+			public static int toolbarTitle = 2131625800;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int totals_container_view = 2131625809;
+			// aapt resource value: 0x7F0E0749
+			public static int toolbar_layout = 2131625801;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int totals_scrollview = 2131625810;
+			// aapt resource value: 0x7F0E074D
+			public static int topMargin = 2131625805;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_account_settings = 2131625832;
+			// aapt resource value: 0x7F0E0753
+			public static int totalValueTextView = 2131625811;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int tv_averageScoreLabel = 2131625833;
+			// aapt resource value: 0x7F0E0759
+			public static int total_wager_text_view = 2131625817;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_course_address = 2131625834;
+			// aapt resource value: 0x7F0E075A
+			public static int totals_container_view = 2131625818;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int tv_course_title = 2131625836;
+			// aapt resource value: 0x7F0E075B
+			public static int totals_scrollview = 2131625819;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int tv_friendCountLabel = 2131625841;
+			public static int tv_account_settings = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int tv_game_amount = 2131625842;
+			public static int tv_averageScoreLabel = 2131625842;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int tv_game_description = 2131625843;
-			
-			// aapt resource value: 0x7F0E0774
-			public static int tv_game_title = 2131625844;
+			public static int tv_course_address = 2131625843;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int tv_golfers_header = 2131625845;
+			public static int tv_course_title = 2131625845;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int tv_friendCountLabel = 2131625850;
+			
+			// aapt resource value: 0x7F0E077B
+			public static int tv_game_amount = 2131625851;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int tv_game_description = 2131625852;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int tv_game_title = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int tv_player_SendInvites = 2131625854;
+			public static int tv_golfers_header = 2131625854;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int tv_player_address = 2131625855;
-			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_player_initials = 2131625856;
-			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_player_name = 2131625857;
-			
-			// aapt resource value: 0x7F0E0784
-			public static int tv_privacySettingDescription = 2131625860;
-			
-			// aapt resource value: 0x7F0E0785
-			public static int tv_reviewcount = 2131625861;
+			// aapt resource value: 0x7F0E0787
+			public static int tv_player_SendInvites = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int tv_roundPlayCountLabel = 2131625864;
+			public static int tv_player_address = 2131625864;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int txtViewAmount = 2131625877;
+			// aapt resource value: 0x7F0E0789
+			public static int tv_player_initials = 2131625865;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int txtViewDesc = 2131625878;
+			// aapt resource value: 0x7F0E078A
+			public static int tv_player_name = 2131625866;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int txtViewHandicap = 2131625879;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_privacySettingDescription = 2131625869;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int txtViewStatus = 2131625880;
+			// aapt resource value: 0x7F0E078E
+			public static int tv_reviewcount = 2131625870;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int txtViewTitle = 2131625881;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_roundPlayCountLabel = 2131625873;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int txt_handicap = 2131625883;
+			// aapt resource value: 0x7F0E079E
+			public static int txtViewAmount = 2131625886;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int txt_handicap_index = 2131625884;
+			// aapt resource value: 0x7F0E079F
+			public static int txtViewDesc = 2131625887;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int txt_handicap_subtitle = 2131625885;
+			// aapt resource value: 0x7F0E07A0
+			public static int txtViewHandicap = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int upArrow = 2131625889;
+			public static int txtViewStatus = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int updateProfileButton = 2131625890;
+			public static int txtViewTitle = 2131625890;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int update_handicap_text = 2131625891;
+			// aapt resource value: 0x7F0E07A4
+			public static int txt_handicap = 2131625892;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int userHour = 2131625896;
+			// aapt resource value: 0x7F0E07A5
+			public static int txt_handicap_index = 2131625893;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int userImage = 2131625897;
+			// aapt resource value: 0x7F0E07A6
+			public static int txt_handicap_subtitle = 2131625894;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int userImageView = 2131625898;
+			public static int upArrow = 2131625898;
 			
 			// aapt resource value: 0x7F0E07AB
-			public static int userInitialsTextView = 2131625899;
+			public static int updateProfileButton = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int userInitialsView = 2131625900;
-			
-			// aapt resource value: 0x7F0E07AD
-			public static int userNameTextView = 2131625901;
-			
-			// aapt resource value: 0x7F0E07AE
-			public static int userPhotoImageView = 2131625902;
-			
-			// aapt resource value: 0x7F0E07AF
-			public static int userPhotoInitialsView = 2131625903;
-			
-			// aapt resource value: 0x7F0E07B0
-			public static int userPhotoView = 2131625904;
+			public static int update_handicap_text = 2131625900;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int user_circle_photo = 2131625905;
+			public static int userHour = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int user_circle_text = 2131625906;
+			public static int userImage = 2131625906;
+			
+			// aapt resource value: 0x7F0E07B3
+			public static int userImageView = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int user_name_text = 2131625908;
+			public static int userInitialsTextView = 2131625908;
 			
 			// aapt resource value: 0x7F0E07B5
-			public static int username = 2131625909;
+			public static int userInitialsView = 2131625909;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int usernameEd = 2131625910;
+			public static int userNameTextView = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameField = 2131625911;
+			public static int userPhotoImageView = 2131625911;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int usernameFieldLayout = 2131625912;
+			public static int userPhotoInitialsView = 2131625912;
 			
 			// aapt resource value: 0x7F0E07B9
-			public static int usernameLabel = 2131625913;
+			public static int userPhotoView = 2131625913;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int v_menu_action = 2131625914;
+			public static int user_circle_photo = 2131625914;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int valueLabel = 2131625916;
+			// aapt resource value: 0x7F0E07BB
+			public static int user_circle_text = 2131625915;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int user_name_text = 2131625917;
+			
+			// aapt resource value: 0x7F0E07BE
+			public static int username = 2131625918;
+			
+			// aapt resource value: 0x7F0E07BF
+			public static int usernameEd = 2131625919;
+			
+			// aapt resource value: 0x7F0E07C0
+			public static int usernameField = 2131625920;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int usernameFieldLayout = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int verifiedIcon = 2131625922;
+			public static int usernameLabel = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int verifiedTextView = 2131625923;
+			public static int v_menu_action = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int vertical_scrollview = 2131625925;
-			
-			// aapt resource value: 0x7F0E07C6
-			public static int view = 2131625926;
-			
-			// aapt resource value: 0x7F0E07C8
-			public static int viewAnimator = 2131625928;
-			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewDone = 2131625930;
+			public static int valueLabel = 2131625925;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int viewPager = 2131625931;
+			public static int verifiedIcon = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CC
-			public static int viewSwitcher = 2131625932;
+			public static int verifiedTextView = 2131625932;
 			
-			// aapt resource value: 0x7F0E07DC
-			public static int wager_profile_image = 2131625948;
+			// aapt resource value: 0x7F0E07CE
+			public static int vertical_scrollview = 2131625934;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int wager_profile_image_cv = 2131625949;
+			// aapt resource value: 0x7F0E07CF
+			public static int view = 2131625935;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int wagers_info_layout = 2131625950;
+			// aapt resource value: 0x7F0E07D1
+			public static int viewAnimator = 2131625937;
+			
+			// aapt resource value: 0x7F0E07D3
+			public static int viewDone = 2131625939;
+			
+			// aapt resource value: 0x7F0E07D4
+			public static int viewPager = 2131625940;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int viewSwitcher = 2131625941;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int welteren_privacy_policy_description = 2131625957;
+			public static int wager_profile_image = 2131625957;
+			
+			// aapt resource value: 0x7F0E07E6
+			public static int wager_profile_image_cv = 2131625958;
 			
 			// aapt resource value: 0x7F0E07E7
-			public static int wind_arrow_view = 2131625959;
-			
-			// aapt resource value: 0x7F0E07E8
-			public static int wind_direction_label = 2131625960;
-			
-			// aapt resource value: 0x7F0E07E9
-			public static int wind_speed_label = 2131625961;
-			
-			// aapt resource value: 0x7F0E07ED
-			public static int xBtn = 2131625965;
+			public static int wagers_info_layout = 2131625959;
 			
 			// aapt resource value: 0x7F0E07EE
-			public static int xact_content = 2131625966;
+			public static int welteren_privacy_policy_description = 2131625966;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int zipcodeEd = 2131625968;
+			public static int wind_arrow_view = 2131625968;
 			
 			// aapt resource value: 0x7F0E07F1
-			public static int zipcodeEdLayout = 2131625969;
+			public static int wind_direction_label = 2131625969;
+			
+			// aapt resource value: 0x7F0E07F2
+			public static int wind_speed_label = 2131625970;
+			
+			// aapt resource value: 0x7F0E07F6
+			public static int xBtn = 2131625974;
+			
+			// aapt resource value: 0x7F0E07F7
+			public static int xact_content = 2131625975;
+			
+			// aapt resource value: 0x7F0E07F9
+			public static int zipcodeEd = 2131625977;
+			
+			// aapt resource value: 0x7F0E07FA
+			public static int zipcodeEdLayout = 2131625978;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4177,371 +4177,371 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040111
 			public static int fragment_quick_scoring_input = 2130968849;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_round_scorecard_base = 2130968854;
-			
 			// aapt resource value: 0x7F040117
-			public static int fragment_round_scoring = 2130968855;
+			public static int fragment_round_scorecard_base = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_round_setup = 2130968856;
+			public static int fragment_round_scoring = 2130968856;
 			
 			// aapt resource value: 0x7F040119
-			public static int fragment_round_setup_hole_select = 2130968857;
+			public static int fragment_round_setup = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_round_summary_setup = 2130968858;
+			public static int fragment_round_setup_hole_select = 2130968858;
 			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_scorecard_save = 2130968860;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_round_summary_setup = 2130968859;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_scoring_input = 2130968861;
+			public static int fragment_scorecard_save = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_scoring_summary = 2130968862;
+			public static int fragment_scoring_input = 2130968862;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_scoring_summary_recycler_item = 2130968863;
+			public static int fragment_scoring_summary = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_search_contacts_view = 2130968864;
+			public static int fragment_scoring_summary_recycler_item = 2130968864;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_search_facebook_view = 2130968865;
+			public static int fragment_search_contacts_view = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_search_friend_container_view = 2130968866;
+			public static int fragment_search_facebook_view = 2130968866;
 			
 			// aapt resource value: 0x7F040123
-			public static int fragment_search_gn_friend_view = 2130968867;
+			public static int fragment_search_friend_container_view = 2130968867;
 			
-			// aapt resource value: 0x7F040125
-			public static int fragment_select_challenges = 2130968869;
+			// aapt resource value: 0x7F040124
+			public static int fragment_search_gn_friend_view = 2130968868;
 			
 			// aapt resource value: 0x7F040126
-			public static int fragment_select_location = 2130968870;
+			public static int fragment_select_challenges = 2130968870;
 			
-			// aapt resource value: 0x7F04012A
-			public static int fragment_select_side_games = 2130968874;
+			// aapt resource value: 0x7F040127
+			public static int fragment_select_location = 2130968871;
 			
-			// aapt resource value: 0x7F040131
-			public static int fragment_solvitro = 2130968881;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_select_side_games = 2130968875;
 			
-			// aapt resource value: 0x7F04013E
-			public static int friendAddEmailDialog = 2130968894;
+			// aapt resource value: 0x7F040132
+			public static int fragment_solvitro = 2130968882;
 			
 			// aapt resource value: 0x7F04013F
-			public static int friendProfileDialog = 2130968895;
+			public static int friendAddEmailDialog = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int game_active_round_leaderboard_fragment = 2130968896;
+			public static int friendProfileDialog = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int game_info_modal = 2130968897;
+			public static int game_active_round_leaderboard_fragment = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int game_scorecard_leaderboard_list_item = 2130968898;
+			public static int game_info_modal = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int game_scorecard_leaderboard_player_list_item = 2130968899;
+			public static int game_scorecard_leaderboard_list_item = 2130968899;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_activity_feed_footer = 2130968905;
+			// aapt resource value: 0x7F040144
+			public static int game_scorecard_leaderboard_player_list_item = 2130968900;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_activity_feed_item = 2130968906;
+			public static int item_activity_feed_footer = 2130968906;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_add_invitation_manually = 2130968908;
+			// aapt resource value: 0x7F04014B
+			public static int item_activity_feed_item = 2130968907;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_add_manually = 2130968909;
+			public static int item_add_invitation_manually = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_add_manually_list_title = 2130968910;
+			public static int item_add_manually = 2130968910;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_challenges_group = 2130968922;
+			// aapt resource value: 0x7F04014F
+			public static int item_add_manually_list_title = 2130968911;
 			
-			// aapt resource value: 0x7F04015D
-			public static int item_compDetail_date_time_enable = 2130968925;
+			// aapt resource value: 0x7F04015B
+			public static int item_challenges_group = 2130968923;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_compDetail_edit_field = 2130968926;
+			public static int item_compDetail_date_time_enable = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_compDetail_entry_fee = 2130968927;
+			public static int item_compDetail_edit_field = 2130968927;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_compDetail_handicap = 2130968928;
+			public static int item_compDetail_entry_fee = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_compDetail_info = 2130968929;
+			public static int item_compDetail_handicap = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_compDetail_title_detail = 2130968930;
+			public static int item_compDetail_info = 2130968930;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_compSetup_card_group = 2130968931;
+			public static int item_compDetail_title_detail = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_compSetup_card_group_with_image = 2130968932;
+			public static int item_compSetup_card_group = 2130968932;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_course_search = 2130968938;
+			// aapt resource value: 0x7F040165
+			public static int item_compSetup_card_group_with_image = 2130968933;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_header_title = 2130968945;
+			// aapt resource value: 0x7F04016B
+			public static int item_course_search = 2130968939;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_invitatione_no_result = 2130968948;
+			// aapt resource value: 0x7F040172
+			public static int item_header_title = 2130968946;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_landing_google_ad = 2130968950;
+			// aapt resource value: 0x7F040175
+			public static int item_invitatione_no_result = 2130968949;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_landing_play_create_round = 2130968951;
+			public static int item_landing_google_ad = 2130968951;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_landing_play_round = 2130968952;
+			public static int item_landing_play_create_round = 2130968952;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_landing_play_titleaction = 2130968953;
+			public static int item_landing_play_round = 2130968953;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_landing_play_wager = 2130968954;
+			public static int item_landing_play_titleaction = 2130968954;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_list_skeleton = 2130968956;
+			// aapt resource value: 0x7F04017B
+			public static int item_landing_play_wager = 2130968955;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_play_style_option = 2130968965;
+			// aapt resource value: 0x7F04017D
+			public static int item_list_skeleton = 2130968957;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_round_setup_add_new_group = 2130968974;
+			// aapt resource value: 0x7F040186
+			public static int item_play_style_option = 2130968966;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_round_setup_card = 2130968975;
+			public static int item_round_setup_add_new_group = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_round_setup_challenge = 2130968976;
+			public static int item_round_setup_card = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_round_setup_challenge_invites = 2130968977;
+			public static int item_round_setup_challenge = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_round_setup_confirm_handicap_view = 2130968978;
+			public static int item_round_setup_challenge_invites = 2130968978;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_round_setup_manage_golfers = 2130968979;
+			public static int item_round_setup_confirm_handicap_view = 2130968979;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_round_setup_side_game = 2130968980;
+			public static int item_round_setup_manage_golfers = 2130968980;
 			
-			// aapt resource value: 0x7F04019A
-			public static int item_side_game = 2130968986;
+			// aapt resource value: 0x7F040195
+			public static int item_round_setup_side_game = 2130968981;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_side_game_group = 2130968987;
+			public static int item_side_game = 2130968987;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int item_title_detail = 2130969003;
+			// aapt resource value: 0x7F04019C
+			public static int item_side_game_group = 2130968988;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int landing_view_ad_caddy_ad = 2130969018;
+			// aapt resource value: 0x7F0401AC
+			public static int item_title_detail = 2130969004;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_account_edit_spinner = 2130969019;
+			public static int landing_view_ad_caddy_ad = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_account_edit_spinner_item = 2130969020;
+			public static int layout_account_edit_spinner = 2130969020;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_blocker_view = 2130969023;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_account_edit_spinner_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_friend_invite_item = 2130969064;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_blocker_view = 2130969024;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_friend_list_item = 2130969065;
+			public static int layout_friend_invite_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_friend_profile_dialog = 2130969066;
+			public static int layout_friend_list_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_friend_status_item = 2130969067;
+			public static int layout_friend_profile_dialog = 2130969067;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_guest_form = 2130969084;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_friend_status_item = 2130969068;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_hole_header_item_template_v2 = 2130969086;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_guest_form = 2130969085;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_image_selector_item = 2130969090;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_hole_header_item_template_v2 = 2130969087;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_more_menu_item = 2130969107;
+			// aapt resource value: 0x7F040203
+			public static int layout_image_selector_item = 2130969091;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_notification_error_message = 2130969110;
+			// aapt resource value: 0x7F040214
+			public static int layout_more_menu_item = 2130969108;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_notification_header_item = 2130969111;
+			public static int layout_notification_error_message = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_notification_invite_play_dialog = 2130969112;
+			public static int layout_notification_header_item = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_notification_invite_play_item = 2130969113;
+			public static int layout_notification_invite_play_dialog = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_notification_no_result = 2130969114;
+			public static int layout_notification_invite_play_item = 2130969114;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_pending_friend_request_item = 2130969121;
+			// aapt resource value: 0x7F04021B
+			public static int layout_notification_no_result = 2130969115;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_pending_friend_request_load_more = 2130969122;
+			public static int layout_pending_friend_request_item = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_player_list_item_v2 = 2130969123;
+			public static int layout_pending_friend_request_load_more = 2130969123;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_privacy_settings_main = 2130969125;
+			// aapt resource value: 0x7F040224
+			public static int layout_player_list_item_v2 = 2130969124;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_privacy_settings_privacy_policy = 2130969126;
+			public static int layout_privacy_settings_main = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_privacy_settings_value_description = 2130969127;
+			public static int layout_privacy_settings_privacy_policy = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_privacy_settings_values = 2130969128;
+			public static int layout_privacy_settings_value_description = 2130969128;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_profile_customer_editing_view = 2130969132;
+			// aapt resource value: 0x7F040229
+			public static int layout_privacy_settings_values = 2130969129;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_profile_customer_view = 2130969133;
+			public static int layout_profile_customer_editing_view = 2130969133;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_profile_private_view = 2130969134;
+			public static int layout_profile_customer_view = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_profile_public_view = 2130969135;
+			public static int layout_profile_private_view = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_profile_section_header_view = 2130969136;
+			public static int layout_profile_public_view = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_profile_social_editing_view = 2130969137;
+			public static int layout_profile_section_header_view = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_profile_social_view = 2130969138;
+			public static int layout_profile_social_editing_view = 2130969138;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_scorecard_cell_v2 = 2130969141;
+			// aapt resource value: 0x7F040233
+			public static int layout_profile_social_view = 2130969139;
 			
 			// aapt resource value: 0x7F040236
-			public static int layout_scorecard_player_stroke_marker = 2130969142;
+			public static int layout_scorecard_cell_v2 = 2130969142;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_scorecard_player_team = 2130969143;
+			public static int layout_scorecard_player_stroke_marker = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_search_gn_invite = 2130969144;
+			public static int layout_scorecard_player_team = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_search_gn_load_more = 2130969145;
+			public static int layout_search_gn_invite = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_search_gn_profile_summary = 2130969146;
+			public static int layout_search_gn_load_more = 2130969146;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_search_gn_suggested_friends_panel = 2130969147;
+			public static int layout_search_gn_profile_summary = 2130969147;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_solvitro_item = 2130969155;
+			// aapt resource value: 0x7F04023C
+			public static int layout_search_gn_suggested_friends_panel = 2130969148;
 			
 			// aapt resource value: 0x7F040244
-			public static int layout_spinner_dropdown = 2130969156;
+			public static int layout_solvitro_item = 2130969156;
 			
 			// aapt resource value: 0x7F040245
-			public static int layout_spinner_item = 2130969157;
+			public static int layout_spinner_dropdown = 2130969157;
 			
 			// aapt resource value: 0x7F040246
-			public static int layout_spinner_item_contry_state_dropdown = 2130969158;
+			public static int layout_spinner_item = 2130969158;
 			
 			// aapt resource value: 0x7F040247
-			public static int layout_spinner_item_contry_state_white = 2130969159;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969159;
 			
-			// aapt resource value: 0x7F040250
-			public static int listItemFriend = 2130969168;
+			// aapt resource value: 0x7F040248
+			public static int layout_spinner_item_contry_state_white = 2130969160;
 			
 			// aapt resource value: 0x7F040251
-			public static int listItemFriendSelected = 2130969169;
+			public static int listItemFriend = 2130969169;
 			
-			// aapt resource value: 0x7F040255
-			public static int load_more_communication_cell = 2130969173;
+			// aapt resource value: 0x7F040252
+			public static int listItemFriendSelected = 2130969170;
 			
-			// aapt resource value: 0x7F04025E
-			public static int nearby_competition_item = 2130969182;
+			// aapt resource value: 0x7F040256
+			public static int load_more_communication_cell = 2130969174;
 			
-			// aapt resource value: 0x7F040263
-			public static int own_competition_item = 2130969187;
+			// aapt resource value: 0x7F04025F
+			public static int nearby_competition_item = 2130969183;
 			
-			// aapt resource value: 0x7F04026A
-			public static int quick_round_join_v2 = 2130969194;
+			// aapt resource value: 0x7F040264
+			public static int own_competition_item = 2130969188;
 			
-			// aapt resource value: 0x7F04026E
-			public static int review_round_wager_item = 2130969198;
+			// aapt resource value: 0x7F04026B
+			public static int quick_round_join_v2 = 2130969195;
 			
 			// aapt resource value: 0x7F04026F
-			public static int round_setup_update_player = 2130969199;
-			
-			// aapt resource value: 0x7F040270
-			public static int row_guest_invitation_email = 2130969200;
+			public static int review_round_wager_item = 2130969199;
 			
 			// aapt resource value: 0x7F040271
-			public static int scorecard_grid_total_cell = 2130969201;
+			public static int round_setup_update_player = 2130969201;
 			
-			// aapt resource value: 0x7F040274
-			public static int select_challenges_layout = 2130969204;
+			// aapt resource value: 0x7F040272
+			public static int row_guest_invitation_email = 2130969202;
 			
-			// aapt resource value: 0x7F040275
-			public static int setup_comp_privacy = 2130969205;
+			// aapt resource value: 0x7F040273
+			public static int scorecard_grid_total_cell = 2130969203;
 			
 			// aapt resource value: 0x7F040276
-			public static int side_game_selected_holder = 2130969206;
+			public static int select_challenges_layout = 2130969206;
 			
 			// aapt resource value: 0x7F040277
-			public static int simplelist_item = 2130969207;
+			public static int setup_comp_privacy = 2130969207;
 			
-			// aapt resource value: 0x7F04027B
-			public static int spaceDetailPickerView = 2130969211;
+			// aapt resource value: 0x7F040278
+			public static int side_game_selected_holder = 2130969208;
 			
-			// aapt resource value: 0x7F04027C
-			public static int stats_average_cell = 2130969212;
+			// aapt resource value: 0x7F040279
+			public static int simplelist_item = 2130969209;
 			
 			// aapt resource value: 0x7F04027D
-			public static int stats_cell = 2130969213;
+			public static int spaceDetailPickerView = 2130969213;
 			
-			// aapt resource value: 0x7F040293
-			public static int view_holder_basic_title_detail = 2130969235;
+			// aapt resource value: 0x7F04027E
+			public static int stats_average_cell = 2130969214;
 			
-			// aapt resource value: 0x7F040296
-			public static int view_review_app_feedback_success = 2130969238;
+			// aapt resource value: 0x7F04027F
+			public static int stats_cell = 2130969215;
 			
-			// aapt resource value: 0x7F040297
-			public static int view_review_app_send_feedback = 2130969239;
+			// aapt resource value: 0x7F040295
+			public static int view_holder_basic_title_detail = 2130969237;
 			
 			// aapt resource value: 0x7F040298
-			public static int view_review_first = 2130969240;
+			public static int view_review_app_feedback_success = 2130969240;
 			
 			// aapt resource value: 0x7F040299
-			public static int view_round_starting_view_selector = 2130969241;
+			public static int view_review_app_send_feedback = 2130969241;
+			
+			// aapt resource value: 0x7F04029A
+			public static int view_review_first = 2130969242;
+			
+			// aapt resource value: 0x7F04029B
+			public static int view_round_starting_view_selector = 2130969243;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

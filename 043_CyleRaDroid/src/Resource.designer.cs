@@ -3869,1003 +3869,1030 @@ namespace CyleRa.Droid {
 			public static int reviews_number = 2131625507;
 			
 			// aapt resource value: 0x7F0E0624
-			public static int rewardsAvailableRecyclerView = 2131625508;
+			public static int reward_item_action = 2131625508;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int rewardsAvailableViewHolder = 2131625509;
+			public static int reward_item_detail = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int rewardsCodeLabel = 2131625510;
+			public static int reward_item_title = 2131625510;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int rewardsExpirationDateLabel = 2131625511;
+			public static int rewardsAvailableRecyclerView = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int rewardsGaugeViewHolder = 2131625512;
+			public static int rewardsAvailableViewHolder = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int rewardsIssueDateLabel = 2131625513;
+			public static int rewardsCodeLabel = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int rewardsLineItemViewHolder = 2131625514;
+			public static int rewardsExpirationDateLabel = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int rewardsLogoImageView = 2131625515;
+			public static int rewardsGaugeViewHolder = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int rewardsNameLabel = 2131625516;
+			public static int rewardsIssueDateLabel = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int rewardsPointsLabel = 2131625517;
+			public static int rewardsLineItemViewHolder = 2131625517;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int rewardsSwipeRefreshLayout = 2131625518;
+			public static int rewardsLogoImageView = 2131625518;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int rewardsViewSwitcher = 2131625519;
+			public static int rewardsNameLabel = 2131625519;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int rightFieldLabel = 2131625520;
+			public static int rewardsPointsLabel = 2131625520;
 			
 			// aapt resource value: 0x7F0E0631
-			public static int rightTitleTextView = 2131625521;
+			public static int rewardsSwipeRefreshLayout = 2131625521;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int rightValueLabel = 2131625522;
+			public static int rewardsViewSwitcher = 2131625522;
+			
+			// aapt resource value: 0x7F0E0633
+			public static int rewards_list = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int rootToolbar = 2131625524;
+			public static int rewards_list_refresh = 2131625524;
+			
+			// aapt resource value: 0x7F0E0635
+			public static int rewards_login_button = 2131625525;
+			
+			// aapt resource value: 0x7F0E0636
+			public static int rewards_login_message = 2131625526;
+			
+			// aapt resource value: 0x7F0E0637
+			public static int rewards_login_title = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int roundPlayCountLabel = 2131625528;
+			public static int rewards_login_view = 2131625528;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int rv_settingsValues = 2131625539;
+			// aapt resource value: 0x7F0E0639
+			public static int rightFieldLabel = 2131625529;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int save = 2131625540;
+			// aapt resource value: 0x7F0E063A
+			public static int rightTitleTextView = 2131625530;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int saveBtn = 2131625541;
+			// aapt resource value: 0x7F0E063B
+			public static int rightValueLabel = 2131625531;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int saveButton = 2131625542;
+			// aapt resource value: 0x7F0E063D
+			public static int rootToolbar = 2131625533;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int saveView = 2131625543;
+			// aapt resource value: 0x7F0E0641
+			public static int roundPlayCountLabel = 2131625537;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int scoreDecoration = 2131625546;
+			// aapt resource value: 0x7F0E064C
+			public static int rv_settingsValues = 2131625548;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int scoreNp = 2131625547;
+			// aapt resource value: 0x7F0E064D
+			public static int save = 2131625549;
+			
+			// aapt resource value: 0x7F0E064E
+			public static int saveBtn = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int score_view = 2131625551;
+			public static int saveButton = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int scorecardImage = 2131625552;
+			public static int saveView = 2131625552;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int scorecard_item_background = 2131625553;
+			// aapt resource value: 0x7F0E0653
+			public static int scoreDecoration = 2131625555;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int scorecard_item_score_textview = 2131625554;
+			// aapt resource value: 0x7F0E0654
+			public static int scoreNp = 2131625556;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int scoring_type_view = 2131625565;
+			// aapt resource value: 0x7F0E0658
+			public static int score_view = 2131625560;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int scrollView = 2131625566;
+			// aapt resource value: 0x7F0E0659
+			public static int scorecardImage = 2131625561;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int searchBar = 2131625567;
+			// aapt resource value: 0x7F0E065A
+			public static int scorecard_item_background = 2131625562;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int searchCoursesBtn = 2131625568;
+			// aapt resource value: 0x7F0E065B
+			public static int scorecard_item_score_textview = 2131625563;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int search_editText = 2131625570;
+			// aapt resource value: 0x7F0E0666
+			public static int scoring_type_view = 2131625574;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int search_recyclerview = 2131625571;
+			// aapt resource value: 0x7F0E0667
+			public static int scrollView = 2131625575;
+			
+			// aapt resource value: 0x7F0E0668
+			public static int searchBar = 2131625576;
+			
+			// aapt resource value: 0x7F0E0669
+			public static int searchCoursesBtn = 2131625577;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int secondary_button = 2131625579;
+			public static int search_editText = 2131625579;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int secondary_totals = 2131625580;
+			public static int search_recyclerview = 2131625580;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int sectionTitleTextView = 2131625581;
+			// aapt resource value: 0x7F0E0674
+			public static int secondary_button = 2131625588;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int section_header_checkout_image_view = 2131625583;
-			
-			// aapt resource value: 0x7F0E0670
-			public static int section_header_checkout_text_view = 2131625584;
-			
-			// aapt resource value: 0x7F0E0671
-			public static int seekbar = 2131625585;
-			
-			// aapt resource value: 0x7F0E0672
-			public static int select = 2131625586;
-			
-			// aapt resource value: 0x7F0E0673
-			public static int select_golfers = 2131625587;
+			// aapt resource value: 0x7F0E0675
+			public static int secondary_totals = 2131625589;
 			
 			// aapt resource value: 0x7F0E0676
-			public static int select_month = 2131625590;
-			
-			// aapt resource value: 0x7F0E0677
-			public static int select_month_label = 2131625591;
+			public static int sectionTitleTextView = 2131625590;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int select_search_container = 2131625592;
+			public static int section_header_checkout_image_view = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int select_year = 2131625593;
+			public static int section_header_checkout_text_view = 2131625593;
 			
 			// aapt resource value: 0x7F0E067A
-			public static int select_year_label = 2131625594;
+			public static int seekbar = 2131625594;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int selectable = 2131625595;
+			public static int select = 2131625595;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int selectedLabel = 2131625597;
+			// aapt resource value: 0x7F0E067C
+			public static int select_golfers = 2131625596;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int selected_indicator = 2131625598;
+			// aapt resource value: 0x7F0E067F
+			public static int select_month = 2131625599;
+			
+			// aapt resource value: 0x7F0E0680
+			public static int select_month_label = 2131625600;
+			
+			// aapt resource value: 0x7F0E0681
+			public static int select_search_container = 2131625601;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int server_name = 2131625602;
+			public static int select_year = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int settingsRecyclerView = 2131625603;
+			public static int select_year_label = 2131625603;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int settings_arrow = 2131625604;
-			
-			// aapt resource value: 0x7F0E0685
-			public static int settings_end_text = 2131625605;
+			public static int selectable = 2131625604;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int settings_image = 2131625606;
+			public static int selectedLabel = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int settings_main_text = 2131625607;
-			
-			// aapt resource value: 0x7F0E0688
-			public static int settings_sub_text = 2131625608;
-			
-			// aapt resource value: 0x7F0E0689
-			public static int settings_switch = 2131625609;
-			
-			// aapt resource value: 0x7F0E068A
-			public static int seven_golfers_option = 2131625610;
+			public static int selected_indicator = 2131625607;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int share = 2131625611;
+			public static int server_name = 2131625611;
+			
+			// aapt resource value: 0x7F0E068C
+			public static int settingsRecyclerView = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int sidecart_webView = 2131625613;
+			public static int settings_arrow = 2131625613;
+			
+			// aapt resource value: 0x7F0E068E
+			public static int settings_end_text = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int simple_ui_message = 2131625615;
+			public static int settings_image = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int six_golfers_option = 2131625616;
+			public static int settings_main_text = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int skillLevelContainerView = 2131625617;
+			public static int settings_sub_text = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int skillLevelField = 2131625618;
+			public static int settings_switch = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int skillLevelFieldLayout = 2131625619;
+			public static int seven_golfers_option = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int skillLevelLabel = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int skillLevelSpinner = 2131625621;
+			public static int share = 2131625620;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int slider = 2131625622;
-			
-			// aapt resource value: 0x7F0E0697
-			public static int slope = 2131625623;
+			public static int sidecart_webView = 2131625622;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int smMenuViewRight = 2131625624;
+			public static int simple_ui_message = 2131625624;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int smartPlayCheckInMessage = 2131625625;
+			public static int six_golfers_option = 2131625625;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int smartPlay_badge = 2131625626;
+			public static int skillLevelContainerView = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int smartplayMenu = 2131625627;
+			public static int skillLevelField = 2131625627;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int sml = 2131625628;
+			public static int skillLevelFieldLayout = 2131625628;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int solid_option_buttonPrimary = 2131625629;
+			public static int skillLevelLabel = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_confirm = 2131625630;
+			public static int skillLevelSpinner = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_description = 2131625631;
+			public static int slider = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_status = 2131625632;
+			public static int slope = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_item_switch = 2131625633;
+			public static int smMenuViewRight = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int solvitro_item_title = 2131625634;
+			public static int smartPlayCheckInMessage = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int solvitro_list = 2131625635;
+			public static int smartPlay_badge = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sort_btn = 2131625636;
+			public static int smartplayMenu = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int sort_by = 2131625637;
+			public static int sml = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_distance = 2131625638;
+			public static int solid_option_buttonPrimary = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int sort_name = 2131625639;
+			public static int solvitro_confirm = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int sort_price = 2131625640;
+			public static int solvitro_item_description = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_rating = 2131625641;
+			public static int solvitro_item_status = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int sort_relevance = 2131625642;
+			public static int solvitro_item_switch = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int sort_time = 2131625643;
+			public static int solvitro_item_title = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int soundswitch = 2131625644;
+			public static int solvitro_list = 2131625644;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int sort_btn = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int space_after_feature = 2131625646;
+			public static int sort_by = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int space_after_perks = 2131625647;
+			public static int sort_distance = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int space_after_private = 2131625648;
+			public static int sort_name = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int spinner_cancellation_reason = 2131625649;
+			public static int sort_price = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int spinner_country = 2131625650;
+			public static int sort_rating = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int spinner_state = 2131625651;
+			public static int sort_relevance = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int splitPaymentSwitch = 2131625652;
+			public static int sort_time = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int sponsorImage = 2131625653;
+			public static int soundswitch = 2131625653;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int staff_friend_rb = 2131625654;
+			// aapt resource value: 0x7F0E06B7
+			public static int space_after_feature = 2131625655;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int space_after_perks = 2131625656;
+			
+			// aapt resource value: 0x7F0E06B9
+			public static int space_after_private = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int startOrderButton = 2131625658;
+			public static int spinner_cancellation_reason = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int startRoundBtn = 2131625659;
+			public static int spinner_country = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int start_action = 2131625660;
+			public static int spinner_state = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int start_text = 2131625661;
+			public static int splitPaymentSwitch = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int start_view = 2131625662;
+			public static int sponsorImage = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int stateField = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C0
-			public static int stateFieldLayout = 2131625664;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int stateProvinceSpinner = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int state_label = 2131625666;
+			public static int staff_friend_rb = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int state_select = 2131625667;
+			public static int startOrderButton = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int staticInformationViewContainer = 2131625668;
+			public static int startRoundBtn = 2131625668;
+			
+			// aapt resource value: 0x7F0E06C5
+			public static int start_action = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int static_information_view_container = 2131625670;
+			public static int start_text = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int stats_container = 2131625671;
+			public static int start_view = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int status = 2131625672;
+			public static int stateField = 2131625672;
+			
+			// aapt resource value: 0x7F0E06C9
+			public static int stateFieldLayout = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int stepIndicator = 2131625674;
+			public static int stateProvinceSpinner = 2131625674;
+			
+			// aapt resource value: 0x7F0E06CB
+			public static int state_label = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int subTitle = 2131625676;
+			public static int state_select = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int subTitleRightTextView = 2131625677;
+			public static int staticInformationViewContainer = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int subtext = 2131625679;
+			public static int static_information_view_container = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int subtext_bottom = 2131625680;
+			public static int stats_container = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int subtext_end = 2131625681;
-			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtext_top = 2131625682;
+			public static int status = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int subtitle = 2131625683;
+			public static int stepIndicator = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int subtitleLbl = 2131625685;
+			public static int subTitle = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int subtitleTextView = 2131625687;
+			// aapt resource value: 0x7F0E06D6
+			public static int subTitleRightTextView = 2131625686;
+			
+			// aapt resource value: 0x7F0E06D8
+			public static int subtext = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int subtotalTitle = 2131625689;
+			public static int subtext_bottom = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int subtotalTitleTextView = 2131625690;
+			public static int subtext_end = 2131625690;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int subtotalValue = 2131625691;
+			public static int subtext_top = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int subtotalValueTextView = 2131625692;
-			
-			// aapt resource value: 0x7F0E06DD
-			public static int subtotal_title = 2131625693;
+			public static int subtitle = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int subtotal_value = 2131625694;
-			
-			// aapt resource value: 0x7F0E06DF
-			public static int summary_title = 2131625695;
+			public static int subtitleLbl = 2131625694;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int swipeContainer = 2131625696;
-			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeLayout = 2131625697;
+			public static int subtitleTextView = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefresh = 2131625698;
+			public static int subtotalTitle = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int swipeRefreshLayout = 2131625699;
+			public static int subtotalTitleTextView = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int swipeToRefresh = 2131625700;
+			public static int subtotalValue = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int swipe_refresh = 2131625701;
+			public static int subtotalValueTextView = 2131625701;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int swipe_refresh_layout = 2131625702;
+			public static int subtotal_title = 2131625702;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int swiperefresh = 2131625703;
+			public static int subtotal_value = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int switchControl = 2131625704;
+			public static int summary_title = 2131625704;
+			
+			// aapt resource value: 0x7F0E06E9
+			public static int swipeContainer = 2131625705;
+			
+			// aapt resource value: 0x7F0E06EA
+			public static int swipeLayout = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int switch_policy_agreement = 2131625707;
+			public static int swipeRefresh = 2131625707;
+			
+			// aapt resource value: 0x7F0E06EC
+			public static int swipeRefreshLayout = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int tabBarLy = 2131625709;
+			public static int swipeToRefresh = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tabContainerLy = 2131625710;
+			public static int swipe_refresh = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int tab_notification_badge = 2131625711;
+			public static int swipe_refresh_layout = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int tab_text = 2131625712;
+			public static int swiperefresh = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int tabbarOnlineStore = 2131625713;
-			
-			// aapt resource value: 0x7F0E06F2
-			public static int tag_holes_value = 2131625714;
-			
-			// aapt resource value: 0x7F0E06F3
-			public static int tag_more_action = 2131625715;
+			public static int switchControl = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int tag_par_value = 2131625716;
-			
-			// aapt resource value: 0x7F0E06F5
-			public static int tag_yard_value = 2131625717;
+			public static int switch_policy_agreement = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int tax_amount_value = 2131625718;
+			public static int tabBarLy = 2131625718;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int taxesTitle = 2131625719;
+			public static int tabContainerLy = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int taxesTitleTextView = 2131625720;
+			public static int tab_notification_badge = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int taxesValue = 2131625721;
+			public static int tab_text = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int taxesValueTextView = 2131625722;
+			public static int tabbarOnlineStore = 2131625722;
+			
+			// aapt resource value: 0x7F0E06FB
+			public static int tag_holes_value = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int teeTimeLineItemPrice = 2131625724;
+			public static int tag_more_action = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int teeTimeLineItemSubText = 2131625725;
+			public static int tag_par_value = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int teeTimeLineItemTitle = 2131625726;
+			public static int tag_yard_value = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int teeTimeRating = 2131625727;
+			public static int tax_amount_value = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int tee_time_agreement_label = 2131625728;
+			public static int taxesTitle = 2131625728;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int tee_time_agreement_switch = 2131625729;
+			public static int taxesTitleTextView = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int tee_time_confirmation_primary_action_btn = 2131625730;
+			public static int taxesValue = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int teetimeresult_details_holecount = 2131625731;
-			
-			// aapt resource value: 0x7F0E0704
-			public static int terms = 2131625732;
+			public static int taxesValueTextView = 2131625731;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int terms_and_conditions = 2131625733;
+			public static int teeTimeLineItemPrice = 2131625733;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int terms_cond_string = 2131625734;
+			public static int teeTimeLineItemSubText = 2131625734;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int terms_summary = 2131625735;
+			public static int teeTimeLineItemTitle = 2131625735;
+			
+			// aapt resource value: 0x7F0E0708
+			public static int teeTimeRating = 2131625736;
+			
+			// aapt resource value: 0x7F0E0709
+			public static int tee_time_agreement_label = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textCircleView = 2131625738;
+			public static int tee_time_agreement_switch = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int textLabel = 2131625739;
+			public static int tee_time_confirmation_primary_action_btn = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView = 2131625740;
+			public static int teetimeresult_details_holecount = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int textView2 = 2131625741;
+			public static int terms = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int textView3 = 2131625742;
+			public static int terms_and_conditions = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int textView5 = 2131625743;
+			public static int terms_cond_string = 2131625743;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int textViewSure = 2131625746;
+			// aapt resource value: 0x7F0E0710
+			public static int terms_summary = 2131625744;
+			
+			// aapt resource value: 0x7F0E0713
+			public static int textCircleView = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int text_circle_view_guest = 2131625748;
+			public static int textLabel = 2131625748;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int thankYouTextView = 2131625749;
+			public static int textView = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int thank_you = 2131625750;
+			public static int textView2 = 2131625750;
+			
+			// aapt resource value: 0x7F0E0717
+			public static int textView3 = 2131625751;
+			
+			// aapt resource value: 0x7F0E0718
+			public static int textView5 = 2131625752;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int threePlayers = 2131625755;
-			
-			// aapt resource value: 0x7F0E071C
-			public static int three_golfers = 2131625756;
+			public static int textViewSure = 2131625755;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int three_golfers_option = 2131625757;
+			public static int text_circle_view_guest = 2131625757;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int time = 2131625760;
+			// aapt resource value: 0x7F0E071E
+			public static int thankYouTextView = 2131625758;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int timeRangeText = 2131625762;
-			
-			// aapt resource value: 0x7F0E0723
-			public static int time_and_golfers = 2131625763;
+			// aapt resource value: 0x7F0E071F
+			public static int thank_you = 2131625759;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int time_header_text = 2131625764;
+			public static int threePlayers = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int time_range = 2131625765;
+			public static int three_golfers = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int time_slider = 2131625766;
-			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int titleLabel = 2131625768;
+			public static int three_golfers_option = 2131625766;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int titleLbl = 2131625769;
+			public static int time = 2131625769;
+			
+			// aapt resource value: 0x7F0E072B
+			public static int timeRangeText = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int titleTextView = 2131625772;
+			public static int time_and_golfers = 2131625772;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int title_bar = 2131625773;
+			public static int time_header_text = 2131625773;
+			
+			// aapt resource value: 0x7F0E072E
+			public static int time_range = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int title_view = 2131625775;
+			public static int time_slider = 2131625775;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int to_par_view = 2131625780;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
+			
+			// aapt resource value: 0x7F0E0731
+			public static int titleLabel = 2131625777;
+			
+			// aapt resource value: 0x7F0E0732
+			public static int titleLbl = 2131625778;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int toastHeaderText = 2131625781;
+			public static int titleTextView = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int toastIcon = 2131625782;
-			
-			// aapt resource value: 0x7F0E0737
-			public static int toastLinkLabel = 2131625783;
+			public static int title_bar = 2131625782;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int toastSubheaderText = 2131625784;
-			
-			// aapt resource value: 0x7F0E073C
-			public static int toggle_login_button = 2131625788;
+			public static int title_view = 2131625784;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			public static int to_par_view = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int toolbarPayments = 2131625790;
+			public static int toastHeaderText = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int toolbarTitle = 2131625791;
+			public static int toastIcon = 2131625791;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int toolbar_layout = 2131625792;
+			public static int toastLinkLabel = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int topAnnoucement = 2131625793;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int topAnnoucementWebview = 2131625794;
-			
-			// aapt resource value: 0x7F0E0743
-			public static int topFringeImage = 2131625795;
+			public static int toastSubheaderText = 2131625793;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int top_pick_badge = 2131625797;
+			public static int toggle_login_button = 2131625797;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int top_view = 2131625798;
+			public static int toolbar = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int totalLabel = 2131625799;
+			public static int toolbarPayments = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int totalTitleTextView = 2131625800;
+			public static int toolbarTitle = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int totalValue = 2131625801;
+			public static int toolbar_layout = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int totalValueTextView = 2131625802;
+			public static int topAnnoucement = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int total_info_title = 2131625803;
+			public static int topAnnoucementWebview = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int total_info_value = 2131625804;
-			
-			// aapt resource value: 0x7F0E074D
-			public static int total_number = 2131625805;
+			public static int topFringeImage = 2131625804;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int total_rb = 2131625806;
+			public static int top_pick_badge = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int total_review = 2131625807;
+			public static int top_view = 2131625807;
+			
+			// aapt resource value: 0x7F0E0750
+			public static int totalLabel = 2131625808;
+			
+			// aapt resource value: 0x7F0E0751
+			public static int totalTitleTextView = 2131625809;
+			
+			// aapt resource value: 0x7F0E0752
+			public static int totalValue = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int transaction_amount_tv = 2131625811;
+			public static int totalValueTextView = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int transaction_created_date_tv = 2131625812;
+			public static int total_info_title = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int transaction_description_tv = 2131625813;
+			public static int total_info_value = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int transaction_expiration_tv = 2131625814;
+			public static int total_number = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int transaction_icon_fl = 2131625815;
+			public static int total_rb = 2131625815;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int transaction_icon_iv = 2131625816;
-			
-			// aapt resource value: 0x7F0E0759
-			public static int transaction_reservation_tv = 2131625817;
-			
-			// aapt resource value: 0x7F0E075A
-			public static int tripleTxt = 2131625818;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int ttp_add_protection_linearlayout = 2131625819;
+			public static int total_review = 2131625816;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_add_protection_radiobutton = 2131625820;
+			public static int transaction_amount_tv = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_add_protection_title_textview = 2131625821;
+			public static int transaction_created_date_tv = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_add_protection_value_textview = 2131625822;
+			public static int transaction_description_tv = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_description_textview = 2131625823;
+			public static int transaction_expiration_tv = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_non_refundable_linearlayout = 2131625824;
+			public static int transaction_icon_fl = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int ttp_non_refundable_radiobutton = 2131625825;
+			public static int transaction_icon_iv = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int ttp_non_refundable_title_textview = 2131625826;
+			public static int transaction_reservation_tv = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int ttp_non_refundable_value_textview = 2131625827;
+			public static int tripleTxt = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int ttp_policy_textview = 2131625828;
+			public static int ttp_add_protection_linearlayout = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int ttp_title_textview = 2131625829;
+			public static int ttp_add_protection_radiobutton = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int tvFacilityName = 2131625830;
+			public static int ttp_add_protection_title_textview = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int tvNotFestivalTeeTimes = 2131625831;
+			public static int ttp_add_protection_value_textview = 2131625831;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int ttp_description_textview = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int tv_averageScoreLabel = 2131625833;
+			public static int ttp_non_refundable_linearlayout = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_course_address = 2131625834;
+			public static int ttp_non_refundable_radiobutton = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_course_name = 2131625835;
+			public static int ttp_non_refundable_title_textview = 2131625835;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int tv_course_title = 2131625836;
+			public static int ttp_non_refundable_value_textview = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int tv_description = 2131625837;
+			public static int ttp_policy_textview = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int tv_expiration_date = 2131625838;
+			public static int ttp_title_textview = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int tv_expiring_soon = 2131625839;
+			public static int tvFacilityName = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int tv_free = 2131625840;
+			public static int tvNotFestivalTeeTimes = 2131625840;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int tv_friendCountLabel = 2131625841;
+			// aapt resource value: 0x7F0E0772
+			public static int tv_averageScoreLabel = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int tv_course_address = 2131625843;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int tv_course_name = 2131625844;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int tv_course_title = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int tv_gp_join = 2131625846;
+			public static int tv_description = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int tv_header = 2131625847;
+			public static int tv_expiration_date = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int tv_left_card_number = 2131625848;
+			public static int tv_expiring_soon = 2131625848;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int tv_left_card_text = 2131625849;
+			public static int tv_free = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int tv_mid_card_number = 2131625850;
+			public static int tv_friendCountLabel = 2131625850;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int tv_mid_card_text = 2131625851;
+			// aapt resource value: 0x7F0E077F
+			public static int tv_gp_join = 2131625855;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int tv_partner_code = 2131625852;
+			// aapt resource value: 0x7F0E0780
+			public static int tv_header = 2131625856;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int tv_partner_desc = 2131625853;
+			// aapt resource value: 0x7F0E0781
+			public static int tv_left_card_number = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int tv_points = 2131625858;
+			public static int tv_left_card_text = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int tv_points_label = 2131625859;
+			public static int tv_mid_card_number = 2131625859;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int tv_privacySettingDescription = 2131625860;
+			public static int tv_mid_card_text = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int tv_reviewcount = 2131625861;
+			public static int tv_partner_code = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int tv_right_card_number = 2131625862;
-			
-			// aapt resource value: 0x7F0E0787
-			public static int tv_right_card_text = 2131625863;
-			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_roundPlayCountLabel = 2131625864;
-			
-			// aapt resource value: 0x7F0E0789
-			public static int tv_savings_amount = 2131625865;
-			
-			// aapt resource value: 0x7F0E078A
-			public static int tv_savings_text = 2131625866;
+			public static int tv_partner_desc = 2131625862;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int tv_second_expiration_date = 2131625867;
+			public static int tv_points = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int tv_second_expiring_soon = 2131625868;
+			public static int tv_points_label = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int tv_second_partner_code = 2131625869;
+			public static int tv_privacySettingDescription = 2131625869;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int tv_terms_and_conditions = 2131625870;
+			public static int tv_reviewcount = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int twoPlayers = 2131625871;
+			public static int tv_right_card_number = 2131625871;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int two_golfers = 2131625872;
+			public static int tv_right_card_text = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int two_golfers_option = 2131625873;
+			public static int tv_roundPlayCountLabel = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int txtProdName = 2131625874;
+			public static int tv_savings_amount = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int txtRemove = 2131625875;
+			public static int tv_savings_text = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int txtUserCyleRaVersion = 2131625876;
+			public static int tv_second_expiration_date = 2131625876;
+			
+			// aapt resource value: 0x7F0E0795
+			public static int tv_second_expiring_soon = 2131625877;
+			
+			// aapt resource value: 0x7F0E0796
+			public static int tv_second_partner_code = 2131625878;
+			
+			// aapt resource value: 0x7F0E0797
+			public static int tv_terms_and_conditions = 2131625879;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int twoPlayers = 2131625880;
+			
+			// aapt resource value: 0x7F0E0799
+			public static int two_golfers = 2131625881;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int txt_facility_name_reservation = 2131625882;
+			public static int two_golfers_option = 2131625882;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int txt_upper_reservation_number = 2131625886;
+			// aapt resource value: 0x7F0E079B
+			public static int txtProdName = 2131625883;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int unable_to_find_partner_viewblocker = 2131625887;
+			// aapt resource value: 0x7F0E079C
+			public static int txtRemove = 2131625884;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int unreadIndicatorView = 2131625888;
+			// aapt resource value: 0x7F0E079D
+			public static int txtUserCyleRaVersion = 2131625885;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int updateProfileButton = 2131625890;
-			
-			// aapt resource value: 0x7F0E07A4
-			public static int upsaleHeaderText = 2131625892;
-			
-			// aapt resource value: 0x7F0E07A5
-			public static int upsaleSubheaderText = 2131625893;
-			
-			// aapt resource value: 0x7F0E07A6
-			public static int use_add_header = 2131625894;
+			// aapt resource value: 0x7F0E07A3
+			public static int txt_facility_name_reservation = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int use_header = 2131625895;
+			public static int txt_upper_reservation_number = 2131625895;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int userHour = 2131625896;
+			public static int unable_to_find_partner_viewblocker = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int userImage = 2131625897;
+			public static int unreadIndicatorView = 2131625897;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int updateProfileButton = 2131625899;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int upsaleHeaderText = 2131625901;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int userPhotoImageView = 2131625902;
+			public static int upsaleSubheaderText = 2131625902;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int user_greeting_block = 2131625907;
+			// aapt resource value: 0x7F0E07AF
+			public static int use_add_header = 2131625903;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameEd = 2131625910;
+			// aapt resource value: 0x7F0E07B0
+			public static int use_header = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int userHour = 2131625905;
+			
+			// aapt resource value: 0x7F0E07B2
+			public static int userImage = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameField = 2131625911;
+			public static int userPhotoImageView = 2131625911;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int usernameFieldLayout = 2131625912;
-			
-			// aapt resource value: 0x7F0E07B9
-			public static int usernameLabel = 2131625913;
-			
-			// aapt resource value: 0x7F0E07BA
-			public static int v_menu_action = 2131625914;
-			
-			// aapt resource value: 0x7F0E07BB
-			public static int value = 2131625915;
-			
-			// aapt resource value: 0x7F0E07BD
-			public static int valueTextView = 2131625917;
-			
-			// aapt resource value: 0x7F0E07BE
-			public static int value_rb = 2131625918;
+			// aapt resource value: 0x7F0E07BC
+			public static int user_greeting_block = 2131625916;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int value_view = 2131625919;
+			public static int usernameEd = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int vaultIcon = 2131625920;
+			public static int usernameField = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int verified = 2131625921;
+			public static int usernameFieldLayout = 2131625921;
+			
+			// aapt resource value: 0x7F0E07C2
+			public static int usernameLabel = 2131625922;
+			
+			// aapt resource value: 0x7F0E07C3
+			public static int v_menu_action = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int vertical_line = 2131625924;
+			public static int value = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int view = 2131625926;
+			public static int valueTextView = 2131625926;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int viewAllBtn = 2131625927;
+			public static int value_rb = 2131625927;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int viewAnimator = 2131625928;
+			public static int value_view = 2131625928;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int viewBlocker = 2131625929;
+			public static int vaultIcon = 2131625929;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int viewSwitcher = 2131625932;
+			// aapt resource value: 0x7F0E07CA
+			public static int verified = 2131625930;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int viewToolbar = 2131625933;
-			
-			// aapt resource value: 0x7F0E07CE
-			public static int view_pager = 2131625934;
+			public static int vertical_line = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int view_switcher = 2131625935;
+			public static int view = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int view_tester23 = 2131625936;
+			public static int viewAllBtn = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int viewpager = 2131625937;
+			public static int viewAnimator = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vipContinueButton = 2131625938;
-			
-			// aapt resource value: 0x7F0E07D3
-			public static int vipWebView = 2131625939;
-			
-			// aapt resource value: 0x7F0E07D4
-			public static int vip_button_label = 2131625940;
+			public static int viewBlocker = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vip_rewards_action = 2131625941;
+			public static int viewSwitcher = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int vip_rewards_label = 2131625942;
+			public static int viewToolbar = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int vip_rewards_title = 2131625943;
+			public static int view_pager = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int vip_text = 2131625944;
+			public static int view_switcher = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int vip_web_view = 2131625945;
+			public static int view_tester23 = 2131625945;
 			
 			// aapt resource value: 0x7F0E07DA
-			public static int vip_web_view_done = 2131625946;
+			public static int viewpager = 2131625946;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int vox_toggle = 2131625947;
+			public static int vipContinueButton = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int vipWebView = 2131625948;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int vip_button_label = 2131625949;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int vip_rewards_action = 2131625950;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int walletImageView = 2131625951;
+			public static int vip_rewards_label = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int webView = 2131625952;
+			public static int vip_rewards_title = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int web_view = 2131625953;
+			public static int vip_text = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int webview_custom_toolbar = 2131625954;
+			public static int vip_web_view = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int webview_custom_toolbar_title = 2131625955;
+			public static int vip_web_view_done = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int weekday_details = 2131625956;
+			public static int vox_toggle = 2131625956;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int welteren_privacy_policy_description = 2131625957;
+			// aapt resource value: 0x7F0E07E8
+			public static int walletImageView = 2131625960;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int whatsNextLabel = 2131625958;
+			// aapt resource value: 0x7F0E07E9
+			public static int webView = 2131625961;
 			
 			// aapt resource value: 0x7F0E07EA
-			public static int worstTxt = 2131625962;
+			public static int web_view = 2131625962;
 			
 			// aapt resource value: 0x7F0E07EB
-			public static int write_course_review = 2131625963;
+			public static int webview_custom_toolbar = 2131625963;
 			
 			// aapt resource value: 0x7F0E07EC
-			public static int write_reviews_button = 2131625964;
+			public static int webview_custom_toolbar_title = 2131625964;
+			
+			// aapt resource value: 0x7F0E07ED
+			public static int weekday_details = 2131625965;
+			
+			// aapt resource value: 0x7F0E07EE
+			public static int welteren_privacy_policy_description = 2131625966;
 			
 			// aapt resource value: 0x7F0E07EF
-			public static int yardage = 2131625967;
+			public static int whatsNextLabel = 2131625967;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int zipcodeEd = 2131625968;
+			// aapt resource value: 0x7F0E07F3
+			public static int worstTxt = 2131625971;
 			
-			// aapt resource value: 0x7F0E07F1
-			public static int zipcodeEdLayout = 2131625969;
+			// aapt resource value: 0x7F0E07F4
+			public static int write_course_review = 2131625972;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int zoomLayout = 2131625970;
+			// aapt resource value: 0x7F0E07F5
+			public static int write_reviews_button = 2131625973;
+			
+			// aapt resource value: 0x7F0E07F8
+			public static int yardage = 2131625976;
+			
+			// aapt resource value: 0x7F0E07F9
+			public static int zipcodeEd = 2131625977;
+			
+			// aapt resource value: 0x7F0E07FA
+			public static int zipcodeEdLayout = 2131625978;
+			
+			// aapt resource value: 0x7F0E07FB
+			public static int zoomLayout = 2131625979;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -5217,949 +5244,955 @@ namespace CyleRa.Droid {
 			public static int fragment_reservation_history = 2130968850;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_rewards_available = 2130968851;
+			public static int fragment_rewards = 2130968851;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_rewards_dashboard = 2130968852;
+			public static int fragment_rewards_available = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_round_detail_course_play = 2130968853;
+			public static int fragment_rewards_dashboard = 2130968853;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_scorecard_history_course_play = 2130968859;
+			// aapt resource value: 0x7F040116
+			public static int fragment_round_detail_course_play = 2130968854;
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_scoring_summary = 2130968862;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_scorecard_history_course_play = 2130968860;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_scoring_summary_recycler_item = 2130968863;
+			public static int fragment_scoring_summary = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_search_contacts_view = 2130968864;
+			public static int fragment_scoring_summary_recycler_item = 2130968864;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_search_facebook_view = 2130968865;
+			public static int fragment_search_contacts_view = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_search_friend_container_view = 2130968866;
+			public static int fragment_search_facebook_view = 2130968866;
 			
 			// aapt resource value: 0x7F040123
-			public static int fragment_search_gn_friend_view = 2130968867;
+			public static int fragment_search_friend_container_view = 2130968867;
 			
 			// aapt resource value: 0x7F040124
-			public static int fragment_search_result = 2130968868;
+			public static int fragment_search_gn_friend_view = 2130968868;
 			
-			// aapt resource value: 0x7F040127
-			public static int fragment_select_membership_details = 2130968871;
+			// aapt resource value: 0x7F040125
+			public static int fragment_search_result = 2130968869;
 			
 			// aapt resource value: 0x7F040128
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968872;
+			public static int fragment_select_membership_details = 2130968872;
 			
 			// aapt resource value: 0x7F040129
-			public static int fragment_select_scoring_friend = 2130968873;
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968873;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_settings = 2130968875;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_select_scoring_friend = 2130968874;
 			
 			// aapt resource value: 0x7F04012C
-			public static int fragment_sidecart_create_account = 2130968876;
+			public static int fragment_settings = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int fragment_smart_play_check_in = 2130968877;
+			public static int fragment_sidecart_create_account = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_smart_play_checkout = 2130968878;
+			public static int fragment_smart_play_check_in = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_smart_play_menu = 2130968879;
+			public static int fragment_smart_play_checkout = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_smart_play_order_history = 2130968880;
+			public static int fragment_smart_play_menu = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int fragment_solvitro = 2130968881;
+			public static int fragment_smart_play_order_history = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int fragment_split_payment_overlay = 2130968882;
+			public static int fragment_solvitro = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int fragment_tee_time_bottom_sheet = 2130968883;
+			public static int fragment_split_payment_overlay = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968884;
+			public static int fragment_tee_time_bottom_sheet = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_tee_time_confirmation = 2130968885;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_tee_time_detail_plus = 2130968886;
+			public static int fragment_tee_time_confirmation = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int fragment_tee_time_reservation_detail = 2130968887;
+			public static int fragment_tee_time_detail_plus = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int fragment_test_feature = 2130968888;
+			public static int fragment_tee_time_reservation_detail = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int fragment_vip_checkout = 2130968889;
+			public static int fragment_test_feature = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int fragment_vip_confirmation = 2130968890;
+			public static int fragment_vip_checkout = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int fragment_vip_landing = 2130968891;
+			public static int fragment_vip_confirmation = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int fragment_vip_settings = 2130968892;
+			public static int fragment_vip_landing = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int fragment_vip_web_view = 2130968893;
+			public static int fragment_vip_settings = 2130968893;
 			
-			// aapt resource value: 0x7F040144
-			public static int gift_certificate_purchased = 2130968900;
+			// aapt resource value: 0x7F04013E
+			public static int fragment_vip_web_view = 2130968894;
 			
 			// aapt resource value: 0x7F040145
-			public static int ia_action_bar_title = 2130968901;
+			public static int gift_certificate_purchased = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_account_balance_transaction = 2130968902;
+			public static int ia_action_bar_title = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_account_credit_detail = 2130968903;
+			public static int item_account_balance_transaction = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_account_credit_terms = 2130968904;
+			public static int item_account_credit_detail = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_activity_feed_footer = 2130968905;
+			public static int item_account_credit_terms = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_activity_feed_item = 2130968906;
+			public static int item_activity_feed_footer = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_ad_web_view_container = 2130968907;
+			public static int item_activity_feed_item = 2130968907;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_bay_reservation = 2130968911;
+			// aapt resource value: 0x7F04014C
+			public static int item_ad_web_view_container = 2130968908;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_description = 2130968912;
+			public static int item_bay_reservation = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_dropdown_field = 2130968913;
+			public static int item_cancellation_workflow_description = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_header = 2130968914;
+			public static int item_cancellation_workflow_dropdown_field = 2130968914;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_cancellation_workflow_label_field = 2130968915;
+			public static int item_cancellation_workflow_header = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_cancellation_workflow_lanredor = 2130968916;
+			public static int item_cancellation_workflow_label_field = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_cancellation_workflow_refund_detail_item = 2130968917;
+			public static int item_cancellation_workflow_lanredor = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_cancellation_workflow_separator_line = 2130968918;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_cancellation_workflow_status_toast = 2130968919;
+			public static int item_cancellation_workflow_separator_line = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_cancellation_workflow_step_indicator = 2130968920;
+			public static int item_cancellation_workflow_status_toast = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_cancellation_workflow_tee_time_credits = 2130968921;
+			public static int item_cancellation_workflow_step_indicator = 2130968921;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_charity_section = 2130968923;
+			// aapt resource value: 0x7F04015A
+			public static int item_cancellation_workflow_tee_time_credits = 2130968922;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_checkout_eligiable_promo_view = 2130968924;
+			public static int item_charity_section = 2130968924;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_confirmation_action_view = 2130968933;
+			// aapt resource value: 0x7F04015D
+			public static int item_checkout_eligiable_promo_view = 2130968925;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_confirmation_policy = 2130968934;
+			public static int item_confirmation_action_view = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_course_name_address_course_play = 2130968935;
+			public static int item_confirmation_policy = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_course_play_module_header = 2130968936;
+			public static int item_course_name_address_course_play = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_course_play_settings = 2130968937;
+			public static int item_course_play_module_header = 2130968937;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_cvv_input = 2130968939;
+			// aapt resource value: 0x7F04016A
+			public static int item_course_play_settings = 2130968938;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_estimated_savings = 2130968940;
+			public static int item_cvv_input = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_facility_info_reviews_checkout_module = 2130968941;
+			public static int item_estimated_savings = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_golfer_count_checkout_module = 2130968942;
+			public static int item_facility_info_reviews_checkout_module = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_golfer_summary_course_play = 2130968943;
+			public static int item_golfer_count_checkout_module = 2130968943;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_golfer_summary_course_play_plus_separator = 2130968944;
+			public static int item_golfer_summary_course_play = 2130968944;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_hole_select_course_play = 2130968946;
+			// aapt resource value: 0x7F040171
+			public static int item_golfer_summary_course_play_plus_separator = 2130968945;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_inbox_notification = 2130968947;
+			public static int item_hole_select_course_play = 2130968947;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_invite_to_play_container = 2130968949;
+			// aapt resource value: 0x7F040174
+			public static int item_inbox_notification = 2130968948;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_line_item_checkout_module = 2130968955;
+			// aapt resource value: 0x7F040176
+			public static int item_invite_to_play_container = 2130968950;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_loyalty = 2130968957;
+			// aapt resource value: 0x7F04017C
+			public static int item_line_item_checkout_module = 2130968956;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_loyalty_points = 2130968958;
+			public static int item_loyalty = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_map_checkout_module = 2130968959;
+			public static int item_loyalty_points = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_membership_info = 2130968960;
+			public static int item_map_checkout_module = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_optin_checkout_module = 2130968961;
+			public static int item_membership_info = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_pay_check_in = 2130968962;
+			public static int item_optin_checkout_module = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_payment_action_checkout_module = 2130968963;
+			public static int item_pay_check_in = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_payment_method_checkout_module = 2130968964;
+			public static int item_payment_action_checkout_module = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_play_style_option = 2130968965;
+			public static int item_payment_method_checkout_module = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_policy_checkout_module = 2130968966;
+			public static int item_play_style_option = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_promo_code = 2130968967;
+			public static int item_policy_checkout_module = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_promo_code_remove = 2130968968;
+			public static int item_promo_code = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_purchase_vip = 2130968969;
+			public static int item_promo_code_remove = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_quick_link_header = 2130968970;
+			public static int item_purchase_vip = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_quick_link_item = 2130968971;
+			public static int item_quick_link_header = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_reservation_history = 2130968972;
+			public static int item_quick_link_item = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_round_setup_action_course_play = 2130968973;
+			public static int item_reservation_history = 2130968973;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_scorecard_history_course_play = 2130968981;
+			// aapt resource value: 0x7F04018E
+			public static int item_round_setup_action_course_play = 2130968974;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_scoring_select_info_course_play = 2130968982;
+			public static int item_scorecard_history_course_play = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_section_header_checkout_module = 2130968983;
+			public static int item_scoring_select_info_course_play = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_section_header_checkout_module_new = 2130968984;
+			public static int item_section_header_checkout_module = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_section_image_header_checkout_module = 2130968985;
+			public static int item_section_header_checkout_module_new = 2130968985;
 			
-			// aapt resource value: 0x7F04019C
-			public static int item_single_item_card_view = 2130968988;
+			// aapt resource value: 0x7F04019A
+			public static int item_section_image_header_checkout_module = 2130968986;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_split_payment_checkout_module = 2130968989;
+			public static int item_single_item_card_view = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_sponsor_item = 2130968990;
+			public static int item_split_payment_checkout_module = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_team_structure_course_play = 2130968991;
+			public static int item_sponsor_item = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_confirmation_error = 2130968992;
+			public static int item_team_structure_course_play = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_tee_time_confirmation_number = 2130968993;
+			public static int item_tee_time_confirmation_error = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_tee_time_confirmation_vip_purchase = 2130968994;
+			public static int item_tee_time_confirmation_number = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_tee_time_date_checkout_module = 2130968995;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_tee_time_protection = 2130968996;
+			public static int item_tee_time_date_checkout_module = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_tee_time_rate_checkout_module = 2130968997;
+			public static int item_tee_time_protection = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_tee_time_rate_tag_checkout_module = 2130968998;
+			public static int item_tee_time_rate_checkout_module = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968999;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969000;
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_text_check_course_play = 2130969001;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_text_switch = 2130969002;
+			public static int item_text_check_course_play = 2130969002;
 			
-			// aapt resource value: 0x7F0401AC
-			public static int item_unit_measurement_course_play = 2130969004;
+			// aapt resource value: 0x7F0401AB
+			public static int item_text_switch = 2130969003;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_button_item = 2130969005;
+			public static int item_unit_measurement_course_play = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vip_header = 2130969006;
+			public static int item_vip_button_item = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_vip_line_item = 2130969007;
+			public static int item_vip_header = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_vip_payment_option = 2130969008;
+			public static int item_vip_line_item = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_vip_rewards = 2130969009;
+			public static int item_vip_payment_option = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int item_vip_spinner = 2130969010;
+			public static int item_vip_rewards = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int item_vip_spinner_list_item = 2130969011;
+			public static int item_vip_spinner = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int item_vip_switch_input = 2130969012;
+			public static int item_vip_spinner_list_item = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int item_vip_user_profile_input = 2130969013;
+			public static int item_vip_switch_input = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int item_vox_elect = 2130969014;
+			public static int item_vip_user_profile_input = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int item_wallet_credit_card = 2130969015;
+			public static int item_vox_elect = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int item_wallet_image_check = 2130969016;
+			public static int item_wallet_credit_card = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int item_wallet_two_text = 2130969017;
+			public static int item_wallet_image_check = 2130969017;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_account_edit_spinner = 2130969019;
+			// aapt resource value: 0x7F0401BA
+			public static int item_wallet_two_text = 2130969018;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_account_edit_spinner_item = 2130969020;
+			public static int layout_account_edit_spinner = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_announcement = 2130969021;
+			public static int layout_account_edit_spinner_item = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_avaliable_promoted_campaign = 2130969022;
+			public static int layout_announcement = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_blocker_view = 2130969023;
+			public static int layout_avaliable_promoted_campaign = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_checkIn_notes = 2130969024;
+			public static int layout_blocker_view = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_checkIn_thank_you = 2130969025;
+			public static int layout_checkIn_notes = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_checkout_product_item = 2130969026;
+			public static int layout_checkIn_thank_you = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_course_details_description = 2130969027;
+			public static int layout_checkout_product_item = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_course_details_details = 2130969028;
+			public static int layout_course_details_description = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_course_details_gallery = 2130969029;
+			public static int layout_course_details_details = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_course_details_information = 2130969030;
+			public static int layout_course_details_gallery = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_course_details_map = 2130969031;
+			public static int layout_course_details_information = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_course_details_review = 2130969032;
+			public static int layout_course_details_map = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_course_details_review_summary = 2130969033;
+			public static int layout_course_details_review = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_delivery_option_info = 2130969034;
+			public static int layout_course_details_review_summary = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_location = 2130969035;
+			public static int layout_delivery_option_info = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_error_no_api_error = 2130969036;
+			public static int layout_error_location = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_error_no_facility_results = 2130969037;
+			public static int layout_error_no_api_error = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_error_no_signal = 2130969038;
+			public static int layout_error_no_facility_results = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_error_noresult = 2130969039;
+			public static int layout_error_no_signal = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_error_teetime_hidden_search_item = 2130969040;
+			public static int layout_error_noresult = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_error_teetime_search_nearby_item = 2130969041;
+			public static int layout_error_teetime_hidden_search_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_error_teetime_search_next_available_item = 2130969042;
+			public static int layout_error_teetime_search_nearby_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_error_teetime_search_title = 2130969043;
+			public static int layout_error_teetime_search_next_available_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_expanded_error = 2130969044;
+			public static int layout_error_teetime_search_title = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_expanded_loading = 2130969045;
+			public static int layout_expanded_error = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_expanded_summary_item_result = 2130969046;
+			public static int layout_expanded_loading = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_expanded_summary_item_results_no_image = 2130969047;
+			public static int layout_expanded_summary_item_result = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_expanded_teetime_result_item = 2130969048;
+			public static int layout_expanded_summary_item_results_no_image = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_feok_invite_to_pay_view = 2130969049;
+			public static int layout_expanded_teetime_result_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_all = 2130969050;
+			public static int layout_feok_invite_to_pay_view = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_bottom_sheet = 2130969051;
+			public static int layout_filter_all = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_distance = 2130969052;
+			public static int layout_filter_bottom_sheet = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_expanded_deal_time = 2130969053;
+			public static int layout_filter_distance = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_golfers = 2130969054;
+			public static int layout_filter_expanded_deal_time = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_filter_holes = 2130969055;
+			public static int layout_filter_golfers = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_filter_hotdeal = 2130969056;
+			public static int layout_filter_holes = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_filter_media = 2130969057;
+			public static int layout_filter_hotdeal = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_filter_price = 2130969058;
+			public static int layout_filter_media = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_filter_private_courses = 2130969059;
+			public static int layout_filter_price = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_filter_sortby = 2130969060;
+			public static int layout_filter_private_courses = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_filter_sponsors = 2130969061;
+			public static int layout_filter_sortby = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_filter_time = 2130969062;
+			public static int layout_filter_sponsors = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_fragment_with_toolbar = 2130969063;
+			public static int layout_filter_time = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_friend_invite_item = 2130969064;
+			public static int layout_fragment_with_toolbar = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_friend_list_item = 2130969065;
+			public static int layout_friend_invite_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_friend_profile_dialog = 2130969066;
+			public static int layout_friend_list_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_friend_status_item = 2130969067;
+			public static int layout_friend_profile_dialog = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_data_analysis_item = 2130969068;
+			public static int layout_friend_status_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_data_analysis_item_fairways = 2130969069;
+			public static int layout_gps_data_analysis_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_data_analysis_item_hazards = 2130969070;
+			public static int layout_gps_data_analysis_item_fairways = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_data_analysis_item_header = 2130969071;
+			public static int layout_gps_data_analysis_item_hazards = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_data_analysis_item_no_data = 2130969072;
+			public static int layout_gps_data_analysis_item_header = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_data_analysis_item_scores = 2130969073;
+			public static int layout_gps_data_analysis_item_no_data = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_data_analysis_item_short_game = 2130969074;
+			public static int layout_gps_data_analysis_item_scores = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_data_analysis_item_stroke = 2130969075;
+			public static int layout_gps_data_analysis_item_short_game = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_distance_item = 2130969076;
+			public static int layout_gps_data_analysis_item_stroke = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_gps_distances = 2130969077;
+			public static int layout_gps_distance_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_gps_nearby_course = 2130969078;
+			public static int layout_gps_distances = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_gps_ongoing_round = 2130969079;
+			public static int layout_gps_nearby_course = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_gps_option = 2130969080;
+			public static int layout_gps_ongoing_round = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_gps_score = 2130969081;
+			public static int layout_gps_option = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_gps_search_btn = 2130969082;
+			public static int layout_gps_score = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_group_item = 2130969083;
+			public static int layout_gps_search_btn = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_guest_form = 2130969084;
+			public static int layout_group_item = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_header_recycler_view_course_play = 2130969085;
+			public static int layout_guest_form = 2130969085;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_hot_deal_next_tile = 2130969087;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_header_recycler_view_course_play = 2130969086;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_hot_deal_tiles = 2130969088;
+			public static int layout_hot_deal_next_tile = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_hot_deal_tiles_advance = 2130969089;
+			public static int layout_hot_deal_tiles = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_image_selector_item = 2130969090;
+			public static int layout_hot_deal_tiles_advance = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_item_hot_deal_soldout_tile = 2130969091;
+			public static int layout_image_selector_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_item_hot_deal_tile = 2130969092;
+			public static int layout_item_hot_deal_soldout_tile = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969093;
+			public static int layout_item_hot_deal_tile = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_item_hotdeal_teetime_details = 2130969094;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_item_rate_teetime_details = 2130969095;
+			public static int layout_item_hotdeal_teetime_details = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_item_teetime_details = 2130969096;
+			public static int layout_item_rate_teetime_details = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_not_at_this_course_item = 2130969097;
+			public static int layout_item_teetime_details = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_check_in_item = 2130969098;
+			public static int layout_landing_not_at_this_course_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_collapsed_item = 2130969099;
+			public static int layout_landing_page_check_in_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_landing_page_course_item = 2130969100;
+			public static int layout_landing_page_collapsed_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_landing_page_expanded_item = 2130969101;
+			public static int layout_landing_page_course_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_landing_page_header_item = 2130969102;
+			public static int layout_landing_page_expanded_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_landing_page_not_found_facility = 2130969103;
+			public static int layout_landing_page_header_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_landing_page_order_item = 2130969104;
+			public static int layout_landing_page_not_found_facility = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_landing_page_permission_item = 2130969105;
+			public static int layout_landing_page_order_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_landing_page_reservation_info_item = 2130969106;
+			public static int layout_landing_page_permission_item = 2130969106;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_multi_rate_teetime = 2130969108;
+			// aapt resource value: 0x7F040213
+			public static int layout_landing_page_reservation_info_item = 2130969107;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_next_days_deals = 2130969109;
+			public static int layout_multi_rate_teetime = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_notification_error_message = 2130969110;
+			public static int layout_next_days_deals = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_notification_header_item = 2130969111;
+			public static int layout_notification_error_message = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_notification_invite_play_dialog = 2130969112;
+			public static int layout_notification_header_item = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_notification_invite_play_item = 2130969113;
+			public static int layout_notification_invite_play_dialog = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_notification_no_result = 2130969114;
+			public static int layout_notification_invite_play_item = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_order_detail_product_item = 2130969115;
+			public static int layout_notification_no_result = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_pay_checkIn_facility_item = 2130969116;
+			public static int layout_order_detail_product_item = 2130969116;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_pay_checkIn_header_item = 2130969117;
+			public static int layout_pay_checkIn_facility_item = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_pay_checkIn_invoice_item = 2130969118;
+			public static int layout_pay_checkIn_header_item = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_pay_checkIn_option_item = 2130969119;
+			public static int layout_pay_checkIn_invoice_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_pay_checkIn_reservation_item = 2130969120;
+			public static int layout_pay_checkIn_option_item = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_pending_friend_request_item = 2130969121;
+			public static int layout_pay_checkIn_reservation_item = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_pending_friend_request_load_more = 2130969122;
+			public static int layout_pending_friend_request_item = 2130969122;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_price_map_marker = 2130969124;
+			// aapt resource value: 0x7F040223
+			public static int layout_pending_friend_request_load_more = 2130969123;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_privacy_settings_main = 2130969125;
+			public static int layout_price_map_marker = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_privacy_settings_privacy_policy = 2130969126;
+			public static int layout_privacy_settings_main = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_privacy_settings_value_description = 2130969127;
+			public static int layout_privacy_settings_privacy_policy = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_privacy_settings_values = 2130969128;
+			public static int layout_privacy_settings_value_description = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_private_course_webview = 2130969129;
+			public static int layout_privacy_settings_values = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_product_group_item = 2130969130;
+			public static int layout_private_course_webview = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_product_item = 2130969131;
+			public static int layout_product_group_item = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_profile_customer_editing_view = 2130969132;
+			public static int layout_product_item = 2130969132;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_profile_customer_view = 2130969133;
+			public static int layout_profile_customer_editing_view = 2130969133;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_profile_private_view = 2130969134;
+			public static int layout_profile_customer_view = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_profile_public_view = 2130969135;
+			public static int layout_profile_private_view = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_profile_section_header_view = 2130969136;
+			public static int layout_profile_public_view = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_profile_social_editing_view = 2130969137;
+			public static int layout_profile_section_header_view = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_profile_social_view = 2130969138;
+			public static int layout_profile_social_editing_view = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_promoted_campaign = 2130969139;
+			public static int layout_profile_social_view = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_rate_appV3 = 2130969140;
+			public static int layout_promoted_campaign = 2130969140;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_search_gn_invite = 2130969144;
+			// aapt resource value: 0x7F040235
+			public static int layout_rate_appV3 = 2130969141;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_search_gn_load_more = 2130969145;
+			public static int layout_search_gn_invite = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_search_gn_profile_summary = 2130969146;
+			public static int layout_search_gn_load_more = 2130969146;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_search_gn_suggested_friends_panel = 2130969147;
+			public static int layout_search_gn_profile_summary = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_slider_action_view_course_play = 2130969148;
+			public static int layout_search_gn_suggested_friends_panel = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_smart_play_menu_item = 2130969149;
+			public static int layout_slider_action_view_course_play = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_smart_play_order_cell_item = 2130969150;
+			public static int layout_smart_play_menu_item = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int layout_smart_play_order_header_item = 2130969151;
+			public static int layout_smart_play_order_cell_item = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_smart_play_order_message_item = 2130969152;
+			public static int layout_smart_play_order_header_item = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_smart_play_payment_base_item = 2130969153;
+			public static int layout_smart_play_order_message_item = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_smart_play_payment_credit_card_item = 2130969154;
+			public static int layout_smart_play_payment_base_item = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int layout_solvitro_item = 2130969155;
+			public static int layout_smart_play_payment_credit_card_item = 2130969155;
 			
 			// aapt resource value: 0x7F040244
-			public static int layout_spinner_dropdown = 2130969156;
+			public static int layout_solvitro_item = 2130969156;
 			
 			// aapt resource value: 0x7F040245
-			public static int layout_spinner_item = 2130969157;
+			public static int layout_spinner_dropdown = 2130969157;
 			
 			// aapt resource value: 0x7F040246
-			public static int layout_spinner_item_contry_state_dropdown = 2130969158;
+			public static int layout_spinner_item = 2130969158;
 			
 			// aapt resource value: 0x7F040247
-			public static int layout_spinner_item_contry_state_white = 2130969159;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969159;
 			
 			// aapt resource value: 0x7F040248
-			public static int layout_summary_item_no_image_result_tile = 2130969160;
+			public static int layout_spinner_item_contry_state_white = 2130969160;
 			
 			// aapt resource value: 0x7F040249
-			public static int layout_summary_item_result_tile = 2130969161;
+			public static int layout_summary_item_no_image_result_tile = 2130969161;
 			
 			// aapt resource value: 0x7F04024A
-			public static int layout_summary_result_tile_top_pick = 2130969162;
+			public static int layout_summary_item_result_tile = 2130969162;
 			
 			// aapt resource value: 0x7F04024B
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969163;
+			public static int layout_summary_result_tile_top_pick = 2130969163;
 			
 			// aapt resource value: 0x7F04024C
-			public static int layout_template_distance = 2130969164;
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969164;
 			
 			// aapt resource value: 0x7F04024D
-			public static int layout_template_distance_icon = 2130969165;
+			public static int layout_template_distance = 2130969165;
 			
 			// aapt resource value: 0x7F04024E
-			public static int layout_total_info_item = 2130969166;
+			public static int layout_template_distance_icon = 2130969166;
 			
 			// aapt resource value: 0x7F04024F
-			public static int layout_write_review = 2130969167;
+			public static int layout_total_info_item = 2130969167;
 			
-			// aapt resource value: 0x7F040252
-			public static int listitem_adapterposition_textview_disclose = 2130969170;
+			// aapt resource value: 0x7F040250
+			public static int layout_write_review = 2130969168;
 			
 			// aapt resource value: 0x7F040253
-			public static int listitem_settings_three_text_view = 2130969171;
+			public static int listitem_adapterposition_textview_disclose = 2130969171;
 			
 			// aapt resource value: 0x7F040254
-			public static int listitem_settings_two_text_switch_view = 2130969172;
+			public static int listitem_settings_three_text_view = 2130969172;
 			
-			// aapt resource value: 0x7F040256
-			public static int membership_confirmation_membership = 2130969174;
+			// aapt resource value: 0x7F040255
+			public static int listitem_settings_two_text_switch_view = 2130969173;
 			
 			// aapt resource value: 0x7F040257
-			public static int membership_confirmation_order = 2130969175;
+			public static int membership_confirmation_membership = 2130969175;
 			
 			// aapt resource value: 0x7F040258
-			public static int membership_confirmation_payment_summary = 2130969176;
+			public static int membership_confirmation_order = 2130969176;
 			
 			// aapt resource value: 0x7F040259
-			public static int membership_confirmation_policy_link = 2130969177;
+			public static int membership_confirmation_payment_summary = 2130969177;
 			
 			// aapt resource value: 0x7F04025A
-			public static int membership_info_activity = 2130969178;
+			public static int membership_confirmation_policy_link = 2130969178;
 			
 			// aapt resource value: 0x7F04025B
-			public static int membership_item = 2130969179;
+			public static int membership_info_activity = 2130969179;
 			
 			// aapt resource value: 0x7F04025C
-			public static int menu_ad_item = 2130969180;
+			public static int membership_item = 2130969180;
 			
 			// aapt resource value: 0x7F04025D
-			public static int menu_item = 2130969181;
+			public static int menu_ad_item = 2130969181;
 			
-			// aapt resource value: 0x7F04025F
-			public static int online_store_payment_plan_card_view = 2130969183;
+			// aapt resource value: 0x7F04025E
+			public static int menu_item = 2130969182;
 			
 			// aapt resource value: 0x7F040260
-			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969184;
+			public static int online_store_payment_plan_card_view = 2130969184;
 			
 			// aapt resource value: 0x7F040261
-			public static int onlinestore_checkout_gift_certificate_invoice = 2130969185;
+			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969185;
 			
 			// aapt resource value: 0x7F040262
-			public static int onlinestore_list_frag = 2130969186;
+			public static int onlinestore_checkout_gift_certificate_invoice = 2130969186;
 			
-			// aapt resource value: 0x7F040264
-			public static int payment_method = 2130969188;
+			// aapt resource value: 0x7F040263
+			public static int onlinestore_list_frag = 2130969187;
 			
 			// aapt resource value: 0x7F040265
-			public static int player_invite_item = 2130969189;
+			public static int payment_method = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int players_search_layout = 2130969190;
+			public static int player_invite_item = 2130969190;
 			
 			// aapt resource value: 0x7F040267
-			public static int pn_app_notification_item = 2130969191;
+			public static int players_search_layout = 2130969191;
 			
 			// aapt resource value: 0x7F040268
-			public static int profile_header_section = 2130969192;
+			public static int pn_app_notification_item = 2130969192;
 			
 			// aapt resource value: 0x7F040269
-			public static int progress_loader_fragment = 2130969193;
+			public static int profile_header_section = 2130969193;
 			
-			// aapt resource value: 0x7F04026B
-			public static int recyclerview_item_rewards = 2130969195;
+			// aapt resource value: 0x7F04026A
+			public static int progress_loader_fragment = 2130969194;
 			
 			// aapt resource value: 0x7F04026C
-			public static int reservation_check_in_instructions_layout = 2130969196;
+			public static int recyclerview_item_rewards = 2130969196;
 			
 			// aapt resource value: 0x7F04026D
-			public static int reservationitemcircles = 2130969197;
+			public static int reservation_check_in_instructions_layout = 2130969197;
 			
-			// aapt resource value: 0x7F040272
-			public static int scorecard_history_fragment = 2130969202;
+			// aapt resource value: 0x7F04026E
+			public static int reservationitemcircles = 2130969198;
 			
-			// aapt resource value: 0x7F040273
-			public static int scorecard_item = 2130969203;
+			// aapt resource value: 0x7F040270
+			public static int rewards_list_item = 2130969200;
 			
-			// aapt resource value: 0x7F040278
-			public static int single_action_checkout_button = 2130969208;
+			// aapt resource value: 0x7F040274
+			public static int scorecard_history_fragment = 2130969204;
 			
-			// aapt resource value: 0x7F040279
-			public static int smart_menu_group = 2130969209;
+			// aapt resource value: 0x7F040275
+			public static int scorecard_item = 2130969205;
 			
 			// aapt resource value: 0x7F04027A
-			public static int smartplay_course_app_list_items_products = 2130969210;
+			public static int single_action_checkout_button = 2130969210;
 			
-			// aapt resource value: 0x7F04027E
-			public static int teetime_golfer_count_item = 2130969214;
+			// aapt resource value: 0x7F04027B
+			public static int smart_menu_group = 2130969211;
 			
-			// aapt resource value: 0x7F04027F
-			public static int teetime_invoice_item = 2130969215;
+			// aapt resource value: 0x7F04027C
+			public static int smartplay_course_app_list_items_products = 2130969212;
 			
 			// aapt resource value: 0x7F040280
-			public static int teetimeaddplayerpartner = 2130969216;
+			public static int teetime_golfer_count_item = 2130969216;
 			
 			// aapt resource value: 0x7F040281
-			public static int teetimeplayerpartner = 2130969217;
+			public static int teetime_invoice_item = 2130969217;
 			
 			// aapt resource value: 0x7F040282
-			public static int teetimes_details_none_found_header = 2130969218;
+			public static int teetimeaddplayerpartner = 2130969218;
 			
 			// aapt resource value: 0x7F040283
-			public static int tt_bay_reservation_view_holder = 2130969219;
+			public static int teetimeplayerpartner = 2130969219;
 			
 			// aapt resource value: 0x7F040284
-			public static int tt_charity_info_view_holders = 2130969220;
+			public static int teetimes_details_none_found_header = 2130969220;
 			
 			// aapt resource value: 0x7F040285
-			public static int tt_cvv_input_view_holder = 2130969221;
+			public static int tt_bay_reservation_view_holder = 2130969221;
 			
 			// aapt resource value: 0x7F040286
-			public static int tt_eligible_promocodes_card_view_holder = 2130969222;
+			public static int tt_charity_info_view_holders = 2130969222;
 			
 			// aapt resource value: 0x7F040287
-			public static int tt_estimated_savings_view_holder = 2130969223;
+			public static int tt_cvv_input_view_holder = 2130969223;
 			
 			// aapt resource value: 0x7F040288
-			public static int tt_facility_info_reviews_view_holder = 2130969224;
+			public static int tt_eligible_promocodes_card_view_holder = 2130969224;
 			
 			// aapt resource value: 0x7F040289
-			public static int tt_header_item = 2130969225;
+			public static int tt_estimated_savings_view_holder = 2130969225;
 			
 			// aapt resource value: 0x7F04028A
-			public static int tt_line_item_view_holder = 2130969226;
+			public static int tt_facility_info_reviews_view_holder = 2130969226;
 			
 			// aapt resource value: 0x7F04028B
-			public static int tt_optin_toggle_view_holder = 2130969227;
+			public static int tt_header_item = 2130969227;
 			
 			// aapt resource value: 0x7F04028C
-			public static int tt_payment_action_view_holder = 2130969228;
+			public static int tt_line_item_view_holder = 2130969228;
 			
 			// aapt resource value: 0x7F04028D
-			public static int tt_payment_method_good_view_holder = 2130969229;
+			public static int tt_optin_toggle_view_holder = 2130969229;
 			
 			// aapt resource value: 0x7F04028E
-			public static int tt_promo_code_view_holder = 2130969230;
+			public static int tt_payment_action_view_holder = 2130969230;
 			
 			// aapt resource value: 0x7F04028F
-			public static int tt_split_payment_view_holder = 2130969231;
+			public static int tt_payment_method_good_view_holder = 2130969231;
 			
 			// aapt resource value: 0x7F040290
-			public static int tt_tee_time_date_view_holder = 2130969232;
+			public static int tt_promo_code_view_holder = 2130969232;
 			
 			// aapt resource value: 0x7F040291
-			public static int tt_tee_time_rate_view_holder = 2130969233;
+			public static int tt_split_payment_view_holder = 2130969233;
 			
 			// aapt resource value: 0x7F040292
-			public static int tt_vox_view_holder = 2130969234;
+			public static int tt_tee_time_date_view_holder = 2130969234;
+			
+			// aapt resource value: 0x7F040293
+			public static int tt_tee_time_rate_view_holder = 2130969235;
 			
 			// aapt resource value: 0x7F040294
-			public static int view_membership_checkout_product_info = 2130969236;
+			public static int tt_vox_view_holder = 2130969236;
 			
-			// aapt resource value: 0x7F040295
-			public static int view_reservation_detail_modify_cancel_button = 2130969237;
+			// aapt resource value: 0x7F040296
+			public static int view_membership_checkout_product_info = 2130969238;
+			
+			// aapt resource value: 0x7F040297
+			public static int view_reservation_detail_modify_cancel_button = 2130969239;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05E6
 			public static int rb_star = 2131625446;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_course_address = 2131625834;
+			// aapt resource value: 0x7F0E0773
+			public static int tv_course_address = 2131625843;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int tv_course_title = 2131625836;
+			// aapt resource value: 0x7F0E0775
+			public static int tv_course_title = 2131625845;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int tv_reviewcount = 2131625861;
+			// aapt resource value: 0x7F0E078E
+			public static int tv_reviewcount = 2131625870;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int v_menu_action = 2131625914;
+			// aapt resource value: 0x7F0E07C3
+			public static int v_menu_action = 2131625923;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

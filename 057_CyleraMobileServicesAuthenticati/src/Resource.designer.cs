@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E060F
 			public static int resetPassword = 2131625487;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int spinner_country = 2131625650;
+			// aapt resource value: 0x7F0E06BB
+			public static int spinner_country = 2131625659;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int spinner_state = 2131625651;
+			// aapt resource value: 0x7F0E06BC
+			public static int spinner_state = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int stateProvinceSpinner = 2131625665;
+			// aapt resource value: 0x7F0E06CA
+			public static int stateProvinceSpinner = 2131625674;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int state_label = 2131625666;
+			// aapt resource value: 0x7F0E06CB
+			public static int state_label = 2131625675;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			// aapt resource value: 0x7F0E0746
+			public static int toolbar = 2131625798;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int updateProfileButton = 2131625890;
+			// aapt resource value: 0x7F0E07AB
+			public static int updateProfileButton = 2131625899;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameEd = 2131625910;
+			// aapt resource value: 0x7F0E07BF
+			public static int usernameEd = 2131625919;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int usernameField = 2131625911;
+			// aapt resource value: 0x7F0E07C0
+			public static int usernameField = 2131625920;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int usernameFieldLayout = 2131625912;
+			// aapt resource value: 0x7F0E07C1
+			public static int usernameFieldLayout = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int viewAnimator = 2131625928;
+			// aapt resource value: 0x7F0E07D1
+			public static int viewAnimator = 2131625937;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int zipcodeEd = 2131625968;
+			// aapt resource value: 0x7F0E07F9
+			public static int zipcodeEd = 2131625977;
 			
-			// aapt resource value: 0x7F0E07F1
-			public static int zipcodeEdLayout = 2131625969;
+			// aapt resource value: 0x7F0E07FA
+			public static int zipcodeEdLayout = 2131625978;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F040102
 			public static int fragment_password_recovery = 2130968834;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_account_edit_spinner = 2130969019;
-			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_account_edit_spinner_item = 2130969020;
+			public static int layout_account_edit_spinner = 2130969020;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_blocker_view = 2130969023;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_account_edit_spinner_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_guest_form = 2130969084;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_blocker_view = 2130969024;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_spinner_item_contry_state_dropdown = 2130969158;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_guest_form = 2130969085;
 			
 			// aapt resource value: 0x7F040247
-			public static int layout_spinner_item_contry_state_white = 2130969159;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969159;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_spinner_item_contry_state_white = 2130969160;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -632,140 +632,140 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0623
 			public static int reviews_number = 2131625507;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int save = 2131625540;
+			// aapt resource value: 0x7F0E064D
+			public static int save = 2131625549;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int saveView = 2131625543;
+			// aapt resource value: 0x7F0E0650
+			public static int saveView = 2131625552;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int selectable = 2131625595;
+			// aapt resource value: 0x7F0E0684
+			public static int selectable = 2131625604;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int slope = 2131625623;
+			// aapt resource value: 0x7F0E06A0
+			public static int slope = 2131625632;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int smartPlay_badge = 2131625626;
+			// aapt resource value: 0x7F0E06A3
+			public static int smartPlay_badge = 2131625635;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int sort_btn = 2131625636;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int sort_by = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int sort_distance = 2131625638;
-			
-			// aapt resource value: 0x7F0E06A7
-			public static int sort_name = 2131625639;
-			
-			// aapt resource value: 0x7F0E06A8
-			public static int sort_price = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int sort_rating = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int sort_relevance = 2131625642;
-			
-			// aapt resource value: 0x7F0E06AB
-			public static int sort_time = 2131625643;
+			// aapt resource value: 0x7F0E06AD
+			public static int sort_btn = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int space_after_feature = 2131625646;
+			public static int sort_by = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int space_after_perks = 2131625647;
+			public static int sort_distance = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int space_after_private = 2131625648;
+			public static int sort_name = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int sponsorImage = 2131625653;
+			// aapt resource value: 0x7F0E06B1
+			public static int sort_price = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int staff_friend_rb = 2131625654;
+			// aapt resource value: 0x7F0E06B2
+			public static int sort_rating = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int stats_container = 2131625671;
+			// aapt resource value: 0x7F0E06B3
+			public static int sort_relevance = 2131625651;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int swiperefresh = 2131625703;
+			// aapt resource value: 0x7F0E06B4
+			public static int sort_time = 2131625652;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int tag_holes_value = 2131625714;
+			// aapt resource value: 0x7F0E06B7
+			public static int space_after_feature = 2131625655;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int tag_more_action = 2131625715;
+			// aapt resource value: 0x7F0E06B8
+			public static int space_after_perks = 2131625656;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int tag_par_value = 2131625716;
+			// aapt resource value: 0x7F0E06B9
+			public static int space_after_private = 2131625657;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int tag_yard_value = 2131625717;
+			// aapt resource value: 0x7F0E06BE
+			public static int sponsorImage = 2131625662;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int three_golfers = 2131625756;
+			// aapt resource value: 0x7F0E06BF
+			public static int staff_friend_rb = 2131625663;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int time = 2131625760;
+			// aapt resource value: 0x7F0E06D0
+			public static int stats_container = 2131625680;
+			
+			// aapt resource value: 0x7F0E06F0
+			public static int swiperefresh = 2131625712;
+			
+			// aapt resource value: 0x7F0E06FB
+			public static int tag_holes_value = 2131625723;
+			
+			// aapt resource value: 0x7F0E06FC
+			public static int tag_more_action = 2131625724;
+			
+			// aapt resource value: 0x7F0E06FD
+			public static int tag_par_value = 2131625725;
+			
+			// aapt resource value: 0x7F0E06FE
+			public static int tag_yard_value = 2131625726;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int time_range = 2131625765;
+			public static int three_golfers = 2131625765;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E0729
+			public static int time = 2131625769;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int title_bar = 2131625773;
+			// aapt resource value: 0x7F0E072E
+			public static int time_range = 2131625774;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int topAnnoucement = 2131625793;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int topAnnoucementWebview = 2131625794;
-			
-			// aapt resource value: 0x7F0E0745
-			public static int top_pick_badge = 2131625797;
+			// aapt resource value: 0x7F0E0736
+			public static int title_bar = 2131625782;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int top_view = 2131625798;
+			public static int toolbar = 2131625798;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int total_number = 2131625805;
+			// aapt resource value: 0x7F0E074A
+			public static int topAnnoucement = 2131625802;
+			
+			// aapt resource value: 0x7F0E074B
+			public static int topAnnoucementWebview = 2131625803;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int total_rb = 2131625806;
+			public static int top_pick_badge = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int total_review = 2131625807;
+			public static int top_view = 2131625807;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int two_golfers = 2131625872;
+			// aapt resource value: 0x7F0E0756
+			public static int total_number = 2131625814;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int value_rb = 2131625918;
+			// aapt resource value: 0x7F0E0757
+			public static int total_rb = 2131625815;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int verified = 2131625921;
+			// aapt resource value: 0x7F0E0758
+			public static int total_review = 2131625816;
+			
+			// aapt resource value: 0x7F0E0799
+			public static int two_golfers = 2131625881;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int viewAllBtn = 2131625927;
+			public static int value_rb = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int view_pager = 2131625934;
+			// aapt resource value: 0x7F0E07CA
+			public static int verified = 2131625930;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int webView = 2131625952;
+			// aapt resource value: 0x7F0E07D0
+			public static int viewAllBtn = 2131625936;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int write_reviews_button = 2131625964;
+			// aapt resource value: 0x7F0E07D7
+			public static int view_pager = 2131625943;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int yardage = 2131625967;
+			// aapt resource value: 0x7F0E07E9
+			public static int webView = 2131625961;
+			
+			// aapt resource value: 0x7F0E07F5
+			public static int write_reviews_button = 2131625973;
+			
+			// aapt resource value: 0x7F0E07F8
+			public static int yardage = 2131625976;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -792,176 +792,176 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0400F4
 			public static int fragment_map_search_view = 2130968820;
 			
-			// aapt resource value: 0x7F040124
-			public static int fragment_search_result = 2130968868;
-			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_announcement = 2130969021;
+			// aapt resource value: 0x7F040125
+			public static int fragment_search_result = 2130968869;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_avaliable_promoted_campaign = 2130969022;
+			public static int layout_announcement = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_blocker_view = 2130969023;
+			public static int layout_avaliable_promoted_campaign = 2130969023;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_course_details_description = 2130969027;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_blocker_view = 2130969024;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_course_details_details = 2130969028;
+			public static int layout_course_details_description = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_course_details_gallery = 2130969029;
+			public static int layout_course_details_details = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_course_details_information = 2130969030;
+			public static int layout_course_details_gallery = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_course_details_map = 2130969031;
+			public static int layout_course_details_information = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_course_details_review = 2130969032;
+			public static int layout_course_details_map = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_course_details_review_summary = 2130969033;
+			public static int layout_course_details_review = 2130969033;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_error_location = 2130969035;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_course_details_review_summary = 2130969034;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_error_no_api_error = 2130969036;
+			public static int layout_error_location = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_error_no_facility_results = 2130969037;
+			public static int layout_error_no_api_error = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_error_no_signal = 2130969038;
+			public static int layout_error_no_facility_results = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_error_noresult = 2130969039;
+			public static int layout_error_no_signal = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_error_teetime_hidden_search_item = 2130969040;
+			public static int layout_error_noresult = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_error_teetime_search_nearby_item = 2130969041;
+			public static int layout_error_teetime_hidden_search_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_error_teetime_search_next_available_item = 2130969042;
+			public static int layout_error_teetime_search_nearby_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_error_teetime_search_title = 2130969043;
+			public static int layout_error_teetime_search_next_available_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_expanded_error = 2130969044;
+			public static int layout_error_teetime_search_title = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_expanded_loading = 2130969045;
+			public static int layout_expanded_error = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_expanded_summary_item_result = 2130969046;
+			public static int layout_expanded_loading = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_expanded_summary_item_results_no_image = 2130969047;
+			public static int layout_expanded_summary_item_result = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_expanded_teetime_result_item = 2130969048;
+			public static int layout_expanded_summary_item_results_no_image = 2130969048;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_all = 2130969050;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_expanded_teetime_result_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_bottom_sheet = 2130969051;
+			public static int layout_filter_all = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_distance = 2130969052;
+			public static int layout_filter_bottom_sheet = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_expanded_deal_time = 2130969053;
+			public static int layout_filter_distance = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_golfers = 2130969054;
+			public static int layout_filter_expanded_deal_time = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_filter_holes = 2130969055;
+			public static int layout_filter_golfers = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_filter_hotdeal = 2130969056;
+			public static int layout_filter_holes = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_filter_media = 2130969057;
+			public static int layout_filter_hotdeal = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_filter_price = 2130969058;
+			public static int layout_filter_media = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_filter_private_courses = 2130969059;
+			public static int layout_filter_price = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_filter_sortby = 2130969060;
+			public static int layout_filter_private_courses = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_filter_sponsors = 2130969061;
+			public static int layout_filter_sortby = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_filter_time = 2130969062;
+			public static int layout_filter_sponsors = 2130969062;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_hot_deal_next_tile = 2130969087;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_filter_time = 2130969063;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_hot_deal_tiles = 2130969088;
+			public static int layout_hot_deal_next_tile = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_hot_deal_tiles_advance = 2130969089;
+			public static int layout_hot_deal_tiles = 2130969089;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_item_hot_deal_soldout_tile = 2130969091;
+			// aapt resource value: 0x7F040202
+			public static int layout_hot_deal_tiles_advance = 2130969090;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_item_hot_deal_tile = 2130969092;
+			public static int layout_item_hot_deal_soldout_tile = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969093;
+			public static int layout_item_hot_deal_tile = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_item_hotdeal_teetime_details = 2130969094;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_item_rate_teetime_details = 2130969095;
+			public static int layout_item_hotdeal_teetime_details = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_item_teetime_details = 2130969096;
+			public static int layout_item_rate_teetime_details = 2130969096;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_multi_rate_teetime = 2130969108;
+			// aapt resource value: 0x7F040209
+			public static int layout_item_teetime_details = 2130969097;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_next_days_deals = 2130969109;
+			public static int layout_multi_rate_teetime = 2130969109;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_price_map_marker = 2130969124;
+			// aapt resource value: 0x7F040216
+			public static int layout_next_days_deals = 2130969110;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_private_course_webview = 2130969129;
+			// aapt resource value: 0x7F040225
+			public static int layout_price_map_marker = 2130969125;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_promoted_campaign = 2130969139;
+			// aapt resource value: 0x7F04022A
+			public static int layout_private_course_webview = 2130969130;
 			
-			// aapt resource value: 0x7F040248
-			public static int layout_summary_item_no_image_result_tile = 2130969160;
+			// aapt resource value: 0x7F040234
+			public static int layout_promoted_campaign = 2130969140;
 			
 			// aapt resource value: 0x7F040249
-			public static int layout_summary_item_result_tile = 2130969161;
+			public static int layout_summary_item_no_image_result_tile = 2130969161;
 			
 			// aapt resource value: 0x7F04024A
-			public static int layout_summary_result_tile_top_pick = 2130969162;
+			public static int layout_summary_item_result_tile = 2130969162;
 			
 			// aapt resource value: 0x7F04024B
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969163;
+			public static int layout_summary_result_tile_top_pick = 2130969163;
 			
-			// aapt resource value: 0x7F04024F
-			public static int layout_write_review = 2130969167;
+			// aapt resource value: 0x7F04024C
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969164;
+			
+			// aapt resource value: 0x7F040250
+			public static int layout_write_review = 2130969168;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -520,101 +520,101 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E060D
 			public static int reservationDetailsLabel = 2131625485;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int rightTitleTextView = 2131625521;
+			// aapt resource value: 0x7F0E063A
+			public static int rightTitleTextView = 2131625530;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int scrollView = 2131625566;
+			// aapt resource value: 0x7F0E0667
+			public static int scrollView = 2131625575;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int server_name = 2131625602;
+			// aapt resource value: 0x7F0E068B
+			public static int server_name = 2131625611;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int seven_golfers_option = 2131625610;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int six_golfers_option = 2131625616;
-			
-			// aapt resource value: 0x7F0E0698
-			public static int smMenuViewRight = 2131625624;
+			// aapt resource value: 0x7F0E0693
+			public static int seven_golfers_option = 2131625619;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int smartPlayCheckInMessage = 2131625625;
+			public static int six_golfers_option = 2131625625;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int smartplayMenu = 2131625627;
+			// aapt resource value: 0x7F0E06A1
+			public static int smMenuViewRight = 2131625633;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int sml = 2131625628;
+			// aapt resource value: 0x7F0E06A2
+			public static int smartPlayCheckInMessage = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int startOrderButton = 2131625658;
+			// aapt resource value: 0x7F0E06A4
+			public static int smartplayMenu = 2131625636;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int status = 2131625672;
+			// aapt resource value: 0x7F0E06A5
+			public static int sml = 2131625637;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int subTitleRightTextView = 2131625677;
+			// aapt resource value: 0x7F0E06C3
+			public static int startOrderButton = 2131625667;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int subtitleTextView = 2131625687;
+			// aapt resource value: 0x7F0E06D1
+			public static int status = 2131625681;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int swipeToRefresh = 2131625700;
+			// aapt resource value: 0x7F0E06D6
+			public static int subTitleRightTextView = 2131625686;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int teeTimeRating = 2131625727;
+			// aapt resource value: 0x7F0E06E0
+			public static int subtitleTextView = 2131625696;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textView2 = 2131625741;
+			// aapt resource value: 0x7F0E06ED
+			public static int swipeToRefresh = 2131625709;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int textView3 = 2131625742;
+			// aapt resource value: 0x7F0E0708
+			public static int teeTimeRating = 2131625736;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int three_golfers_option = 2131625757;
+			// aapt resource value: 0x7F0E0716
+			public static int textView2 = 2131625750;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int time = 2131625760;
+			// aapt resource value: 0x7F0E0717
+			public static int textView3 = 2131625751;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int time_header_text = 2131625764;
+			// aapt resource value: 0x7F0E0726
+			public static int three_golfers_option = 2131625766;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E0729
+			public static int time = 2131625769;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int titleTextView = 2131625772;
+			// aapt resource value: 0x7F0E072D
+			public static int time_header_text = 2131625773;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int topFringeImage = 2131625795;
+			// aapt resource value: 0x7F0E0735
+			public static int titleTextView = 2131625781;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int totalLabel = 2131625799;
-			
-			// aapt resource value: 0x7F0E074B
-			public static int total_info_title = 2131625803;
+			// aapt resource value: 0x7F0E0746
+			public static int toolbar = 2131625798;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int total_info_value = 2131625804;
+			public static int topFringeImage = 2131625804;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int two_golfers_option = 2131625873;
+			// aapt resource value: 0x7F0E0750
+			public static int totalLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int txtProdName = 2131625874;
+			// aapt resource value: 0x7F0E0754
+			public static int total_info_title = 2131625812;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int vaultIcon = 2131625920;
+			// aapt resource value: 0x7F0E0755
+			public static int total_info_value = 2131625813;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int vertical_line = 2131625924;
+			// aapt resource value: 0x7F0E079A
+			public static int two_golfers_option = 2131625882;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int whatsNextLabel = 2131625958;
+			// aapt resource value: 0x7F0E079B
+			public static int txtProdName = 2131625883;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int vaultIcon = 2131625929;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int vertical_line = 2131625933;
+			
+			// aapt resource value: 0x7F0E07EF
+			public static int whatsNextLabel = 2131625967;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -641,113 +641,113 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F040109
 			public static int fragment_product_list = 2130968841;
 			
-			// aapt resource value: 0x7F04012D
-			public static int fragment_smart_play_check_in = 2130968877;
-			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_smart_play_checkout = 2130968878;
+			public static int fragment_smart_play_check_in = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_smart_play_menu = 2130968879;
+			public static int fragment_smart_play_checkout = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_smart_play_order_history = 2130968880;
+			public static int fragment_smart_play_menu = 2130968880;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968999;
+			// aapt resource value: 0x7F040131
+			public static int fragment_smart_play_order_history = 2130968881;
 			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_checkIn_notes = 2130969024;
+			// aapt resource value: 0x7F0401A8
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130969000;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_checkIn_thank_you = 2130969025;
+			public static int layout_checkIn_notes = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_checkout_product_item = 2130969026;
+			public static int layout_checkIn_thank_you = 2130969026;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_delivery_option_info = 2130969034;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_checkout_product_item = 2130969027;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_group_item = 2130969083;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_delivery_option_info = 2130969035;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_landing_not_at_this_course_item = 2130969097;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_group_item = 2130969084;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_check_in_item = 2130969098;
+			public static int layout_landing_not_at_this_course_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_collapsed_item = 2130969099;
+			public static int layout_landing_page_check_in_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_landing_page_course_item = 2130969100;
+			public static int layout_landing_page_collapsed_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_landing_page_expanded_item = 2130969101;
+			public static int layout_landing_page_course_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_landing_page_header_item = 2130969102;
+			public static int layout_landing_page_expanded_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_landing_page_not_found_facility = 2130969103;
+			public static int layout_landing_page_header_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_landing_page_order_item = 2130969104;
+			public static int layout_landing_page_not_found_facility = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_landing_page_permission_item = 2130969105;
+			public static int layout_landing_page_order_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_landing_page_reservation_info_item = 2130969106;
+			public static int layout_landing_page_permission_item = 2130969106;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_order_detail_product_item = 2130969115;
+			// aapt resource value: 0x7F040213
+			public static int layout_landing_page_reservation_info_item = 2130969107;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_pay_checkIn_facility_item = 2130969116;
+			public static int layout_order_detail_product_item = 2130969116;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_pay_checkIn_header_item = 2130969117;
+			public static int layout_pay_checkIn_facility_item = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_pay_checkIn_invoice_item = 2130969118;
+			public static int layout_pay_checkIn_header_item = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_pay_checkIn_option_item = 2130969119;
+			public static int layout_pay_checkIn_invoice_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_pay_checkIn_reservation_item = 2130969120;
+			public static int layout_pay_checkIn_option_item = 2130969120;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_product_group_item = 2130969130;
+			// aapt resource value: 0x7F040221
+			public static int layout_pay_checkIn_reservation_item = 2130969121;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_product_item = 2130969131;
+			public static int layout_product_group_item = 2130969131;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_smart_play_menu_item = 2130969149;
+			// aapt resource value: 0x7F04022C
+			public static int layout_product_item = 2130969132;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_smart_play_order_cell_item = 2130969150;
+			public static int layout_smart_play_menu_item = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int layout_smart_play_order_header_item = 2130969151;
+			public static int layout_smart_play_order_cell_item = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_smart_play_order_message_item = 2130969152;
+			public static int layout_smart_play_order_header_item = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_smart_play_payment_base_item = 2130969153;
+			public static int layout_smart_play_order_message_item = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_smart_play_payment_credit_card_item = 2130969154;
+			public static int layout_smart_play_payment_base_item = 2130969154;
 			
-			// aapt resource value: 0x7F04024E
-			public static int layout_total_info_item = 2130969166;
+			// aapt resource value: 0x7F040243
+			public static int layout_smart_play_payment_credit_card_item = 2130969155;
 			
-			// aapt resource value: 0x7F040279
-			public static int smart_menu_group = 2130969209;
+			// aapt resource value: 0x7F04024F
+			public static int layout_total_info_item = 2130969167;
+			
+			// aapt resource value: 0x7F04027B
+			public static int smart_menu_group = 2130969211;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

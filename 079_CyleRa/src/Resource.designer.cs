@@ -369,11 +369,32 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0358
 			public static int handicapContainerView = 2131624792;
 			
+			// aapt resource value: 0x7F0E0359
+			public static int handicapDecreaseValueImage = 2131624793;
+			
+			// aapt resource value: 0x7F0E035A
+			public static int handicapDecreaseValueView = 2131624794;
+			
 			// aapt resource value: 0x7F0E035C
 			public static int handicapField = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
 			public static int handicapFieldLayout = 2131624797;
+			
+			// aapt resource value: 0x7F0E035E
+			public static int handicapIncreaseValueImage = 2131624798;
+			
+			// aapt resource value: 0x7F0E035F
+			public static int handicapIncreaseValueView = 2131624799;
+			
+			// aapt resource value: 0x7F0E0364
+			public static int handicapSlider = 2131624804;
+			
+			// aapt resource value: 0x7F0E0365
+			public static int handicapStaticLabel = 2131624805;
+			
+			// aapt resource value: 0x7F0E0368
+			public static int handicapValueLabel = 2131624808;
 			
 			// aapt resource value: 0x7F0E0370
 			public static int handicap_message = 2131624816;
@@ -537,155 +558,155 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E060A
 			public static int requestTag = 2131625482;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int roundPlayCountLabel = 2131625528;
+			// aapt resource value: 0x7F0E0641
+			public static int roundPlayCountLabel = 2131625537;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int rv_settingsValues = 2131625539;
+			// aapt resource value: 0x7F0E064C
+			public static int rv_settingsValues = 2131625548;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int save = 2131625540;
+			// aapt resource value: 0x7F0E064D
+			public static int save = 2131625549;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int saveButton = 2131625542;
+			// aapt resource value: 0x7F0E064F
+			public static int saveButton = 2131625551;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int scrollView = 2131625566;
+			// aapt resource value: 0x7F0E0667
+			public static int scrollView = 2131625575;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int searchBar = 2131625567;
+			// aapt resource value: 0x7F0E0668
+			public static int searchBar = 2131625576;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int selectable = 2131625595;
+			// aapt resource value: 0x7F0E0684
+			public static int selectable = 2131625604;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int skillLevelContainerView = 2131625617;
+			// aapt resource value: 0x7F0E069A
+			public static int skillLevelContainerView = 2131625626;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int skillLevelField = 2131625618;
+			// aapt resource value: 0x7F0E069B
+			public static int skillLevelField = 2131625627;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int skillLevelFieldLayout = 2131625619;
+			// aapt resource value: 0x7F0E069C
+			public static int skillLevelFieldLayout = 2131625628;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int skillLevelLabel = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int skillLevelSpinner = 2131625621;
+			// aapt resource value: 0x7F0E069D
+			public static int skillLevelLabel = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_confirm = 2131625630;
+			public static int skillLevelSpinner = 2131625630;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_description = 2131625631;
+			// aapt resource value: 0x7F0E06A7
+			public static int solvitro_confirm = 2131625639;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_status = 2131625632;
+			// aapt resource value: 0x7F0E06A8
+			public static int solvitro_item_description = 2131625640;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_item_switch = 2131625633;
+			// aapt resource value: 0x7F0E06A9
+			public static int solvitro_item_status = 2131625641;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int solvitro_item_title = 2131625634;
+			// aapt resource value: 0x7F0E06AA
+			public static int solvitro_item_switch = 2131625642;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int solvitro_list = 2131625635;
+			// aapt resource value: 0x7F0E06AB
+			public static int solvitro_item_title = 2131625643;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateField = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C0
-			public static int stateFieldLayout = 2131625664;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int stateProvinceSpinner = 2131625665;
+			// aapt resource value: 0x7F0E06AC
+			public static int solvitro_list = 2131625644;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int status = 2131625672;
+			public static int stateField = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitle = 2131625683;
+			// aapt resource value: 0x7F0E06C9
+			public static int stateFieldLayout = 2131625673;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06CA
+			public static int stateProvinceSpinner = 2131625674;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipeRefreshLayout = 2131625699;
+			// aapt resource value: 0x7F0E06D1
+			public static int status = 2131625681;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int tabBarLy = 2131625709;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitle = 2131625692;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int tabContainerLy = 2131625710;
+			// aapt resource value: 0x7F0E06EB
+			public static int swipeRefresh = 2131625707;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textCircleView = 2131625738;
+			// aapt resource value: 0x7F0E06EC
+			public static int swipeRefreshLayout = 2131625708;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textView = 2131625740;
+			// aapt resource value: 0x7F0E06F6
+			public static int tabBarLy = 2131625718;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textView2 = 2131625741;
+			// aapt resource value: 0x7F0E06F7
+			public static int tabContainerLy = 2131625719;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int textView3 = 2131625742;
+			// aapt resource value: 0x7F0E0713
+			public static int textCircleView = 2131625747;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int textView5 = 2131625743;
+			// aapt resource value: 0x7F0E0715
+			public static int textView = 2131625749;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int text_circle_view_guest = 2131625748;
+			// aapt resource value: 0x7F0E0716
+			public static int textView2 = 2131625750;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title = 2131625767;
+			// aapt resource value: 0x7F0E0717
+			public static int textView3 = 2131625751;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int titleLabel = 2131625768;
+			// aapt resource value: 0x7F0E0718
+			public static int textView5 = 2131625752;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbar = 2131625789;
+			// aapt resource value: 0x7F0E071D
+			public static int text_circle_view_guest = 2131625757;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int toolbarTitle = 2131625791;
+			// aapt resource value: 0x7F0E0730
+			public static int title = 2131625776;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int toolbar_layout = 2131625792;
+			// aapt resource value: 0x7F0E0731
+			public static int titleLabel = 2131625777;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int tv_averageScoreLabel = 2131625833;
+			// aapt resource value: 0x7F0E0746
+			public static int toolbar = 2131625798;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int tv_friendCountLabel = 2131625841;
+			// aapt resource value: 0x7F0E0748
+			public static int toolbarTitle = 2131625800;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int tv_privacySettingDescription = 2131625860;
+			// aapt resource value: 0x7F0E0749
+			public static int toolbar_layout = 2131625801;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_roundPlayCountLabel = 2131625864;
+			// aapt resource value: 0x7F0E0772
+			public static int tv_averageScoreLabel = 2131625842;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int userHour = 2131625896;
+			// aapt resource value: 0x7F0E077A
+			public static int tv_friendCountLabel = 2131625850;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int userImage = 2131625897;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_privacySettingDescription = 2131625869;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int userPhotoImageView = 2131625902;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_roundPlayCountLabel = 2131625873;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int userHour = 2131625905;
+			
+			// aapt resource value: 0x7F0E07B2
+			public static int userImage = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameField = 2131625911;
+			public static int userPhotoImageView = 2131625911;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int usernameFieldLayout = 2131625912;
+			// aapt resource value: 0x7F0E07C0
+			public static int usernameField = 2131625920;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int usernameLabel = 2131625913;
+			// aapt resource value: 0x7F0E07C1
+			public static int usernameFieldLayout = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int view = 2131625926;
+			// aapt resource value: 0x7F0E07C2
+			public static int usernameLabel = 2131625922;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int welteren_privacy_policy_description = 2131625957;
+			// aapt resource value: 0x7F0E07CF
+			public static int view = 2131625935;
+			
+			// aapt resource value: 0x7F0E07EE
+			public static int welteren_privacy_policy_description = 2131625966;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -715,113 +736,113 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F04010B
 			public static int fragment_profile_screen_view = 2130968843;
 			
-			// aapt resource value: 0x7F040120
-			public static int fragment_search_contacts_view = 2130968864;
-			
 			// aapt resource value: 0x7F040121
-			public static int fragment_search_facebook_view = 2130968865;
+			public static int fragment_search_contacts_view = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_search_friend_container_view = 2130968866;
+			public static int fragment_search_facebook_view = 2130968866;
 			
 			// aapt resource value: 0x7F040123
-			public static int fragment_search_gn_friend_view = 2130968867;
+			public static int fragment_search_friend_container_view = 2130968867;
 			
-			// aapt resource value: 0x7F040131
-			public static int fragment_solvitro = 2130968881;
+			// aapt resource value: 0x7F040124
+			public static int fragment_search_gn_friend_view = 2130968868;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_play_style_option = 2130968965;
+			// aapt resource value: 0x7F040132
+			public static int fragment_solvitro = 2130968882;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_friend_invite_item = 2130969064;
+			// aapt resource value: 0x7F040186
+			public static int item_play_style_option = 2130968966;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_friend_list_item = 2130969065;
+			public static int layout_friend_invite_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_friend_profile_dialog = 2130969066;
+			public static int layout_friend_list_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_friend_status_item = 2130969067;
+			public static int layout_friend_profile_dialog = 2130969067;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_image_selector_item = 2130969090;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_friend_status_item = 2130969068;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_notification_error_message = 2130969110;
+			// aapt resource value: 0x7F040203
+			public static int layout_image_selector_item = 2130969091;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_notification_header_item = 2130969111;
+			public static int layout_notification_error_message = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_notification_invite_play_dialog = 2130969112;
+			public static int layout_notification_header_item = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_notification_invite_play_item = 2130969113;
+			public static int layout_notification_invite_play_dialog = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_notification_no_result = 2130969114;
+			public static int layout_notification_invite_play_item = 2130969114;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_pending_friend_request_item = 2130969121;
+			// aapt resource value: 0x7F04021B
+			public static int layout_notification_no_result = 2130969115;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_pending_friend_request_load_more = 2130969122;
+			public static int layout_pending_friend_request_item = 2130969122;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_privacy_settings_main = 2130969125;
+			// aapt resource value: 0x7F040223
+			public static int layout_pending_friend_request_load_more = 2130969123;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_privacy_settings_privacy_policy = 2130969126;
+			public static int layout_privacy_settings_main = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_privacy_settings_value_description = 2130969127;
+			public static int layout_privacy_settings_privacy_policy = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_privacy_settings_values = 2130969128;
+			public static int layout_privacy_settings_value_description = 2130969128;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_profile_customer_editing_view = 2130969132;
+			// aapt resource value: 0x7F040229
+			public static int layout_privacy_settings_values = 2130969129;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_profile_customer_view = 2130969133;
+			public static int layout_profile_customer_editing_view = 2130969133;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_profile_private_view = 2130969134;
+			public static int layout_profile_customer_view = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_profile_public_view = 2130969135;
+			public static int layout_profile_private_view = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_profile_section_header_view = 2130969136;
+			public static int layout_profile_public_view = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_profile_social_editing_view = 2130969137;
+			public static int layout_profile_section_header_view = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_profile_social_view = 2130969138;
+			public static int layout_profile_social_editing_view = 2130969138;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_search_gn_invite = 2130969144;
+			// aapt resource value: 0x7F040233
+			public static int layout_profile_social_view = 2130969139;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_search_gn_load_more = 2130969145;
+			public static int layout_search_gn_invite = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_search_gn_profile_summary = 2130969146;
+			public static int layout_search_gn_load_more = 2130969146;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_search_gn_suggested_friends_panel = 2130969147;
+			public static int layout_search_gn_profile_summary = 2130969147;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_solvitro_item = 2130969155;
+			// aapt resource value: 0x7F04023C
+			public static int layout_search_gn_suggested_friends_panel = 2130969148;
 			
 			// aapt resource value: 0x7F040244
-			public static int layout_spinner_dropdown = 2130969156;
+			public static int layout_solvitro_item = 2130969156;
 			
 			// aapt resource value: 0x7F040245
-			public static int layout_spinner_item = 2130969157;
+			public static int layout_spinner_dropdown = 2130969157;
+			
+			// aapt resource value: 0x7F040246
+			public static int layout_spinner_item = 2130969158;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

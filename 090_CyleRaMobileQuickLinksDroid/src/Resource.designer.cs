@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05CC
 			public static int quickLinksGridView = 2131625420;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int subtitleTextView = 2131625687;
+			// aapt resource value: 0x7F0E06E0
+			public static int subtitleTextView = 2131625696;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int titleTextView = 2131625772;
+			// aapt resource value: 0x7F0E0735
+			public static int titleTextView = 2131625781;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F04010F
 			public static int fragment_quick_links = 2130968847;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_quick_link_header = 2130968970;
-			
 			// aapt resource value: 0x7F04018B
-			public static int item_quick_link_item = 2130968971;
+			public static int item_quick_link_header = 2130968971;
 			
-			// aapt resource value: 0x7F04019E
-			public static int item_sponsor_item = 2130968990;
+			// aapt resource value: 0x7F04018C
+			public static int item_quick_link_item = 2130968972;
+			
+			// aapt resource value: 0x7F04019F
+			public static int item_sponsor_item = 2130968991;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -71,6 +71,9 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.SolviTro:
                 case GnFeatureType.SolviTroPrefCenter:
                     return SolviTroFragment.NewInstance();
+                case GnFeatureType.ElreLixRewards: return new Rewards.ElreLixRewards();
+                case GnFeatureType.FindFriends: return SearchFriendViewFragment.NewInstance();
+                case GnFeatureType.FriendsList: return new FriendListViewFragment();
                 default:
                     return null;
             }

@@ -88,6 +88,13 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 
 		public HandicapSliderView(View view)
 		{
+			StaticLabel = view.FindViewById<TextView>(DroidResource.Id.handicapStaticLabel);
+			ValueLabel = view.FindViewById<TextView>(DroidResource.Id.handicapValueLabel);
+			ValueSlider = view.FindViewById<MultiSlider>(DroidResource.Id.handicapSlider);
+			IncreaseValueView = view.FindViewById<View>(DroidResource.Id.handicapIncreaseValueView);
+			DecreaseValueView = view.FindViewById<View>(DroidResource.Id.handicapDecreaseValueView);
+			IncreaseValueImage = view.FindViewById<ImageView>(DroidResource.Id.handicapIncreaseValueImage);
+			DecreaseValueImage = view.FindViewById<ImageView>(DroidResource.Id.handicapDecreaseValueImage);
 			StaticLabel.Text = Resource.GolfHandicap;
 			var tintColor = DroidResource.Color.golf_new_blue;
 			IncreaseValueImage.TintDrawable(tintColor);
