@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0261
-			public static int errorContainerView = 2131624545;
-			
 			// aapt resource value: 0x7F0E0262
-			public static int errorImage = 2131624546;
+			public static int errorContainerView = 2131624546;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int fadeInView = 2131624605;
+			// aapt resource value: 0x7F0E0263
+			public static int errorImage = 2131624547;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int progressBar = 2131625381;
+			// aapt resource value: 0x7F0E029E
+			public static int fadeInView = 2131624606;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int retryBtn = 2131625492;
+			// aapt resource value: 0x7F0E05AA
+			public static int progressBar = 2131625386;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int subtitleLbl = 2131625694;
+			// aapt resource value: 0x7F0E0619
+			public static int retryBtn = 2131625497;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int swipeRefreshLayout = 2131625708;
+			// aapt resource value: 0x7F0E06E3
+			public static int subtitleLbl = 2131625699;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int titleLbl = 2131625778;
+			// aapt resource value: 0x7F0E06F1
+			public static int swipeRefreshLayout = 2131625713;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int webView = 2131625961;
+			// aapt resource value: 0x7F0E0737
+			public static int titleLbl = 2131625783;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int webview_custom_toolbar = 2131625963;
+			// aapt resource value: 0x7F0E07EE
+			public static int webView = 2131625966;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int webview_custom_toolbar_title = 2131625964;
+			// aapt resource value: 0x7F0E07F0
+			public static int webview_custom_toolbar = 2131625968;
+			
+			// aapt resource value: 0x7F0E07F1
+			public static int webview_custom_toolbar_title = 2131625969;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateLabel = 2131624434;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateLabel = 2131624435;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int loadingAnimationView = 2131625055;
+			// aapt resource value: 0x7F0E0464
+			public static int loadingAnimationView = 2131625060;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E0483
+			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int message = 2131625119;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int overflowMenu = 2131625212;
+			// aapt resource value: 0x7F0E0501
+			public static int overflowMenu = 2131625217;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerView = 2131625459;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int static_information_view_container = 2131625679;
+			// aapt resource value: 0x7F0E06D4
+			public static int static_information_view_container = 2131625684;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int swipeRefresh = 2131625707;
+			// aapt resource value: 0x7F0E06F0
+			public static int swipeRefresh = 2131625712;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int textCircleView = 2131625747;
+			// aapt resource value: 0x7F0E0718
+			public static int textCircleView = 2131625752;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int textLabel = 2131625748;
+			// aapt resource value: 0x7F0E0719
+			public static int textLabel = 2131625753;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int title = 2131625776;
+			// aapt resource value: 0x7F0E0735
+			public static int title = 2131625781;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int titleLabel = 2131625777;
+			// aapt resource value: 0x7F0E0736
+			public static int titleLabel = 2131625782;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int viewSwitcher = 2131625941;
+			// aapt resource value: 0x7F0E07DA
+			public static int viewSwitcher = 2131625946;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int iv_restaurantimage = 2131624989;
+			// aapt resource value: 0x7F0E0421
+			public static int iv_restaurantimage = 2131624993;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int ll_star_container = 2131625052;
+			// aapt resource value: 0x7F0E0461
+			public static int ll_star_container = 2131625057;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E0483
+			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int message = 2131625119;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int rb_star = 2131625446;
+			// aapt resource value: 0x7F0E05EB
+			public static int rb_star = 2131625451;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int title = 2131625776;
+			// aapt resource value: 0x7F0E0735
+			public static int title = 2131625781;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int tv_course_address = 2131625843;
+			// aapt resource value: 0x7F0E0778
+			public static int tv_course_address = 2131625848;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int tv_course_title = 2131625845;
+			// aapt resource value: 0x7F0E077A
+			public static int tv_course_title = 2131625850;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int tv_reviewcount = 2131625870;
+			// aapt resource value: 0x7F0E0793
+			public static int tv_reviewcount = 2131625875;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int v_menu_action = 2131625923;
+			// aapt resource value: 0x7F0E07C8
+			public static int v_menu_action = 2131625928;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

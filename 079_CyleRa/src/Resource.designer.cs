@@ -228,485 +228,485 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0141
 			public static int cancelButton = 2131624257;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
-			
 			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			public static int cityField = 2131624308;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbar = 2131624320;
+			// aapt resource value: 0x7F0E0175
+			public static int cityFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E0181
+			public static int collapsingToolbar = 2131624321;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int container_error = 2131624356;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			public static int container_error = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int contentContainer = 2131624360;
+			// aapt resource value: 0x7F0E01A6
+			public static int container_loading = 2131624358;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int contentView = 2131624361;
+			public static int contentContainer = 2131624361;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int countryField = 2131624383;
+			// aapt resource value: 0x7F0E01AA
+			public static int contentView = 2131624362;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int countryFieldLayout = 2131624384;
+			public static int countryField = 2131624384;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			public static int countryFieldLayout = 2131624385;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			// aapt resource value: 0x7F0E01C2
+			public static int countrySpinner = 2131624386;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			public static int dateOfBirthField = 2131624436;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int declineBtn = 2131624447;
+			// aapt resource value: 0x7F0E01F5
+			public static int dateOfBirthFieldLayout = 2131624437;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int description_1 = 2131624463;
+			// aapt resource value: 0x7F0E0200
+			public static int declineBtn = 2131624448;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int description_2 = 2131624464;
+			public static int description_1 = 2131624464;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int detailButton = 2131624469;
+			// aapt resource value: 0x7F0E0211
+			public static int description_2 = 2131624465;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int editUserPhotoButton = 2131624512;
+			// aapt resource value: 0x7F0E0216
+			public static int detailButton = 2131624470;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int editUserPhotoProgressbar = 2131624513;
+			public static int editUserPhotoButton = 2131624513;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int editing_fragment_handicap_container = 2131624516;
+			// aapt resource value: 0x7F0E0242
+			public static int editUserPhotoProgressbar = 2131624514;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			// aapt resource value: 0x7F0E0245
+			public static int editing_fragment_handicap_container = 2131624517;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			public static int emailAddressField = 2131624522;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int errorTitle = 2131624550;
+			// aapt resource value: 0x7F0E024B
+			public static int emailAddressFieldLayout = 2131624523;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int error_message = 2131624552;
+			// aapt resource value: 0x7F0E0267
+			public static int errorTitle = 2131624551;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int error_messages = 2131624553;
+			public static int error_message = 2131624553;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int facilityImage = 2131624592;
+			// aapt resource value: 0x7F0E026A
+			public static int error_messages = 2131624554;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityName = 2131624600;
+			// aapt resource value: 0x7F0E0291
+			public static int facilityImage = 2131624593;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			// aapt resource value: 0x7F0E0299
+			public static int facilityName = 2131624601;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			public static int firstNameField = 2131624647;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int footerContainerView = 2131624653;
+			// aapt resource value: 0x7F0E02C8
+			public static int firstNameFieldLayout = 2131624648;
 			
 			// aapt resource value: 0x7F0E02CE
-			public static int footerLabel = 2131624654;
+			public static int footerContainerView = 2131624654;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int friendCountLabel = 2131624692;
+			// aapt resource value: 0x7F0E02CF
+			public static int footerLabel = 2131624655;
 			
 			// aapt resource value: 0x7F0E02F5
-			public static int friend_list = 2131624693;
+			public static int friendCountLabel = 2131624693;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int friend_list_refresh = 2131624694;
+			public static int friend_list = 2131624694;
 			
 			// aapt resource value: 0x7F0E02F7
-			public static int friend_list_save = 2131624695;
+			public static int friend_list_refresh = 2131624695;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int genderField = 2131624710;
+			// aapt resource value: 0x7F0E02F8
+			public static int friend_list_save = 2131624696;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int genderFieldLayout = 2131624711;
+			public static int genderField = 2131624711;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int genderSpinner = 2131624714;
+			// aapt resource value: 0x7F0E0308
+			public static int genderFieldLayout = 2131624712;
 			
-			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencyContainerView = 2131624744;
+			// aapt resource value: 0x7F0E030B
+			public static int genderSpinner = 2131624715;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int golfFrequencyField = 2131624745;
+			public static int golfFrequencyContainerView = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int golfFrequencyFieldLayout = 2131624746;
+			public static int golfFrequencyField = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int golfFrequencyLabel = 2131624747;
+			public static int golfFrequencyFieldLayout = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int golfFrequencySpinner = 2131624748;
+			public static int golfFrequencyLabel = 2131624748;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int guest_description = 2131624783;
+			// aapt resource value: 0x7F0E032D
+			public static int golfFrequencySpinner = 2131624749;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int guest_link = 2131624788;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_description = 2131624784;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int guest_view = 2131624790;
+			// aapt resource value: 0x7F0E0355
+			public static int guest_link = 2131624789;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapContainerView = 2131624792;
+			// aapt resource value: 0x7F0E0357
+			public static int guest_view = 2131624791;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapDecreaseValueImage = 2131624793;
+			public static int handicapContainerView = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicapDecreaseValueView = 2131624794;
+			public static int handicapDecreaseValueImage = 2131624794;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicapField = 2131624796;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapDecreaseValueView = 2131624795;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int handicapFieldLayout = 2131624797;
+			public static int handicapField = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapIncreaseValueImage = 2131624798;
+			public static int handicapFieldLayout = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapIncreaseValueView = 2131624799;
+			public static int handicapIncreaseValueImage = 2131624799;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int handicapSlider = 2131624804;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapIncreaseValueView = 2131624800;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapStaticLabel = 2131624805;
+			public static int handicapSlider = 2131624805;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapValueLabel = 2131624808;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapStaticLabel = 2131624806;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int handicap_message = 2131624816;
+			// aapt resource value: 0x7F0E0369
+			public static int handicapValueLabel = 2131624809;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_title = 2131624817;
+			public static int handicap_message = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicap_value = 2131624818;
+			public static int handicap_title = 2131624818;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int headerTitle = 2131624827;
+			// aapt resource value: 0x7F0E0373
+			public static int handicap_value = 2131624819;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E037C
+			public static int headerTitle = 2131624828;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image_guest = 2131624896;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imgProfile = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int image_guest = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imgStatus = 2131624901;
+			// aapt resource value: 0x7F0E03C4
+			public static int imgProfile = 2131624900;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int invitationLabel = 2131624944;
+			// aapt resource value: 0x7F0E03C6
+			public static int imgStatus = 2131624902;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int inviteAddress = 2131624945;
+			public static int invitationLabel = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int inviteDescriptionTextView = 2131624946;
+			public static int inviteAddress = 2131624946;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int inviteGolfers = 2131624947;
+			public static int inviteDescriptionTextView = 2131624947;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int inviteLayout = 2131624950;
+			// aapt resource value: 0x7F0E03F4
+			public static int inviteGolfers = 2131624948;
 			
 			// aapt resource value: 0x7F0E03F7
-			public static int inviteTextView = 2131624951;
+			public static int inviteLayout = 2131624951;
 			
 			// aapt resource value: 0x7F0E03F8
-			public static int inviteTime = 2131624952;
+			public static int inviteTextView = 2131624952;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int inviterLayout = 2131624958;
+			// aapt resource value: 0x7F0E03F9
+			public static int inviteTime = 2131624953;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int iv_userPhoto = 2131624991;
+			// aapt resource value: 0x7F0E03FF
+			public static int inviterLayout = 2131624959;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int lastNameField = 2131625027;
+			// aapt resource value: 0x7F0E0423
+			public static int iv_userPhoto = 2131624995;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int lastNameFieldLayout = 2131625028;
+			// aapt resource value: 0x7F0E0447
+			public static int lastNameField = 2131625031;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int link = 2131625044;
+			// aapt resource value: 0x7F0E0448
+			public static int lastNameFieldLayout = 2131625032;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int locationLabel = 2131625061;
+			// aapt resource value: 0x7F0E0459
+			public static int link = 2131625049;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int locationProfile = 2131625062;
+			// aapt resource value: 0x7F0E046A
+			public static int locationLabel = 2131625066;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int name = 2131625152;
+			// aapt resource value: 0x7F0E046B
+			public static int locationProfile = 2131625067;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int nameLabel = 2131625153;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int nameProfile = 2131625154;
+			// aapt resource value: 0x7F0E04C6
+			public static int nameLabel = 2131625158;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int nameText = 2131625155;
+			// aapt resource value: 0x7F0E04C7
+			public static int nameProfile = 2131625159;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int pb_editPhoto = 2131625263;
+			// aapt resource value: 0x7F0E04C8
+			public static int nameText = 2131625160;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int pendingTag = 2131625279;
+			// aapt resource value: 0x7F0E0534
+			public static int pb_editPhoto = 2131625268;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int phoneNumberField = 2131625285;
+			// aapt resource value: 0x7F0E0544
+			public static int pendingTag = 2131625284;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int phoneNumberFieldLayout = 2131625286;
+			// aapt resource value: 0x7F0E054A
+			public static int phoneNumberField = 2131625290;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int placeholderImageView = 2131625300;
+			// aapt resource value: 0x7F0E054B
+			public static int phoneNumberFieldLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int playStyleContainerView = 2131625301;
+			// aapt resource value: 0x7F0E0559
+			public static int placeholderImageView = 2131625305;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int playStyleOptionTextView = 2131625302;
+			// aapt resource value: 0x7F0E055A
+			public static int playStyleContainerView = 2131625306;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int playStyleOptionsView = 2131625303;
+			// aapt resource value: 0x7F0E055B
+			public static int playStyleOptionTextView = 2131625307;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_radio = 2131625317;
+			// aapt resource value: 0x7F0E055C
+			public static int playStyleOptionsView = 2131625308;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int plus_handicap_symbol = 2131625318;
+			// aapt resource value: 0x7F0E056A
+			public static int plus_handicap_radio = 2131625322;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int plus_handicap_title = 2131625319;
+			// aapt resource value: 0x7F0E056B
+			public static int plus_handicap_symbol = 2131625323;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int png_defaultProfile = 2131625320;
+			// aapt resource value: 0x7F0E056C
+			public static int plus_handicap_title = 2131625324;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int postalCodeField = 2131625340;
+			// aapt resource value: 0x7F0E056D
+			public static int png_defaultProfile = 2131625325;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int postalCodeFieldLayout = 2131625341;
+			// aapt resource value: 0x7F0E0581
+			public static int postalCodeField = 2131625345;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int privacy_green_check = 2131625363;
-			
-			// aapt resource value: 0x7F0E0594
-			public static int privacy_loading = 2131625364;
-			
-			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_description = 2131625365;
-			
-			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_recyclerView = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_value = 2131625367;
+			// aapt resource value: 0x7F0E0582
+			public static int postalCodeFieldLayout = 2131625346;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_settings_value_description = 2131625368;
+			public static int privacy_green_check = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int privacy_settings_values_recycler_view = 2131625369;
+			public static int privacy_loading = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int privacy_toolbar = 2131625370;
+			public static int privacy_settings_description = 2131625370;
+			
+			// aapt resource value: 0x7F0E059B
+			public static int privacy_settings_recyclerView = 2131625371;
+			
+			// aapt resource value: 0x7F0E059C
+			public static int privacy_settings_value = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int profileActionButton = 2131625373;
+			public static int privacy_settings_value_description = 2131625373;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int ratingBar = 2131625440;
+			// aapt resource value: 0x7F0E059E
+			public static int privacy_settings_values_recycler_view = 2131625374;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerView = 2131625459;
+			// aapt resource value: 0x7F0E059F
+			public static int privacy_toolbar = 2131625375;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview = 2131625466;
+			// aapt resource value: 0x7F0E05A2
+			public static int profileActionButton = 2131625378;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int requestTag = 2131625482;
+			// aapt resource value: 0x7F0E05E5
+			public static int ratingBar = 2131625445;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int roundPlayCountLabel = 2131625537;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int rv_settingsValues = 2131625548;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int save = 2131625549;
+			// aapt resource value: 0x7F0E060F
+			public static int requestTag = 2131625487;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int saveButton = 2131625551;
+			// aapt resource value: 0x7F0E0646
+			public static int roundPlayCountLabel = 2131625542;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int scrollView = 2131625575;
+			// aapt resource value: 0x7F0E0651
+			public static int rv_settingsValues = 2131625553;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int searchBar = 2131625576;
+			// aapt resource value: 0x7F0E0652
+			public static int save = 2131625554;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int selectable = 2131625604;
+			// aapt resource value: 0x7F0E0654
+			public static int saveButton = 2131625556;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int skillLevelContainerView = 2131625626;
+			// aapt resource value: 0x7F0E066C
+			public static int scrollView = 2131625580;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int skillLevelField = 2131625627;
+			// aapt resource value: 0x7F0E066D
+			public static int searchBar = 2131625581;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int skillLevelFieldLayout = 2131625628;
+			// aapt resource value: 0x7F0E0689
+			public static int selectable = 2131625609;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int skillLevelLabel = 2131625629;
+			// aapt resource value: 0x7F0E069F
+			public static int skillLevelContainerView = 2131625631;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int skillLevelSpinner = 2131625630;
+			// aapt resource value: 0x7F0E06A0
+			public static int skillLevelField = 2131625632;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int solvitro_confirm = 2131625639;
+			// aapt resource value: 0x7F0E06A1
+			public static int skillLevelFieldLayout = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int solvitro_item_description = 2131625640;
+			// aapt resource value: 0x7F0E06A2
+			public static int skillLevelLabel = 2131625634;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int solvitro_item_status = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int solvitro_item_switch = 2131625642;
-			
-			// aapt resource value: 0x7F0E06AB
-			public static int solvitro_item_title = 2131625643;
+			// aapt resource value: 0x7F0E06A3
+			public static int skillLevelSpinner = 2131625635;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int solvitro_list = 2131625644;
+			public static int solvitro_confirm = 2131625644;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int stateField = 2131625672;
+			// aapt resource value: 0x7F0E06AD
+			public static int solvitro_item_description = 2131625645;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int stateFieldLayout = 2131625673;
+			// aapt resource value: 0x7F0E06AE
+			public static int solvitro_item_status = 2131625646;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int stateProvinceSpinner = 2131625674;
+			// aapt resource value: 0x7F0E06AF
+			public static int solvitro_item_switch = 2131625647;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int status = 2131625681;
+			// aapt resource value: 0x7F0E06B0
+			public static int solvitro_item_title = 2131625648;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int subtitle = 2131625692;
+			// aapt resource value: 0x7F0E06B1
+			public static int solvitro_list = 2131625649;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int swipeRefresh = 2131625707;
+			// aapt resource value: 0x7F0E06CD
+			public static int stateField = 2131625677;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int swipeRefreshLayout = 2131625708;
+			// aapt resource value: 0x7F0E06CE
+			public static int stateFieldLayout = 2131625678;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int tabBarLy = 2131625718;
+			// aapt resource value: 0x7F0E06CF
+			public static int stateProvinceSpinner = 2131625679;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int tabContainerLy = 2131625719;
+			// aapt resource value: 0x7F0E06D6
+			public static int status = 2131625686;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int textCircleView = 2131625747;
+			// aapt resource value: 0x7F0E06E1
+			public static int subtitle = 2131625697;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int textView = 2131625749;
+			// aapt resource value: 0x7F0E06F0
+			public static int swipeRefresh = 2131625712;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int textView2 = 2131625750;
+			// aapt resource value: 0x7F0E06F1
+			public static int swipeRefreshLayout = 2131625713;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int textView3 = 2131625751;
+			// aapt resource value: 0x7F0E06FB
+			public static int tabBarLy = 2131625723;
+			
+			// aapt resource value: 0x7F0E06FC
+			public static int tabContainerLy = 2131625724;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int textView5 = 2131625752;
+			public static int textCircleView = 2131625752;
+			
+			// aapt resource value: 0x7F0E071A
+			public static int textView = 2131625754;
+			
+			// aapt resource value: 0x7F0E071B
+			public static int textView2 = 2131625755;
+			
+			// aapt resource value: 0x7F0E071C
+			public static int textView3 = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int text_circle_view_guest = 2131625757;
+			public static int textView5 = 2131625757;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int title = 2131625776;
+			// aapt resource value: 0x7F0E0722
+			public static int text_circle_view_guest = 2131625762;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int titleLabel = 2131625777;
+			// aapt resource value: 0x7F0E0735
+			public static int title = 2131625781;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int toolbar = 2131625798;
+			// aapt resource value: 0x7F0E0736
+			public static int titleLabel = 2131625782;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int toolbarTitle = 2131625800;
+			// aapt resource value: 0x7F0E074B
+			public static int toolbar = 2131625803;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int toolbar_layout = 2131625801;
+			// aapt resource value: 0x7F0E074D
+			public static int toolbarTitle = 2131625805;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_averageScoreLabel = 2131625842;
+			// aapt resource value: 0x7F0E074E
+			public static int toolbar_layout = 2131625806;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int tv_friendCountLabel = 2131625850;
+			// aapt resource value: 0x7F0E0777
+			public static int tv_averageScoreLabel = 2131625847;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int tv_privacySettingDescription = 2131625869;
+			// aapt resource value: 0x7F0E077F
+			public static int tv_friendCountLabel = 2131625855;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int tv_roundPlayCountLabel = 2131625873;
+			// aapt resource value: 0x7F0E0792
+			public static int tv_privacySettingDescription = 2131625874;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int userHour = 2131625905;
+			// aapt resource value: 0x7F0E0796
+			public static int tv_roundPlayCountLabel = 2131625878;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int userImage = 2131625906;
+			// aapt resource value: 0x7F0E07B6
+			public static int userHour = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int userPhotoImageView = 2131625911;
+			public static int userImage = 2131625911;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int usernameField = 2131625920;
+			// aapt resource value: 0x7F0E07BC
+			public static int userPhotoImageView = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int usernameFieldLayout = 2131625921;
+			// aapt resource value: 0x7F0E07C5
+			public static int usernameField = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int usernameLabel = 2131625922;
+			// aapt resource value: 0x7F0E07C6
+			public static int usernameFieldLayout = 2131625926;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int view = 2131625935;
+			// aapt resource value: 0x7F0E07C7
+			public static int usernameLabel = 2131625927;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int welteren_privacy_policy_description = 2131625966;
+			// aapt resource value: 0x7F0E07D4
+			public static int view = 2131625940;
+			
+			// aapt resource value: 0x7F0E07F3
+			public static int welteren_privacy_policy_description = 2131625971;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

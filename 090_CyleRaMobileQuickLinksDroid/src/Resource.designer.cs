@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int overlayView = 2131625214;
+			// aapt resource value: 0x7F0E0503
+			public static int overlayView = 2131625219;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int quickLinksGridView = 2131625420;
+			// aapt resource value: 0x7F0E05D1
+			public static int quickLinksGridView = 2131625425;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int subtitleTextView = 2131625696;
+			// aapt resource value: 0x7F0E06E5
+			public static int subtitleTextView = 2131625701;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int titleTextView = 2131625781;
+			// aapt resource value: 0x7F0E073A
+			public static int titleTextView = 2131625786;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
