@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0262
-			public static int errorContainerView = 2131624546;
+			// aapt resource value: 0x7F0E0267
+			public static int errorContainerView = 2131624551;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int errorImage = 2131624547;
+			// aapt resource value: 0x7F0E0268
+			public static int errorImage = 2131624552;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int fadeInView = 2131624606;
+			// aapt resource value: 0x7F0E02A3
+			public static int fadeInView = 2131624611;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int progressBar = 2131625386;
+			// aapt resource value: 0x7F0E05B3
+			public static int progressBar = 2131625395;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int retryBtn = 2131625497;
+			// aapt resource value: 0x7F0E0622
+			public static int retryBtn = 2131625506;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int subtitleLbl = 2131625699;
+			// aapt resource value: 0x7F0E06EC
+			public static int subtitleLbl = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int swipeRefreshLayout = 2131625713;
+			// aapt resource value: 0x7F0E06FA
+			public static int swipeRefreshLayout = 2131625722;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int titleLbl = 2131625783;
+			// aapt resource value: 0x7F0E0740
+			public static int titleLbl = 2131625792;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int webView = 2131625966;
+			// aapt resource value: 0x7F0E07F7
+			public static int webView = 2131625975;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int webview_custom_toolbar = 2131625968;
+			// aapt resource value: 0x7F0E07F9
+			public static int webview_custom_toolbar = 2131625977;
 			
-			// aapt resource value: 0x7F0E07F1
-			public static int webview_custom_toolbar_title = 2131625969;
+			// aapt resource value: 0x7F0E07FA
+			public static int webview_custom_toolbar_title = 2131625978;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_quick_links_web = 2130968848;
+			// aapt resource value: 0x7F040112
+			public static int fragment_quick_links_web = 2130968850;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0133
 			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int label_current_hole = 2131625014;
+			// aapt resource value: 0x7F0E043F
+			public static int label_current_hole = 2131625023;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int label_distance_unit = 2131625015;
+			// aapt resource value: 0x7F0E0440
+			public static int label_distance_unit = 2131625024;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int label_distance_value = 2131625016;
+			// aapt resource value: 0x7F0E0441
+			public static int label_distance_value = 2131625025;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int label_hole_handicap = 2131625017;
+			// aapt resource value: 0x7F0E0442
+			public static int label_hole_handicap = 2131625026;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int label_hole_par = 2131625018;
+			// aapt resource value: 0x7F0E0443
+			public static int label_hole_par = 2131625027;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int recycler_view = 2131625469;
+			// aapt resource value: 0x7F0E0606
+			public static int recycler_view = 2131625478;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_scoring_summary = 2130968863;
+			// aapt resource value: 0x7F040121
+			public static int fragment_scoring_summary = 2130968865;
 			
-			// aapt resource value: 0x7F040120
-			public static int fragment_scoring_summary_recycler_item = 2130968864;
+			// aapt resource value: 0x7F040122
+			public static int fragment_scoring_summary_recycler_item = 2130968866;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

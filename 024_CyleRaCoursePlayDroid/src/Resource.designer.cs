@@ -232,434 +232,434 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E01CA
 			public static int courseName = 2131624394;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int date_view = 2131624443;
-			
-			// aapt resource value: 0x7F0E01FD
-			public static int day_name_view = 2131624445;
-			
-			// aapt resource value: 0x7F0E01FE
-			public static int day_number_view = 2131624446;
+			// aapt resource value: 0x7F0E0200
+			public static int date_view = 2131624448;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int decrease_value = 2131624450;
+			public static int day_name_view = 2131624450;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int decrease_value_image = 2131624451;
+			public static int day_number_view = 2131624451;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int doneBtn = 2131624497;
+			// aapt resource value: 0x7F0E0207
+			public static int decrease_value = 2131624455;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int doubleTxt = 2131624500;
+			// aapt resource value: 0x7F0E0208
+			public static int decrease_value_image = 2131624456;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int eagleTxt = 2131624509;
+			// aapt resource value: 0x7F0E0236
+			public static int doneBtn = 2131624502;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int email_input = 2131624531;
+			// aapt resource value: 0x7F0E0239
+			public static int doubleTxt = 2131624505;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int endRoundBtn = 2131624533;
-			
-			// aapt resource value: 0x7F0E0256
-			public static int end_action = 2131624534;
-			
-			// aapt resource value: 0x7F0E0257
-			public static int end_image = 2131624535;
+			// aapt resource value: 0x7F0E0242
+			public static int eagleTxt = 2131624514;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int end_image_frame = 2131624536;
+			public static int email_input = 2131624536;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int end_switch = 2131624537;
+			// aapt resource value: 0x7F0E025A
+			public static int endRoundBtn = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int end_view = 2131624539;
+			public static int end_action = 2131624539;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int errorLabel = 2131624549;
+			// aapt resource value: 0x7F0E025C
+			public static int end_image = 2131624540;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int evreVex_sponsor_img = 2131624564;
+			// aapt resource value: 0x7F0E025D
+			public static int end_image_frame = 2131624541;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fab_gps_distances = 2131624587;
+			// aapt resource value: 0x7F0E025E
+			public static int end_switch = 2131624542;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fab_gps_map = 2131624588;
+			// aapt resource value: 0x7F0E0260
+			public static int end_view = 2131624544;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fab_gps_scoring = 2131624589;
+			// aapt resource value: 0x7F0E026A
+			public static int errorLabel = 2131624554;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int fab_scorecard = 2131624591;
+			// aapt resource value: 0x7F0E0279
+			public static int evreVex_sponsor_img = 2131624569;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int fairwayGreenTitleLabel = 2131624608;
+			// aapt resource value: 0x7F0E0290
+			public static int fab_gps_distances = 2131624592;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int fairwayNp = 2131624609;
+			// aapt resource value: 0x7F0E0291
+			public static int fab_gps_map = 2131624593;
 			
-			// aapt resource value: 0x7F0E02A4
-			public static int favorite = 2131624612;
+			// aapt resource value: 0x7F0E0292
+			public static int fab_gps_scoring = 2131624594;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int fragment_container = 2131624682;
+			// aapt resource value: 0x7F0E0294
+			public static int fab_scorecard = 2131624596;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int gender_control = 2131624716;
+			// aapt resource value: 0x7F0E02A5
+			public static int fairwayGreenTitleLabel = 2131624613;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int gender_header = 2131624717;
+			// aapt resource value: 0x7F0E02A6
+			public static int fairwayNp = 2131624614;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int golfer_image = 2131624761;
+			// aapt resource value: 0x7F0E02A9
+			public static int favorite = 2131624617;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int gridLayout = 2131624774;
+			// aapt resource value: 0x7F0E02EF
+			public static int fragment_container = 2131624687;
 			
-			// aapt resource value: 0x7F0E036C
-			public static int handicap_header = 2131624812;
+			// aapt resource value: 0x7F0E0311
+			public static int gender_control = 2131624721;
 			
-			// aapt resource value: 0x7F0E036D
-			public static int handicap_info = 2131624813;
+			// aapt resource value: 0x7F0E0312
+			public static int gender_header = 2131624722;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicap_info_image = 2131624814;
+			// aapt resource value: 0x7F0E033E
+			public static int golfer_image = 2131624766;
+			
+			// aapt resource value: 0x7F0E034B
+			public static int gridLayout = 2131624779;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_message = 2131624817;
+			public static int handicap_header = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicap_title = 2131624818;
+			public static int handicap_info = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int handicap_value = 2131624819;
-			
-			// aapt resource value: 0x7F0E0375
-			public static int handicap_view = 2131624821;
+			public static int handicap_info_image = 2131624819;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hcpLabel = 2131624822;
+			public static int handicap_message = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int hcpNumber = 2131624823;
+			public static int handicap_title = 2131624823;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int header = 2131624825;
+			// aapt resource value: 0x7F0E0378
+			public static int handicap_value = 2131624824;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int hole1 = 2131624833;
+			// aapt resource value: 0x7F0E037A
+			public static int handicap_view = 2131624826;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int hole10 = 2131624834;
+			// aapt resource value: 0x7F0E037B
+			public static int hcpLabel = 2131624827;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int hole11 = 2131624835;
+			// aapt resource value: 0x7F0E037C
+			public static int hcpNumber = 2131624828;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int hole12 = 2131624836;
-			
-			// aapt resource value: 0x7F0E0385
-			public static int hole13 = 2131624837;
+			// aapt resource value: 0x7F0E037E
+			public static int header = 2131624830;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole14 = 2131624838;
+			public static int hole1 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole15 = 2131624839;
+			public static int hole10 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole16 = 2131624840;
+			public static int hole11 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole17 = 2131624841;
+			public static int hole12 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole18 = 2131624842;
+			public static int hole13 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole2 = 2131624843;
+			public static int hole14 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole3 = 2131624844;
+			public static int hole15 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole4 = 2131624845;
+			public static int hole16 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole5 = 2131624846;
+			public static int hole17 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole6 = 2131624847;
+			public static int hole18 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole7 = 2131624848;
+			public static int hole2 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole8 = 2131624849;
+			public static int hole3 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole9 = 2131624850;
+			public static int hole4 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int holeNumber = 2131624851;
+			public static int hole5 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int holeNumberSubText = 2131624852;
+			public static int hole6 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole_attribute_container = 2131624853;
+			public static int hole7 = 2131624853;
+			
+			// aapt resource value: 0x7F0E0396
+			public static int hole8 = 2131624854;
+			
+			// aapt resource value: 0x7F0E0397
+			public static int hole9 = 2131624855;
+			
+			// aapt resource value: 0x7F0E0398
+			public static int holeNumber = 2131624856;
+			
+			// aapt resource value: 0x7F0E0399
+			public static int holeNumberSubText = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole_selector = 2131624858;
+			public static int hole_attribute_container = 2131624858;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int holes18 = 2131624861;
+			// aapt resource value: 0x7F0E039F
+			public static int hole_selector = 2131624863;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int holes9 = 2131624862;
+			// aapt resource value: 0x7F0E03A2
+			public static int holes18 = 2131624866;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int image = 2131624881;
+			// aapt resource value: 0x7F0E03A3
+			public static int holes9 = 2131624867;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageView = 2131624886;
+			// aapt resource value: 0x7F0E03BA
+			public static int image = 2131624890;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int increase_value = 2131624920;
+			// aapt resource value: 0x7F0E03BF
+			public static int imageView = 2131624895;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int increase_value_image = 2131624921;
+			// aapt resource value: 0x7F0E03E1
+			public static int increase_value = 2131624929;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int information_container = 2131624932;
-			
-			// aapt resource value: 0x7F0E03E5
-			public static int information_header = 2131624933;
-			
-			// aapt resource value: 0x7F0E03E6
-			public static int information_name = 2131624934;
+			// aapt resource value: 0x7F0E03E2
+			public static int increase_value_image = 2131624930;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int input = 2131624941;
+			public static int information_container = 2131624941;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int invisibleLayer = 2131624944;
+			// aapt resource value: 0x7F0E03EE
+			public static int information_header = 2131624942;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int label = 2131625001;
+			// aapt resource value: 0x7F0E03EF
+			public static int information_name = 2131624943;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int labelDown = 2131625008;
+			// aapt resource value: 0x7F0E03F6
+			public static int input = 2131624950;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int labelUp = 2131625012;
+			// aapt resource value: 0x7F0E03F9
+			public static int invisibleLayer = 2131624953;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int linearLayout_tm = 2131625048;
+			// aapt resource value: 0x7F0E0432
+			public static int label = 2131625010;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int list = 2131625053;
+			// aapt resource value: 0x7F0E0439
+			public static int labelDown = 2131625017;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int loading_indicator = 2131625064;
+			// aapt resource value: 0x7F0E043D
+			public static int labelUp = 2131625021;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int main_action = 2131625091;
+			// aapt resource value: 0x7F0E0461
+			public static int linearLayout_tm = 2131625057;
 			
-			// aapt resource value: 0x7F0E0487
-			public static int main_view = 2131625095;
+			// aapt resource value: 0x7F0E0466
+			public static int list = 2131625062;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int map_view = 2131625099;
+			// aapt resource value: 0x7F0E0471
+			public static int loading_indicator = 2131625073;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int message = 2131625124;
+			// aapt resource value: 0x7F0E048C
+			public static int main_action = 2131625100;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int middle_action = 2131625131;
+			// aapt resource value: 0x7F0E0490
+			public static int main_view = 2131625104;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int month_name_view = 2131625152;
+			// aapt resource value: 0x7F0E0494
+			public static int map_view = 2131625108;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int name_input = 2131625163;
+			// aapt resource value: 0x7F0E04AD
+			public static int message = 2131625133;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int name_view = 2131625165;
+			// aapt resource value: 0x7F0E04B4
+			public static int middle_action = 2131625140;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int nearby_card_image = 2131625170;
+			// aapt resource value: 0x7F0E04C9
+			public static int month_name_view = 2131625161;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int nearby_card_image_shadow = 2131625171;
+			// aapt resource value: 0x7F0E04D4
+			public static int name_input = 2131625172;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int nextBtn = 2131625181;
+			// aapt resource value: 0x7F0E04D6
+			public static int name_view = 2131625174;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int next_image = 2131625182;
+			// aapt resource value: 0x7F0E04DB
+			public static int nearby_card_image = 2131625179;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int order_header_icon = 2131625207;
+			// aapt resource value: 0x7F0E04DC
+			public static int nearby_card_image_shadow = 2131625180;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int order_header_text = 2131625208;
+			// aapt resource value: 0x7F0E04E6
+			public static int nextBtn = 2131625190;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int order_header_text_status = 2131625209;
-			
-			// aapt resource value: 0x7F0E04FC
-			public static int orders_caption_status_layout = 2131625212;
+			// aapt resource value: 0x7F0E04E7
+			public static int next_image = 2131625191;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int oval_id = 2131625216;
+			public static int order_header_icon = 2131625216;
+			
+			// aapt resource value: 0x7F0E0501
+			public static int order_header_text = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int overflow_action = 2131625218;
+			public static int order_header_text_status = 2131625218;
+			
+			// aapt resource value: 0x7F0E0505
+			public static int orders_caption_status_layout = 2131625221;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int parLabel = 2131625225;
-			
-			// aapt resource value: 0x7F0E050A
-			public static int parNumber = 2131625226;
+			public static int oval_id = 2131625225;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int parTxt = 2131625227;
+			public static int overflow_action = 2131625227;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int penaltiesNp = 2131625281;
+			// aapt resource value: 0x7F0E0512
+			public static int parLabel = 2131625234;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phone = 2131625288;
+			// aapt resource value: 0x7F0E0513
+			public static int parNumber = 2131625235;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int playerName = 2131625311;
+			// aapt resource value: 0x7F0E0514
+			public static int parTxt = 2131625236;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int player_list = 2131625315;
+			// aapt resource value: 0x7F0E054A
+			public static int penaltiesNp = 2131625290;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int plus_handicap_radio = 2131625322;
+			// aapt resource value: 0x7F0E0551
+			public static int phone = 2131625297;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int plus_handicap_symbol = 2131625323;
+			// aapt resource value: 0x7F0E0568
+			public static int playerName = 2131625320;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int plus_handicap_title = 2131625324;
+			public static int player_list = 2131625324;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int progressBar = 2131625386;
+			// aapt resource value: 0x7F0E0573
+			public static int plus_handicap_radio = 2131625331;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int puttsNp = 2131625422;
+			// aapt resource value: 0x7F0E0574
+			public static int plus_handicap_symbol = 2131625332;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerView = 2131625464;
+			// aapt resource value: 0x7F0E0575
+			public static int plus_handicap_title = 2131625333;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int recycler_view = 2131625469;
+			// aapt resource value: 0x7F0E05B3
+			public static int progressBar = 2131625395;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int recyclerview = 2131625471;
+			// aapt resource value: 0x7F0E05D7
+			public static int puttsNp = 2131625431;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int resumeRoundBtn = 2131625496;
+			// aapt resource value: 0x7F0E0601
+			public static int recyclerView = 2131625473;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int save = 2131625554;
+			// aapt resource value: 0x7F0E0606
+			public static int recycler_view = 2131625478;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int saveBtn = 2131625555;
+			// aapt resource value: 0x7F0E0608
+			public static int recyclerview = 2131625480;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int scoreDecoration = 2131625560;
+			// aapt resource value: 0x7F0E0621
+			public static int resumeRoundBtn = 2131625505;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int scoreNp = 2131625561;
+			// aapt resource value: 0x7F0E065B
+			public static int save = 2131625563;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int score_view = 2131625565;
+			// aapt resource value: 0x7F0E065C
+			public static int saveBtn = 2131625564;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int scoring_type_view = 2131625579;
+			// aapt resource value: 0x7F0E0661
+			public static int scoreDecoration = 2131625569;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int searchCoursesBtn = 2131625582;
+			// aapt resource value: 0x7F0E0662
+			public static int scoreNp = 2131625570;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int select = 2131625600;
+			// aapt resource value: 0x7F0E0666
+			public static int score_view = 2131625574;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int select_golfers = 2131625601;
+			// aapt resource value: 0x7F0E0674
+			public static int scoring_type_view = 2131625588;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int slider = 2131625636;
+			// aapt resource value: 0x7F0E0677
+			public static int searchCoursesBtn = 2131625591;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int startRoundBtn = 2131625673;
+			// aapt resource value: 0x7F0E0689
+			public static int select = 2131625609;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int start_action = 2131625674;
+			// aapt resource value: 0x7F0E068A
+			public static int select_golfers = 2131625610;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int start_view = 2131625676;
+			// aapt resource value: 0x7F0E06AD
+			public static int slider = 2131625645;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int static_information_view_container = 2131625684;
+			// aapt resource value: 0x7F0E06D2
+			public static int startRoundBtn = 2131625682;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int subTitle = 2131625690;
+			// aapt resource value: 0x7F0E06D3
+			public static int start_action = 2131625683;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int subtext_bottom = 2131625694;
+			// aapt resource value: 0x7F0E06D5
+			public static int start_view = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int subtext_end = 2131625695;
+			// aapt resource value: 0x7F0E06DD
+			public static int static_information_view_container = 2131625693;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int swipe_refresh = 2131625715;
+			// aapt resource value: 0x7F0E06E3
+			public static int subTitle = 2131625699;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int swiperefresh = 2131625717;
+			// aapt resource value: 0x7F0E06E7
+			public static int subtext_bottom = 2131625703;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int time_header_text = 2131625778;
+			// aapt resource value: 0x7F0E06E8
+			public static int subtext_end = 2131625704;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int title = 2131625781;
+			// aapt resource value: 0x7F0E06FC
+			public static int swipe_refresh = 2131625724;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int title_view = 2131625789;
+			// aapt resource value: 0x7F0E06FE
+			public static int swiperefresh = 2131625726;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int to_par_view = 2131625794;
+			// aapt resource value: 0x7F0E073B
+			public static int time_header_text = 2131625787;
+			
+			// aapt resource value: 0x7F0E073E
+			public static int title = 2131625790;
+			
+			// aapt resource value: 0x7F0E0746
+			public static int title_view = 2131625798;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int toolbar = 2131625803;
+			public static int to_par_view = 2131625803;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tripleTxt = 2131625832;
+			// aapt resource value: 0x7F0E0754
+			public static int toolbar = 2131625812;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int value = 2131625929;
+			// aapt resource value: 0x7F0E0771
+			public static int tripleTxt = 2131625841;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int value_view = 2131625933;
+			// aapt resource value: 0x7F0E07D2
+			public static int value = 2131625938;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int view_switcher = 2131625949;
+			// aapt resource value: 0x7F0E07D6
+			public static int value_view = 2131625942;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int view_tester23 = 2131625950;
+			// aapt resource value: 0x7F0E07E6
+			public static int view_switcher = 2131625958;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int viewpager = 2131625951;
+			// aapt resource value: 0x7F0E07E7
+			public static int view_tester23 = 2131625959;
 			
-			// aapt resource value: 0x7F0E07F8
-			public static int worstTxt = 2131625976;
+			// aapt resource value: 0x7F0E07E8
+			public static int viewpager = 2131625960;
+			
+			// aapt resource value: 0x7F0E0801
+			public static int worstTxt = 2131625985;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -680,137 +680,137 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400C5
 			public static int fragment_course_detail_course_play = 2130968773;
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_course_play_settings = 2130968775;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_course_play_settings = 2130968776;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_edit_golfer_course_play = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_edit_golfer_course_play = 2130968784;
 			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_game_detail_course_play = 2130968796;
-			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_gps_data_analysis = 2130968801;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_game_detail_course_play = 2130968797;
 			
 			// aapt resource value: 0x7F0400E2
-			public static int fragment_gps_hole_scoring = 2130968802;
+			public static int fragment_gps_data_analysis = 2130968802;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_gps_landing_page = 2130968803;
+			public static int fragment_gps_hole_scoring = 2130968803;
 			
 			// aapt resource value: 0x7F0400E4
-			public static int fragment_gps_map_view = 2130968804;
+			public static int fragment_gps_landing_page = 2130968804;
 			
 			// aapt resource value: 0x7F0400E5
-			public static int fragment_gps_round_view = 2130968805;
+			public static int fragment_gps_map_view = 2130968805;
 			
 			// aapt resource value: 0x7F0400E6
-			public static int fragment_gps_scoring_view = 2130968806;
+			public static int fragment_gps_round_view = 2130968806;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_round_detail_course_play = 2130968854;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_gps_scoring_view = 2130968807;
 			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_scorecard_history_course_play = 2130968860;
+			// aapt resource value: 0x7F040118
+			public static int fragment_round_detail_course_play = 2130968856;
 			
-			// aapt resource value: 0x7F04012A
-			public static int fragment_select_scoring_friend = 2130968874;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_scorecard_history_course_play = 2130968862;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_course_name_address_course_play = 2130968936;
-			
-			// aapt resource value: 0x7F040169
-			public static int item_course_play_module_header = 2130968937;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_select_scoring_friend = 2130968876;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_course_play_settings = 2130968938;
+			public static int item_course_name_address_course_play = 2130968938;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_golfer_summary_course_play = 2130968944;
+			// aapt resource value: 0x7F04016B
+			public static int item_course_play_module_header = 2130968939;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_golfer_summary_course_play_plus_separator = 2130968945;
+			// aapt resource value: 0x7F04016C
+			public static int item_course_play_settings = 2130968940;
+			
+			// aapt resource value: 0x7F040172
+			public static int item_golfer_summary_course_play = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_hole_select_course_play = 2130968947;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968947;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_round_setup_action_course_play = 2130968974;
+			// aapt resource value: 0x7F040175
+			public static int item_hole_select_course_play = 2130968949;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_scorecard_history_course_play = 2130968982;
+			// aapt resource value: 0x7F040190
+			public static int item_round_setup_action_course_play = 2130968976;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_scoring_select_info_course_play = 2130968983;
+			// aapt resource value: 0x7F040198
+			public static int item_scorecard_history_course_play = 2130968984;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int item_team_structure_course_play = 2130968992;
+			// aapt resource value: 0x7F040199
+			public static int item_scoring_select_info_course_play = 2130968985;
 			
-			// aapt resource value: 0x7F0401AA
-			public static int item_text_check_course_play = 2130969002;
+			// aapt resource value: 0x7F0401A2
+			public static int item_team_structure_course_play = 2130968994;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int item_text_switch = 2130969003;
+			// aapt resource value: 0x7F0401AC
+			public static int item_text_check_course_play = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_unit_measurement_course_play = 2130969005;
+			public static int item_text_switch = 2130969005;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_data_analysis_item = 2130969069;
-			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_data_analysis_item_fairways = 2130969070;
+			// aapt resource value: 0x7F0401AF
+			public static int item_unit_measurement_course_play = 2130969007;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_data_analysis_item_hazards = 2130969071;
+			public static int layout_gps_data_analysis_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_data_analysis_item_header = 2130969072;
+			public static int layout_gps_data_analysis_item_fairways = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_data_analysis_item_no_data = 2130969073;
+			public static int layout_gps_data_analysis_item_hazards = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_data_analysis_item_scores = 2130969074;
+			public static int layout_gps_data_analysis_item_header = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_data_analysis_item_short_game = 2130969075;
+			public static int layout_gps_data_analysis_item_no_data = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_data_analysis_item_stroke = 2130969076;
+			public static int layout_gps_data_analysis_item_scores = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_gps_distance_item = 2130969077;
+			public static int layout_gps_data_analysis_item_short_game = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_gps_distances = 2130969078;
+			public static int layout_gps_data_analysis_item_stroke = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_gps_nearby_course = 2130969079;
+			public static int layout_gps_distance_item = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_gps_ongoing_round = 2130969080;
+			public static int layout_gps_distances = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_gps_option = 2130969081;
+			public static int layout_gps_nearby_course = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_gps_score = 2130969082;
+			public static int layout_gps_ongoing_round = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_gps_search_btn = 2130969083;
+			public static int layout_gps_option = 2130969083;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_header_recycler_view_course_play = 2130969086;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_gps_score = 2130969084;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_slider_action_view_course_play = 2130969149;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_gps_search_btn = 2130969085;
 			
-			// aapt resource value: 0x7F04024D
-			public static int layout_template_distance = 2130969165;
+			// aapt resource value: 0x7F040200
+			public static int layout_header_recycler_view_course_play = 2130969088;
 			
-			// aapt resource value: 0x7F04024E
-			public static int layout_template_distance_icon = 2130969166;
+			// aapt resource value: 0x7F04023F
+			public static int layout_slider_action_view_course_play = 2130969151;
+			
+			// aapt resource value: 0x7F04024F
+			public static int layout_template_distance = 2130969167;
+			
+			// aapt resource value: 0x7F040250
+			public static int layout_template_distance_icon = 2130969168;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int dateLabel = 2131624435;
+			// aapt resource value: 0x7F0E01F8
+			public static int dateLabel = 2131624440;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int image = 2131624881;
+			// aapt resource value: 0x7F0E03BA
+			public static int image = 2131624890;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageView = 2131624886;
+			// aapt resource value: 0x7F0E03BF
+			public static int imageView = 2131624895;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int loadingAnimationView = 2131625060;
+			// aapt resource value: 0x7F0E046D
+			public static int loadingAnimationView = 2131625069;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int main_action = 2131625091;
+			// aapt resource value: 0x7F0E048C
+			public static int main_action = 2131625100;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int message = 2131625124;
+			// aapt resource value: 0x7F0E04AD
+			public static int message = 2131625133;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int overflowMenu = 2131625217;
+			// aapt resource value: 0x7F0E050A
+			public static int overflowMenu = 2131625226;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerView = 2131625464;
+			// aapt resource value: 0x7F0E0601
+			public static int recyclerView = 2131625473;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int static_information_view_container = 2131625684;
+			// aapt resource value: 0x7F0E06DD
+			public static int static_information_view_container = 2131625693;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int swipeRefresh = 2131625712;
+			// aapt resource value: 0x7F0E06F9
+			public static int swipeRefresh = 2131625721;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int textCircleView = 2131625752;
+			// aapt resource value: 0x7F0E0721
+			public static int textCircleView = 2131625761;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int textLabel = 2131625753;
+			// aapt resource value: 0x7F0E0722
+			public static int textLabel = 2131625762;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int title = 2131625781;
+			// aapt resource value: 0x7F0E073E
+			public static int title = 2131625790;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int titleLabel = 2131625782;
+			// aapt resource value: 0x7F0E073F
+			public static int titleLabel = 2131625791;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int viewSwitcher = 2131625946;
+			// aapt resource value: 0x7F0E07E3
+			public static int viewSwitcher = 2131625955;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_personal_activity_feed = 2130968838;
+			// aapt resource value: 0x7F040108
+			public static int fragment_personal_activity_feed = 2130968840;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_activity_feed_footer = 2130968906;
+			// aapt resource value: 0x7F04014C
+			public static int item_activity_feed_footer = 2130968908;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_activity_feed_item = 2130968907;
+			// aapt resource value: 0x7F04014D
+			public static int item_activity_feed_item = 2130968909;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

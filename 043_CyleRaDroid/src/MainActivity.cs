@@ -12,6 +12,7 @@ using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
 using CyleRa.Business.Services.Features;
 using CyleRa.Droid.Base;
+using CyleRa.Droid.Fragments;
 using CyleRa.Droid.Fragments.Subnavigation;
 using CyleRa.Model;
 using Google.Android.Material.Tabs;
@@ -88,6 +89,18 @@ namespace CyleRa.Droid
         protected virtual void OnFeatureTabActivated(object sender, FeatureActivationEventArg e)
         {
             RunOnUiThread(() => subnavigationAdapter.SelectTab(e.FeatureItem, viewPager));
+        }
+
+        /// <summary>
+        /// The toolbar's home button opens the side menu over the tabs; Back closes it.
+        /// </summary>
+        protected override bool OnMenuItemHomeSelected()
+        {
+            SupportFragmentManager.BeginTransaction()
+                .Replace(FragmentContainerId, new MenuFragment())
+                .AddToBackStack(nameof(MenuFragment))
+                .Commit();
+            return true;
         }
 
         public virtual void SelectTab(int index)

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int image = 2131624881;
+			// aapt resource value: 0x7F0E03BA
+			public static int image = 2131624890;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int iv_restaurantimage = 2131624993;
+			// aapt resource value: 0x7F0E042A
+			public static int iv_restaurantimage = 2131625002;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int ll_star_container = 2131625057;
+			// aapt resource value: 0x7F0E046A
+			public static int ll_star_container = 2131625066;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int main_action = 2131625091;
+			// aapt resource value: 0x7F0E048C
+			public static int main_action = 2131625100;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int message = 2131625124;
+			// aapt resource value: 0x7F0E04AD
+			public static int message = 2131625133;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int rb_star = 2131625451;
+			// aapt resource value: 0x7F0E05F4
+			public static int rb_star = 2131625460;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int title = 2131625781;
+			// aapt resource value: 0x7F0E073E
+			public static int title = 2131625790;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int tv_course_address = 2131625848;
+			// aapt resource value: 0x7F0E0781
+			public static int tv_course_address = 2131625857;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int tv_course_title = 2131625850;
+			// aapt resource value: 0x7F0E0783
+			public static int tv_course_title = 2131625859;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int tv_reviewcount = 2131625875;
+			// aapt resource value: 0x7F0E079C
+			public static int tv_reviewcount = 2131625884;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int v_menu_action = 2131625928;
+			// aapt resource value: 0x7F0E07D1
+			public static int v_menu_action = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0400A0
 			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_html_dialog = 2130968809;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_html_dialog = 2130968811;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

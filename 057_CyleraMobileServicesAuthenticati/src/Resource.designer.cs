@@ -112,164 +112,164 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E01C2
 			public static int countrySpinner = 2131624386;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int createAccountBtn = 2131624415;
+			// aapt resource value: 0x7F0E01E4
+			public static int createAccountBtn = 2131624420;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthField = 2131624436;
+			// aapt resource value: 0x7F0E01F9
+			public static int dateOfBirthField = 2131624441;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int dateOfBirthFieldLayout = 2131624437;
+			// aapt resource value: 0x7F0E01FA
+			public static int dateOfBirthFieldLayout = 2131624442;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int emailAddressField = 2131624522;
+			// aapt resource value: 0x7F0E024F
+			public static int emailAddressField = 2131624527;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int emailAddressFieldLayout = 2131624523;
-			
-			// aapt resource value: 0x7F0E024D
-			public static int emailEd = 2131624525;
-			
-			// aapt resource value: 0x7F0E0251
-			public static int email_address_ed = 2131624529;
+			// aapt resource value: 0x7F0E0250
+			public static int emailAddressFieldLayout = 2131624528;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int email_address_il = 2131624530;
+			public static int emailEd = 2131624530;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int firstNameEd = 2131624645;
+			// aapt resource value: 0x7F0E0256
+			public static int email_address_ed = 2131624534;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameField = 2131624647;
+			// aapt resource value: 0x7F0E0257
+			public static int email_address_il = 2131624535;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int firstNameFieldLayout = 2131624648;
+			// aapt resource value: 0x7F0E02CA
+			public static int firstNameEd = 2131624650;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int genderSpinner = 2131624715;
+			// aapt resource value: 0x7F0E02CC
+			public static int firstNameField = 2131624652;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int gnImage = 2131624742;
+			// aapt resource value: 0x7F0E02CD
+			public static int firstNameFieldLayout = 2131624653;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicapContainerView = 2131624793;
+			// aapt resource value: 0x7F0E0310
+			public static int genderSpinner = 2131624720;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicapDecreaseValueImage = 2131624794;
+			// aapt resource value: 0x7F0E032B
+			public static int gnImage = 2131624747;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicapDecreaseValueView = 2131624795;
+			// aapt resource value: 0x7F0E035E
+			public static int handicapContainerView = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapIncreaseValueImage = 2131624799;
+			public static int handicapDecreaseValueImage = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapIncreaseValueView = 2131624800;
+			public static int handicapDecreaseValueView = 2131624800;
+			
+			// aapt resource value: 0x7F0E0364
+			public static int handicapIncreaseValueImage = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapSlider = 2131624805;
+			public static int handicapIncreaseValueView = 2131624805;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int handicapStaticLabel = 2131624806;
+			// aapt resource value: 0x7F0E036A
+			public static int handicapSlider = 2131624810;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int handicapValueLabel = 2131624809;
+			// aapt resource value: 0x7F0E036B
+			public static int handicapStaticLabel = 2131624811;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int imageViewStep = 2131624893;
+			// aapt resource value: 0x7F0E036E
+			public static int handicapValueLabel = 2131624814;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int lastNameEd = 2131625029;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageViewStep = 2131624902;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int lastNameField = 2131625031;
+			// aapt resource value: 0x7F0E044E
+			public static int lastNameEd = 2131625038;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int lastNameFieldLayout = 2131625032;
+			// aapt resource value: 0x7F0E0450
+			public static int lastNameField = 2131625040;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int logInBtn = 2131625068;
+			// aapt resource value: 0x7F0E0451
+			public static int lastNameFieldLayout = 2131625041;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int loginBenefitsLabel = 2131625069;
+			// aapt resource value: 0x7F0E0475
+			public static int logInBtn = 2131625077;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int optin_desc = 2131625197;
+			// aapt resource value: 0x7F0E0476
+			public static int loginBenefitsLabel = 2131625078;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int optin_header = 2131625198;
+			// aapt resource value: 0x7F0E04F6
+			public static int optin_desc = 2131625206;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int optin_sub_header = 2131625199;
+			// aapt resource value: 0x7F0E04F7
+			public static int optin_header = 2131625207;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int optin_switch = 2131625200;
+			// aapt resource value: 0x7F0E04F8
+			public static int optin_sub_header = 2131625208;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int passwordEd = 2131625235;
+			// aapt resource value: 0x7F0E04F9
+			public static int optin_switch = 2131625209;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int password_ed = 2131625240;
+			// aapt resource value: 0x7F0E051C
+			public static int passwordEd = 2131625244;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int phoneNumberEd = 2131625289;
+			// aapt resource value: 0x7F0E0521
+			public static int password_ed = 2131625249;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int phoneNumberField = 2131625290;
+			// aapt resource value: 0x7F0E0552
+			public static int phoneNumberEd = 2131625298;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int phoneNumberFieldLayout = 2131625291;
+			// aapt resource value: 0x7F0E0553
+			public static int phoneNumberField = 2131625299;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int phone_number_ed = 2131625295;
+			// aapt resource value: 0x7F0E0554
+			public static int phoneNumberFieldLayout = 2131625300;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int phone_number_il = 2131625296;
+			// aapt resource value: 0x7F0E0558
+			public static int phone_number_ed = 2131625304;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int postalCodeField = 2131625345;
+			// aapt resource value: 0x7F0E0559
+			public static int phone_number_il = 2131625305;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int postalCodeFieldLayout = 2131625346;
+			// aapt resource value: 0x7F0E058A
+			public static int postalCodeField = 2131625354;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int resetPassword = 2131625492;
+			// aapt resource value: 0x7F0E058B
+			public static int postalCodeFieldLayout = 2131625355;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int spinner_country = 2131625664;
+			// aapt resource value: 0x7F0E061D
+			public static int resetPassword = 2131625501;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int spinner_state = 2131625665;
+			// aapt resource value: 0x7F0E06C9
+			public static int spinner_country = 2131625673;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int stateProvinceSpinner = 2131625679;
+			// aapt resource value: 0x7F0E06CA
+			public static int spinner_state = 2131625674;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int state_label = 2131625680;
+			// aapt resource value: 0x7F0E06D8
+			public static int stateProvinceSpinner = 2131625688;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int toolbar = 2131625803;
+			// aapt resource value: 0x7F0E06D9
+			public static int state_label = 2131625689;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int updateProfileButton = 2131625904;
+			// aapt resource value: 0x7F0E0754
+			public static int toolbar = 2131625812;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int usernameEd = 2131625924;
+			// aapt resource value: 0x7F0E07B9
+			public static int updateProfileButton = 2131625913;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int usernameField = 2131625925;
+			// aapt resource value: 0x7F0E07CD
+			public static int usernameEd = 2131625933;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int usernameFieldLayout = 2131625926;
+			// aapt resource value: 0x7F0E07CE
+			public static int usernameField = 2131625934;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int viewAnimator = 2131625942;
+			// aapt resource value: 0x7F0E07CF
+			public static int usernameFieldLayout = 2131625935;
 			
-			// aapt resource value: 0x7F0E07FE
-			public static int zipcodeEd = 2131625982;
+			// aapt resource value: 0x7F0E07DF
+			public static int viewAnimator = 2131625951;
 			
-			// aapt resource value: 0x7F0E07FF
-			public static int zipcodeEdLayout = 2131625983;
+			// aapt resource value: 0x7F0E0807
+			public static int zipcodeEd = 2131625991;
+			
+			// aapt resource value: 0x7F0E0808
+			public static int zipcodeEdLayout = 2131625992;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B7
 			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_login = 2130968817;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_login = 2130968819;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_password_recovery = 2130968834;
+			// aapt resource value: 0x7F040104
+			public static int fragment_password_recovery = 2130968836;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_account_edit_spinner = 2130969020;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_account_edit_spinner = 2130969022;
 			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_account_edit_spinner_item = 2130969021;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_account_edit_spinner_item = 2130969023;
 			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_blocker_view = 2130969024;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_blocker_view = 2130969026;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_guest_form = 2130969085;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_guest_form = 2130969087;
 			
-			// aapt resource value: 0x7F040247
-			public static int layout_spinner_item_contry_state_dropdown = 2130969159;
+			// aapt resource value: 0x7F040249
+			public static int layout_spinner_item_contry_state_dropdown = 2130969161;
 			
-			// aapt resource value: 0x7F040248
-			public static int layout_spinner_item_contry_state_white = 2130969160;
+			// aapt resource value: 0x7F04024A
+			public static int layout_spinner_item_contry_state_white = 2130969162;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

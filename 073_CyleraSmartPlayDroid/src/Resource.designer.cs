@@ -280,341 +280,341 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E01D6
 			public static int course_container = 2131624406;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_image = 2131624410;
+			// aapt resource value: 0x7F0E01DF
+			public static int course_image = 2131624415;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int course_name = 2131624412;
+			// aapt resource value: 0x7F0E01E1
+			public static int course_name = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int date = 2131624434;
-			
-			// aapt resource value: 0x7F0E0207
-			public static int deliveryIcon = 2131624455;
-			
-			// aapt resource value: 0x7F0E0208
-			public static int deliveryMessageTextView = 2131624456;
-			
-			// aapt resource value: 0x7F0E0209
-			public static int deliveryMethodTextView = 2131624457;
-			
-			// aapt resource value: 0x7F0E020A
-			public static int deliveryOptionInfoButton = 2131624458;
-			
-			// aapt resource value: 0x7F0E020B
-			public static int deliveryOptionsHeaderTV = 2131624459;
+			// aapt resource value: 0x7F0E01F7
+			public static int date = 2131624439;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int delivery_option_info_body = 2131624460;
+			public static int deliveryIcon = 2131624460;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int delivery_option_info_title = 2131624461;
+			public static int deliveryMessageTextView = 2131624461;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int description = 2131624462;
+			public static int deliveryMethodTextView = 2131624462;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int eight_golfers_option = 2131624518;
+			// aapt resource value: 0x7F0E020F
+			public static int deliveryOptionInfoButton = 2131624463;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int exploreMenuButton = 2131624585;
+			// aapt resource value: 0x7F0E0210
+			public static int deliveryOptionsHeaderTV = 2131624464;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int facilityImageView = 2131624594;
+			// aapt resource value: 0x7F0E0211
+			public static int delivery_option_info_body = 2131624465;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityLabel = 2131624600;
+			// aapt resource value: 0x7F0E0212
+			public static int delivery_option_info_title = 2131624466;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int facilityNameTextView = 2131624602;
+			// aapt resource value: 0x7F0E0213
+			public static int description = 2131624467;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int five_golfer_option = 2131624652;
+			// aapt resource value: 0x7F0E024B
+			public static int eight_golfers_option = 2131624523;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int four_golfers_option = 2131624667;
+			// aapt resource value: 0x7F0E028E
+			public static int exploreMenuButton = 2131624590;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int fragment_ad_view = 2131624681;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityImageView = 2131624599;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_action = 2131624754;
+			// aapt resource value: 0x7F0E029D
+			public static int facilityLabel = 2131624605;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_four = 2131624755;
+			// aapt resource value: 0x7F0E029F
+			public static int facilityNameTextView = 2131624607;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int golfer_count_selection_group = 2131624756;
+			// aapt resource value: 0x7F0E02D1
+			public static int five_golfer_option = 2131624657;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int golfer_count_selection_one = 2131624757;
+			// aapt resource value: 0x7F0E02E0
+			public static int four_golfers_option = 2131624672;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int golfer_count_selection_three = 2131624758;
+			// aapt resource value: 0x7F0E02EE
+			public static int fragment_ad_view = 2131624686;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfer_count_selection_title = 2131624759;
+			public static int golfer_count_selection_action = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int golfer_count_selection_two = 2131624760;
+			public static int golfer_count_selection_four = 2131624760;
+			
+			// aapt resource value: 0x7F0E0339
+			public static int golfer_count_selection_group = 2131624761;
+			
+			// aapt resource value: 0x7F0E033A
+			public static int golfer_count_selection_one = 2131624762;
+			
+			// aapt resource value: 0x7F0E033B
+			public static int golfer_count_selection_three = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int golfersLabel = 2131624764;
+			public static int golfer_count_selection_title = 2131624764;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int group_image = 2131624782;
+			// aapt resource value: 0x7F0E033D
+			public static int golfer_count_selection_two = 2131624765;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int image = 2131624881;
+			// aapt resource value: 0x7F0E0341
+			public static int golfersLabel = 2131624769;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageBackground = 2131624882;
+			// aapt resource value: 0x7F0E0353
+			public static int group_image = 2131624787;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageIcon = 2131624884;
+			// aapt resource value: 0x7F0E03BA
+			public static int image = 2131624890;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageView = 2131624886;
+			// aapt resource value: 0x7F0E03BB
+			public static int imageBackground = 2131624891;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int imageView2 = 2131624887;
+			// aapt resource value: 0x7F0E03BD
+			public static int imageIcon = 2131624893;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int imageView4 = 2131624888;
-			
-			// aapt resource value: 0x7F0E03B9
-			public static int imageViewContainer = 2131624889;
+			// aapt resource value: 0x7F0E03BF
+			public static int imageView = 2131624895;
 			
 			// aapt resource value: 0x7F0E03C0
-			public static int image_card = 2131624896;
+			public static int imageView2 = 2131624896;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int inner_container = 2131624940;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageView4 = 2131624897;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int invoiceItemLayout = 2131624962;
+			// aapt resource value: 0x7F0E03C2
+			public static int imageViewContainer = 2131624898;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int landing_page_view_animator = 2131625027;
+			// aapt resource value: 0x7F0E03C9
+			public static int image_card = 2131624905;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int loadingContainer = 2131625061;
+			// aapt resource value: 0x7F0E03F5
+			public static int inner_container = 2131624949;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int mainNoteLabel = 2131625090;
+			// aapt resource value: 0x7F0E040B
+			public static int invoiceItemLayout = 2131624971;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int message = 2131625124;
+			// aapt resource value: 0x7F0E044C
+			public static int landing_page_view_animator = 2131625036;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int message_container = 2131625129;
+			// aapt resource value: 0x7F0E046E
+			public static int loadingContainer = 2131625070;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int modify_img = 2131625149;
+			// aapt resource value: 0x7F0E048B
+			public static int mainNoteLabel = 2131625099;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int modify_text = 2131625150;
+			// aapt resource value: 0x7F0E04AD
+			public static int message = 2131625133;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int name = 2131625157;
+			// aapt resource value: 0x7F0E04B2
+			public static int message_container = 2131625138;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int nearby_card_image = 2131625170;
+			// aapt resource value: 0x7F0E04C6
+			public static int modify_img = 2131625158;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int nearby_card_image_shadow = 2131625171;
+			// aapt resource value: 0x7F0E04C7
+			public static int modify_text = 2131625159;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int number = 2131625188;
+			// aapt resource value: 0x7F0E04CE
+			public static int name = 2131625166;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int number_card = 2131625189;
+			// aapt resource value: 0x7F0E04DB
+			public static int nearby_card_image = 2131625179;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int one_golfer_option = 2131625195;
+			// aapt resource value: 0x7F0E04DC
+			public static int nearby_card_image_shadow = 2131625180;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int order = 2131625205;
+			// aapt resource value: 0x7F0E04ED
+			public static int number = 2131625197;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int order_delivered = 2131625206;
+			// aapt resource value: 0x7F0E04EE
+			public static int number_card = 2131625198;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int order_header_icon = 2131625207;
+			// aapt resource value: 0x7F0E04F4
+			public static int one_golfer_option = 2131625204;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int order_header_text = 2131625208;
+			// aapt resource value: 0x7F0E04FE
+			public static int order = 2131625214;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int order_header_text_status = 2131625209;
+			// aapt resource value: 0x7F0E04FF
+			public static int order_delivered = 2131625215;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int order_number = 2131625211;
+			// aapt resource value: 0x7F0E0500
+			public static int order_header_icon = 2131625216;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int orders_caption_status_layout = 2131625212;
+			// aapt resource value: 0x7F0E0501
+			public static int order_header_text = 2131625217;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int orerPlacedTextView = 2131625213;
+			// aapt resource value: 0x7F0E0502
+			public static int order_header_text_status = 2131625218;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int overlay_imageView = 2131625220;
+			public static int order_number = 2131625220;
+			
+			// aapt resource value: 0x7F0E0505
+			public static int orders_caption_status_layout = 2131625221;
+			
+			// aapt resource value: 0x7F0E0506
+			public static int orerPlacedTextView = 2131625222;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int parent_container = 2131625229;
+			public static int overlay_imageView = 2131625229;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int parent_selected = 2131625230;
+			// aapt resource value: 0x7F0E0516
+			public static int parent_container = 2131625238;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int payCheckinHeaderLayout = 2131625242;
+			// aapt resource value: 0x7F0E0517
+			public static int parent_selected = 2131625239;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int paymentInfoLabel = 2131625250;
+			// aapt resource value: 0x7F0E0523
+			public static int payCheckinHeaderLayout = 2131625251;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int phone_number = 2131625294;
+			// aapt resource value: 0x7F0E052B
+			public static int paymentInfoLabel = 2131625259;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int pickUpButn = 2131625301;
+			// aapt resource value: 0x7F0E0557
+			public static int phone_number = 2131625303;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int pickUpButn_disabled_whitewash = 2131625302;
+			// aapt resource value: 0x7F0E055E
+			public static int pickUpButn = 2131625310;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int price = 2131625350;
+			// aapt resource value: 0x7F0E055F
+			public static int pickUpButn_disabled_whitewash = 2131625311;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int purchaseBtn = 2131625416;
+			// aapt resource value: 0x7F0E058F
+			public static int price = 2131625359;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int purchateTotalLabel = 2131625421;
+			// aapt resource value: 0x7F0E05D1
+			public static int purchaseBtn = 2131625425;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int quantity = 2131625424;
+			// aapt resource value: 0x7F0E05D6
+			public static int purchateTotalLabel = 2131625430;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerView = 2131625464;
-			
-			// aapt resource value: 0x7F0E05FF
-			public static int recyclerview = 2131625471;
-			
-			// aapt resource value: 0x7F0E0600
-			public static int recyclerviewGroup = 2131625472;
+			// aapt resource value: 0x7F0E05D9
+			public static int quantity = 2131625433;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int recyclerview_course = 2131625473;
+			public static int recyclerView = 2131625473;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int recyclerview_payment = 2131625474;
+			// aapt resource value: 0x7F0E0608
+			public static int recyclerview = 2131625480;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int recyclerview_product = 2131625475;
+			// aapt resource value: 0x7F0E0609
+			public static int recyclerviewGroup = 2131625481;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int recyclerview_total = 2131625476;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview_course = 2131625482;
+			
+			// aapt resource value: 0x7F0E060B
+			public static int recyclerview_payment = 2131625483;
+			
+			// aapt resource value: 0x7F0E060C
+			public static int recyclerview_product = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int remove = 2131625485;
+			public static int recyclerview_total = 2131625485;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int reservationDetailsLabel = 2131625490;
+			// aapt resource value: 0x7F0E0616
+			public static int remove = 2131625494;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int rightTitleTextView = 2131625535;
+			// aapt resource value: 0x7F0E061B
+			public static int reservationDetailsLabel = 2131625499;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int scrollView = 2131625580;
+			// aapt resource value: 0x7F0E0648
+			public static int rightTitleTextView = 2131625544;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int server_name = 2131625616;
+			// aapt resource value: 0x7F0E0675
+			public static int scrollView = 2131625589;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int seven_golfers_option = 2131625624;
+			// aapt resource value: 0x7F0E0699
+			public static int server_name = 2131625625;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int six_golfers_option = 2131625630;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int smMenuViewRight = 2131625638;
+			// aapt resource value: 0x7F0E06A1
+			public static int seven_golfers_option = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int smartPlayCheckInMessage = 2131625639;
+			public static int six_golfers_option = 2131625639;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int smartplayMenu = 2131625641;
+			// aapt resource value: 0x7F0E06AF
+			public static int smMenuViewRight = 2131625647;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int sml = 2131625642;
+			// aapt resource value: 0x7F0E06B0
+			public static int smartPlayCheckInMessage = 2131625648;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int startOrderButton = 2131625672;
+			// aapt resource value: 0x7F0E06B2
+			public static int smartplayMenu = 2131625650;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int status = 2131625686;
+			// aapt resource value: 0x7F0E06B3
+			public static int sml = 2131625651;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int subTitleRightTextView = 2131625691;
+			// aapt resource value: 0x7F0E06D1
+			public static int startOrderButton = 2131625681;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int subtitleTextView = 2131625701;
+			// aapt resource value: 0x7F0E06DF
+			public static int status = 2131625695;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int swipeToRefresh = 2131625714;
+			// aapt resource value: 0x7F0E06E4
+			public static int subTitleRightTextView = 2131625700;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int teeTimeRating = 2131625741;
+			// aapt resource value: 0x7F0E06EE
+			public static int subtitleTextView = 2131625710;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int textView2 = 2131625755;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeToRefresh = 2131625723;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int textView3 = 2131625756;
+			// aapt resource value: 0x7F0E0716
+			public static int teeTimeRating = 2131625750;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int three_golfers_option = 2131625771;
+			// aapt resource value: 0x7F0E0724
+			public static int textView2 = 2131625764;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int time = 2131625774;
+			// aapt resource value: 0x7F0E0725
+			public static int textView3 = 2131625765;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int time_header_text = 2131625778;
+			// aapt resource value: 0x7F0E0734
+			public static int three_golfers_option = 2131625780;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int title = 2131625781;
+			// aapt resource value: 0x7F0E0737
+			public static int time = 2131625783;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int titleTextView = 2131625786;
+			// aapt resource value: 0x7F0E073B
+			public static int time_header_text = 2131625787;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int toolbar = 2131625803;
+			// aapt resource value: 0x7F0E073E
+			public static int title = 2131625790;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int topFringeImage = 2131625809;
+			// aapt resource value: 0x7F0E0743
+			public static int titleTextView = 2131625795;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int totalLabel = 2131625813;
-			
-			// aapt resource value: 0x7F0E0759
-			public static int total_info_title = 2131625817;
+			// aapt resource value: 0x7F0E0754
+			public static int toolbar = 2131625812;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int total_info_value = 2131625818;
+			public static int topFringeImage = 2131625818;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int two_golfers_option = 2131625887;
+			// aapt resource value: 0x7F0E075E
+			public static int totalLabel = 2131625822;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int txtProdName = 2131625888;
+			// aapt resource value: 0x7F0E0762
+			public static int total_info_title = 2131625826;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int vaultIcon = 2131625934;
+			// aapt resource value: 0x7F0E0763
+			public static int total_info_value = 2131625827;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int vertical_line = 2131625938;
+			// aapt resource value: 0x7F0E07A8
+			public static int two_golfers_option = 2131625896;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int whatsNextLabel = 2131625972;
+			// aapt resource value: 0x7F0E07A9
+			public static int txtProdName = 2131625897;
+			
+			// aapt resource value: 0x7F0E07D7
+			public static int vaultIcon = 2131625943;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int vertical_line = 2131625947;
+			
+			// aapt resource value: 0x7F0E07FD
+			public static int whatsNextLabel = 2131625981;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,128 +626,128 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_golfer_count_selection = 2130968800;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_golfer_count_selection = 2130968801;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_landing_page = 2130968813;
-			
-			// aapt resource value: 0x7F040101
-			public static int fragment_order_detail = 2130968833;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_landing_page = 2130968815;
 			
 			// aapt resource value: 0x7F040103
-			public static int fragment_pay_checkIn = 2130968835;
+			public static int fragment_order_detail = 2130968835;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_product_list = 2130968841;
+			// aapt resource value: 0x7F040105
+			public static int fragment_pay_checkIn = 2130968837;
 			
-			// aapt resource value: 0x7F04012E
-			public static int fragment_smart_play_check_in = 2130968878;
-			
-			// aapt resource value: 0x7F04012F
-			public static int fragment_smart_play_checkout = 2130968879;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_product_list = 2130968843;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_smart_play_menu = 2130968880;
+			public static int fragment_smart_play_check_in = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int fragment_smart_play_order_history = 2130968881;
+			public static int fragment_smart_play_checkout = 2130968881;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130969000;
+			// aapt resource value: 0x7F040132
+			public static int fragment_smart_play_menu = 2130968882;
 			
-			// aapt resource value: 0x7F0401C1
-			public static int layout_checkIn_notes = 2130969025;
+			// aapt resource value: 0x7F040133
+			public static int fragment_smart_play_order_history = 2130968883;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_checkIn_thank_you = 2130969026;
+			// aapt resource value: 0x7F0401AA
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130969002;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_checkout_product_item = 2130969027;
+			public static int layout_checkIn_notes = 2130969027;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_delivery_option_info = 2130969035;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_checkIn_thank_you = 2130969028;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_group_item = 2130969084;
+			// aapt resource value: 0x7F0401C5
+			public static int layout_checkout_product_item = 2130969029;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_landing_not_at_this_course_item = 2130969098;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_delivery_option_info = 2130969037;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_check_in_item = 2130969099;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_group_item = 2130969086;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_landing_page_collapsed_item = 2130969100;
+			public static int layout_landing_not_at_this_course_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_landing_page_course_item = 2130969101;
+			public static int layout_landing_page_check_in_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_landing_page_expanded_item = 2130969102;
+			public static int layout_landing_page_collapsed_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_landing_page_header_item = 2130969103;
+			public static int layout_landing_page_course_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_landing_page_not_found_facility = 2130969104;
+			public static int layout_landing_page_expanded_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_landing_page_order_item = 2130969105;
+			public static int layout_landing_page_header_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_landing_page_permission_item = 2130969106;
+			public static int layout_landing_page_not_found_facility = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_landing_page_reservation_info_item = 2130969107;
+			public static int layout_landing_page_order_item = 2130969107;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_order_detail_product_item = 2130969116;
+			// aapt resource value: 0x7F040214
+			public static int layout_landing_page_permission_item = 2130969108;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_pay_checkIn_facility_item = 2130969117;
+			// aapt resource value: 0x7F040215
+			public static int layout_landing_page_reservation_info_item = 2130969109;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_pay_checkIn_header_item = 2130969118;
+			public static int layout_order_detail_product_item = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_pay_checkIn_invoice_item = 2130969119;
+			public static int layout_pay_checkIn_facility_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_pay_checkIn_option_item = 2130969120;
+			public static int layout_pay_checkIn_header_item = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_pay_checkIn_reservation_item = 2130969121;
+			public static int layout_pay_checkIn_invoice_item = 2130969121;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_product_group_item = 2130969131;
+			// aapt resource value: 0x7F040222
+			public static int layout_pay_checkIn_option_item = 2130969122;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_product_item = 2130969132;
+			// aapt resource value: 0x7F040223
+			public static int layout_pay_checkIn_reservation_item = 2130969123;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_smart_play_menu_item = 2130969150;
+			// aapt resource value: 0x7F04022D
+			public static int layout_product_group_item = 2130969133;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_smart_play_order_cell_item = 2130969151;
+			// aapt resource value: 0x7F04022E
+			public static int layout_product_item = 2130969134;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_smart_play_order_header_item = 2130969152;
+			public static int layout_smart_play_menu_item = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_smart_play_order_message_item = 2130969153;
+			public static int layout_smart_play_order_cell_item = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_smart_play_payment_base_item = 2130969154;
+			public static int layout_smart_play_order_header_item = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int layout_smart_play_payment_credit_card_item = 2130969155;
+			public static int layout_smart_play_order_message_item = 2130969155;
 			
-			// aapt resource value: 0x7F04024F
-			public static int layout_total_info_item = 2130969167;
+			// aapt resource value: 0x7F040244
+			public static int layout_smart_play_payment_base_item = 2130969156;
 			
-			// aapt resource value: 0x7F04027B
-			public static int smart_menu_group = 2130969211;
+			// aapt resource value: 0x7F040245
+			public static int layout_smart_play_payment_credit_card_item = 2130969157;
+			
+			// aapt resource value: 0x7F040251
+			public static int layout_total_info_item = 2130969169;
+			
+			// aapt resource value: 0x7F04027D
+			public static int smart_menu_group = 2130969213;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

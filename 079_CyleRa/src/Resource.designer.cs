@@ -261,452 +261,452 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E01C2
 			public static int countrySpinner = 2131624386;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthField = 2131624436;
+			// aapt resource value: 0x7F0E01F9
+			public static int dateOfBirthField = 2131624441;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int dateOfBirthFieldLayout = 2131624437;
+			// aapt resource value: 0x7F0E01FA
+			public static int dateOfBirthFieldLayout = 2131624442;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int declineBtn = 2131624448;
+			// aapt resource value: 0x7F0E0205
+			public static int declineBtn = 2131624453;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int description_1 = 2131624464;
-			
-			// aapt resource value: 0x7F0E0211
-			public static int description_2 = 2131624465;
+			// aapt resource value: 0x7F0E0215
+			public static int description_1 = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int detailButton = 2131624470;
+			public static int description_2 = 2131624470;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int editUserPhotoButton = 2131624513;
+			// aapt resource value: 0x7F0E021B
+			public static int detailButton = 2131624475;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int editUserPhotoProgressbar = 2131624514;
+			// aapt resource value: 0x7F0E0246
+			public static int editUserPhotoButton = 2131624518;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int editing_fragment_handicap_container = 2131624517;
+			// aapt resource value: 0x7F0E0247
+			public static int editUserPhotoProgressbar = 2131624519;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int emailAddressField = 2131624522;
+			public static int editing_fragment_handicap_container = 2131624522;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int emailAddressFieldLayout = 2131624523;
+			// aapt resource value: 0x7F0E024F
+			public static int emailAddressField = 2131624527;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int errorTitle = 2131624551;
+			// aapt resource value: 0x7F0E0250
+			public static int emailAddressFieldLayout = 2131624528;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int error_message = 2131624553;
+			// aapt resource value: 0x7F0E026C
+			public static int errorTitle = 2131624556;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int error_messages = 2131624554;
+			// aapt resource value: 0x7F0E026E
+			public static int error_message = 2131624558;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int facilityImage = 2131624593;
+			// aapt resource value: 0x7F0E026F
+			public static int error_messages = 2131624559;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int facilityName = 2131624601;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityImage = 2131624598;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameField = 2131624647;
+			// aapt resource value: 0x7F0E029E
+			public static int facilityName = 2131624606;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int firstNameFieldLayout = 2131624648;
+			// aapt resource value: 0x7F0E02CC
+			public static int firstNameField = 2131624652;
 			
-			// aapt resource value: 0x7F0E02CE
-			public static int footerContainerView = 2131624654;
+			// aapt resource value: 0x7F0E02CD
+			public static int firstNameFieldLayout = 2131624653;
 			
-			// aapt resource value: 0x7F0E02CF
-			public static int footerLabel = 2131624655;
+			// aapt resource value: 0x7F0E02D3
+			public static int footerContainerView = 2131624659;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int friendCountLabel = 2131624693;
+			// aapt resource value: 0x7F0E02D4
+			public static int footerLabel = 2131624660;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int friend_list = 2131624694;
+			// aapt resource value: 0x7F0E02FA
+			public static int friendCountLabel = 2131624698;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int friend_list_refresh = 2131624695;
+			// aapt resource value: 0x7F0E02FB
+			public static int friend_list = 2131624699;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int friend_list_save = 2131624696;
+			// aapt resource value: 0x7F0E02FC
+			public static int friend_list_refresh = 2131624700;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int genderField = 2131624711;
+			// aapt resource value: 0x7F0E02FD
+			public static int friend_list_save = 2131624701;
 			
-			// aapt resource value: 0x7F0E0308
-			public static int genderFieldLayout = 2131624712;
+			// aapt resource value: 0x7F0E030C
+			public static int genderField = 2131624716;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int genderSpinner = 2131624715;
+			// aapt resource value: 0x7F0E030D
+			public static int genderFieldLayout = 2131624717;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int golfFrequencyContainerView = 2131624745;
+			// aapt resource value: 0x7F0E0310
+			public static int genderSpinner = 2131624720;
 			
-			// aapt resource value: 0x7F0E032A
-			public static int golfFrequencyField = 2131624746;
+			// aapt resource value: 0x7F0E032E
+			public static int golfFrequencyContainerView = 2131624750;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int golfFrequencyFieldLayout = 2131624747;
+			// aapt resource value: 0x7F0E032F
+			public static int golfFrequencyField = 2131624751;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int golfFrequencyLabel = 2131624748;
+			// aapt resource value: 0x7F0E0330
+			public static int golfFrequencyFieldLayout = 2131624752;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int golfFrequencySpinner = 2131624749;
+			// aapt resource value: 0x7F0E0331
+			public static int golfFrequencyLabel = 2131624753;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int guest_description = 2131624784;
+			// aapt resource value: 0x7F0E0332
+			public static int golfFrequencySpinner = 2131624754;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int guest_link = 2131624789;
-			
-			// aapt resource value: 0x7F0E0357
-			public static int guest_view = 2131624791;
-			
-			// aapt resource value: 0x7F0E0359
-			public static int handicapContainerView = 2131624793;
+			public static int guest_description = 2131624789;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicapDecreaseValueImage = 2131624794;
+			public static int guest_link = 2131624794;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicapDecreaseValueView = 2131624795;
-			
-			// aapt resource value: 0x7F0E035D
-			public static int handicapField = 2131624797;
+			// aapt resource value: 0x7F0E035C
+			public static int guest_view = 2131624796;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapFieldLayout = 2131624798;
+			public static int handicapContainerView = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapIncreaseValueImage = 2131624799;
+			public static int handicapDecreaseValueImage = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapIncreaseValueView = 2131624800;
+			public static int handicapDecreaseValueView = 2131624800;
+			
+			// aapt resource value: 0x7F0E0362
+			public static int handicapField = 2131624802;
+			
+			// aapt resource value: 0x7F0E0363
+			public static int handicapFieldLayout = 2131624803;
+			
+			// aapt resource value: 0x7F0E0364
+			public static int handicapIncreaseValueImage = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapSlider = 2131624805;
+			public static int handicapIncreaseValueView = 2131624805;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int handicapStaticLabel = 2131624806;
+			// aapt resource value: 0x7F0E036A
+			public static int handicapSlider = 2131624810;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int handicapValueLabel = 2131624809;
+			// aapt resource value: 0x7F0E036B
+			public static int handicapStaticLabel = 2131624811;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int handicap_message = 2131624817;
+			// aapt resource value: 0x7F0E036E
+			public static int handicapValueLabel = 2131624814;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int handicap_title = 2131624818;
+			// aapt resource value: 0x7F0E0376
+			public static int handicap_message = 2131624822;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int handicap_value = 2131624819;
+			// aapt resource value: 0x7F0E0377
+			public static int handicap_title = 2131624823;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int headerTitle = 2131624828;
+			// aapt resource value: 0x7F0E0378
+			public static int handicap_value = 2131624824;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int image = 2131624881;
+			// aapt resource value: 0x7F0E0381
+			public static int headerTitle = 2131624833;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageView = 2131624886;
+			// aapt resource value: 0x7F0E03BA
+			public static int image = 2131624890;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int image_guest = 2131624897;
+			// aapt resource value: 0x7F0E03BF
+			public static int imageView = 2131624895;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int imgProfile = 2131624900;
+			// aapt resource value: 0x7F0E03CA
+			public static int image_guest = 2131624906;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int imgStatus = 2131624902;
+			// aapt resource value: 0x7F0E03CD
+			public static int imgProfile = 2131624909;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int invitationLabel = 2131624945;
+			// aapt resource value: 0x7F0E03CF
+			public static int imgStatus = 2131624911;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int inviteAddress = 2131624946;
+			// aapt resource value: 0x7F0E03FA
+			public static int invitationLabel = 2131624954;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int inviteDescriptionTextView = 2131624947;
+			// aapt resource value: 0x7F0E03FB
+			public static int inviteAddress = 2131624955;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int inviteGolfers = 2131624948;
+			// aapt resource value: 0x7F0E03FC
+			public static int inviteDescriptionTextView = 2131624956;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int inviteLayout = 2131624951;
+			// aapt resource value: 0x7F0E03FD
+			public static int inviteGolfers = 2131624957;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int inviteTextView = 2131624952;
+			// aapt resource value: 0x7F0E0400
+			public static int inviteLayout = 2131624960;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int inviteTime = 2131624953;
+			// aapt resource value: 0x7F0E0401
+			public static int inviteTextView = 2131624961;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int inviterLayout = 2131624959;
+			// aapt resource value: 0x7F0E0402
+			public static int inviteTime = 2131624962;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int iv_userPhoto = 2131624995;
+			// aapt resource value: 0x7F0E0408
+			public static int inviterLayout = 2131624968;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int lastNameField = 2131625031;
+			// aapt resource value: 0x7F0E042C
+			public static int iv_userPhoto = 2131625004;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int lastNameFieldLayout = 2131625032;
+			// aapt resource value: 0x7F0E0450
+			public static int lastNameField = 2131625040;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int link = 2131625049;
+			// aapt resource value: 0x7F0E0451
+			public static int lastNameFieldLayout = 2131625041;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int locationLabel = 2131625066;
+			// aapt resource value: 0x7F0E0462
+			public static int link = 2131625058;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int locationProfile = 2131625067;
+			// aapt resource value: 0x7F0E0473
+			public static int locationLabel = 2131625075;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int name = 2131625157;
+			// aapt resource value: 0x7F0E0474
+			public static int locationProfile = 2131625076;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int nameLabel = 2131625158;
+			// aapt resource value: 0x7F0E04CE
+			public static int name = 2131625166;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int nameProfile = 2131625159;
+			// aapt resource value: 0x7F0E04CF
+			public static int nameLabel = 2131625167;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int nameText = 2131625160;
+			// aapt resource value: 0x7F0E04D0
+			public static int nameProfile = 2131625168;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int pb_editPhoto = 2131625268;
+			// aapt resource value: 0x7F0E04D1
+			public static int nameText = 2131625169;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int pendingTag = 2131625284;
+			// aapt resource value: 0x7F0E053D
+			public static int pb_editPhoto = 2131625277;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int phoneNumberField = 2131625290;
+			// aapt resource value: 0x7F0E054D
+			public static int pendingTag = 2131625293;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int phoneNumberFieldLayout = 2131625291;
+			// aapt resource value: 0x7F0E0553
+			public static int phoneNumberField = 2131625299;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int placeholderImageView = 2131625305;
+			// aapt resource value: 0x7F0E0554
+			public static int phoneNumberFieldLayout = 2131625300;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int playStyleContainerView = 2131625306;
+			// aapt resource value: 0x7F0E0562
+			public static int placeholderImageView = 2131625314;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int playStyleOptionTextView = 2131625307;
+			// aapt resource value: 0x7F0E0563
+			public static int playStyleContainerView = 2131625315;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int playStyleOptionsView = 2131625308;
+			// aapt resource value: 0x7F0E0564
+			public static int playStyleOptionTextView = 2131625316;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int plus_handicap_radio = 2131625322;
+			// aapt resource value: 0x7F0E0565
+			public static int playStyleOptionsView = 2131625317;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int plus_handicap_symbol = 2131625323;
+			// aapt resource value: 0x7F0E0573
+			public static int plus_handicap_radio = 2131625331;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int plus_handicap_title = 2131625324;
+			// aapt resource value: 0x7F0E0574
+			public static int plus_handicap_symbol = 2131625332;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int png_defaultProfile = 2131625325;
+			// aapt resource value: 0x7F0E0575
+			public static int plus_handicap_title = 2131625333;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int postalCodeField = 2131625345;
+			// aapt resource value: 0x7F0E0576
+			public static int png_defaultProfile = 2131625334;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int postalCodeFieldLayout = 2131625346;
+			// aapt resource value: 0x7F0E058A
+			public static int postalCodeField = 2131625354;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int privacy_green_check = 2131625368;
+			// aapt resource value: 0x7F0E058B
+			public static int postalCodeFieldLayout = 2131625355;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int privacy_loading = 2131625369;
-			
-			// aapt resource value: 0x7F0E059A
-			public static int privacy_settings_description = 2131625370;
-			
-			// aapt resource value: 0x7F0E059B
-			public static int privacy_settings_recyclerView = 2131625371;
-			
-			// aapt resource value: 0x7F0E059C
-			public static int privacy_settings_value = 2131625372;
-			
-			// aapt resource value: 0x7F0E059D
-			public static int privacy_settings_value_description = 2131625373;
-			
-			// aapt resource value: 0x7F0E059E
-			public static int privacy_settings_values_recycler_view = 2131625374;
-			
-			// aapt resource value: 0x7F0E059F
-			public static int privacy_toolbar = 2131625375;
+			// aapt resource value: 0x7F0E05A1
+			public static int privacy_green_check = 2131625377;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int profileActionButton = 2131625378;
+			public static int privacy_loading = 2131625378;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int ratingBar = 2131625445;
+			// aapt resource value: 0x7F0E05A3
+			public static int privacy_settings_description = 2131625379;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerView = 2131625464;
+			// aapt resource value: 0x7F0E05A4
+			public static int privacy_settings_recyclerView = 2131625380;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int recyclerview = 2131625471;
+			// aapt resource value: 0x7F0E05A5
+			public static int privacy_settings_value = 2131625381;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int requestTag = 2131625487;
+			// aapt resource value: 0x7F0E05A6
+			public static int privacy_settings_value_description = 2131625382;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int roundPlayCountLabel = 2131625542;
+			// aapt resource value: 0x7F0E05A7
+			public static int privacy_settings_values_recycler_view = 2131625383;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int rv_settingsValues = 2131625553;
+			// aapt resource value: 0x7F0E05A8
+			public static int privacy_toolbar = 2131625384;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int save = 2131625554;
+			// aapt resource value: 0x7F0E05AB
+			public static int profileActionButton = 2131625387;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int saveButton = 2131625556;
+			// aapt resource value: 0x7F0E05EE
+			public static int ratingBar = 2131625454;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int scrollView = 2131625580;
+			// aapt resource value: 0x7F0E0601
+			public static int recyclerView = 2131625473;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int searchBar = 2131625581;
+			// aapt resource value: 0x7F0E0608
+			public static int recyclerview = 2131625480;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int selectable = 2131625609;
+			// aapt resource value: 0x7F0E0618
+			public static int requestTag = 2131625496;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int skillLevelContainerView = 2131625631;
+			// aapt resource value: 0x7F0E064F
+			public static int roundPlayCountLabel = 2131625551;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int skillLevelField = 2131625632;
+			// aapt resource value: 0x7F0E065A
+			public static int rv_settingsValues = 2131625562;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int skillLevelFieldLayout = 2131625633;
+			// aapt resource value: 0x7F0E065B
+			public static int save = 2131625563;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int skillLevelLabel = 2131625634;
+			// aapt resource value: 0x7F0E065D
+			public static int saveButton = 2131625565;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int skillLevelSpinner = 2131625635;
+			// aapt resource value: 0x7F0E0675
+			public static int scrollView = 2131625589;
+			
+			// aapt resource value: 0x7F0E0676
+			public static int searchBar = 2131625590;
+			
+			// aapt resource value: 0x7F0E0692
+			public static int selectable = 2131625618;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int skillLevelContainerView = 2131625640;
+			
+			// aapt resource value: 0x7F0E06A9
+			public static int skillLevelField = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int skillLevelFieldLayout = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int skillLevelLabel = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int solvitro_confirm = 2131625644;
+			public static int skillLevelSpinner = 2131625644;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int solvitro_item_description = 2131625645;
+			// aapt resource value: 0x7F0E06B5
+			public static int solvitro_confirm = 2131625653;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int solvitro_item_status = 2131625646;
+			// aapt resource value: 0x7F0E06B6
+			public static int solvitro_item_description = 2131625654;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int solvitro_item_switch = 2131625647;
+			// aapt resource value: 0x7F0E06B7
+			public static int solvitro_item_status = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int solvitro_item_title = 2131625648;
+			// aapt resource value: 0x7F0E06B8
+			public static int solvitro_item_switch = 2131625656;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int solvitro_list = 2131625649;
+			// aapt resource value: 0x7F0E06B9
+			public static int solvitro_item_title = 2131625657;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int stateField = 2131625677;
-			
-			// aapt resource value: 0x7F0E06CE
-			public static int stateFieldLayout = 2131625678;
-			
-			// aapt resource value: 0x7F0E06CF
-			public static int stateProvinceSpinner = 2131625679;
+			// aapt resource value: 0x7F0E06BA
+			public static int solvitro_list = 2131625658;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int status = 2131625686;
+			public static int stateField = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int subtitle = 2131625697;
+			// aapt resource value: 0x7F0E06D7
+			public static int stateFieldLayout = 2131625687;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int swipeRefresh = 2131625712;
+			// aapt resource value: 0x7F0E06D8
+			public static int stateProvinceSpinner = 2131625688;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int swipeRefreshLayout = 2131625713;
+			// aapt resource value: 0x7F0E06DF
+			public static int status = 2131625695;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int tabBarLy = 2131625723;
+			// aapt resource value: 0x7F0E06EA
+			public static int subtitle = 2131625706;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int tabContainerLy = 2131625724;
+			// aapt resource value: 0x7F0E06F9
+			public static int swipeRefresh = 2131625721;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int textCircleView = 2131625752;
+			// aapt resource value: 0x7F0E06FA
+			public static int swipeRefreshLayout = 2131625722;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int textView = 2131625754;
+			// aapt resource value: 0x7F0E0704
+			public static int tabBarLy = 2131625732;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int textView2 = 2131625755;
+			// aapt resource value: 0x7F0E0705
+			public static int tabContainerLy = 2131625733;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int textView3 = 2131625756;
+			// aapt resource value: 0x7F0E0721
+			public static int textCircleView = 2131625761;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int textView5 = 2131625757;
+			// aapt resource value: 0x7F0E0723
+			public static int textView = 2131625763;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int text_circle_view_guest = 2131625762;
+			// aapt resource value: 0x7F0E0724
+			public static int textView2 = 2131625764;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int title = 2131625781;
+			// aapt resource value: 0x7F0E0725
+			public static int textView3 = 2131625765;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int titleLabel = 2131625782;
+			// aapt resource value: 0x7F0E0726
+			public static int textView5 = 2131625766;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int toolbar = 2131625803;
+			// aapt resource value: 0x7F0E072B
+			public static int text_circle_view_guest = 2131625771;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int toolbarTitle = 2131625805;
+			// aapt resource value: 0x7F0E073E
+			public static int title = 2131625790;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int toolbar_layout = 2131625806;
+			// aapt resource value: 0x7F0E073F
+			public static int titleLabel = 2131625791;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int tv_averageScoreLabel = 2131625847;
+			// aapt resource value: 0x7F0E0754
+			public static int toolbar = 2131625812;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int tv_friendCountLabel = 2131625855;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbarTitle = 2131625814;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int tv_privacySettingDescription = 2131625874;
+			// aapt resource value: 0x7F0E0757
+			public static int toolbar_layout = 2131625815;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_roundPlayCountLabel = 2131625878;
+			// aapt resource value: 0x7F0E0780
+			public static int tv_averageScoreLabel = 2131625856;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int userHour = 2131625910;
+			// aapt resource value: 0x7F0E0788
+			public static int tv_friendCountLabel = 2131625864;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int userImage = 2131625911;
+			// aapt resource value: 0x7F0E079B
+			public static int tv_privacySettingDescription = 2131625883;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int userPhotoImageView = 2131625916;
+			// aapt resource value: 0x7F0E079F
+			public static int tv_roundPlayCountLabel = 2131625887;
+			
+			// aapt resource value: 0x7F0E07BF
+			public static int userHour = 2131625919;
+			
+			// aapt resource value: 0x7F0E07C0
+			public static int userImage = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int usernameField = 2131625925;
+			public static int userPhotoImageView = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int usernameFieldLayout = 2131625926;
+			// aapt resource value: 0x7F0E07CE
+			public static int usernameField = 2131625934;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int usernameLabel = 2131625927;
+			// aapt resource value: 0x7F0E07CF
+			public static int usernameFieldLayout = 2131625935;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int view = 2131625940;
+			// aapt resource value: 0x7F0E07D0
+			public static int usernameLabel = 2131625936;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int welteren_privacy_policy_description = 2131625971;
+			// aapt resource value: 0x7F0E07DD
+			public static int view = 2131625949;
+			
+			// aapt resource value: 0x7F0E07FC
+			public static int welteren_privacy_policy_description = 2131625980;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -718,131 +718,131 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_friend_list = 2130968793;
-			
 			// aapt resource value: 0x7F0400DA
-			public static int fragment_friend_status_include = 2130968794;
+			public static int fragment_friend_list = 2130968794;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_notification_view = 2130968830;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_friend_status_include = 2130968795;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_privacy_settings_view = 2130968840;
+			// aapt resource value: 0x7F040100
+			public static int fragment_notification_view = 2130968832;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_profile_edit_view = 2130968842;
+			public static int fragment_privacy_settings_view = 2130968842;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_profile_screen_view = 2130968843;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_profile_edit_view = 2130968844;
 			
-			// aapt resource value: 0x7F040121
-			public static int fragment_search_contacts_view = 2130968865;
-			
-			// aapt resource value: 0x7F040122
-			public static int fragment_search_facebook_view = 2130968866;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_profile_screen_view = 2130968845;
 			
 			// aapt resource value: 0x7F040123
-			public static int fragment_search_friend_container_view = 2130968867;
+			public static int fragment_search_contacts_view = 2130968867;
 			
 			// aapt resource value: 0x7F040124
-			public static int fragment_search_gn_friend_view = 2130968868;
+			public static int fragment_search_facebook_view = 2130968868;
 			
-			// aapt resource value: 0x7F040132
-			public static int fragment_solvitro = 2130968882;
+			// aapt resource value: 0x7F040125
+			public static int fragment_search_friend_container_view = 2130968869;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_play_style_option = 2130968966;
+			// aapt resource value: 0x7F040126
+			public static int fragment_search_gn_friend_view = 2130968870;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_friend_invite_item = 2130969065;
+			// aapt resource value: 0x7F040134
+			public static int fragment_solvitro = 2130968884;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_friend_list_item = 2130969066;
+			// aapt resource value: 0x7F040188
+			public static int item_play_style_option = 2130968968;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_friend_profile_dialog = 2130969067;
+			public static int layout_friend_invite_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_friend_status_item = 2130969068;
+			public static int layout_friend_list_item = 2130969068;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_image_selector_item = 2130969091;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_friend_profile_dialog = 2130969069;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_notification_error_message = 2130969111;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_friend_status_item = 2130969070;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_notification_header_item = 2130969112;
+			// aapt resource value: 0x7F040205
+			public static int layout_image_selector_item = 2130969093;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_notification_invite_play_dialog = 2130969113;
+			public static int layout_notification_error_message = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_notification_invite_play_item = 2130969114;
+			public static int layout_notification_header_item = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_notification_no_result = 2130969115;
+			public static int layout_notification_invite_play_dialog = 2130969115;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_pending_friend_request_item = 2130969122;
+			// aapt resource value: 0x7F04021C
+			public static int layout_notification_invite_play_item = 2130969116;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_pending_friend_request_load_more = 2130969123;
+			// aapt resource value: 0x7F04021D
+			public static int layout_notification_no_result = 2130969117;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_privacy_settings_main = 2130969126;
+			// aapt resource value: 0x7F040224
+			public static int layout_pending_friend_request_item = 2130969124;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_privacy_settings_privacy_policy = 2130969127;
+			// aapt resource value: 0x7F040225
+			public static int layout_pending_friend_request_load_more = 2130969125;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_privacy_settings_value_description = 2130969128;
+			public static int layout_privacy_settings_main = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_privacy_settings_values = 2130969129;
+			public static int layout_privacy_settings_privacy_policy = 2130969129;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_profile_customer_editing_view = 2130969133;
+			// aapt resource value: 0x7F04022A
+			public static int layout_privacy_settings_value_description = 2130969130;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_profile_customer_view = 2130969134;
+			// aapt resource value: 0x7F04022B
+			public static int layout_privacy_settings_values = 2130969131;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_profile_private_view = 2130969135;
+			public static int layout_profile_customer_editing_view = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_profile_public_view = 2130969136;
+			public static int layout_profile_customer_view = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_profile_section_header_view = 2130969137;
+			public static int layout_profile_private_view = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_profile_social_editing_view = 2130969138;
+			public static int layout_profile_public_view = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_profile_social_view = 2130969139;
+			public static int layout_profile_section_header_view = 2130969139;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_search_gn_invite = 2130969145;
+			// aapt resource value: 0x7F040234
+			public static int layout_profile_social_editing_view = 2130969140;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_search_gn_load_more = 2130969146;
+			// aapt resource value: 0x7F040235
+			public static int layout_profile_social_view = 2130969141;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_search_gn_profile_summary = 2130969147;
+			public static int layout_search_gn_invite = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_search_gn_suggested_friends_panel = 2130969148;
+			public static int layout_search_gn_load_more = 2130969148;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_solvitro_item = 2130969156;
+			// aapt resource value: 0x7F04023D
+			public static int layout_search_gn_profile_summary = 2130969149;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_spinner_dropdown = 2130969157;
+			// aapt resource value: 0x7F04023E
+			public static int layout_search_gn_suggested_friends_panel = 2130969150;
 			
 			// aapt resource value: 0x7F040246
-			public static int layout_spinner_item = 2130969158;
+			public static int layout_solvitro_item = 2130969158;
+			
+			// aapt resource value: 0x7F040247
+			public static int layout_spinner_dropdown = 2130969159;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_spinner_item = 2130969160;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

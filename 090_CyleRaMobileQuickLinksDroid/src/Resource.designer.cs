@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E01A0
 			public static int container = 2131624352;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageView = 2131624886;
+			// aapt resource value: 0x7F0E03BF
+			public static int imageView = 2131624895;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int overlayView = 2131625219;
+			// aapt resource value: 0x7F0E050C
+			public static int overlayView = 2131625228;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int quickLinksGridView = 2131625425;
+			// aapt resource value: 0x7F0E05DA
+			public static int quickLinksGridView = 2131625434;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int subtitleTextView = 2131625701;
+			// aapt resource value: 0x7F0E06EE
+			public static int subtitleTextView = 2131625710;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int titleTextView = 2131625786;
+			// aapt resource value: 0x7F0E0743
+			public static int titleTextView = 2131625795;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_quick_links = 2130968847;
+			// aapt resource value: 0x7F040111
+			public static int fragment_quick_links = 2130968849;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_quick_link_header = 2130968971;
+			// aapt resource value: 0x7F04018D
+			public static int item_quick_link_header = 2130968973;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_quick_link_item = 2130968972;
+			// aapt resource value: 0x7F04018E
+			public static int item_quick_link_item = 2130968974;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_sponsor_item = 2130968991;
+			// aapt resource value: 0x7F0401A1
+			public static int item_sponsor_item = 2130968993;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -39,7 +39,7 @@ namespace Tests.CourseAppRewards
 
             protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
             {
-                var path = request.RequestUri.AbsolutePath;
+                var path = Uri.UnescapeDataString(request.RequestUri.AbsolutePath);
                 return Task.FromResult(Answers.TryGetValue(path, out var json)
                     ? new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(json, Encoding.UTF8, "application/json") }
                     : new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent("{}") });
@@ -94,7 +94,8 @@ namespace Tests.CourseAppRewards
                 var profile = AppHost.Execute("tap selectable");
 
                 Assert.IsType<PublicProfileActivity>(ActivityThread.CurrentActivity);
-                throw new Exception(profile);
+                Assert.Contains("TextView #nameLabel \"Dee Moss\"", profile);
+                Assert.Contains("TextView #friendCountLabel \"3\"", profile);
             }
             finally
             {

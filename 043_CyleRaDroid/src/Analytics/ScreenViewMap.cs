@@ -70,7 +70,7 @@ namespace CyleRa.Droid.Analytics
             //Account
             { typeof(LoginViewFragment), "Log In" },
             { typeof(AccountCreationViewFragment), "Create Account Step 1" },
-            { typeof(PasswordRecoveryActivity), "Forgot Password" },
+            { typeof(PasswordRecoveryFragment), "Forgot Password" },
             { typeof(PublicProfileFragment), "Public Profile" },
             { typeof(PersonalProfileFragment), "Edit Profile" },
             { typeof(SearchFriendViewFragment), "Friend Search" },

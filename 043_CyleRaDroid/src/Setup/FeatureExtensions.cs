@@ -72,6 +72,7 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.SolviTroPrefCenter:
                     return SolviTroFragment.NewInstance();
                 case GnFeatureType.ElreLixRewards: return new Rewards.ElreLixRewards();
+                case GnFeatureType.Favorites: return new Fragments.Subnavigation.CourseFavoritesFragment();
                 case GnFeatureType.FindFriends: return SearchFriendViewFragment.NewInstance();
                 case GnFeatureType.FriendsList: return new FriendListViewFragment();
                 default:

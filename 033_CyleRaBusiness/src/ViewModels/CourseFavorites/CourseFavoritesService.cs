@@ -108,7 +108,7 @@ namespace CyleRa.Business.ViewModels.CourseFavorites
             }
         }
 
-        protected virtual async Task<List<int>> GetFavoriteFacilityIdsAsync()
+        public virtual async Task<List<int>> GetFavoriteFacilityIdsAsync()
         {
             if (_favoriteFacilityIds == null)
                 _favoriteFacilityIds = (await _api.GetFavoriteFacilityIdsAsync(ChannelId))?.ToList() ?? new List<int>();
