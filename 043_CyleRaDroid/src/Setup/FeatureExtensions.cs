@@ -77,6 +77,10 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.SolviTro:
                 case GnFeatureType.SolviTroPrefCenter:
                     return SolviTroFragment.NewInstance();
+                case GnFeatureType.ElreLixRewards: return new Rewards.ElreLixRewards();
+                case GnFeatureType.Favorites: return new Fragments.Subnavigation.CourseFavoritesFragment();
+                case GnFeatureType.FindFriends: return SearchFriendViewFragment.NewInstance();
+                case GnFeatureType.FriendsList: return new FriendListViewFragment();
                 default:
                     return null;
             }
