@@ -65,6 +65,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAnalyticsDebugLogsService, AnalyticsDebugLogsService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Compete.Services.RemoteConfig.IRemoteConfigService, Services.Configs.RemoteConfigService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterInstance<IAuthDataContainer>(new AuthDataContainer(DataPolicy.Default), LifetimeManagers.SingletonInstanceManager);
         }
     }
