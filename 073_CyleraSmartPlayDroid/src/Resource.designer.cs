@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0155
 			public static int cart_view_animator = 2131624277;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_button = 2131624288;
+			// aapt resource value: 0x7F0E0161
+			public static int checkout_button = 2131624289;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int chevronImageView = 2131624295;
+			// aapt resource value: 0x7F0E0168
+			public static int chevronImageView = 2131624296;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int close = 2131624314;
+			// aapt resource value: 0x7F0E017B
+			public static int close = 2131624315;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int close_card = 2131624319;
+			// aapt resource value: 0x7F0E0180
+			public static int close_card = 2131624320;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int competeNoteLabel = 2131624328;
+			// aapt resource value: 0x7F0E0189
+			public static int competeNoteLabel = 2131624329;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int confirmationLabel = 2131624343;
-			
-			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			// aapt resource value: 0x7F0E0198
+			public static int confirmationLabel = 2131624344;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int container_order_list = 2131624358;
+			public static int container_loading = 2131624358;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int courseAddressTextView = 2131624388;
+			// aapt resource value: 0x7F0E01A7
+			public static int container_order_list = 2131624359;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int courseDeliveryButton = 2131624389;
+			public static int courseAddressTextView = 2131624389;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int courseDeliveryButton_disabled_whitewash = 2131624390;
+			public static int courseDeliveryButton = 2131624390;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int courseNameTextView = 2131624395;
+			// aapt resource value: 0x7F0E01C7
+			public static int courseDeliveryButton_disabled_whitewash = 2131624391;
 			
 			// aapt resource value: 0x7F0E01CC
-			public static int courseNoteLabel = 2131624396;
+			public static int courseNameTextView = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseNoteLabel = 2131624397;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_container = 2131624405;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_address = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_container = 2131624406;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_image = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_name = 2131624412;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int deliveryIcon = 2131624454;
+			// aapt resource value: 0x7F0E01F2
+			public static int date = 2131624434;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryMessageTextView = 2131624455;
+			public static int deliveryIcon = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryMethodTextView = 2131624456;
+			public static int deliveryMessageTextView = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int deliveryOptionInfoButton = 2131624457;
+			public static int deliveryMethodTextView = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int deliveryOptionsHeaderTV = 2131624458;
+			public static int deliveryOptionInfoButton = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int delivery_option_info_body = 2131624459;
+			public static int deliveryOptionsHeaderTV = 2131624459;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int delivery_option_info_title = 2131624460;
+			public static int delivery_option_info_body = 2131624460;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			public static int delivery_option_info_title = 2131624461;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int eight_golfers_option = 2131624517;
+			// aapt resource value: 0x7F0E020E
+			public static int description = 2131624462;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int exploreMenuButton = 2131624584;
+			// aapt resource value: 0x7F0E0246
+			public static int eight_golfers_option = 2131624518;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int facilityImageView = 2131624593;
+			// aapt resource value: 0x7F0E0289
+			public static int exploreMenuButton = 2131624585;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityLabel = 2131624599;
+			// aapt resource value: 0x7F0E0292
+			public static int facilityImageView = 2131624594;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int facilityNameTextView = 2131624601;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityLabel = 2131624600;
 			
-			// aapt resource value: 0x7F0E02CB
-			public static int five_golfer_option = 2131624651;
+			// aapt resource value: 0x7F0E029A
+			public static int facilityNameTextView = 2131624602;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int four_golfers_option = 2131624666;
+			// aapt resource value: 0x7F0E02CC
+			public static int five_golfer_option = 2131624652;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_ad_view = 2131624680;
+			// aapt resource value: 0x7F0E02DB
+			public static int four_golfers_option = 2131624667;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_action = 2131624753;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_ad_view = 2131624681;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_four = 2131624754;
+			public static int golfer_count_selection_action = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_group = 2131624755;
+			public static int golfer_count_selection_four = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golfer_count_selection_one = 2131624756;
+			public static int golfer_count_selection_group = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int golfer_count_selection_three = 2131624757;
+			public static int golfer_count_selection_one = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int golfer_count_selection_title = 2131624758;
+			public static int golfer_count_selection_three = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfer_count_selection_two = 2131624759;
+			public static int golfer_count_selection_title = 2131624759;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int golfersLabel = 2131624763;
+			// aapt resource value: 0x7F0E0338
+			public static int golfer_count_selection_two = 2131624760;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int group_image = 2131624781;
+			// aapt resource value: 0x7F0E033C
+			public static int golfersLabel = 2131624764;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E034E
+			public static int group_image = 2131624782;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int imageBackground = 2131624881;
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int imageIcon = 2131624883;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageBackground = 2131624882;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageIcon = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B6
-			public static int imageView2 = 2131624886;
+			public static int imageView = 2131624886;
 			
 			// aapt resource value: 0x7F0E03B7
-			public static int imageView4 = 2131624887;
+			public static int imageView2 = 2131624887;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int imageViewContainer = 2131624888;
+			public static int imageView4 = 2131624888;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int image_card = 2131624895;
+			// aapt resource value: 0x7F0E03B9
+			public static int imageViewContainer = 2131624889;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int inner_container = 2131624939;
+			// aapt resource value: 0x7F0E03C0
+			public static int image_card = 2131624896;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int invoiceItemLayout = 2131624961;
+			// aapt resource value: 0x7F0E03EC
+			public static int inner_container = 2131624940;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int landing_page_view_animator = 2131625023;
+			// aapt resource value: 0x7F0E0402
+			public static int invoiceItemLayout = 2131624962;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int loadingContainer = 2131625056;
+			// aapt resource value: 0x7F0E0443
+			public static int landing_page_view_animator = 2131625027;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int mainNoteLabel = 2131625085;
+			// aapt resource value: 0x7F0E0465
+			public static int loadingContainer = 2131625061;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E0482
+			public static int mainNoteLabel = 2131625090;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message_container = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message = 2131625124;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int modify_img = 2131625142;
+			// aapt resource value: 0x7F0E04A9
+			public static int message_container = 2131625129;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int modify_text = 2131625143;
+			// aapt resource value: 0x7F0E04BD
+			public static int modify_img = 2131625149;
 			
 			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			public static int modify_text = 2131625150;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04C5
+			public static int name = 2131625157;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			// aapt resource value: 0x7F0E04D2
+			public static int nearby_card_image = 2131625170;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int number = 2131625181;
-			
-			// aapt resource value: 0x7F0E04DE
-			public static int number_card = 2131625182;
+			// aapt resource value: 0x7F0E04D3
+			public static int nearby_card_image_shadow = 2131625171;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
+			public static int number = 2131625188;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int order = 2131625198;
+			// aapt resource value: 0x7F0E04E5
+			public static int number_card = 2131625189;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int order_delivered = 2131625199;
-			
-			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
-			
-			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
-			
-			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
-			
-			// aapt resource value: 0x7F0E04F4
-			public static int order_number = 2131625204;
+			// aapt resource value: 0x7F0E04EB
+			public static int one_golfer_option = 2131625195;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			public static int order = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int orerPlacedTextView = 2131625206;
+			public static int order_delivered = 2131625206;
+			
+			// aapt resource value: 0x7F0E04F7
+			public static int order_header_icon = 2131625207;
+			
+			// aapt resource value: 0x7F0E04F8
+			public static int order_header_text = 2131625208;
+			
+			// aapt resource value: 0x7F0E04F9
+			public static int order_header_text_status = 2131625209;
+			
+			// aapt resource value: 0x7F0E04FB
+			public static int order_number = 2131625211;
+			
+			// aapt resource value: 0x7F0E04FC
+			public static int orders_caption_status_layout = 2131625212;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int overlay_imageView = 2131625213;
+			public static int orerPlacedTextView = 2131625213;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int parent_container = 2131625222;
+			// aapt resource value: 0x7F0E0504
+			public static int overlay_imageView = 2131625220;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int parent_selected = 2131625223;
+			// aapt resource value: 0x7F0E050D
+			public static int parent_container = 2131625229;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int payCheckinHeaderLayout = 2131625235;
+			// aapt resource value: 0x7F0E050E
+			public static int parent_selected = 2131625230;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int paymentInfoLabel = 2131625243;
+			// aapt resource value: 0x7F0E051A
+			public static int payCheckinHeaderLayout = 2131625242;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			// aapt resource value: 0x7F0E0522
+			public static int paymentInfoLabel = 2131625250;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pickUpButn = 2131625294;
+			public static int phone_number = 2131625294;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int pickUpButn_disabled_whitewash = 2131625295;
+			// aapt resource value: 0x7F0E0555
+			public static int pickUpButn = 2131625301;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E0556
+			public static int pickUpButn_disabled_whitewash = 2131625302;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchaseBtn = 2131625409;
+			// aapt resource value: 0x7F0E0586
+			public static int price = 2131625350;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int purchateTotalLabel = 2131625414;
+			// aapt resource value: 0x7F0E05C8
+			public static int purchaseBtn = 2131625416;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int quantity = 2131625417;
+			// aapt resource value: 0x7F0E05CD
+			public static int purchateTotalLabel = 2131625421;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05D0
+			public static int quantity = 2131625424;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			public static int recyclerView = 2131625464;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int recyclerviewGroup = 2131625465;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview = 2131625471;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview_course = 2131625466;
+			// aapt resource value: 0x7F0E0600
+			public static int recyclerviewGroup = 2131625472;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int recyclerview_payment = 2131625467;
+			// aapt resource value: 0x7F0E0601
+			public static int recyclerview_course = 2131625473;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview_product = 2131625468;
+			// aapt resource value: 0x7F0E0602
+			public static int recyclerview_payment = 2131625474;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview_total = 2131625469;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerview_product = 2131625475;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int remove = 2131625478;
+			// aapt resource value: 0x7F0E0604
+			public static int recyclerview_total = 2131625476;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int reservationDetailsLabel = 2131625483;
+			// aapt resource value: 0x7F0E060D
+			public static int remove = 2131625485;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int rightTitleTextView = 2131625519;
+			// aapt resource value: 0x7F0E0612
+			public static int reservationDetailsLabel = 2131625490;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0636
+			public static int rightTitleTextView = 2131625526;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int server_name = 2131625600;
+			// aapt resource value: 0x7F0E0663
+			public static int scrollView = 2131625571;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E0687
+			public static int server_name = 2131625607;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			// aapt resource value: 0x7F0E068F
+			public static int seven_golfers_option = 2131625615;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int smMenuViewRight = 2131625622;
+			// aapt resource value: 0x7F0E0695
+			public static int six_golfers_option = 2131625621;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int smartPlayCheckInMessage = 2131625623;
+			// aapt resource value: 0x7F0E069D
+			public static int smMenuViewRight = 2131625629;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int smartplayMenu = 2131625625;
+			// aapt resource value: 0x7F0E069E
+			public static int smartPlayCheckInMessage = 2131625630;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int sml = 2131625626;
+			// aapt resource value: 0x7F0E06A0
+			public static int smartplayMenu = 2131625632;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int startOrderButton = 2131625656;
+			// aapt resource value: 0x7F0E06A1
+			public static int sml = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E06BF
+			public static int startOrderButton = 2131625663;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subTitleRightTextView = 2131625675;
+			// aapt resource value: 0x7F0E06CD
+			public static int status = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06D2
+			public static int subTitleRightTextView = 2131625682;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeToRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06DC
+			public static int subtitleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int teeTimeRating = 2131625725;
+			// aapt resource value: 0x7F0E06E9
+			public static int swipeToRefresh = 2131625705;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			// aapt resource value: 0x7F0E0704
+			public static int teeTimeRating = 2131625732;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			// aapt resource value: 0x7F0E0712
+			public static int textView2 = 2131625746;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
-			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E0713
+			public static int textView3 = 2131625747;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			public static int three_golfers_option = 2131625762;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			public static int time = 2131625765;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0729
+			public static int time_header_text = 2131625769;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072C
+			public static int title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int topFringeImage = 2131625793;
+			// aapt resource value: 0x7F0E0731
+			public static int titleTextView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int totalLabel = 2131625797;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar = 2131625794;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int total_info_title = 2131625801;
+			// aapt resource value: 0x7F0E0748
+			public static int topFringeImage = 2131625800;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int total_info_value = 2131625802;
+			// aapt resource value: 0x7F0E074C
+			public static int totalLabel = 2131625804;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			// aapt resource value: 0x7F0E0750
+			public static int total_info_title = 2131625808;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int txtProdName = 2131625872;
+			// aapt resource value: 0x7F0E0751
+			public static int total_info_value = 2131625809;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vaultIcon = 2131625918;
+			// aapt resource value: 0x7F0E0796
+			public static int two_golfers_option = 2131625878;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int vertical_line = 2131625922;
+			// aapt resource value: 0x7F0E0797
+			public static int txtProdName = 2131625879;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int whatsNextLabel = 2131625956;
+			// aapt resource value: 0x7F0E07C5
+			public static int vaultIcon = 2131625925;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int vertical_line = 2131625929;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int whatsNextLabel = 2131625963;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -746,8 +746,8 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04024E
 			public static int layout_total_info_item = 2130969166;
 			
-			// aapt resource value: 0x7F040277
-			public static int smart_menu_group = 2130969207;
+			// aapt resource value: 0x7F040279
+			public static int smart_menu_group = 2130969209;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

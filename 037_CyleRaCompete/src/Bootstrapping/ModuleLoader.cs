@@ -242,6 +242,7 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterInstance(cyleRaApis.ChallengesApi);
             Locator.RegisterInstance(cyleRaApis.HandicapSyncApi);
             Locator.RegisterInstance(cyleRaApis.WKWPoolsApi);
+            Locator.RegisterInstance(cyleRaApis.GolfOutingsApi);
 
             Locator.RegisterInstance(cyleRaApis.GNNotificationsApi);
 
@@ -353,6 +354,7 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterType<Services.GraphApi.Interfaces.ISideGameChallengesService, Services.GraphApi.Services.SideGameChallengesService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.HandicapSync.IHandicapSyncService, Services.HandicapSync.HandicapSyncService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.Pools.IWKWPoolsService, Services.Pools.WKWPoolsService>(LifetimeManagers.TransientTypeManager);
+            Locator.RegisterType<Services.CoursePlay.Interfaces.IGolfOutingsService, Services.GraphApi.Services.GolfOutingsService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.Invites.Interfaces.ICompeteInvitationService, Services.Invites.Services.CompeteInvitationService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Services.NotificationApi.ICompeteNotificationApiProvider, Services.NotificationApi.CompeteNotificationApiProvider>(LifetimeManagers.SingletonTypeManager);
         }

@@ -105,6 +105,7 @@ namespace CyleRa.Compete.CyleRaApi
         public ISideGameChallengesApi ChallengesApi => For<ISideGameChallengesApi>();
         public IHandicapSyncApi HandicapSyncApi => For<IHandicapSyncApi>();
         public IWKWPoolsApi WKWPoolsApi => For<IWKWPoolsApi>();
+        public IGolfOutingsApi GolfOutingsApi => For<IGolfOutingsApi>();
 
         public IGNNotificationsAPI GNNotificationsApi => RestService.For<IGNNotificationsAPI>(notificationsHttpClient, refitSettings);
 
