@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Android.App;
 using CyleRa.Compete.Droid;
+using CyleRa.Compete.Droid.Features.Settings;
 using CyleRa.Compete.Navigation.Models;
 using Host;
 using Tests.CompeteCore;
@@ -31,6 +32,33 @@ namespace Tests.CompeteHandicap
                 Assert.Contains("RecyclerView #recyclerview", screen);
                 Assert.Contains("#btnFindFriends", screen);
                 Assert.Contains("#fl_toast gone", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // Account settings' connected accounts list each linked account by name with what it is
+        // linked to.
+        [Fact]
+        public async System.Threading.Tasks.Task ConnectedAccountsListTheLinkedAccounts()
+        {
+            await CompeteHost.SignIn();
+            CompeteHost.Api.Replies["/api/v2/gpa/golfers/access"] = CompeteHost.Ok("{\"Id\":\"a1\",\"GolferId\":\"1234567\",\"AccessStatus\":3}");
+            CompeteHost.Api.Replies["/api/v2/customer/wkw"] = CompeteHost.Ok("{\"WKWEmailAddress\":\"ann@pools.test\"}");
+            ActivityThread.DataDirectory = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            var app = ActivityThread.Start(null, typeof(CyleRa.Compete.Droid.Resource),
+                new[] { Path.Combine(AppHost.FindRoot(), AppHost.PartOf("compete"), "Resources") });
+            try
+            {
+                ConnectedAccountsActivity.Show(app);
+                ActivityThread.RunUntilIdle();
+
+                var screen = ActivityThread.DumpScreen();
+                Assert.StartsWith("CyleRa.Compete.Droid.Features.Settings.ConnectedAccountsActivity", screen);
+                Assert.Contains("TextView #TitleLabel \"Handicap Index®\"", screen);
+                Assert.Contains("TextView #DetailLabel \"ann@pools.test\"", screen);
             }
             finally
             {
