@@ -10,7 +10,10 @@ using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Features.Competitions;
 using CyleRa.Compete.Droid.Features.Competitions.Create;
 using CyleRa.Compete.Droid.Features.Competitions.Leaderboard;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats;
 using CyleRa.Compete.Droid.Features.Invites.Fragments;
+using CyleRa.Compete.Droid.Features.Profile;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Droid.Util;
@@ -89,6 +92,9 @@ namespace CyleRa.Compete.Droid
             {
                 case FeatureItem.Competitions: return CompetitionsFragment.NewInstance();
                 case FeatureItem.Invites: return InvitationFragment.NewInstance();
+                case FeatureItem.Stats: return CoursePlayStatsFragment.NewInstance();
+                case FeatureItem.RoundHistory: return new RoundHistoryFragment();
+                case FeatureItem.FriendsList: return FriendListViewFragment.NewInstance();
             }
             var fragment = new StaticPlaceholderXFragment();
             fragment.SetUI(Title(featureItem));

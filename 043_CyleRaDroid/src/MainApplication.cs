@@ -59,6 +59,7 @@ namespace CyleRa.Droid
             Locator.RegisterInstance<CyleRa.Business.Service.IAnalyticsService>(analyticsService);
             Locator.RegisterInstance<ILocalNotificationsService>(new LocalNotificationsService(this, Locator.Get<INotificationCache>()));
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
+            Locator.Register<CyleRa.Business.Services.Geofence.ICustomGeofenceManagerService, Geofence.NativeGeofenceManagerService>(new ContainerControlledLifetimeManager());
         }
     }
 }

@@ -18,5 +18,18 @@ namespace Cylera.Geofence.Common.Model
         public double RadiusInMeters { get; set; }
 
         public bool IsGlobal { get; set; }
+
+        /// <summary>
+        /// A facility's fence is known by its facility id.
+        /// </summary>
+        public void SetId()
+        {
+            Id = FacilityId.ToString();
+        }
+
+        public double GetRadiusInMiles()
+        {
+            return RadiusInMeters / 1609.344;
+        }
     }
 }

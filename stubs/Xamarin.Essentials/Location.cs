@@ -21,6 +21,9 @@ namespace Xamarin.Essentials
 
 		public double Longitude { get; set; }
 
+		public static double CalculateDistance(double latitudeStart, double longitudeStart, double latitudeEnd, double longitudeEnd, DistanceUnits units)
+			=> CalculateDistance(new Location(latitudeStart, longitudeStart), new Location(latitudeEnd, longitudeEnd), units);
+
 		// Great-circle (haversine) distance over a mean earth radius of 6371 km.
 		public static double CalculateDistance(Location locationStart, Location locationEnd, DistanceUnits units)
 		{

@@ -32,6 +32,11 @@ namespace CyleRa.Business.Common
         public string SFMCContactKey { get; set; }
 
         /// <summary>
+        /// The Marketing Cloud registration attributes, set once the SDK is ready.
+        /// </summary>
+        public string SFMCAttributes { get; set; }
+
+        /// <summary>
         /// The last push message received by the app.  
         /// This should be assigned in the platform specific receipt callback methods for extra push data.
         /// </summary>

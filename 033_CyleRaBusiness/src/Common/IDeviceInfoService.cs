@@ -11,6 +11,11 @@ namespace CyleRa.Business.Common
 
         String SFMCContactKey { get; set; }
 
+        /// <summary>
+        /// The Marketing Cloud registration attributes, as "key : value |" pairs.
+        /// </summary>
+        String SFMCAttributes { get; set; }
+
         String LastPushMessage { get; set; }
 
         /// <summary>

@@ -4,6 +4,7 @@ using Android.Util;
 using AndroidX.Core.App;
 using CyleRa.Business;
 using CyleRa.Business.Geofence;
+using CyleRa.Business.Services.Geofence;
 using Cylera.Geofence.Common.Service;
 using Cylera.Geofence.Droid;
 using Java.Lang;

@@ -11,10 +11,7 @@ using Cylera.Geofence.Common.Provider;
 using Cylera.Geofence.Common.Providers;
 using Cylera.Geofence.Common.Service;
 using Cylera.Geofence.Droid;
-using Cylera.Smart.Play.Model.Convertors;
-using Cylera.Smart.Play.Model.Models;
 using Cylera.Smart.Play.Model.Providers;
-using CyleRa.Business.Commons.Geofenece;
 using CyleRa.Business.Geofence;
 using CyleRa.Business.Notifications;
 using CyleRa.Business.Services.Geofence;
@@ -235,8 +232,8 @@ namespace CyleRa.Droid.Geofence
                     var response = await _smartPlayWebApiProvider.SearchLocationsAsync(
                         currentLocation.Latitude,
                         currentLocation.Longitude,
-                        radiusMiles: generalProvider.NearbyGeofencesRadiusInMiles,
-                        maxResultsCount: generalProvider.NearbyGeofencesMaxResultCount);
+                        radius: generalProvider.NearbyGeofencesRadiusInMiles,
+                        limit: generalProvider.NearbyGeofencesMaxResultCount);
 
                     IList<GeofenceDetails> geofences = response?.Result
                         ?.Where(x => x != null)
@@ -357,11 +354,11 @@ namespace CyleRa.Droid.Geofence
                 int id = 0;
                 int.TryParse(notification.Id, out id);
                 _localNotificationsService.SendNotification(
-                    subjectLine: notification.SubjectLine,
-                    message: notification.Message,
-                    deeplinkUrl: notification.AppDeepLinkUrl,
-                    notificationId: id,
-                    allowOnlyOneNotificationPerSession: false);
+                    messageTitle: notification.SubjectLine,
+                    messageBody: notification.Message,
+                    url: notification.AppDeepLinkUrl,
+                    id: id,
+                    allowDuplicates: true);
             }
         }
         #endregion

@@ -43,7 +43,7 @@ namespace Cylera.Smart.Play.Model.Providers
         /// Search locations 
         /// </summary>
         Task<HttpQueryResponse<IList<LocationResult>>> SearchLocationsAsync(
-            double latitude, double longitude, double radius, int limit, int? channelId);
+            double latitude, double longitude, double radius, int limit, int? channelId = null);
 
         /// <summary>
         /// Update Delivery Options For Order

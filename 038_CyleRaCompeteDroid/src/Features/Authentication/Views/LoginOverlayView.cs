@@ -133,12 +133,15 @@ namespace CyleRa.Compete.Droid.Features.Authentication.Views
 
 			switch (item)
 			{
+                case FeatureItem.Play:
                 case FeatureItem.PlayRound:
 				iconImageResId = Resource.Drawable.icon_round_signin_playround;
                 titleTextValue = TextResource.SignInPlayRoundTitle;
                 descriptionTextValue = TextResource.SignInPlayRoundDescription;
 				break;
 				case FeatureItem.StatsRound:
+				case FeatureItem.CoursePlayStatistics:
+				case FeatureItem.RoundHistory:
 				iconImageResId = Resource.Drawable.icon_round_signin_statsround;
                 titleTextValue = TextResource.SignInRoundStatsTitle;
                 descriptionTextValue = TextResource.SignInRoundStatsDescription;

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using Android.App;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Droid;
+using CyleRa.Compete.Navigation.Models;
+using Cylera.Mobile.Services.AuthenticationService;
+using Host;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Tests.CompeteScreens2
+{
+    /// <summary>
+    /// The main screen's features that open the app's own screens, on the Android stand-in as the
+    /// app starts, for a guest.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class MainFeatureScreensTests
+    {
+        private readonly ITestOutputHelper output;
+
+        public MainFeatureScreensTests(ITestOutputHelper output) => this.output = output;
+
+        private string Show(FeatureItem feature, string until)
+        {
+            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+            Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
+            MainActivity.ShowMainActivity(app, feature);
+            var screen = "";
+            for (var wait = 0; wait < 50 && !screen.Contains(until); wait++)
+            {
+                ActivityThread.RunUntilIdle();
+                screen = ActivityThread.DumpScreen();
+            }
+            output.WriteLine(screen);
+            return screen;
+        }
+
+        // A guest's statistics: the two pages under the sign-in cover with the statistics texts.
+        [Fact]
+        public void A_guest_on_the_stats_feature_sees_the_statistics_under_the_sign_in_cover()
+        {
+            try
+            {
+                var screen = Show(FeatureItem.Stats, "#title");
+                Assert.Contains("TextView #_header \"Statistics and Scoring\"", screen);
+                Assert.Contains("TextView #title \"Round stats\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // The round history's sign-in cover shows the round texts (it showed placeholders).
+        [Fact]
+        public void A_guest_on_the_round_history_feature_is_asked_to_sign_in()
+        {
+            try
+            {
+                var screen = Show(FeatureItem.RoundHistory, "#title");
+                Assert.Contains("recycler_view", screen);
+                Assert.Contains("TextView #title \"Round stats\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void The_friends_feature_shows_the_friend_list()
+        {
+            try
+            {
+                var screen = Show(FeatureItem.FriendsList, "#friendsrecyclerview");
+                Assert.Contains("RecyclerView #friendsrecyclerview", screen);
+                Assert.Contains("SwipeRefreshLayout #swipeContainer", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
