@@ -96,6 +96,8 @@ namespace CyleRa.Compete.Droid
                 case FeatureItem.Stats: return CoursePlayStatsFragment.NewInstance();
                 case FeatureItem.RoundHistory: return new RoundHistoryFragment();
                 case FeatureItem.FriendsList: return FriendListViewFragment.NewInstance();
+                case FeatureItem.Profile: return Features.Profile.PersonalProfileFragment.NewInstance();
+                case FeatureItem.Settings: return Features.Settings.ConnectedAccountsFragment.NewInstance();
             }
             var fragment = new StaticPlaceholderXFragment();
             fragment.SetUI(Title(featureItem));

@@ -83,5 +83,20 @@ namespace Tests.CompeteScreens2
                 ActivityThread.Stop();
             }
         }
+
+        [Fact]
+        public void The_profile_and_settings_features_show_their_screens()
+        {
+            try
+            {
+                Assert.Contains("CustomerProfileView", Show(FeatureItem.Profile, "CustomerProfileView"));
+                ActivityThread.Stop();
+                Assert.Contains("RecyclerView", Show(FeatureItem.Settings, "RecyclerView"));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
     }
 }
