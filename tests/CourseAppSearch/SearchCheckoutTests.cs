@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using CyleRa.Business;
+using CyleRa.Business.Services.CyleRaApi;
+using CyleRa.Droid;
+using Host;
+using Xunit;
+
+namespace Tests.CourseAppSearch
+{
+    /// <summary>
+    /// The Tee Times tab as the app starts it: its search over the app's own API clients, answered
+    /// by this handler.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class SearchCheckoutTests
+    {
+        sealed class Backend : HttpMessageHandler
+        {
+            public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
+            public readonly List<string> Asked = new List<string>();
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                var key = request.Method + " " + request.RequestUri.AbsolutePath;
+                lock (Asked) Asked.Add(key + request.RequestUri.Query);
+                var found = Answers.TryGetValue(key, out var json);
+                return Task.FromResult(new HttpResponseMessage(found ? HttpStatusCode.OK : HttpStatusCode.NotFound)
+                {
+                    Content = new StringContent(found ? json : "{}", Encoding.UTF8, "application/json"),
+                    RequestMessage = request
+                });
+            }
+        }
+
+        /// <summary>The app's builder of API clients, sending through the test's handler.</summary>
+        sealed class TestApiBuilder : CyleRaApiBuilder
+        {
+            // The base constructor asks for the handler before this class's fields are set.
+            static HttpMessageHandler next;
+            public static TestApiBuilder For(HttpMessageHandler handler) { next = handler; return new TestApiBuilder(); }
+            public override HttpMessageHandler GetMessageHandler() => next;
+        }
+
+        [Fact(Skip = "waits for the Search case of FeatureExtensions: SearchFragment builds with the checkout chain, which needs s7e's CheckoutPaymentManagerFragment (that file needs s7d's TeeTimeBottomSheetDialogFragment: one cycle)")]
+        public void TheTeeTimesTabSearchesNearTheGolferAndListsTheCoursesFound()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            try
+            {
+                var backend = new Backend();
+                backend.Answers["GET /rest/channel/0/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",
+                    ""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta"",""StateProvinceCode"":""GA"",""PostalCode"":""30301""},
+                    ""Distance"":3.5,""MinPrice"":40.0,""MaxPrice"":60.0,""CurrencyCode"":""USD"",""AvailableTeeTimes"":2,
+                    ""MinDate"":""2030-05-01T07:30:00"",""MaxDate"":""2030-05-01T08:10:00""}],""ResultCount"":1}";
+                Plugin.Geolocator.CrossGeolocator.SetPosition(new Plugin.Geolocator.Abstractions.Position(33.75, -84.39));
+                var app = AppHost.CreateApplication("course", AppHost.FindRoot(), data);
+                var builder = TestApiBuilder.For(backend);
+                Locator.RegisterInstance(builder.CyleRaTeetimeResultApi);
+
+                app.StartActivity(new Intent(app, typeof(MainActivity)));
+                ActivityThread.RunUntilIdle();
+
+                var screen = ActivityThread.DumpScreen();
+                Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
+                Assert.Contains("TextView #price_range \"$40", screen);
+                Assert.Contains(backend.Asked, r => r.StartsWith("GET /rest/channel/0/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
