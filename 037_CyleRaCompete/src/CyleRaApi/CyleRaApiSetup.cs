@@ -104,6 +104,8 @@ namespace CyleRa.Compete.CyleRaApi
         public ISideGamesApi SideGamesApi => For<ISideGamesApi>();
         public ISideGameChallengesApi ChallengesApi => For<ISideGameChallengesApi>();
         public IGolfOutingsApi GolfOutingsApi => For<IGolfOutingsApi>();
+        public IHandicapSyncApi HandicapSyncApi => For<IHandicapSyncApi>();
+        public IWKWPoolsApi WKWPoolsApi => For<IWKWPoolsApi>();
 
         public IGNNotificationsAPI GNNotificationsApi => RestService.For<IGNNotificationsAPI>(notificationsHttpClient, refitSettings);
 
