@@ -51,6 +51,7 @@ namespace Tests.SmartPlay
         public SmartPlayCartService Cart;
         public SmartPlayOrderService Orders;
         public SmartPlayCheckInService CheckIn;
+        public SmartPlayFacilityApiProvider FacilityApi;
 
         public SmartPlayHost(bool signedIn = true)
         {
@@ -67,7 +68,7 @@ namespace Tests.SmartPlay
             var orderApi = new SmartPlayOrderApiProvider(RestService.For<ISmartPlayOrderProviderRefit>(client, settings));
             var webApi = new SmartPlayWebApiProvider(RestService.For<IWelveVel>(client, settings));
             var menuApi = new SmartPlayMenuApiProvider(RestService.For<ISmartPlayMenuProviderRefit>(client, settings));
-            var facilityApi = new SmartPlayFacilityApiProvider(RestService.For<ISmartPlayFacilityProviderRefit>(client, settings));
+            var facilityApi = FacilityApi = new SmartPlayFacilityApiProvider(RestService.For<ISmartPlayFacilityProviderRefit>(client, settings));
             var checkInApi = new SmartPlayCheckInApiProvider(RestService.For<ISmartPlayCheckInProviderRefit>(client, settings));
 
             Vendor = new SmartPlayVendorService(facilityApi, General.Object, menuApi);
