@@ -83,6 +83,7 @@ namespace CyleRa.Droid
 
         public void ShowReservationDetailView(long reservationId, bool isSanitizedReservation)
         {
+            CheckoutFlow.ReservationDetailActivity.StartActivity(activity, reservationId, isSanitizedReservation);
         }
 
         public void ShowPublicProfileView(int? profileId = null)
@@ -107,6 +108,7 @@ namespace CyleRa.Droid
 
         public void ShowPayCheckInReservation(SmartPlayPayCheckInQuery payCheckInQuery)
         {
+            SmartPlay.PayAndCheckIn.PayAndCheckInActivity.ShowPayAndCheckIn(activity, payCheckInQuery.ReservationID, payCheckInQuery.FacilityID, null);
         }
 
         public void ShowInboxWithActiveTab(int activeTabIndex) => InboxActivity.Show(activity, activeTabIndex);
@@ -118,6 +120,7 @@ namespace CyleRa.Droid
 
         public void ShowSmartPlayMenuView(int facilityId)
         {
+            SmartPlay.MenuActivity.ShowMenu(activity);
         }
 
         public void ShowCourseDetailsView(int facilityId)

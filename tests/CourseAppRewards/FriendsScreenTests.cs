@@ -91,7 +91,12 @@ namespace Tests.CourseAppRewards
                 ActivityThread.RunUntilIdle();
 
                 Assert.Contains("TextView #nameProfile \"Dee Moss\"", ActivityThread.DumpScreen());
-                var profile = AppHost.Execute("tap selectable");
+                // The friend's row (the tee-times tab below holds rows of the same id).
+                var list = (Android.Views.View)ActivityThread.FindView("nameProfile");
+                while (list.FindViewById(CyleRa.Droid.Resource.Id.selectable) == null) list = (Android.Views.View)list.Parent;
+                list.FindViewById(CyleRa.Droid.Resource.Id.selectable).PerformClick();
+                ActivityThread.RunUntilIdle();
+                var profile = ActivityThread.DumpScreen();
 
                 Assert.IsType<PublicProfileActivity>(ActivityThread.CurrentActivity);
                 Assert.Contains("TextView #nameLabel \"Dee Moss\"", profile);

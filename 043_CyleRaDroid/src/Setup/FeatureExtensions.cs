@@ -81,6 +81,12 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.Favorites: return new Fragments.Subnavigation.CourseFavoritesFragment();
                 case GnFeatureType.FindFriends: return SearchFriendViewFragment.NewInstance();
                 case GnFeatureType.FriendsList: return new FriendListViewFragment();
+                case GnFeatureType.Search: return SearchFragment.NewInstance();
+                case GnFeatureType.Reservations: return new ReservationsFragment();
+                case GnFeatureType.ManagePayments: return new PaymentManagerFragment();
+                case GnFeatureType.SmartPlayEvriVik: return SmartPlay.LandingPageFragment.NewInstance();
+                case GnFeatureType.Rewards: return RewardsDashboardFragment.NewInstance();
+                case GnFeatureType.Home: return new HomeFragment();
                 default:
                     return null;
             }
