@@ -63,14 +63,17 @@ namespace CyleRa.Droid
 
         public void ShowVipLandingView(VipLandingQuery productQuery)
         {
+            activity.StartActivity(new Intent(activity, typeof(CyleRaVIP.VipLandingActivity)));
         }
 
         public void ShowVipCheckoutView(VipProductQuery productQuery)
         {
+            activity.StartActivity(new Intent(activity, typeof(CyleRaVIP.VipCheckoutActivity)));
         }
 
         public void ShowVipSettingsView()
         {
+            activity.StartActivity(new Intent(activity, typeof(CyleRaVIP.VipSettingsActivity)));
         }
 
         public void ShowAccountCreationView()
