@@ -15,6 +15,7 @@ namespace Host
                 Console.Error.WriteLine ("usage: dotnet run --project host -- compete|course [LINK]");
                 return 2;
             }
+            Network.SendTo (Environment.GetEnvironmentVariable ("CYLERA_BACKEND"));
             var root = AppHost.FindRoot ();
             var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0]);
             try {
