@@ -91,8 +91,38 @@ namespace Host
             throw new TypeLoadException ("the manifest names " + name + ", which the app does not hold");
         }
 
+        /// <summary>"LAT,LON" as two numbers (degrees), null when it is not one.</summary>
+        public static double[] ParsePosition (string text)
+        {
+            var parts = text.Split (',');
+            double latitude, longitude;
+            var invariant = System.Globalization.CultureInfo.InvariantCulture;
+            return parts.Length == 2 && double.TryParse (parts [0], System.Globalization.NumberStyles.Float, invariant, out latitude)
+                && double.TryParse (parts [1], System.Globalization.NumberStyles.Float, invariant, out longitude)
+                ? new [] { latitude, longitude } : null;
+        }
+
+        /// <summary>Puts the device at the position for each stand-in that answers one (the fused location client, Plugin.Geolocator).</summary>
+        public static void SetLocation (double latitude, double longitude)
+        {
+            Android.Gms.Location.FusedLocationProviderClient.SetLocation (latitude, longitude);
+            Plugin.Geolocator.CrossGeolocator.SetPosition (new Plugin.Geolocator.Abstractions.Position (latitude, longitude));
+        }
+
         /// <summary>
-        /// Runs one typed command (tap ID, type ID TEXT, back) and the work it starts; gives the
+        /// The device keeps the app's caches in its data folder, as it keeps its preferences: the
+        /// local, user and secure blob caches are read from and written to files there.
+        /// </summary>
+        public static void KeepCaches (string dataDirectory)
+        {
+            Akavache.BlobCache.LocalMachine = new Akavache.Sqlite3.SQLitePersistentBlobCache (Path.Combine (dataDirectory, "blobs.db"));
+            Akavache.BlobCache.UserAccount = new Akavache.Sqlite3.SQLitePersistentBlobCache (Path.Combine (dataDirectory, "userblobs.db"));
+            Akavache.BlobCache.Secure = new Akavache.Sqlite3.SQLiteEncryptedBlobCache (Path.Combine (dataDirectory, "secret.db"));
+        }
+
+        /// <summary>
+        /// Runs one typed command (tap ID [N], type ID TEXT, swipe ID left|right, location LAT LON,
+        /// back) and the work it starts; gives the
         /// screen, or what was wrong with the command.
         /// </summary>
         public static string Execute (string line)
@@ -105,21 +135,37 @@ namespace Host
                 ActivityThread.Back ();
                 break;
             case "tap":
+                int n = 1;
+                if (words.Length < 2 || words.Length == 3 && (!int.TryParse (words [2], out n) || n < 1))
+                    return "usage: tap ID [N]";
+                if (!ActivityThread.Tap (words [1], n))
+                    return "no view #" + words [1] + (n > 1 ? " " + n : "") + " on screen";
+                break;
+            case "swipe":
+                if (words.Length < 3 || words [2] != "left" && words [2] != "right")
+                    return "usage: swipe ID left|right";
+                if (!ActivityThread.Swipe (words [1], words [2] == "left" ? 1 : -1))
+                    return "no view #" + words [1] + " on screen";
+                break;
+            case "location":
+                var position = words.Length == 3 ? ParsePosition (words [1] + "," + words [2]) : null;
+                if (position == null)
+                    return "usage: location LAT LON";
+                SetLocation (position [0], position [1]);
+                break;
             case "type":
-                if (words.Length < (words [0] == "tap" ? 2 : 3))
-                    return "usage: tap ID | type ID TEXT";
+                if (words.Length < 3)
+                    return "usage: type ID TEXT";
                 var view = ActivityThread.FindView (words [1]);
                 if (view == null)
                     return "no view #" + words [1] + " on screen";
-                if (words [0] == "tap")
-                    view.PerformClick ();
-                else if (view is TextView)
+                if (view is TextView)
                     ((TextView) view).Text = words [2];
                 else
                     return "#" + words [1] + " takes no text";
                 break;
             default:
-                return "commands: tap ID, type ID TEXT, back, quit";
+                return "commands: tap ID [N], type ID TEXT, swipe ID left|right, location LAT LON, back, quit";
             }
             ActivityThread.RunUntilIdle ();
             return ActivityThread.DumpScreen ();

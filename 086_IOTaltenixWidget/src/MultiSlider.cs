@@ -173,11 +173,33 @@ namespace IO.Taltenix.Widget
 				id_getThumb_I = JNIEnv.GetMethodID (class_ref, "getThumb", "(I)Lio/taltenix/widget/MultiSlider$Thumb;");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
+			global::IO.Taltenix.Widget.MultiSlider.Thumb thumb;
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::IO.Taltenix.Widget.MultiSlider.Thumb> (JNIEnv.CallObjectMethod (Handle, id_getThumb_I, __args), JniHandleOwnership.TransferLocalRef);
+				thumb = global::Java.Lang.Object.GetObject<global::IO.Taltenix.Widget.MultiSlider.Thumb> (JNIEnv.CallObjectMethod (Handle, id_getThumb_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::IO.Taltenix.Widget.MultiSlider.Thumb> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThumb", "(I)Lio/taltenix/widget/MultiSlider$Thumb;"), __args), JniHandleOwnership.TransferLocalRef);
+				thumb = global::Java.Lang.Object.GetObject<global::IO.Taltenix.Widget.MultiSlider.Thumb> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThumb", "(I)Lio/taltenix/widget/MultiSlider$Thumb;"), __args), JniHandleOwnership.TransferLocalRef);
+			// With no Java slider behind it (the host's stand-in), the slider keeps one thumb per index.
+			if (thumb == null && p0 >= 0)
+				thumb = thumbs.TryGetValue (p0, out var kept) ? kept : thumbs [p0] = new KeptThumb (this);
+			return thumb;
 		}
+
+		/// <summary>A thumb with no Java side: keeps its value, drawable and range as set.</summary>
+		sealed class KeptThumb : Thumb {
+			int value;
+			global::Android.Graphics.Drawables.Drawable drawable = new global::Android.Graphics.Drawables.ColorDrawable (global::Android.Graphics.Color.Transparent), range;
+
+			public KeptThumb (MultiSlider slider) : base (slider) { }
+
+			public override int Value { get { return value; } }
+			public override global::Android.Graphics.Drawables.Drawable Range { get { return range; } }
+			public override global::Android.Graphics.Drawables.Drawable GetThumb () { return drawable; }
+			public override Thumb SetThumb (global::Android.Graphics.Drawables.Drawable p0) { drawable = p0; return this; }
+			public override Thumb SetRange (global::Android.Graphics.Drawables.Drawable p0) { range = p0; return this; }
+			public override Thumb SetValue (int p0) { value = p0; return this; }
+		}
+
+		readonly global::System.Collections.Generic.Dictionary<int, global::IO.Taltenix.Widget.MultiSlider.Thumb> thumbs = new global::System.Collections.Generic.Dictionary<int, global::IO.Taltenix.Widget.MultiSlider.Thumb> ();
 
 
 		static IntPtr id_setMax_I;

@@ -1,8 +1,11 @@
 // Stand-in for Akavache (not served): the blob caches the code names (BlobCache.LocalMachine,
 // UserAccount, Secure, InMemory) with keys, absolute expiry and creation times. The blobs are kept
-// in memory for the life of the process.
+// in memory for the life of the process; a persistent cache made with a file (as a device's app
+// keeps blobs.db, userblobs.db and secret.db in its data folder) also keeps them in that file
+// (JSON, not SQLite) and reads them back when made again.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Concurrency;
@@ -33,7 +36,7 @@ namespace Akavache
     /// </summary>
     public class InMemoryBlobCache : ISecureBlobCache
     {
-        class Entry
+        protected class Entry
         {
             public byte[] Value;
             public DateTimeOffset CreatedAt;
@@ -41,7 +44,12 @@ namespace Akavache
             public string TypeName;
         }
 
-        readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
+        protected readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
+
+        /// <summary>Called (under the entries' lock) after each change; a persistent cache writes its file.</summary>
+        protected virtual void Changed()
+        {
+        }
 
         public IScheduler Scheduler => System.Reactive.Concurrency.Scheduler.Default;
 
@@ -55,6 +63,7 @@ namespace Akavache
             lock (entries)
             {
                 entries[key] = new Entry { Value = data, CreatedAt = DateTimeOffset.Now, ExpiresAt = absoluteExpiration, TypeName = typeName };
+                Changed();
             }
             return Observable.Return(Unit.Default);
         }
@@ -128,9 +137,9 @@ namespace Akavache
         {
             lock (entries)
             {
-                if (key != null)
+                if (key != null && entries.Remove(key))
                 {
-                    entries.Remove(key);
+                    Changed();
                 }
             }
             return Observable.Return(Unit.Default);
@@ -141,6 +150,7 @@ namespace Akavache
             lock (entries)
             {
                 entries.Clear();
+                Changed();
             }
             return Observable.Return(Unit.Default);
         }
@@ -191,11 +201,48 @@ namespace Akavache
 
 namespace Akavache.Sqlite3
 {
+    using Newtonsoft.Json;
+
     /// <summary>
     /// Stands in for Akavache's SQLite-backed cache, which the code names to keep it from being
-    /// trimmed; the stand-in keeps its blobs in memory.
+    /// trimmed; made with no file it keeps its blobs in memory, with a file it also keeps them there.
     /// </summary>
     public class SQLitePersistentBlobCache : InMemoryBlobCache
     {
+        readonly string databaseFile;
+
+        public SQLitePersistentBlobCache()
+        {
+        }
+
+        public SQLitePersistentBlobCache(string databaseFile)
+        {
+            this.databaseFile = databaseFile;
+            if (File.Exists(databaseFile))
+            {
+                foreach (var e in JsonConvert.DeserializeObject<Dictionary<string, Entry>>(File.ReadAllText(databaseFile)))
+                {
+                    entries[e.Key] = e.Value;
+                }
+            }
+        }
+
+        protected override void Changed()
+        {
+            if (databaseFile == null)
+            {
+                return;
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(databaseFile)));
+            File.WriteAllText(databaseFile, JsonConvert.SerializeObject(entries));
+        }
+    }
+
+    /// <summary>Akavache's encrypted cache: the stand-in keeps its blobs as the persistent cache does.</summary>
+    public class SQLiteEncryptedBlobCache : SQLitePersistentBlobCache
+    {
+        public SQLiteEncryptedBlobCache(string databaseFile) : base(databaseFile)
+        {
+        }
     }
 }

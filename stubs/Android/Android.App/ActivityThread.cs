@@ -57,6 +57,7 @@ namespace Android.App
             previousContext = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (Looper.MainLooper));
             ResourceTable.Load (resourceClass, resourceFolders);
+            LoadPermissions ();
             var app = (Application) Create (applicationClass ?? typeof (Application));
             Application = app;
             app.OnCreate ();
@@ -93,6 +94,8 @@ namespace Android.App
         /// <summary>Starts the activity the intent names, once the work running now is done.</summary>
         public static void StartActivity (Context from, Intent intent, int requestCode)
         {
+            if (intent.Component == null)
+                intent.Component = Resolve (intent);
             if (intent.Component == null)
                 throw new Android.Content.ActivityNotFoundException ("No Activity found to handle " + intent.Action);
             var caller = from as Activity;
@@ -227,31 +230,107 @@ namespace Android.App
         /// <summary>The first shown view under that id name on screen (dialogs first), null when none.</summary>
         public static View FindView (string idName)
         {
+            return FindView (idName, 1);
+        }
+
+        /// <summary>The Nth (from 1) shown view under that id name on screen, dialogs first; null when none.</summary>
+        public static View FindView (string idName, int n)
+        {
+            var path = FindPath (idName, n);
+            return path == null ? null : path [path.Count - 1];
+        }
+
+        /// <summary>
+        /// Taps the Nth shown view with that id as a touch does: the view, or else the nearest view
+        /// holding it on screen that takes clicks, gets the click. False when no such view is shown.
+        /// </summary>
+        public static bool Tap (string idName, int n = 1)
+        {
+            var path = FindPath (idName, n);
+            if (path == null)
+                return false;
+            for (int i = path.Count - 1; i >= 0; i--) {
+                if (path [i].HasOnClickListeners || path [i].Clickable || path [i] is Button || i == 0) {
+                    path [i].PerformClick ();
+                    break;
+                }
+                if (i > 0 && ((ViewGroup) path [i - 1]).TapChild (path [i]))
+                    break;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Swipes over the view with that id (by +1: leftwards, to the next page; -1: rightwards):
+        /// the nearest pager holding it on screen turns a page. False when no such view is shown.
+        /// </summary>
+        public static bool Swipe (string idName, int by)
+        {
+            var path = FindPath (idName, 1);
+            if (path == null)
+                return false;
+            for (int i = path.Count - 1; i >= 0; i--)
+                if (path [i] is ViewGroup group && group.Swipe (by))
+                    break;
+            return true;
+        }
+
+        /// <summary>The shown views from a screen root down to the Nth under the id name, null when none.</summary>
+        static List<View> FindPath (string idName, int n)
+        {
             int id;
             if (!ResourceTable.TryGetId (idName, out id))
                 return null;
-            foreach (var root in ScreenRoots ()) {
-                var found = Find (root, id);
-                if (found != null)
-                    return found;
-            }
+            var path = new List<View> ();
+            foreach (var root in ScreenRoots ())
+                if (Find (root, id, ref n, path))
+                    return path;
             return null;
         }
 
-        static View Find (View view, int id)
+        static bool Find (View view, int id, ref int n, List<View> path)
         {
             if (view.Visibility != ViewStates.Visible)
-                return null;
-            if (view.Id == id)
-                return view;
+                return false;
+            path.Add (view);
+            if (view.Id == id && --n == 0)
+                return true;
             var group = view as ViewGroup;
             if (group != null)
-                foreach (var child in group.ShownChildren ()) {
-                    var found = Find (child, id);
-                    if (found != null)
-                        return found;
-                }
-            return null;
+                foreach (var child in group.ShownChildren ())
+                    if (Find (child, id, ref n, path))
+                        return true;
+            path.RemoveAt (path.Count - 1);
+            return false;
+        }
+
+        /// <summary>Each shown view whose id other shown views share, with its number in FindView's order.</summary>
+        static Dictionary<View, int> Numbered (IEnumerable<View> roots)
+        {
+            var byId = new Dictionary<int, List<View>> ();
+            foreach (var root in roots)
+                Collect (root, byId);
+            var numbers = new Dictionary<View, int> ();
+            foreach (var views in byId.Values)
+                if (views.Count > 1)
+                    for (int i = 0; i < views.Count; i++)
+                        numbers [views [i]] = i + 1;
+            return numbers;
+        }
+
+        static void Collect (View view, Dictionary<int, List<View>> byId)
+        {
+            if (view.Visibility != ViewStates.Visible)
+                return;
+            List<View> views;
+            if (view.Id != 0 && view.Id != -1 && !byId.TryGetValue (view.Id, out views))
+                byId [view.Id] = views = new List<View> ();
+            if (view.Id != 0 && view.Id != -1)
+                byId [view.Id].Add (view);
+            var group = view as ViewGroup;
+            if (group != null)
+                foreach (var child in group.ShownChildren ())
+                    Collect (child, byId);
         }
 
         /// <summary>The screen as text: the activity's name, then one line per view, indented by depth.</summary>
@@ -260,22 +339,30 @@ namespace Android.App
             var text = new StringBuilder ();
             var activity = CurrentActivity;
             text.Append (activity == null ? "(no activity)" : activity.GetType ().FullName).Append ('\n');
+            var shown = dialogs.Select (d => d.ScreenViews ().ToList ()).ToList ();
+            var roots = Enumerable.Range (0, shown.Count).Reverse ().SelectMany (i => shown [i]).ToList ();
             if (activity != null)
-                Dump (activity.ContentFrame, 0, text);
-            foreach (var dialog in dialogs) {
-                text.Append ("dialog ").Append (dialog.GetType ().Name).Append ('\n');
-                foreach (var view in dialog.ScreenViews ())
-                    Dump (view, 1, text);
+                roots.Add (activity.ContentFrame);
+            var numbers = Numbered (roots);
+            if (activity != null)
+                Dump (activity.ContentFrame, 0, text, numbers);
+            for (int i = 0; i < dialogs.Count; i++) {
+                text.Append ("dialog ").Append (dialogs [i].GetType ().Name).Append ('\n');
+                foreach (var view in shown [i])
+                    Dump (view, 1, text, numbers);
             }
             return text.ToString ();
         }
 
-        static void Dump (View view, int depth, StringBuilder text)
+        static void Dump (View view, int depth, StringBuilder text, Dictionary<View, int> numbers)
         {
             text.Append (' ', depth * 2).Append (view.GetType ().Name);
             var idName = view.Id != 0 ? ResourceTable.IdName (view.Id) : null;
+            int number;
             if (idName != null)
                 text.Append (" #").Append (idName);
+            if (idName != null && numbers.TryGetValue (view, out number))
+                text.Append (' ').Append (number);
             var textView = view as TextView;
             if (textView != null && !string.IsNullOrEmpty (textView.Text))
                 text.Append (" \"").Append (textView.Text.Replace ("\n", "\\n")).Append ('"');
@@ -294,7 +381,7 @@ namespace Android.App
             var group = view as ViewGroup;
             if (group != null)
                 foreach (var child in group.ShownChildren ())
-                    Dump (child, depth + 1, text);
+                    Dump (child, depth + 1, text, numbers);
         }
     }
 }

@@ -122,8 +122,8 @@ namespace Android.App
             foreach (var which in new [] { DialogButtonType.Positive, DialogButtonType.Negative, DialogButtonType.Neutral }) {
                 if (GetButtonText (which) == null)
                     continue;
-                var button = new Android.Widget.Button (Context) { Id = Android.Resource.Id.Button1 - 1 - (int) which, Text = GetButtonText (which) };
-                button.Click += (s, e) => PerformButtonClick (which);
+                var button = GetButton ((int) which);
+                (button.Parent as ViewGroup)?.RemoveView (button);
                 buttons.AddView (button);
             }
             yield return buttons;

@@ -117,11 +117,14 @@ namespace Android.App
         protected virtual void OnActivityResult (int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
 
         internal void PerformCreate () { OnCreate (null); state = State.Created; Dispatch (c => c.OnActivityCreated (this, null)); }
-        internal void PerformStart () { OnStart (); state = State.Started; Dispatch (c => c.OnActivityStarted (this)); }
+        internal void PerformStart () { OnStart (); state = State.Started; MoveFragments (1, true); Dispatch (c => c.OnActivityStarted (this)); }
         internal void PerformRestart () { OnRestart (); }
-        internal void PerformResume () { OnResume (); state = State.Resumed; Dispatch (c => c.OnActivityResumed (this)); }
-        internal void PerformPause () { OnPause (); state = State.Paused; Dispatch (c => c.OnActivityPaused (this)); }
-        internal void PerformStop () { OnStop (); state = State.Stopped; Dispatch (c => c.OnActivityStopped (this)); }
+        internal void PerformResume () { OnResume (); state = State.Resumed; MoveFragments (2, true); Dispatch (c => c.OnActivityResumed (this)); }
+        internal void PerformPause () { MoveFragments (1, false); OnPause (); state = State.Paused; Dispatch (c => c.OnActivityPaused (this)); }
+        internal void PerformStop () { MoveFragments (0, false); OnStop (); state = State.Stopped; Dispatch (c => c.OnActivityStopped (this)); }
+
+        /// <summary>Takes the activity's fragments with it: up to started (1) or resumed (2), down to paused (1) or stopped (0).</summary>
+        internal virtual void MoveFragments (int level, bool up) { }
         internal void PerformDestroy () { OnDestroy (); state = State.Destroyed; Dispatch (c => c.OnActivityDestroyed (this)); }
 
         void Dispatch (Action<Application.IActivityLifecycleCallbacks> step)

@@ -23,6 +23,7 @@ namespace Android.Content.Res
             { "content", Android.Resource.Id.Content }, { "message", Android.Resource.Id.Message },
             { "button1", Android.Resource.Id.Button1 }, { "button2", Android.Resource.Id.Button2 },
             { "button3", Android.Resource.Id.Button3 }, { "alertTitle", Android.Resource.Id.AlertTitle },
+            { "home", Android.Resource.Id.Home },
         };
 
         static readonly Dictionary<string, object> frameworkColors = new Dictionary<string, object> {
@@ -172,6 +173,15 @@ namespace Android.Content.Res
         internal static bool TryGetId (string name, out int id)
         {
             return Table ("Id").TryGetValue (name, out id);
+        }
+
+        /// <summary>The id of the app's resource of that aapt type (drawable, layout, id...) and name; 0 when none.</summary>
+        internal static int Identifier (string aaptType, string name)
+        {
+            Dictionary<string, int> table;
+            int id;
+            var type = TableOf (aaptType) ?? (aaptType == "attr" ? "Attribute" : aaptType == "anim" ? "Animation" : aaptType == null || aaptType.Length == 0 ? null : char.ToUpperInvariant (aaptType [0]) + aaptType.Substring (1));
+            return type != null && name != null && ids.TryGetValue (type, out table) && table.TryGetValue (name.Replace ('.', '_'), out id) ? id : 0;
         }
 
         /// <summary>The name of an id, null when the app has none of that value.</summary>

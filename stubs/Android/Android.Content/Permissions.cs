@@ -1,8 +1,9 @@
 // Stand-in for Android's runtime permissions (Android.Manifest.Permission, Android.Content.PM.
 // Permission, ContextCompat.CheckSelfPermission, ActivityCompat.RequestPermissions). The host
 // stands for the user: a permission is granted once the app asks for it (or a run grants it with
-// ActivityThread.GrantPermission); the answer reaches the activity's OnRequestPermissionsResult on
-// the main looper. Only the members that the project's files call.
+// ActivityThread.GrantPermission) and stays granted (kept in the data folder); the answer reaches
+// the activity's OnRequestPermissionsResult on the main looper. Only the members that the
+// project's files call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,11 +38,23 @@ namespace Android.App
     {
         static readonly HashSet<string> granted = new HashSet<string> ();
 
-        /// <summary>Grants a permission as the user would.</summary>
+        /// <summary>Grants a permission as the user would; the grant is kept in the data folder, as a device keeps it.</summary>
         public static void GrantPermission (string permission)
         {
             lock (granted)
-                granted.Add (permission);
+                if (granted.Add (permission) && DataDirectory != null) {
+                    System.IO.Directory.CreateDirectory (DataDirectory);
+                    System.IO.File.AppendAllLines (System.IO.Path.Combine (DataDirectory, "permissions"), new [] { permission });
+                }
+        }
+
+        /// <summary>The grants kept in the data folder (the host reads them when it starts the app).</summary>
+        static void LoadPermissions ()
+        {
+            var path = DataDirectory == null ? null : System.IO.Path.Combine (DataDirectory, "permissions");
+            if (path != null && System.IO.File.Exists (path))
+                lock (granted)
+                    granted.UnionWith (System.IO.File.ReadAllLines (path));
         }
 
         internal static bool IsGranted (string permission)

@@ -154,7 +154,7 @@ namespace Android.Gms.Location
         public virtual Task<Android.Locations.Location> GetLastLocationAsync ()
         {
             lock (callbacks)
-                return Task.FromResult (last);
+                return Task.FromResult (Device.last);
         }
     }
 }

@@ -136,6 +136,9 @@ namespace Android.Views
 
         public event EventHandler Click;
 
+        /// <summary>Whether a click listener or Click handler is set.</summary>
+        public bool HasOnClickListeners { get { return onClickListener != null || Click != null; } }
+
         public virtual bool PerformClick ()
         {
             if (!Enabled)

@@ -314,10 +314,13 @@ namespace AndroidX.AppCompat.Widget
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
 
-        /// <summary>The user taps the navigation button.</summary>
+        /// <summary>The user taps the navigation button: its listener hears it, else the action bar's Home item is selected.</summary>
         public void PerformNavigationClick ()
         {
-            NavigationClick?.Invoke (this, new NavigationClickEventArgs (this));
+            if (NavigationClick != null)
+                NavigationClick (this, new NavigationClickEventArgs (this));
+            else
+                SelectHome ();
         }
 
         public partial class NavigationClickEventArgs : EventArgs

@@ -74,13 +74,35 @@ namespace AndroidX.Fragment.App
 
     public partial class DialogFragment
     {
-        /// <summary>Adds the fragment under the tag; its dialog is created and shown.</summary>
+        /// <summary>Adds the fragment under the tag; its dialog is created (before its view, which goes into it) and shown.</summary>
         public virtual void Show (FragmentManager manager, string tag)
         {
             manager.BeginTransaction ().Add (this, tag).Commit ();
-            if (Dialog == null)
-                Dialog = OnCreateDialog (null);
             Dialog?.Show ();
+        }
+
+        /// <summary>As on Android, a fragment shown as a dialog (no container) has its dialog before OnCreateView.</summary>
+        internal override void BeforeCreateView ()
+        {
+            if (Dialog != null || ContainerId != 0)
+                return;
+            var dialog = Dialog = OnCreateDialog (null);
+            if (dialog == null)
+                return;
+            dialog.CancelEvent += (s, e) => OnCancel (dialog);
+            dialog.DismissEvent += (s, e) => {
+                OnDismiss (dialog);
+                var manager = FragmentManager;
+                if (manager != null && manager.added.Contains (this))
+                    manager.BeginTransaction ().Remove (this).Commit ();
+            };
+        }
+
+        /// <summary>The fragment's view is the dialog's content.</summary>
+        internal override void AfterCreateView ()
+        {
+            if (Dialog != null && View != null && ContainerId == 0)
+                Dialog.SetContentView (View);
         }
     }
 
@@ -140,21 +162,57 @@ namespace AndroidX.Fragment.App
             fragment.Activity = Activity;
             fragment.OnAttach (Activity);
             fragment.OnCreate (null);
+            fragment.BeforeCreateView ();
             var inflater = Activity != null ? Activity.LayoutInflater : null;
             var view = fragment.OnCreateView (inflater, null, null);
             fragment.View = view;
             if (view != null)
                 fragment.OnViewCreated (view, null);
+            fragment.AfterCreateView ();
+            fragment.started = fragment.resumed = true;
             fragment.OnStart ();
             fragment.OnResume ();
+        }
+
+        /// <summary>
+        /// Brings the fragments (and theirs) up to started (1) or resumed (2) with the activity, or
+        /// down to paused (1) or stopped (0); each step runs once per fragment.
+        /// </summary>
+        internal void MoveTo (int level, bool up)
+        {
+            foreach (var fragment in added.ToArray ()) {
+                if (!up)
+                    fragment.childFragmentManager?.MoveTo (level, up);
+                if (!up && level < 2 && fragment.resumed) {
+                    fragment.resumed = false;
+                    fragment.OnPause ();
+                }
+                if (!up && level < 1 && fragment.started) {
+                    fragment.started = false;
+                    fragment.OnStop ();
+                }
+                if (up && level >= 1 && !fragment.started) {
+                    fragment.started = true;
+                    fragment.OnStart ();
+                }
+                if (up && level >= 2 && !fragment.resumed) {
+                    fragment.resumed = true;
+                    fragment.OnResume ();
+                }
+                if (up)
+                    fragment.childFragmentManager?.MoveTo (level, up);
+            }
         }
 
         internal void Detach (Fragment fragment)
         {
             if (!added.Remove (fragment))
                 return;
-            fragment.OnPause ();
-            fragment.OnStop ();
+            if (fragment.resumed)
+                fragment.OnPause ();
+            if (fragment.started)
+                fragment.OnStop ();
+            fragment.started = fragment.resumed = false;
             if (fragment.View != null) {
                 fragment.OnDestroyView ();
                 fragment.View = null;
@@ -167,6 +225,24 @@ namespace AndroidX.Fragment.App
     public partial class Fragment
     {
         internal int ContainerId { get; set; }
+
+        internal bool started, resumed;
+
+        internal virtual void BeforeCreateView ()
+        {
+        }
+
+        internal virtual void AfterCreateView ()
+        {
+        }
+    }
+
+    public partial class FragmentActivity
+    {
+        internal override void MoveFragments (int level, bool up)
+        {
+            supportFragmentManager?.MoveTo (level, up);
+        }
     }
 
     /// <summary>Steps kept until Commit, which runs them in order.</summary>

@@ -38,14 +38,18 @@ namespace Android.App
     {
         readonly Android.Widget.Button[] buttons = new Android.Widget.Button [3];
 
-        /// <summary>The dialog's button (DialogButtonType), null when the dialog has none.</summary>
+        /// <summary>The dialog's button (DialogButtonType; on screen as button1-3), null when the dialog has none.</summary>
         public Android.Widget.Button GetButton (int whichButton)
         {
             var which = (DialogButtonType) whichButton;
             if (GetButtonText (which) == null)
                 return null;
             var index = -1 - whichButton;
-            return buttons [index] ?? (buttons [index] = new Android.Widget.Button (Context) { Text = GetButtonText (which) });
+            if (buttons [index] == null) {
+                buttons [index] = new Android.Widget.Button (Context) { Id = Android.Resource.Id.Button1 + index, Text = GetButtonText (which) };
+                buttons [index].Click += (s, e) => PerformButtonClick (which);
+            }
+            return buttons [index];
         }
     }
 }

@@ -487,7 +487,23 @@ namespace Android.Content.Res
 {
     public partial class Resources
     {
-        /// <summary>The id of a named resource; 0 (none) for the framework's, which the stand-in does not hold.</summary>
-        public virtual int GetIdentifier (string name, string defType, string defPackage) => 0;
+        /// <summary>
+        /// The id of a named resource ("name", "type/name" or "package:type/name") from the app's
+        /// resource table; 0 when it has none, and for the framework's, which the stand-in does not hold.
+        /// </summary>
+        public virtual int GetIdentifier (string name, string defType, string defPackage)
+        {
+            var colon = name.IndexOf (':');
+            if (colon >= 0) {
+                defPackage = name.Substring (0, colon);
+                name = name.Substring (colon + 1);
+            }
+            var slash = name.IndexOf ('/');
+            if (slash >= 0) {
+                defType = name.Substring (0, slash);
+                name = name.Substring (slash + 1);
+            }
+            return defPackage == "android" ? 0 : ResourceTable.Identifier (defType, name);
+        }
     }
 }

@@ -375,7 +375,7 @@ namespace AndroidX.Fragment.App
 {
     public partial class Fragment
     {
-        FragmentManager childFragmentManager;
+        internal FragmentManager childFragmentManager;
 
         /// <summary>The fragments placed inside this fragment's views.</summary>
         public FragmentManager ChildFragmentManager {
