@@ -163,6 +163,7 @@ namespace Android.App
 
         static void Close (Activity activity)
         {
+            dialogs.RemoveAll (d => d.Context == activity);
             if (activity.state == Activity.State.Resumed)
                 activity.PerformPause ();
             if (activity.state == Activity.State.Started || activity.state == Activity.State.Paused)
@@ -171,10 +172,16 @@ namespace Android.App
                 activity.PerformDestroy ();
         }
 
+        /// <summary>The shown dialogs of the activity on top (a dialog of an activity below is behind it), oldest first.</summary>
+        static List<Dialog> ShownDialogs ()
+        {
+            return dialogs.Where (d => !(d.Context is Activity) || d.Context == CurrentActivity).ToList ();
+        }
+
         /// <summary>The back key: closes a shown dialog, else goes to the activity's OnBackPressed.</summary>
         public static void Back ()
         {
-            var dialog = dialogs.LastOrDefault ();
+            var dialog = ShownDialogs ().LastOrDefault ();
             if (dialog != null) {
                 if (dialog.Cancelable)
                     dialog.Cancel ();
@@ -219,6 +226,7 @@ namespace Android.App
         /// <summary>The views on screen: the shown dialogs' and the current activity's content.</summary>
         static IEnumerable<View> ScreenRoots ()
         {
+            var dialogs = ShownDialogs ();
             for (int i = dialogs.Count - 1; i >= 0; i--)
                 foreach (var view in dialogs [i].ScreenViews ())
                     yield return view;
@@ -339,6 +347,7 @@ namespace Android.App
             var text = new StringBuilder ();
             var activity = CurrentActivity;
             text.Append (activity == null ? "(no activity)" : activity.GetType ().FullName).Append ('\n');
+            var dialogs = ShownDialogs ();
             var shown = dialogs.Select (d => d.ScreenViews ().ToList ()).ToList ();
             var roots = Enumerable.Range (0, shown.Count).Reverse ().SelectMany (i => shown [i]).ToList ();
             if (activity != null)
@@ -361,8 +370,6 @@ namespace Android.App
             int number;
             if (idName != null)
                 text.Append (" #").Append (idName);
-            if (idName != null && numbers.TryGetValue (view, out number))
-                text.Append (' ').Append (number);
             var textView = view as TextView;
             if (textView != null && !string.IsNullOrEmpty (textView.Text))
                 text.Append (" \"").Append (textView.Text.Replace ("\n", "\\n")).Append ('"');
@@ -377,6 +384,8 @@ namespace Android.App
                 text.Append (view.Visibility == ViewStates.Gone ? " gone\n" : " invisible\n");
                 return;
             }
+            if (idName != null && numbers.TryGetValue (view, out number))
+                text.Append (" [").Append (number).Append (']');
             text.Append ('\n');
             var group = view as ViewGroup;
             if (group != null)
