@@ -17,12 +17,16 @@ namespace Backend
         {
             var builder = WebApplication.CreateBuilder (args);
             var app = builder.Build ();
+            app.Use (async (context, next) => {
+                await next ();
+                Console.WriteLine (context.Response.StatusCode + " " + context.Request.Method + " " + context.Request.Host + context.Request.Path + context.Request.QueryString);
+            });
             Accounts.Map (app);
             Social.Map (app);
             Compete.Map (app);
             CourseApp.Map (app);
             app.MapFallback ((HttpContext context) => {
-                Console.WriteLine ("unanswered: " + context.Request.Method + " " + context.Request.Host + context.Request.Path + context.Request.QueryString);
+                Console.WriteLine ("unanswered:");
                 return Results.NotFound ();
             });
             app.Run ();
