@@ -80,7 +80,10 @@ namespace CyleRa.Business.Services.CyleraAPI
         {
             try
             {
-                return await AuthenticationService.IsAuthenticated();
+                // Stored credentials mark the golfer: sign-in saves them before it fetches the
+                // profile through this handler, while IsAuthenticated still answers the value it
+                // kept from before the sign-in.
+                return await AuthenticationService.GetUserCredentialsAsync() != null;
             }
             catch
             {
