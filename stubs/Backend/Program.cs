@@ -25,6 +25,7 @@ namespace Backend
             Social.Map (app);
             Compete.Map (app);
             CourseApp.Map (app);
+            Weather.Map (app);
             app.MapFallback ((HttpContext context) => {
                 Console.WriteLine ("unanswered:");
                 return Results.NotFound ();
