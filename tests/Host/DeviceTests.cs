@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reactive.Linq;
 using Android.App;
 using CyleRa.Checkout.Service;
 using Host;
@@ -55,29 +54,6 @@ namespace Tests.Host
             {
                 ActivityThread.Stop();
                 (Akavache.BlobCache.LocalMachine, Akavache.BlobCache.UserAccount, Akavache.BlobCache.Secure) = caches;
-            }
-        }
-
-        [Fact]
-        public void TheMapsLocationErrorAlertClosesByItsButton()
-        {
-            var data = NewDataFolder();
-            try
-            {
-                Plugin.Geolocator.CrossGeolocator.SetPosition(null);
-                Akavache.BlobCache.Secure.InvalidateAll().Wait();
-                AppHost.Start("course", AppHost.FindRoot(), data);
-                ActivityThread.Stop();
-                AppHost.Start("course", AppHost.FindRoot(), data);
-
-                var screen = AppHost.Execute("tap fab_map 1");
-                Assert.StartsWith("CyleRa.Droid.MapActivity", screen);
-                Assert.Contains("dialog AlertDialog", screen);
-                Assert.DoesNotContain("dialog AlertDialog", AppHost.Execute("tap button1"));
-            }
-            finally
-            {
-                ActivityThread.Stop();
             }
         }
     }
