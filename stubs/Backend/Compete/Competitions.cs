@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -49,8 +50,8 @@ namespace Backend
         static void MapCompetitions (RouteGroupBuilder booking)
         {
             const string path = "/api/v2/compete/competitions";
-            booking.MapPost (path + "/createSimple", async (HttpContext context) => Create (Social.Caller (context), await Social.Body (context), true));
-            booking.MapPost (path, async (HttpContext context) => Create (Social.Caller (context), await Social.Body (context), false));
+            booking.MapPost (path + "/createSimple", async Task<IResult> (HttpContext context) => Create (Social.Caller (context), await Social.Body (context), true));
+            booking.MapPost (path, async Task<IResult> (HttpContext context) => Create (Social.Caller (context), await Social.Body (context), false));
             booking.MapGet (path + "/{id:int}", (int id, HttpContext context) =>
                 Find (id) is Competition competition ? Social.Ok (Detail (competition, Social.Caller (context))) : Social.Fail ("No such competition.", 404));
             booking.MapGet (path + "/searchCode/{code}", (string code, HttpContext context) => {
