@@ -182,8 +182,7 @@ namespace Backend
                 var query = context.Request.Query;
                 List<Entry> list;
                 lock (Social.Lock)
-                    list = competition.Entries.Where (e => (query ["isWithdrawn"] == "" || query ["isWithdrawn"].ToString () == e.Withdrawn.ToString ().ToLower ())
-                        && (query ["isDisqualified"] == "" || query ["isDisqualified"].ToString () == e.Disqualified.ToString ().ToLower ())).ToList ();
+                    list = competition.Entries.Where (e => Matches (query ["isWithdrawn"], e.Withdrawn) && Matches (query ["isDisqualified"], e.Disqualified)).ToList ();
                 return Social.Ok (Social.Page (list.Select (e => (JsonNode) EntryJson (competition, e)), Social.Query (context, "page", 1), Social.Query (context, "recordsPerPage", 20)));
             });
             booking.MapPut (entries + "/withdraw", (int id, int divisionId, HttpContext context) => {
@@ -248,6 +247,9 @@ namespace Backend
                 return Social.Ok (Social.Page (golfers, Social.Query (context, "page", 1), Social.Query (context, "recordsPerPage", 50)));
             });
         }
+
+        /// <summary>Whether a flag matches a query's filter (none given matches all).</summary>
+        static bool Matches (Microsoft.Extensions.Primitives.StringValues filter, bool value) => filter.ToString () == "" || bool.TryParse (filter, out var wanted) && wanted == value;
 
         static HashSet<Guid> Favorites (Competition competition, Social.Person person)
         {
