@@ -1,12 +1,94 @@
 // Stand-in for the course app's routes (facilities, tee times, checkout, wallet, reservations, store, rewards, notifications, quick links, SmartPlay, course play on scoring.example and course-gps.example): their routes, kept state and data file.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 
 namespace Backend
 {
     public static partial class CourseApp
     {
+        /// <summary>The invented facilities, tee sheets, store and SmartPlay data (Data/course.json).</summary>
+        static readonly JsonNode data = Hosts.Data ("course.json");
+        static readonly object gate = new object ();
+
         public static void Map (WebApplication app)
         {
+            MapSearch (app);
+            MapCheckout (app);
+            MapAccount (app);
+            MapStore (app);
+            MapSmartPlay (app);
+            MapCoursePlay (app);
         }
+
+        static IEnumerable<JsonNode> Facilities => data ["facilities"].AsArray ();
+
+        static JsonNode FacilityOf (long id) => Facilities.FirstOrDefault (f => (long) f ["id"] == id);
+
+        static string Currency => (string) data ["currency"];
+
+        /// <summary>A JSON answer written as the apps' models name their members.</summary>
+        static IResult Json (JsonNode node) => Results.Content (node?.ToJsonString () ?? "null", "application/json");
+
+        static JsonArray Array<T> (IEnumerable<T> items) => new JsonArray (items.Select (i => (JsonNode) JsonValue.Create (i)).ToArray ());
+
+        static JsonArray Nodes (IEnumerable<JsonNode> items) => new JsonArray (items.ToArray ());
+
+        static JsonObject Money (decimal value) => new JsonObject { ["Value"] = value, ["CurrencyCode"] = Currency };
+
+        static string Query (HttpContext context, string name)
+        {
+            foreach (var pair in context.Request.Query)
+                if (string.Equals (pair.Key, name, StringComparison.OrdinalIgnoreCase))
+                    return pair.Value.ToString ();
+            return null;
+        }
+
+        static int? IntQuery (HttpContext context, string name) => int.TryParse (Query (context, name), out var value) ? value : (int?) null;
+
+        static decimal? DecimalQuery (HttpContext context, string name) =>
+            decimal.TryParse (Query (context, name), NumberStyles.Any, CultureInfo.InvariantCulture, out var value) ? value : (decimal?) null;
+
+        static async Task<JsonNode> Body (HttpContext context)
+        {
+            var text = await new StreamReader (context.Request.Body).ReadToEndAsync ();
+            try {
+                return string.IsNullOrWhiteSpace (text) ? new JsonObject () : JsonNode.Parse (text);
+            } catch (System.Text.Json.JsonException) {
+                return new JsonObject ();
+            }
+        }
+
+        /// <summary>A member of a body the app sent, whatever the case of its name.</summary>
+        static JsonNode Member (JsonNode node, string name)
+        {
+            if (node is JsonObject obj)
+                foreach (var pair in obj)
+                    if (string.Equals (pair.Key, name, StringComparison.OrdinalIgnoreCase))
+                        return pair.Value;
+            return null;
+        }
+
+        /// <summary>The signed-in customer, else the email in the route (guests and links name it there).</summary>
+        static string Customer (HttpContext context, string email = null) => Accounts.CustomerOf (context) ?? email;
+
+        /// <summary>Distance in miles between two positions.</summary>
+        static double Miles (double lat1, double lon1, double lat2, double lon2)
+        {
+            const double radius = 3958.8;
+            double rad (double d) => d * Math.PI / 180;
+            var dLat = rad (lat2 - lat1);
+            var dLon = rad (lon2 - lon1);
+            var a = Math.Sin (dLat / 2) * Math.Sin (dLat / 2) + Math.Cos (rad (lat1)) * Math.Cos (rad (lat2)) * Math.Sin (dLon / 2) * Math.Sin (dLon / 2);
+            return radius * 2 * Math.Atan2 (Math.Sqrt (a), Math.Sqrt (1 - a));
+        }
+
+        static string Iso (DateTime time) => time.ToString ("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
     }
 }
