@@ -169,10 +169,12 @@ namespace Backend
                     ["TotalReviewCount"] = reviews ["TotalReviewCount"].DeepClone (),
                     ["TotalRecommended"] = reviews ["Reviews"].AsArray ().Count (r => (bool) r ["IsRecommended"]) } },
                 ["CourseStatistics"] = new JsonObject { ["Value"] = new JsonObject {
-                    ["Par"] = (int) course ["par"], ["Holes"] = course ["holes"].AsArray ().Count == 3 ? 9 : 18,
+                    ["Par"] = (int) course ["par"], ["Holes"] = f ["teeSheet"] ["holes"].AsArray ().Max (h => (int) h),
                     ["Yardage"] = (int) course ["yardage"], ["Slope"] = (int) course ["slope"], ["Rating"] = (decimal) course ["rating"] } },
                 ["PromotedCampaigns"] = new JsonArray ()
             };
+            if (f ["smartPlay"] != null)
+                json ["FacilityVendors"] = new JsonObject { ["Value"] = new JsonObject { ["Vendors"] = new JsonArray (new JsonObject { ["VendorId"] = (string) f ["smartPlay"] ["vendorId"] }) } };
             if (ratesDay != null) {
                 var slots = Slots (f, ratesDay.Value).ToList ();
                 json ["MinPrice"] = slots.Count == 0 ? 0 : slots.Min (s => s.Price);

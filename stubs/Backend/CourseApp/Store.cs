@@ -18,9 +18,9 @@ namespace Backend
         {
             var api = Hosts.For (app, Hosts.Booking);
             foreach (var route in new [] { "/applications/{app:int}/memberships", "/memberships/mobile/{app:int}" })
-                api.MapPost (route, async (HttpContext context) => Json (Memberships (await FacilityIds (context))));
+                api.MapPost (route, async System.Threading.Tasks.Task<IResult> (HttpContext context) => Json (Memberships (await FacilityIds (context))));
             foreach (var route in new [] { "/applications/{app:int}/gift-certificates", "/gc/mobile/{app:int}/gifts_cards" })
-                api.MapMethods (route, new [] { "GET", "POST" }, async (HttpContext context) => Json (GiftCertificates (await FacilityIds (context))));
+                api.MapMethods (route, new [] { "GET", "POST" }, async System.Threading.Tasks.Task<IResult> (HttpContext context) => Json (GiftCertificates (await FacilityIds (context))));
             api.MapGet ("/applications/{app:int}/memberships", () => Json (new JsonArray ()));
             api.MapGet ("/memberships/mobile/{app:int}/user_memberships", () => Json (new JsonArray ()));
             api.MapGet ("/applications/{app:int}/featured-products", () => Json (new JsonArray ()));
