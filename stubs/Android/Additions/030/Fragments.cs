@@ -78,7 +78,6 @@ namespace AndroidX.Fragment.App
         public virtual void Show (FragmentManager manager, string tag)
         {
             manager.BeginTransaction ().Add (this, tag).Commit ();
-            Dialog?.Show ();
         }
 
         /// <summary>As on Android, a fragment shown as a dialog (no container) has its dialog before OnCreateView.</summary>
@@ -91,6 +90,8 @@ namespace AndroidX.Fragment.App
                 return;
             dialog.CancelEvent += (s, e) => OnCancel (dialog);
             dialog.DismissEvent += (s, e) => {
+                if (dialog != Dialog)
+                    return;
                 OnDismiss (dialog);
                 var manager = FragmentManager;
                 if (manager != null && manager.added.Contains (this))
@@ -98,11 +99,24 @@ namespace AndroidX.Fragment.App
             };
         }
 
-        /// <summary>The fragment's view is the dialog's content.</summary>
+        /// <summary>A fragment taken away takes its dialog with it (OnDismiss is not told, as on Android).</summary>
+        internal override void AfterDestroyView ()
+        {
+            var dialog = Dialog;
+            if (dialog == null || ContainerId != 0)
+                return;
+            Dialog = null;
+            dialog.Dismiss ();
+        }
+
+        /// <summary>The fragment's view is the dialog's content; the dialog shows as the fragment starts, however it was added.</summary>
         internal override void AfterCreateView ()
         {
-            if (Dialog != null && View != null && ContainerId == 0)
+            if (Dialog == null || ContainerId != 0)
+                return;
+            if (View != null)
                 Dialog.SetContentView (View);
+            Dialog.Show ();
         }
     }
 
@@ -217,6 +231,7 @@ namespace AndroidX.Fragment.App
                 fragment.OnDestroyView ();
                 fragment.View = null;
             }
+            fragment.AfterDestroyView ();
             fragment.OnDestroy ();
             fragment.FragmentManager = null;
         }
@@ -233,6 +248,10 @@ namespace AndroidX.Fragment.App
         }
 
         internal virtual void AfterCreateView ()
+        {
+        }
+
+        internal virtual void AfterDestroyView ()
         {
         }
     }
