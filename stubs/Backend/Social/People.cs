@@ -176,9 +176,9 @@ namespace Backend
             perPage = perPage < 1 ? 10 : perPage;
             var all = items.ToList ();
             return new JsonObject {
-                ["Items"] = new JsonArray (all.Skip ((page - 1) * perPage).Take (perPage).Select (i => i?.DeepClone ()).ToArray ()),
+                ["Items"] = new JsonArray (all.Skip ((int) Math.Min (int.MaxValue, (page - 1L) * perPage)).Take (perPage).Select (i => i?.DeepClone ()).ToArray ()),
                 ["Paging"] = new JsonObject { ["Page"] = page, ["RecordsPerPage"] = perPage },
-                ["TotalRecords"] = all.Count, ["TotalPages"] = (all.Count + perPage - 1) / perPage,
+                ["TotalRecords"] = all.Count, ["TotalPages"] = (int) ((all.Count + perPage - 1L) / perPage),
             };
         }
 
