@@ -70,7 +70,8 @@ namespace Backend
             booking.MapGet ("/rest/channel/{channel}/customers/{email}/product-subscriptions", () => Results.Json (new JsonArray ()));
         }
 
-        static double HandicapIndex => (double) data ["handicapIndex"];
+        /// <summary>The handicap index a linked golfer has (the data file's).</summary>
+        public static double HandicapIndex => (double) data ["handicapIndex"];
 
         public static string LinkedGolfer (Social.Person person)
         {

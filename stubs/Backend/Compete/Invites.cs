@@ -1,7 +1,7 @@
 // Stand-in for the invite service (/api/v2/compete/competitions/.../invites, /api/v2/invite) and the
 // Compete notification count: invites are kept as a competition's golfers send them, to a customer
-// or an email; the invitee sees them received, ignores, declines or accepts them (joining the
-// competition accepts its invite); the sender revokes them.
+// or an email; the invitee sees them received, ignores or declines them, and accepts them by joining
+// the competition (or by accepting their round of a shared scorecard); the sender revokes them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -150,7 +150,6 @@ namespace Backend
             });
             booking.MapPatch ("/api/v2/invite/received/type/{type:int}/{referenceId:int}/ignore", (int type, int referenceId, HttpContext context) => Answer (type, referenceId, context, i => i.Ignored = true));
             booking.MapPatch ("/api/v2/invite/received/type/{type:int}/{referenceId:int}/decline", (int type, int referenceId, HttpContext context) => Answer (type, referenceId, context, i => i.Status = 2));
-            booking.MapPatch ("/api/v2/invite/received/type/{type:int}/{referenceId:int}/accept", (int type, int referenceId, HttpContext context) => Answer (type, referenceId, context, i => i.Status = 1));
             booking.MapDelete ("/api/v2/invite/sent/type/{type:int}/customer/{customerId}", (int type, string customerId, HttpContext context) =>
                 Revoke (type, Social.Query (context, "referenceId", 0), context, i => string.Equals (i.Invitee?.CustomerId.ToString (), customerId, StringComparison.OrdinalIgnoreCase)));
             booking.MapDelete ("/api/v2/invite/sent/type/{type:int}/email/{email}", (int type, string email, HttpContext context) =>

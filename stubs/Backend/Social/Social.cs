@@ -1,8 +1,9 @@
 // Stand-in for the social service (profiles, friends, privacy, reservation invites; /social and /api/v1/customer on api.booking.example), the activity feed (activity.example) and device registration (notifications.example), shared by both apps: their routes, kept state and data file.
 // Profiles are the kept accounts; friend suggestions are the other accounts; friend requests are
 // kept as sent and answered; the activity feed lists what the apps post back, newest first (the
-// feed's models carry no likes or comments); the in-app notification count is the invites and
-// friend requests not yet answered; the feedback email is answered sent.
+// feed's models carry no likes or comments); Compete's in-app notification count is the invites
+// and friend requests not yet answered, and its notification feed is empty (nothing here makes
+// notifications); the feedback email is kept and answered sent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,14 +55,14 @@ namespace Backend
                     emails.Add (email);
                 return Results.Json (new JsonObject { ["Id"] = Guid.NewGuid ().ToString (), ["Type"] = "email", ["Status"] = "sent", ["Source"] = "feedback" });
             });
-            booking.MapGet ("/{appName}/unseen-unread-count", (HttpContext context) => {
+            booking.MapGet ("/compete/unseen-unread-count", (HttpContext context) => {
                 var count = Compete.Unanswered (Caller (context));
                 return Results.Json (new JsonObject { ["UnSeen"] = count, ["UnRead"] = count });
             });
-            booking.MapGet ("/{appName}/feed", () => Results.Json (new JsonArray ()));
-            booking.MapPost ("/{appName}/mark-all-read", () => Results.Ok ());
-            booking.MapPost ("/{appName}/mark-all-seen", () => Results.Ok ());
-            booking.MapPost ("/{appName}/mark-seen", () => Results.Ok ());
+            booking.MapGet ("/compete/feed", () => Results.Json (new JsonArray ()));
+            booking.MapPost ("/compete/mark-all-read", () => Results.Ok ());
+            booking.MapPost ("/compete/mark-all-seen", () => Results.Ok ());
+            booking.MapPost ("/compete/mark-seen", () => Results.Ok ());
         }
 
         static JsonObject Devices (Person caller, string app)
@@ -133,8 +134,7 @@ namespace Backend
                 detail ["ProfileId"] = person.ProfileId;
                 detail ["ProfileAttributes"] = new JsonObject (person.Attributes.Select (a => new KeyValuePair<string, JsonNode> ((string) a ["Description"] ?? "", (string) a ["Value"])).GroupBy (a => a.Key).Select (g => g.Last ()));
                 if (Compete.LinkedGolfer (person) != null)
-                    detail ["PrimaryHandicap"] = new JsonObject { ["HandicapValue"] = (double) Hosts.Data ("compete.json") ["handicapIndex"], ["HandicapProviderId"] = 1, ["IsPrimary"] = true,
-                        ["HandicapIndexDisplay"] = ((double) Hosts.Data ("compete.json") ["handicapIndex"]).ToString ("0.0") };
+                    detail ["PrimaryHandicap"] = new JsonObject { ["HandicapValue"] = Compete.HandicapIndex, ["HandicapProviderId"] = 1, ["IsPrimary"] = true, ["HandicapIndexDisplay"] = Compete.HandicapIndex.ToString ("0.0") };
                 return Ok (detail);
             });
         }
