@@ -29,7 +29,9 @@ namespace Backend
         static readonly ConcurrentDictionary<long, HashSet<int>> checkedIn = new ConcurrentDictionary<long, HashSet<int>> ();
         static long nextCartId = 300001;
 
-        static JsonNode SmartPlayOf (int facilityId) => FacilityOf (facilityId)? ["smartPlay"];
+        /// <summary>The SmartPlay vendor of a facility, named by the facility's id or one of its courses' ids.</summary>
+        static JsonNode SmartPlayOf (int facilityOrCourse) =>
+            (FacilityOf (facilityOrCourse) ?? Facilities.FirstOrDefault (f => f ["courses"].AsArray ().Any (c => (int) c ["id"] == facilityOrCourse)))? ["smartPlay"];
 
         static IEnumerable<JsonNode> MenuProducts (int facilityId) =>
             SmartPlayOf (facilityId)? ["menu"]?.AsArray ().SelectMany (g => g ["products"].AsArray ()) ?? Enumerable.Empty<JsonNode> ();
