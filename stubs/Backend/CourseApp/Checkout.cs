@@ -205,7 +205,7 @@ namespace Backend
             || ((string) Member (payment, "__type") ?? "").Contains ("Gift", StringComparison.OrdinalIgnoreCase);
 
         /// <summary>Books the order's tee time when nothing is to be charged; billing declines any charge.</summary>
-        static JsonObject PlaceOrder (string email, JsonNode order)
+        public static JsonObject PlaceOrder (string email, JsonNode order)
         {
             var payments = Member (order, "PaymentInformation")?.AsArray () ?? new JsonArray ();
             if (payments.Any (Charges))

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 
@@ -33,6 +34,24 @@ namespace Backend
                     ["PromotedCampaigns"] = new JsonArray ()
                 });
             });
+            // The course app's own search over its facilities (their ids in the body, else all of the data file).
+            api.MapPost ("/applications/{app:int}/teetimes/facilities/{ios}", async Task<IResult> (HttpContext context) =>
+                Json (Nodes ((await BodyIds (context)).Select (id => (JsonNode) FacilityJson (FacilityOf (id), null)).Select (f => { f ["IsChecked"] = true; return f; }))));
+            api.MapPost ("/applications/{app:int}/teetimes", async Task<IResult> (HttpContext context) => {
+                var slots = (await BodyIds (context)).SelectMany (id => Filtered (FacilityOf (id), context)).OrderBy (s => s.Time).ToList ();
+                return Json (new JsonObject {
+                    ["TeeTimes"] = Nodes (Ratesets (slots)), ["PromotedCampaigns"] = new JsonArray (), ["IsGuestRateActive"] = false,
+                    ["IsFeaturedProductsActive"] = false, ["IsPlayerPartnerActive"] = false
+                });
+            });
+            api.MapGet ("/applications/{app:int}/teetimes/facilitiesSearch", (HttpContext context) => Json (Nodes (Facilities.Select (f => {
+                var slots = Filtered (f, context);
+                var json = FacilityJson (f, null);
+                json ["PriceMin"] = slots.Count == 0 ? null : slots.Min (s => s.Price);
+                json ["PriceMax"] = slots.Count == 0 ? null : slots.Max (s => s.Price);
+                json ["HasTeeTimes"] = slots.Count > 0;
+                return (JsonNode) json;
+            }))));
             api.MapGet ("/rest/channel/{channel}/facilities/{id:int}/tee-times/sold", (int id, HttpContext context) => {
                 var from = DateQuery (context, "date-min") ?? DateTime.Today;
                 var to = DateQuery (context, "date-max") ?? from;
@@ -77,6 +96,13 @@ namespace Backend
             });
         }
 
+        /// <summary>The data file's facilities a body's list of ids names (all when it names none).</summary>
+        static async Task<List<int>> BodyIds (HttpContext context)
+        {
+            var ids = (await Body (context) as JsonArray)?.Select (i => (int) i).Where (i => FacilityOf (i) != null).ToList ();
+            return ids?.Count > 0 ? ids : Facilities.Select (f => (int) f ["id"]).ToList ();
+        }
+
         static bool Matches (string title, string query) => query.Length > 0 && title.Contains (query, StringComparison.OrdinalIgnoreCase);
 
         static IResult Favourite (HttpContext context, int id, bool add)
@@ -112,13 +138,18 @@ namespace Backend
                 .OrderBy (f => f.Miles);
         }
 
-        /// <summary>A facility's tee times that meet the request's filters (dates, times, players, holes, price).</summary>
+        /// <summary>A facility's tee times that meet the request's filters (dates, times, players, holes, price), named as the
+        /// channel's routes name them (date-min) or the course app's own (datemin).</summary>
         static List<Slot> Filtered (JsonNode facility, HttpContext context)
         {
-            var from = DateQuery (context, "date-min") ?? DateTime.Today;
-            var to = DateQuery (context, "date-max") ?? from;
-            return Search (facility, from, to, Query (context, "time-min"), Query (context, "time-max"),
-                IntQuery (context, "players"), IntQuery (context, "holes"), DecimalQuery (context, "price-min"), DecimalQuery (context, "price-max"));
+            string q (string name, string other) => Query (context, name) ?? Query (context, other);
+            DateTime? date (string name, string other) => DateTime.TryParse (q (name, other), CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : (DateTime?) null;
+            int? number (string name, string other) => int.TryParse (q (name, other), out var n) ? n : (int?) null;
+            decimal? money (string name, string other) => decimal.TryParse (q (name, other), NumberStyles.Any, CultureInfo.InvariantCulture, out var m) ? m : (decimal?) null;
+            var from = date ("date-min", "datemin") ?? DateTime.Today;
+            var to = date ("date-max", "datemax") ?? from;
+            return Search (facility, from, to, q ("time-min", "timemin"), q ("time-max", "timemax"), number ("players", "playercount"),
+                number ("holes", "holecount"), money ("price-min", "pricemin"), money ("price-max", "pricemax"));
         }
 
         static JsonObject Summaries (HttpContext context)
