@@ -2,7 +2,8 @@
 // sanitized detail, change and cancellation, which frees the tee time), the wallet (adding a card
 // or gift card is billing: declined), account balance history, vouchers and gift cards from the
 // data file, rewards computed from the customer's kept reservations by the data file's rule, and
-// the in-app, arrival and departure notices per application, marked read.
+// the in-app, arrival and departure notices per application, marked read; the quick links of the
+// data file on api.teetimes.example.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -108,6 +109,15 @@ namespace Backend
             });
             api.MapGet ("/rest/customers/{email}/rewards/worry-free-credits", () => Json (new JsonArray ()));
             api.MapGet ("/rest/customers/{email}/rewards/waived-fee-credits", () => Json (new JsonObject { ["Summary"] = new JsonArray () }));
+
+            // The quick links page, at the address the course app's settings build from its baseApiUrl.
+            Hosts.For (app, "api.teetimes.example").MapGet ("/applications/{app:int}/quicklinks", () => Json (new JsonObject {
+                ["Sections"] = new JsonArray (new JsonObject {
+                    ["Id"] = "links", ["Title"] = "Quick links", ["RowHeight"] = 80,
+                    ["Items"] = Nodes (data ["quickLinks"].AsArray ().Select (l => (JsonNode) new JsonObject {
+                        ["Id"] = ((int) l ["id"]).ToString (), ["Title"] = (string) l ["title"], ["DestinationUrl"] = (string) l ["url"] }))
+                })
+            }));
 
             MapNotices (api, "/notifications/mobile/{app:int}/in_app_notifications", "/notifications/mobile/{app:int}/on_arrival", "/notifications/mobile/{app:int}/on_departure", "/notifications/mobile/{app:int}/{id:int}");
             MapNotices (api, "/applications/{app:int}/notifications/inapp", "/applications/{app:int}/notifications/arrival", "/applications/{app:int}/notifications/departure", "/applications/{app:int}/notifications/{id:int}/read");

@@ -106,6 +106,8 @@ namespace Backend
                 })));
             });
             api.MapGet ("/charities.mapping.json", () => Json (new JsonArray ()));
+            // The checkout's reporting pings (the page and facility travel in headers).
+            api.MapGet ("/rest/system/statuses/is-alive", () => Results.Ok ());
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders", async (string email, HttpContext context) => Json (PlaceOrder (Customer (context, email), await Body (context))));
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders/staged", () => Json (Declined ("The staged order was not found.")));
             api.MapGet ("/rest/customers/{email}/email-opt-in", (string email) => Json (optIns.TryGetValue (email, out var kept) ? kept ["list"].DeepClone () : new JsonArray ()));
