@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0267
-			public static int errorContainerView = 2131624551;
+			// aapt resource value: 0x7F0E026B
+			public static int errorContainerView = 2131624555;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int errorImage = 2131624552;
+			// aapt resource value: 0x7F0E026C
+			public static int errorImage = 2131624556;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int fadeInView = 2131624611;
+			// aapt resource value: 0x7F0E02A7
+			public static int fadeInView = 2131624615;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			// aapt resource value: 0x7F0E05BE
+			public static int progressBar = 2131625406;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int retryBtn = 2131625506;
+			// aapt resource value: 0x7F0E062D
+			public static int retryBtn = 2131625517;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int subtitleLbl = 2131625708;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtitleLbl = 2131625720;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E0706
+			public static int swipeRefreshLayout = 2131625734;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int titleLbl = 2131625792;
+			// aapt resource value: 0x7F0E074C
+			public static int titleLbl = 2131625804;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int webView = 2131625975;
+			// aapt resource value: 0x7F0E0804
+			public static int webView = 2131625988;
 			
-			// aapt resource value: 0x7F0E07F9
-			public static int webview_custom_toolbar = 2131625977;
+			// aapt resource value: 0x7F0E0806
+			public static int webview_custom_toolbar = 2131625990;
 			
-			// aapt resource value: 0x7F0E07FA
-			public static int webview_custom_toolbar_title = 2131625978;
+			// aapt resource value: 0x7F0E0807
+			public static int webview_custom_toolbar_title = 2131625991;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_quick_links_web = 2130968850;
+			// aapt resource value: 0x7F040116
+			public static int fragment_quick_links_web = 2130968854;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
-			// aapt resource value: 0x7F0E012B
-			public static int btn_finish_round = 2131624235;
-			
 			// aapt resource value: 0x7F0E012D
-			public static int btn_next_hole = 2131624237;
+			public static int btn_finish_round = 2131624237;
 			
 			// aapt resource value: 0x7F0E012F
-			public static int btn_prev_hole = 2131624239;
+			public static int btn_next_hole = 2131624239;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int btn_view_scorecard = 2131624243;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_prev_hole = 2131624241;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int label_current_hole = 2131625023;
-			
-			// aapt resource value: 0x7F0E0440
-			public static int label_distance_unit = 2131625024;
-			
-			// aapt resource value: 0x7F0E0441
-			public static int label_distance_value = 2131625025;
-			
-			// aapt resource value: 0x7F0E0442
-			public static int label_hole_handicap = 2131625026;
+			// aapt resource value: 0x7F0E0135
+			public static int btn_view_scorecard = 2131624245;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int label_hole_par = 2131625027;
+			public static int label_current_hole = 2131625027;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			// aapt resource value: 0x7F0E0444
+			public static int label_distance_unit = 2131625028;
+			
+			// aapt resource value: 0x7F0E0445
+			public static int label_distance_value = 2131625029;
+			
+			// aapt resource value: 0x7F0E0446
+			public static int label_hole_handicap = 2131625030;
+			
+			// aapt resource value: 0x7F0E0447
+			public static int label_hole_par = 2131625031;
+			
+			// aapt resource value: 0x7F0E0611
+			public static int recycler_view = 2131625489;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040121
-			public static int fragment_scoring_summary = 2130968865;
+			// aapt resource value: 0x7F040125
+			public static int fragment_scoring_summary = 2130968869;
 			
-			// aapt resource value: 0x7F040122
-			public static int fragment_scoring_summary_recycler_item = 2130968866;
+			// aapt resource value: 0x7F040126
+			public static int fragment_scoring_summary_recycler_item = 2130968870;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -184,482 +184,482 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E010F
 			public static int bogeyTxt = 2131624207;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_sheet = 2131624215;
-			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
-			
 			// aapt resource value: 0x7F0E0119
-			public static int bottom_view = 2131624217;
+			public static int bottom_sheet = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithService = 2131624218;
+			public static int bottom_space = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithoutService = 2131624219;
+			public static int bottom_view = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrders = 2131624220;
+			public static int btExpandedWithService = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrdersImage = 2131624221;
+			public static int btExpandedWithoutService = 2131624221;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int bunkeerNp = 2131624244;
+			// aapt resource value: 0x7F0E011E
+			public static int btInCourseOrders = 2131624222;
 			
-			// aapt resource value: 0x7F0E0140
-			public static int cancelBtn = 2131624256;
+			// aapt resource value: 0x7F0E011F
+			public static int btInCourseOrdersImage = 2131624223;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int check_image = 2131624285;
+			// aapt resource value: 0x7F0E0136
+			public static int bunkeerNp = 2131624246;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int clickableView = 2131624314;
+			// aapt resource value: 0x7F0E0142
+			public static int cancelBtn = 2131624258;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_inner_frame = 2131624366;
+			// aapt resource value: 0x7F0E015F
+			public static int check_image = 2131624287;
+			
+			// aapt resource value: 0x7F0E017C
+			public static int clickableView = 2131624316;
 			
 			// aapt resource value: 0x7F0E01B0
-			public static int content_map_frame = 2131624368;
+			public static int content_inner_frame = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int continue_action = 2131624377;
+			// aapt resource value: 0x7F0E01B2
+			public static int content_map_frame = 2131624370;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int courseAddress = 2131624388;
+			// aapt resource value: 0x7F0E01BB
+			public static int continue_action = 2131624379;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int courseName = 2131624394;
+			// aapt resource value: 0x7F0E01C7
+			public static int courseAddress = 2131624391;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int date_view = 2131624448;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseName = 2131624397;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int day_name_view = 2131624450;
+			// aapt resource value: 0x7F0E0204
+			public static int date_view = 2131624452;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int day_number_view = 2131624451;
+			// aapt resource value: 0x7F0E0206
+			public static int day_name_view = 2131624454;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int decrease_value = 2131624455;
+			public static int day_number_view = 2131624455;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int decrease_value_image = 2131624456;
+			// aapt resource value: 0x7F0E020B
+			public static int decrease_value = 2131624459;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int doneBtn = 2131624502;
+			// aapt resource value: 0x7F0E020C
+			public static int decrease_value_image = 2131624460;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int doubleTxt = 2131624505;
+			// aapt resource value: 0x7F0E023A
+			public static int doneBtn = 2131624506;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int eagleTxt = 2131624514;
+			// aapt resource value: 0x7F0E023D
+			public static int doubleTxt = 2131624509;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int email_input = 2131624536;
-			
-			// aapt resource value: 0x7F0E025A
-			public static int endRoundBtn = 2131624538;
-			
-			// aapt resource value: 0x7F0E025B
-			public static int end_action = 2131624539;
+			// aapt resource value: 0x7F0E0246
+			public static int eagleTxt = 2131624518;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int end_image = 2131624540;
-			
-			// aapt resource value: 0x7F0E025D
-			public static int end_image_frame = 2131624541;
+			public static int email_input = 2131624540;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int end_switch = 2131624542;
+			public static int endRoundBtn = 2131624542;
+			
+			// aapt resource value: 0x7F0E025F
+			public static int end_action = 2131624543;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int end_view = 2131624544;
+			public static int end_image = 2131624544;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int errorLabel = 2131624554;
+			// aapt resource value: 0x7F0E0261
+			public static int end_image_frame = 2131624545;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int evreVex_sponsor_img = 2131624569;
+			// aapt resource value: 0x7F0E0262
+			public static int end_switch = 2131624546;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int fab_gps_distances = 2131624592;
+			// aapt resource value: 0x7F0E0264
+			public static int end_view = 2131624548;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int fab_gps_map = 2131624593;
+			// aapt resource value: 0x7F0E026E
+			public static int errorLabel = 2131624558;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int fab_gps_scoring = 2131624594;
+			// aapt resource value: 0x7F0E027D
+			public static int evreVex_sponsor_img = 2131624573;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int fab_scorecard = 2131624596;
+			public static int fab_gps_distances = 2131624596;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int fairwayGreenTitleLabel = 2131624613;
+			// aapt resource value: 0x7F0E0295
+			public static int fab_gps_map = 2131624597;
 			
-			// aapt resource value: 0x7F0E02A6
-			public static int fairwayNp = 2131624614;
+			// aapt resource value: 0x7F0E0296
+			public static int fab_gps_scoring = 2131624598;
+			
+			// aapt resource value: 0x7F0E0298
+			public static int fab_scorecard = 2131624600;
 			
 			// aapt resource value: 0x7F0E02A9
-			public static int favorite = 2131624617;
+			public static int fairwayGreenTitleLabel = 2131624617;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int fragment_container = 2131624687;
+			// aapt resource value: 0x7F0E02AA
+			public static int fairwayNp = 2131624618;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int gender_control = 2131624721;
+			// aapt resource value: 0x7F0E02AD
+			public static int favorite = 2131624621;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int gender_header = 2131624722;
+			// aapt resource value: 0x7F0E02F3
+			public static int fragment_container = 2131624691;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int golfer_image = 2131624766;
+			// aapt resource value: 0x7F0E0315
+			public static int gender_control = 2131624725;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int gridLayout = 2131624779;
+			// aapt resource value: 0x7F0E0316
+			public static int gender_header = 2131624726;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int handicap_header = 2131624817;
+			// aapt resource value: 0x7F0E0342
+			public static int golfer_image = 2131624770;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int handicap_info = 2131624818;
+			// aapt resource value: 0x7F0E034F
+			public static int gridLayout = 2131624783;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int handicap_info_image = 2131624819;
+			// aapt resource value: 0x7F0E0375
+			public static int handicap_header = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int handicap_message = 2131624822;
+			public static int handicap_info = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int handicap_title = 2131624823;
-			
-			// aapt resource value: 0x7F0E0378
-			public static int handicap_value = 2131624824;
+			public static int handicap_info_image = 2131624823;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int handicap_view = 2131624826;
+			public static int handicap_message = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hcpLabel = 2131624827;
+			public static int handicap_title = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hcpNumber = 2131624828;
+			public static int handicap_value = 2131624828;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int header = 2131624830;
+			public static int handicap_view = 2131624830;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int hole1 = 2131624838;
+			// aapt resource value: 0x7F0E037F
+			public static int hcpLabel = 2131624831;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int hole10 = 2131624839;
+			// aapt resource value: 0x7F0E0380
+			public static int hcpNumber = 2131624832;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int hole11 = 2131624840;
-			
-			// aapt resource value: 0x7F0E0389
-			public static int hole12 = 2131624841;
+			// aapt resource value: 0x7F0E0382
+			public static int header = 2131624834;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole13 = 2131624842;
+			public static int hole1 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole14 = 2131624843;
+			public static int hole10 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole15 = 2131624844;
+			public static int hole11 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole16 = 2131624845;
+			public static int hole12 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole17 = 2131624846;
+			public static int hole13 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole18 = 2131624847;
+			public static int hole14 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole2 = 2131624848;
+			public static int hole15 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole3 = 2131624849;
+			public static int hole16 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole4 = 2131624850;
+			public static int hole17 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole5 = 2131624851;
+			public static int hole18 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole6 = 2131624852;
+			public static int hole2 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole7 = 2131624853;
+			public static int hole3 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole8 = 2131624854;
+			public static int hole4 = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int hole9 = 2131624855;
+			public static int hole5 = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int holeNumber = 2131624856;
+			public static int hole6 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int holeNumberSubText = 2131624857;
+			public static int hole7 = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole_attribute_container = 2131624858;
+			public static int hole8 = 2131624858;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int hole_selector = 2131624863;
+			// aapt resource value: 0x7F0E039B
+			public static int hole9 = 2131624859;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int holes18 = 2131624866;
+			// aapt resource value: 0x7F0E039C
+			public static int holeNumber = 2131624860;
+			
+			// aapt resource value: 0x7F0E039D
+			public static int holeNumberSubText = 2131624861;
+			
+			// aapt resource value: 0x7F0E039E
+			public static int hole_attribute_container = 2131624862;
 			
 			// aapt resource value: 0x7F0E03A3
-			public static int holes9 = 2131624867;
+			public static int hole_selector = 2131624867;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E03A6
+			public static int holes18 = 2131624870;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03A7
+			public static int holes9 = 2131624871;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int increase_value = 2131624929;
+			// aapt resource value: 0x7F0E03BE
+			public static int image = 2131624894;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int increase_value_image = 2131624930;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int information_container = 2131624941;
+			// aapt resource value: 0x7F0E03E5
+			public static int increase_value = 2131624933;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int information_header = 2131624942;
+			// aapt resource value: 0x7F0E03E6
+			public static int increase_value_image = 2131624934;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int information_name = 2131624943;
+			// aapt resource value: 0x7F0E03F1
+			public static int information_container = 2131624945;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int input = 2131624950;
+			// aapt resource value: 0x7F0E03F2
+			public static int information_header = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int invisibleLayer = 2131624953;
+			// aapt resource value: 0x7F0E03F3
+			public static int information_name = 2131624947;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int label = 2131625010;
+			// aapt resource value: 0x7F0E03FA
+			public static int input = 2131624954;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int labelDown = 2131625017;
+			// aapt resource value: 0x7F0E03FD
+			public static int invisibleLayer = 2131624957;
+			
+			// aapt resource value: 0x7F0E0436
+			public static int label = 2131625014;
 			
 			// aapt resource value: 0x7F0E043D
-			public static int labelUp = 2131625021;
+			public static int labelDown = 2131625021;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int linearLayout_tm = 2131625057;
+			// aapt resource value: 0x7F0E0441
+			public static int labelUp = 2131625025;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int list = 2131625062;
+			// aapt resource value: 0x7F0E0465
+			public static int linearLayout_tm = 2131625061;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int loading_indicator = 2131625073;
+			// aapt resource value: 0x7F0E046A
+			public static int list = 2131625066;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			// aapt resource value: 0x7F0E0475
+			public static int loading_indicator = 2131625077;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int main_view = 2131625104;
+			public static int main_action = 2131625104;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int map_view = 2131625108;
+			// aapt resource value: 0x7F0E0495
+			public static int main_view = 2131625109;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0499
+			public static int map_view = 2131625113;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int middle_action = 2131625140;
+			// aapt resource value: 0x7F0E04B2
+			public static int message = 2131625138;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int month_name_view = 2131625161;
+			// aapt resource value: 0x7F0E04B9
+			public static int middle_action = 2131625145;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int name_input = 2131625172;
+			// aapt resource value: 0x7F0E04CE
+			public static int month_name_view = 2131625166;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int name_view = 2131625174;
-			
-			// aapt resource value: 0x7F0E04DB
-			public static int nearby_card_image = 2131625179;
+			// aapt resource value: 0x7F0E04DA
+			public static int name_input = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int nearby_card_image_shadow = 2131625180;
+			public static int name_view = 2131625180;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int nextBtn = 2131625190;
+			// aapt resource value: 0x7F0E04E1
+			public static int nearby_card_image = 2131625185;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int next_image = 2131625191;
+			// aapt resource value: 0x7F0E04E2
+			public static int nearby_card_image_shadow = 2131625186;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int order_header_icon = 2131625216;
+			// aapt resource value: 0x7F0E04EC
+			public static int nextBtn = 2131625196;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int order_header_text = 2131625217;
+			// aapt resource value: 0x7F0E04ED
+			public static int next_image = 2131625197;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int order_header_text_status = 2131625218;
+			// aapt resource value: 0x7F0E0506
+			public static int order_header_icon = 2131625222;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int orders_caption_status_layout = 2131625221;
+			// aapt resource value: 0x7F0E0507
+			public static int order_header_text = 2131625223;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int oval_id = 2131625225;
+			// aapt resource value: 0x7F0E0508
+			public static int order_header_text_status = 2131625224;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int overflow_action = 2131625227;
+			public static int orders_caption_status_layout = 2131625227;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int parLabel = 2131625234;
+			// aapt resource value: 0x7F0E050F
+			public static int oval_id = 2131625231;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int parNumber = 2131625235;
+			// aapt resource value: 0x7F0E0511
+			public static int overflow_action = 2131625233;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int parTxt = 2131625236;
+			// aapt resource value: 0x7F0E0518
+			public static int parLabel = 2131625240;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int penaltiesNp = 2131625290;
+			// aapt resource value: 0x7F0E0519
+			public static int parNumber = 2131625241;
+			
+			// aapt resource value: 0x7F0E051A
+			public static int parTxt = 2131625242;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int phone = 2131625297;
+			public static int penaltiesNp = 2131625297;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int playerName = 2131625320;
+			// aapt resource value: 0x7F0E0558
+			public static int phone = 2131625304;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int player_list = 2131625324;
+			// aapt resource value: 0x7F0E056F
+			public static int playerName = 2131625327;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int plus_handicap_radio = 2131625331;
+			public static int player_list = 2131625331;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int plus_handicap_symbol = 2131625332;
+			// aapt resource value: 0x7F0E057A
+			public static int plus_handicap_radio = 2131625338;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int plus_handicap_title = 2131625333;
+			// aapt resource value: 0x7F0E057B
+			public static int plus_handicap_symbol = 2131625339;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			// aapt resource value: 0x7F0E057C
+			public static int plus_handicap_title = 2131625340;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int puttsNp = 2131625431;
+			// aapt resource value: 0x7F0E05BE
+			public static int progressBar = 2131625406;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05E2
+			public static int puttsNp = 2131625442;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			// aapt resource value: 0x7F0E060C
+			public static int recyclerView = 2131625484;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E0611
+			public static int recycler_view = 2131625489;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int resumeRoundBtn = 2131625505;
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerview = 2131625491;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int saveBtn = 2131625564;
-			
-			// aapt resource value: 0x7F0E0661
-			public static int scoreDecoration = 2131625569;
-			
-			// aapt resource value: 0x7F0E0662
-			public static int scoreNp = 2131625570;
+			// aapt resource value: 0x7F0E062C
+			public static int resumeRoundBtn = 2131625516;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int score_view = 2131625574;
+			public static int save = 2131625574;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int scoring_type_view = 2131625588;
+			// aapt resource value: 0x7F0E0667
+			public static int saveBtn = 2131625575;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int searchCoursesBtn = 2131625591;
+			// aapt resource value: 0x7F0E066C
+			public static int scoreDecoration = 2131625580;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int select = 2131625609;
+			// aapt resource value: 0x7F0E066D
+			public static int scoreNp = 2131625581;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int select_golfers = 2131625610;
+			// aapt resource value: 0x7F0E0671
+			public static int score_view = 2131625585;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int slider = 2131625645;
+			// aapt resource value: 0x7F0E067F
+			public static int scoring_type_view = 2131625599;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int startRoundBtn = 2131625682;
+			// aapt resource value: 0x7F0E0682
+			public static int searchCoursesBtn = 2131625602;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int start_action = 2131625683;
+			// aapt resource value: 0x7F0E0694
+			public static int select = 2131625620;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int start_view = 2131625685;
+			// aapt resource value: 0x7F0E0695
+			public static int select_golfers = 2131625621;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int slider = 2131625656;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			public static int startRoundBtn = 2131625693;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int subTitle = 2131625699;
+			// aapt resource value: 0x7F0E06DE
+			public static int start_action = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int subtext_bottom = 2131625703;
+			// aapt resource value: 0x7F0E06E0
+			public static int start_view = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int subtext_end = 2131625704;
+			// aapt resource value: 0x7F0E06E9
+			public static int static_information_view_container = 2131625705;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			// aapt resource value: 0x7F0E06EF
+			public static int subTitle = 2131625711;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int swiperefresh = 2131625726;
+			// aapt resource value: 0x7F0E06F3
+			public static int subtext_bottom = 2131625715;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int time_header_text = 2131625787;
+			// aapt resource value: 0x7F0E06F4
+			public static int subtext_end = 2131625716;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0708
+			public static int swipe_refresh = 2131625736;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int title_view = 2131625798;
+			// aapt resource value: 0x7F0E070A
+			public static int swiperefresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int to_par_view = 2131625803;
+			// aapt resource value: 0x7F0E0747
+			public static int time_header_text = 2131625799;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int tripleTxt = 2131625841;
+			// aapt resource value: 0x7F0E0752
+			public static int title_view = 2131625810;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int value = 2131625938;
+			// aapt resource value: 0x7F0E0757
+			public static int to_par_view = 2131625815;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int value_view = 2131625942;
+			// aapt resource value: 0x7F0E0760
+			public static int toolbar = 2131625824;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int view_switcher = 2131625958;
+			// aapt resource value: 0x7F0E077D
+			public static int tripleTxt = 2131625853;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int view_tester23 = 2131625959;
+			// aapt resource value: 0x7F0E07DF
+			public static int value = 2131625951;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int viewpager = 2131625960;
+			// aapt resource value: 0x7F0E07E3
+			public static int value_view = 2131625955;
 			
-			// aapt resource value: 0x7F0E0801
-			public static int worstTxt = 2131625985;
+			// aapt resource value: 0x7F0E07F3
+			public static int view_switcher = 2131625971;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int view_tester23 = 2131625972;
+			
+			// aapt resource value: 0x7F0E07F5
+			public static int viewpager = 2131625973;
+			
+			// aapt resource value: 0x7F0E080E
+			public static int worstTxt = 2131625998;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04007E
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968702;
+			// aapt resource value: 0x7F040081
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968705;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_average_driving_distance_input = 2130968763;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_average_driving_distance_input = 2130968767;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_course_detail_course_play = 2130968773;
+			// aapt resource value: 0x7F0400C9
+			public static int fragment_course_detail_course_play = 2130968777;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_course_play_settings = 2130968776;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_course_play_settings = 2130968780;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_edit_golfer_course_play = 2130968784;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_edit_golfer_course_play = 2130968788;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_game_detail_course_play = 2130968797;
-			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_gps_data_analysis = 2130968802;
-			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_gps_hole_scoring = 2130968803;
-			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_gps_landing_page = 2130968804;
-			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_gps_map_view = 2130968805;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_game_detail_course_play = 2130968801;
 			
 			// aapt resource value: 0x7F0400E6
-			public static int fragment_gps_round_view = 2130968806;
+			public static int fragment_gps_data_analysis = 2130968806;
 			
 			// aapt resource value: 0x7F0400E7
-			public static int fragment_gps_scoring_view = 2130968807;
+			public static int fragment_gps_hole_scoring = 2130968807;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_round_detail_course_play = 2130968856;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_gps_landing_page = 2130968808;
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_scorecard_history_course_play = 2130968862;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_gps_map_view = 2130968809;
 			
-			// aapt resource value: 0x7F04012C
-			public static int fragment_select_scoring_friend = 2130968876;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_gps_round_view = 2130968810;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_course_name_address_course_play = 2130968938;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_gps_scoring_view = 2130968811;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_course_play_module_header = 2130968939;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_round_detail_course_play = 2130968860;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_course_play_settings = 2130968940;
+			// aapt resource value: 0x7F040122
+			public static int fragment_scorecard_history_course_play = 2130968866;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_golfer_summary_course_play = 2130968946;
+			// aapt resource value: 0x7F040130
+			public static int fragment_select_scoring_friend = 2130968880;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_golfer_summary_course_play_plus_separator = 2130968947;
+			// aapt resource value: 0x7F04016E
+			public static int item_course_name_address_course_play = 2130968942;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_hole_select_course_play = 2130968949;
+			// aapt resource value: 0x7F04016F
+			public static int item_course_play_module_header = 2130968943;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_round_setup_action_course_play = 2130968976;
+			// aapt resource value: 0x7F040170
+			public static int item_course_play_settings = 2130968944;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_scorecard_history_course_play = 2130968984;
+			// aapt resource value: 0x7F040176
+			public static int item_golfer_summary_course_play = 2130968950;
 			
-			// aapt resource value: 0x7F040199
-			public static int item_scoring_select_info_course_play = 2130968985;
+			// aapt resource value: 0x7F040177
+			public static int item_golfer_summary_course_play_plus_separator = 2130968951;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int item_team_structure_course_play = 2130968994;
+			// aapt resource value: 0x7F040179
+			public static int item_hole_select_course_play = 2130968953;
 			
-			// aapt resource value: 0x7F0401AC
-			public static int item_text_check_course_play = 2130969004;
+			// aapt resource value: 0x7F040194
+			public static int item_round_setup_action_course_play = 2130968980;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int item_text_switch = 2130969005;
+			// aapt resource value: 0x7F04019C
+			public static int item_scorecard_history_course_play = 2130968988;
 			
-			// aapt resource value: 0x7F0401AF
-			public static int item_unit_measurement_course_play = 2130969007;
+			// aapt resource value: 0x7F04019D
+			public static int item_scoring_select_info_course_play = 2130968989;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_data_analysis_item = 2130969071;
+			// aapt resource value: 0x7F0401A6
+			public static int item_team_structure_course_play = 2130968998;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_data_analysis_item_fairways = 2130969072;
+			// aapt resource value: 0x7F0401B0
+			public static int item_text_check_course_play = 2130969008;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_data_analysis_item_hazards = 2130969073;
+			// aapt resource value: 0x7F0401B1
+			public static int item_text_switch = 2130969009;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_data_analysis_item_header = 2130969074;
-			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_data_analysis_item_no_data = 2130969075;
+			// aapt resource value: 0x7F0401B3
+			public static int item_unit_measurement_course_play = 2130969011;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_data_analysis_item_scores = 2130969076;
+			public static int layout_gps_data_analysis_item = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_gps_data_analysis_item_short_game = 2130969077;
+			public static int layout_gps_data_analysis_item_fairways = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_gps_data_analysis_item_stroke = 2130969078;
+			public static int layout_gps_data_analysis_item_hazards = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_gps_distance_item = 2130969079;
+			public static int layout_gps_data_analysis_item_header = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_gps_distances = 2130969080;
+			public static int layout_gps_data_analysis_item_no_data = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_gps_nearby_course = 2130969081;
+			public static int layout_gps_data_analysis_item_scores = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_gps_ongoing_round = 2130969082;
+			public static int layout_gps_data_analysis_item_short_game = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_gps_option = 2130969083;
+			public static int layout_gps_data_analysis_item_stroke = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_gps_score = 2130969084;
+			public static int layout_gps_distance_item = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_gps_search_btn = 2130969085;
+			public static int layout_gps_distances = 2130969085;
+			
+			// aapt resource value: 0x7F0401FE
+			public static int layout_gps_nearby_course = 2130969086;
+			
+			// aapt resource value: 0x7F0401FF
+			public static int layout_gps_ongoing_round = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_header_recycler_view_course_play = 2130969088;
+			public static int layout_gps_option = 2130969088;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_slider_action_view_course_play = 2130969151;
+			// aapt resource value: 0x7F040201
+			public static int layout_gps_score = 2130969089;
 			
-			// aapt resource value: 0x7F04024F
-			public static int layout_template_distance = 2130969167;
+			// aapt resource value: 0x7F040202
+			public static int layout_gps_search_btn = 2130969090;
 			
-			// aapt resource value: 0x7F040250
-			public static int layout_template_distance_icon = 2130969168;
+			// aapt resource value: 0x7F040205
+			public static int layout_header_recycler_view_course_play = 2130969093;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_slider_action_view_course_play = 2130969156;
+			
+			// aapt resource value: 0x7F040254
+			public static int layout_template_distance = 2130969172;
+			
+			// aapt resource value: 0x7F040255
+			public static int layout_template_distance_icon = 2130969173;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

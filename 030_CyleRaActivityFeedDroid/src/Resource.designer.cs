@@ -57,53 +57,53 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E010D
 			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E011A
+			public static int bottom_space = 2131624218;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int dateLabel = 2131624440;
+			// aapt resource value: 0x7F0E01FC
+			public static int dateLabel = 2131624444;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E03BE
+			public static int image = 2131624894;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int loadingAnimationView = 2131625069;
+			// aapt resource value: 0x7F0E0471
+			public static int loadingAnimationView = 2131625073;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			// aapt resource value: 0x7F0E0490
+			public static int main_action = 2131625104;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E04B2
+			public static int message = 2131625138;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int overflowMenu = 2131625226;
+			// aapt resource value: 0x7F0E0510
+			public static int overflowMenu = 2131625232;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E060C
+			public static int recyclerView = 2131625484;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			// aapt resource value: 0x7F0E06E9
+			public static int static_information_view_container = 2131625705;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E0705
+			public static int swipeRefresh = 2131625733;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			// aapt resource value: 0x7F0E072D
+			public static int textCircleView = 2131625773;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int textLabel = 2131625762;
+			// aapt resource value: 0x7F0E072E
+			public static int textLabel = 2131625774;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E074B
+			public static int titleLabel = 2131625803;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int viewSwitcher = 2131625955;
+			// aapt resource value: 0x7F0E07F0
+			public static int viewSwitcher = 2131625968;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_personal_activity_feed = 2130968840;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_personal_activity_feed = 2130968844;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_activity_feed_footer = 2130968908;
+			// aapt resource value: 0x7F040150
+			public static int item_activity_feed_footer = 2130968912;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_activity_feed_item = 2130968909;
+			// aapt resource value: 0x7F040151
+			public static int item_activity_feed_item = 2130968913;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -391,779 +391,779 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0110
 			public static int booking_grand_total = 2131624208;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_ad = 2131624214;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_ad = 2131624216;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int button_keep_benefits = 2131624250;
-			
-			// aapt resource value: 0x7F0E013D
-			public static int button_turn_off_auto_renewal = 2131624253;
+			// aapt resource value: 0x7F0E013C
+			public static int button_keep_benefits = 2131624252;
 			
 			// aapt resource value: 0x7F0E013F
-			public static int cancel = 2131624255;
+			public static int button_turn_off_auto_renewal = 2131624255;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int cancel_button = 2131624259;
-			
-			// aapt resource value: 0x7F0E0144
-			public static int cancel_modify_text = 2131624260;
+			// aapt resource value: 0x7F0E0141
+			public static int cancel = 2131624257;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cancellationStatusToast = 2131624261;
+			public static int cancel_button = 2131624261;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cancelled = 2131624262;
+			public static int cancel_modify_text = 2131624262;
 			
-			// aapt resource value: 0x7F0E0150
-			public static int cardViewText = 2131624272;
+			// aapt resource value: 0x7F0E0147
+			public static int cancellationStatusToast = 2131624263;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int checkoutLoadingView = 2131624287;
+			// aapt resource value: 0x7F0E0148
+			public static int cancelled = 2131624264;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int checkoutRecyclerView = 2131624288;
+			// aapt resource value: 0x7F0E0152
+			public static int cardViewText = 2131624274;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int checkout_sheet_close = 2131624292;
+			// aapt resource value: 0x7F0E0161
+			public static int checkoutLoadingView = 2131624289;
 			
-			// aapt resource value: 0x7F0E0165
-			public static int checkout_sheet_container = 2131624293;
+			// aapt resource value: 0x7F0E0162
+			public static int checkoutRecyclerView = 2131624290;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int checkout_sheet_progress = 2131624294;
+			public static int checkout_sheet_close = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int checkout_sheet_title = 2131624295;
+			public static int checkout_sheet_container = 2131624295;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int cityTextField = 2131624310;
+			// aapt resource value: 0x7F0E0168
+			public static int checkout_sheet_progress = 2131624296;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int cityTextFieldLayout = 2131624311;
+			// aapt resource value: 0x7F0E0169
+			public static int checkout_sheet_title = 2131624297;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int confirmationRecyclerView = 2131624348;
+			// aapt resource value: 0x7F0E0178
+			public static int cityTextField = 2131624312;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int confirmation_number = 2131624351;
+			// aapt resource value: 0x7F0E0179
+			public static int cityTextFieldLayout = 2131624313;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int content_container = 2131624363;
+			// aapt resource value: 0x7F0E019E
+			public static int confirmationRecyclerView = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int content_switcher = 2131624371;
+			// aapt resource value: 0x7F0E01A1
+			public static int confirmation_number = 2131624353;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int context_menu = 2131624372;
+			// aapt resource value: 0x7F0E01AD
+			public static int content_container = 2131624365;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int continue_action = 2131624377;
+			// aapt resource value: 0x7F0E01B5
+			public static int content_switcher = 2131624373;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int country = 2131624383;
+			// aapt resource value: 0x7F0E01B6
+			public static int context_menu = 2131624374;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			// aapt resource value: 0x7F0E01BB
+			public static int continue_action = 2131624379;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int country_select = 2131624387;
+			// aapt resource value: 0x7F0E01C1
+			public static int country = 2131624385;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_address = 2131624404;
+			// aapt resource value: 0x7F0E01C5
+			public static int countrySpinner = 2131624389;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int course_image = 2131624415;
+			// aapt resource value: 0x7F0E01C6
+			public static int country_select = 2131624390;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int course_name = 2131624417;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_address = 2131624407;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int creditCardAddressNextFab = 2131624425;
+			// aapt resource value: 0x7F0E01E2
+			public static int course_image = 2131624418;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int creditCardExpirationLabel = 2131624426;
-			
-			// aapt resource value: 0x7F0E01EB
-			public static int creditCardInformationNextFab = 2131624427;
-			
-			// aapt resource value: 0x7F0E01EC
-			public static int creditCardLastFourLabel = 2131624428;
+			// aapt resource value: 0x7F0E01E4
+			public static int course_name = 2131624420;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int creditCardTypeLabel = 2131624429;
+			public static int creditCardAddressNextFab = 2131624429;
 			
 			// aapt resource value: 0x7F0E01EE
-			public static int credit_card_image = 2131624430;
+			public static int creditCardExpirationLabel = 2131624430;
 			
 			// aapt resource value: 0x7F0E01EF
-			public static int credit_card_number = 2131624431;
+			public static int creditCardInformationNextFab = 2131624431;
+			
+			// aapt resource value: 0x7F0E01F0
+			public static int creditCardLastFourLabel = 2131624432;
+			
+			// aapt resource value: 0x7F0E01F1
+			public static int creditCardTypeLabel = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int currency_balance_segmented_group = 2131624434;
+			public static int credit_card_image = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int current_balance_amount = 2131624435;
+			public static int credit_card_number = 2131624435;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int current_balance_text = 2131624436;
+			// aapt resource value: 0x7F0E01F6
+			public static int currency_balance_segmented_group = 2131624438;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int date = 2131624439;
+			public static int current_balance_amount = 2131624439;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int description = 2131624467;
+			// aapt resource value: 0x7F0E01F8
+			public static int current_balance_text = 2131624440;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int descriptionLabel = 2131624468;
+			// aapt resource value: 0x7F0E01FB
+			public static int date = 2131624443;
 			
-			// aapt resource value: 0x7F0E0224
-			public static int detailsContainer = 2131624484;
+			// aapt resource value: 0x7F0E0217
+			public static int description = 2131624471;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int detailsTextView = 2131624485;
-			
-			// aapt resource value: 0x7F0E0227
-			public static int details_header = 2131624487;
+			// aapt resource value: 0x7F0E0218
+			public static int descriptionLabel = 2131624472;
 			
 			// aapt resource value: 0x7F0E0228
-			public static int details_list = 2131624488;
+			public static int detailsContainer = 2131624488;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int dividing_line_view = 2131624501;
+			// aapt resource value: 0x7F0E0229
+			public static int detailsTextView = 2131624489;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int dropdownLabel = 2131624510;
+			// aapt resource value: 0x7F0E022B
+			public static int details_header = 2131624491;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int dropdownLayout = 2131624511;
+			// aapt resource value: 0x7F0E022C
+			public static int details_list = 2131624492;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int eight_golfers_option = 2131624523;
+			// aapt resource value: 0x7F0E0239
+			public static int dividing_line_view = 2131624505;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int email = 2131624526;
+			// aapt resource value: 0x7F0E0242
+			public static int dropdownLabel = 2131624514;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int end_image = 2131624540;
+			// aapt resource value: 0x7F0E0243
+			public static int dropdownLayout = 2131624515;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int end_text = 2131624543;
+			// aapt resource value: 0x7F0E024F
+			public static int eight_golfers_option = 2131624527;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int error_view = 2131624560;
+			// aapt resource value: 0x7F0E0252
+			public static int email = 2131624530;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int estimated_savings_info_imageview = 2131624563;
+			// aapt resource value: 0x7F0E0260
+			public static int end_image = 2131624544;
+			
+			// aapt resource value: 0x7F0E0263
+			public static int end_text = 2131624547;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int estimated_savings_linearlayout = 2131624564;
+			public static int error_view = 2131624564;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int estimated_savings_product_textview = 2131624565;
+			// aapt resource value: 0x7F0E0277
+			public static int estimated_savings_info_imageview = 2131624567;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int estimated_savings_value_textview = 2131624566;
+			// aapt resource value: 0x7F0E0278
+			public static int estimated_savings_linearlayout = 2131624568;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int expiration = 2131624586;
+			// aapt resource value: 0x7F0E0279
+			public static int estimated_savings_product_textview = 2131624569;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int expiration_input = 2131624588;
+			// aapt resource value: 0x7F0E027A
+			public static int estimated_savings_value_textview = 2131624570;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int expired = 2131624589;
+			// aapt resource value: 0x7F0E028E
+			public static int expiration = 2131624590;
 			
-			// aapt resource value: 0x7F0E02CE
-			public static int firstNameTextField = 2131624654;
+			// aapt resource value: 0x7F0E0290
+			public static int expiration_input = 2131624592;
 			
-			// aapt resource value: 0x7F0E02CF
-			public static int firstNameTextFieldLayout = 2131624655;
+			// aapt resource value: 0x7F0E0291
+			public static int expired = 2131624593;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int five_golfer_option = 2131624657;
+			// aapt resource value: 0x7F0E02D2
+			public static int firstNameTextField = 2131624658;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int four_golfers_option = 2131624672;
+			// aapt resource value: 0x7F0E02D3
+			public static int firstNameTextFieldLayout = 2131624659;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int fragment_container = 2131624687;
+			// aapt resource value: 0x7F0E02D5
+			public static int five_golfer_option = 2131624661;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int gift_card_number = 2131624737;
+			// aapt resource value: 0x7F0E02E4
+			public static int four_golfers_option = 2131624676;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int gift_card_number_label = 2131624738;
-			
-			// aapt resource value: 0x7F0E0323
-			public static int gift_card_pin_label = 2131624739;
-			
-			// aapt resource value: 0x7F0E0324
-			public static int gift_card_pin_number = 2131624740;
+			// aapt resource value: 0x7F0E02F3
+			public static int fragment_container = 2131624691;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int gift_card_terms = 2131624741;
+			public static int gift_card_number = 2131624741;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golferCountSubtext = 2131624755;
+			// aapt resource value: 0x7F0E0326
+			public static int gift_card_number_label = 2131624742;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int golfer_count_group = 2131624758;
+			// aapt resource value: 0x7F0E0327
+			public static int gift_card_pin_label = 2131624743;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int iconImageView = 2131624887;
+			// aapt resource value: 0x7F0E0328
+			public static int gift_card_pin_number = 2131624744;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E0329
+			public static int gift_card_terms = 2131624745;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E0337
+			public static int golferCountSubtext = 2131624759;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView_benefits = 2131624904;
+			// aapt resource value: 0x7F0E033A
+			public static int golfer_count_group = 2131624762;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int info_view_includes = 2131624939;
+			// aapt resource value: 0x7F0E03BB
+			public static int iconImageView = 2131624891;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int input = 2131624950;
+			// aapt resource value: 0x7F0E03BE
+			public static int image = 2131624894;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int invite_to_play_container = 2131624966;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int itemDetailAccessory = 2131624973;
+			// aapt resource value: 0x7F0E03CC
+			public static int imageView_benefits = 2131624908;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int itemLabel = 2131624976;
+			// aapt resource value: 0x7F0E03EF
+			public static int info_view_includes = 2131624943;
+			
+			// aapt resource value: 0x7F0E03FA
+			public static int input = 2131624954;
+			
+			// aapt resource value: 0x7F0E040A
+			public static int invite_to_play_container = 2131624970;
 			
 			// aapt resource value: 0x7F0E0411
-			public static int itemPrice = 2131624977;
+			public static int itemDetailAccessory = 2131624977;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int itemRelativeLayout = 2131624978;
+			// aapt resource value: 0x7F0E0414
+			public static int itemLabel = 2131624980;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int joinNowButton = 2131625005;
+			// aapt resource value: 0x7F0E0415
+			public static int itemPrice = 2131624981;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int label = 2131625010;
+			// aapt resource value: 0x7F0E0416
+			public static int itemRelativeLayout = 2131624982;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int labelTextView = 2131625019;
+			// aapt resource value: 0x7F0E0431
+			public static int joinNowButton = 2131625009;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int label_lose_benefits = 2131625028;
+			// aapt resource value: 0x7F0E0436
+			public static int label = 2131625014;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int lanreDorLogoImage = 2131625037;
+			// aapt resource value: 0x7F0E043F
+			public static int labelTextView = 2131625023;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int lastNameTextField = 2131625042;
+			// aapt resource value: 0x7F0E0448
+			public static int label_lose_benefits = 2131625032;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int lastNameTextFieldLayout = 2131625043;
+			// aapt resource value: 0x7F0E0451
+			public static int lanreDorLogoImage = 2131625041;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int learnMoreContainer = 2131625048;
+			// aapt resource value: 0x7F0E0456
+			public static int lastNameTextField = 2131625046;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int leftFieldLabel = 2131625049;
-			
-			// aapt resource value: 0x7F0E045A
-			public static int leftValueLabel = 2131625050;
+			// aapt resource value: 0x7F0E0457
+			public static int lastNameTextFieldLayout = 2131625047;
 			
 			// aapt resource value: 0x7F0E045C
-			public static int line_item_header_label = 2131625052;
+			public static int learnMoreContainer = 2131625052;
 			
 			// aapt resource value: 0x7F0E045D
-			public static int line_item_linearLayout = 2131625053;
+			public static int leftFieldLabel = 2131625053;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int linkLabel = 2131625059;
+			// aapt resource value: 0x7F0E045E
+			public static int leftValueLabel = 2131625054;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int list = 2131625062;
+			// aapt resource value: 0x7F0E0460
+			public static int line_item_header_label = 2131625056;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int loading_indicator = 2131625073;
+			// aapt resource value: 0x7F0E0461
+			public static int line_item_linearLayout = 2131625057;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int loyalty_background = 2131625086;
+			// aapt resource value: 0x7F0E0467
+			public static int linkLabel = 2131625063;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int loyalty_description_textView = 2131625087;
+			// aapt resource value: 0x7F0E046A
+			public static int list = 2131625066;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int loyalty_earn_textView = 2131625088;
-			
-			// aapt resource value: 0x7F0E0481
-			public static int loyalty_points_textView = 2131625089;
+			// aapt resource value: 0x7F0E0475
+			public static int loading_indicator = 2131625077;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int loyalty_promotional_points_textView = 2131625090;
+			public static int loyalty_background = 2131625090;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int main = 2131625096;
+			// aapt resource value: 0x7F0E0483
+			public static int loyalty_description_textView = 2131625091;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int mainLabel = 2131625098;
+			// aapt resource value: 0x7F0E0484
+			public static int loyalty_earn_textView = 2131625092;
+			
+			// aapt resource value: 0x7F0E0485
+			public static int loyalty_points_textView = 2131625093;
+			
+			// aapt resource value: 0x7F0E0486
+			public static int loyalty_promotional_points_textView = 2131625094;
 			
 			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			public static int main = 2131625100;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int map_view = 2131625108;
+			// aapt resource value: 0x7F0E048E
+			public static int mainLabel = 2131625102;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0490
+			public static int main_action = 2131625104;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int modifyReservationNumberOfPlayersGroup = 2131625141;
+			// aapt resource value: 0x7F0E0499
+			public static int map_view = 2131625113;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int moreInfoAction = 2131625162;
+			// aapt resource value: 0x7F0E04B2
+			public static int message = 2131625138;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E04BA
+			public static int modifyReservationNumberOfPlayersGroup = 2131625146;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int one_golfer_option = 2131625204;
+			// aapt resource value: 0x7F0E04CF
+			public static int moreInfoAction = 2131625167;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int optin_switch = 2131625209;
+			// aapt resource value: 0x7F0E04D4
+			public static int name = 2131625172;
 			
 			// aapt resource value: 0x7F0E04FA
-			public static int optin_title = 2131625210;
+			public static int one_golfer_option = 2131625210;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int password = 2131625243;
+			// aapt resource value: 0x7F0E04FF
+			public static int optin_switch = 2131625215;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int payCheckInBtn = 2131625250;
+			// aapt resource value: 0x7F0E0500
+			public static int optin_title = 2131625216;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int pay_image = 2131625252;
+			// aapt resource value: 0x7F0E0521
+			public static int password = 2131625249;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int payment = 2131625253;
+			// aapt resource value: 0x7F0E0529
+			public static int payCheckInBtn = 2131625257;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int phoneNumberTextField = 2131625301;
+			// aapt resource value: 0x7F0E052B
+			public static int pay_image = 2131625259;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int phoneNumberTextFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E052C
+			public static int payment = 2131625260;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int phone_number = 2131625303;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberTextField = 2131625308;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int pointsTextView = 2131625338;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberTextFieldLayout = 2131625309;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int policy = 2131625340;
+			// aapt resource value: 0x7F0E055E
+			public static int phone_number = 2131625310;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int policyAgreementSwitch = 2131625341;
+			// aapt resource value: 0x7F0E0581
+			public static int pointsTextView = 2131625345;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int policyConstraintLayout = 2131625342;
+			// aapt resource value: 0x7F0E0583
+			public static int policy = 2131625347;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int policyTextView = 2131625343;
+			// aapt resource value: 0x7F0E0584
+			public static int policyAgreementSwitch = 2131625348;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int postalCodeTextField = 2131625356;
+			// aapt resource value: 0x7F0E0585
+			public static int policyConstraintLayout = 2131625349;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int postalCodeTextFieldLayout = 2131625357;
+			// aapt resource value: 0x7F0E0586
+			public static int policyTextView = 2131625350;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int postal_code = 2131625358;
+			// aapt resource value: 0x7F0E0594
+			public static int postalCodeTextField = 2131625364;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int price = 2131625359;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeTextFieldLayout = 2131625365;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int primaryActionButton = 2131625368;
+			// aapt resource value: 0x7F0E0596
+			public static int postal_code = 2131625366;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int primary_action = 2131625373;
+			// aapt resource value: 0x7F0E0597
+			public static int price = 2131625367;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int promo_bubble_imgview = 2131625397;
+			// aapt resource value: 0x7F0E05A0
+			public static int primaryActionButton = 2131625376;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int promo_card_view = 2131625398;
-			
-			// aapt resource value: 0x7F0E05B7
-			public static int promo_card_view_body_TextView = 2131625399;
-			
-			// aapt resource value: 0x7F0E05B8
-			public static int promo_card_view_button_TextView = 2131625400;
-			
-			// aapt resource value: 0x7F0E05B9
-			public static int promo_card_view_title_TextView = 2131625401;
-			
-			// aapt resource value: 0x7F0E05BA
-			public static int promo_code = 2131625402;
-			
-			// aapt resource value: 0x7F0E05BB
-			public static int promo_code_tv = 2131625403;
-			
-			// aapt resource value: 0x7F0E05BC
-			public static int promo_description_tv = 2131625404;
-			
-			// aapt resource value: 0x7F0E05BD
-			public static int promo_disabled_whitewash = 2131625405;
-			
-			// aapt resource value: 0x7F0E05BE
-			public static int promo_expiration_tv = 2131625406;
-			
-			// aapt resource value: 0x7F0E05BF
-			public static int promo_layout = 2131625407;
+			// aapt resource value: 0x7F0E05A5
+			public static int primary_action = 2131625381;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int promo_selector_discount_amount = 2131625408;
+			public static int promo_bubble_imgview = 2131625408;
 			
 			// aapt resource value: 0x7F0E05C1
-			public static int promo_selector_due_now_amount = 2131625409;
+			public static int promo_card_view = 2131625409;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int promo_selector_recyclerview = 2131625410;
+			public static int promo_card_view_body_TextView = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int promo_selector_remove_all_btn = 2131625411;
+			public static int promo_card_view_button_TextView = 2131625411;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int promo_selector_retuen_button = 2131625412;
+			public static int promo_card_view_title_TextView = 2131625412;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int promo_stckable_tv = 2131625413;
+			public static int promo_code = 2131625413;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int purchase_date = 2131625427;
+			// aapt resource value: 0x7F0E05C6
+			public static int promo_code_tv = 2131625414;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int purchase_text = 2131625429;
+			// aapt resource value: 0x7F0E05C7
+			public static int promo_description_tv = 2131625415;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int rate_tags_container = 2131625450;
+			// aapt resource value: 0x7F0E05C8
+			public static int promo_disabled_whitewash = 2131625416;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int rate_type = 2131625451;
+			// aapt resource value: 0x7F0E05C9
+			public static int promo_expiration_tv = 2131625417;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int rating_bar = 2131625456;
+			// aapt resource value: 0x7F0E05CA
+			public static int promo_layout = 2131625418;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int rating_container = 2131625457;
+			// aapt resource value: 0x7F0E05CB
+			public static int promo_selector_discount_amount = 2131625419;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int rating_text = 2131625459;
+			// aapt resource value: 0x7F0E05CC
+			public static int promo_selector_due_now_amount = 2131625420;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05CD
+			public static int promo_selector_recyclerview = 2131625421;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int recycler_view_cancel = 2131625479;
+			// aapt resource value: 0x7F0E05CE
+			public static int promo_selector_remove_all_btn = 2131625422;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int refundAmount = 2131625487;
+			// aapt resource value: 0x7F0E05CF
+			public static int promo_selector_retuen_button = 2131625423;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int refundDescription = 2131625488;
+			// aapt resource value: 0x7F0E05D0
+			public static int promo_stckable_tv = 2131625424;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int refundTitle = 2131625489;
+			// aapt resource value: 0x7F0E05DE
+			public static int purchase_date = 2131625438;
+			
+			// aapt resource value: 0x7F0E05E0
+			public static int purchase_text = 2131625440;
+			
+			// aapt resource value: 0x7F0E05F5
+			public static int rate_tags_container = 2131625461;
+			
+			// aapt resource value: 0x7F0E05F6
+			public static int rate_type = 2131625462;
+			
+			// aapt resource value: 0x7F0E05FB
+			public static int rating_bar = 2131625467;
+			
+			// aapt resource value: 0x7F0E05FC
+			public static int rating_container = 2131625468;
+			
+			// aapt resource value: 0x7F0E05FE
+			public static int rating_text = 2131625470;
+			
+			// aapt resource value: 0x7F0E060C
+			public static int recyclerView = 2131625484;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int refundable = 2131625490;
-			
-			// aapt resource value: 0x7F0E0614
-			public static int reject_action = 2131625492;
-			
-			// aapt resource value: 0x7F0E0615
-			public static int reject_button = 2131625493;
-			
-			// aapt resource value: 0x7F0E0617
-			public static int remove_promo = 2131625495;
+			public static int recycler_view_cancel = 2131625490;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int reservationDetailRecyclerView = 2131625498;
+			public static int refundAmount = 2131625498;
+			
+			// aapt resource value: 0x7F0E061B
+			public static int refundDescription = 2131625499;
+			
+			// aapt resource value: 0x7F0E061C
+			public static int refundTitle = 2131625500;
+			
+			// aapt resource value: 0x7F0E061D
+			public static int refundable = 2131625501;
+			
+			// aapt resource value: 0x7F0E061F
+			public static int reject_action = 2131625503;
 			
 			// aapt resource value: 0x7F0E0620
-			public static int restricted_message = 2131625504;
+			public static int reject_button = 2131625504;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int rightFieldLabel = 2131625543;
+			// aapt resource value: 0x7F0E0622
+			public static int remove_promo = 2131625506;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int rightValueLabel = 2131625545;
+			// aapt resource value: 0x7F0E0625
+			public static int reservationDetailRecyclerView = 2131625509;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int rootToolbar = 2131625547;
+			// aapt resource value: 0x7F0E062B
+			public static int restricted_message = 2131625515;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int secondary_totals = 2131625603;
+			// aapt resource value: 0x7F0E0652
+			public static int rightFieldLabel = 2131625554;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int section_header_checkout_image_view = 2131625606;
+			// aapt resource value: 0x7F0E0654
+			public static int rightValueLabel = 2131625556;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int section_header_checkout_text_view = 2131625607;
-			
-			// aapt resource value: 0x7F0E068D
-			public static int select_month = 2131625613;
+			// aapt resource value: 0x7F0E0656
+			public static int rootToolbar = 2131625558;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int select_month_label = 2131625614;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int select_year = 2131625616;
+			public static int secondary_totals = 2131625614;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int select_year_label = 2131625617;
+			public static int section_header_checkout_image_view = 2131625617;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int selectedLabel = 2131625620;
+			// aapt resource value: 0x7F0E0692
+			public static int section_header_checkout_text_view = 2131625618;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int selected_indicator = 2131625621;
+			// aapt resource value: 0x7F0E0698
+			public static int select_month = 2131625624;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int settingsRecyclerView = 2131625626;
+			// aapt resource value: 0x7F0E0699
+			public static int select_month_label = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int seven_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E069B
+			public static int select_year = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int share = 2131625634;
+			// aapt resource value: 0x7F0E069C
+			public static int select_year_label = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int sidecart_webView = 2131625636;
+			// aapt resource value: 0x7F0E069F
+			public static int selectedLabel = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int six_golfers_option = 2131625639;
+			// aapt resource value: 0x7F0E06A0
+			public static int selected_indicator = 2131625632;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int spinner_cancellation_reason = 2131625672;
+			// aapt resource value: 0x7F0E06A5
+			public static int settingsRecyclerView = 2131625637;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int splitPaymentSwitch = 2131625675;
+			// aapt resource value: 0x7F0E06AC
+			public static int seven_golfers_option = 2131625644;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int start_text = 2131625684;
+			// aapt resource value: 0x7F0E06AD
+			public static int share = 2131625645;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E06AF
+			public static int sidecart_webView = 2131625647;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int state_select = 2131625690;
+			// aapt resource value: 0x7F0E06B2
+			public static int six_golfers_option = 2131625650;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int stepIndicator = 2131625697;
+			// aapt resource value: 0x7F0E06D3
+			public static int spinner_cancellation_reason = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D6
+			public static int splitPaymentSwitch = 2131625686;
+			
+			// aapt resource value: 0x7F0E06DF
+			public static int start_text = 2131625695;
+			
+			// aapt resource value: 0x7F0E06E3
+			public static int stateProvinceSpinner = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int subtext = 2131625702;
+			public static int state_select = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int subtext_bottom = 2131625703;
+			// aapt resource value: 0x7F0E06ED
+			public static int stepIndicator = 2131625709;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int subtext_top = 2131625705;
+			// aapt resource value: 0x7F0E06F2
+			public static int subtext = 2131625714;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06F3
+			public static int subtext_bottom = 2131625715;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06F5
+			public static int subtext_top = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E06F6
+			public static int subtitle = 2131625718;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			// aapt resource value: 0x7F0E06FA
+			public static int subtitleTextView = 2131625722;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int switchControl = 2131625727;
+			// aapt resource value: 0x7F0E0705
+			public static int swipeRefresh = 2131625733;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tee_time_agreement_label = 2131625751;
+			// aapt resource value: 0x7F0E0708
+			public static int swipe_refresh = 2131625736;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int tee_time_agreement_switch = 2131625752;
+			// aapt resource value: 0x7F0E070B
+			public static int switchControl = 2131625739;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int tee_time_confirmation_primary_action_btn = 2131625753;
+			// aapt resource value: 0x7F0E0723
+			public static int tee_time_agreement_label = 2131625763;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int terms = 2131625755;
+			// aapt resource value: 0x7F0E0724
+			public static int tee_time_agreement_switch = 2131625764;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int terms_and_conditions = 2131625756;
+			// aapt resource value: 0x7F0E0725
+			public static int tee_time_confirmation_primary_action_btn = 2131625765;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int terms_cond_string = 2131625757;
+			// aapt resource value: 0x7F0E0727
+			public static int terms = 2131625767;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int terms_summary = 2131625758;
+			// aapt resource value: 0x7F0E0728
+			public static int terms_and_conditions = 2131625768;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int thank_you = 2131625773;
+			// aapt resource value: 0x7F0E0729
+			public static int terms_cond_string = 2131625769;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int three_golfers_option = 2131625780;
+			// aapt resource value: 0x7F0E072A
+			public static int terms_summary = 2131625770;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E0739
+			public static int thank_you = 2131625785;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int time_and_golfers = 2131625786;
-			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
-			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E0740
+			public static int three_golfers_option = 2131625792;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			public static int time = 2131625795;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int toastHeaderText = 2131625804;
+			// aapt resource value: 0x7F0E0746
+			public static int time_and_golfers = 2131625798;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int toastIcon = 2131625805;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int toastLinkLabel = 2131625806;
+			// aapt resource value: 0x7F0E074B
+			public static int titleLabel = 2131625803;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int toastSubheaderText = 2131625807;
+			public static int titleTextView = 2131625807;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0758
+			public static int toastHeaderText = 2131625816;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int transaction_amount_tv = 2131625834;
+			// aapt resource value: 0x7F0E0759
+			public static int toastIcon = 2131625817;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int transaction_created_date_tv = 2131625835;
+			// aapt resource value: 0x7F0E075A
+			public static int toastLinkLabel = 2131625818;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int transaction_description_tv = 2131625836;
+			// aapt resource value: 0x7F0E075B
+			public static int toastSubheaderText = 2131625819;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int transaction_expiration_tv = 2131625837;
-			
-			// aapt resource value: 0x7F0E076E
-			public static int transaction_icon_fl = 2131625838;
-			
-			// aapt resource value: 0x7F0E076F
-			public static int transaction_icon_iv = 2131625839;
-			
-			// aapt resource value: 0x7F0E0770
-			public static int transaction_reservation_tv = 2131625840;
-			
-			// aapt resource value: 0x7F0E0772
-			public static int ttp_add_protection_linearlayout = 2131625842;
-			
-			// aapt resource value: 0x7F0E0773
-			public static int ttp_add_protection_radiobutton = 2131625843;
-			
-			// aapt resource value: 0x7F0E0774
-			public static int ttp_add_protection_title_textview = 2131625844;
-			
-			// aapt resource value: 0x7F0E0775
-			public static int ttp_add_protection_value_textview = 2131625845;
+			// aapt resource value: 0x7F0E0760
+			public static int toolbar = 2131625824;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int ttp_description_textview = 2131625846;
+			public static int transaction_amount_tv = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int ttp_non_refundable_linearlayout = 2131625847;
+			public static int transaction_created_date_tv = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int ttp_non_refundable_radiobutton = 2131625848;
+			public static int transaction_description_tv = 2131625848;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int ttp_non_refundable_title_textview = 2131625849;
+			public static int transaction_expiration_tv = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int ttp_non_refundable_value_textview = 2131625850;
+			public static int transaction_icon_fl = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int ttp_policy_textview = 2131625851;
+			public static int transaction_icon_iv = 2131625851;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int ttp_title_textview = 2131625852;
+			public static int transaction_reservation_tv = 2131625852;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int two_golfers_option = 2131625896;
+			// aapt resource value: 0x7F0E077E
+			public static int ttp_add_protection_linearlayout = 2131625854;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int upsaleHeaderText = 2131625915;
+			// aapt resource value: 0x7F0E077F
+			public static int ttp_add_protection_radiobutton = 2131625855;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int upsaleSubheaderText = 2131625916;
+			// aapt resource value: 0x7F0E0780
+			public static int ttp_add_protection_title_textview = 2131625856;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int use_add_header = 2131625917;
+			// aapt resource value: 0x7F0E0781
+			public static int ttp_add_protection_value_textview = 2131625857;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int use_header = 2131625918;
+			// aapt resource value: 0x7F0E0782
+			public static int ttp_description_textview = 2131625858;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int valueTextView = 2131625940;
+			// aapt resource value: 0x7F0E0783
+			public static int ttp_non_refundable_linearlayout = 2131625859;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int viewBlocker = 2131625952;
+			// aapt resource value: 0x7F0E0784
+			public static int ttp_non_refundable_radiobutton = 2131625860;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int viewSwitcher = 2131625955;
+			// aapt resource value: 0x7F0E0785
+			public static int ttp_non_refundable_title_textview = 2131625861;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int vipContinueButton = 2131625961;
+			// aapt resource value: 0x7F0E0786
+			public static int ttp_non_refundable_value_textview = 2131625862;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int vipWebView = 2131625962;
+			// aapt resource value: 0x7F0E0787
+			public static int ttp_policy_textview = 2131625863;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int vip_button_label = 2131625963;
+			// aapt resource value: 0x7F0E0788
+			public static int ttp_title_textview = 2131625864;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int vip_rewards_action = 2131625964;
+			// aapt resource value: 0x7F0E07B4
+			public static int two_golfers_option = 2131625908;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int upsaleHeaderText = 2131625927;
+			
+			// aapt resource value: 0x7F0E07C8
+			public static int upsaleSubheaderText = 2131625928;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int use_add_header = 2131625929;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int use_header = 2131625930;
+			
+			// aapt resource value: 0x7F0E07E1
+			public static int valueTextView = 2131625953;
 			
 			// aapt resource value: 0x7F0E07ED
-			public static int vip_rewards_label = 2131625965;
-			
-			// aapt resource value: 0x7F0E07EE
-			public static int vip_rewards_title = 2131625966;
-			
-			// aapt resource value: 0x7F0E07EF
-			public static int vip_text = 2131625967;
+			public static int viewBlocker = 2131625965;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int vip_web_view = 2131625968;
-			
-			// aapt resource value: 0x7F0E07F1
-			public static int vip_web_view_done = 2131625969;
-			
-			// aapt resource value: 0x7F0E07F2
-			public static int vox_toggle = 2131625970;
+			public static int viewSwitcher = 2131625968;
 			
 			// aapt resource value: 0x7F0E07F6
-			public static int walletImageView = 2131625974;
+			public static int vipContinueButton = 2131625974;
+			
+			// aapt resource value: 0x7F0E07F7
+			public static int vipWebView = 2131625975;
 			
 			// aapt resource value: 0x7F0E07F8
-			public static int web_view = 2131625976;
+			public static int vip_button_label = 2131625976;
+			
+			// aapt resource value: 0x7F0E07F9
+			public static int vip_rewards_action = 2131625977;
+			
+			// aapt resource value: 0x7F0E07FA
+			public static int vip_rewards_label = 2131625978;
 			
 			// aapt resource value: 0x7F0E07FB
-			public static int weekday_details = 2131625979;
+			public static int vip_rewards_title = 2131625979;
 			
-			// aapt resource value: 0x7F0E0802
-			public static int write_course_review = 2131625986;
+			// aapt resource value: 0x7F0E07FC
+			public static int vip_text = 2131625980;
+			
+			// aapt resource value: 0x7F0E07FD
+			public static int vip_web_view = 2131625981;
+			
+			// aapt resource value: 0x7F0E07FE
+			public static int vip_web_view_done = 2131625982;
+			
+			// aapt resource value: 0x7F0E07FF
+			public static int vox_toggle = 2131625983;
+			
+			// aapt resource value: 0x7F0E0803
+			public static int walletImageView = 2131625987;
+			
+			// aapt resource value: 0x7F0E0805
+			public static int web_view = 2131625989;
+			
+			// aapt resource value: 0x7F0E0808
+			public static int weekday_details = 2131625992;
+			
+			// aapt resource value: 0x7F0E080F
+			public static int write_course_review = 2131625999;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1175,293 +1175,293 @@ namespace CyleRa.Checkout.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040067
-			public static int activity_checkout_module = 2130968679;
+			// aapt resource value: 0x7F040069
+			public static int activity_checkout_module = 2130968681;
 			
-			// aapt resource value: 0x7F040073
-			public static int activity_gift_cert_checkout = 2130968691;
+			// aapt resource value: 0x7F040076
+			public static int activity_gift_cert_checkout = 2130968694;
 			
-			// aapt resource value: 0x7F040082
-			public static int alternate_tee_time_offer_view = 2130968706;
-			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_account_balance = 2130968755;
-			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_account_credit_apply = 2130968757;
+			// aapt resource value: 0x7F040085
+			public static int alternate_tee_time_offer_view = 2130968709;
 			
 			// aapt resource value: 0x7F0400B6
-			public static int fragment_account_credit_detail = 2130968758;
+			public static int fragment_account_balance = 2130968758;
 			
 			// aapt resource value: 0x7F0400B8
-			public static int fragment_add_promo_dialog_fragment = 2130968760;
+			public static int fragment_account_credit_apply = 2130968760;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_auto_renewal_off = 2130968762;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_account_credit_detail = 2130968761;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_cancellation_workflow = 2130968765;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_add_promo_dialog_fragment = 2130968764;
 			
 			// aapt resource value: 0x7F0400BE
-			public static int fragment_cancellation_workflow_dropdown = 2130968766;
+			public static int fragment_auto_renewal_off = 2130968766;
 			
-			// aapt resource value: 0x7F0400BF
-			public static int fragment_charity_custom = 2130968767;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_cancellation_workflow = 2130968769;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_checkout_bottom_sheet = 2130968768;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_cancellation_workflow_dropdown = 2130968770;
 			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_credit_card_address = 2130968778;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_charity_custom = 2130968771;
 			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_credit_card_information = 2130968779;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_checkout_bottom_sheet = 2130968772;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_gift_card_manager = 2130968798;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_credit_card_address = 2130968782;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_masterpass_login = 2130968823;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_credit_card_information = 2130968783;
+			
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_gift_card_manager = 2130968802;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_modify_reservation = 2130968827;
+			public static int fragment_masterpass_login = 2130968827;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_payment_manager = 2130968838;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_modify_reservation = 2130968831;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_promo_selector = 2130968846;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_payment_manager = 2130968842;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_reservation_history = 2130968852;
+			// aapt resource value: 0x7F040112
+			public static int fragment_promo_selector = 2130968850;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968875;
+			// aapt resource value: 0x7F040118
+			public static int fragment_reservation_history = 2130968856;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_sidecart_create_account = 2130968879;
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968879;
 			
-			// aapt resource value: 0x7F040135
-			public static int fragment_split_payment_overlay = 2130968885;
-			
-			// aapt resource value: 0x7F040137
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968887;
-			
-			// aapt resource value: 0x7F040138
-			public static int fragment_tee_time_confirmation = 2130968888;
+			// aapt resource value: 0x7F040133
+			public static int fragment_sidecart_create_account = 2130968883;
 			
 			// aapt resource value: 0x7F040139
-			public static int fragment_tee_time_detail_plus = 2130968889;
+			public static int fragment_split_payment_overlay = 2130968889;
 			
-			// aapt resource value: 0x7F04013A
-			public static int fragment_tee_time_reservation_detail = 2130968890;
+			// aapt resource value: 0x7F04013B
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int fragment_vip_checkout = 2130968892;
+			public static int fragment_tee_time_confirmation = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int fragment_vip_confirmation = 2130968893;
+			public static int fragment_tee_time_detail_plus = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int fragment_vip_landing = 2130968894;
-			
-			// aapt resource value: 0x7F04013F
-			public static int fragment_vip_settings = 2130968895;
+			public static int fragment_tee_time_reservation_detail = 2130968894;
 			
 			// aapt resource value: 0x7F040140
-			public static int fragment_vip_web_view = 2130968896;
+			public static int fragment_vip_checkout = 2130968896;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_account_balance_transaction = 2130968905;
+			// aapt resource value: 0x7F040141
+			public static int fragment_vip_confirmation = 2130968897;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_account_credit_detail = 2130968906;
+			// aapt resource value: 0x7F040142
+			public static int fragment_vip_landing = 2130968898;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_account_credit_terms = 2130968907;
+			// aapt resource value: 0x7F040143
+			public static int fragment_vip_settings = 2130968899;
+			
+			// aapt resource value: 0x7F040144
+			public static int fragment_vip_web_view = 2130968900;
+			
+			// aapt resource value: 0x7F04014D
+			public static int item_account_balance_transaction = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_ad_web_view_container = 2130968910;
+			public static int item_account_credit_detail = 2130968910;
+			
+			// aapt resource value: 0x7F04014F
+			public static int item_account_credit_terms = 2130968911;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_bay_reservation = 2130968914;
-			
-			// aapt resource value: 0x7F040153
-			public static int item_cancellation_workflow_description = 2130968915;
-			
-			// aapt resource value: 0x7F040154
-			public static int item_cancellation_workflow_dropdown_field = 2130968916;
-			
-			// aapt resource value: 0x7F040155
-			public static int item_cancellation_workflow_header = 2130968917;
+			public static int item_ad_web_view_container = 2130968914;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_cancellation_workflow_label_field = 2130968918;
+			public static int item_bay_reservation = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_cancellation_workflow_lanredor = 2130968919;
+			public static int item_cancellation_workflow_description = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_cancellation_workflow_refund_detail_item = 2130968920;
+			public static int item_cancellation_workflow_dropdown_field = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_cancellation_workflow_separator_line = 2130968921;
+			public static int item_cancellation_workflow_header = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_cancellation_workflow_status_toast = 2130968922;
+			public static int item_cancellation_workflow_label_field = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_cancellation_workflow_step_indicator = 2130968923;
+			public static int item_cancellation_workflow_lanredor = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_cancellation_workflow_tee_time_credits = 2130968924;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968924;
+			
+			// aapt resource value: 0x7F04015D
+			public static int item_cancellation_workflow_separator_line = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_charity_section = 2130968926;
+			public static int item_cancellation_workflow_status_toast = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_checkout_eligiable_promo_view = 2130968927;
+			public static int item_cancellation_workflow_step_indicator = 2130968927;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_confirmation_action_view = 2130968936;
+			// aapt resource value: 0x7F040160
+			public static int item_cancellation_workflow_tee_time_credits = 2130968928;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_confirmation_policy = 2130968937;
+			// aapt resource value: 0x7F040162
+			public static int item_charity_section = 2130968930;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_cvv_input = 2130968942;
+			// aapt resource value: 0x7F040163
+			public static int item_checkout_eligiable_promo_view = 2130968931;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_estimated_savings = 2130968943;
+			// aapt resource value: 0x7F04016C
+			public static int item_confirmation_action_view = 2130968940;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_facility_info_reviews_checkout_module = 2130968944;
+			// aapt resource value: 0x7F04016D
+			public static int item_confirmation_policy = 2130968941;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_golfer_count_checkout_module = 2130968945;
+			// aapt resource value: 0x7F040172
+			public static int item_cvv_input = 2130968946;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_invite_to_play_container = 2130968952;
+			// aapt resource value: 0x7F040173
+			public static int item_estimated_savings = 2130968947;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_line_item_checkout_module = 2130968958;
+			// aapt resource value: 0x7F040174
+			public static int item_facility_info_reviews_checkout_module = 2130968948;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_loyalty = 2130968960;
+			// aapt resource value: 0x7F040175
+			public static int item_golfer_count_checkout_module = 2130968949;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_loyalty_points = 2130968961;
+			// aapt resource value: 0x7F04017C
+			public static int item_invite_to_play_container = 2130968956;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_map_checkout_module = 2130968962;
+			public static int item_line_item_checkout_module = 2130968962;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_optin_checkout_module = 2130968964;
+			public static int item_loyalty = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_pay_check_in = 2130968965;
+			public static int item_loyalty_points = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_payment_action_checkout_module = 2130968966;
+			public static int item_map_checkout_module = 2130968966;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_payment_method_checkout_module = 2130968967;
+			// aapt resource value: 0x7F040188
+			public static int item_optin_checkout_module = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_policy_checkout_module = 2130968969;
+			public static int item_pay_check_in = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_promo_code = 2130968970;
+			public static int item_payment_action_checkout_module = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_promo_code_remove = 2130968971;
+			public static int item_payment_method_checkout_module = 2130968971;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_purchase_vip = 2130968972;
+			// aapt resource value: 0x7F04018D
+			public static int item_policy_checkout_module = 2130968973;
+			
+			// aapt resource value: 0x7F04018E
+			public static int item_promo_code = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_reservation_history = 2130968975;
+			public static int item_promo_code_remove = 2130968975;
 			
-			// aapt resource value: 0x7F04019A
-			public static int item_section_header_checkout_module = 2130968986;
+			// aapt resource value: 0x7F040190
+			public static int item_purchase_vip = 2130968976;
 			
-			// aapt resource value: 0x7F04019B
-			public static int item_section_header_checkout_module_new = 2130968987;
+			// aapt resource value: 0x7F040193
+			public static int item_reservation_history = 2130968979;
 			
-			// aapt resource value: 0x7F04019C
-			public static int item_section_image_header_checkout_module = 2130968988;
+			// aapt resource value: 0x7F04019E
+			public static int item_section_header_checkout_module = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_single_item_card_view = 2130968991;
+			public static int item_section_header_checkout_module_new = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_split_payment_checkout_module = 2130968992;
+			public static int item_section_image_header_checkout_module = 2130968992;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_tee_time_confirmation_error = 2130968995;
+			public static int item_single_item_card_view = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_tee_time_confirmation_number = 2130968996;
-			
-			// aapt resource value: 0x7F0401A5
-			public static int item_tee_time_confirmation_vip_purchase = 2130968997;
-			
-			// aapt resource value: 0x7F0401A6
-			public static int item_tee_time_date_checkout_module = 2130968998;
+			public static int item_split_payment_checkout_module = 2130968996;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_tee_time_protection = 2130968999;
+			public static int item_tee_time_confirmation_error = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_tee_time_rate_checkout_module = 2130969000;
+			public static int item_tee_time_confirmation_number = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_tee_time_rate_tag_checkout_module = 2130969001;
+			public static int item_tee_time_confirmation_vip_purchase = 2130969001;
+			
+			// aapt resource value: 0x7F0401AA
+			public static int item_tee_time_date_checkout_module = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969003;
+			public static int item_tee_time_protection = 2130969003;
 			
-			// aapt resource value: 0x7F0401B0
-			public static int item_vip_button_item = 2130969008;
+			// aapt resource value: 0x7F0401AC
+			public static int item_tee_time_rate_checkout_module = 2130969004;
 			
-			// aapt resource value: 0x7F0401B1
-			public static int item_vip_header = 2130969009;
+			// aapt resource value: 0x7F0401AD
+			public static int item_tee_time_rate_tag_checkout_module = 2130969005;
 			
-			// aapt resource value: 0x7F0401B2
-			public static int item_vip_line_item = 2130969010;
-			
-			// aapt resource value: 0x7F0401B3
-			public static int item_vip_payment_option = 2130969011;
+			// aapt resource value: 0x7F0401AF
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969007;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int item_vip_rewards = 2130969012;
+			public static int item_vip_button_item = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int item_vip_spinner = 2130969013;
+			public static int item_vip_header = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int item_vip_spinner_list_item = 2130969014;
+			public static int item_vip_line_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int item_vip_switch_input = 2130969015;
+			public static int item_vip_payment_option = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int item_vip_user_profile_input = 2130969016;
+			public static int item_vip_rewards = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int item_vox_elect = 2130969017;
+			public static int item_vip_spinner = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int item_wallet_credit_card = 2130969018;
+			public static int item_vip_spinner_list_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int item_wallet_image_check = 2130969019;
+			public static int item_vip_switch_input = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int item_wallet_two_text = 2130969020;
+			public static int item_vip_user_profile_input = 2130969020;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_blocker_view = 2130969026;
+			// aapt resource value: 0x7F0401BD
+			public static int item_vox_elect = 2130969021;
+			
+			// aapt resource value: 0x7F0401BE
+			public static int item_wallet_credit_card = 2130969022;
+			
+			// aapt resource value: 0x7F0401BF
+			public static int item_wallet_image_check = 2130969023;
+			
+			// aapt resource value: 0x7F0401C0
+			public static int item_wallet_two_text = 2130969024;
+			
+			// aapt resource value: 0x7F0401C6
+			public static int layout_blocker_view = 2130969030;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

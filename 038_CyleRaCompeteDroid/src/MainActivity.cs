@@ -1,29 +1,35 @@
 using System;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Widget;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.DeepLinking.Models;
 using CyleRa.Compete.DeepLinking.ViewModels;
 using CyleRa.Compete.Droid.Base;
+using CyleRa.Compete.Droid.Features.ActivityFeed;
 using CyleRa.Compete.Droid.Features.Competitions;
 using CyleRa.Compete.Droid.Features.Competitions.Create;
 using CyleRa.Compete.Droid.Features.Competitions.Leaderboard;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats;
 using CyleRa.Compete.Droid.Features.Invites.Fragments;
+using CyleRa.Compete.Droid.Features.Navigation;
 using CyleRa.Compete.Droid.Features.Profile;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Navigation.Models;
+using CyleRa.Compete.Services.Feature;
+using Cylera.Social.Model;
 
 namespace CyleRa.Compete.Droid
 {
     /// <summary>
-    /// The app's main screen: shows the feature it was opened with in its content frame, then opens
-    /// the deep link it was handed, if any.
+    /// The app's main screen: a bottom bar of the main features over the content frame, which shows
+    /// the feature it was opened with; then it opens the deep link it was handed, if any.
     /// </summary>
     [Activity]
     public class MainActivity : BaseXActivity
@@ -53,9 +59,23 @@ namespace CyleRa.Compete.Droid
 
         public FeatureItem FeatureItem { get; private set; }
 
+        protected IFeatureService FeatureService => Locator.Get<IFeatureService>();
+
+        protected LinearLayout BottomNavigation { get; set; }
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.activity_compete_main);
+            BottomNavigation = FindViewById<LinearLayout>(Resource.Id.bottomNavigation);
+            foreach (var mainFeature in FeatureService.MainFeatureItems)
+            {
+                var entry = (RadioButton)LayoutInflater.Inflate(Resource.Layout.layout_bottom_navigation_item, BottomNavigation, false);
+                entry.Text = mainFeature.GetDescription();
+                entry.Click += (sender, e) => ShowFeature(mainFeature);
+                BottomNavigation.AddView(entry);
+            }
+            FeatureService.FeatureItemActivated += OnFeatureItemActivated;
 
             Locator.Get<IDeepLinkService>().OpenDeepLink += OnOpenDeepLink;
             FeatureItem = (FeatureItem)(Intent?.GetIntExtra(FeatureItemExtra, (int)FeatureItem.Home) ?? (int)FeatureItem.Home);
@@ -71,16 +91,60 @@ namespace CyleRa.Compete.Droid
         protected override void OnDestroy()
         {
             Locator.Get<IDeepLinkService>().OpenDeepLink -= OnOpenDeepLink;
+            FeatureService.FeatureItemActivated -= OnFeatureItemActivated;
             base.OnDestroy();
         }
 
+        /// <summary>
+        /// Shows the feature's screen and tells the feature service. A screen without a tab opens
+        /// above the one shown, which Back shows again.
+        /// </summary>
         public void ShowFeature(FeatureItem featureItem)
         {
+            featureItem = MainFeature(featureItem);
             FeatureItem = featureItem;
-            var fragment = FeatureFragment(featureItem);
-            SupportFragmentManager.BeginTransaction()
-                .Replace(Android.Resource.Id.Content, fragment, featureItem.ToString())
-                .Commit();
+            var transaction = SupportFragmentManager.BeginTransaction()
+                .Replace(Resource.Id.main_content, FeatureFragment(featureItem), featureItem.ToString());
+            if (FeatureService.GetMainFeatureIndex(featureItem) < 0 && SupportFragmentManager.FindFragmentById(Resource.Id.main_content) != null)
+            {
+                transaction.AddToBackStack(featureItem.ToString());
+            }
+            transaction.Commit();
+            FeatureService.ActivateFeatureItem(featureItem);
+        }
+
+        /// <summary>
+        /// Home and Welcome are the first main feature; My Golf and Course Play the Play feature.
+        /// </summary>
+        protected FeatureItem MainFeature(FeatureItem featureItem)
+        {
+            switch (featureItem)
+            {
+                case FeatureItem.Home:
+                case FeatureItem.Welcome: return FeatureService.MainFeatureItems.First();
+                case FeatureItem.MyGolf:
+                case FeatureItem.CoursePlay: return FeatureItem.Play;
+            }
+            return featureItem;
+        }
+
+        /// <summary>
+        /// The bar's entry of an activated main feature is the checked one.
+        /// </summary>
+        private void OnFeatureItemActivated(object sender, FeatureItemEventArgs e)
+        {
+            var index = FeatureService.GetMainFeatureIndex(e.FeatureItem);
+            if (index < 0)
+            {
+                return;
+            }
+            RunOnUiThread(() =>
+            {
+                for (var i = 0; i < BottomNavigation.ChildCount; i++)
+                {
+                    ((RadioButton)BottomNavigation.GetChildAt(i)).Checked = i == index;
+                }
+            });
         }
 
         /// <summary>
@@ -90,6 +154,7 @@ namespace CyleRa.Compete.Droid
         {
             switch (featureItem)
             {
+                case FeatureItem.Account: return AccountMenuFragment.NewInstance();
                 case FeatureItem.Competitions: return CompetitionsFragment.NewInstance();
                 case FeatureItem.Invites: return InvitationFragment.NewInstance();
                 case FeatureItem.Play: return new Features.CoursePlay.Fragments.LandingPlayFragment();
@@ -150,11 +215,11 @@ namespace CyleRa.Compete.Droid
 
         public void ShowFriendsList() => ShowFeature(FeatureItem.FriendsList);
 
-        public void ShowActivityFeed() => ShowFeature(FeatureItem.Profile);
+        public void ShowActivityFeed() => StartActivity(new Intent(this, typeof(ActivityFeedActivity)));
 
         public void ShowNotifications() => ShowFeature(FeatureItem.Invites);
 
-        public void ShowUserProfile(long id) => ShowFeature(FeatureItem.Profile);
+        public void ShowUserProfile(long id) => CompetePublicProfileActivity.ShowPublicProfile(this, id);
 
         public void VerifyTopViewPreviusFeatureActivation()
         {

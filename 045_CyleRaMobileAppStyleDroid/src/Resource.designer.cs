@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E011A
+			public static int bottom_space = 2131624218;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E03BE
+			public static int image = 2131624894;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int iv_restaurantimage = 2131625002;
+			// aapt resource value: 0x7F0E042E
+			public static int iv_restaurantimage = 2131625006;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int ll_star_container = 2131625066;
+			// aapt resource value: 0x7F0E046E
+			public static int ll_star_container = 2131625070;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			// aapt resource value: 0x7F0E0490
+			public static int main_action = 2131625104;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E04B2
+			public static int message = 2131625138;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int rb_star = 2131625460;
+			// aapt resource value: 0x7F0E05FF
+			public static int rb_star = 2131625471;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_course_address = 2131625857;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_course_address = 2131625869;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_course_title = 2131625859;
+			// aapt resource value: 0x7F0E078F
+			public static int tv_course_title = 2131625871;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int tv_reviewcount = 2131625884;
+			// aapt resource value: 0x7F0E07A8
+			public static int tv_reviewcount = 2131625896;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int v_menu_action = 2131625937;
+			// aapt resource value: 0x7F0E07DE
+			public static int v_menu_action = 2131625950;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A0
-			public static int course_favorite_item_layout = 2130968736;
+			// aapt resource value: 0x7F0400A3
+			public static int course_favorite_item_layout = 2130968739;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_html_dialog = 2130968811;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_html_dialog = 2130968815;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

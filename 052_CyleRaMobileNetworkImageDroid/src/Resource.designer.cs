@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int network_image_view_current_url = 2131625187;
+			// aapt resource value: 0x7F0E04E9
+			public static int network_image_view_current_url = 2131625193;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int network_image_view_loading_url = 2131625188;
+			// aapt resource value: 0x7F0E04EA
+			public static int network_image_view_loading_url = 2131625194;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

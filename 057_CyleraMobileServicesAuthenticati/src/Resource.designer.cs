@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010B
 			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int cityEd = 2131624307;
-			
-			// aapt resource value: 0x7F0E0174
-			public static int cityField = 2131624308;
-			
 			// aapt resource value: 0x7F0E0175
-			public static int cityFieldLayout = 2131624309;
+			public static int cityEd = 2131624309;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int closeBtn = 2131624316;
+			// aapt resource value: 0x7F0E0176
+			public static int cityField = 2131624310;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int continueAsGuest = 2131624373;
+			// aapt resource value: 0x7F0E0177
+			public static int cityFieldLayout = 2131624311;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int continueBtn = 2131624374;
+			// aapt resource value: 0x7F0E017E
+			public static int closeBtn = 2131624318;
 			
 			// aapt resource value: 0x7F0E01B7
-			public static int continueButton = 2131624375;
+			public static int continueAsGuest = 2131624375;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			// aapt resource value: 0x7F0E01B8
+			public static int continueBtn = 2131624376;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int createAccountBtn = 2131624420;
+			// aapt resource value: 0x7F0E01B9
+			public static int continueButton = 2131624377;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int dateOfBirthField = 2131624441;
+			// aapt resource value: 0x7F0E01C5
+			public static int countrySpinner = 2131624389;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int dateOfBirthFieldLayout = 2131624442;
+			// aapt resource value: 0x7F0E01E7
+			public static int createAccountBtn = 2131624423;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int emailAddressField = 2131624527;
+			// aapt resource value: 0x7F0E01FD
+			public static int dateOfBirthField = 2131624445;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int emailAddressFieldLayout = 2131624528;
+			// aapt resource value: 0x7F0E01FE
+			public static int dateOfBirthFieldLayout = 2131624446;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int emailEd = 2131624530;
+			// aapt resource value: 0x7F0E0253
+			public static int emailAddressField = 2131624531;
+			
+			// aapt resource value: 0x7F0E0254
+			public static int emailAddressFieldLayout = 2131624532;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int email_address_ed = 2131624534;
+			public static int emailEd = 2131624534;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int email_address_il = 2131624535;
+			// aapt resource value: 0x7F0E025A
+			public static int email_address_ed = 2131624538;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int firstNameEd = 2131624650;
+			// aapt resource value: 0x7F0E025B
+			public static int email_address_il = 2131624539;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int firstNameField = 2131624652;
+			// aapt resource value: 0x7F0E02CE
+			public static int firstNameEd = 2131624654;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int firstNameFieldLayout = 2131624653;
+			// aapt resource value: 0x7F0E02D0
+			public static int firstNameField = 2131624656;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int genderSpinner = 2131624720;
+			// aapt resource value: 0x7F0E02D1
+			public static int firstNameFieldLayout = 2131624657;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int gnImage = 2131624747;
+			// aapt resource value: 0x7F0E0314
+			public static int genderSpinner = 2131624724;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicapContainerView = 2131624798;
+			// aapt resource value: 0x7F0E032F
+			public static int gnImage = 2131624751;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int handicapDecreaseValueImage = 2131624799;
+			// aapt resource value: 0x7F0E0362
+			public static int handicapContainerView = 2131624802;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int handicapDecreaseValueView = 2131624800;
+			// aapt resource value: 0x7F0E0363
+			public static int handicapDecreaseValueImage = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapIncreaseValueImage = 2131624804;
+			public static int handicapDecreaseValueView = 2131624804;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int handicapIncreaseValueView = 2131624805;
+			// aapt resource value: 0x7F0E0368
+			public static int handicapIncreaseValueImage = 2131624808;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicapSlider = 2131624810;
-			
-			// aapt resource value: 0x7F0E036B
-			public static int handicapStaticLabel = 2131624811;
+			// aapt resource value: 0x7F0E0369
+			public static int handicapIncreaseValueView = 2131624809;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicapValueLabel = 2131624814;
+			public static int handicapSlider = 2131624814;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int imageViewStep = 2131624902;
+			// aapt resource value: 0x7F0E036F
+			public static int handicapStaticLabel = 2131624815;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int lastNameEd = 2131625038;
+			// aapt resource value: 0x7F0E0372
+			public static int handicapValueLabel = 2131624818;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int lastNameField = 2131625040;
+			// aapt resource value: 0x7F0E03CA
+			public static int imageViewStep = 2131624906;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lastNameFieldLayout = 2131625041;
+			// aapt resource value: 0x7F0E0452
+			public static int lastNameEd = 2131625042;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int logInBtn = 2131625077;
+			// aapt resource value: 0x7F0E0454
+			public static int lastNameField = 2131625044;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int loginBenefitsLabel = 2131625078;
+			// aapt resource value: 0x7F0E0455
+			public static int lastNameFieldLayout = 2131625045;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int optin_desc = 2131625206;
+			// aapt resource value: 0x7F0E0479
+			public static int logInBtn = 2131625081;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int optin_header = 2131625207;
+			// aapt resource value: 0x7F0E047A
+			public static int loginBenefitsLabel = 2131625082;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int optin_sub_header = 2131625208;
+			// aapt resource value: 0x7F0E04FC
+			public static int optin_desc = 2131625212;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int optin_switch = 2131625209;
+			// aapt resource value: 0x7F0E04FD
+			public static int optin_header = 2131625213;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int passwordEd = 2131625244;
+			// aapt resource value: 0x7F0E04FE
+			public static int optin_sub_header = 2131625214;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int password_ed = 2131625249;
+			// aapt resource value: 0x7F0E04FF
+			public static int optin_switch = 2131625215;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int phoneNumberEd = 2131625298;
+			// aapt resource value: 0x7F0E0522
+			public static int passwordEd = 2131625250;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int phoneNumberField = 2131625299;
-			
-			// aapt resource value: 0x7F0E0554
-			public static int phoneNumberFieldLayout = 2131625300;
-			
-			// aapt resource value: 0x7F0E0558
-			public static int phone_number_ed = 2131625304;
+			// aapt resource value: 0x7F0E0528
+			public static int password_ed = 2131625256;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int phone_number_il = 2131625305;
+			public static int phoneNumberEd = 2131625305;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int postalCodeField = 2131625354;
+			// aapt resource value: 0x7F0E055A
+			public static int phoneNumberField = 2131625306;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int postalCodeFieldLayout = 2131625355;
+			// aapt resource value: 0x7F0E055B
+			public static int phoneNumberFieldLayout = 2131625307;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int resetPassword = 2131625501;
+			// aapt resource value: 0x7F0E055F
+			public static int phone_number_ed = 2131625311;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int spinner_country = 2131625673;
+			// aapt resource value: 0x7F0E0560
+			public static int phone_number_il = 2131625312;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int spinner_state = 2131625674;
+			// aapt resource value: 0x7F0E0592
+			public static int postalCodeField = 2131625362;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E0593
+			public static int postalCodeFieldLayout = 2131625363;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int state_label = 2131625689;
+			// aapt resource value: 0x7F0E0628
+			public static int resetPassword = 2131625512;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E06D4
+			public static int spinner_country = 2131625684;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int updateProfileButton = 2131625913;
+			// aapt resource value: 0x7F0E06D5
+			public static int spinner_state = 2131625685;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int usernameEd = 2131625933;
+			// aapt resource value: 0x7F0E06E3
+			public static int stateProvinceSpinner = 2131625699;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			// aapt resource value: 0x7F0E06E5
+			public static int state_label = 2131625701;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			// aapt resource value: 0x7F0E0760
+			public static int toolbar = 2131625824;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int viewAnimator = 2131625951;
+			// aapt resource value: 0x7F0E07C5
+			public static int updateProfileButton = 2131625925;
 			
-			// aapt resource value: 0x7F0E0807
-			public static int zipcodeEd = 2131625991;
+			// aapt resource value: 0x7F0E07D9
+			public static int usernameEd = 2131625945;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int zipcodeEdLayout = 2131625992;
+			// aapt resource value: 0x7F0E07DB
+			public static int usernameField = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int usernameFieldLayout = 2131625948;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int viewAnimator = 2131625964;
+			
+			// aapt resource value: 0x7F0E0814
+			public static int zipcodeEd = 2131626004;
+			
+			// aapt resource value: 0x7F0E0815
+			public static int zipcodeEdLayout = 2131626005;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_account_creation = 2130968756;
-			
 			// aapt resource value: 0x7F0400B7
-			public static int fragment_account_edit = 2130968759;
+			public static int fragment_account_creation = 2130968759;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_login = 2130968819;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_account_edit = 2130968762;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_password_recovery = 2130968836;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_login = 2130968823;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_account_edit_spinner = 2130969022;
-			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_account_edit_spinner_item = 2130969023;
+			// aapt resource value: 0x7F040108
+			public static int fragment_password_recovery = 2130968840;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_blocker_view = 2130969026;
+			public static int layout_account_edit_spinner = 2130969026;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_guest_form = 2130969087;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_account_edit_spinner_item = 2130969027;
 			
-			// aapt resource value: 0x7F040249
-			public static int layout_spinner_item_contry_state_dropdown = 2130969161;
+			// aapt resource value: 0x7F0401C6
+			public static int layout_blocker_view = 2130969030;
 			
-			// aapt resource value: 0x7F04024A
-			public static int layout_spinner_item_contry_state_white = 2130969162;
+			// aapt resource value: 0x7F040204
+			public static int layout_guest_form = 2130969092;
+			
+			// aapt resource value: 0x7F04024E
+			public static int layout_spinner_item_contry_state_dropdown = 2130969166;
+			
+			// aapt resource value: 0x7F04024F
+			public static int layout_spinner_item_contry_state_white = 2130969167;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

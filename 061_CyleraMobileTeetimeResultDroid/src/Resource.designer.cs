@@ -221,551 +221,551 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0105
 			public static int badge_image = 2131624197;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomSeparator = 2131624212;
-			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_sheet = 2131624215;
+			// aapt resource value: 0x7F0E0116
+			public static int bottomSeparator = 2131624214;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int bottom_view = 2131624217;
+			public static int bottom_sheet = 2131624217;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int btn_filter = 2131624233;
+			// aapt resource value: 0x7F0E011B
+			public static int bottom_view = 2131624219;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_filter_now = 2131624234;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_filter = 2131624235;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_reset_filter = 2131624241;
+			// aapt resource value: 0x7F0E012C
+			public static int btn_filter_now = 2131624236;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_review = 2131624252;
+			// aapt resource value: 0x7F0E0133
+			public static int btn_reset_filter = 2131624243;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int chip_distance = 2131624297;
-			
-			// aapt resource value: 0x7F0E016A
-			public static int chip_golfers = 2131624298;
+			// aapt resource value: 0x7F0E013E
+			public static int button_review = 2131624254;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_holes = 2131624299;
+			public static int chip_distance = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_hotdeal = 2131624300;
+			public static int chip_golfers = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_media = 2131624301;
+			public static int chip_holes = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_price = 2131624302;
+			public static int chip_hotdeal = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_privateCourses = 2131624303;
+			public static int chip_media = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chip_sort = 2131624304;
+			public static int chip_price = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int chip_time = 2131624305;
+			public static int chip_privateCourses = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int chips_scroll = 2131624306;
+			public static int chip_sort = 2131624306;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int close_btn = 2131624319;
+			// aapt resource value: 0x7F0E0173
+			public static int chip_time = 2131624307;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int collapsingToolbarLayout = 2131624322;
+			// aapt resource value: 0x7F0E0174
+			public static int chips_scroll = 2131624308;
+			
+			// aapt resource value: 0x7F0E0181
+			public static int close_btn = 2131624321;
 			
 			// aapt resource value: 0x7F0E0184
-			public static int comment = 2131624324;
+			public static int collapsingToolbarLayout = 2131624324;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			// aapt resource value: 0x7F0E0186
+			public static int comment = 2131624326;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int coordinator = 2131624380;
+			// aapt resource value: 0x7F0E01A2
+			public static int container = 2131624354;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_action = 2131624403;
+			// aapt resource value: 0x7F0E01BE
+			public static int coordinator = 2131624382;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_address = 2131624404;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_action = 2131624406;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_cond_rb = 2131624405;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_address = 2131624407;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_distance = 2131624409;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_cond_rb = 2131624408;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int course_image = 2131624415;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_distance = 2131624412;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int course_ly_rb = 2131624416;
+			// aapt resource value: 0x7F0E01E2
+			public static int course_image = 2131624418;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int course_name = 2131624417;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_ly_rb = 2131624419;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int date = 2131624439;
+			// aapt resource value: 0x7F0E01E4
+			public static int course_name = 2131624420;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int date_action = 2131624445;
+			// aapt resource value: 0x7F0E01FB
+			public static int date = 2131624443;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int date_selector = 2131624446;
+			// aapt resource value: 0x7F0E0201
+			public static int date_action = 2131624449;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int date_value = 2131624447;
+			// aapt resource value: 0x7F0E0202
+			public static int date_selector = 2131624450;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int deal_badge = 2131624452;
+			// aapt resource value: 0x7F0E0203
+			public static int date_value = 2131624451;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int description = 2131624467;
+			// aapt resource value: 0x7F0E0208
+			public static int deal_badge = 2131624456;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int details = 2131624483;
+			// aapt resource value: 0x7F0E0217
+			public static int description = 2131624471;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int details_value = 2131624489;
+			// aapt resource value: 0x7F0E0227
+			public static int details = 2131624487;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int distance_bar = 2131624492;
+			// aapt resource value: 0x7F0E022D
+			public static int details_value = 2131624493;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int distance_value = 2131624496;
+			public static int distance_bar = 2131624496;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int eighteen_hole = 2131624525;
+			// aapt resource value: 0x7F0E0234
+			public static int distance_value = 2131624500;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int error_action = 2131624557;
+			// aapt resource value: 0x7F0E0251
+			public static int eighteen_hole = 2131624529;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int expand_comment = 2131624570;
-			
-			// aapt resource value: 0x7F0E027B
-			public static int expanded_border_cardView = 2131624571;
-			
-			// aapt resource value: 0x7F0E027C
-			public static int expanded_buy_button = 2131624572;
-			
-			// aapt resource value: 0x7F0E027D
-			public static int expanded_cart_imageview = 2131624573;
+			// aapt resource value: 0x7F0E0271
+			public static int error_action = 2131624561;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_deals_only_imageview = 2131624574;
+			public static int expand_comment = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_deals_only_linearLayout = 2131624575;
+			public static int expanded_border_cardView = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_deals_only_textview = 2131624576;
+			public static int expanded_buy_button = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_elrelix_deal_tag_imageView = 2131624577;
+			public static int expanded_cart_imageview = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_error_button = 2131624578;
+			public static int expanded_deals_only_imageview = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expanded_error_textView = 2131624579;
+			public static int expanded_deals_only_linearLayout = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_hole_18_imageview = 2131624580;
+			public static int expanded_deals_only_textview = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_hole_9_imageview = 2131624581;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_multirate_textview = 2131624582;
+			public static int expanded_error_button = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_players_count_textview = 2131624583;
+			public static int expanded_error_textView = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_price_textview = 2131624584;
+			public static int expanded_hole_18_imageview = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_time_textview = 2131624585;
+			public static int expanded_hole_9_imageview = 2131624585;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int fab_filters = 2131624591;
+			// aapt resource value: 0x7F0E028A
+			public static int expanded_multirate_textview = 2131624586;
+			
+			// aapt resource value: 0x7F0E028B
+			public static int expanded_players_count_textview = 2131624587;
+			
+			// aapt resource value: 0x7F0E028C
+			public static int expanded_price_textview = 2131624588;
+			
+			// aapt resource value: 0x7F0E028D
+			public static int expanded_time_textview = 2131624589;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int fab_map = 2131624595;
+			public static int fab_filters = 2131624595;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int facility_search_close_imageview = 2131624609;
+			// aapt resource value: 0x7F0E0297
+			public static int fab_map = 2131624599;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int facility_search_title_textview = 2131624610;
+			// aapt resource value: 0x7F0E02A5
+			public static int facility_search_close_imageview = 2131624613;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int featured_badge = 2131624618;
+			// aapt resource value: 0x7F0E02A6
+			public static int facility_search_title_textview = 2131624614;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int filter_container = 2131624628;
+			// aapt resource value: 0x7F0E02AE
+			public static int featured_badge = 2131624622;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int filter_price = 2131624629;
+			// aapt resource value: 0x7F0E02B8
+			public static int filter_container = 2131624632;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int filter_time = 2131624630;
+			// aapt resource value: 0x7F0E02B9
+			public static int filter_price = 2131624633;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int four_golfers = 2131624671;
+			// aapt resource value: 0x7F0E02BA
+			public static int filter_time = 2131624634;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int front_frame = 2131624707;
+			// aapt resource value: 0x7F0E02E3
+			public static int four_golfers = 2131624675;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int go_back = 2131624748;
+			// aapt resource value: 0x7F0E0307
+			public static int front_frame = 2131624711;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int go_next = 2131624749;
+			// aapt resource value: 0x7F0E0330
+			public static int go_back = 2131624752;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int golfer_count = 2131624757;
+			// aapt resource value: 0x7F0E0331
+			public static int go_next = 2131624753;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int golfer_value = 2131624767;
+			// aapt resource value: 0x7F0E0339
+			public static int golfer_count = 2131624761;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int header = 2131624830;
+			// aapt resource value: 0x7F0E0343
+			public static int golfer_value = 2131624771;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int header_course_name = 2131624834;
+			public static int header = 2131624834;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int highestRated = 2131624837;
+			// aapt resource value: 0x7F0E0386
+			public static int header_course_name = 2131624838;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int holes = 2131624865;
+			// aapt resource value: 0x7F0E0389
+			public static int highestRated = 2131624841;
 			
 			// aapt resource value: 0x7F0E03A5
-			public static int holes_count = 2131624869;
+			public static int holes = 2131624869;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int hot_label = 2131624881;
-			
-			// aapt resource value: 0x7F0E03B2
-			public static int hotdeal_switch = 2131624882;
-			
-			// aapt resource value: 0x7F0E03B4
-			public static int hour_bar = 2131624884;
+			// aapt resource value: 0x7F0E03A9
+			public static int holes_count = 2131624873;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int hour_value = 2131624885;
+			public static int hot_label = 2131624885;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03B6
+			public static int hotdeal_switch = 2131624886;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int img_gallery = 2131624912;
+			// aapt resource value: 0x7F0E03B8
+			public static int hour_bar = 2131624888;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int indicator_container = 2131624934;
+			// aapt resource value: 0x7F0E03B9
+			public static int hour_value = 2131624889;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int information = 2131624940;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int location = 2131625074;
+			// aapt resource value: 0x7F0E03D4
+			public static int img_gallery = 2131624916;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int lowestRated = 2131625085;
+			// aapt resource value: 0x7F0E03EA
+			public static int indicator_container = 2131624938;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int map = 2131625105;
+			// aapt resource value: 0x7F0E03F0
+			public static int information = 2131624944;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int map_container_address = 2131625107;
+			// aapt resource value: 0x7F0E0476
+			public static int location = 2131625078;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int map_view = 2131625108;
+			// aapt resource value: 0x7F0E0481
+			public static int lowestRated = 2131625089;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int media_switch = 2131625109;
+			// aapt resource value: 0x7F0E0496
+			public static int map = 2131625110;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0498
+			public static int map_container_address = 2131625112;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int money_value = 2131625160;
+			// aapt resource value: 0x7F0E0499
+			public static int map_view = 2131625113;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E049A
+			public static int media_switch = 2131625114;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int nine_hole = 2131625193;
+			// aapt resource value: 0x7F0E04B2
+			public static int message = 2131625138;
+			
+			// aapt resource value: 0x7F0E04CD
+			public static int money_value = 2131625165;
+			
+			// aapt resource value: 0x7F0E04D4
+			public static int name = 2131625172;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int off_course_rb = 2131625199;
+			public static int nine_hole = 2131625199;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int one_golfer = 2131625203;
+			// aapt resource value: 0x7F0E04F5
+			public static int off_course_rb = 2131625205;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int par = 2131625233;
+			// aapt resource value: 0x7F0E04F9
+			public static int one_golfer = 2131625209;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int pc_applicable_for_textView = 2131625278;
-			
-			// aapt resource value: 0x7F0E053F
-			public static int pc_blackout_dates_textView = 2131625279;
-			
-			// aapt resource value: 0x7F0E0540
-			public static int pc_description_textview = 2131625280;
-			
-			// aapt resource value: 0x7F0E0541
-			public static int pc_gp_savings_textView = 2131625281;
-			
-			// aapt resource value: 0x7F0E0542
-			public static int pc_icon_imageView = 2131625282;
-			
-			// aapt resource value: 0x7F0E0543
-			public static int pc_linearlayout = 2131625283;
-			
-			// aapt resource value: 0x7F0E0544
-			public static int pc_stackable_message_textView = 2131625284;
+			// aapt resource value: 0x7F0E0517
+			public static int par = 2131625239;
 			
 			// aapt resource value: 0x7F0E0545
-			public static int pc_title_textview = 2131625285;
+			public static int pc_applicable_for_textView = 2131625285;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int pc_valid_dates_header_textView = 2131625286;
+			public static int pc_blackout_dates_textView = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int pc_valid_dates_textView = 2131625287;
+			public static int pc_description_textview = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int pc_valid_times_header_textView = 2131625288;
+			public static int pc_gp_savings_textView = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int pc_valid_times_textView = 2131625289;
+			public static int pc_icon_imageView = 2131625289;
+			
+			// aapt resource value: 0x7F0E054A
+			public static int pc_linearlayout = 2131625290;
+			
+			// aapt resource value: 0x7F0E054B
+			public static int pc_stackable_message_textView = 2131625291;
+			
+			// aapt resource value: 0x7F0E054C
+			public static int pc_title_textview = 2131625292;
+			
+			// aapt resource value: 0x7F0E054D
+			public static int pc_valid_dates_header_textView = 2131625293;
+			
+			// aapt resource value: 0x7F0E054E
+			public static int pc_valid_dates_textView = 2131625294;
+			
+			// aapt resource value: 0x7F0E054F
+			public static int pc_valid_times_header_textView = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int perks_image = 2131625296;
+			public static int pc_valid_times_textView = 2131625296;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int place_play_rb = 2131625312;
+			// aapt resource value: 0x7F0E0557
+			public static int perks_image = 2131625303;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int place_selector = 2131625313;
+			// aapt resource value: 0x7F0E0567
+			public static int place_play_rb = 2131625319;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int price = 2131625359;
+			// aapt resource value: 0x7F0E0568
+			public static int place_selector = 2131625320;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int price_bar = 2131625362;
+			// aapt resource value: 0x7F0E0597
+			public static int price = 2131625367;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int price_range = 2131625363;
+			// aapt resource value: 0x7F0E059A
+			public static int price_bar = 2131625370;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int price_text = 2131625365;
+			// aapt resource value: 0x7F0E059B
+			public static int price_range = 2131625371;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int privateCourse_switch = 2131625385;
+			// aapt resource value: 0x7F0E059D
+			public static int price_text = 2131625373;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int private_badge = 2131625386;
+			// aapt resource value: 0x7F0E05B1
+			public static int privateCourse_switch = 2131625393;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int progress_bar_review = 2131625396;
+			// aapt resource value: 0x7F0E05B2
+			public static int private_badge = 2131625394;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int promoted_campaign_promos_relativelayout = 2131625414;
+			// aapt resource value: 0x7F0E05BF
+			public static int progress_bar_review = 2131625407;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int promoted_campaign_view = 2131625415;
+			// aapt resource value: 0x7F0E05D1
+			public static int promoted_campaign_promos_relativelayout = 2131625425;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int promoted_campaign_view_background = 2131625416;
+			// aapt resource value: 0x7F0E05D2
+			public static int promoted_campaign_view = 2131625426;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int promoted_campaign_view_close_imageview = 2131625417;
+			// aapt resource value: 0x7F0E05D3
+			public static int promoted_campaign_view_background = 2131625427;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int promoted_campaign_view_recyclerview = 2131625418;
+			// aapt resource value: 0x7F0E05D4
+			public static int promoted_campaign_view_close_imageview = 2131625428;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int promoted_campaign_view_title_textview = 2131625419;
+			// aapt resource value: 0x7F0E05D5
+			public static int promoted_campaign_view_recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int rate_name_value = 2131625449;
+			// aapt resource value: 0x7F0E05D6
+			public static int promoted_campaign_view_title_textview = 2131625430;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int rating = 2131625452;
+			// aapt resource value: 0x7F0E05F4
+			public static int rate_name_value = 2131625460;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			// aapt resource value: 0x7F0E05F7
+			public static int rating = 2131625463;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int rating_bar = 2131625456;
+			// aapt resource value: 0x7F0E05F9
+			public static int ratingBar = 2131625465;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int recomended = 2131625471;
+			// aapt resource value: 0x7F0E05FB
+			public static int rating_bar = 2131625467;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E060A
+			public static int recomended = 2131625482;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E060C
+			public static int recyclerView = 2131625484;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int refresh_map_btn = 2131625486;
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerview = 2131625491;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int reviewSubmittedView = 2131625508;
+			// aapt resource value: 0x7F0E0619
+			public static int refresh_map_btn = 2131625497;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int review_rb = 2131625518;
+			// aapt resource value: 0x7F0E062F
+			public static int reviewSubmittedView = 2131625519;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int reviewsWebView = 2131625520;
+			// aapt resource value: 0x7F0E0639
+			public static int review_rb = 2131625529;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int reviews_number = 2131625521;
+			// aapt resource value: 0x7F0E063B
+			public static int reviewsWebView = 2131625531;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E063C
+			public static int reviews_number = 2131625532;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int saveView = 2131625566;
+			// aapt resource value: 0x7F0E0666
+			public static int save = 2131625574;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E0669
+			public static int saveView = 2131625577;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int slope = 2131625646;
+			// aapt resource value: 0x7F0E069D
+			public static int selectable = 2131625629;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int smartPlay_badge = 2131625649;
-			
-			// aapt resource value: 0x7F0E06BB
-			public static int sort_btn = 2131625659;
+			// aapt resource value: 0x7F0E06B9
+			public static int slope = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int sort_by = 2131625660;
-			
-			// aapt resource value: 0x7F0E06BD
-			public static int sort_distance = 2131625661;
-			
-			// aapt resource value: 0x7F0E06BE
-			public static int sort_name = 2131625662;
-			
-			// aapt resource value: 0x7F0E06BF
-			public static int sort_price = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C0
-			public static int sort_rating = 2131625664;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int sort_relevance = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int sort_time = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C5
-			public static int space_after_feature = 2131625669;
+			public static int smartPlay_badge = 2131625660;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int space_after_perks = 2131625670;
+			public static int sort_btn = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int space_after_private = 2131625671;
+			public static int sort_by = 2131625671;
+			
+			// aapt resource value: 0x7F0E06C8
+			public static int sort_distance = 2131625672;
+			
+			// aapt resource value: 0x7F0E06C9
+			public static int sort_name = 2131625673;
+			
+			// aapt resource value: 0x7F0E06CA
+			public static int sort_price = 2131625674;
+			
+			// aapt resource value: 0x7F0E06CB
+			public static int sort_rating = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int sponsorImage = 2131625676;
+			public static int sort_relevance = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int staff_friend_rb = 2131625677;
+			public static int sort_time = 2131625677;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int stats_container = 2131625694;
+			// aapt resource value: 0x7F0E06D0
+			public static int space_after_feature = 2131625680;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int swiperefresh = 2131625726;
+			// aapt resource value: 0x7F0E06D1
+			public static int space_after_perks = 2131625681;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int tag_holes_value = 2131625737;
+			// aapt resource value: 0x7F0E06D2
+			public static int space_after_private = 2131625682;
+			
+			// aapt resource value: 0x7F0E06D7
+			public static int sponsorImage = 2131625687;
+			
+			// aapt resource value: 0x7F0E06D8
+			public static int staff_friend_rb = 2131625688;
+			
+			// aapt resource value: 0x7F0E06EA
+			public static int stats_container = 2131625706;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int tag_more_action = 2131625738;
+			public static int swiperefresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int tag_par_value = 2131625739;
+			// aapt resource value: 0x7F0E0715
+			public static int tag_holes_value = 2131625749;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int tag_yard_value = 2131625740;
+			// aapt resource value: 0x7F0E0716
+			public static int tag_more_action = 2131625750;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int three_golfers = 2131625779;
+			// aapt resource value: 0x7F0E0717
+			public static int tag_par_value = 2131625751;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E0718
+			public static int tag_yard_value = 2131625752;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int time_range = 2131625788;
+			// aapt resource value: 0x7F0E073F
+			public static int three_golfers = 2131625791;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0743
+			public static int time = 2131625795;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int title_bar = 2131625796;
+			// aapt resource value: 0x7F0E0748
+			public static int time_range = 2131625800;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int topAnnoucement = 2131625816;
+			// aapt resource value: 0x7F0E0750
+			public static int title_bar = 2131625808;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int topAnnoucementWebview = 2131625817;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int top_pick_badge = 2131625820;
-			
-			// aapt resource value: 0x7F0E075D
-			public static int top_view = 2131625821;
+			// aapt resource value: 0x7F0E0760
+			public static int toolbar = 2131625824;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int total_number = 2131625828;
+			public static int topAnnoucement = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int total_rb = 2131625829;
+			public static int topAnnoucementWebview = 2131625829;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int total_review = 2131625830;
+			// aapt resource value: 0x7F0E0768
+			public static int top_pick_badge = 2131625832;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int two_golfers = 2131625895;
+			// aapt resource value: 0x7F0E0769
+			public static int top_view = 2131625833;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int value_rb = 2131625941;
+			// aapt resource value: 0x7F0E0770
+			public static int total_number = 2131625840;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int verified = 2131625944;
+			// aapt resource value: 0x7F0E0771
+			public static int total_rb = 2131625841;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int viewAllBtn = 2131625950;
+			// aapt resource value: 0x7F0E0772
+			public static int total_review = 2131625842;
+			
+			// aapt resource value: 0x7F0E07B3
+			public static int two_golfers = 2131625907;
+			
+			// aapt resource value: 0x7F0E07E2
+			public static int value_rb = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int view_pager = 2131625957;
+			public static int verified = 2131625957;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int webView = 2131625975;
+			// aapt resource value: 0x7F0E07EB
+			public static int viewAllBtn = 2131625963;
 			
-			// aapt resource value: 0x7F0E0803
-			public static int write_reviews_button = 2131625987;
+			// aapt resource value: 0x7F0E07F2
+			public static int view_pager = 2131625970;
 			
-			// aapt resource value: 0x7F0E0806
-			public static int yardage = 2131625990;
+			// aapt resource value: 0x7F0E0804
+			public static int webView = 2131625988;
+			
+			// aapt resource value: 0x7F0E0810
+			public static int write_reviews_button = 2131626000;
+			
+			// aapt resource value: 0x7F0E0813
+			public static int yardage = 2131626003;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_course_details = 2130968774;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_course_details = 2130968778;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_facility_search = 2130968785;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_facility_search = 2130968789;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_facility_teetimes_details = 2130968787;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_facility_teetimes_details = 2130968791;
 			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_gallery_item = 2130968796;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_gallery_item = 2130968800;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_map_search_view = 2130968822;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_map_search_view = 2130968826;
 			
-			// aapt resource value: 0x7F040127
-			public static int fragment_search_result = 2130968871;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_search_result = 2130968875;
 			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_announcement = 2130969024;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_announcement = 2130969028;
 			
-			// aapt resource value: 0x7F0401C1
-			public static int layout_avaliable_promoted_campaign = 2130969025;
-			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_blocker_view = 2130969026;
+			// aapt resource value: 0x7F0401C5
+			public static int layout_avaliable_promoted_campaign = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_course_details_description = 2130969030;
-			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_course_details_details = 2130969031;
-			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_course_details_gallery = 2130969032;
-			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_course_details_information = 2130969033;
-			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_course_details_map = 2130969034;
+			public static int layout_blocker_view = 2130969030;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_course_details_review = 2130969035;
+			public static int layout_course_details_description = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_course_details_review_summary = 2130969036;
+			public static int layout_course_details_details = 2130969036;
+			
+			// aapt resource value: 0x7F0401CD
+			public static int layout_course_details_gallery = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_error_location = 2130969038;
+			public static int layout_course_details_information = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_error_no_api_error = 2130969039;
+			public static int layout_course_details_map = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_error_no_facility_results = 2130969040;
+			public static int layout_course_details_review = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_error_no_signal = 2130969041;
-			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_error_noresult = 2130969042;
+			public static int layout_course_details_review_summary = 2130969041;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_error_teetime_hidden_search_item = 2130969043;
+			public static int layout_error_location = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_error_teetime_search_nearby_item = 2130969044;
+			public static int layout_error_no_api_error = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_error_teetime_search_next_available_item = 2130969045;
+			public static int layout_error_no_facility_results = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_error_teetime_search_title = 2130969046;
+			public static int layout_error_no_signal = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_expanded_error = 2130969047;
+			public static int layout_error_noresult = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_expanded_loading = 2130969048;
+			public static int layout_error_teetime_hidden_search_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_expanded_summary_item_result = 2130969049;
+			public static int layout_error_teetime_search_nearby_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_expanded_summary_item_results_no_image = 2130969050;
+			public static int layout_error_teetime_search_next_available_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_expanded_teetime_result_item = 2130969051;
+			public static int layout_error_teetime_search_title = 2130969051;
+			
+			// aapt resource value: 0x7F0401DC
+			public static int layout_expanded_error = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_all = 2130969053;
+			public static int layout_expanded_loading = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_bottom_sheet = 2130969054;
+			public static int layout_expanded_summary_item_result = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_filter_distance = 2130969055;
+			public static int layout_expanded_summary_item_results_no_image = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_filter_expanded_deal_time = 2130969056;
-			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_filter_golfers = 2130969057;
+			public static int layout_expanded_teetime_result_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_filter_holes = 2130969058;
+			public static int layout_filter_all = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_filter_hotdeal = 2130969059;
+			public static int layout_filter_bottom_sheet = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_filter_media = 2130969060;
+			public static int layout_filter_distance = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_filter_price = 2130969061;
+			public static int layout_filter_expanded_deal_time = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_filter_private_courses = 2130969062;
+			public static int layout_filter_golfers = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_filter_sortby = 2130969063;
+			public static int layout_filter_holes = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_filter_sponsors = 2130969064;
+			public static int layout_filter_hotdeal = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_filter_time = 2130969065;
+			public static int layout_filter_media = 2130969065;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_hot_deal_next_tile = 2130969090;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_filter_price = 2130969066;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_hot_deal_tiles = 2130969091;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_filter_private_courses = 2130969067;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_hot_deal_tiles_advance = 2130969092;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_filter_sortby = 2130969068;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_item_hot_deal_soldout_tile = 2130969094;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_filter_sponsors = 2130969069;
+			
+			// aapt resource value: 0x7F0401EE
+			public static int layout_filter_time = 2130969070;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_item_hot_deal_tile = 2130969095;
+			public static int layout_hot_deal_next_tile = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969096;
+			public static int layout_hot_deal_tiles = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_item_hotdeal_teetime_details = 2130969097;
-			
-			// aapt resource value: 0x7F04020A
-			public static int layout_item_rate_teetime_details = 2130969098;
+			public static int layout_hot_deal_tiles_advance = 2130969097;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_item_teetime_details = 2130969099;
+			public static int layout_item_hot_deal_soldout_tile = 2130969099;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_multi_rate_teetime = 2130969111;
+			// aapt resource value: 0x7F04020C
+			public static int layout_item_hot_deal_tile = 2130969100;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_next_days_deals = 2130969112;
+			// aapt resource value: 0x7F04020D
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969101;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_price_map_marker = 2130969127;
+			// aapt resource value: 0x7F04020E
+			public static int layout_item_hotdeal_teetime_details = 2130969102;
+			
+			// aapt resource value: 0x7F04020F
+			public static int layout_item_rate_teetime_details = 2130969103;
+			
+			// aapt resource value: 0x7F040210
+			public static int layout_item_teetime_details = 2130969104;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_multi_rate_teetime = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_next_days_deals = 2130969117;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_private_course_webview = 2130969132;
+			public static int layout_price_map_marker = 2130969132;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_promoted_campaign = 2130969142;
+			// aapt resource value: 0x7F040231
+			public static int layout_private_course_webview = 2130969137;
 			
-			// aapt resource value: 0x7F04024B
-			public static int layout_summary_item_no_image_result_tile = 2130969163;
+			// aapt resource value: 0x7F04023B
+			public static int layout_promoted_campaign = 2130969147;
 			
-			// aapt resource value: 0x7F04024C
-			public static int layout_summary_item_result_tile = 2130969164;
+			// aapt resource value: 0x7F040250
+			public static int layout_summary_item_no_image_result_tile = 2130969168;
 			
-			// aapt resource value: 0x7F04024D
-			public static int layout_summary_result_tile_top_pick = 2130969165;
-			
-			// aapt resource value: 0x7F04024E
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969166;
+			// aapt resource value: 0x7F040251
+			public static int layout_summary_item_result_tile = 2130969169;
 			
 			// aapt resource value: 0x7F040252
-			public static int layout_write_review = 2130969170;
+			public static int layout_summary_result_tile_top_pick = 2130969170;
+			
+			// aapt resource value: 0x7F040253
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969171;
+			
+			// aapt resource value: 0x7F040257
+			public static int layout_write_review = 2130969175;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -199,428 +199,428 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0113
 			public static int bottomFringeImage = 2131624211;
 			
-			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithService = 2131624218;
-			
-			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithoutService = 2131624219;
-			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrders = 2131624220;
+			public static int btExpandedWithService = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrdersImage = 2131624221;
+			public static int btExpandedWithoutService = 2131624221;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_place_order = 2131624238;
+			// aapt resource value: 0x7F0E011E
+			public static int btInCourseOrders = 2131624222;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int button = 2131624245;
+			// aapt resource value: 0x7F0E011F
+			public static int btInCourseOrdersImage = 2131624223;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int call_us = 2131624254;
+			// aapt resource value: 0x7F0E0130
+			public static int btn_place_order = 2131624240;
 			
-			// aapt resource value: 0x7F0E0151
-			public static int card_container = 2131624273;
+			// aapt resource value: 0x7F0E0137
+			public static int button = 2131624247;
 			
-			// aapt resource value: 0x7F0E0152
-			public static int cart_action = 2131624274;
+			// aapt resource value: 0x7F0E0140
+			public static int call_us = 2131624256;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_badge = 2131624275;
+			public static int card_container = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int cart_quantity = 2131624276;
+			public static int cart_action = 2131624276;
 			
 			// aapt resource value: 0x7F0E0155
-			public static int cart_view_animator = 2131624277;
+			public static int cart_badge = 2131624277;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int checkout_button = 2131624289;
+			// aapt resource value: 0x7F0E0156
+			public static int cart_quantity = 2131624278;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int chevronImageView = 2131624296;
+			// aapt resource value: 0x7F0E0157
+			public static int cart_view_animator = 2131624279;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int close = 2131624315;
+			// aapt resource value: 0x7F0E0163
+			public static int checkout_button = 2131624291;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int close_card = 2131624320;
+			// aapt resource value: 0x7F0E016A
+			public static int chevronImageView = 2131624298;
 			
-			// aapt resource value: 0x7F0E0189
-			public static int competeNoteLabel = 2131624329;
+			// aapt resource value: 0x7F0E017D
+			public static int close = 2131624317;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int confirmationLabel = 2131624344;
+			// aapt resource value: 0x7F0E0182
+			public static int close_card = 2131624322;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int container_loading = 2131624358;
+			// aapt resource value: 0x7F0E018B
+			public static int competeNoteLabel = 2131624331;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int container_order_list = 2131624359;
+			// aapt resource value: 0x7F0E019A
+			public static int confirmationLabel = 2131624346;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int courseAddressTextView = 2131624389;
+			// aapt resource value: 0x7F0E01A8
+			public static int container_loading = 2131624360;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int courseDeliveryButton = 2131624390;
+			// aapt resource value: 0x7F0E01A9
+			public static int container_order_list = 2131624361;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int courseDeliveryButton_disabled_whitewash = 2131624391;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseAddressTextView = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int courseNameTextView = 2131624396;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseDeliveryButton = 2131624393;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int courseNoteLabel = 2131624397;
+			// aapt resource value: 0x7F0E01CA
+			public static int courseDeliveryButton_disabled_whitewash = 2131624394;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_address = 2131624404;
+			// aapt resource value: 0x7F0E01CF
+			public static int courseNameTextView = 2131624399;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int course_container = 2131624406;
+			// aapt resource value: 0x7F0E01D0
+			public static int courseNoteLabel = 2131624400;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int course_image = 2131624415;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_address = 2131624407;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int course_name = 2131624417;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_container = 2131624409;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int date = 2131624439;
+			// aapt resource value: 0x7F0E01E2
+			public static int course_image = 2131624418;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int deliveryIcon = 2131624460;
+			// aapt resource value: 0x7F0E01E4
+			public static int course_name = 2131624420;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int deliveryMessageTextView = 2131624461;
-			
-			// aapt resource value: 0x7F0E020E
-			public static int deliveryMethodTextView = 2131624462;
-			
-			// aapt resource value: 0x7F0E020F
-			public static int deliveryOptionInfoButton = 2131624463;
+			// aapt resource value: 0x7F0E01FB
+			public static int date = 2131624443;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int deliveryOptionsHeaderTV = 2131624464;
+			public static int deliveryIcon = 2131624464;
 			
 			// aapt resource value: 0x7F0E0211
-			public static int delivery_option_info_body = 2131624465;
+			public static int deliveryMessageTextView = 2131624465;
 			
 			// aapt resource value: 0x7F0E0212
-			public static int delivery_option_info_title = 2131624466;
+			public static int deliveryMethodTextView = 2131624466;
 			
 			// aapt resource value: 0x7F0E0213
-			public static int description = 2131624467;
+			public static int deliveryOptionInfoButton = 2131624467;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int eight_golfers_option = 2131624523;
+			// aapt resource value: 0x7F0E0214
+			public static int deliveryOptionsHeaderTV = 2131624468;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int exploreMenuButton = 2131624590;
+			// aapt resource value: 0x7F0E0215
+			public static int delivery_option_info_body = 2131624469;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityImageView = 2131624599;
+			// aapt resource value: 0x7F0E0216
+			public static int delivery_option_info_title = 2131624470;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int facilityLabel = 2131624605;
+			// aapt resource value: 0x7F0E0217
+			public static int description = 2131624471;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int facilityNameTextView = 2131624607;
+			// aapt resource value: 0x7F0E024F
+			public static int eight_golfers_option = 2131624527;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int five_golfer_option = 2131624657;
+			// aapt resource value: 0x7F0E0292
+			public static int exploreMenuButton = 2131624594;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int four_golfers_option = 2131624672;
+			// aapt resource value: 0x7F0E029B
+			public static int facilityImageView = 2131624603;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int fragment_ad_view = 2131624686;
+			// aapt resource value: 0x7F0E02A1
+			public static int facilityLabel = 2131624609;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int golfer_count_selection_action = 2131624759;
+			// aapt resource value: 0x7F0E02A3
+			public static int facilityNameTextView = 2131624611;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int golfer_count_selection_four = 2131624760;
+			// aapt resource value: 0x7F0E02D5
+			public static int five_golfer_option = 2131624661;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int golfer_count_selection_group = 2131624761;
+			// aapt resource value: 0x7F0E02E4
+			public static int four_golfers_option = 2131624676;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int golfer_count_selection_one = 2131624762;
+			// aapt resource value: 0x7F0E02F2
+			public static int fragment_ad_view = 2131624690;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int golfer_count_selection_three = 2131624763;
+			public static int golfer_count_selection_action = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int golfer_count_selection_title = 2131624764;
+			public static int golfer_count_selection_four = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int golfer_count_selection_two = 2131624765;
+			public static int golfer_count_selection_group = 2131624765;
+			
+			// aapt resource value: 0x7F0E033E
+			public static int golfer_count_selection_one = 2131624766;
+			
+			// aapt resource value: 0x7F0E033F
+			public static int golfer_count_selection_three = 2131624767;
+			
+			// aapt resource value: 0x7F0E0340
+			public static int golfer_count_selection_title = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int golfersLabel = 2131624769;
+			public static int golfer_count_selection_two = 2131624769;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int group_image = 2131624787;
+			// aapt resource value: 0x7F0E0345
+			public static int golfersLabel = 2131624773;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E0357
+			public static int group_image = 2131624791;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int imageBackground = 2131624891;
-			
-			// aapt resource value: 0x7F0E03BD
-			public static int imageIcon = 2131624893;
+			// aapt resource value: 0x7F0E03BE
+			public static int image = 2131624894;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
-			
-			// aapt resource value: 0x7F0E03C0
-			public static int imageView2 = 2131624896;
+			public static int imageBackground = 2131624895;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int imageView4 = 2131624897;
+			public static int imageIcon = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int imageViewContainer = 2131624898;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int image_card = 2131624905;
+			// aapt resource value: 0x7F0E03C4
+			public static int imageView2 = 2131624900;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int imgRemove = 2131624910;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView4 = 2131624901;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int inner_container = 2131624949;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageViewContainer = 2131624902;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int invoiceItemLayout = 2131624971;
+			// aapt resource value: 0x7F0E03CD
+			public static int image_card = 2131624909;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int landing_page_view_animator = 2131625036;
+			// aapt resource value: 0x7F0E03D2
+			public static int imgRemove = 2131624914;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int loadingContainer = 2131625070;
+			// aapt resource value: 0x7F0E03F9
+			public static int inner_container = 2131624953;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int mainNoteLabel = 2131625099;
+			// aapt resource value: 0x7F0E040F
+			public static int invoiceItemLayout = 2131624975;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0450
+			public static int landing_page_view_animator = 2131625040;
+			
+			// aapt resource value: 0x7F0E0472
+			public static int loadingContainer = 2131625074;
+			
+			// aapt resource value: 0x7F0E048F
+			public static int mainNoteLabel = 2131625103;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int message_container = 2131625138;
+			public static int message = 2131625138;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int modify_img = 2131625158;
+			// aapt resource value: 0x7F0E04B7
+			public static int message_container = 2131625143;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int modify_text = 2131625159;
+			// aapt resource value: 0x7F0E04CB
+			public static int modify_img = 2131625163;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E04CC
+			public static int modify_text = 2131625164;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int nearby_card_image = 2131625179;
+			// aapt resource value: 0x7F0E04D4
+			public static int name = 2131625172;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int nearby_card_image_shadow = 2131625180;
+			// aapt resource value: 0x7F0E04E1
+			public static int nearby_card_image = 2131625185;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int number = 2131625197;
+			// aapt resource value: 0x7F0E04E2
+			public static int nearby_card_image_shadow = 2131625186;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int number_card = 2131625198;
+			// aapt resource value: 0x7F0E04F3
+			public static int number = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int one_golfer_option = 2131625204;
+			public static int number_card = 2131625204;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int order = 2131625214;
-			
-			// aapt resource value: 0x7F0E04FF
-			public static int order_delivered = 2131625215;
-			
-			// aapt resource value: 0x7F0E0500
-			public static int order_header_icon = 2131625216;
-			
-			// aapt resource value: 0x7F0E0501
-			public static int order_header_text = 2131625217;
-			
-			// aapt resource value: 0x7F0E0502
-			public static int order_header_text_status = 2131625218;
+			// aapt resource value: 0x7F0E04FA
+			public static int one_golfer_option = 2131625210;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int order_number = 2131625220;
+			public static int order = 2131625220;
 			
 			// aapt resource value: 0x7F0E0505
-			public static int orders_caption_status_layout = 2131625221;
+			public static int order_delivered = 2131625221;
 			
 			// aapt resource value: 0x7F0E0506
-			public static int orerPlacedTextView = 2131625222;
+			public static int order_header_icon = 2131625222;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int overlay_imageView = 2131625229;
+			// aapt resource value: 0x7F0E0507
+			public static int order_header_text = 2131625223;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int parent_container = 2131625238;
+			// aapt resource value: 0x7F0E0508
+			public static int order_header_text_status = 2131625224;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int parent_selected = 2131625239;
+			// aapt resource value: 0x7F0E050A
+			public static int order_number = 2131625226;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int payCheckinHeaderLayout = 2131625251;
+			// aapt resource value: 0x7F0E050B
+			public static int orders_caption_status_layout = 2131625227;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int paymentInfoLabel = 2131625259;
+			// aapt resource value: 0x7F0E050C
+			public static int orerPlacedTextView = 2131625228;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int phone_number = 2131625303;
+			// aapt resource value: 0x7F0E0513
+			public static int overlay_imageView = 2131625235;
+			
+			// aapt resource value: 0x7F0E051C
+			public static int parent_container = 2131625244;
+			
+			// aapt resource value: 0x7F0E051D
+			public static int parent_selected = 2131625245;
+			
+			// aapt resource value: 0x7F0E052A
+			public static int payCheckinHeaderLayout = 2131625258;
+			
+			// aapt resource value: 0x7F0E0532
+			public static int paymentInfoLabel = 2131625266;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int pickUpButn = 2131625310;
+			public static int phone_number = 2131625310;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int pickUpButn_disabled_whitewash = 2131625311;
+			// aapt resource value: 0x7F0E0565
+			public static int pickUpButn = 2131625317;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int price = 2131625359;
+			// aapt resource value: 0x7F0E0566
+			public static int pickUpButn_disabled_whitewash = 2131625318;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int purchaseBtn = 2131625425;
+			// aapt resource value: 0x7F0E0597
+			public static int price = 2131625367;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int purchateTotalLabel = 2131625430;
+			// aapt resource value: 0x7F0E05DC
+			public static int purchaseBtn = 2131625436;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int quantity = 2131625433;
+			// aapt resource value: 0x7F0E05E1
+			public static int purchateTotalLabel = 2131625441;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
-			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
-			
-			// aapt resource value: 0x7F0E0609
-			public static int recyclerviewGroup = 2131625481;
-			
-			// aapt resource value: 0x7F0E060A
-			public static int recyclerview_course = 2131625482;
-			
-			// aapt resource value: 0x7F0E060B
-			public static int recyclerview_payment = 2131625483;
+			// aapt resource value: 0x7F0E05E4
+			public static int quantity = 2131625444;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int recyclerview_product = 2131625484;
+			public static int recyclerView = 2131625484;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int recyclerview_total = 2131625485;
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerview = 2131625491;
+			
+			// aapt resource value: 0x7F0E0614
+			public static int recyclerviewGroup = 2131625492;
+			
+			// aapt resource value: 0x7F0E0615
+			public static int recyclerview_course = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int remove = 2131625494;
+			public static int recyclerview_payment = 2131625494;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int reservationDetailsLabel = 2131625499;
+			// aapt resource value: 0x7F0E0617
+			public static int recyclerview_product = 2131625495;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int rightTitleTextView = 2131625544;
+			// aapt resource value: 0x7F0E0618
+			public static int recyclerview_total = 2131625496;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			// aapt resource value: 0x7F0E0621
+			public static int remove = 2131625505;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int server_name = 2131625625;
+			// aapt resource value: 0x7F0E0626
+			public static int reservationDetailsLabel = 2131625510;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int seven_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E0653
+			public static int rightTitleTextView = 2131625555;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int six_golfers_option = 2131625639;
+			// aapt resource value: 0x7F0E0680
+			public static int scrollView = 2131625600;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int smMenuViewRight = 2131625647;
+			// aapt resource value: 0x7F0E06A4
+			public static int server_name = 2131625636;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int smartPlayCheckInMessage = 2131625648;
+			// aapt resource value: 0x7F0E06AC
+			public static int seven_golfers_option = 2131625644;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int smartplayMenu = 2131625650;
+			public static int six_golfers_option = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int sml = 2131625651;
+			// aapt resource value: 0x7F0E06BA
+			public static int smMenuViewRight = 2131625658;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int startOrderButton = 2131625681;
+			// aapt resource value: 0x7F0E06BB
+			public static int smartPlayCheckInMessage = 2131625659;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			// aapt resource value: 0x7F0E06BD
+			public static int smartplayMenu = 2131625661;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int subTitleRightTextView = 2131625700;
+			// aapt resource value: 0x7F0E06BE
+			public static int sml = 2131625662;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06DC
+			public static int startOrderButton = 2131625692;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int swipeToRefresh = 2131625723;
+			// aapt resource value: 0x7F0E06EB
+			public static int status = 2131625707;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int teeTimeRating = 2131625750;
+			// aapt resource value: 0x7F0E06F0
+			public static int subTitleRightTextView = 2131625712;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			// aapt resource value: 0x7F0E06FA
+			public static int subtitleTextView = 2131625722;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			// aapt resource value: 0x7F0E0707
+			public static int swipeToRefresh = 2131625735;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int three_golfers_option = 2131625780;
+			// aapt resource value: 0x7F0E0722
+			public static int teeTimeRating = 2131625762;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E0730
+			public static int textView2 = 2131625776;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int time_header_text = 2131625787;
+			// aapt resource value: 0x7F0E0731
+			public static int textView3 = 2131625777;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0740
+			public static int three_golfers_option = 2131625792;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			public static int time = 2131625795;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0747
+			public static int time_header_text = 2131625799;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int topFringeImage = 2131625818;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int totalLabel = 2131625822;
+			// aapt resource value: 0x7F0E074F
+			public static int titleTextView = 2131625807;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int total_info_title = 2131625826;
+			// aapt resource value: 0x7F0E0760
+			public static int toolbar = 2131625824;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int total_info_value = 2131625827;
+			// aapt resource value: 0x7F0E0766
+			public static int topFringeImage = 2131625830;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int two_golfers_option = 2131625896;
+			// aapt resource value: 0x7F0E076A
+			public static int totalLabel = 2131625834;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int txtProdName = 2131625897;
+			// aapt resource value: 0x7F0E076E
+			public static int total_info_title = 2131625838;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int txtRemove = 2131625898;
+			// aapt resource value: 0x7F0E076F
+			public static int total_info_value = 2131625839;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int vaultIcon = 2131625943;
+			// aapt resource value: 0x7F0E07B4
+			public static int two_golfers_option = 2131625908;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int vertical_line = 2131625947;
+			// aapt resource value: 0x7F0E07B5
+			public static int txtProdName = 2131625909;
 			
-			// aapt resource value: 0x7F0E07FD
-			public static int whatsNextLabel = 2131625981;
+			// aapt resource value: 0x7F0E07B6
+			public static int txtRemove = 2131625910;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int vaultIcon = 2131625956;
+			
+			// aapt resource value: 0x7F0E07E8
+			public static int vertical_line = 2131625960;
+			
+			// aapt resource value: 0x7F0E080A
+			public static int whatsNextLabel = 2131625994;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -632,128 +632,128 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_golfer_count_selection = 2130968801;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_golfer_count_selection = 2130968805;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_landing_page = 2130968815;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_landing_page = 2130968819;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_order_detail = 2130968835;
+			// aapt resource value: 0x7F040107
+			public static int fragment_order_detail = 2130968839;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_pay_checkIn = 2130968837;
+			// aapt resource value: 0x7F040109
+			public static int fragment_pay_checkIn = 2130968841;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_product_list = 2130968843;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_product_list = 2130968847;
 			
-			// aapt resource value: 0x7F040130
-			public static int fragment_smart_play_check_in = 2130968880;
+			// aapt resource value: 0x7F040134
+			public static int fragment_smart_play_check_in = 2130968884;
 			
-			// aapt resource value: 0x7F040131
-			public static int fragment_smart_play_checkout = 2130968881;
+			// aapt resource value: 0x7F040135
+			public static int fragment_smart_play_checkout = 2130968885;
 			
-			// aapt resource value: 0x7F040132
-			public static int fragment_smart_play_menu = 2130968882;
+			// aapt resource value: 0x7F040136
+			public static int fragment_smart_play_menu = 2130968886;
 			
-			// aapt resource value: 0x7F040133
-			public static int fragment_smart_play_order_history = 2130968883;
+			// aapt resource value: 0x7F040137
+			public static int fragment_smart_play_order_history = 2130968887;
 			
-			// aapt resource value: 0x7F0401AA
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130969002;
+			// aapt resource value: 0x7F0401AE
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130969006;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_checkIn_notes = 2130969027;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_checkIn_notes = 2130969032;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_checkIn_thank_you = 2130969028;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_checkIn_thank_you = 2130969033;
 			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_checkout_product_item = 2130969029;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_checkout_product_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_delivery_option_info = 2130969037;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_delivery_option_info = 2130969042;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_group_item = 2130969086;
-			
-			// aapt resource value: 0x7F04020C
-			public static int layout_landing_not_at_this_course_item = 2130969100;
-			
-			// aapt resource value: 0x7F04020D
-			public static int layout_landing_page_check_in_item = 2130969101;
-			
-			// aapt resource value: 0x7F04020E
-			public static int layout_landing_page_collapsed_item = 2130969102;
-			
-			// aapt resource value: 0x7F04020F
-			public static int layout_landing_page_course_item = 2130969103;
-			
-			// aapt resource value: 0x7F040210
-			public static int layout_landing_page_expanded_item = 2130969104;
+			// aapt resource value: 0x7F040203
+			public static int layout_group_item = 2130969091;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_landing_page_header_item = 2130969105;
+			public static int layout_landing_not_at_this_course_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_landing_page_not_found_facility = 2130969106;
+			public static int layout_landing_page_check_in_item = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_landing_page_order_item = 2130969107;
+			public static int layout_landing_page_collapsed_item = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_landing_page_permission_item = 2130969108;
+			public static int layout_landing_page_course_item = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_landing_page_reservation_info_item = 2130969109;
+			public static int layout_landing_page_expanded_item = 2130969109;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_order_detail_product_item = 2130969118;
+			// aapt resource value: 0x7F040216
+			public static int layout_landing_page_header_item = 2130969110;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_pay_checkIn_facility_item = 2130969119;
+			// aapt resource value: 0x7F040217
+			public static int layout_landing_page_not_found_facility = 2130969111;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_pay_checkIn_header_item = 2130969120;
+			// aapt resource value: 0x7F040218
+			public static int layout_landing_page_order_item = 2130969112;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_pay_checkIn_invoice_item = 2130969121;
+			// aapt resource value: 0x7F040219
+			public static int layout_landing_page_permission_item = 2130969113;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_pay_checkIn_option_item = 2130969122;
+			// aapt resource value: 0x7F04021A
+			public static int layout_landing_page_reservation_info_item = 2130969114;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_pay_checkIn_reservation_item = 2130969123;
+			public static int layout_order_detail_product_item = 2130969123;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_product_group_item = 2130969133;
+			// aapt resource value: 0x7F040224
+			public static int layout_pay_checkIn_facility_item = 2130969124;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_product_item = 2130969134;
+			// aapt resource value: 0x7F040225
+			public static int layout_pay_checkIn_header_item = 2130969125;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_smart_play_menu_item = 2130969152;
+			// aapt resource value: 0x7F040226
+			public static int layout_pay_checkIn_invoice_item = 2130969126;
 			
-			// aapt resource value: 0x7F040241
-			public static int layout_smart_play_order_cell_item = 2130969153;
+			// aapt resource value: 0x7F040227
+			public static int layout_pay_checkIn_option_item = 2130969127;
 			
-			// aapt resource value: 0x7F040242
-			public static int layout_smart_play_order_header_item = 2130969154;
+			// aapt resource value: 0x7F040228
+			public static int layout_pay_checkIn_reservation_item = 2130969128;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_smart_play_order_message_item = 2130969155;
+			// aapt resource value: 0x7F040232
+			public static int layout_product_group_item = 2130969138;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_smart_play_payment_base_item = 2130969156;
+			// aapt resource value: 0x7F040233
+			public static int layout_product_item = 2130969139;
 			
 			// aapt resource value: 0x7F040245
-			public static int layout_smart_play_payment_credit_card_item = 2130969157;
+			public static int layout_smart_play_menu_item = 2130969157;
 			
-			// aapt resource value: 0x7F040251
-			public static int layout_total_info_item = 2130969169;
+			// aapt resource value: 0x7F040246
+			public static int layout_smart_play_order_cell_item = 2130969158;
 			
-			// aapt resource value: 0x7F04027D
-			public static int smart_menu_group = 2130969213;
+			// aapt resource value: 0x7F040247
+			public static int layout_smart_play_order_header_item = 2130969159;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_smart_play_order_message_item = 2130969160;
+			
+			// aapt resource value: 0x7F040249
+			public static int layout_smart_play_payment_base_item = 2130969161;
+			
+			// aapt resource value: 0x7F04024A
+			public static int layout_smart_play_payment_credit_card_item = 2130969162;
+			
+			// aapt resource value: 0x7F040256
+			public static int layout_total_info_item = 2130969174;
+			
+			// aapt resource value: 0x7F040282
+			public static int smart_menu_group = 2130969218;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

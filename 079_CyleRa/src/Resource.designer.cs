@@ -207,506 +207,506 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0108
 			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btnAccept = 2131624222;
-			
 			// aapt resource value: 0x7F0E0120
-			public static int btnCancel = 2131624224;
+			public static int btnAccept = 2131624224;
 			
-			// aapt resource value: 0x7F0E0127
-			public static int btn_close = 2131624231;
+			// aapt resource value: 0x7F0E0122
+			public static int btnCancel = 2131624226;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_editPhoto = 2131624232;
+			// aapt resource value: 0x7F0E0129
+			public static int btn_close = 2131624233;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int btn_view_reservation = 2131624242;
+			// aapt resource value: 0x7F0E012A
+			public static int btn_editPhoto = 2131624234;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancel = 2131624255;
+			// aapt resource value: 0x7F0E0134
+			public static int btn_view_reservation = 2131624244;
 			
 			// aapt resource value: 0x7F0E0141
-			public static int cancelButton = 2131624257;
+			public static int cancel = 2131624257;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityField = 2131624308;
+			// aapt resource value: 0x7F0E0143
+			public static int cancelButton = 2131624259;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int cityFieldLayout = 2131624309;
+			// aapt resource value: 0x7F0E0176
+			public static int cityField = 2131624310;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int collapsingToolbar = 2131624321;
+			// aapt resource value: 0x7F0E0177
+			public static int cityFieldLayout = 2131624311;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			// aapt resource value: 0x7F0E0183
+			public static int collapsingToolbar = 2131624323;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container_error = 2131624357;
+			// aapt resource value: 0x7F0E01A2
+			public static int container = 2131624354;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int container_loading = 2131624358;
+			// aapt resource value: 0x7F0E01A7
+			public static int container_error = 2131624359;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int contentContainer = 2131624361;
+			// aapt resource value: 0x7F0E01A8
+			public static int container_loading = 2131624360;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int contentView = 2131624362;
+			// aapt resource value: 0x7F0E01AB
+			public static int contentContainer = 2131624363;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countryField = 2131624384;
-			
-			// aapt resource value: 0x7F0E01C1
-			public static int countryFieldLayout = 2131624385;
+			// aapt resource value: 0x7F0E01AC
+			public static int contentView = 2131624364;
 			
 			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			public static int countryField = 2131624386;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int dateOfBirthField = 2131624441;
+			// aapt resource value: 0x7F0E01C3
+			public static int countryFieldLayout = 2131624387;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int dateOfBirthFieldLayout = 2131624442;
+			// aapt resource value: 0x7F0E01C5
+			public static int countrySpinner = 2131624389;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int declineBtn = 2131624453;
+			// aapt resource value: 0x7F0E01FD
+			public static int dateOfBirthField = 2131624445;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int description_1 = 2131624469;
+			// aapt resource value: 0x7F0E01FE
+			public static int dateOfBirthFieldLayout = 2131624446;
 			
-			// aapt resource value: 0x7F0E0216
-			public static int description_2 = 2131624470;
+			// aapt resource value: 0x7F0E0209
+			public static int declineBtn = 2131624457;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int detailButton = 2131624475;
+			// aapt resource value: 0x7F0E0219
+			public static int description_1 = 2131624473;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int editUserPhotoButton = 2131624518;
+			// aapt resource value: 0x7F0E021A
+			public static int description_2 = 2131624474;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int editUserPhotoProgressbar = 2131624519;
+			// aapt resource value: 0x7F0E021F
+			public static int detailButton = 2131624479;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int editing_fragment_handicap_container = 2131624522;
+			public static int editUserPhotoButton = 2131624522;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int emailAddressField = 2131624527;
+			// aapt resource value: 0x7F0E024B
+			public static int editUserPhotoProgressbar = 2131624523;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int emailAddressFieldLayout = 2131624528;
+			// aapt resource value: 0x7F0E024E
+			public static int editing_fragment_handicap_container = 2131624526;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int errorTitle = 2131624556;
+			// aapt resource value: 0x7F0E0253
+			public static int emailAddressField = 2131624531;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int error_message = 2131624558;
+			// aapt resource value: 0x7F0E0254
+			public static int emailAddressFieldLayout = 2131624532;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int error_messages = 2131624559;
+			// aapt resource value: 0x7F0E0270
+			public static int errorTitle = 2131624560;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int facilityImage = 2131624598;
+			// aapt resource value: 0x7F0E0272
+			public static int error_message = 2131624562;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int facilityName = 2131624606;
+			// aapt resource value: 0x7F0E0273
+			public static int error_messages = 2131624563;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int firstNameField = 2131624652;
+			// aapt resource value: 0x7F0E029A
+			public static int facilityImage = 2131624602;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int firstNameFieldLayout = 2131624653;
+			// aapt resource value: 0x7F0E02A2
+			public static int facilityName = 2131624610;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int footerContainerView = 2131624659;
+			// aapt resource value: 0x7F0E02D0
+			public static int firstNameField = 2131624656;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int footerLabel = 2131624660;
+			// aapt resource value: 0x7F0E02D1
+			public static int firstNameFieldLayout = 2131624657;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int friendCountLabel = 2131624698;
+			// aapt resource value: 0x7F0E02D7
+			public static int footerContainerView = 2131624663;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int friend_list = 2131624699;
+			// aapt resource value: 0x7F0E02D8
+			public static int footerLabel = 2131624664;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int friend_list_refresh = 2131624700;
+			// aapt resource value: 0x7F0E02FE
+			public static int friendCountLabel = 2131624702;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int friend_list_save = 2131624701;
+			// aapt resource value: 0x7F0E02FF
+			public static int friend_list = 2131624703;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int genderField = 2131624716;
+			// aapt resource value: 0x7F0E0300
+			public static int friend_list_refresh = 2131624704;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int genderFieldLayout = 2131624717;
+			// aapt resource value: 0x7F0E0301
+			public static int friend_list_save = 2131624705;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int genderSpinner = 2131624720;
+			public static int genderField = 2131624720;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int golfFrequencyContainerView = 2131624750;
+			// aapt resource value: 0x7F0E0311
+			public static int genderFieldLayout = 2131624721;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int golfFrequencyField = 2131624751;
-			
-			// aapt resource value: 0x7F0E0330
-			public static int golfFrequencyFieldLayout = 2131624752;
-			
-			// aapt resource value: 0x7F0E0331
-			public static int golfFrequencyLabel = 2131624753;
+			// aapt resource value: 0x7F0E0314
+			public static int genderSpinner = 2131624724;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfFrequencySpinner = 2131624754;
+			public static int golfFrequencyContainerView = 2131624754;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int guest_description = 2131624789;
+			// aapt resource value: 0x7F0E0333
+			public static int golfFrequencyField = 2131624755;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int guest_link = 2131624794;
+			// aapt resource value: 0x7F0E0334
+			public static int golfFrequencyFieldLayout = 2131624756;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int guest_view = 2131624796;
+			// aapt resource value: 0x7F0E0335
+			public static int golfFrequencyLabel = 2131624757;
+			
+			// aapt resource value: 0x7F0E0336
+			public static int golfFrequencySpinner = 2131624758;
+			
+			// aapt resource value: 0x7F0E0359
+			public static int guest_description = 2131624793;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapContainerView = 2131624798;
-			
-			// aapt resource value: 0x7F0E035F
-			public static int handicapDecreaseValueImage = 2131624799;
+			public static int guest_link = 2131624798;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapDecreaseValueView = 2131624800;
+			public static int guest_view = 2131624800;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int handicapField = 2131624802;
+			public static int handicapContainerView = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int handicapFieldLayout = 2131624803;
+			public static int handicapDecreaseValueImage = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapIncreaseValueImage = 2131624804;
+			public static int handicapDecreaseValueView = 2131624804;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int handicapIncreaseValueView = 2131624805;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapField = 2131624806;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicapSlider = 2131624810;
+			// aapt resource value: 0x7F0E0367
+			public static int handicapFieldLayout = 2131624807;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicapStaticLabel = 2131624811;
+			// aapt resource value: 0x7F0E0368
+			public static int handicapIncreaseValueImage = 2131624808;
+			
+			// aapt resource value: 0x7F0E0369
+			public static int handicapIncreaseValueView = 2131624809;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicapValueLabel = 2131624814;
+			public static int handicapSlider = 2131624814;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int handicap_message = 2131624822;
+			// aapt resource value: 0x7F0E036F
+			public static int handicapStaticLabel = 2131624815;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicap_title = 2131624823;
+			// aapt resource value: 0x7F0E0372
+			public static int handicapValueLabel = 2131624818;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int handicap_value = 2131624824;
+			// aapt resource value: 0x7F0E037A
+			public static int handicap_message = 2131624826;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int headerTitle = 2131624833;
+			// aapt resource value: 0x7F0E037B
+			public static int handicap_title = 2131624827;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E037C
+			public static int handicap_value = 2131624828;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E0385
+			public static int headerTitle = 2131624837;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int image_guest = 2131624906;
+			// aapt resource value: 0x7F0E03BE
+			public static int image = 2131624894;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int imgProfile = 2131624909;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int imgStatus = 2131624911;
+			// aapt resource value: 0x7F0E03CE
+			public static int image_guest = 2131624910;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int invitationLabel = 2131624954;
+			// aapt resource value: 0x7F0E03D1
+			public static int imgProfile = 2131624913;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int inviteAddress = 2131624955;
+			// aapt resource value: 0x7F0E03D3
+			public static int imgStatus = 2131624915;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int inviteDescriptionTextView = 2131624956;
+			// aapt resource value: 0x7F0E03FE
+			public static int invitationLabel = 2131624958;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int inviteGolfers = 2131624957;
+			// aapt resource value: 0x7F0E03FF
+			public static int inviteAddress = 2131624959;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int inviteLayout = 2131624960;
+			public static int inviteDescriptionTextView = 2131624960;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int inviteTextView = 2131624961;
+			public static int inviteGolfers = 2131624961;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int inviteTime = 2131624962;
+			// aapt resource value: 0x7F0E0404
+			public static int inviteLayout = 2131624964;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int inviterLayout = 2131624968;
+			// aapt resource value: 0x7F0E0405
+			public static int inviteTextView = 2131624965;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int iv_userPhoto = 2131625004;
+			// aapt resource value: 0x7F0E0406
+			public static int inviteTime = 2131624966;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int lastNameField = 2131625040;
+			// aapt resource value: 0x7F0E040C
+			public static int inviterLayout = 2131624972;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lastNameFieldLayout = 2131625041;
+			// aapt resource value: 0x7F0E0430
+			public static int iv_userPhoto = 2131625008;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int link = 2131625058;
+			// aapt resource value: 0x7F0E0454
+			public static int lastNameField = 2131625044;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int locationLabel = 2131625075;
+			// aapt resource value: 0x7F0E0455
+			public static int lastNameFieldLayout = 2131625045;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int locationProfile = 2131625076;
+			// aapt resource value: 0x7F0E0466
+			public static int link = 2131625062;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E0477
+			public static int locationLabel = 2131625079;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int nameLabel = 2131625167;
+			// aapt resource value: 0x7F0E0478
+			public static int locationProfile = 2131625080;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int nameProfile = 2131625168;
+			// aapt resource value: 0x7F0E04D4
+			public static int name = 2131625172;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int nameText = 2131625169;
+			// aapt resource value: 0x7F0E04D5
+			public static int nameLabel = 2131625173;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int pb_editPhoto = 2131625277;
+			// aapt resource value: 0x7F0E04D6
+			public static int nameProfile = 2131625174;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int pendingTag = 2131625293;
+			// aapt resource value: 0x7F0E04D7
+			public static int nameText = 2131625175;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int phoneNumberField = 2131625299;
+			// aapt resource value: 0x7F0E0544
+			public static int pb_editPhoto = 2131625284;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int phoneNumberFieldLayout = 2131625300;
+			public static int pendingTag = 2131625300;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int placeholderImageView = 2131625314;
+			// aapt resource value: 0x7F0E055A
+			public static int phoneNumberField = 2131625306;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int playStyleContainerView = 2131625315;
+			// aapt resource value: 0x7F0E055B
+			public static int phoneNumberFieldLayout = 2131625307;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int playStyleOptionTextView = 2131625316;
+			// aapt resource value: 0x7F0E0569
+			public static int placeholderImageView = 2131625321;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int playStyleOptionsView = 2131625317;
+			// aapt resource value: 0x7F0E056A
+			public static int playStyleContainerView = 2131625322;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int plus_handicap_radio = 2131625331;
+			// aapt resource value: 0x7F0E056B
+			public static int playStyleOptionTextView = 2131625323;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int plus_handicap_symbol = 2131625332;
+			// aapt resource value: 0x7F0E056C
+			public static int playStyleOptionsView = 2131625324;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int plus_handicap_title = 2131625333;
+			// aapt resource value: 0x7F0E057A
+			public static int plus_handicap_radio = 2131625338;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int png_defaultProfile = 2131625334;
+			// aapt resource value: 0x7F0E057B
+			public static int plus_handicap_symbol = 2131625339;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int postalCodeField = 2131625354;
+			// aapt resource value: 0x7F0E057C
+			public static int plus_handicap_title = 2131625340;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int postalCodeFieldLayout = 2131625355;
+			// aapt resource value: 0x7F0E057D
+			public static int png_defaultProfile = 2131625341;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int privacy_green_check = 2131625377;
+			// aapt resource value: 0x7F0E0592
+			public static int postalCodeField = 2131625362;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int privacy_loading = 2131625378;
+			// aapt resource value: 0x7F0E0593
+			public static int postalCodeFieldLayout = 2131625363;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int privacy_settings_description = 2131625379;
+			// aapt resource value: 0x7F0E05A9
+			public static int privacy_green_check = 2131625385;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int privacy_settings_recyclerView = 2131625380;
-			
-			// aapt resource value: 0x7F0E05A5
-			public static int privacy_settings_value = 2131625381;
-			
-			// aapt resource value: 0x7F0E05A6
-			public static int privacy_settings_value_description = 2131625382;
-			
-			// aapt resource value: 0x7F0E05A7
-			public static int privacy_settings_values_recycler_view = 2131625383;
-			
-			// aapt resource value: 0x7F0E05A8
-			public static int privacy_toolbar = 2131625384;
+			// aapt resource value: 0x7F0E05AA
+			public static int privacy_loading = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int profileActionButton = 2131625387;
+			public static int privacy_settings_description = 2131625387;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			// aapt resource value: 0x7F0E05AC
+			public static int privacy_settings_recyclerView = 2131625388;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05AD
+			public static int privacy_settings_value = 2131625389;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E05AE
+			public static int privacy_settings_value_description = 2131625390;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int requestTag = 2131625496;
+			// aapt resource value: 0x7F0E05AF
+			public static int privacy_settings_values_recycler_view = 2131625391;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int roundPlayCountLabel = 2131625551;
+			// aapt resource value: 0x7F0E05B0
+			public static int privacy_toolbar = 2131625392;
+			
+			// aapt resource value: 0x7F0E05B3
+			public static int profileActionButton = 2131625395;
+			
+			// aapt resource value: 0x7F0E05F9
+			public static int ratingBar = 2131625465;
+			
+			// aapt resource value: 0x7F0E060C
+			public static int recyclerView = 2131625484;
+			
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerview = 2131625491;
+			
+			// aapt resource value: 0x7F0E0623
+			public static int requestTag = 2131625507;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int rv_settingsValues = 2131625562;
+			public static int roundPlayCountLabel = 2131625562;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E0665
+			public static int rv_settingsValues = 2131625573;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int saveButton = 2131625565;
+			// aapt resource value: 0x7F0E0666
+			public static int save = 2131625574;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			// aapt resource value: 0x7F0E0668
+			public static int saveButton = 2131625576;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int searchBar = 2131625590;
+			// aapt resource value: 0x7F0E0680
+			public static int scrollView = 2131625600;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E0681
+			public static int searchBar = 2131625601;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int skillLevelContainerView = 2131625640;
+			// aapt resource value: 0x7F0E069D
+			public static int selectable = 2131625629;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int skillLevelField = 2131625641;
+			// aapt resource value: 0x7F0E06B3
+			public static int skillLevelContainerView = 2131625651;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int skillLevelFieldLayout = 2131625642;
-			
-			// aapt resource value: 0x7F0E06AB
-			public static int skillLevelLabel = 2131625643;
-			
-			// aapt resource value: 0x7F0E06AC
-			public static int skillLevelSpinner = 2131625644;
+			// aapt resource value: 0x7F0E06B4
+			public static int skillLevelField = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int solvitro_confirm = 2131625653;
+			public static int skillLevelFieldLayout = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int solvitro_item_description = 2131625654;
+			public static int skillLevelLabel = 2131625654;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int solvitro_item_status = 2131625655;
+			public static int skillLevelSpinner = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int solvitro_item_switch = 2131625656;
+			// aapt resource value: 0x7F0E06C0
+			public static int solvitro_confirm = 2131625664;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int solvitro_item_title = 2131625657;
+			// aapt resource value: 0x7F0E06C1
+			public static int solvitro_item_description = 2131625665;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int solvitro_list = 2131625658;
+			// aapt resource value: 0x7F0E06C2
+			public static int solvitro_item_status = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int stateField = 2131625686;
+			// aapt resource value: 0x7F0E06C3
+			public static int solvitro_item_switch = 2131625667;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int stateFieldLayout = 2131625687;
+			// aapt resource value: 0x7F0E06C4
+			public static int solvitro_item_title = 2131625668;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E06C5
+			public static int solvitro_list = 2131625669;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			// aapt resource value: 0x7F0E06E1
+			public static int stateField = 2131625697;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06E2
+			public static int stateFieldLayout = 2131625698;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E06E3
+			public static int stateProvinceSpinner = 2131625699;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E06EB
+			public static int status = 2131625707;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tabBarLy = 2131625732;
+			// aapt resource value: 0x7F0E06F6
+			public static int subtitle = 2131625718;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int tabContainerLy = 2131625733;
+			public static int swipeRefresh = 2131625733;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			// aapt resource value: 0x7F0E0706
+			public static int swipeRefreshLayout = 2131625734;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int textView = 2131625763;
+			// aapt resource value: 0x7F0E0710
+			public static int tabBarLy = 2131625744;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			// aapt resource value: 0x7F0E0711
+			public static int tabContainerLy = 2131625745;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			// aapt resource value: 0x7F0E072D
+			public static int textCircleView = 2131625773;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int textView5 = 2131625766;
+			// aapt resource value: 0x7F0E072F
+			public static int textView = 2131625775;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int text_circle_view_guest = 2131625771;
+			// aapt resource value: 0x7F0E0730
+			public static int textView2 = 2131625776;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0731
+			public static int textView3 = 2131625777;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E0732
+			public static int textView5 = 2131625778;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0737
+			public static int text_circle_view_guest = 2131625783;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int toolbarTitle = 2131625814;
+			// aapt resource value: 0x7F0E074A
+			public static int title = 2131625802;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int toolbar_layout = 2131625815;
+			// aapt resource value: 0x7F0E074B
+			public static int titleLabel = 2131625803;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_averageScoreLabel = 2131625856;
+			// aapt resource value: 0x7F0E0760
+			public static int toolbar = 2131625824;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_friendCountLabel = 2131625864;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbarTitle = 2131625826;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_privacySettingDescription = 2131625883;
+			// aapt resource value: 0x7F0E0763
+			public static int toolbar_layout = 2131625827;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_roundPlayCountLabel = 2131625887;
+			// aapt resource value: 0x7F0E078C
+			public static int tv_averageScoreLabel = 2131625868;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int userHour = 2131625919;
+			// aapt resource value: 0x7F0E0794
+			public static int tv_friendCountLabel = 2131625876;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int userImage = 2131625920;
+			// aapt resource value: 0x7F0E07A7
+			public static int tv_privacySettingDescription = 2131625895;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int userPhotoImageView = 2131625925;
+			// aapt resource value: 0x7F0E07AB
+			public static int tv_roundPlayCountLabel = 2131625899;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			// aapt resource value: 0x7F0E07CB
+			public static int userHour = 2131625931;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			// aapt resource value: 0x7F0E07CC
+			public static int userImage = 2131625932;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int usernameLabel = 2131625936;
+			// aapt resource value: 0x7F0E07D1
+			public static int userPhotoImageView = 2131625937;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int usernameField = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int usernameFieldLayout = 2131625948;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int view = 2131625949;
+			public static int usernameLabel = 2131625949;
 			
-			// aapt resource value: 0x7F0E07FC
-			public static int welteren_privacy_policy_description = 2131625980;
+			// aapt resource value: 0x7F0E07EA
+			public static int view = 2131625962;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int welteren_privacy_policy_description = 2131625993;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -718,131 +718,131 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_friend_list = 2130968794;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_friend_list = 2130968798;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_friend_status_include = 2130968795;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_friend_status_include = 2130968799;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_notification_view = 2130968832;
+			// aapt resource value: 0x7F040104
+			public static int fragment_notification_view = 2130968836;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_privacy_settings_view = 2130968842;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_privacy_settings_view = 2130968846;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_profile_edit_view = 2130968844;
+			// aapt resource value: 0x7F040110
+			public static int fragment_profile_edit_view = 2130968848;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_profile_screen_view = 2130968845;
+			// aapt resource value: 0x7F040111
+			public static int fragment_profile_screen_view = 2130968849;
 			
-			// aapt resource value: 0x7F040123
-			public static int fragment_search_contacts_view = 2130968867;
+			// aapt resource value: 0x7F040127
+			public static int fragment_search_contacts_view = 2130968871;
 			
-			// aapt resource value: 0x7F040124
-			public static int fragment_search_facebook_view = 2130968868;
+			// aapt resource value: 0x7F040128
+			public static int fragment_search_facebook_view = 2130968872;
 			
-			// aapt resource value: 0x7F040125
-			public static int fragment_search_friend_container_view = 2130968869;
+			// aapt resource value: 0x7F040129
+			public static int fragment_search_friend_container_view = 2130968873;
 			
-			// aapt resource value: 0x7F040126
-			public static int fragment_search_gn_friend_view = 2130968870;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_search_gn_friend_view = 2130968874;
 			
-			// aapt resource value: 0x7F040134
-			public static int fragment_solvitro = 2130968884;
+			// aapt resource value: 0x7F040138
+			public static int fragment_solvitro = 2130968888;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_play_style_option = 2130968968;
+			// aapt resource value: 0x7F04018C
+			public static int item_play_style_option = 2130968972;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_friend_invite_item = 2130969067;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_friend_invite_item = 2130969072;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_friend_list_item = 2130969068;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_friend_list_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_friend_profile_dialog = 2130969069;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_friend_profile_dialog = 2130969074;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_friend_status_item = 2130969070;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_friend_status_item = 2130969075;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_image_selector_item = 2130969093;
+			// aapt resource value: 0x7F04020A
+			public static int layout_image_selector_item = 2130969098;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_notification_error_message = 2130969113;
+			// aapt resource value: 0x7F04021E
+			public static int layout_notification_error_message = 2130969118;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_notification_header_item = 2130969114;
+			// aapt resource value: 0x7F04021F
+			public static int layout_notification_header_item = 2130969119;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_notification_invite_play_dialog = 2130969115;
+			// aapt resource value: 0x7F040220
+			public static int layout_notification_invite_play_dialog = 2130969120;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_notification_invite_play_item = 2130969116;
+			// aapt resource value: 0x7F040221
+			public static int layout_notification_invite_play_item = 2130969121;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_notification_no_result = 2130969117;
-			
-			// aapt resource value: 0x7F040224
-			public static int layout_pending_friend_request_item = 2130969124;
-			
-			// aapt resource value: 0x7F040225
-			public static int layout_pending_friend_request_load_more = 2130969125;
-			
-			// aapt resource value: 0x7F040228
-			public static int layout_privacy_settings_main = 2130969128;
+			// aapt resource value: 0x7F040222
+			public static int layout_notification_no_result = 2130969122;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_privacy_settings_privacy_policy = 2130969129;
+			public static int layout_pending_friend_request_item = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_privacy_settings_value_description = 2130969130;
+			public static int layout_pending_friend_request_load_more = 2130969130;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_privacy_settings_values = 2130969131;
+			// aapt resource value: 0x7F04022D
+			public static int layout_privacy_settings_main = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_privacy_settings_privacy_policy = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_profile_customer_editing_view = 2130969135;
+			public static int layout_privacy_settings_value_description = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_profile_customer_view = 2130969136;
-			
-			// aapt resource value: 0x7F040231
-			public static int layout_profile_private_view = 2130969137;
-			
-			// aapt resource value: 0x7F040232
-			public static int layout_profile_public_view = 2130969138;
-			
-			// aapt resource value: 0x7F040233
-			public static int layout_profile_section_header_view = 2130969139;
+			public static int layout_privacy_settings_values = 2130969136;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_profile_social_editing_view = 2130969140;
+			public static int layout_profile_customer_editing_view = 2130969140;
 			
 			// aapt resource value: 0x7F040235
-			public static int layout_profile_social_view = 2130969141;
+			public static int layout_profile_customer_view = 2130969141;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_search_gn_invite = 2130969147;
+			// aapt resource value: 0x7F040236
+			public static int layout_profile_private_view = 2130969142;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_search_gn_load_more = 2130969148;
+			// aapt resource value: 0x7F040237
+			public static int layout_profile_public_view = 2130969143;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_search_gn_profile_summary = 2130969149;
+			// aapt resource value: 0x7F040238
+			public static int layout_profile_section_header_view = 2130969144;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_search_gn_suggested_friends_panel = 2130969150;
+			// aapt resource value: 0x7F040239
+			public static int layout_profile_social_editing_view = 2130969145;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_solvitro_item = 2130969158;
+			// aapt resource value: 0x7F04023A
+			public static int layout_profile_social_view = 2130969146;
 			
-			// aapt resource value: 0x7F040247
-			public static int layout_spinner_dropdown = 2130969159;
+			// aapt resource value: 0x7F040240
+			public static int layout_search_gn_invite = 2130969152;
 			
-			// aapt resource value: 0x7F040248
-			public static int layout_spinner_item = 2130969160;
+			// aapt resource value: 0x7F040241
+			public static int layout_search_gn_load_more = 2130969153;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_search_gn_profile_summary = 2130969154;
+			
+			// aapt resource value: 0x7F040243
+			public static int layout_search_gn_suggested_friends_panel = 2130969155;
+			
+			// aapt resource value: 0x7F04024B
+			public static int layout_solvitro_item = 2130969163;
+			
+			// aapt resource value: 0x7F04024C
+			public static int layout_spinner_dropdown = 2130969164;
+			
+			// aapt resource value: 0x7F04024D
+			public static int layout_spinner_item = 2130969165;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int container = 2131624354;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView = 2131624899;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int overlayView = 2131625228;
+			// aapt resource value: 0x7F0E0512
+			public static int overlayView = 2131625234;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int quickLinksGridView = 2131625434;
+			// aapt resource value: 0x7F0E05E5
+			public static int quickLinksGridView = 2131625445;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06FA
+			public static int subtitleTextView = 2131625722;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			// aapt resource value: 0x7F0E074F
+			public static int titleTextView = 2131625807;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_quick_links = 2130968849;
+			// aapt resource value: 0x7F040115
+			public static int fragment_quick_links = 2130968853;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_quick_link_header = 2130968973;
+			// aapt resource value: 0x7F040191
+			public static int item_quick_link_header = 2130968977;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_quick_link_item = 2130968974;
+			// aapt resource value: 0x7F040192
+			public static int item_quick_link_item = 2130968978;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_sponsor_item = 2130968993;
+			// aapt resource value: 0x7F0401A5
+			public static int item_sponsor_item = 2130968997;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -8,6 +8,7 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Features.AccountCreation.ViewManagers;
 using CyleRa.Compete.Features.AccountCreation.ViewModels;
+using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Util.UI;
 using CyleRa.Mobile.GeoData.Model;
@@ -22,7 +23,7 @@ namespace CyleRa.Compete.Droid.Account
     /// navigation controller.
     /// </summary>
     [Activity]
-    public class AccountCreationActivity : BaseActivity, ICreateAccountViewManager, IAccountCreationNavigationController
+    public class AccountCreationActivity : BaseActivity, ICreateAccountViewManager, IAccountCreationNavigationController, INavigationListener
     {
         public const string FromIntroScreenExtra = "FromIntroScreen";
 
@@ -49,8 +50,10 @@ namespace CyleRa.Compete.Droid.Account
             base.OnCreate(savedInstanceState);
             FromIntroScreen = Intent?.GetBooleanExtra(FromIntroScreenExtra, true) ?? true;
 
+            var navigationService = Locator.Get<INavigationService>();
+            navigationService.Initialize(this);
             ViewModel = new AccountCreationViewModel(this, Locator.Get<ILocationLookupService>(),
-                Locator.Get<INavigationService>(), Locator.Get<AccountValidationService>());
+                navigationService, Locator.Get<AccountValidationService>());
             ViewModel.Initialize();
 
             SupportFragmentManager.BeginTransaction()
@@ -74,13 +77,34 @@ namespace CyleRa.Compete.Droid.Account
             OnBackPressed();
         }
 
-        // The credential and address steps are not among the app's screens.
         public void NavigateToCredentialScreen()
         {
+            ShowStep(new AccountCreationCredentialFragment(), AccountCreationCredentialFragment.TAG);
         }
 
         public void NavigateToAddressScreen()
         {
+            ShowStep(new AccountCreationAddressFragment(), AccountCreationAddressFragment.TAG);
+        }
+
+        /// <summary>
+        /// The step replaces the one before it, which Back shows again.
+        /// </summary>
+        protected void ShowStep(AndroidX.Fragment.App.Fragment step, string tag)
+        {
+            SupportFragmentManager.BeginTransaction()
+                .Replace(Android.Resource.Id.Content, step, tag)
+                .AddToBackStack(tag)
+                .Commit();
+        }
+
+        /// <summary>
+        /// A new account signed in from the intro or a sign-in that leads home: the main screen.
+        /// </summary>
+        public void OnNavigateToHomeRequested()
+        {
+            MainActivity.ShowMainActivity(this, FeatureItem.Home, true);
+            Finish();
         }
 
         /// <summary>
@@ -102,6 +126,7 @@ namespace CyleRa.Compete.Droid.Account
                 {
                     item.OnClickAction?.Invoke();
                     HideDropDownList();
+                    ViewModel.HideDropdown(type);
                 };
                 list.AddView(button);
             }

@@ -17,6 +17,11 @@ namespace CyleRa.Compete.Droid.Features.Navigation
         public IList<BottomNavigationItem> Items { get; }
 
         /// <summary>
+        /// A row was tapped: the entry it shows.
+        /// </summary>
+        public event EventHandler<BottomNavigationItem> ItemClick;
+
+        /// <summary>
         /// A null list counts as empty, so nothing is bound.
         /// </summary>
         public override int ItemCount => Items?.Count ?? 0;
@@ -47,7 +52,9 @@ namespace CyleRa.Compete.Droid.Features.Navigation
             // it can be inflated directly.
             if (viewType == Resource.Layout.layout_more_menu_item)
             {
-                return new MoreMenuItemViewHolder(view);
+                var holder = new MoreMenuItemViewHolder(view);
+                view.Click += (sender, e) => ItemClick?.Invoke(this, Items[holder.AdapterPosition]);
+                return holder;
             }
 
             throw new TypeLoadException($"Unexpected layout: {view}");
