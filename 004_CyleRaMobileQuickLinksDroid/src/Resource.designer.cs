@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E026B
-			public static int errorContainerView = 2131624555;
+			// aapt resource value: 0x7F0E026D
+			public static int errorContainerView = 2131624557;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int errorImage = 2131624556;
+			// aapt resource value: 0x7F0E026E
+			public static int errorImage = 2131624558;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int fadeInView = 2131624615;
+			// aapt resource value: 0x7F0E02A9
+			public static int fadeInView = 2131624617;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int progressBar = 2131625406;
+			// aapt resource value: 0x7F0E05C0
+			public static int progressBar = 2131625408;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int retryBtn = 2131625517;
+			// aapt resource value: 0x7F0E062F
+			public static int retryBtn = 2131625519;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int subtitleLbl = 2131625720;
+			// aapt resource value: 0x7F0E06FA
+			public static int subtitleLbl = 2131625722;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int swipeRefreshLayout = 2131625734;
+			// aapt resource value: 0x7F0E0708
+			public static int swipeRefreshLayout = 2131625736;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int titleLbl = 2131625804;
-			
-			// aapt resource value: 0x7F0E0804
-			public static int webView = 2131625988;
+			// aapt resource value: 0x7F0E074E
+			public static int titleLbl = 2131625806;
 			
 			// aapt resource value: 0x7F0E0806
-			public static int webview_custom_toolbar = 2131625990;
+			public static int webView = 2131625990;
 			
-			// aapt resource value: 0x7F0E0807
-			public static int webview_custom_toolbar_title = 2131625991;
+			// aapt resource value: 0x7F0E0808
+			public static int webview_custom_toolbar = 2131625992;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int webview_custom_toolbar_title = 2131625993;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

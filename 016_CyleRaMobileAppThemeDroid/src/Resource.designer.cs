@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
-			// aapt resource value: 0x7F0E012D
-			public static int btn_finish_round = 2131624237;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_finish_round = 2131624238;
 			
-			// aapt resource value: 0x7F0E012F
-			public static int btn_next_hole = 2131624239;
+			// aapt resource value: 0x7F0E0130
+			public static int btn_next_hole = 2131624240;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_prev_hole = 2131624241;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_prev_hole = 2131624242;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int btn_view_scorecard = 2131624245;
-			
-			// aapt resource value: 0x7F0E0443
-			public static int label_current_hole = 2131625027;
-			
-			// aapt resource value: 0x7F0E0444
-			public static int label_distance_unit = 2131625028;
+			// aapt resource value: 0x7F0E0136
+			public static int btn_view_scorecard = 2131624246;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int label_distance_value = 2131625029;
+			public static int label_current_hole = 2131625029;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int label_hole_handicap = 2131625030;
+			public static int label_distance_unit = 2131625030;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int label_hole_par = 2131625031;
+			public static int label_distance_value = 2131625031;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int recycler_view = 2131625489;
+			// aapt resource value: 0x7F0E0448
+			public static int label_hole_handicap = 2131625032;
+			
+			// aapt resource value: 0x7F0E0449
+			public static int label_hole_par = 2131625033;
+			
+			// aapt resource value: 0x7F0E0613
+			public static int recycler_view = 2131625491;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

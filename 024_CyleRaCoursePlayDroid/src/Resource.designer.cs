@@ -166,500 +166,500 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00FB
 			public static int backBtn = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int background = 2131624189;
+			// aapt resource value: 0x7F0E00FE
+			public static int background = 2131624190;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int background_layout = 2131624194;
-			
-			// aapt resource value: 0x7F0E0109
-			public static int bestTxt = 2131624201;
+			// aapt resource value: 0x7F0E0103
+			public static int background_layout = 2131624195;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int birdieTxt = 2131624202;
+			public static int bestTxt = 2131624202;
 			
 			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
+			public static int birdieTxt = 2131624203;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bogeyTxt = 2131624207;
+			// aapt resource value: 0x7F0E010C
+			public static int blocker = 2131624204;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_sheet = 2131624217;
+			// aapt resource value: 0x7F0E0110
+			public static int bogeyTxt = 2131624208;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int bottom_space = 2131624218;
+			public static int bottom_sheet = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int bottom_view = 2131624219;
+			public static int bottom_space = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btExpandedWithService = 2131624220;
+			public static int bottom_view = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btExpandedWithoutService = 2131624221;
+			public static int btExpandedWithService = 2131624221;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btInCourseOrders = 2131624222;
+			public static int btExpandedWithoutService = 2131624222;
 			
 			// aapt resource value: 0x7F0E011F
-			public static int btInCourseOrdersImage = 2131624223;
+			public static int btInCourseOrders = 2131624223;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int bunkeerNp = 2131624246;
+			// aapt resource value: 0x7F0E0120
+			public static int btInCourseOrdersImage = 2131624224;
 			
-			// aapt resource value: 0x7F0E0142
-			public static int cancelBtn = 2131624258;
+			// aapt resource value: 0x7F0E0137
+			public static int bunkeerNp = 2131624247;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int check_image = 2131624287;
+			// aapt resource value: 0x7F0E0143
+			public static int cancelBtn = 2131624259;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int clickableView = 2131624316;
+			// aapt resource value: 0x7F0E0160
+			public static int check_image = 2131624288;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int content_inner_frame = 2131624368;
+			// aapt resource value: 0x7F0E017D
+			public static int clickableView = 2131624317;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int content_map_frame = 2131624370;
+			// aapt resource value: 0x7F0E01B1
+			public static int content_inner_frame = 2131624369;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int continue_action = 2131624379;
+			// aapt resource value: 0x7F0E01B3
+			public static int content_map_frame = 2131624371;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int courseAddress = 2131624391;
+			// aapt resource value: 0x7F0E01BC
+			public static int continue_action = 2131624380;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int courseName = 2131624397;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseAddress = 2131624392;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int date_view = 2131624452;
+			// aapt resource value: 0x7F0E01CE
+			public static int courseName = 2131624398;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int day_name_view = 2131624454;
+			// aapt resource value: 0x7F0E0205
+			public static int date_view = 2131624453;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int day_number_view = 2131624455;
+			public static int day_name_view = 2131624455;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int decrease_value = 2131624459;
+			// aapt resource value: 0x7F0E0208
+			public static int day_number_view = 2131624456;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int decrease_value_image = 2131624460;
+			public static int decrease_value = 2131624460;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int doneBtn = 2131624506;
+			// aapt resource value: 0x7F0E020D
+			public static int decrease_value_image = 2131624461;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int doubleTxt = 2131624509;
+			// aapt resource value: 0x7F0E023B
+			public static int doneBtn = 2131624507;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int eagleTxt = 2131624518;
+			// aapt resource value: 0x7F0E023E
+			public static int doubleTxt = 2131624510;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int email_input = 2131624540;
+			// aapt resource value: 0x7F0E0248
+			public static int eagleTxt = 2131624520;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int endRoundBtn = 2131624542;
-			
-			// aapt resource value: 0x7F0E025F
-			public static int end_action = 2131624543;
+			public static int email_input = 2131624542;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int end_image = 2131624544;
+			public static int endRoundBtn = 2131624544;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int end_image_frame = 2131624545;
+			public static int end_action = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int end_switch = 2131624546;
+			public static int end_image = 2131624546;
+			
+			// aapt resource value: 0x7F0E0263
+			public static int end_image_frame = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int end_view = 2131624548;
+			public static int end_switch = 2131624548;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int errorLabel = 2131624558;
+			// aapt resource value: 0x7F0E0266
+			public static int end_view = 2131624550;
 			
-			// aapt resource value: 0x7F0E027D
-			public static int evreVex_sponsor_img = 2131624573;
+			// aapt resource value: 0x7F0E0270
+			public static int errorLabel = 2131624560;
 			
-			// aapt resource value: 0x7F0E0294
-			public static int fab_gps_distances = 2131624596;
-			
-			// aapt resource value: 0x7F0E0295
-			public static int fab_gps_map = 2131624597;
+			// aapt resource value: 0x7F0E027F
+			public static int evreVex_sponsor_img = 2131624575;
 			
 			// aapt resource value: 0x7F0E0296
-			public static int fab_gps_scoring = 2131624598;
+			public static int fab_gps_distances = 2131624598;
+			
+			// aapt resource value: 0x7F0E0297
+			public static int fab_gps_map = 2131624599;
 			
 			// aapt resource value: 0x7F0E0298
-			public static int fab_scorecard = 2131624600;
+			public static int fab_gps_scoring = 2131624600;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int fairwayGreenTitleLabel = 2131624617;
+			// aapt resource value: 0x7F0E029A
+			public static int fab_scorecard = 2131624602;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int fairwayNp = 2131624618;
+			// aapt resource value: 0x7F0E02AB
+			public static int fairwayGreenTitleLabel = 2131624619;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int favorite = 2131624621;
+			// aapt resource value: 0x7F0E02AC
+			public static int fairwayNp = 2131624620;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int fragment_container = 2131624691;
+			// aapt resource value: 0x7F0E02AF
+			public static int favorite = 2131624623;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int gender_control = 2131624725;
+			// aapt resource value: 0x7F0E02F5
+			public static int fragment_container = 2131624693;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int gender_header = 2131624726;
+			// aapt resource value: 0x7F0E0317
+			public static int gender_control = 2131624727;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int golfer_image = 2131624770;
+			// aapt resource value: 0x7F0E0318
+			public static int gender_header = 2131624728;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int gridLayout = 2131624783;
+			// aapt resource value: 0x7F0E0344
+			public static int golfer_image = 2131624772;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int handicap_header = 2131624821;
-			
-			// aapt resource value: 0x7F0E0376
-			public static int handicap_info = 2131624822;
+			// aapt resource value: 0x7F0E0351
+			public static int gridLayout = 2131624785;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int handicap_info_image = 2131624823;
+			public static int handicap_header = 2131624823;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int handicap_message = 2131624826;
+			// aapt resource value: 0x7F0E0378
+			public static int handicap_info = 2131624824;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int handicap_title = 2131624827;
+			// aapt resource value: 0x7F0E0379
+			public static int handicap_info_image = 2131624825;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int handicap_value = 2131624828;
+			public static int handicap_message = 2131624828;
+			
+			// aapt resource value: 0x7F0E037D
+			public static int handicap_title = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int handicap_view = 2131624830;
-			
-			// aapt resource value: 0x7F0E037F
-			public static int hcpLabel = 2131624831;
+			public static int handicap_value = 2131624830;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hcpNumber = 2131624832;
+			public static int handicap_view = 2131624832;
+			
+			// aapt resource value: 0x7F0E0381
+			public static int hcpLabel = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int header = 2131624834;
+			public static int hcpNumber = 2131624834;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int hole1 = 2131624842;
-			
-			// aapt resource value: 0x7F0E038B
-			public static int hole10 = 2131624843;
+			// aapt resource value: 0x7F0E0384
+			public static int header = 2131624836;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole11 = 2131624844;
+			public static int hole1 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole12 = 2131624845;
+			public static int hole10 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole13 = 2131624846;
+			public static int hole11 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole14 = 2131624847;
+			public static int hole12 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole15 = 2131624848;
+			public static int hole13 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole16 = 2131624849;
+			public static int hole14 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole17 = 2131624850;
+			public static int hole15 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole18 = 2131624851;
+			public static int hole16 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole2 = 2131624852;
+			public static int hole17 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole3 = 2131624853;
+			public static int hole18 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole4 = 2131624854;
+			public static int hole2 = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int hole5 = 2131624855;
+			public static int hole3 = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int hole6 = 2131624856;
+			public static int hole4 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int hole7 = 2131624857;
+			public static int hole5 = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole8 = 2131624858;
+			public static int hole6 = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int hole9 = 2131624859;
+			public static int hole7 = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int holeNumber = 2131624860;
+			public static int hole8 = 2131624860;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int holeNumberSubText = 2131624861;
+			public static int hole9 = 2131624861;
 			
 			// aapt resource value: 0x7F0E039E
-			public static int hole_attribute_container = 2131624862;
+			public static int holeNumber = 2131624862;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int hole_selector = 2131624867;
+			// aapt resource value: 0x7F0E039F
+			public static int holeNumberSubText = 2131624863;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int holes18 = 2131624870;
+			// aapt resource value: 0x7F0E03A0
+			public static int hole_attribute_container = 2131624864;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int holes9 = 2131624871;
+			// aapt resource value: 0x7F0E03A5
+			public static int hole_selector = 2131624869;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			// aapt resource value: 0x7F0E03A8
+			public static int holes18 = 2131624872;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E03A9
+			public static int holes9 = 2131624873;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int increase_value = 2131624933;
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int increase_value_image = 2131624934;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int information_container = 2131624945;
+			// aapt resource value: 0x7F0E03E7
+			public static int increase_value = 2131624935;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int information_header = 2131624946;
+			// aapt resource value: 0x7F0E03E8
+			public static int increase_value_image = 2131624936;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int information_name = 2131624947;
+			public static int information_container = 2131624947;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int input = 2131624954;
+			// aapt resource value: 0x7F0E03F4
+			public static int information_header = 2131624948;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int invisibleLayer = 2131624957;
+			// aapt resource value: 0x7F0E03F5
+			public static int information_name = 2131624949;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int label = 2131625014;
+			// aapt resource value: 0x7F0E03FC
+			public static int input = 2131624956;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int labelDown = 2131625021;
+			// aapt resource value: 0x7F0E03FF
+			public static int invisibleLayer = 2131624959;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int labelUp = 2131625025;
+			// aapt resource value: 0x7F0E0438
+			public static int label = 2131625016;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int linearLayout_tm = 2131625061;
+			// aapt resource value: 0x7F0E043F
+			public static int labelDown = 2131625023;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int list = 2131625066;
+			// aapt resource value: 0x7F0E0443
+			public static int labelUp = 2131625027;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int loading_indicator = 2131625077;
+			// aapt resource value: 0x7F0E0467
+			public static int linearLayout_tm = 2131625063;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int main_action = 2131625104;
+			// aapt resource value: 0x7F0E046C
+			public static int list = 2131625068;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int main_view = 2131625109;
+			// aapt resource value: 0x7F0E0477
+			public static int loading_indicator = 2131625079;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int map_view = 2131625113;
+			// aapt resource value: 0x7F0E0492
+			public static int main_action = 2131625106;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E0497
+			public static int main_view = 2131625111;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int middle_action = 2131625145;
+			// aapt resource value: 0x7F0E049B
+			public static int map_view = 2131625115;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int month_name_view = 2131625166;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int name_input = 2131625178;
+			// aapt resource value: 0x7F0E04BB
+			public static int middle_action = 2131625147;
+			
+			// aapt resource value: 0x7F0E04D0
+			public static int month_name_view = 2131625168;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int name_view = 2131625180;
+			public static int name_input = 2131625180;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int nearby_card_image = 2131625185;
+			// aapt resource value: 0x7F0E04DE
+			public static int name_view = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int nearby_card_image_shadow = 2131625186;
+			// aapt resource value: 0x7F0E04E3
+			public static int nearby_card_image = 2131625187;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int nextBtn = 2131625196;
+			// aapt resource value: 0x7F0E04E4
+			public static int nearby_card_image_shadow = 2131625188;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int next_image = 2131625197;
+			// aapt resource value: 0x7F0E04EE
+			public static int nextBtn = 2131625198;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int order_header_icon = 2131625222;
-			
-			// aapt resource value: 0x7F0E0507
-			public static int order_header_text = 2131625223;
+			// aapt resource value: 0x7F0E04EF
+			public static int next_image = 2131625199;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int order_header_text_status = 2131625224;
+			public static int order_header_icon = 2131625224;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int orders_caption_status_layout = 2131625227;
+			// aapt resource value: 0x7F0E0509
+			public static int order_header_text = 2131625225;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int oval_id = 2131625231;
+			// aapt resource value: 0x7F0E050A
+			public static int order_header_text_status = 2131625226;
+			
+			// aapt resource value: 0x7F0E050D
+			public static int orders_caption_status_layout = 2131625229;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int overflow_action = 2131625233;
+			public static int oval_id = 2131625233;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int parLabel = 2131625240;
-			
-			// aapt resource value: 0x7F0E0519
-			public static int parNumber = 2131625241;
+			// aapt resource value: 0x7F0E0513
+			public static int overflow_action = 2131625235;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int parTxt = 2131625242;
+			public static int parLabel = 2131625242;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int penaltiesNp = 2131625297;
+			// aapt resource value: 0x7F0E051B
+			public static int parNumber = 2131625243;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int phone = 2131625304;
+			// aapt resource value: 0x7F0E051C
+			public static int parTxt = 2131625244;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int playerName = 2131625327;
+			// aapt resource value: 0x7F0E0553
+			public static int penaltiesNp = 2131625299;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int player_list = 2131625331;
+			// aapt resource value: 0x7F0E055A
+			public static int phone = 2131625306;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int plus_handicap_radio = 2131625338;
+			// aapt resource value: 0x7F0E0571
+			public static int playerName = 2131625329;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int plus_handicap_symbol = 2131625339;
+			// aapt resource value: 0x7F0E0575
+			public static int player_list = 2131625333;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int plus_handicap_title = 2131625340;
+			public static int plus_handicap_radio = 2131625340;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int progressBar = 2131625406;
+			// aapt resource value: 0x7F0E057D
+			public static int plus_handicap_symbol = 2131625341;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int puttsNp = 2131625442;
+			// aapt resource value: 0x7F0E057E
+			public static int plus_handicap_title = 2131625342;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			// aapt resource value: 0x7F0E05C0
+			public static int progressBar = 2131625408;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int recycler_view = 2131625489;
+			// aapt resource value: 0x7F0E05E4
+			public static int puttsNp = 2131625444;
+			
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerView = 2131625486;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int recyclerview = 2131625491;
+			public static int recycler_view = 2131625491;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int resumeRoundBtn = 2131625516;
+			// aapt resource value: 0x7F0E0615
+			public static int recyclerview = 2131625493;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int save = 2131625574;
+			// aapt resource value: 0x7F0E062E
+			public static int resumeRoundBtn = 2131625518;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int saveBtn = 2131625575;
+			// aapt resource value: 0x7F0E0668
+			public static int save = 2131625576;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int scoreDecoration = 2131625580;
+			// aapt resource value: 0x7F0E0669
+			public static int saveBtn = 2131625577;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int scoreNp = 2131625581;
+			// aapt resource value: 0x7F0E066E
+			public static int scoreDecoration = 2131625582;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int score_view = 2131625585;
+			// aapt resource value: 0x7F0E066F
+			public static int scoreNp = 2131625583;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int scoring_type_view = 2131625599;
+			// aapt resource value: 0x7F0E0673
+			public static int score_view = 2131625587;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int searchCoursesBtn = 2131625602;
+			// aapt resource value: 0x7F0E0681
+			public static int scoring_type_view = 2131625601;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int select = 2131625620;
+			// aapt resource value: 0x7F0E0684
+			public static int searchCoursesBtn = 2131625604;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int select_golfers = 2131625621;
+			// aapt resource value: 0x7F0E0696
+			public static int select = 2131625622;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int slider = 2131625656;
+			// aapt resource value: 0x7F0E0697
+			public static int select_golfers = 2131625623;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int startRoundBtn = 2131625693;
+			// aapt resource value: 0x7F0E06BA
+			public static int slider = 2131625658;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int start_action = 2131625694;
+			// aapt resource value: 0x7F0E06DF
+			public static int startRoundBtn = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int start_view = 2131625696;
+			public static int start_action = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int static_information_view_container = 2131625705;
+			// aapt resource value: 0x7F0E06E2
+			public static int start_view = 2131625698;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int subTitle = 2131625711;
+			// aapt resource value: 0x7F0E06EB
+			public static int static_information_view_container = 2131625707;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int subtext_bottom = 2131625715;
+			// aapt resource value: 0x7F0E06F1
+			public static int subTitle = 2131625713;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int subtext_end = 2131625716;
+			// aapt resource value: 0x7F0E06F5
+			public static int subtext_bottom = 2131625717;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int swipe_refresh = 2131625736;
+			// aapt resource value: 0x7F0E06F6
+			public static int subtext_end = 2131625718;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int swiperefresh = 2131625738;
+			public static int swipe_refresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int time_header_text = 2131625799;
+			// aapt resource value: 0x7F0E070C
+			public static int swiperefresh = 2131625740;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			// aapt resource value: 0x7F0E0749
+			public static int time_header_text = 2131625801;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int title_view = 2131625810;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int to_par_view = 2131625815;
+			// aapt resource value: 0x7F0E0754
+			public static int title_view = 2131625812;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			// aapt resource value: 0x7F0E0759
+			public static int to_par_view = 2131625817;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int tripleTxt = 2131625853;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int value = 2131625951;
+			// aapt resource value: 0x7F0E077F
+			public static int tripleTxt = 2131625855;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int value_view = 2131625955;
+			// aapt resource value: 0x7F0E07E1
+			public static int value = 2131625953;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int view_switcher = 2131625971;
-			
-			// aapt resource value: 0x7F0E07F4
-			public static int view_tester23 = 2131625972;
+			// aapt resource value: 0x7F0E07E5
+			public static int value_view = 2131625957;
 			
 			// aapt resource value: 0x7F0E07F5
-			public static int viewpager = 2131625973;
+			public static int view_switcher = 2131625973;
 			
-			// aapt resource value: 0x7F0E080E
-			public static int worstTxt = 2131625998;
+			// aapt resource value: 0x7F0E07F6
+			public static int view_tester23 = 2131625974;
+			
+			// aapt resource value: 0x7F0E07F7
+			public static int viewpager = 2131625975;
+			
+			// aapt resource value: 0x7F0E0810
+			public static int worstTxt = 2131626000;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bodyLabel = 2131624205;
+			// aapt resource value: 0x7F0E010E
+			public static int bodyLabel = 2131624206;
 			
-			// aapt resource value: 0x7F0E011A
-			public static int bottom_space = 2131624218;
+			// aapt resource value: 0x7F0E011B
+			public static int bottom_space = 2131624219;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int dateLabel = 2131624444;
+			// aapt resource value: 0x7F0E01FD
+			public static int dateLabel = 2131624445;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int loadingAnimationView = 2131625073;
+			// aapt resource value: 0x7F0E0473
+			public static int loadingAnimationView = 2131625075;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int main_action = 2131625104;
+			// aapt resource value: 0x7F0E0492
+			public static int main_action = 2131625106;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int overflowMenu = 2131625232;
+			// aapt resource value: 0x7F0E0512
+			public static int overflowMenu = 2131625234;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerView = 2131625486;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int static_information_view_container = 2131625705;
+			// aapt resource value: 0x7F0E06EB
+			public static int static_information_view_container = 2131625707;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int swipeRefresh = 2131625733;
+			// aapt resource value: 0x7F0E0707
+			public static int swipeRefresh = 2131625735;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int textCircleView = 2131625773;
+			// aapt resource value: 0x7F0E072F
+			public static int textCircleView = 2131625775;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int textLabel = 2131625774;
+			// aapt resource value: 0x7F0E0730
+			public static int textLabel = 2131625776;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int titleLabel = 2131625803;
+			// aapt resource value: 0x7F0E074D
+			public static int titleLabel = 2131625805;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int viewSwitcher = 2131625968;
+			// aapt resource value: 0x7F0E07F2
+			public static int viewSwitcher = 2131625970;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -382,788 +382,788 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00EF
 			public static int apply_limit = 2131624175;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int balance_header = 2131624198;
+			// aapt resource value: 0x7F0E0107
+			public static int balance_header = 2131624199;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int body = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int body = 2131624205;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int booking_grand_total = 2131624208;
+			// aapt resource value: 0x7F0E0111
+			public static int booking_grand_total = 2131624209;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_ad = 2131624216;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_ad = 2131624217;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_keep_benefits = 2131624252;
+			// aapt resource value: 0x7F0E013D
+			public static int button_keep_benefits = 2131624253;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int button_turn_off_auto_renewal = 2131624255;
+			// aapt resource value: 0x7F0E0140
+			public static int button_turn_off_auto_renewal = 2131624256;
 			
-			// aapt resource value: 0x7F0E0141
-			public static int cancel = 2131624257;
-			
-			// aapt resource value: 0x7F0E0145
-			public static int cancel_button = 2131624261;
+			// aapt resource value: 0x7F0E0142
+			public static int cancel = 2131624258;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cancel_modify_text = 2131624262;
+			public static int cancel_button = 2131624262;
 			
 			// aapt resource value: 0x7F0E0147
-			public static int cancellationStatusToast = 2131624263;
+			public static int cancel_modify_text = 2131624263;
 			
 			// aapt resource value: 0x7F0E0148
-			public static int cancelled = 2131624264;
+			public static int cancellationStatusToast = 2131624264;
 			
-			// aapt resource value: 0x7F0E0152
-			public static int cardViewText = 2131624274;
+			// aapt resource value: 0x7F0E0149
+			public static int cancelled = 2131624265;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int checkoutLoadingView = 2131624289;
+			// aapt resource value: 0x7F0E0153
+			public static int cardViewText = 2131624275;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkoutRecyclerView = 2131624290;
+			public static int checkoutLoadingView = 2131624290;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int checkout_sheet_close = 2131624294;
+			// aapt resource value: 0x7F0E0163
+			public static int checkoutRecyclerView = 2131624291;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int checkout_sheet_container = 2131624295;
+			public static int checkout_sheet_close = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int checkout_sheet_progress = 2131624296;
+			public static int checkout_sheet_container = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int checkout_sheet_title = 2131624297;
+			public static int checkout_sheet_progress = 2131624297;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int cityTextField = 2131624312;
+			// aapt resource value: 0x7F0E016A
+			public static int checkout_sheet_title = 2131624298;
 			
 			// aapt resource value: 0x7F0E0179
-			public static int cityTextFieldLayout = 2131624313;
+			public static int cityTextField = 2131624313;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int confirmationRecyclerView = 2131624350;
+			// aapt resource value: 0x7F0E017A
+			public static int cityTextFieldLayout = 2131624314;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int confirmation_number = 2131624353;
+			// aapt resource value: 0x7F0E019F
+			public static int confirmationRecyclerView = 2131624351;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int content_container = 2131624365;
+			// aapt resource value: 0x7F0E01A2
+			public static int confirmation_number = 2131624354;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int content_switcher = 2131624373;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_container = 2131624366;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int context_menu = 2131624374;
+			public static int content_switcher = 2131624374;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int continue_action = 2131624379;
+			// aapt resource value: 0x7F0E01B7
+			public static int context_menu = 2131624375;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int country = 2131624385;
+			// aapt resource value: 0x7F0E01BC
+			public static int continue_action = 2131624380;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int countrySpinner = 2131624389;
+			// aapt resource value: 0x7F0E01C2
+			public static int country = 2131624386;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int country_select = 2131624390;
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_address = 2131624407;
+			// aapt resource value: 0x7F0E01C7
+			public static int country_select = 2131624391;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int course_image = 2131624418;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_address = 2131624408;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int course_name = 2131624420;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_image = 2131624419;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int creditCardAddressNextFab = 2131624429;
+			// aapt resource value: 0x7F0E01E5
+			public static int course_name = 2131624421;
 			
 			// aapt resource value: 0x7F0E01EE
-			public static int creditCardExpirationLabel = 2131624430;
+			public static int creditCardAddressNextFab = 2131624430;
 			
 			// aapt resource value: 0x7F0E01EF
-			public static int creditCardInformationNextFab = 2131624431;
+			public static int creditCardExpirationLabel = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int creditCardLastFourLabel = 2131624432;
+			public static int creditCardInformationNextFab = 2131624432;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int creditCardTypeLabel = 2131624433;
+			public static int creditCardLastFourLabel = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int credit_card_image = 2131624434;
+			public static int creditCardTypeLabel = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int credit_card_number = 2131624435;
+			public static int credit_card_image = 2131624435;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int currency_balance_segmented_group = 2131624438;
+			// aapt resource value: 0x7F0E01F4
+			public static int credit_card_number = 2131624436;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int current_balance_amount = 2131624439;
+			public static int currency_balance_segmented_group = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int current_balance_text = 2131624440;
+			public static int current_balance_amount = 2131624440;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int date = 2131624443;
+			// aapt resource value: 0x7F0E01F9
+			public static int current_balance_text = 2131624441;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int description = 2131624471;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int descriptionLabel = 2131624472;
+			public static int description = 2131624472;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int detailsContainer = 2131624488;
+			// aapt resource value: 0x7F0E0219
+			public static int descriptionLabel = 2131624473;
 			
 			// aapt resource value: 0x7F0E0229
-			public static int detailsTextView = 2131624489;
+			public static int detailsContainer = 2131624489;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int details_header = 2131624491;
+			// aapt resource value: 0x7F0E022A
+			public static int detailsTextView = 2131624490;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int details_list = 2131624492;
+			public static int details_header = 2131624492;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int dividing_line_view = 2131624505;
+			// aapt resource value: 0x7F0E022D
+			public static int details_list = 2131624493;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int dropdownLabel = 2131624514;
+			// aapt resource value: 0x7F0E023A
+			public static int dividing_line_view = 2131624506;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int dropdownLayout = 2131624515;
+			// aapt resource value: 0x7F0E0244
+			public static int dropdownLabel = 2131624516;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int eight_golfers_option = 2131624527;
+			// aapt resource value: 0x7F0E0245
+			public static int dropdownLayout = 2131624517;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int email = 2131624530;
+			// aapt resource value: 0x7F0E0251
+			public static int eight_golfers_option = 2131624529;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int end_image = 2131624544;
+			// aapt resource value: 0x7F0E0254
+			public static int email = 2131624532;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int end_text = 2131624547;
+			// aapt resource value: 0x7F0E0262
+			public static int end_image = 2131624546;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int error_view = 2131624564;
+			// aapt resource value: 0x7F0E0265
+			public static int end_text = 2131624549;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int estimated_savings_info_imageview = 2131624567;
-			
-			// aapt resource value: 0x7F0E0278
-			public static int estimated_savings_linearlayout = 2131624568;
+			// aapt resource value: 0x7F0E0276
+			public static int error_view = 2131624566;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int estimated_savings_product_textview = 2131624569;
+			public static int estimated_savings_info_imageview = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int estimated_savings_value_textview = 2131624570;
+			public static int estimated_savings_linearlayout = 2131624570;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int expiration = 2131624590;
+			// aapt resource value: 0x7F0E027B
+			public static int estimated_savings_product_textview = 2131624571;
+			
+			// aapt resource value: 0x7F0E027C
+			public static int estimated_savings_value_textview = 2131624572;
 			
 			// aapt resource value: 0x7F0E0290
-			public static int expiration_input = 2131624592;
+			public static int expiration = 2131624592;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int expired = 2131624593;
+			// aapt resource value: 0x7F0E0292
+			public static int expiration_input = 2131624594;
 			
-			// aapt resource value: 0x7F0E02D2
-			public static int firstNameTextField = 2131624658;
+			// aapt resource value: 0x7F0E0293
+			public static int expired = 2131624595;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int firstNameTextFieldLayout = 2131624659;
+			// aapt resource value: 0x7F0E02D4
+			public static int firstNameTextField = 2131624660;
 			
 			// aapt resource value: 0x7F0E02D5
-			public static int five_golfer_option = 2131624661;
+			public static int firstNameTextFieldLayout = 2131624661;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int four_golfers_option = 2131624676;
+			// aapt resource value: 0x7F0E02D7
+			public static int five_golfer_option = 2131624663;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int fragment_container = 2131624691;
+			// aapt resource value: 0x7F0E02E6
+			public static int four_golfers_option = 2131624678;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int gift_card_number = 2131624741;
-			
-			// aapt resource value: 0x7F0E0326
-			public static int gift_card_number_label = 2131624742;
+			// aapt resource value: 0x7F0E02F5
+			public static int fragment_container = 2131624693;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int gift_card_pin_label = 2131624743;
+			public static int gift_card_number = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int gift_card_pin_number = 2131624744;
+			public static int gift_card_number_label = 2131624744;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int gift_card_terms = 2131624745;
+			public static int gift_card_pin_label = 2131624745;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int golferCountSubtext = 2131624759;
+			// aapt resource value: 0x7F0E032A
+			public static int gift_card_pin_number = 2131624746;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int golfer_count_group = 2131624762;
+			// aapt resource value: 0x7F0E032B
+			public static int gift_card_terms = 2131624747;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int iconImageView = 2131624891;
+			// aapt resource value: 0x7F0E0339
+			public static int golferCountSubtext = 2131624761;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			// aapt resource value: 0x7F0E033C
+			public static int golfer_count_group = 2131624764;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E03BD
+			public static int iconImageView = 2131624893;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int imageView_benefits = 2131624908;
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int info_view_includes = 2131624943;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int input = 2131624954;
+			// aapt resource value: 0x7F0E03CE
+			public static int imageView_benefits = 2131624910;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int invite_to_play_container = 2131624970;
+			// aapt resource value: 0x7F0E03F1
+			public static int info_view_includes = 2131624945;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int itemDetailAccessory = 2131624977;
+			// aapt resource value: 0x7F0E03FC
+			public static int input = 2131624956;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int itemLabel = 2131624980;
+			// aapt resource value: 0x7F0E040C
+			public static int invite_to_play_container = 2131624972;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int itemPrice = 2131624981;
+			// aapt resource value: 0x7F0E0413
+			public static int itemDetailAccessory = 2131624979;
 			
 			// aapt resource value: 0x7F0E0416
-			public static int itemRelativeLayout = 2131624982;
+			public static int itemLabel = 2131624982;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int joinNowButton = 2131625009;
+			// aapt resource value: 0x7F0E0417
+			public static int itemPrice = 2131624983;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int label = 2131625014;
+			// aapt resource value: 0x7F0E0418
+			public static int itemRelativeLayout = 2131624984;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int labelTextView = 2131625023;
+			// aapt resource value: 0x7F0E0433
+			public static int joinNowButton = 2131625011;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int label_lose_benefits = 2131625032;
+			// aapt resource value: 0x7F0E0438
+			public static int label = 2131625016;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lanreDorLogoImage = 2131625041;
+			// aapt resource value: 0x7F0E0441
+			public static int labelTextView = 2131625025;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int lastNameTextField = 2131625046;
+			// aapt resource value: 0x7F0E044A
+			public static int label_lose_benefits = 2131625034;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int lastNameTextFieldLayout = 2131625047;
+			// aapt resource value: 0x7F0E0453
+			public static int lanreDorLogoImage = 2131625043;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int learnMoreContainer = 2131625052;
+			// aapt resource value: 0x7F0E0458
+			public static int lastNameTextField = 2131625048;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int leftFieldLabel = 2131625053;
+			// aapt resource value: 0x7F0E0459
+			public static int lastNameTextFieldLayout = 2131625049;
 			
 			// aapt resource value: 0x7F0E045E
-			public static int leftValueLabel = 2131625054;
+			public static int learnMoreContainer = 2131625054;
+			
+			// aapt resource value: 0x7F0E045F
+			public static int leftFieldLabel = 2131625055;
 			
 			// aapt resource value: 0x7F0E0460
-			public static int line_item_header_label = 2131625056;
+			public static int leftValueLabel = 2131625056;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int line_item_linearLayout = 2131625057;
+			// aapt resource value: 0x7F0E0462
+			public static int line_item_header_label = 2131625058;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int linkLabel = 2131625063;
+			// aapt resource value: 0x7F0E0463
+			public static int line_item_linearLayout = 2131625059;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int list = 2131625066;
+			// aapt resource value: 0x7F0E0469
+			public static int linkLabel = 2131625065;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int loading_indicator = 2131625077;
+			// aapt resource value: 0x7F0E046C
+			public static int list = 2131625068;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int loyalty_background = 2131625090;
-			
-			// aapt resource value: 0x7F0E0483
-			public static int loyalty_description_textView = 2131625091;
+			// aapt resource value: 0x7F0E0477
+			public static int loading_indicator = 2131625079;
 			
 			// aapt resource value: 0x7F0E0484
-			public static int loyalty_earn_textView = 2131625092;
+			public static int loyalty_background = 2131625092;
 			
 			// aapt resource value: 0x7F0E0485
-			public static int loyalty_points_textView = 2131625093;
+			public static int loyalty_description_textView = 2131625093;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int loyalty_promotional_points_textView = 2131625094;
+			public static int loyalty_earn_textView = 2131625094;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main = 2131625100;
+			// aapt resource value: 0x7F0E0487
+			public static int loyalty_points_textView = 2131625095;
+			
+			// aapt resource value: 0x7F0E0488
+			public static int loyalty_promotional_points_textView = 2131625096;
 			
 			// aapt resource value: 0x7F0E048E
-			public static int mainLabel = 2131625102;
+			public static int main = 2131625102;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int main_action = 2131625104;
+			public static int mainLabel = 2131625104;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int map_view = 2131625113;
+			// aapt resource value: 0x7F0E0492
+			public static int main_action = 2131625106;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E049B
+			public static int map_view = 2131625115;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int modifyReservationNumberOfPlayersGroup = 2131625146;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int moreInfoAction = 2131625167;
+			// aapt resource value: 0x7F0E04BC
+			public static int modifyReservationNumberOfPlayersGroup = 2131625148;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int name = 2131625172;
+			// aapt resource value: 0x7F0E04D1
+			public static int moreInfoAction = 2131625169;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int one_golfer_option = 2131625210;
+			// aapt resource value: 0x7F0E04D6
+			public static int name = 2131625174;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int optin_switch = 2131625215;
+			// aapt resource value: 0x7F0E04FC
+			public static int one_golfer_option = 2131625212;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int optin_title = 2131625216;
+			// aapt resource value: 0x7F0E0501
+			public static int optin_switch = 2131625217;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int password = 2131625249;
+			// aapt resource value: 0x7F0E0502
+			public static int optin_title = 2131625218;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int payCheckInBtn = 2131625257;
+			// aapt resource value: 0x7F0E0523
+			public static int password = 2131625251;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int pay_image = 2131625259;
+			public static int payCheckInBtn = 2131625259;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int payment = 2131625260;
+			// aapt resource value: 0x7F0E052D
+			public static int pay_image = 2131625261;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int phoneNumberTextField = 2131625308;
-			
-			// aapt resource value: 0x7F0E055D
-			public static int phoneNumberTextFieldLayout = 2131625309;
+			// aapt resource value: 0x7F0E052E
+			public static int payment = 2131625262;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int phone_number = 2131625310;
+			public static int phoneNumberTextField = 2131625310;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int pointsTextView = 2131625345;
+			// aapt resource value: 0x7F0E055F
+			public static int phoneNumberTextFieldLayout = 2131625311;
+			
+			// aapt resource value: 0x7F0E0560
+			public static int phone_number = 2131625312;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int policy = 2131625347;
-			
-			// aapt resource value: 0x7F0E0584
-			public static int policyAgreementSwitch = 2131625348;
+			public static int pointsTextView = 2131625347;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int policyConstraintLayout = 2131625349;
+			public static int policy = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int policyTextView = 2131625350;
+			public static int policyAgreementSwitch = 2131625350;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int postalCodeTextField = 2131625364;
+			// aapt resource value: 0x7F0E0587
+			public static int policyConstraintLayout = 2131625351;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int postalCodeTextFieldLayout = 2131625365;
+			// aapt resource value: 0x7F0E0588
+			public static int policyTextView = 2131625352;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int postal_code = 2131625366;
+			public static int postalCodeTextField = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int price = 2131625367;
+			public static int postalCodeTextFieldLayout = 2131625367;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int primaryActionButton = 2131625376;
+			// aapt resource value: 0x7F0E0598
+			public static int postal_code = 2131625368;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int primary_action = 2131625381;
+			// aapt resource value: 0x7F0E0599
+			public static int price = 2131625369;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int promo_bubble_imgview = 2131625408;
+			// aapt resource value: 0x7F0E05A2
+			public static int primaryActionButton = 2131625378;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int promo_card_view = 2131625409;
+			// aapt resource value: 0x7F0E05A7
+			public static int primary_action = 2131625383;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int promo_card_view_body_TextView = 2131625410;
+			public static int promo_bubble_imgview = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int promo_card_view_button_TextView = 2131625411;
+			public static int promo_card_view = 2131625411;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int promo_card_view_title_TextView = 2131625412;
+			public static int promo_card_view_body_TextView = 2131625412;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int promo_code = 2131625413;
+			public static int promo_card_view_button_TextView = 2131625413;
 			
 			// aapt resource value: 0x7F0E05C6
-			public static int promo_code_tv = 2131625414;
+			public static int promo_card_view_title_TextView = 2131625414;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int promo_description_tv = 2131625415;
+			public static int promo_code = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int promo_disabled_whitewash = 2131625416;
+			public static int promo_code_tv = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int promo_expiration_tv = 2131625417;
+			public static int promo_description_tv = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int promo_layout = 2131625418;
+			public static int promo_disabled_whitewash = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int promo_selector_discount_amount = 2131625419;
+			public static int promo_expiration_tv = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int promo_selector_due_now_amount = 2131625420;
+			public static int promo_layout = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int promo_selector_recyclerview = 2131625421;
+			public static int promo_selector_discount_amount = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int promo_selector_remove_all_btn = 2131625422;
+			public static int promo_selector_due_now_amount = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int promo_selector_retuen_button = 2131625423;
+			public static int promo_selector_recyclerview = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int promo_stckable_tv = 2131625424;
+			public static int promo_selector_remove_all_btn = 2131625424;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int purchase_date = 2131625438;
+			// aapt resource value: 0x7F0E05D1
+			public static int promo_selector_retuen_button = 2131625425;
+			
+			// aapt resource value: 0x7F0E05D2
+			public static int promo_stckable_tv = 2131625426;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int purchase_text = 2131625440;
+			public static int purchase_date = 2131625440;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int rate_tags_container = 2131625461;
+			// aapt resource value: 0x7F0E05E2
+			public static int purchase_text = 2131625442;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int rate_type = 2131625462;
+			// aapt resource value: 0x7F0E05F7
+			public static int rate_tags_container = 2131625463;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int rating_bar = 2131625467;
+			// aapt resource value: 0x7F0E05F8
+			public static int rate_type = 2131625464;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int rating_container = 2131625468;
+			// aapt resource value: 0x7F0E05FD
+			public static int rating_bar = 2131625469;
 			
 			// aapt resource value: 0x7F0E05FE
-			public static int rating_text = 2131625470;
+			public static int rating_container = 2131625470;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			// aapt resource value: 0x7F0E0600
+			public static int rating_text = 2131625472;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int recycler_view_cancel = 2131625490;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerView = 2131625486;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int refundAmount = 2131625498;
-			
-			// aapt resource value: 0x7F0E061B
-			public static int refundDescription = 2131625499;
+			// aapt resource value: 0x7F0E0614
+			public static int recycler_view_cancel = 2131625492;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int refundTitle = 2131625500;
+			public static int refundAmount = 2131625500;
 			
 			// aapt resource value: 0x7F0E061D
-			public static int refundable = 2131625501;
+			public static int refundDescription = 2131625501;
+			
+			// aapt resource value: 0x7F0E061E
+			public static int refundTitle = 2131625502;
 			
 			// aapt resource value: 0x7F0E061F
-			public static int reject_action = 2131625503;
+			public static int refundable = 2131625503;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int reject_button = 2131625504;
+			// aapt resource value: 0x7F0E0621
+			public static int reject_action = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int remove_promo = 2131625506;
+			public static int reject_button = 2131625506;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int reservationDetailRecyclerView = 2131625509;
+			// aapt resource value: 0x7F0E0624
+			public static int remove_promo = 2131625508;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int restricted_message = 2131625515;
+			// aapt resource value: 0x7F0E0627
+			public static int reservationDetailRecyclerView = 2131625511;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int rightFieldLabel = 2131625554;
+			// aapt resource value: 0x7F0E062D
+			public static int restricted_message = 2131625517;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int rightValueLabel = 2131625556;
+			public static int rightFieldLabel = 2131625556;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int rootToolbar = 2131625558;
+			public static int rightValueLabel = 2131625558;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int secondary_totals = 2131625614;
+			// aapt resource value: 0x7F0E0658
+			public static int rootToolbar = 2131625560;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int section_header_checkout_image_view = 2131625617;
+			// aapt resource value: 0x7F0E0690
+			public static int secondary_totals = 2131625616;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int section_header_checkout_text_view = 2131625618;
+			// aapt resource value: 0x7F0E0693
+			public static int section_header_checkout_image_view = 2131625619;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int select_month = 2131625624;
+			// aapt resource value: 0x7F0E0694
+			public static int section_header_checkout_text_view = 2131625620;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int select_month_label = 2131625625;
+			// aapt resource value: 0x7F0E069A
+			public static int select_month = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int select_year = 2131625627;
+			public static int select_month_label = 2131625627;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int select_year_label = 2131625628;
+			// aapt resource value: 0x7F0E069D
+			public static int select_year = 2131625629;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int selectedLabel = 2131625631;
+			// aapt resource value: 0x7F0E069E
+			public static int select_year_label = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int selected_indicator = 2131625632;
+			// aapt resource value: 0x7F0E06A1
+			public static int selectedLabel = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int settingsRecyclerView = 2131625637;
+			// aapt resource value: 0x7F0E06A2
+			public static int selected_indicator = 2131625634;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int seven_golfers_option = 2131625644;
+			// aapt resource value: 0x7F0E06A7
+			public static int settingsRecyclerView = 2131625639;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int share = 2131625645;
+			// aapt resource value: 0x7F0E06AE
+			public static int seven_golfers_option = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int sidecart_webView = 2131625647;
+			public static int share = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int six_golfers_option = 2131625650;
+			// aapt resource value: 0x7F0E06B1
+			public static int sidecart_webView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int spinner_cancellation_reason = 2131625683;
+			// aapt resource value: 0x7F0E06B4
+			public static int six_golfers_option = 2131625652;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int splitPaymentSwitch = 2131625686;
+			// aapt resource value: 0x7F0E06D5
+			public static int spinner_cancellation_reason = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int start_text = 2131625695;
+			// aapt resource value: 0x7F0E06D8
+			public static int splitPaymentSwitch = 2131625688;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int stateProvinceSpinner = 2131625699;
+			// aapt resource value: 0x7F0E06E1
+			public static int start_text = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int state_select = 2131625702;
+			// aapt resource value: 0x7F0E06E5
+			public static int stateProvinceSpinner = 2131625701;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int stepIndicator = 2131625709;
+			// aapt resource value: 0x7F0E06E8
+			public static int state_select = 2131625704;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int subtext = 2131625714;
+			// aapt resource value: 0x7F0E06EF
+			public static int stepIndicator = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int subtext_bottom = 2131625715;
+			// aapt resource value: 0x7F0E06F4
+			public static int subtext = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int subtext_top = 2131625717;
+			public static int subtext_bottom = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subtitle = 2131625718;
+			// aapt resource value: 0x7F0E06F7
+			public static int subtext_top = 2131625719;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitleTextView = 2131625722;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtitle = 2131625720;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int swipeRefresh = 2131625733;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitleTextView = 2131625724;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int swipe_refresh = 2131625736;
+			// aapt resource value: 0x7F0E0707
+			public static int swipeRefresh = 2131625735;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int switchControl = 2131625739;
+			// aapt resource value: 0x7F0E070A
+			public static int swipe_refresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tee_time_agreement_label = 2131625763;
-			
-			// aapt resource value: 0x7F0E0724
-			public static int tee_time_agreement_switch = 2131625764;
+			// aapt resource value: 0x7F0E070D
+			public static int switchControl = 2131625741;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int tee_time_confirmation_primary_action_btn = 2131625765;
+			public static int tee_time_agreement_label = 2131625765;
+			
+			// aapt resource value: 0x7F0E0726
+			public static int tee_time_agreement_switch = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int terms = 2131625767;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int terms_and_conditions = 2131625768;
+			public static int tee_time_confirmation_primary_action_btn = 2131625767;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int terms_cond_string = 2131625769;
+			public static int terms = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int terms_summary = 2131625770;
+			public static int terms_and_conditions = 2131625770;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int thank_you = 2131625785;
+			// aapt resource value: 0x7F0E072B
+			public static int terms_cond_string = 2131625771;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int three_golfers_option = 2131625792;
+			// aapt resource value: 0x7F0E072C
+			public static int terms_summary = 2131625772;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int time = 2131625795;
+			// aapt resource value: 0x7F0E073B
+			public static int thank_you = 2131625787;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int time_and_golfers = 2131625798;
+			// aapt resource value: 0x7F0E0742
+			public static int three_golfers_option = 2131625794;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			// aapt resource value: 0x7F0E0745
+			public static int time = 2131625797;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int titleLabel = 2131625803;
+			// aapt resource value: 0x7F0E0748
+			public static int time_and_golfers = 2131625800;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleTextView = 2131625807;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int toastHeaderText = 2131625816;
+			// aapt resource value: 0x7F0E074D
+			public static int titleLabel = 2131625805;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int toastIcon = 2131625817;
+			// aapt resource value: 0x7F0E0751
+			public static int titleTextView = 2131625809;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int toastLinkLabel = 2131625818;
+			public static int toastHeaderText = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int toastSubheaderText = 2131625819;
+			public static int toastIcon = 2131625819;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			// aapt resource value: 0x7F0E075C
+			public static int toastLinkLabel = 2131625820;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int transaction_amount_tv = 2131625846;
+			// aapt resource value: 0x7F0E075D
+			public static int toastSubheaderText = 2131625821;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int transaction_created_date_tv = 2131625847;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbar = 2131625826;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int transaction_description_tv = 2131625848;
+			public static int transaction_amount_tv = 2131625848;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int transaction_expiration_tv = 2131625849;
+			public static int transaction_created_date_tv = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int transaction_icon_fl = 2131625850;
+			public static int transaction_description_tv = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int transaction_icon_iv = 2131625851;
+			public static int transaction_expiration_tv = 2131625851;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int transaction_reservation_tv = 2131625852;
+			public static int transaction_icon_fl = 2131625852;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int transaction_icon_iv = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int ttp_add_protection_linearlayout = 2131625854;
-			
-			// aapt resource value: 0x7F0E077F
-			public static int ttp_add_protection_radiobutton = 2131625855;
+			public static int transaction_reservation_tv = 2131625854;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int ttp_add_protection_title_textview = 2131625856;
+			public static int ttp_add_protection_linearlayout = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int ttp_add_protection_value_textview = 2131625857;
+			public static int ttp_add_protection_radiobutton = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int ttp_description_textview = 2131625858;
+			public static int ttp_add_protection_title_textview = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int ttp_non_refundable_linearlayout = 2131625859;
+			public static int ttp_add_protection_value_textview = 2131625859;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int ttp_non_refundable_radiobutton = 2131625860;
+			public static int ttp_description_textview = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int ttp_non_refundable_title_textview = 2131625861;
+			public static int ttp_non_refundable_linearlayout = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int ttp_non_refundable_value_textview = 2131625862;
+			public static int ttp_non_refundable_radiobutton = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int ttp_policy_textview = 2131625863;
+			public static int ttp_non_refundable_title_textview = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int ttp_title_textview = 2131625864;
+			public static int ttp_non_refundable_value_textview = 2131625864;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int two_golfers_option = 2131625908;
+			// aapt resource value: 0x7F0E0789
+			public static int ttp_policy_textview = 2131625865;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int upsaleHeaderText = 2131625927;
+			// aapt resource value: 0x7F0E078A
+			public static int ttp_title_textview = 2131625866;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int upsaleSubheaderText = 2131625928;
+			// aapt resource value: 0x7F0E07B6
+			public static int two_golfers_option = 2131625910;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int use_add_header = 2131625929;
+			public static int upsaleHeaderText = 2131625929;
 			
 			// aapt resource value: 0x7F0E07CA
-			public static int use_header = 2131625930;
+			public static int upsaleSubheaderText = 2131625930;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int valueTextView = 2131625953;
+			// aapt resource value: 0x7F0E07CB
+			public static int use_add_header = 2131625931;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int viewBlocker = 2131625965;
+			// aapt resource value: 0x7F0E07CC
+			public static int use_header = 2131625932;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int viewSwitcher = 2131625968;
+			// aapt resource value: 0x7F0E07E3
+			public static int valueTextView = 2131625955;
 			
-			// aapt resource value: 0x7F0E07F6
-			public static int vipContinueButton = 2131625974;
+			// aapt resource value: 0x7F0E07EF
+			public static int viewBlocker = 2131625967;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int vipWebView = 2131625975;
+			// aapt resource value: 0x7F0E07F2
+			public static int viewSwitcher = 2131625970;
 			
 			// aapt resource value: 0x7F0E07F8
-			public static int vip_button_label = 2131625976;
+			public static int vipContinueButton = 2131625976;
 			
 			// aapt resource value: 0x7F0E07F9
-			public static int vip_rewards_action = 2131625977;
+			public static int vipWebView = 2131625977;
 			
 			// aapt resource value: 0x7F0E07FA
-			public static int vip_rewards_label = 2131625978;
+			public static int vip_button_label = 2131625978;
 			
 			// aapt resource value: 0x7F0E07FB
-			public static int vip_rewards_title = 2131625979;
+			public static int vip_rewards_action = 2131625979;
 			
 			// aapt resource value: 0x7F0E07FC
-			public static int vip_text = 2131625980;
+			public static int vip_rewards_label = 2131625980;
 			
 			// aapt resource value: 0x7F0E07FD
-			public static int vip_web_view = 2131625981;
+			public static int vip_rewards_title = 2131625981;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int vip_web_view_done = 2131625982;
+			public static int vip_text = 2131625982;
 			
 			// aapt resource value: 0x7F0E07FF
-			public static int vox_toggle = 2131625983;
+			public static int vip_web_view = 2131625983;
 			
-			// aapt resource value: 0x7F0E0803
-			public static int walletImageView = 2131625987;
+			// aapt resource value: 0x7F0E0800
+			public static int vip_web_view_done = 2131625984;
+			
+			// aapt resource value: 0x7F0E0801
+			public static int vox_toggle = 2131625985;
 			
 			// aapt resource value: 0x7F0E0805
-			public static int web_view = 2131625989;
+			public static int walletImageView = 2131625989;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int weekday_details = 2131625992;
+			// aapt resource value: 0x7F0E0807
+			public static int web_view = 2131625991;
 			
-			// aapt resource value: 0x7F0E080F
-			public static int write_course_review = 2131625999;
+			// aapt resource value: 0x7F0E080A
+			public static int weekday_details = 2131625994;
+			
+			// aapt resource value: 0x7F0E0811
+			public static int write_course_review = 2131626001;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1258,2488 +1258,2494 @@ namespace CyleRa.Compete.Droid {
 			public static int averageScoreLabel = 2131624186;
 			
 			// aapt resource value: 0x7F0E00FC
-			public static int backValueTextView = 2131624188;
+			public static int backButton = 2131624188;
 			
 			// aapt resource value: 0x7F0E00FD
-			public static int background = 2131624189;
+			public static int backValueTextView = 2131624189;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int background_image = 2131624192;
+			// aapt resource value: 0x7F0E00FE
+			public static int background = 2131624190;
 			
-			// aapt resource value: 0x7F0E0104
-			public static int badgeView = 2131624196;
+			// aapt resource value: 0x7F0E0101
+			public static int background_image = 2131624193;
 			
-			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredContainerView = 2131624199;
+			// aapt resource value: 0x7F0E0105
+			public static int badgeView = 2131624197;
 			
 			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredLabel = 2131624200;
+			public static int bestRoundScoredContainerView = 2131624200;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
+			// aapt resource value: 0x7F0E0109
+			public static int bestRoundScoredLabel = 2131624201;
 			
 			// aapt resource value: 0x7F0E010C
-			public static int body = 2131624204;
+			public static int blocker = 2131624204;
 			
 			// aapt resource value: 0x7F0E010D
-			public static int bodyLabel = 2131624205;
+			public static int body = 2131624205;
 			
 			// aapt resource value: 0x7F0E010E
-			public static int body_text_view = 2131624206;
+			public static int bodyLabel = 2131624206;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int bottomBar = 2131624209;
+			// aapt resource value: 0x7F0E010F
+			public static int body_text_view = 2131624207;
 			
 			// aapt resource value: 0x7F0E0112
-			public static int bottomBarEmailBtn = 2131624210;
+			public static int bottomBar = 2131624210;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomNavigation = 2131624212;
+			// aapt resource value: 0x7F0E0113
+			public static int bottomBarEmailBtn = 2131624211;
 			
 			// aapt resource value: 0x7F0E0115
-			public static int bottomNavigationItem = 2131624213;
+			public static int bottomNavigation = 2131624213;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottomSheetLayout = 2131624215;
+			// aapt resource value: 0x7F0E0116
+			public static int bottomNavigationItem = 2131624214;
 			
-			// aapt resource value: 0x7F0E011A
-			public static int bottom_space = 2131624218;
+			// aapt resource value: 0x7F0E0118
+			public static int bottomSheetLayout = 2131624216;
 			
-			// aapt resource value: 0x7F0E0120
-			public static int btnAccept = 2131624224;
+			// aapt resource value: 0x7F0E011B
+			public static int bottom_space = 2131624219;
 			
 			// aapt resource value: 0x7F0E0121
-			public static int btnAction = 2131624225;
+			public static int btnAccept = 2131624225;
 			
 			// aapt resource value: 0x7F0E0122
-			public static int btnCancel = 2131624226;
+			public static int btnAction = 2131624226;
 			
 			// aapt resource value: 0x7F0E0123
-			public static int btnClear = 2131624227;
+			public static int btnCancel = 2131624227;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btnEndRound = 2131624229;
+			// aapt resource value: 0x7F0E0124
+			public static int btnClear = 2131624228;
 			
 			// aapt resource value: 0x7F0E0126
-			public static int btnFindFriends = 2131624230;
+			public static int btnEndRound = 2131624230;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btnShare = 2131624232;
+			// aapt resource value: 0x7F0E0127
+			public static int btnFindFriends = 2131624231;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btn_close = 2131624233;
+			public static int btnShare = 2131624233;
 			
 			// aapt resource value: 0x7F0E012A
-			public static int btn_editPhoto = 2131624234;
+			public static int btn_close = 2131624234;
 			
-			// aapt resource value: 0x7F0E012D
-			public static int btn_finish_round = 2131624237;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_editPhoto = 2131624235;
 			
-			// aapt resource value: 0x7F0E012F
-			public static int btn_next_hole = 2131624239;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_finish_round = 2131624238;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_prev_hole = 2131624241;
+			// aapt resource value: 0x7F0E0130
+			public static int btn_next_hole = 2131624240;
 			
 			// aapt resource value: 0x7F0E0132
-			public static int btn_primary_action = 2131624242;
+			public static int btn_prev_hole = 2131624242;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int btn_view_reservation = 2131624244;
+			// aapt resource value: 0x7F0E0133
+			public static int btn_primary_action = 2131624243;
 			
 			// aapt resource value: 0x7F0E0135
-			public static int btn_view_scorecard = 2131624245;
+			public static int btn_view_reservation = 2131624245;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int buttonNegate = 2131624248;
+			// aapt resource value: 0x7F0E0136
+			public static int btn_view_scorecard = 2131624246;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int buttonPublicProfileFriendRequest = 2131624250;
+			// aapt resource value: 0x7F0E0139
+			public static int buttonNegate = 2131624249;
 			
-			// aapt resource value: 0x7F0E0141
-			public static int cancel = 2131624257;
+			// aapt resource value: 0x7F0E013B
+			public static int buttonPublicProfileFriendRequest = 2131624251;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancelBtn = 2131624258;
+			public static int cancel = 2131624258;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancelButton = 2131624259;
+			public static int cancelBtn = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancel_btn = 2131624260;
+			public static int cancelButton = 2131624260;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cancel_button = 2131624261;
+			public static int cancel_btn = 2131624261;
 			
-			// aapt resource value: 0x7F0E0149
-			public static int cardTitle = 2131624265;
+			// aapt resource value: 0x7F0E0146
+			public static int cancel_button = 2131624262;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int cardViewAd = 2131624270;
+			// aapt resource value: 0x7F0E014A
+			public static int cardTitle = 2131624266;
 			
 			// aapt resource value: 0x7F0E014F
-			public static int cardViewComp = 2131624271;
+			public static int cardViewAd = 2131624271;
 			
 			// aapt resource value: 0x7F0E0150
-			public static int cardViewProfileUser = 2131624272;
+			public static int cardViewComp = 2131624272;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cardViewRound = 2131624273;
+			public static int cardViewProfileUser = 2131624273;
 			
-			// aapt resource value: 0x7F0E0158
-			public static int cds_close_btn = 2131624280;
+			// aapt resource value: 0x7F0E0152
+			public static int cardViewRound = 2131624274;
 			
 			// aapt resource value: 0x7F0E0159
-			public static int challengeAmountDescription = 2131624281;
+			public static int cds_close_btn = 2131624281;
 			
 			// aapt resource value: 0x7F0E015A
-			public static int challengeIconImageView = 2131624282;
+			public static int challengeAmountDescription = 2131624282;
 			
 			// aapt resource value: 0x7F0E015B
-			public static int challengeNameTextView = 2131624283;
+			public static int challengeIconImageView = 2131624283;
 			
 			// aapt resource value: 0x7F0E015C
-			public static int challenge_description_txt = 2131624284;
+			public static int challengeNameTextView = 2131624284;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int challenge_title_txt = 2131624285;
+			public static int challenge_description_txt = 2131624285;
 			
 			// aapt resource value: 0x7F0E015E
-			public static int checkMailIcon = 2131624286;
+			public static int challenge_title_txt = 2131624286;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int cityEd = 2131624309;
+			// aapt resource value: 0x7F0E015F
+			public static int checkMailIcon = 2131624287;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int cityField = 2131624310;
+			public static int cityEd = 2131624310;
 			
 			// aapt resource value: 0x7F0E0177
-			public static int cityFieldLayout = 2131624311;
+			public static int cityField = 2131624311;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int clearNetworkBtn = 2131624314;
+			// aapt resource value: 0x7F0E0178
+			public static int cityFieldLayout = 2131624312;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int closeBtn = 2131624318;
+			// aapt resource value: 0x7F0E017B
+			public static int clearNetworkBtn = 2131624315;
 			
 			// aapt resource value: 0x7F0E017F
-			public static int closeButton = 2131624319;
+			public static int closeBtn = 2131624319;
 			
 			// aapt resource value: 0x7F0E0180
-			public static int closeImage = 2131624320;
+			public static int closeButton = 2131624320;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int collapsingToolbar = 2131624323;
+			// aapt resource value: 0x7F0E0181
+			public static int closeImage = 2131624321;
 			
-			// aapt resource value: 0x7F0E0185
-			public static int comingText = 2131624325;
+			// aapt resource value: 0x7F0E0184
+			public static int collapsingToolbar = 2131624324;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int compCount = 2131624327;
+			// aapt resource value: 0x7F0E0186
+			public static int comingText = 2131624326;
 			
 			// aapt resource value: 0x7F0E0188
-			public static int compDescription = 2131624328;
+			public static int compCount = 2131624328;
 			
 			// aapt resource value: 0x7F0E0189
-			public static int compImageLogo = 2131624329;
+			public static int compDescription = 2131624329;
 			
 			// aapt resource value: 0x7F0E018A
-			public static int compTitle = 2131624330;
+			public static int compImageLogo = 2131624330;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int compete_personal_profile_container = 2131624332;
+			// aapt resource value: 0x7F0E018B
+			public static int compTitle = 2131624331;
 			
 			// aapt resource value: 0x7F0E018D
-			public static int competitionNameText = 2131624333;
+			public static int compete_personal_profile_container = 2131624333;
 			
 			// aapt resource value: 0x7F0E018E
-			public static int competition_detail_action_btn = 2131624334;
+			public static int competitionNameText = 2131624334;
 			
 			// aapt resource value: 0x7F0E018F
-			public static int competition_detail_list = 2131624335;
+			public static int competition_detail_action_btn = 2131624335;
 			
 			// aapt resource value: 0x7F0E0190
-			public static int competition_format_img = 2131624336;
+			public static int competition_detail_list = 2131624336;
 			
 			// aapt resource value: 0x7F0E0191
-			public static int competition_format_text = 2131624337;
+			public static int competition_format_img = 2131624337;
 			
 			// aapt resource value: 0x7F0E0192
-			public static int competition_name_text = 2131624338;
+			public static int competition_format_text = 2131624338;
 			
 			// aapt resource value: 0x7F0E0193
-			public static int competition_search_filters = 2131624339;
+			public static int competition_name_text = 2131624339;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int competition_search_list = 2131624340;
+			public static int competition_search_filters = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int competitions_invites_btn = 2131624341;
+			public static int competition_search_list = 2131624341;
 			
 			// aapt resource value: 0x7F0E0196
-			public static int competitions_list = 2131624342;
+			public static int competitions_invites_btn = 2131624342;
 			
 			// aapt resource value: 0x7F0E0197
-			public static int competitions_login_btn = 2131624343;
+			public static int competitions_list = 2131624343;
 			
 			// aapt resource value: 0x7F0E0198
-			public static int competitions_user_name = 2131624344;
+			public static int competitions_login_btn = 2131624344;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int confirmationLayout = 2131624347;
+			// aapt resource value: 0x7F0E0199
+			public static int competitions_user_name = 2131624345;
 			
 			// aapt resource value: 0x7F0E019C
-			public static int confirmationLogo = 2131624348;
+			public static int confirmationLayout = 2131624348;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int confirmationTitle = 2131624351;
+			// aapt resource value: 0x7F0E019D
+			public static int confirmationLogo = 2131624349;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container = 2131624354;
+			// aapt resource value: 0x7F0E01A0
+			public static int confirmationTitle = 2131624352;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int containerActionLayout = 2131624355;
+			public static int container = 2131624355;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int containerBtnLayout = 2131624356;
+			public static int containerActionLayout = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int containerCancelActionLayout = 2131624357;
+			public static int containerBtnLayout = 2131624357;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int containerView = 2131624358;
+			public static int containerCancelActionLayout = 2131624358;
 			
 			// aapt resource value: 0x7F0E01A7
-			public static int container_error = 2131624359;
+			public static int containerView = 2131624359;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int container_loading = 2131624360;
+			public static int container_error = 2131624360;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int content = 2131624362;
+			// aapt resource value: 0x7F0E01A9
+			public static int container_loading = 2131624361;
 			
 			// aapt resource value: 0x7F0E01AB
-			public static int contentContainer = 2131624363;
+			public static int content = 2131624363;
 			
 			// aapt resource value: 0x7F0E01AC
-			public static int contentView = 2131624364;
+			public static int contentContainer = 2131624364;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_container_view = 2131624366;
+			// aapt resource value: 0x7F0E01AD
+			public static int contentView = 2131624365;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int content_main_frame_layout = 2131624369;
+			// aapt resource value: 0x7F0E01AF
+			public static int content_container_view = 2131624367;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int content_scrollview = 2131624372;
+			// aapt resource value: 0x7F0E01B2
+			public static int content_main_frame_layout = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continueAsGuest = 2131624375;
+			// aapt resource value: 0x7F0E01B5
+			public static int content_scrollview = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B8
-			public static int continueBtn = 2131624376;
+			public static int continueAsGuest = 2131624376;
 			
 			// aapt resource value: 0x7F0E01B9
-			public static int continueButton = 2131624377;
+			public static int continueBtn = 2131624377;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int copyBtn = 2131624383;
+			// aapt resource value: 0x7F0E01BA
+			public static int continueButton = 2131624378;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int countryField = 2131624386;
+			// aapt resource value: 0x7F0E01C0
+			public static int copyBtn = 2131624384;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int countryFieldLayout = 2131624387;
+			public static int countryField = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int countrySelectionButton = 2131624388;
+			public static int countryFieldLayout = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int countrySpinner = 2131624389;
+			public static int countrySelectionButton = 2131624389;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int courseImage = 2131624395;
+			// aapt resource value: 0x7F0E01C6
+			public static int countrySpinner = 2131624390;
 			
 			// aapt resource value: 0x7F0E01CC
-			public static int courseImageView = 2131624396;
+			public static int courseImage = 2131624396;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int courseNameText = 2131624398;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseImageView = 2131624397;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int courseNameTextView = 2131624399;
+			public static int courseNameText = 2131624399;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int coursePlaySwipeRefreshLayout = 2131624401;
+			// aapt resource value: 0x7F0E01D0
+			public static int courseNameTextView = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int courseSearchRecyclerView = 2131624403;
+			// aapt resource value: 0x7F0E01D2
+			public static int coursePlaySwipeRefreshLayout = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D4
-			public static int courseSearchSearchView = 2131624404;
+			public static int courseSearchRecyclerView = 2131624404;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_details_gender_icon_image_view = 2131624410;
+			// aapt resource value: 0x7F0E01D5
+			public static int courseSearchSearchView = 2131624405;
 			
 			// aapt resource value: 0x7F0E01DB
-			public static int course_details_tees_type_label = 2131624411;
+			public static int course_details_gender_icon_image_view = 2131624411;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int course_name_textview = 2131624421;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_details_tees_type_label = 2131624412;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int cp_stats_detail_content = 2131624422;
+			public static int course_name_textview = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int createAccountBtn = 2131624423;
+			public static int cp_stats_detail_content = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int createAccountButton = 2131624424;
+			public static int createAccountBtn = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int create_competition_container = 2131624425;
+			public static int createAccountButton = 2131624425;
 			
 			// aapt resource value: 0x7F0E01EA
-			public static int create_competition_list = 2131624426;
+			public static int create_competition_container = 2131624426;
 			
 			// aapt resource value: 0x7F0E01EB
-			public static int create_competition_recyclerview = 2131624427;
+			public static int create_competition_list = 2131624427;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int crownIconImageView = 2131624436;
+			// aapt resource value: 0x7F0E01EC
+			public static int create_competition_recyclerview = 2131624428;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int crownImageView = 2131624437;
+			public static int crownIconImageView = 2131624437;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int customer_profile_image = 2131624441;
+			// aapt resource value: 0x7F0E01F6
+			public static int crownImageView = 2131624438;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int customer_profile_view = 2131624442;
+			public static int customer_profile_image = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int date = 2131624443;
+			public static int customer_profile_view = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int dateLabel = 2131624444;
+			public static int date = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int dateOfBirthField = 2131624445;
+			public static int dateLabel = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int dateOfBirthFieldLayout = 2131624446;
+			public static int dateOfBirthField = 2131624446;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int dateTimeTitleLabel = 2131624448;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int datesText = 2131624453;
+			// aapt resource value: 0x7F0E0201
+			public static int dateTimeTitleLabel = 2131624449;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int declineBtn = 2131624457;
+			// aapt resource value: 0x7F0E0206
+			public static int datesText = 2131624454;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int decorationImage = 2131624458;
+			public static int declineBtn = 2131624458;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int description = 2131624471;
+			// aapt resource value: 0x7F0E020B
+			public static int decorationImage = 2131624459;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int descriptionLabel = 2131624472;
+			public static int description = 2131624472;
 			
 			// aapt resource value: 0x7F0E0219
-			public static int description_1 = 2131624473;
+			public static int descriptionLabel = 2131624473;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int description_2 = 2131624474;
+			public static int description_1 = 2131624474;
 			
 			// aapt resource value: 0x7F0E021B
-			public static int description_label = 2131624475;
+			public static int description_2 = 2131624475;
 			
 			// aapt resource value: 0x7F0E021C
-			public static int description_text = 2131624476;
+			public static int description_label = 2131624476;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int detail = 2131624478;
+			// aapt resource value: 0x7F0E021D
+			public static int description_text = 2131624477;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int detailButton = 2131624479;
+			public static int detail = 2131624479;
 			
 			// aapt resource value: 0x7F0E0220
-			public static int detailLabel = 2131624480;
+			public static int detailButton = 2131624480;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int detailRowAction = 2131624481;
+			public static int detailLabel = 2131624481;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int detailRowButtons = 2131624482;
+			public static int detailRowAction = 2131624482;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int detailRowDetail = 2131624483;
+			public static int detailRowButtons = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int detailRowTitle = 2131624484;
+			public static int detailRowDetail = 2131624484;
 			
 			// aapt resource value: 0x7F0E0225
-			public static int detailText = 2131624485;
+			public static int detailRowTitle = 2131624485;
 			
 			// aapt resource value: 0x7F0E0226
-			public static int detailTxt = 2131624486;
+			public static int detailText = 2131624486;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int dialogFriendProfileTitle = 2131624494;
+			// aapt resource value: 0x7F0E0227
+			public static int detailTxt = 2131624487;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int distance_back_label = 2131624495;
+			public static int dialogFriendProfileTitle = 2131624495;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int distance_extras_indicator_view = 2131624497;
+			// aapt resource value: 0x7F0E0230
+			public static int distance_back_label = 2131624496;
 			
 			// aapt resource value: 0x7F0E0232
-			public static int distance_extras_table_view = 2131624498;
+			public static int distance_extras_indicator_view = 2131624498;
 			
 			// aapt resource value: 0x7F0E0233
-			public static int distance_front_label = 2131624499;
+			public static int distance_extras_table_view = 2131624499;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int distances_view = 2131624501;
+			// aapt resource value: 0x7F0E0234
+			public static int distance_front_label = 2131624500;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int divider_view = 2131624504;
+			// aapt resource value: 0x7F0E0236
+			public static int distances_view = 2131624502;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int dotLineView = 2131624507;
+			// aapt resource value: 0x7F0E0239
+			public static int divider_view = 2131624505;
 			
 			// aapt resource value: 0x7F0E023C
-			public static int dotsImageView = 2131624508;
+			public static int dotLineView = 2131624508;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int driving_accuracy_container = 2131624510;
+			// aapt resource value: 0x7F0E023D
+			public static int dotsImageView = 2131624509;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int driving_accuracy_hit_button = 2131624511;
+			public static int driving_accuracy_container = 2131624511;
 			
 			// aapt resource value: 0x7F0E0240
-			public static int driving_accuracy_left_button = 2131624512;
+			public static int driving_accuracy_hit_button = 2131624512;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int driving_accuracy_right_button = 2131624513;
+			public static int driving_accuracy_left_button = 2131624513;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int earningsTextView = 2131624519;
+			// aapt resource value: 0x7F0E0242
+			public static int driving_accuracy_right_button = 2131624514;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int editTextField = 2131624520;
+			// aapt resource value: 0x7F0E0243
+			public static int dropDownItem = 2131624515;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int editTextView = 2131624521;
+			public static int earningsTextView = 2131624521;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int editUserPhotoButton = 2131624522;
+			public static int editTextField = 2131624522;
 			
 			// aapt resource value: 0x7F0E024B
-			public static int editUserPhotoProgressbar = 2131624523;
+			public static int editTextView = 2131624523;
 			
 			// aapt resource value: 0x7F0E024C
-			public static int edit_competition_list = 2131624524;
+			public static int editUserPhotoButton = 2131624524;
 			
 			// aapt resource value: 0x7F0E024D
-			public static int edit_competition_save_btn = 2131624525;
+			public static int editUserPhotoProgressbar = 2131624525;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int editing_fragment_handicap_container = 2131624526;
+			public static int edit_competition_list = 2131624526;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int emailAddressField = 2131624531;
+			// aapt resource value: 0x7F0E024F
+			public static int edit_competition_save_btn = 2131624527;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int emailAddressFieldLayout = 2131624532;
+			// aapt resource value: 0x7F0E0250
+			public static int editing_fragment_handicap_container = 2131624528;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int emailBar = 2131624533;
+			public static int emailAddressField = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int emailEd = 2131624534;
+			public static int emailAddressFieldLayout = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int emailEditText = 2131624535;
+			public static int emailBar = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int emailErrorMessage = 2131624536;
+			public static int emailEd = 2131624536;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int emailTextInputLayout = 2131624537;
+			public static int emailEditText = 2131624537;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int email_address_ed = 2131624538;
+			public static int emailErrorMessage = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int email_address_il = 2131624539;
+			public static int emailTextInputLayout = 2131624539;
+			
+			// aapt resource value: 0x7F0E025C
+			public static int email_address_ed = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int email_label = 2131624541;
+			public static int email_address_il = 2131624541;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int entryFeeContainer = 2131624549;
-			
-			// aapt resource value: 0x7F0E0266
-			public static int entryFeeCurrencyLabel = 2131624550;
+			// aapt resource value: 0x7F0E025F
+			public static int email_label = 2131624543;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int entryFeeSwitch = 2131624551;
+			public static int entryFeeContainer = 2131624551;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int entryFeeText = 2131624552;
+			public static int entryFeeCurrencyLabel = 2131624552;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int entryFeeTitleLabel = 2131624553;
+			public static int entryFeeSwitch = 2131624553;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int entryFeeValue = 2131624554;
+			public static int entryFeeText = 2131624554;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int errorLabel = 2131624558;
+			// aapt resource value: 0x7F0E026B
+			public static int entryFeeTitleLabel = 2131624555;
+			
+			// aapt resource value: 0x7F0E026C
+			public static int entryFeeValue = 2131624556;
 			
 			// aapt resource value: 0x7F0E0270
-			public static int errorTitle = 2131624560;
+			public static int errorLabel = 2131624560;
 			
 			// aapt resource value: 0x7F0E0272
-			public static int error_message = 2131624562;
+			public static int errorTitle = 2131624562;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int error_messages = 2131624563;
+			// aapt resource value: 0x7F0E0274
+			public static int error_message = 2131624564;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int facilityImage = 2131624602;
+			// aapt resource value: 0x7F0E0275
+			public static int error_messages = 2131624565;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int facilityName = 2131624610;
+			// aapt resource value: 0x7F0E029C
+			public static int facilityImage = 2131624604;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int fav_container = 2131624619;
+			// aapt resource value: 0x7F0E02A4
+			public static int facilityName = 2131624612;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int fav_img = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int fav_container = 2131624621;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int field1NameLabel = 2131624625;
-			
-			// aapt resource value: 0x7F0E02B2
-			public static int field1ValueLabel = 2131624626;
+			// aapt resource value: 0x7F0E02AE
+			public static int fav_img = 2131624622;
 			
 			// aapt resource value: 0x7F0E02B3
-			public static int field2NameLabel = 2131624627;
+			public static int field1NameLabel = 2131624627;
 			
 			// aapt resource value: 0x7F0E02B4
-			public static int field2ValueLabel = 2131624628;
+			public static int field1ValueLabel = 2131624628;
 			
 			// aapt resource value: 0x7F0E02B5
-			public static int field3NameLabel = 2131624629;
+			public static int field2NameLabel = 2131624629;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int field3ValueLabel = 2131624630;
+			public static int field2ValueLabel = 2131624630;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int finalResults_bgGradient = 2131624635;
+			// aapt resource value: 0x7F0E02B7
+			public static int field3NameLabel = 2131624631;
 			
-			// aapt resource value: 0x7F0E02BC
-			public static int finalResults_closeBtn = 2131624636;
+			// aapt resource value: 0x7F0E02B8
+			public static int field3ValueLabel = 2131624632;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int finalResults_firstPodiumImg = 2131624637;
+			public static int finalResults_bgGradient = 2131624637;
 			
 			// aapt resource value: 0x7F0E02BE
-			public static int finalResults_firstPodiumInitialsCircle = 2131624638;
+			public static int finalResults_closeBtn = 2131624638;
 			
 			// aapt resource value: 0x7F0E02BF
-			public static int finalResults_firstPodiumNameLbl = 2131624639;
+			public static int finalResults_firstPodiumImg = 2131624639;
 			
 			// aapt resource value: 0x7F0E02C0
-			public static int finalResults_firstPodiumView = 2131624640;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624640;
 			
 			// aapt resource value: 0x7F0E02C1
-			public static int finalResults_headerLbl = 2131624641;
+			public static int finalResults_firstPodiumNameLbl = 2131624641;
 			
 			// aapt resource value: 0x7F0E02C2
-			public static int finalResults_resultsRecyclerView = 2131624642;
+			public static int finalResults_firstPodiumView = 2131624642;
 			
 			// aapt resource value: 0x7F0E02C3
-			public static int finalResults_secondPodiumImg = 2131624643;
+			public static int finalResults_headerLbl = 2131624643;
 			
 			// aapt resource value: 0x7F0E02C4
-			public static int finalResults_secondPodiumInitialsCircle = 2131624644;
+			public static int finalResults_resultsRecyclerView = 2131624644;
 			
 			// aapt resource value: 0x7F0E02C5
-			public static int finalResults_secondPodiumNameLbl = 2131624645;
+			public static int finalResults_secondPodiumImg = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int finalResults_secondPodiumView = 2131624646;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624646;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int finalResults_thirdPodiumImg = 2131624647;
+			public static int finalResults_secondPodiumNameLbl = 2131624647;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624648;
+			public static int finalResults_secondPodiumView = 2131624648;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int finalResults_thirdPodiumNameLbl = 2131624649;
+			public static int finalResults_thirdPodiumImg = 2131624649;
 			
 			// aapt resource value: 0x7F0E02CA
-			public static int finalResults_thirdPodiumView = 2131624650;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624650;
 			
 			// aapt resource value: 0x7F0E02CB
-			public static int firstEarnings = 2131624651;
+			public static int finalResults_thirdPodiumNameLbl = 2131624651;
 			
 			// aapt resource value: 0x7F0E02CC
-			public static int firstImageView = 2131624652;
+			public static int finalResults_thirdPodiumView = 2131624652;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int firstInitialsTCV = 2131624653;
+			public static int firstEarnings = 2131624653;
 			
 			// aapt resource value: 0x7F0E02CE
-			public static int firstNameEd = 2131624654;
+			public static int firstImageView = 2131624654;
 			
 			// aapt resource value: 0x7F0E02CF
-			public static int firstNameEditText = 2131624655;
+			public static int firstInitialsTCV = 2131624655;
 			
 			// aapt resource value: 0x7F0E02D0
-			public static int firstNameField = 2131624656;
+			public static int firstNameEd = 2131624656;
 			
 			// aapt resource value: 0x7F0E02D1
-			public static int firstNameFieldLayout = 2131624657;
+			public static int firstNameEditText = 2131624657;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int firstView = 2131624660;
+			// aapt resource value: 0x7F0E02D2
+			public static int firstNameField = 2131624658;
+			
+			// aapt resource value: 0x7F0E02D3
+			public static int firstNameFieldLayout = 2131624659;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int fl_toast = 2131624662;
-			
-			// aapt resource value: 0x7F0E02D7
-			public static int footerContainerView = 2131624663;
+			public static int firstView = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int footerLabel = 2131624664;
+			public static int fl_toast = 2131624664;
 			
 			// aapt resource value: 0x7F0E02D9
-			public static int footerTitle = 2131624665;
+			public static int footerContainerView = 2131624665;
 			
 			// aapt resource value: 0x7F0E02DA
-			public static int footerView = 2131624666;
+			public static int footerLabel = 2131624666;
 			
 			// aapt resource value: 0x7F0E02DB
-			public static int forgotPasswordButton = 2131624667;
+			public static int footerTitle = 2131624667;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int formLayout = 2131624668;
+			public static int footerView = 2131624668;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int formProviderLogo = 2131624669;
+			public static int forgotPasswordButton = 2131624669;
 			
 			// aapt resource value: 0x7F0E02DE
-			public static int formScrollView = 2131624670;
+			public static int formLayout = 2131624670;
 			
 			// aapt resource value: 0x7F0E02DF
-			public static int formSubmitBtn = 2131624671;
+			public static int formProviderLogo = 2131624671;
 			
 			// aapt resource value: 0x7F0E02E0
-			public static int formSubtitle = 2131624672;
+			public static int formScrollView = 2131624672;
 			
 			// aapt resource value: 0x7F0E02E1
-			public static int formTitle = 2131624673;
+			public static int formSubmitBtn = 2131624673;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int fragFeed = 2131624677;
+			// aapt resource value: 0x7F0E02E2
+			public static int formSubtitle = 2131624674;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int frag_container = 2131624678;
+			// aapt resource value: 0x7F0E02E3
+			public static int formTitle = 2131624675;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int frame_card_overlay = 2131624698;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragFeed = 2131624679;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int frame_image_overlay = 2131624699;
+			// aapt resource value: 0x7F0E02E8
+			public static int frag_container = 2131624680;
 			
 			// aapt resource value: 0x7F0E02FC
-			public static int frame_layout_manage_golfers_layout = 2131624700;
+			public static int frame_card_overlay = 2131624700;
 			
 			// aapt resource value: 0x7F0E02FD
-			public static int friendAddEmailMessage = 2131624701;
+			public static int frame_image_overlay = 2131624701;
 			
 			// aapt resource value: 0x7F0E02FE
-			public static int friendCountLabel = 2131624702;
+			public static int frame_layout_manage_golfers_layout = 2131624702;
 			
 			// aapt resource value: 0x7F0E02FF
-			public static int friend_list = 2131624703;
+			public static int friendAddEmailMessage = 2131624703;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int friend_list_refresh = 2131624704;
+			public static int friendCountLabel = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int friend_list_save = 2131624705;
+			public static int friend_list = 2131624705;
 			
 			// aapt resource value: 0x7F0E0302
-			public static int friendsAdapterRecyclerView = 2131624706;
+			public static int friend_list_refresh = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int friendsAddFriendTitle = 2131624707;
+			public static int friend_list_save = 2131624707;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int friendsCacheTournaments = 2131624708;
+			public static int friendsAdapterRecyclerView = 2131624708;
 			
 			// aapt resource value: 0x7F0E0305
-			public static int friendsrecyclerview = 2131624709;
+			public static int friendsAddFriendTitle = 2131624709;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int frontValueTextView = 2131624710;
+			public static int friendsCacheTournaments = 2131624710;
+			
+			// aapt resource value: 0x7F0E0307
+			public static int friendsrecyclerview = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int fullSelectionBackground = 2131624712;
-			
-			// aapt resource value: 0x7F0E0309
-			public static int full_name_label = 2131624713;
+			public static int frontValueTextView = 2131624712;
 			
 			// aapt resource value: 0x7F0E030A
-			public static int gameContainer = 2131624714;
+			public static int fullSelectionBackground = 2131624714;
 			
 			// aapt resource value: 0x7F0E030B
-			public static int gameImage = 2131624715;
+			public static int full_name_label = 2131624715;
 			
 			// aapt resource value: 0x7F0E030C
-			public static int gameName = 2131624716;
+			public static int gameContainer = 2131624716;
 			
 			// aapt resource value: 0x7F0E030D
-			public static int gameSectionTitle = 2131624717;
+			public static int gameImage = 2131624717;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int game_amount_text_view = 2131624718;
+			public static int gameName = 2131624718;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int game_name_text_view = 2131624719;
+			public static int gameSectionTitle = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int genderField = 2131624720;
+			public static int game_amount_text_view = 2131624720;
 			
 			// aapt resource value: 0x7F0E0311
-			public static int genderFieldLayout = 2131624721;
+			public static int game_name_text_view = 2131624721;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int genderInput = 2131624722;
+			public static int genderField = 2131624722;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int genderSelectionButton = 2131624723;
+			public static int genderFieldLayout = 2131624723;
 			
 			// aapt resource value: 0x7F0E0314
-			public static int genderSpinner = 2131624724;
+			public static int genderInput = 2131624724;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int gender_label = 2131624727;
+			// aapt resource value: 0x7F0E0315
+			public static int genderSelectionButton = 2131624725;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int gnImage = 2131624751;
+			// aapt resource value: 0x7F0E0316
+			public static int genderSpinner = 2131624726;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int golfFrequencyContainerView = 2131624754;
+			// aapt resource value: 0x7F0E0319
+			public static int gender_label = 2131624729;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golfFrequencyField = 2131624755;
+			// aapt resource value: 0x7F0E0331
+			public static int gnImage = 2131624753;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golfFrequencyFieldLayout = 2131624756;
+			public static int golfFrequencyContainerView = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int golfFrequencyLabel = 2131624757;
+			public static int golfFrequencyField = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int golfFrequencySpinner = 2131624758;
+			public static int golfFrequencyFieldLayout = 2131624758;
+			
+			// aapt resource value: 0x7F0E0337
+			public static int golfFrequencyLabel = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int golferUserRecyclerView = 2131624760;
+			public static int golfFrequencySpinner = 2131624760;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int golfersContainer = 2131624772;
+			// aapt resource value: 0x7F0E033A
+			public static int golferUserRecyclerView = 2131624762;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int googlePlacesAttribution = 2131624774;
+			public static int golfersContainer = 2131624774;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int grossValueTextView = 2131624784;
-			
-			// aapt resource value: 0x7F0E0351
-			public static int gross_container = 2131624785;
+			// aapt resource value: 0x7F0E0348
+			public static int googlePlacesAttribution = 2131624776;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int gross_image = 2131624786;
+			public static int grossValueTextView = 2131624786;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int gross_label = 2131624787;
+			public static int gross_container = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int gross_to_par_label = 2131624788;
+			public static int gross_image = 2131624788;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int guestEmailField = 2131624792;
+			// aapt resource value: 0x7F0E0355
+			public static int gross_label = 2131624789;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int guest_description = 2131624793;
+			// aapt resource value: 0x7F0E0356
+			public static int gross_to_par_label = 2131624790;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int guest_description_label = 2131624794;
+			public static int guestEmailField = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int guest_email_edittext = 2131624795;
+			public static int guest_description = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int guest_gender_edittext = 2131624796;
+			public static int guest_description_label = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int guest_last_name_edittext = 2131624797;
+			public static int guest_email_edittext = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int guest_link = 2131624798;
+			public static int guest_gender_edittext = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int guest_name_edittext = 2131624799;
+			public static int guest_last_name_edittext = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int guest_view = 2131624800;
+			public static int guest_link = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int handicapContainer = 2131624801;
+			public static int guest_name_edittext = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int handicapContainerView = 2131624802;
+			public static int guest_view = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int handicapDecreaseValueImage = 2131624803;
+			public static int handicapContainer = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapDecreaseValueView = 2131624804;
+			public static int handicapContainerView = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapEditText = 2131624805;
+			public static int handicapDecreaseValueImage = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicapField = 2131624806;
+			public static int handicapDecreaseValueView = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicapFieldLayout = 2131624807;
+			public static int handicapEditText = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicapIncreaseValueImage = 2131624808;
+			public static int handicapField = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicapIncreaseValueView = 2131624809;
+			public static int handicapFieldLayout = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int handicapInput = 2131624810;
+			public static int handicapIncreaseValueImage = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicapLabel = 2131624811;
+			public static int handicapIncreaseValueView = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicapPercentLabel = 2131624812;
+			public static int handicapInput = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicapSeekBar = 2131624813;
+			public static int handicapLabel = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicapSlider = 2131624814;
+			public static int handicapPercentLabel = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int handicapStaticLabel = 2131624815;
+			public static int handicapSeekBar = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int handicapSwitch = 2131624816;
+			public static int handicapSlider = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicapTitleLabel = 2131624817;
+			public static int handicapStaticLabel = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicapValueLabel = 2131624818;
+			public static int handicapSwitch = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int handicapView = 2131624819;
+			public static int handicapTitleLabel = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int handicap_container = 2131624820;
+			public static int handicapValueLabel = 2131624820;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int handicap_layout = 2131624824;
+			// aapt resource value: 0x7F0E0375
+			public static int handicapView = 2131624821;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int handicap_linked_value = 2131624825;
+			// aapt resource value: 0x7F0E0376
+			public static int handicap_container = 2131624822;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int handicap_message = 2131624826;
+			public static int handicap_layout = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int handicap_title = 2131624827;
+			public static int handicap_linked_value = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int handicap_value = 2131624828;
+			public static int handicap_message = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int handicap_value_container = 2131624829;
+			public static int handicap_title = 2131624829;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int hcp_label = 2131624833;
+			// aapt resource value: 0x7F0E037E
+			public static int handicap_value = 2131624830;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int header = 2131624834;
+			// aapt resource value: 0x7F0E037F
+			public static int handicap_value_container = 2131624831;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int headerText = 2131624835;
+			public static int hcp_label = 2131624835;
+			
+			// aapt resource value: 0x7F0E0384
+			public static int header = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int headerTitle = 2131624837;
+			public static int headerText = 2131624837;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int header_scrollview = 2131624839;
+			public static int headerTitle = 2131624839;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int header_text_view = 2131624840;
+			// aapt resource value: 0x7F0E0389
+			public static int header_scrollview = 2131624841;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int hole_hcp = 2131624863;
-			
-			// aapt resource value: 0x7F0E03A0
-			public static int hole_info_label = 2131624864;
+			// aapt resource value: 0x7F0E038A
+			public static int header_text_view = 2131624842;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int hole_number = 2131624865;
+			public static int hole_hcp = 2131624865;
 			
 			// aapt resource value: 0x7F0E03A2
-			public static int hole_par = 2131624866;
+			public static int hole_info_label = 2131624866;
+			
+			// aapt resource value: 0x7F0E03A3
+			public static int hole_number = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int hole_separator = 2131624868;
+			public static int hole_par = 2131624868;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int homeRowAction = 2131624874;
-			
-			// aapt resource value: 0x7F0E03AB
-			public static int homeRowCode = 2131624875;
+			// aapt resource value: 0x7F0E03A6
+			public static int hole_separator = 2131624870;
 			
 			// aapt resource value: 0x7F0E03AC
-			public static int homeRowDetail = 2131624876;
+			public static int homeRowAction = 2131624876;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int homeRowList = 2131624877;
+			public static int homeRowCode = 2131624877;
 			
 			// aapt resource value: 0x7F0E03AE
-			public static int homeRowTitle = 2131624878;
+			public static int homeRowDetail = 2131624878;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int hostingContainer = 2131624883;
+			// aapt resource value: 0x7F0E03AF
+			public static int homeRowList = 2131624879;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int hostingText = 2131624884;
+			// aapt resource value: 0x7F0E03B0
+			public static int homeRowTitle = 2131624880;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int i_imageview = 2131624890;
+			// aapt resource value: 0x7F0E03B5
+			public static int hostingContainer = 2131624885;
+			
+			// aapt resource value: 0x7F0E03B6
+			public static int hostingText = 2131624886;
 			
 			// aapt resource value: 0x7F0E03BC
-			public static int iconImgView = 2131624892;
-			
-			// aapt resource value: 0x7F0E03BD
-			public static int icon_image = 2131624893;
+			public static int i_imageview = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			public static int iconImgView = 2131624894;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int imageBackground = 2131624895;
+			public static int icon_image = 2131624895;
 			
 			// aapt resource value: 0x7F0E03C0
-			public static int imageContainer = 2131624896;
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageBackground = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int imageViewCount = 2131624903;
+			// aapt resource value: 0x7F0E03C2
+			public static int imageContainer = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageViewPhoto = 2131624904;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int imageViewRoundType = 2131624905;
+			public static int imageViewCount = 2131624905;
 			
 			// aapt resource value: 0x7F0E03CA
-			public static int imageViewStep = 2131624906;
+			public static int imageViewPhoto = 2131624906;
 			
 			// aapt resource value: 0x7F0E03CB
-			public static int imageViewWhyUseCaddie = 2131624907;
+			public static int imageViewRoundType = 2131624907;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int image_guest = 2131624910;
+			// aapt resource value: 0x7F0E03CC
+			public static int imageViewStep = 2131624908;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int imgCheck = 2131624911;
+			// aapt resource value: 0x7F0E03CD
+			public static int imageViewWhyUseCaddie = 2131624909;
 			
 			// aapt resource value: 0x7F0E03D0
-			public static int imgClose = 2131624912;
+			public static int image_guest = 2131624912;
 			
 			// aapt resource value: 0x7F0E03D1
-			public static int imgProfile = 2131624913;
+			public static int imgCheck = 2131624913;
+			
+			// aapt resource value: 0x7F0E03D2
+			public static int imgClose = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int imgStatus = 2131624915;
+			public static int imgProfile = 2131624915;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int inactive_session_cover_view = 2131624928;
+			// aapt resource value: 0x7F0E03D5
+			public static int imgStatus = 2131624917;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int indexIDEditText = 2131624935;
-			
-			// aapt resource value: 0x7F0E03E8
-			public static int indexIDTextInputLayout = 2131624936;
+			// aapt resource value: 0x7F0E03E2
+			public static int inactive_session_cover_view = 2131624930;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int indicatorView = 2131624937;
+			public static int indexIDEditText = 2131624937;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int infoText = 2131624940;
+			// aapt resource value: 0x7F0E03EA
+			public static int indexIDTextInputLayout = 2131624938;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int infoTitleLabel = 2131624941;
+			// aapt resource value: 0x7F0E03EB
+			public static int indicatorView = 2131624939;
 			
 			// aapt resource value: 0x7F0E03EE
-			public static int infoValueText = 2131624942;
+			public static int infoText = 2131624942;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int initials = 2131624948;
+			// aapt resource value: 0x7F0E03EF
+			public static int infoTitleLabel = 2131624943;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int initialsView = 2131624949;
+			// aapt resource value: 0x7F0E03F0
+			public static int infoValueText = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int initials_view = 2131624950;
+			public static int initials = 2131624950;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int introScreenImg = 2131624955;
+			// aapt resource value: 0x7F0E03F7
+			public static int initialsView = 2131624951;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int introScreenStartBg = 2131624956;
+			// aapt resource value: 0x7F0E03F8
+			public static int initials_view = 2131624952;
+			
+			// aapt resource value: 0x7F0E03FD
+			public static int introScreenImg = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int invitationLabel = 2131624958;
-			
-			// aapt resource value: 0x7F0E03FF
-			public static int inviteAddress = 2131624959;
+			public static int introScreenStartBg = 2131624958;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int inviteDescriptionTextView = 2131624960;
+			public static int invitationLabel = 2131624960;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int inviteGolfers = 2131624961;
+			public static int inviteAddress = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int inviteImage = 2131624962;
+			public static int inviteDescriptionTextView = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int inviteInitials = 2131624963;
+			public static int inviteGolfers = 2131624963;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int inviteLayout = 2131624964;
+			public static int inviteImage = 2131624964;
 			
 			// aapt resource value: 0x7F0E0405
-			public static int inviteTextView = 2131624965;
+			public static int inviteInitials = 2131624965;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int inviteTime = 2131624966;
+			public static int inviteLayout = 2131624966;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int inviteeListContainer = 2131624971;
+			// aapt resource value: 0x7F0E0407
+			public static int inviteTextView = 2131624967;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int inviterLayout = 2131624972;
+			// aapt resource value: 0x7F0E0408
+			public static int inviteTime = 2131624968;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int invitesContainer = 2131624973;
+			public static int inviteeListContainer = 2131624973;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int is_accepted_sw = 2131624976;
+			// aapt resource value: 0x7F0E040E
+			public static int inviterLayout = 2131624974;
+			
+			// aapt resource value: 0x7F0E040F
+			public static int invitesContainer = 2131624975;
 			
 			// aapt resource value: 0x7F0E0412
-			public static int itemIcon = 2131624978;
+			public static int is_accepted_sw = 2131624978;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int itemText = 2131624983;
+			// aapt resource value: 0x7F0E0414
+			public static int itemIcon = 2131624980;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int item_image = 2131624985;
+			public static int itemText = 2131624985;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int itemsContainer = 2131624997;
-			
-			// aapt resource value: 0x7F0E0426
-			public static int items_container = 2131624998;
+			// aapt resource value: 0x7F0E041B
+			public static int item_image = 2131624987;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int items_container_view = 2131624999;
+			public static int itemsContainer = 2131624999;
 			
 			// aapt resource value: 0x7F0E0428
-			public static int iv_game_icon = 2131625000;
+			public static int items_container = 2131625000;
 			
 			// aapt resource value: 0x7F0E0429
-			public static int iv_more_info_icon = 2131625001;
+			public static int items_container_view = 2131625001;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int iv_player_Status = 2131625004;
+			// aapt resource value: 0x7F0E042A
+			public static int iv_game_icon = 2131625002;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int iv_player_image = 2131625005;
+			// aapt resource value: 0x7F0E042B
+			public static int iv_more_info_icon = 2131625003;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int iv_restaurantimage = 2131625006;
+			public static int iv_player_Status = 2131625006;
+			
+			// aapt resource value: 0x7F0E042F
+			public static int iv_player_image = 2131625007;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int iv_userPhoto = 2131625008;
+			public static int iv_restaurantimage = 2131625008;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int join_round_btn = 2131625010;
-			
-			// aapt resource value: 0x7F0E0433
-			public static int join_round_layout = 2131625011;
+			public static int iv_userPhoto = 2131625010;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int keyIcon = 2131625012;
+			public static int join_round_btn = 2131625012;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int keyText = 2131625013;
+			public static int join_round_layout = 2131625013;
+			
+			// aapt resource value: 0x7F0E0436
+			public static int keyIcon = 2131625014;
 			
 			// aapt resource value: 0x7F0E0437
-			public static int label1 = 2131625015;
-			
-			// aapt resource value: 0x7F0E0438
-			public static int label2 = 2131625016;
+			public static int keyText = 2131625015;
 			
 			// aapt resource value: 0x7F0E0439
-			public static int label3 = 2131625017;
+			public static int label1 = 2131625017;
 			
 			// aapt resource value: 0x7F0E043A
-			public static int label4 = 2131625018;
+			public static int label2 = 2131625018;
 			
 			// aapt resource value: 0x7F0E043B
-			public static int labelDescription = 2131625019;
+			public static int label3 = 2131625019;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int labelDetail = 2131625020;
+			public static int label4 = 2131625020;
+			
+			// aapt resource value: 0x7F0E043D
+			public static int labelDescription = 2131625021;
 			
 			// aapt resource value: 0x7F0E043E
-			public static int labelPoweredBy = 2131625022;
+			public static int labelDetail = 2131625022;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int labelTitle = 2131625024;
+			public static int labelPoweredBy = 2131625024;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int label_action_info = 2131625026;
-			
-			// aapt resource value: 0x7F0E0443
-			public static int label_current_hole = 2131625027;
+			public static int labelTitle = 2131625026;
 			
 			// aapt resource value: 0x7F0E0444
-			public static int label_distance_unit = 2131625028;
+			public static int label_action_info = 2131625028;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int label_distance_value = 2131625029;
+			public static int label_current_hole = 2131625029;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int label_hole_handicap = 2131625030;
+			public static int label_distance_unit = 2131625030;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int label_hole_par = 2131625031;
+			public static int label_distance_value = 2131625031;
+			
+			// aapt resource value: 0x7F0E0448
+			public static int label_hole_handicap = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int label_out = 2131625033;
-			
-			// aapt resource value: 0x7F0E044A
-			public static int label_subtitle = 2131625034;
+			public static int label_hole_par = 2131625033;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int label_title = 2131625035;
+			public static int label_out = 2131625035;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int label_value1 = 2131625036;
+			public static int label_subtitle = 2131625036;
 			
 			// aapt resource value: 0x7F0E044D
-			public static int label_value2 = 2131625037;
+			public static int label_title = 2131625037;
 			
 			// aapt resource value: 0x7F0E044E
-			public static int label_value3 = 2131625038;
+			public static int label_value1 = 2131625038;
 			
 			// aapt resource value: 0x7F0E044F
-			public static int label_value4 = 2131625039;
+			public static int label_value2 = 2131625039;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int lastNameEd = 2131625042;
+			// aapt resource value: 0x7F0E0450
+			public static int label_value3 = 2131625040;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int lastNameEditText = 2131625043;
+			// aapt resource value: 0x7F0E0451
+			public static int label_value4 = 2131625041;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int lastNameField = 2131625044;
+			public static int lastNameEd = 2131625044;
 			
 			// aapt resource value: 0x7F0E0455
-			public static int lastNameFieldLayout = 2131625045;
+			public static int lastNameEditText = 2131625045;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int last_name_label = 2131625048;
+			// aapt resource value: 0x7F0E0456
+			public static int lastNameField = 2131625046;
+			
+			// aapt resource value: 0x7F0E0457
+			public static int lastNameFieldLayout = 2131625047;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int leaderboard_button = 2131625050;
+			public static int last_name_label = 2131625050;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int leaderboard_view = 2131625051;
+			// aapt resource value: 0x7F0E045C
+			public static int leaderboard_button = 2131625052;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int linearLayout = 2131625058;
-			
-			// aapt resource value: 0x7F0E0463
-			public static int linearLayoutRecentRounds = 2131625059;
+			// aapt resource value: 0x7F0E045D
+			public static int leaderboard_view = 2131625053;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int linearLayoutUserPhotoContainer = 2131625060;
+			public static int linearLayout = 2131625060;
+			
+			// aapt resource value: 0x7F0E0465
+			public static int linearLayoutRecentRounds = 2131625061;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int link = 2131625062;
+			public static int linearLayoutUserPhotoContainer = 2131625062;
 			
 			// aapt resource value: 0x7F0E0468
-			public static int linked_handicap_layout = 2131625064;
+			public static int link = 2131625064;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int linked_handicap_text = 2131625065;
+			// aapt resource value: 0x7F0E046A
+			public static int linked_handicap_layout = 2131625066;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int ll_star_container = 2131625070;
+			// aapt resource value: 0x7F0E046B
+			public static int linked_handicap_text = 2131625067;
 			
 			// aapt resource value: 0x7F0E0470
-			public static int loading = 2131625072;
+			public static int ll_star_container = 2131625072;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int loadingAnimationView = 2131625073;
+			// aapt resource value: 0x7F0E0472
+			public static int loading = 2131625074;
 			
 			// aapt resource value: 0x7F0E0473
-			public static int loadingFullScreen = 2131625075;
+			public static int loadingAnimationView = 2131625075;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int locationLabel = 2131625079;
-			
-			// aapt resource value: 0x7F0E0478
-			public static int locationProfile = 2131625080;
+			// aapt resource value: 0x7F0E0475
+			public static int loadingFullScreen = 2131625077;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int logInBtn = 2131625081;
+			public static int locationLabel = 2131625081;
 			
 			// aapt resource value: 0x7F0E047A
-			public static int loginBenefitsLabel = 2131625082;
+			public static int locationProfile = 2131625082;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int loginButton = 2131625083;
+			public static int logInBtn = 2131625083;
 			
 			// aapt resource value: 0x7F0E047C
-			public static int loginEmailEditText = 2131625084;
+			public static int loginBenefitsLabel = 2131625084;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int loginPasswordEditText = 2131625085;
+			public static int loginButton = 2131625085;
 			
 			// aapt resource value: 0x7F0E047E
-			public static int loginTitleTextView = 2131625086;
+			public static int loginEmailEditText = 2131625086;
 			
 			// aapt resource value: 0x7F0E047F
-			public static int login_btn = 2131625087;
+			public static int loginPasswordEditText = 2131625087;
 			
 			// aapt resource value: 0x7F0E0480
-			public static int logsRecyclerView = 2131625088;
+			public static int loginTitleTextView = 2131625088;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int m_round_review_elrelix = 2131625096;
+			// aapt resource value: 0x7F0E0481
+			public static int login_btn = 2131625089;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int m_select_side_game_bottom_text_view = 2131625097;
+			// aapt resource value: 0x7F0E0482
+			public static int logsRecyclerView = 2131625090;
 			
 			// aapt resource value: 0x7F0E048A
-			public static int m_select_side_game_bottom_text_view2 = 2131625098;
+			public static int m_round_review_elrelix = 2131625098;
 			
 			// aapt resource value: 0x7F0E048B
-			public static int mailTextView = 2131625099;
+			public static int m_select_side_game_bottom_text_view = 2131625099;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int main_action = 2131625104;
+			// aapt resource value: 0x7F0E048C
+			public static int m_select_side_game_bottom_text_view2 = 2131625100;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int main_content = 2131625105;
+			// aapt resource value: 0x7F0E048D
+			public static int mailTextView = 2131625101;
 			
 			// aapt resource value: 0x7F0E0492
-			public static int main_layout = 2131625106;
+			public static int main_action = 2131625106;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int map_container = 2131625111;
+			// aapt resource value: 0x7F0E0493
+			public static int main_content = 2131625107;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E0494
+			public static int main_layout = 2131625108;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int messageButton = 2131625139;
+			// aapt resource value: 0x7F0E0499
+			public static int map_container = 2131625113;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int messageDescriptionTextView = 2131625140;
+			public static int message = 2131625140;
+			
+			// aapt resource value: 0x7F0E04B5
+			public static int messageButton = 2131625141;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int messageTitleTextView = 2131625142;
+			public static int messageDescriptionTextView = 2131625142;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int message_error_label = 2131625144;
+			public static int messageTitleTextView = 2131625144;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int modifyRound_addGamesBtn = 2131625147;
-			
-			// aapt resource value: 0x7F0E04BC
-			public static int modifyRound_confirmBtn = 2131625148;
+			// aapt resource value: 0x7F0E04BA
+			public static int message_error_label = 2131625146;
 			
 			// aapt resource value: 0x7F0E04BD
-			public static int modifyRound_gamesChallengesBtn = 2131625149;
+			public static int modifyRound_addGamesBtn = 2131625149;
 			
 			// aapt resource value: 0x7F0E04BE
-			public static int modifyRound_golfersBtn = 2131625150;
+			public static int modifyRound_confirmBtn = 2131625150;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int modifyRound_privateCheckbox = 2131625151;
+			public static int modifyRound_gamesChallengesBtn = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int modifyRound_privateContainer = 2131625152;
+			public static int modifyRound_golfersBtn = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int modifyRound_privateDescription = 2131625153;
+			public static int modifyRound_privateCheckbox = 2131625153;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int modifyRound_privateLockImage = 2131625154;
+			public static int modifyRound_privateContainer = 2131625154;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int modifyRound_privateTitle = 2131625155;
+			public static int modifyRound_privateDescription = 2131625155;
 			
 			// aapt resource value: 0x7F0E04C4
-			public static int modifyRound_publicCheckbox = 2131625156;
+			public static int modifyRound_privateLockImage = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int modifyRound_publicContainer = 2131625157;
+			public static int modifyRound_privateTitle = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int modifyRound_publicDescription = 2131625158;
+			public static int modifyRound_publicCheckbox = 2131625158;
 			
 			// aapt resource value: 0x7F0E04C7
-			public static int modifyRound_publicLockImage = 2131625159;
+			public static int modifyRound_publicContainer = 2131625159;
 			
 			// aapt resource value: 0x7F0E04C8
-			public static int modifyRound_publicTitle = 2131625160;
+			public static int modifyRound_publicDescription = 2131625160;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int modifyRound_toggleGroup = 2131625161;
+			public static int modifyRound_publicLockImage = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int modifyRound_viewPager = 2131625162;
+			public static int modifyRound_publicTitle = 2131625162;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int moreMenuRecyclerView = 2131625168;
+			// aapt resource value: 0x7F0E04CB
+			public static int modifyRound_toggleGroup = 2131625163;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int myCompLabel = 2131625169;
+			// aapt resource value: 0x7F0E04CC
+			public static int modifyRound_viewPager = 2131625164;
+			
+			// aapt resource value: 0x7F0E04D2
+			public static int moreMenuRecyclerView = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int my_competitions_list = 2131625171;
-			
-			// aapt resource value: 0x7F0E04D4
-			public static int name = 2131625172;
+			public static int myCompLabel = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int nameLabel = 2131625173;
+			public static int my_competitions_list = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int nameProfile = 2131625174;
+			public static int name = 2131625174;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int nameText = 2131625175;
+			public static int nameLabel = 2131625175;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int nameTextLabel = 2131625176;
+			public static int nameProfile = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int name_label = 2131625179;
+			// aapt resource value: 0x7F0E04D9
+			public static int nameText = 2131625177;
+			
+			// aapt resource value: 0x7F0E04DA
+			public static int nameTextLabel = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DD
-			public static int navigation_bar = 2131625181;
-			
-			// aapt resource value: 0x7F0E04DE
-			public static int navigation_bar_left_button = 2131625182;
+			public static int name_label = 2131625181;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int navigation_bar_right_button = 2131625183;
+			public static int navigation_bar = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int navigation_bar_title_button = 2131625184;
+			public static int navigation_bar_left_button = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int netValueTextView = 2131625187;
+			// aapt resource value: 0x7F0E04E1
+			public static int navigation_bar_right_button = 2131625185;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int net_container = 2131625188;
+			// aapt resource value: 0x7F0E04E2
+			public static int navigation_bar_title_button = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E5
-			public static int net_image = 2131625189;
+			public static int netValueTextView = 2131625189;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int net_label = 2131625190;
+			public static int net_container = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int net_to_par_container_view = 2131625191;
+			public static int net_image = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int net_to_par_label = 2131625192;
+			public static int net_label = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int network_image_view_current_url = 2131625193;
+			public static int net_to_par_container_view = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int network_image_view_loading_url = 2131625194;
+			public static int net_to_par_label = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int newBadge = 2131625195;
+			public static int network_image_view_current_url = 2131625195;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int notice_text_view = 2131625202;
+			// aapt resource value: 0x7F0E04EC
+			public static int network_image_view_loading_url = 2131625196;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int openHomepageBtn = 2131625211;
+			// aapt resource value: 0x7F0E04ED
+			public static int newBadge = 2131625197;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int optin_desc = 2131625212;
+			// aapt resource value: 0x7F0E04F4
+			public static int notice_text_view = 2131625204;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int optin_header = 2131625213;
+			public static int openHomepageBtn = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int optin_sub_header = 2131625214;
+			public static int optin_desc = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int optin_switch = 2131625215;
+			public static int optin_header = 2131625215;
+			
+			// aapt resource value: 0x7F0E0500
+			public static int optin_sub_header = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int option1 = 2131625217;
-			
-			// aapt resource value: 0x7F0E0502
-			public static int option2 = 2131625218;
+			public static int optin_switch = 2131625217;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int option3 = 2131625219;
+			public static int option1 = 2131625219;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int order_img = 2131625225;
+			// aapt resource value: 0x7F0E0504
+			public static int option2 = 2131625220;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int outerCardView = 2131625230;
+			// aapt resource value: 0x7F0E0505
+			public static int option3 = 2131625221;
+			
+			// aapt resource value: 0x7F0E050B
+			public static int order_img = 2131625227;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int overflowMenu = 2131625232;
+			public static int outerCardView = 2131625232;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int parentFrameLayout = 2131625243;
+			// aapt resource value: 0x7F0E0512
+			public static int overflowMenu = 2131625234;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int passwordEd = 2131625250;
-			
-			// aapt resource value: 0x7F0E0523
-			public static int passwordEditText = 2131625251;
+			// aapt resource value: 0x7F0E051D
+			public static int parentFrameLayout = 2131625245;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int passwordRecoveryEmailEditText = 2131625252;
+			public static int passwordEd = 2131625252;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int passwordRecoverySendButton = 2131625253;
+			public static int passwordEditText = 2131625253;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int passwordRecoverySubTitleTextView = 2131625254;
+			public static int passwordRecoveryEmailEditText = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int passwordRecoveryTitleTextView = 2131625255;
+			public static int passwordRecoverySendButton = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int password_ed = 2131625256;
+			public static int passwordRecoverySubTitleTextView = 2131625256;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int payoutAmountTextView = 2131625276;
+			// aapt resource value: 0x7F0E0529
+			public static int passwordRecoveryTitleTextView = 2131625257;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int payoutEmptyTextView = 2131625277;
+			// aapt resource value: 0x7F0E052A
+			public static int password_ed = 2131625258;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int payoutHeaderTextView = 2131625278;
+			public static int payoutAmountTextView = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int payoutNameTextView = 2131625279;
+			public static int payoutEmptyTextView = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int payoutPendingBodyTextView = 2131625280;
+			public static int payoutHeaderTextView = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int payoutPendingHeaderTextView = 2131625281;
+			public static int payoutNameTextView = 2131625281;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int payout_description_label = 2131625282;
+			public static int payoutPendingBodyTextView = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int payouts_recyclerView = 2131625283;
+			public static int payoutPendingHeaderTextView = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int pb_editPhoto = 2131625284;
+			public static int payout_description_label = 2131625284;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int penalties_picker = 2131625298;
+			// aapt resource value: 0x7F0E0545
+			public static int payouts_recyclerView = 2131625285;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int pendingLayout = 2131625299;
+			// aapt resource value: 0x7F0E0546
+			public static int pb_editPhoto = 2131625286;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int pendingTag = 2131625300;
+			public static int penalties_picker = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int pendingTextView = 2131625301;
+			public static int pendingLayout = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int pending_layout = 2131625302;
+			public static int pendingTag = 2131625302;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int phoneNumberEd = 2131625305;
+			// aapt resource value: 0x7F0E0557
+			public static int pendingTextView = 2131625303;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int phoneNumberField = 2131625306;
+			// aapt resource value: 0x7F0E0558
+			public static int pending_layout = 2131625304;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int phoneNumberFieldLayout = 2131625307;
+			public static int phoneNumberEd = 2131625307;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int phone_number_ed = 2131625311;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberField = 2131625308;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int phone_number_il = 2131625312;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberFieldLayout = 2131625309;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int photo_description = 2131625313;
+			public static int phone_number_ed = 2131625313;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int photo_subTitle = 2131625314;
+			public static int phone_number_il = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int photo_subtitle = 2131625315;
+			public static int photo_description = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int photo_title = 2131625316;
+			public static int photo_subTitle = 2131625316;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int placeholderImageView = 2131625321;
+			// aapt resource value: 0x7F0E0565
+			public static int photo_subtitle = 2131625317;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int playStyleContainerView = 2131625322;
+			// aapt resource value: 0x7F0E0566
+			public static int photo_title = 2131625318;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int playStyleOptionTextView = 2131625323;
+			public static int placeholderImageView = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int playStyleOptionsView = 2131625324;
+			public static int playStyleContainerView = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int playerImage = 2131625325;
+			public static int playStyleOptionTextView = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int playerImageView = 2131625326;
+			public static int playStyleOptionsView = 2131625326;
+			
+			// aapt resource value: 0x7F0E056F
+			public static int playerImage = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int playerNameLabel = 2131625328;
-			
-			// aapt resource value: 0x7F0E0571
-			public static int playerNameTextView = 2131625329;
+			public static int playerImageView = 2131625328;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int player_header_label = 2131625330;
+			public static int playerNameLabel = 2131625330;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int playersText = 2131625333;
+			// aapt resource value: 0x7F0E0573
+			public static int playerNameTextView = 2131625331;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int players_container_view = 2131625334;
+			// aapt resource value: 0x7F0E0574
+			public static int player_header_label = 2131625332;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int players_scrollview = 2131625335;
+			public static int playersText = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int playingWithFavorite = 2131625336;
+			public static int players_container_view = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int plusSwitch = 2131625337;
+			public static int players_scrollview = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int plus_handicap_radio = 2131625338;
+			public static int playingWithFavorite = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int plus_handicap_symbol = 2131625339;
+			public static int plusSwitch = 2131625339;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int plus_handicap_title = 2131625340;
+			public static int plus_handicap_radio = 2131625340;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int png_defaultProfile = 2131625341;
+			public static int plus_handicap_symbol = 2131625341;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int point_container = 2131625342;
+			public static int plus_handicap_title = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int point_image = 2131625343;
+			public static int png_defaultProfile = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int point_label = 2131625344;
+			public static int point_container = 2131625344;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int popupSubtitleLabel = 2131625354;
+			// aapt resource value: 0x7F0E0581
+			public static int point_image = 2131625345;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int pos_header_label = 2131625355;
+			// aapt resource value: 0x7F0E0582
+			public static int point_label = 2131625346;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int positionTextView = 2131625356;
+			public static int popupSubtitleLabel = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int position_container = 2131625357;
+			public static int pos_header_label = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int position_label = 2131625358;
+			public static int positionTextView = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int positioningView = 2131625359;
+			public static int position_container = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int postBtn = 2131625360;
+			public static int position_label = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int postalCodeEditText = 2131625361;
+			public static int positioningView = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int postalCodeField = 2131625362;
+			public static int postBtn = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int postalCodeFieldLayout = 2131625363;
+			public static int postalCodeEditText = 2131625363;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int primaryActionButton = 2131625376;
+			// aapt resource value: 0x7F0E0594
+			public static int postalCodeField = 2131625364;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int primaryBtn = 2131625377;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeFieldLayout = 2131625365;
+			
+			// aapt resource value: 0x7F0E05A2
+			public static int primaryActionButton = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int primaryImage = 2131625379;
+			public static int primaryBtn = 2131625379;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int primaryImg = 2131625380;
+			// aapt resource value: 0x7F0E05A5
+			public static int primaryImage = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int primary_action_button = 2131625382;
+			public static int primaryImg = 2131625382;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int primary_btn = 2131625383;
+			// aapt resource value: 0x7F0E05A8
+			public static int primary_action_button = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int privacy_green_check = 2131625385;
-			
-			// aapt resource value: 0x7F0E05AA
-			public static int privacy_loading = 2131625386;
+			public static int primary_btn = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int privacy_settings_description = 2131625387;
+			public static int privacy_green_check = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int privacy_settings_recyclerView = 2131625388;
+			public static int privacy_loading = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int privacy_settings_value = 2131625389;
+			public static int privacy_settings_description = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int privacy_settings_value_description = 2131625390;
+			public static int privacy_settings_recyclerView = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int privacy_settings_values_recycler_view = 2131625391;
+			public static int privacy_settings_value = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int privacy_toolbar = 2131625392;
+			public static int privacy_settings_value_description = 2131625392;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int profileActionButton = 2131625395;
+			// aapt resource value: 0x7F0E05B1
+			public static int privacy_settings_values_recycler_view = 2131625393;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int profileCard = 2131625396;
+			// aapt resource value: 0x7F0E05B2
+			public static int privacy_toolbar = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int profileEmailTextView = 2131625397;
+			public static int profileActionButton = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int profileNameTextView = 2131625398;
+			public static int profileCard = 2131625398;
 			
 			// aapt resource value: 0x7F0E05B7
-			public static int profile_badge_container = 2131625399;
+			public static int profileEmailTextView = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int profile_badge_image = 2131625400;
+			public static int profileNameTextView = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int profile_badge_number_text = 2131625401;
+			public static int profile_badge_container = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int profile_firstname_lastname = 2131625402;
+			public static int profile_badge_image = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int profile_image = 2131625403;
+			public static int profile_badge_number_text = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int profile_img = 2131625404;
+			public static int profile_firstname_lastname = 2131625404;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int profile_initials_view = 2131625405;
+			public static int profile_image = 2131625405;
 			
 			// aapt resource value: 0x7F0E05BE
-			public static int progressBar = 2131625406;
+			public static int profile_img = 2131625406;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int promptLayout = 2131625432;
+			// aapt resource value: 0x7F0E05BF
+			public static int profile_initials_view = 2131625407;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int promptText = 2131625433;
+			// aapt resource value: 0x7F0E05C0
+			public static int progressBar = 2131625408;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int providerLogo = 2131625434;
+			public static int promptLayout = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int publicBtn = 2131625435;
+			public static int promptText = 2131625435;
+			
+			// aapt resource value: 0x7F0E05DC
+			public static int providerLogo = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int purchaseHandicapIndexImage = 2131625437;
+			public static int publicBtn = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int purchase_handicap_index = 2131625439;
+			public static int purchaseHandicapIndexImage = 2131625439;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int putts_picker = 2131625443;
+			// aapt resource value: 0x7F0E05E1
+			public static int purchase_handicap_index = 2131625441;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int quick_back = 2131625446;
-			
-			// aapt resource value: 0x7F0E05E7
-			public static int quick_done = 2131625447;
+			// aapt resource value: 0x7F0E05E5
+			public static int putts_picker = 2131625445;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int quick_next = 2131625448;
+			public static int quick_back = 2131625448;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int quick_num_0_btn = 2131625449;
+			public static int quick_done = 2131625449;
 			
 			// aapt resource value: 0x7F0E05EA
-			public static int quick_num_1_btn = 2131625450;
+			public static int quick_next = 2131625450;
 			
 			// aapt resource value: 0x7F0E05EB
-			public static int quick_num_2_btn = 2131625451;
+			public static int quick_num_0_btn = 2131625451;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int quick_num_3_btn = 2131625452;
+			public static int quick_num_1_btn = 2131625452;
 			
 			// aapt resource value: 0x7F0E05ED
-			public static int quick_num_4_btn = 2131625453;
+			public static int quick_num_2_btn = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int quick_num_5_btn = 2131625454;
+			public static int quick_num_3_btn = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int quick_num_6_btn = 2131625455;
+			public static int quick_num_4_btn = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int quick_num_7_btn = 2131625456;
+			public static int quick_num_5_btn = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int quick_num_8_btn = 2131625457;
+			public static int quick_num_6_btn = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int quick_num_9_btn = 2131625458;
+			public static int quick_num_7_btn = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int rangeText = 2131625459;
+			public static int quick_num_8_btn = 2131625459;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int ratingBar = 2131625465;
+			// aapt resource value: 0x7F0E05F4
+			public static int quick_num_9_btn = 2131625460;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int rb_star = 2131625471;
+			// aapt resource value: 0x7F0E05F5
+			public static int rangeText = 2131625461;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int recycler = 2131625483;
+			// aapt resource value: 0x7F0E05FB
+			public static int ratingBar = 2131625467;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			// aapt resource value: 0x7F0E0601
+			public static int rb_star = 2131625473;
+			
+			// aapt resource value: 0x7F0E060D
+			public static int recycler = 2131625485;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int recyclerView_challenges = 2131625486;
-			
-			// aapt resource value: 0x7F0E060F
-			public static int recyclerView_scores = 2131625487;
+			public static int recyclerView = 2131625486;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int recyclerView_side_games = 2131625488;
+			public static int recyclerView_challenges = 2131625488;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int recycler_view = 2131625489;
+			public static int recyclerView_scores = 2131625489;
+			
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView_side_games = 2131625490;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int recyclerview = 2131625491;
+			public static int recycler_view = 2131625491;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int regionHeader = 2131625502;
+			// aapt resource value: 0x7F0E0615
+			public static int recyclerview = 2131625493;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int requestTag = 2131625507;
+			// aapt resource value: 0x7F0E0620
+			public static int regionHeader = 2131625504;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int resetPassword = 2131625512;
+			// aapt resource value: 0x7F0E0625
+			public static int requestTag = 2131625509;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int reset_map_button = 2131625514;
+			public static int resetPassword = 2131625514;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int review_app_close = 2131625520;
-			
-			// aapt resource value: 0x7F0E0631
-			public static int review_app_feedback_btn = 2131625521;
+			// aapt resource value: 0x7F0E062C
+			public static int reset_map_button = 2131625516;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int review_app_home_btn = 2131625522;
+			public static int review_app_close = 2131625522;
 			
 			// aapt resource value: 0x7F0E0633
-			public static int review_app_message = 2131625523;
+			public static int review_app_feedback_btn = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int review_app_message_count = 2131625524;
+			public static int review_app_home_btn = 2131625524;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int review_app_rate_btn = 2131625525;
+			public static int review_app_message = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int review_app_send_btn = 2131625526;
+			public static int review_app_message_count = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int review_challenges_rv = 2131625527;
+			public static int review_app_rate_btn = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int review_invite_layout = 2131625528;
+			public static int review_app_send_btn = 2131625528;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int right_overlay_view = 2131625557;
+			// aapt resource value: 0x7F0E0639
+			public static int review_challenges_rv = 2131625529;
+			
+			// aapt resource value: 0x7F0E063A
+			public static int review_invite_layout = 2131625530;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int root_view = 2131625559;
-			
-			// aapt resource value: 0x7F0E0658
-			public static int roundDescription = 2131625560;
+			public static int right_overlay_view = 2131625559;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int roundDetail = 2131625561;
+			public static int root_view = 2131625561;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int roundPlayCountLabel = 2131625562;
+			public static int roundDescription = 2131625562;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int roundTitle = 2131625563;
+			public static int roundDetail = 2131625563;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int roundTypeClickView = 2131625564;
+			public static int roundPlayCountLabel = 2131625564;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int roundTypeEditText = 2131625565;
+			public static int roundTitle = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int roundTypeInfo = 2131625566;
+			public static int roundTypeClickView = 2131625566;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int roundTypeLayout = 2131625567;
+			public static int roundTypeEditText = 2131625567;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int round_invitation_text_view = 2131625568;
+			public static int roundTypeInfo = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int round_invite_contents = 2131625569;
+			public static int roundTypeLayout = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int round_invite_usga_icon = 2131625570;
+			public static int round_invitation_text_view = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int round_invite_verified_icon = 2131625571;
+			public static int round_invite_contents = 2131625571;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int rvSelected = 2131625572;
+			public static int round_invite_usga_icon = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int rv_settingsValues = 2131625573;
+			public static int round_invite_verified_icon = 2131625573;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int save = 2131625574;
+			public static int rvSelected = 2131625574;
+			
+			// aapt resource value: 0x7F0E0667
+			public static int rv_settingsValues = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int saveButton = 2131625576;
+			public static int save = 2131625576;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int save_button = 2131625578;
+			public static int saveButton = 2131625578;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int scoreChart = 2131625579;
+			// aapt resource value: 0x7F0E066C
+			public static int save_button = 2131625580;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int score_mode_btn = 2131625582;
-			
-			// aapt resource value: 0x7F0E066F
-			public static int score_mode_container = 2131625583;
+			// aapt resource value: 0x7F0E066D
+			public static int scoreChart = 2131625581;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int score_stats_view = 2131625584;
+			public static int score_mode_btn = 2131625584;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scorecard_stroke_adjust_container = 2131625589;
+			// aapt resource value: 0x7F0E0671
+			public static int score_mode_container = 2131625585;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int scoresGames_acceptBtn = 2131625590;
+			// aapt resource value: 0x7F0E0672
+			public static int score_stats_view = 2131625586;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int scoresGames_deleteBtn = 2131625591;
+			public static int scorecard_stroke_adjust_container = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int scoresGames_gamesBtn = 2131625592;
+			public static int scoresGames_acceptBtn = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int scoresGames_pastActions = 2131625593;
+			public static int scoresGames_deleteBtn = 2131625593;
 			
 			// aapt resource value: 0x7F0E067A
-			public static int scoresGames_scorecardBtn = 2131625594;
+			public static int scoresGames_gamesBtn = 2131625594;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int scoresGames_toggleGroup = 2131625595;
+			public static int scoresGames_pastActions = 2131625595;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int scoresGames_viewPager = 2131625596;
+			public static int scoresGames_scorecardBtn = 2131625596;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int scoring_summary_container = 2131625597;
+			public static int scoresGames_toggleGroup = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int scoring_text_view = 2131625598;
+			public static int scoresGames_viewPager = 2131625598;
+			
+			// aapt resource value: 0x7F0E067F
+			public static int scoring_summary_container = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int scrollView = 2131625600;
+			public static int scoring_text_view = 2131625600;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int searchBar = 2131625601;
+			// aapt resource value: 0x7F0E0682
+			public static int scrollView = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int searchView = 2131625603;
+			public static int searchBar = 2131625603;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int secondEarnings = 2131625606;
-			
-			// aapt resource value: 0x7F0E0687
-			public static int secondImageView = 2131625607;
+			// aapt resource value: 0x7F0E0685
+			public static int searchView = 2131625605;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int secondInitialsTCV = 2131625608;
+			public static int secondEarnings = 2131625608;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int secondView = 2131625609;
+			public static int secondImageView = 2131625609;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int secondaryActionButton = 2131625610;
+			public static int secondInitialsTCV = 2131625610;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int secondary_action_button = 2131625611;
+			public static int secondView = 2131625611;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int secondary_btn = 2131625612;
+			public static int secondaryActionButton = 2131625612;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int sectionTitleTxt = 2131625616;
+			// aapt resource value: 0x7F0E068D
+			public static int secondary_action_button = 2131625613;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int select_location_list = 2131625622;
+			// aapt resource value: 0x7F0E068E
+			public static int secondary_btn = 2131625614;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int select_location_search = 2131625623;
+			// aapt resource value: 0x7F0E0692
+			public static int sectionTitleTxt = 2131625618;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int selectable = 2131625629;
+			// aapt resource value: 0x7F0E0698
+			public static int select_location_list = 2131625624;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int selectedChallengesContainer = 2131625630;
+			// aapt resource value: 0x7F0E0699
+			public static int select_location_search = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int sendButton = 2131625633;
+			// aapt resource value: 0x7F0E069F
+			public static int selectable = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int sendInvitationBtn = 2131625634;
+			// aapt resource value: 0x7F0E06A0
+			public static int selectedChallengesContainer = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int separator = 2131625635;
+			public static int sendButton = 2131625635;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int shareButton = 2131625646;
+			// aapt resource value: 0x7F0E06A4
+			public static int sendInvitationBtn = 2131625636;
+			
+			// aapt resource value: 0x7F0E06A5
+			public static int separator = 2131625637;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int signUpButton = 2131625648;
+			public static int shareButton = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int skillLevelContainerView = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int skillLevelField = 2131625652;
+			// aapt resource value: 0x7F0E06B2
+			public static int signUpButton = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int skillLevelFieldLayout = 2131625653;
+			public static int skillLevelContainerView = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int skillLevelLabel = 2131625654;
+			public static int skillLevelField = 2131625654;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int skillLevelSpinner = 2131625655;
+			public static int skillLevelFieldLayout = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int solvitro_confirm = 2131625664;
+			// aapt resource value: 0x7F0E06B8
+			public static int skillLevelLabel = 2131625656;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int solvitro_item_description = 2131625665;
+			// aapt resource value: 0x7F0E06B9
+			public static int skillLevelSpinner = 2131625657;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int solvitro_item_status = 2131625666;
+			public static int solvitro_confirm = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int solvitro_item_switch = 2131625667;
+			public static int solvitro_item_description = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int solvitro_item_title = 2131625668;
+			public static int solvitro_item_status = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int solvitro_list = 2131625669;
+			public static int solvitro_item_switch = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int space = 2131625679;
+			// aapt resource value: 0x7F0E06C6
+			public static int solvitro_item_title = 2131625670;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int spinner_country = 2131625684;
+			// aapt resource value: 0x7F0E06C7
+			public static int solvitro_list = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int spinner_state = 2131625685;
+			// aapt resource value: 0x7F0E06D1
+			public static int space = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int stageNameTextView = 2131625689;
+			// aapt resource value: 0x7F0E06D6
+			public static int spinner_country = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int stage_details_label = 2131625690;
+			// aapt resource value: 0x7F0E06D7
+			public static int spinner_state = 2131625687;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int startBtn = 2131625691;
+			public static int stageNameTextView = 2131625691;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int stateField = 2131625697;
+			// aapt resource value: 0x7F0E06DC
+			public static int stage_details_label = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int stateFieldLayout = 2131625698;
+			// aapt resource value: 0x7F0E06DD
+			public static int startBtn = 2131625693;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int stateProvinceSpinner = 2131625699;
+			public static int stateField = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int stateSelectionButton = 2131625700;
+			public static int stateFieldLayout = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int state_label = 2131625701;
+			public static int stateProvinceSpinner = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int staticPlaceholderContainer = 2131625704;
+			// aapt resource value: 0x7F0E06E6
+			public static int stateSelectionButton = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int static_information_view_container = 2131625705;
+			// aapt resource value: 0x7F0E06E7
+			public static int state_label = 2131625703;
+			
+			// aapt resource value: 0x7F0E06EA
+			public static int staticPlaceholderContainer = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int status = 2131625707;
+			public static int static_information_view_container = 2131625707;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int statusText = 2131625708;
+			// aapt resource value: 0x7F0E06ED
+			public static int status = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int strokes_picker = 2131625710;
+			public static int statusText = 2131625710;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int subTitleTextView = 2131625713;
+			// aapt resource value: 0x7F0E06F0
+			public static int strokes_picker = 2131625712;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subtitle = 2131625718;
+			// aapt resource value: 0x7F0E06F3
+			public static int subTitleTextView = 2131625715;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int subtitleLabel = 2131625719;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtitle = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int subtitleTextLabel = 2131625721;
+			public static int subtitleLabel = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int subtitle_label = 2131625723;
+			public static int subtitleTextLabel = 2131625723;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int swipeContainer = 2131625731;
+			// aapt resource value: 0x7F0E06FD
+			public static int subtitle_label = 2131625725;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int swipeRefresh = 2131625733;
+			public static int swipeContainer = 2131625733;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int swipeRefreshLayout = 2131625734;
+			// aapt resource value: 0x7F0E0707
+			public static int swipeRefresh = 2131625735;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int swipe_refresh = 2131625736;
+			public static int swipeRefreshLayout = 2131625736;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int swipe_refresh_layout = 2131625737;
+			// aapt resource value: 0x7F0E070A
+			public static int swipe_refresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int switchTracking = 2131625740;
+			// aapt resource value: 0x7F0E070B
+			public static int swipe_refresh_layout = 2131625739;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int switch_handicap = 2131625741;
+			// aapt resource value: 0x7F0E070E
+			public static int switchTracking = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int switch_side_game_item_is_enabled = 2131625743;
-			
-			// aapt resource value: 0x7F0E0710
-			public static int tabBarLy = 2131625744;
+			public static int switch_handicap = 2131625743;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int tabContainerLy = 2131625745;
+			public static int switch_side_game_item_is_enabled = 2131625745;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int teeInfoTextView = 2131625758;
+			// aapt resource value: 0x7F0E0712
+			public static int tabBarLy = 2131625746;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int text1 = 2131625771;
+			// aapt resource value: 0x7F0E0713
+			public static int tabContainerLy = 2131625747;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int text2 = 2131625772;
+			// aapt resource value: 0x7F0E0720
+			public static int teeInfoTextView = 2131625760;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int textCircleView = 2131625773;
+			public static int text1 = 2131625773;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int textLabel = 2131625774;
+			public static int text2 = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int textView = 2131625775;
+			public static int textCircleView = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int textView2 = 2131625776;
+			public static int textLabel = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int textView3 = 2131625777;
+			public static int textView = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int textView5 = 2131625778;
+			public static int textView2 = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int textViewMoreMenuItemTitle = 2131625779;
+			public static int textView3 = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textViewPublicProfileName = 2131625780;
+			public static int textView5 = 2131625780;
+			
+			// aapt resource value: 0x7F0E0735
+			public static int textViewMoreMenuItemTitle = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textViewTitle = 2131625782;
+			public static int textViewPublicProfileName = 2131625782;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int text_circle_view_guest = 2131625783;
+			// aapt resource value: 0x7F0E0738
+			public static int textViewTitle = 2131625784;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int thirdEarnings = 2131625786;
-			
-			// aapt resource value: 0x7F0E073B
-			public static int thirdImageView = 2131625787;
+			// aapt resource value: 0x7F0E0739
+			public static int text_circle_view_guest = 2131625785;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int thirdInitialsTCV = 2131625788;
+			public static int thirdEarnings = 2131625788;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int thirdView = 2131625789;
+			public static int thirdImageView = 2131625789;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int thru_header_label = 2131625793;
+			// aapt resource value: 0x7F0E073E
+			public static int thirdInitialsTCV = 2131625790;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int thru_label = 2131625794;
+			// aapt resource value: 0x7F0E073F
+			public static int thirdView = 2131625791;
+			
+			// aapt resource value: 0x7F0E0743
+			public static int thru_header_label = 2131625795;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int timeLabel = 2131625796;
+			public static int thru_label = 2131625796;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			// aapt resource value: 0x7F0E0746
+			public static int timeLabel = 2131625798;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int titleLabel = 2131625803;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int titleText = 2131625805;
-			
-			// aapt resource value: 0x7F0E074E
-			public static int titleTextLabel = 2131625806;
+			public static int titleLabel = 2131625805;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int titleTextView = 2131625807;
+			public static int titleText = 2131625807;
+			
+			// aapt resource value: 0x7F0E0750
+			public static int titleTextLabel = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int title_label = 2131625809;
+			public static int titleTextView = 2131625809;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int toParHeaderTextView = 2131625811;
-			
-			// aapt resource value: 0x7F0E0754
-			public static int toParTextView = 2131625812;
+			public static int title_label = 2131625811;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int to_par_header_label = 2131625813;
+			public static int toParHeaderTextView = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int to_par_label = 2131625814;
+			public static int toParTextView = 2131625814;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int toast_alert = 2131625820;
+			// aapt resource value: 0x7F0E0757
+			public static int to_par_header_label = 2131625815;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int toast_header = 2131625821;
+			// aapt resource value: 0x7F0E0758
+			public static int to_par_label = 2131625816;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int toast_screen = 2131625822;
+			public static int toast_alert = 2131625822;
+			
+			// aapt resource value: 0x7F0E075F
+			public static int toast_header = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			public static int toast_screen = 2131625824;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int toolbarTitle = 2131625826;
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int toolbar_layout = 2131625827;
+			// aapt resource value: 0x7F0E0764
+			public static int toolbarTitle = 2131625828;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int topMargin = 2131625831;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar_layout = 2131625829;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int totalValueTextView = 2131625837;
+			// aapt resource value: 0x7F0E0769
+			public static int topMargin = 2131625833;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int total_wager_text_view = 2131625843;
-			
-			// aapt resource value: 0x7F0E0774
-			public static int totals_container_view = 2131625844;
+			// aapt resource value: 0x7F0E076F
+			public static int totalValueTextView = 2131625839;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int totals_scrollview = 2131625845;
+			public static int total_wager_text_view = 2131625845;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int tv_account_settings = 2131625867;
+			// aapt resource value: 0x7F0E0776
+			public static int totals_container_view = 2131625846;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int tv_averageScoreLabel = 2131625868;
+			// aapt resource value: 0x7F0E0777
+			public static int totals_scrollview = 2131625847;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int tv_course_address = 2131625869;
+			public static int tv_account_settings = 2131625869;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int tv_averageScoreLabel = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int tv_course_title = 2131625871;
+			public static int tv_course_address = 2131625871;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int tv_friendCountLabel = 2131625876;
-			
-			// aapt resource value: 0x7F0E0795
-			public static int tv_game_amount = 2131625877;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_course_title = 2131625873;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int tv_game_description = 2131625878;
+			public static int tv_friendCountLabel = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int tv_game_title = 2131625879;
+			public static int tv_game_amount = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int tv_golfers_header = 2131625880;
+			public static int tv_game_description = 2131625880;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int tv_player_SendInvites = 2131625889;
+			// aapt resource value: 0x7F0E0799
+			public static int tv_game_title = 2131625881;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int tv_player_address = 2131625890;
+			// aapt resource value: 0x7F0E079A
+			public static int tv_golfers_header = 2131625882;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int tv_player_initials = 2131625891;
+			public static int tv_player_SendInvites = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int tv_player_name = 2131625892;
+			public static int tv_player_address = 2131625892;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int tv_privacySettingDescription = 2131625895;
+			// aapt resource value: 0x7F0E07A5
+			public static int tv_player_initials = 2131625893;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int tv_reviewcount = 2131625896;
+			// aapt resource value: 0x7F0E07A6
+			public static int tv_player_name = 2131625894;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int tv_roundPlayCountLabel = 2131625899;
+			// aapt resource value: 0x7F0E07A9
+			public static int tv_privacySettingDescription = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int txtViewAmount = 2131625912;
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_reviewcount = 2131625898;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int txtViewDesc = 2131625913;
+			// aapt resource value: 0x7F0E07AD
+			public static int tv_roundPlayCountLabel = 2131625901;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int txtViewHandicap = 2131625914;
+			public static int txtViewAmount = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int txtViewStatus = 2131625915;
+			public static int txtViewDesc = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int txtViewTitle = 2131625916;
+			public static int txtViewHandicap = 2131625916;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int txtViewStatus = 2131625917;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int txt_handicap = 2131625918;
-			
-			// aapt resource value: 0x7F0E07BF
-			public static int txt_handicap_index = 2131625919;
+			public static int txtViewTitle = 2131625918;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int txt_handicap_subtitle = 2131625920;
+			public static int txt_handicap = 2131625920;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int upArrow = 2131625924;
+			// aapt resource value: 0x7F0E07C1
+			public static int txt_handicap_index = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int updateProfileButton = 2131625925;
+			// aapt resource value: 0x7F0E07C2
+			public static int txt_handicap_subtitle = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int update_handicap_text = 2131625926;
+			public static int upArrow = 2131625926;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int userHour = 2131625931;
+			// aapt resource value: 0x7F0E07C7
+			public static int updateProfileButton = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int userImage = 2131625932;
+			// aapt resource value: 0x7F0E07C8
+			public static int update_handicap_text = 2131625928;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int userImageView = 2131625933;
+			public static int userHour = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int userInitialsTextView = 2131625934;
+			public static int userImage = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int userInitialsView = 2131625935;
+			public static int userImageView = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int userNameTextView = 2131625936;
+			public static int userInitialsTextView = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int userPhotoImageView = 2131625937;
+			public static int userInitialsView = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int userPhotoInitialsView = 2131625938;
+			public static int userNameTextView = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int userPhotoView = 2131625939;
+			public static int userPhotoImageView = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int user_circle_photo = 2131625940;
+			public static int userPhotoInitialsView = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int user_circle_text = 2131625941;
+			public static int userPhotoView = 2131625941;
+			
+			// aapt resource value: 0x7F0E07D6
+			public static int user_circle_photo = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int user_name_text = 2131625943;
-			
-			// aapt resource value: 0x7F0E07D8
-			public static int username = 2131625944;
+			public static int user_circle_text = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int usernameEd = 2131625945;
+			public static int user_name_text = 2131625945;
 			
 			// aapt resource value: 0x7F0E07DA
-			public static int usernameEditText = 2131625946;
+			public static int username = 2131625946;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int usernameField = 2131625947;
+			public static int usernameEd = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int usernameFieldLayout = 2131625948;
+			public static int usernameEditText = 2131625948;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int usernameLabel = 2131625949;
+			public static int usernameField = 2131625949;
 			
 			// aapt resource value: 0x7F0E07DE
-			public static int v_menu_action = 2131625950;
+			public static int usernameFieldLayout = 2131625950;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int usernameLabel = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int valueLabel = 2131625952;
+			public static int v_menu_action = 2131625952;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int verifiedIcon = 2131625958;
+			// aapt resource value: 0x7F0E07E2
+			public static int valueLabel = 2131625954;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int verifiedTextView = 2131625959;
+			// aapt resource value: 0x7F0E07E8
+			public static int verifiedIcon = 2131625960;
 			
 			// aapt resource value: 0x7F0E07E9
-			public static int vertical_scrollview = 2131625961;
+			public static int verifiedTextView = 2131625961;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int view = 2131625962;
+			// aapt resource value: 0x7F0E07EB
+			public static int vertical_scrollview = 2131625963;
 			
 			// aapt resource value: 0x7F0E07EC
-			public static int viewAnimator = 2131625964;
+			public static int view = 2131625964;
 			
 			// aapt resource value: 0x7F0E07EE
-			public static int viewDone = 2131625966;
-			
-			// aapt resource value: 0x7F0E07EF
-			public static int viewPager = 2131625967;
+			public static int viewAnimator = 2131625966;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int viewSwitcher = 2131625968;
+			public static int viewDone = 2131625968;
 			
-			// aapt resource value: 0x7F0E0800
-			public static int wager_profile_image = 2131625984;
+			// aapt resource value: 0x7F0E07F1
+			public static int viewPager = 2131625969;
 			
-			// aapt resource value: 0x7F0E0801
-			public static int wager_profile_image_cv = 2131625985;
+			// aapt resource value: 0x7F0E07F2
+			public static int viewSwitcher = 2131625970;
 			
 			// aapt resource value: 0x7F0E0802
-			public static int wagers_info_layout = 2131625986;
+			public static int wager_profile_image = 2131625986;
 			
-			// aapt resource value: 0x7F0E0809
-			public static int welteren_privacy_policy_description = 2131625993;
+			// aapt resource value: 0x7F0E0803
+			public static int wager_profile_image_cv = 2131625987;
+			
+			// aapt resource value: 0x7F0E0804
+			public static int wagers_info_layout = 2131625988;
 			
 			// aapt resource value: 0x7F0E080B
-			public static int wind_arrow_view = 2131625995;
-			
-			// aapt resource value: 0x7F0E080C
-			public static int wind_direction_label = 2131625996;
+			public static int welteren_privacy_policy_description = 2131625995;
 			
 			// aapt resource value: 0x7F0E080D
-			public static int wind_speed_label = 2131625997;
+			public static int wind_arrow_view = 2131625997;
 			
-			// aapt resource value: 0x7F0E0811
-			public static int xBtn = 2131626001;
+			// aapt resource value: 0x7F0E080E
+			public static int wind_direction_label = 2131625998;
 			
-			// aapt resource value: 0x7F0E0812
-			public static int xact_content = 2131626002;
+			// aapt resource value: 0x7F0E080F
+			public static int wind_speed_label = 2131625999;
+			
+			// aapt resource value: 0x7F0E0813
+			public static int xBtn = 2131626003;
 			
 			// aapt resource value: 0x7F0E0814
-			public static int zipcodeEd = 2131626004;
+			public static int xact_content = 2131626004;
 			
-			// aapt resource value: 0x7F0E0815
-			public static int zipcodeEdLayout = 2131626005;
+			// aapt resource value: 0x7F0E0816
+			public static int zipcodeEd = 2131626006;
+			
+			// aapt resource value: 0x7F0E0817
+			public static int zipcodeEdLayout = 2131626007;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

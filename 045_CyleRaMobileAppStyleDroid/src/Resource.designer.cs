@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E011A
-			public static int bottom_space = 2131624218;
+			// aapt resource value: 0x7F0E011B
+			public static int bottom_space = 2131624219;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int iv_restaurantimage = 2131625006;
+			// aapt resource value: 0x7F0E0430
+			public static int iv_restaurantimage = 2131625008;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int ll_star_container = 2131625070;
+			// aapt resource value: 0x7F0E0470
+			public static int ll_star_container = 2131625072;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int main_action = 2131625104;
+			// aapt resource value: 0x7F0E0492
+			public static int main_action = 2131625106;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int rb_star = 2131625471;
+			// aapt resource value: 0x7F0E0601
+			public static int rb_star = 2131625473;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
-			
-			// aapt resource value: 0x7F0E078D
-			public static int tv_course_address = 2131625869;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int tv_course_title = 2131625871;
+			public static int tv_course_address = 2131625871;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int tv_reviewcount = 2131625896;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_course_title = 2131625873;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int v_menu_action = 2131625950;
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_reviewcount = 2131625898;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int v_menu_action = 2131625952;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

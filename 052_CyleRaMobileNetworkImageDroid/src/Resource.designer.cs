@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int network_image_view_current_url = 2131625193;
+			// aapt resource value: 0x7F0E04EB
+			public static int network_image_view_current_url = 2131625195;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int network_image_view_loading_url = 2131625194;
+			// aapt resource value: 0x7F0E04EC
+			public static int network_image_view_loading_url = 2131625196;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

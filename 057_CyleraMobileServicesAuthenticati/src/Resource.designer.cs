@@ -85,191 +85,191 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CF
 			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
-			
-			// aapt resource value: 0x7F0E0175
-			public static int cityEd = 2131624309;
+			// aapt resource value: 0x7F0E010C
+			public static int blocker = 2131624204;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int cityField = 2131624310;
+			public static int cityEd = 2131624310;
 			
 			// aapt resource value: 0x7F0E0177
-			public static int cityFieldLayout = 2131624311;
+			public static int cityField = 2131624311;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int closeBtn = 2131624318;
+			// aapt resource value: 0x7F0E0178
+			public static int cityFieldLayout = 2131624312;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continueAsGuest = 2131624375;
+			// aapt resource value: 0x7F0E017F
+			public static int closeBtn = 2131624319;
 			
 			// aapt resource value: 0x7F0E01B8
-			public static int continueBtn = 2131624376;
+			public static int continueAsGuest = 2131624376;
 			
 			// aapt resource value: 0x7F0E01B9
-			public static int continueButton = 2131624377;
+			public static int continueBtn = 2131624377;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int countrySpinner = 2131624389;
+			// aapt resource value: 0x7F0E01BA
+			public static int continueButton = 2131624378;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int createAccountBtn = 2131624423;
+			// aapt resource value: 0x7F0E01C6
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int dateOfBirthField = 2131624445;
+			// aapt resource value: 0x7F0E01E8
+			public static int createAccountBtn = 2131624424;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int dateOfBirthFieldLayout = 2131624446;
+			public static int dateOfBirthField = 2131624446;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int emailAddressField = 2131624531;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int emailAddressFieldLayout = 2131624532;
+			// aapt resource value: 0x7F0E0255
+			public static int emailAddressField = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int emailEd = 2131624534;
+			public static int emailAddressFieldLayout = 2131624534;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int email_address_ed = 2131624538;
+			// aapt resource value: 0x7F0E0258
+			public static int emailEd = 2131624536;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int email_address_il = 2131624539;
+			// aapt resource value: 0x7F0E025C
+			public static int email_address_ed = 2131624540;
 			
-			// aapt resource value: 0x7F0E02CE
-			public static int firstNameEd = 2131624654;
+			// aapt resource value: 0x7F0E025D
+			public static int email_address_il = 2131624541;
 			
 			// aapt resource value: 0x7F0E02D0
-			public static int firstNameField = 2131624656;
+			public static int firstNameEd = 2131624656;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int firstNameFieldLayout = 2131624657;
+			// aapt resource value: 0x7F0E02D2
+			public static int firstNameField = 2131624658;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int genderSpinner = 2131624724;
+			// aapt resource value: 0x7F0E02D3
+			public static int firstNameFieldLayout = 2131624659;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int gnImage = 2131624751;
+			// aapt resource value: 0x7F0E0316
+			public static int genderSpinner = 2131624726;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int handicapContainerView = 2131624802;
-			
-			// aapt resource value: 0x7F0E0363
-			public static int handicapDecreaseValueImage = 2131624803;
+			// aapt resource value: 0x7F0E0331
+			public static int gnImage = 2131624753;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapDecreaseValueView = 2131624804;
+			public static int handicapContainerView = 2131624804;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapIncreaseValueImage = 2131624808;
+			// aapt resource value: 0x7F0E0365
+			public static int handicapDecreaseValueImage = 2131624805;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int handicapIncreaseValueView = 2131624809;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapDecreaseValueView = 2131624806;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapSlider = 2131624814;
+			// aapt resource value: 0x7F0E036A
+			public static int handicapIncreaseValueImage = 2131624810;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int handicapStaticLabel = 2131624815;
+			// aapt resource value: 0x7F0E036B
+			public static int handicapIncreaseValueView = 2131624811;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int handicapValueLabel = 2131624818;
+			// aapt resource value: 0x7F0E0370
+			public static int handicapSlider = 2131624816;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int imageViewStep = 2131624906;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapStaticLabel = 2131624817;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int lastNameEd = 2131625042;
+			// aapt resource value: 0x7F0E0374
+			public static int handicapValueLabel = 2131624820;
+			
+			// aapt resource value: 0x7F0E03CC
+			public static int imageViewStep = 2131624908;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int lastNameField = 2131625044;
+			public static int lastNameEd = 2131625044;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int lastNameFieldLayout = 2131625045;
+			// aapt resource value: 0x7F0E0456
+			public static int lastNameField = 2131625046;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int logInBtn = 2131625081;
+			// aapt resource value: 0x7F0E0457
+			public static int lastNameFieldLayout = 2131625047;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int loginBenefitsLabel = 2131625082;
+			// aapt resource value: 0x7F0E047B
+			public static int logInBtn = 2131625083;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int optin_desc = 2131625212;
-			
-			// aapt resource value: 0x7F0E04FD
-			public static int optin_header = 2131625213;
+			// aapt resource value: 0x7F0E047C
+			public static int loginBenefitsLabel = 2131625084;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int optin_sub_header = 2131625214;
+			public static int optin_desc = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int optin_switch = 2131625215;
+			public static int optin_header = 2131625215;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int passwordEd = 2131625250;
+			// aapt resource value: 0x7F0E0500
+			public static int optin_sub_header = 2131625216;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int password_ed = 2131625256;
+			// aapt resource value: 0x7F0E0501
+			public static int optin_switch = 2131625217;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int phoneNumberEd = 2131625305;
+			// aapt resource value: 0x7F0E0524
+			public static int passwordEd = 2131625252;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int phoneNumberField = 2131625306;
+			// aapt resource value: 0x7F0E052A
+			public static int password_ed = 2131625258;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int phoneNumberFieldLayout = 2131625307;
+			public static int phoneNumberEd = 2131625307;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int phone_number_ed = 2131625311;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberField = 2131625308;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int phone_number_il = 2131625312;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberFieldLayout = 2131625309;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int postalCodeField = 2131625362;
+			// aapt resource value: 0x7F0E0561
+			public static int phone_number_ed = 2131625313;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int postalCodeFieldLayout = 2131625363;
+			// aapt resource value: 0x7F0E0562
+			public static int phone_number_il = 2131625314;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int resetPassword = 2131625512;
+			// aapt resource value: 0x7F0E0594
+			public static int postalCodeField = 2131625364;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int spinner_country = 2131625684;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeFieldLayout = 2131625365;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int spinner_state = 2131625685;
+			// aapt resource value: 0x7F0E062A
+			public static int resetPassword = 2131625514;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int stateProvinceSpinner = 2131625699;
+			// aapt resource value: 0x7F0E06D6
+			public static int spinner_country = 2131625686;
+			
+			// aapt resource value: 0x7F0E06D7
+			public static int spinner_state = 2131625687;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int state_label = 2131625701;
+			public static int stateProvinceSpinner = 2131625701;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			// aapt resource value: 0x7F0E06E7
+			public static int state_label = 2131625703;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int updateProfileButton = 2131625925;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int usernameEd = 2131625945;
+			// aapt resource value: 0x7F0E07C7
+			public static int updateProfileButton = 2131625927;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int usernameField = 2131625947;
+			public static int usernameEd = 2131625947;
 			
-			// aapt resource value: 0x7F0E07DC
-			public static int usernameFieldLayout = 2131625948;
+			// aapt resource value: 0x7F0E07DD
+			public static int usernameField = 2131625949;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int viewAnimator = 2131625964;
+			// aapt resource value: 0x7F0E07DE
+			public static int usernameFieldLayout = 2131625950;
 			
-			// aapt resource value: 0x7F0E0814
-			public static int zipcodeEd = 2131626004;
+			// aapt resource value: 0x7F0E07EE
+			public static int viewAnimator = 2131625966;
 			
-			// aapt resource value: 0x7F0E0815
-			public static int zipcodeEdLayout = 2131626005;
+			// aapt resource value: 0x7F0E0816
+			public static int zipcodeEd = 2131626006;
+			
+			// aapt resource value: 0x7F0E0817
+			public static int zipcodeEdLayout = 2131626007;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

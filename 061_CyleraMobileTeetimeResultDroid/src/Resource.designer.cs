@@ -212,560 +212,560 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00F6
 			public static int avaliable_promoted_campaign_title_textview = 2131624182;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badge = 2131624195;
-			
 			// aapt resource value: 0x7F0E0104
-			public static int badgeView = 2131624196;
+			public static int badge = 2131624196;
 			
 			// aapt resource value: 0x7F0E0105
-			public static int badge_image = 2131624197;
+			public static int badgeView = 2131624197;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottomSeparator = 2131624214;
+			// aapt resource value: 0x7F0E0106
+			public static int badge_image = 2131624198;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_sheet = 2131624217;
+			// aapt resource value: 0x7F0E0117
+			public static int bottomSeparator = 2131624215;
 			
-			// aapt resource value: 0x7F0E011B
-			public static int bottom_view = 2131624219;
+			// aapt resource value: 0x7F0E011A
+			public static int bottom_sheet = 2131624218;
 			
-			// aapt resource value: 0x7F0E012B
-			public static int btn_filter = 2131624235;
+			// aapt resource value: 0x7F0E011C
+			public static int bottom_view = 2131624220;
 			
 			// aapt resource value: 0x7F0E012C
-			public static int btn_filter_now = 2131624236;
+			public static int btn_filter = 2131624236;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int btn_reset_filter = 2131624243;
+			// aapt resource value: 0x7F0E012D
+			public static int btn_filter_now = 2131624237;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int button_review = 2131624254;
+			// aapt resource value: 0x7F0E0134
+			public static int btn_reset_filter = 2131624244;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int chip_distance = 2131624299;
+			// aapt resource value: 0x7F0E013F
+			public static int button_review = 2131624255;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_golfers = 2131624300;
+			public static int chip_distance = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_holes = 2131624301;
+			public static int chip_golfers = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_hotdeal = 2131624302;
+			public static int chip_holes = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_media = 2131624303;
+			public static int chip_hotdeal = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chip_price = 2131624304;
+			public static int chip_media = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int chip_privateCourses = 2131624305;
+			public static int chip_price = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int chip_sort = 2131624306;
+			public static int chip_privateCourses = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int chip_time = 2131624307;
+			public static int chip_sort = 2131624307;
 			
 			// aapt resource value: 0x7F0E0174
-			public static int chips_scroll = 2131624308;
+			public static int chip_time = 2131624308;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int close_btn = 2131624321;
+			// aapt resource value: 0x7F0E0175
+			public static int chips_scroll = 2131624309;
 			
-			// aapt resource value: 0x7F0E0184
-			public static int collapsingToolbarLayout = 2131624324;
+			// aapt resource value: 0x7F0E0182
+			public static int close_btn = 2131624322;
 			
-			// aapt resource value: 0x7F0E0186
-			public static int comment = 2131624326;
+			// aapt resource value: 0x7F0E0185
+			public static int collapsingToolbarLayout = 2131624325;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container = 2131624354;
+			// aapt resource value: 0x7F0E0187
+			public static int comment = 2131624327;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int coordinator = 2131624382;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int course_action = 2131624406;
+			// aapt resource value: 0x7F0E01BF
+			public static int coordinator = 2131624383;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int course_address = 2131624407;
+			public static int course_action = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int course_cond_rb = 2131624408;
+			public static int course_address = 2131624408;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int course_distance = 2131624412;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_cond_rb = 2131624409;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int course_image = 2131624418;
+			// aapt resource value: 0x7F0E01DD
+			public static int course_distance = 2131624413;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int course_ly_rb = 2131624419;
+			public static int course_image = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int course_name = 2131624420;
+			public static int course_ly_rb = 2131624420;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int date = 2131624443;
+			// aapt resource value: 0x7F0E01E5
+			public static int course_name = 2131624421;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int date_action = 2131624449;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int date_selector = 2131624450;
+			public static int date_action = 2131624450;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int date_value = 2131624451;
+			public static int date_selector = 2131624451;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int deal_badge = 2131624456;
+			// aapt resource value: 0x7F0E0204
+			public static int date_value = 2131624452;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int description = 2131624471;
+			// aapt resource value: 0x7F0E0209
+			public static int deal_badge = 2131624457;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int details = 2131624487;
+			// aapt resource value: 0x7F0E0218
+			public static int description = 2131624472;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int details_value = 2131624493;
+			// aapt resource value: 0x7F0E0228
+			public static int details = 2131624488;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int distance_bar = 2131624496;
+			// aapt resource value: 0x7F0E022E
+			public static int details_value = 2131624494;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int distance_value = 2131624500;
+			// aapt resource value: 0x7F0E0231
+			public static int distance_bar = 2131624497;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int eighteen_hole = 2131624529;
+			// aapt resource value: 0x7F0E0235
+			public static int distance_value = 2131624501;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int error_action = 2131624561;
+			// aapt resource value: 0x7F0E0253
+			public static int eighteen_hole = 2131624531;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int expand_comment = 2131624574;
-			
-			// aapt resource value: 0x7F0E027F
-			public static int expanded_border_cardView = 2131624575;
+			// aapt resource value: 0x7F0E0273
+			public static int error_action = 2131624563;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_buy_button = 2131624576;
+			public static int expand_comment = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_cart_imageview = 2131624577;
+			public static int expanded_border_cardView = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_deals_only_imageview = 2131624578;
+			public static int expanded_buy_button = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expanded_deals_only_linearLayout = 2131624579;
+			public static int expanded_cart_imageview = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_deals_only_textview = 2131624580;
+			public static int expanded_deals_only_imageview = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_elrelix_deal_tag_imageView = 2131624581;
+			public static int expanded_deals_only_linearLayout = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_error_button = 2131624582;
+			public static int expanded_deals_only_textview = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_error_textView = 2131624583;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_hole_18_imageview = 2131624584;
+			public static int expanded_error_button = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_hole_9_imageview = 2131624585;
+			public static int expanded_error_textView = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int expanded_multirate_textview = 2131624586;
+			public static int expanded_hole_18_imageview = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int expanded_players_count_textview = 2131624587;
+			public static int expanded_hole_9_imageview = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int expanded_price_textview = 2131624588;
+			public static int expanded_multirate_textview = 2131624588;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int expanded_time_textview = 2131624589;
+			public static int expanded_players_count_textview = 2131624589;
 			
-			// aapt resource value: 0x7F0E0293
-			public static int fab_filters = 2131624595;
+			// aapt resource value: 0x7F0E028E
+			public static int expanded_price_textview = 2131624590;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int fab_map = 2131624599;
+			// aapt resource value: 0x7F0E028F
+			public static int expanded_time_textview = 2131624591;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int facility_search_close_imageview = 2131624613;
+			// aapt resource value: 0x7F0E0295
+			public static int fab_filters = 2131624597;
 			
-			// aapt resource value: 0x7F0E02A6
-			public static int facility_search_title_textview = 2131624614;
+			// aapt resource value: 0x7F0E0299
+			public static int fab_map = 2131624601;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int featured_badge = 2131624622;
+			// aapt resource value: 0x7F0E02A7
+			public static int facility_search_close_imageview = 2131624615;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int filter_container = 2131624632;
+			// aapt resource value: 0x7F0E02A8
+			public static int facility_search_title_textview = 2131624616;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int filter_price = 2131624633;
+			// aapt resource value: 0x7F0E02B0
+			public static int featured_badge = 2131624624;
 			
 			// aapt resource value: 0x7F0E02BA
-			public static int filter_time = 2131624634;
+			public static int filter_container = 2131624634;
 			
-			// aapt resource value: 0x7F0E02E3
-			public static int four_golfers = 2131624675;
+			// aapt resource value: 0x7F0E02BB
+			public static int filter_price = 2131624635;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int front_frame = 2131624711;
+			// aapt resource value: 0x7F0E02BC
+			public static int filter_time = 2131624636;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int go_back = 2131624752;
+			// aapt resource value: 0x7F0E02E5
+			public static int four_golfers = 2131624677;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int go_next = 2131624753;
+			// aapt resource value: 0x7F0E0309
+			public static int front_frame = 2131624713;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int golfer_count = 2131624761;
+			// aapt resource value: 0x7F0E0332
+			public static int go_back = 2131624754;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int golfer_value = 2131624771;
+			// aapt resource value: 0x7F0E0333
+			public static int go_next = 2131624755;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int header = 2131624834;
+			// aapt resource value: 0x7F0E033B
+			public static int golfer_count = 2131624763;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int header_course_name = 2131624838;
+			// aapt resource value: 0x7F0E0345
+			public static int golfer_value = 2131624773;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int highestRated = 2131624841;
+			// aapt resource value: 0x7F0E0384
+			public static int header = 2131624836;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int holes = 2131624869;
+			// aapt resource value: 0x7F0E0388
+			public static int header_course_name = 2131624840;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int holes_count = 2131624873;
+			// aapt resource value: 0x7F0E038B
+			public static int highestRated = 2131624843;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int hot_label = 2131624885;
+			// aapt resource value: 0x7F0E03A7
+			public static int holes = 2131624871;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int hotdeal_switch = 2131624886;
+			// aapt resource value: 0x7F0E03AB
+			public static int holes_count = 2131624875;
+			
+			// aapt resource value: 0x7F0E03B7
+			public static int hot_label = 2131624887;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int hour_bar = 2131624888;
+			public static int hotdeal_switch = 2131624888;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int hour_value = 2131624889;
+			// aapt resource value: 0x7F0E03BA
+			public static int hour_bar = 2131624890;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E03BB
+			public static int hour_value = 2131624891;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int img_gallery = 2131624916;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
 			
-			// aapt resource value: 0x7F0E03EA
-			public static int indicator_container = 2131624938;
+			// aapt resource value: 0x7F0E03D6
+			public static int img_gallery = 2131624918;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int information = 2131624944;
+			// aapt resource value: 0x7F0E03EC
+			public static int indicator_container = 2131624940;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int location = 2131625078;
+			// aapt resource value: 0x7F0E03F2
+			public static int information = 2131624946;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int lowestRated = 2131625089;
+			// aapt resource value: 0x7F0E0478
+			public static int location = 2131625080;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int map = 2131625110;
+			// aapt resource value: 0x7F0E0483
+			public static int lowestRated = 2131625091;
 			
 			// aapt resource value: 0x7F0E0498
-			public static int map_container_address = 2131625112;
-			
-			// aapt resource value: 0x7F0E0499
-			public static int map_view = 2131625113;
+			public static int map = 2131625112;
 			
 			// aapt resource value: 0x7F0E049A
-			public static int media_switch = 2131625114;
+			public static int map_container_address = 2131625114;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E049B
+			public static int map_view = 2131625115;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int money_value = 2131625165;
+			// aapt resource value: 0x7F0E049C
+			public static int media_switch = 2131625116;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int name = 2131625172;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int nine_hole = 2131625199;
+			// aapt resource value: 0x7F0E04CF
+			public static int money_value = 2131625167;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int off_course_rb = 2131625205;
+			// aapt resource value: 0x7F0E04D6
+			public static int name = 2131625174;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int one_golfer = 2131625209;
+			// aapt resource value: 0x7F0E04F1
+			public static int nine_hole = 2131625201;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int par = 2131625239;
+			// aapt resource value: 0x7F0E04F7
+			public static int off_course_rb = 2131625207;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int pc_applicable_for_textView = 2131625285;
+			// aapt resource value: 0x7F0E04FB
+			public static int one_golfer = 2131625211;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int pc_blackout_dates_textView = 2131625286;
+			// aapt resource value: 0x7F0E0519
+			public static int par = 2131625241;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int pc_description_textview = 2131625287;
+			public static int pc_applicable_for_textView = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int pc_gp_savings_textView = 2131625288;
+			public static int pc_blackout_dates_textView = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int pc_icon_imageView = 2131625289;
+			public static int pc_description_textview = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int pc_linearlayout = 2131625290;
+			public static int pc_gp_savings_textView = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int pc_stackable_message_textView = 2131625291;
+			public static int pc_icon_imageView = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int pc_title_textview = 2131625292;
+			public static int pc_linearlayout = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int pc_valid_dates_header_textView = 2131625293;
+			public static int pc_stackable_message_textView = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pc_valid_dates_textView = 2131625294;
+			public static int pc_title_textview = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pc_valid_times_header_textView = 2131625295;
+			public static int pc_valid_dates_header_textView = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int pc_valid_times_textView = 2131625296;
+			public static int pc_valid_dates_textView = 2131625296;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int perks_image = 2131625303;
+			// aapt resource value: 0x7F0E0551
+			public static int pc_valid_times_header_textView = 2131625297;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int place_play_rb = 2131625319;
+			// aapt resource value: 0x7F0E0552
+			public static int pc_valid_times_textView = 2131625298;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int place_selector = 2131625320;
+			// aapt resource value: 0x7F0E0559
+			public static int perks_image = 2131625305;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int price = 2131625367;
+			// aapt resource value: 0x7F0E0569
+			public static int place_play_rb = 2131625321;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int price_bar = 2131625370;
+			// aapt resource value: 0x7F0E056A
+			public static int place_selector = 2131625322;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int price_range = 2131625371;
+			// aapt resource value: 0x7F0E0599
+			public static int price = 2131625369;
+			
+			// aapt resource value: 0x7F0E059C
+			public static int price_bar = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int price_text = 2131625373;
+			public static int price_range = 2131625373;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int privateCourse_switch = 2131625393;
+			// aapt resource value: 0x7F0E059F
+			public static int price_text = 2131625375;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int private_badge = 2131625394;
+			// aapt resource value: 0x7F0E05B3
+			public static int privateCourse_switch = 2131625395;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int progress_bar_review = 2131625407;
+			// aapt resource value: 0x7F0E05B4
+			public static int private_badge = 2131625396;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int promoted_campaign_promos_relativelayout = 2131625425;
-			
-			// aapt resource value: 0x7F0E05D2
-			public static int promoted_campaign_view = 2131625426;
+			// aapt resource value: 0x7F0E05C1
+			public static int progress_bar_review = 2131625409;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int promoted_campaign_view_background = 2131625427;
+			public static int promoted_campaign_promos_relativelayout = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int promoted_campaign_view_close_imageview = 2131625428;
+			public static int promoted_campaign_view = 2131625428;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int promoted_campaign_view_recyclerview = 2131625429;
+			public static int promoted_campaign_view_background = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D6
-			public static int promoted_campaign_view_title_textview = 2131625430;
+			public static int promoted_campaign_view_close_imageview = 2131625430;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int rate_name_value = 2131625460;
+			// aapt resource value: 0x7F0E05D7
+			public static int promoted_campaign_view_recyclerview = 2131625431;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int rating = 2131625463;
+			// aapt resource value: 0x7F0E05D8
+			public static int promoted_campaign_view_title_textview = 2131625432;
+			
+			// aapt resource value: 0x7F0E05F6
+			public static int rate_name_value = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F9
-			public static int ratingBar = 2131625465;
+			public static int rating = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int rating_bar = 2131625467;
+			public static int ratingBar = 2131625467;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int recomended = 2131625482;
+			// aapt resource value: 0x7F0E05FD
+			public static int rating_bar = 2131625469;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			public static int recomended = 2131625484;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerview = 2131625491;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerView = 2131625486;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int refresh_map_btn = 2131625497;
+			// aapt resource value: 0x7F0E0615
+			public static int recyclerview = 2131625493;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int reviewSubmittedView = 2131625519;
+			// aapt resource value: 0x7F0E061B
+			public static int refresh_map_btn = 2131625499;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int review_rb = 2131625529;
+			// aapt resource value: 0x7F0E0631
+			public static int reviewSubmittedView = 2131625521;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int reviewsWebView = 2131625531;
+			public static int review_rb = 2131625531;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int reviews_number = 2131625532;
+			// aapt resource value: 0x7F0E063D
+			public static int reviewsWebView = 2131625533;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int save = 2131625574;
+			// aapt resource value: 0x7F0E063E
+			public static int reviews_number = 2131625534;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int saveView = 2131625577;
+			// aapt resource value: 0x7F0E0668
+			public static int save = 2131625576;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int selectable = 2131625629;
+			// aapt resource value: 0x7F0E066B
+			public static int saveView = 2131625579;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int slope = 2131625657;
+			// aapt resource value: 0x7F0E069F
+			public static int selectable = 2131625631;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int smartPlay_badge = 2131625660;
+			// aapt resource value: 0x7F0E06BB
+			public static int slope = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int sort_btn = 2131625670;
-			
-			// aapt resource value: 0x7F0E06C7
-			public static int sort_by = 2131625671;
+			// aapt resource value: 0x7F0E06BE
+			public static int smartPlay_badge = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int sort_distance = 2131625672;
+			public static int sort_btn = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int sort_name = 2131625673;
+			public static int sort_by = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int sort_price = 2131625674;
+			public static int sort_distance = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int sort_rating = 2131625675;
+			public static int sort_name = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int sort_relevance = 2131625676;
+			public static int sort_price = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int sort_time = 2131625677;
+			public static int sort_rating = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int space_after_feature = 2131625680;
+			// aapt resource value: 0x7F0E06CE
+			public static int sort_relevance = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int space_after_perks = 2131625681;
+			// aapt resource value: 0x7F0E06CF
+			public static int sort_time = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int space_after_private = 2131625682;
+			public static int space_after_feature = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int sponsorImage = 2131625687;
+			// aapt resource value: 0x7F0E06D3
+			public static int space_after_perks = 2131625683;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int staff_friend_rb = 2131625688;
+			// aapt resource value: 0x7F0E06D4
+			public static int space_after_private = 2131625684;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int stats_container = 2131625706;
+			// aapt resource value: 0x7F0E06D9
+			public static int sponsorImage = 2131625689;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int swiperefresh = 2131625738;
+			// aapt resource value: 0x7F0E06DA
+			public static int staff_friend_rb = 2131625690;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tag_holes_value = 2131625749;
+			// aapt resource value: 0x7F0E06EC
+			public static int stats_container = 2131625708;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int tag_more_action = 2131625750;
+			// aapt resource value: 0x7F0E070C
+			public static int swiperefresh = 2131625740;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int tag_par_value = 2131625751;
+			public static int tag_holes_value = 2131625751;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int tag_yard_value = 2131625752;
+			public static int tag_more_action = 2131625752;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int three_golfers = 2131625791;
+			// aapt resource value: 0x7F0E0719
+			public static int tag_par_value = 2131625753;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int time = 2131625795;
+			// aapt resource value: 0x7F0E071A
+			public static int tag_yard_value = 2131625754;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int time_range = 2131625800;
+			// aapt resource value: 0x7F0E0741
+			public static int three_golfers = 2131625793;
+			
+			// aapt resource value: 0x7F0E0745
+			public static int time = 2131625797;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			public static int time_range = 2131625802;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int title_bar = 2131625808;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			// aapt resource value: 0x7F0E0752
+			public static int title_bar = 2131625810;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int topAnnoucement = 2131625828;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int topAnnoucementWebview = 2131625829;
+			// aapt resource value: 0x7F0E0766
+			public static int topAnnoucement = 2131625830;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int top_pick_badge = 2131625832;
+			// aapt resource value: 0x7F0E0767
+			public static int topAnnoucementWebview = 2131625831;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int top_view = 2131625833;
+			// aapt resource value: 0x7F0E076A
+			public static int top_pick_badge = 2131625834;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int total_number = 2131625840;
-			
-			// aapt resource value: 0x7F0E0771
-			public static int total_rb = 2131625841;
+			// aapt resource value: 0x7F0E076B
+			public static int top_view = 2131625835;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int total_review = 2131625842;
+			public static int total_number = 2131625842;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int two_golfers = 2131625907;
+			// aapt resource value: 0x7F0E0773
+			public static int total_rb = 2131625843;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int value_rb = 2131625954;
+			// aapt resource value: 0x7F0E0774
+			public static int total_review = 2131625844;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int verified = 2131625957;
+			// aapt resource value: 0x7F0E07B5
+			public static int two_golfers = 2131625909;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int viewAllBtn = 2131625963;
+			// aapt resource value: 0x7F0E07E4
+			public static int value_rb = 2131625956;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int view_pager = 2131625970;
+			// aapt resource value: 0x7F0E07E7
+			public static int verified = 2131625959;
 			
-			// aapt resource value: 0x7F0E0804
-			public static int webView = 2131625988;
+			// aapt resource value: 0x7F0E07ED
+			public static int viewAllBtn = 2131625965;
 			
-			// aapt resource value: 0x7F0E0810
-			public static int write_reviews_button = 2131626000;
+			// aapt resource value: 0x7F0E07F4
+			public static int view_pager = 2131625972;
 			
-			// aapt resource value: 0x7F0E0813
-			public static int yardage = 2131626003;
+			// aapt resource value: 0x7F0E0806
+			public static int webView = 2131625990;
+			
+			// aapt resource value: 0x7F0E0812
+			public static int write_reviews_button = 2131626002;
+			
+			// aapt resource value: 0x7F0E0815
+			public static int yardage = 2131626005;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

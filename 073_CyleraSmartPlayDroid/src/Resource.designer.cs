@@ -187,440 +187,440 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00F2
 			public static int arrow_up_card = 2131624178;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundEffect = 2131624190;
-			
-			// aapt resource value: 0x7F0E0101
-			public static int background_imageView = 2131624193;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundEffect = 2131624191;
 			
 			// aapt resource value: 0x7F0E0102
-			public static int background_layout = 2131624194;
+			public static int background_imageView = 2131624194;
 			
-			// aapt resource value: 0x7F0E0113
-			public static int bottomFringeImage = 2131624211;
+			// aapt resource value: 0x7F0E0103
+			public static int background_layout = 2131624195;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int btExpandedWithService = 2131624220;
+			// aapt resource value: 0x7F0E0114
+			public static int bottomFringeImage = 2131624212;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btExpandedWithoutService = 2131624221;
+			public static int btExpandedWithService = 2131624221;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btInCourseOrders = 2131624222;
+			public static int btExpandedWithoutService = 2131624222;
 			
 			// aapt resource value: 0x7F0E011F
-			public static int btInCourseOrdersImage = 2131624223;
+			public static int btInCourseOrders = 2131624223;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int btn_place_order = 2131624240;
+			// aapt resource value: 0x7F0E0120
+			public static int btInCourseOrdersImage = 2131624224;
 			
-			// aapt resource value: 0x7F0E0137
-			public static int button = 2131624247;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_place_order = 2131624241;
 			
-			// aapt resource value: 0x7F0E0140
-			public static int call_us = 2131624256;
+			// aapt resource value: 0x7F0E0138
+			public static int button = 2131624248;
 			
-			// aapt resource value: 0x7F0E0153
-			public static int card_container = 2131624275;
+			// aapt resource value: 0x7F0E0141
+			public static int call_us = 2131624257;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int cart_action = 2131624276;
+			public static int card_container = 2131624276;
 			
 			// aapt resource value: 0x7F0E0155
-			public static int cart_badge = 2131624277;
+			public static int cart_action = 2131624277;
 			
 			// aapt resource value: 0x7F0E0156
-			public static int cart_quantity = 2131624278;
+			public static int cart_badge = 2131624278;
 			
 			// aapt resource value: 0x7F0E0157
-			public static int cart_view_animator = 2131624279;
+			public static int cart_quantity = 2131624279;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int checkout_button = 2131624291;
+			// aapt resource value: 0x7F0E0158
+			public static int cart_view_animator = 2131624280;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int chevronImageView = 2131624298;
+			// aapt resource value: 0x7F0E0164
+			public static int checkout_button = 2131624292;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int close = 2131624317;
+			// aapt resource value: 0x7F0E016B
+			public static int chevronImageView = 2131624299;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int close_card = 2131624322;
+			// aapt resource value: 0x7F0E017E
+			public static int close = 2131624318;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int competeNoteLabel = 2131624331;
+			// aapt resource value: 0x7F0E0183
+			public static int close_card = 2131624323;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int confirmationLabel = 2131624346;
+			// aapt resource value: 0x7F0E018C
+			public static int competeNoteLabel = 2131624332;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int container_loading = 2131624360;
+			// aapt resource value: 0x7F0E019B
+			public static int confirmationLabel = 2131624347;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int container_order_list = 2131624361;
+			public static int container_loading = 2131624361;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseAddressTextView = 2131624392;
+			// aapt resource value: 0x7F0E01AA
+			public static int container_order_list = 2131624362;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int courseDeliveryButton = 2131624393;
+			public static int courseAddressTextView = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int courseDeliveryButton_disabled_whitewash = 2131624394;
+			public static int courseDeliveryButton = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int courseNameTextView = 2131624399;
+			// aapt resource value: 0x7F0E01CB
+			public static int courseDeliveryButton_disabled_whitewash = 2131624395;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int courseNoteLabel = 2131624400;
+			public static int courseNameTextView = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_address = 2131624407;
+			// aapt resource value: 0x7F0E01D1
+			public static int courseNoteLabel = 2131624401;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_container = 2131624409;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_address = 2131624408;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int course_image = 2131624418;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_container = 2131624410;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int course_name = 2131624420;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_image = 2131624419;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int date = 2131624443;
+			// aapt resource value: 0x7F0E01E5
+			public static int course_name = 2131624421;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int deliveryIcon = 2131624464;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
 			// aapt resource value: 0x7F0E0211
-			public static int deliveryMessageTextView = 2131624465;
+			public static int deliveryIcon = 2131624465;
 			
 			// aapt resource value: 0x7F0E0212
-			public static int deliveryMethodTextView = 2131624466;
+			public static int deliveryMessageTextView = 2131624466;
 			
 			// aapt resource value: 0x7F0E0213
-			public static int deliveryOptionInfoButton = 2131624467;
+			public static int deliveryMethodTextView = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int deliveryOptionsHeaderTV = 2131624468;
+			public static int deliveryOptionInfoButton = 2131624468;
 			
 			// aapt resource value: 0x7F0E0215
-			public static int delivery_option_info_body = 2131624469;
+			public static int deliveryOptionsHeaderTV = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int delivery_option_info_title = 2131624470;
+			public static int delivery_option_info_body = 2131624470;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int description = 2131624471;
+			public static int delivery_option_info_title = 2131624471;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int eight_golfers_option = 2131624527;
+			// aapt resource value: 0x7F0E0218
+			public static int description = 2131624472;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int exploreMenuButton = 2131624594;
+			// aapt resource value: 0x7F0E0251
+			public static int eight_golfers_option = 2131624529;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int facilityImageView = 2131624603;
+			// aapt resource value: 0x7F0E0294
+			public static int exploreMenuButton = 2131624596;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int facilityLabel = 2131624609;
+			// aapt resource value: 0x7F0E029D
+			public static int facilityImageView = 2131624605;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int facilityNameTextView = 2131624611;
+			public static int facilityLabel = 2131624611;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int five_golfer_option = 2131624661;
+			// aapt resource value: 0x7F0E02A5
+			public static int facilityNameTextView = 2131624613;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int four_golfers_option = 2131624676;
+			// aapt resource value: 0x7F0E02D7
+			public static int five_golfer_option = 2131624663;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int fragment_ad_view = 2131624690;
+			// aapt resource value: 0x7F0E02E6
+			public static int four_golfers_option = 2131624678;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int golfer_count_selection_action = 2131624763;
-			
-			// aapt resource value: 0x7F0E033C
-			public static int golfer_count_selection_four = 2131624764;
+			// aapt resource value: 0x7F0E02F4
+			public static int fragment_ad_view = 2131624692;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int golfer_count_selection_group = 2131624765;
+			public static int golfer_count_selection_action = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int golfer_count_selection_one = 2131624766;
+			public static int golfer_count_selection_four = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int golfer_count_selection_three = 2131624767;
+			public static int golfer_count_selection_group = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int golfer_count_selection_title = 2131624768;
+			public static int golfer_count_selection_one = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int golfer_count_selection_two = 2131624769;
+			public static int golfer_count_selection_three = 2131624769;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int golfersLabel = 2131624773;
+			// aapt resource value: 0x7F0E0342
+			public static int golfer_count_selection_title = 2131624770;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int group_image = 2131624791;
+			// aapt resource value: 0x7F0E0343
+			public static int golfer_count_selection_two = 2131624771;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			// aapt resource value: 0x7F0E0347
+			public static int golfersLabel = 2131624775;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageBackground = 2131624895;
+			// aapt resource value: 0x7F0E0359
+			public static int group_image = 2131624793;
+			
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int imageIcon = 2131624897;
+			public static int imageBackground = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
-			
-			// aapt resource value: 0x7F0E03C4
-			public static int imageView2 = 2131624900;
+			public static int imageIcon = 2131624899;
 			
 			// aapt resource value: 0x7F0E03C5
-			public static int imageView4 = 2131624901;
+			public static int imageView = 2131624901;
 			
 			// aapt resource value: 0x7F0E03C6
-			public static int imageViewContainer = 2131624902;
+			public static int imageView2 = 2131624902;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int image_card = 2131624909;
+			// aapt resource value: 0x7F0E03C7
+			public static int imageView4 = 2131624903;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int imgRemove = 2131624914;
+			// aapt resource value: 0x7F0E03C8
+			public static int imageViewContainer = 2131624904;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int inner_container = 2131624953;
+			// aapt resource value: 0x7F0E03CF
+			public static int image_card = 2131624911;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int invoiceItemLayout = 2131624975;
+			// aapt resource value: 0x7F0E03D4
+			public static int imgRemove = 2131624916;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int landing_page_view_animator = 2131625040;
+			// aapt resource value: 0x7F0E03FB
+			public static int inner_container = 2131624955;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int loadingContainer = 2131625074;
+			// aapt resource value: 0x7F0E0411
+			public static int invoiceItemLayout = 2131624977;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int mainNoteLabel = 2131625103;
+			// aapt resource value: 0x7F0E0452
+			public static int landing_page_view_animator = 2131625042;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message = 2131625138;
+			// aapt resource value: 0x7F0E0474
+			public static int loadingContainer = 2131625076;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message_container = 2131625143;
+			// aapt resource value: 0x7F0E0491
+			public static int mainNoteLabel = 2131625105;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int modify_img = 2131625163;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int modify_text = 2131625164;
+			// aapt resource value: 0x7F0E04B9
+			public static int message_container = 2131625145;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int name = 2131625172;
+			// aapt resource value: 0x7F0E04CD
+			public static int modify_img = 2131625165;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int nearby_card_image = 2131625185;
+			// aapt resource value: 0x7F0E04CE
+			public static int modify_text = 2131625166;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int nearby_card_image_shadow = 2131625186;
+			// aapt resource value: 0x7F0E04D6
+			public static int name = 2131625174;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int number = 2131625203;
+			// aapt resource value: 0x7F0E04E3
+			public static int nearby_card_image = 2131625187;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int number_card = 2131625204;
+			// aapt resource value: 0x7F0E04E4
+			public static int nearby_card_image_shadow = 2131625188;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int one_golfer_option = 2131625210;
+			// aapt resource value: 0x7F0E04F5
+			public static int number = 2131625205;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int order = 2131625220;
+			// aapt resource value: 0x7F0E04F6
+			public static int number_card = 2131625206;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int order_delivered = 2131625221;
+			// aapt resource value: 0x7F0E04FC
+			public static int one_golfer_option = 2131625212;
 			
 			// aapt resource value: 0x7F0E0506
-			public static int order_header_icon = 2131625222;
+			public static int order = 2131625222;
 			
 			// aapt resource value: 0x7F0E0507
-			public static int order_header_text = 2131625223;
+			public static int order_delivered = 2131625223;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int order_header_text_status = 2131625224;
+			public static int order_header_icon = 2131625224;
+			
+			// aapt resource value: 0x7F0E0509
+			public static int order_header_text = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int order_number = 2131625226;
-			
-			// aapt resource value: 0x7F0E050B
-			public static int orders_caption_status_layout = 2131625227;
+			public static int order_header_text_status = 2131625226;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int orerPlacedTextView = 2131625228;
+			public static int order_number = 2131625228;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int overlay_imageView = 2131625235;
+			// aapt resource value: 0x7F0E050D
+			public static int orders_caption_status_layout = 2131625229;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int parent_container = 2131625244;
+			// aapt resource value: 0x7F0E050E
+			public static int orerPlacedTextView = 2131625230;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int parent_selected = 2131625245;
+			// aapt resource value: 0x7F0E0515
+			public static int overlay_imageView = 2131625237;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int payCheckinHeaderLayout = 2131625258;
+			// aapt resource value: 0x7F0E051E
+			public static int parent_container = 2131625246;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int paymentInfoLabel = 2131625266;
+			// aapt resource value: 0x7F0E051F
+			public static int parent_selected = 2131625247;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int phone_number = 2131625310;
+			// aapt resource value: 0x7F0E052C
+			public static int payCheckinHeaderLayout = 2131625260;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int pickUpButn = 2131625317;
+			// aapt resource value: 0x7F0E0534
+			public static int paymentInfoLabel = 2131625268;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int pickUpButn_disabled_whitewash = 2131625318;
+			// aapt resource value: 0x7F0E0560
+			public static int phone_number = 2131625312;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int price = 2131625367;
+			// aapt resource value: 0x7F0E0567
+			public static int pickUpButn = 2131625319;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int purchaseBtn = 2131625436;
+			// aapt resource value: 0x7F0E0568
+			public static int pickUpButn_disabled_whitewash = 2131625320;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int purchateTotalLabel = 2131625441;
+			// aapt resource value: 0x7F0E0599
+			public static int price = 2131625369;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int quantity = 2131625444;
+			// aapt resource value: 0x7F0E05DE
+			public static int purchaseBtn = 2131625438;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			// aapt resource value: 0x7F0E05E3
+			public static int purchateTotalLabel = 2131625443;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerview = 2131625491;
+			// aapt resource value: 0x7F0E05E6
+			public static int quantity = 2131625446;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int recyclerviewGroup = 2131625492;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerView = 2131625486;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int recyclerview_course = 2131625493;
+			public static int recyclerview = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int recyclerview_payment = 2131625494;
+			public static int recyclerviewGroup = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int recyclerview_product = 2131625495;
+			public static int recyclerview_course = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int recyclerview_total = 2131625496;
+			public static int recyclerview_payment = 2131625496;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int remove = 2131625505;
+			// aapt resource value: 0x7F0E0619
+			public static int recyclerview_product = 2131625497;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int reservationDetailsLabel = 2131625510;
+			// aapt resource value: 0x7F0E061A
+			public static int recyclerview_total = 2131625498;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int rightTitleTextView = 2131625555;
+			// aapt resource value: 0x7F0E0623
+			public static int remove = 2131625507;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int scrollView = 2131625600;
+			// aapt resource value: 0x7F0E0628
+			public static int reservationDetailsLabel = 2131625512;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int server_name = 2131625636;
+			// aapt resource value: 0x7F0E0655
+			public static int rightTitleTextView = 2131625557;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int seven_golfers_option = 2131625644;
+			// aapt resource value: 0x7F0E0682
+			public static int scrollView = 2131625602;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int six_golfers_option = 2131625650;
+			// aapt resource value: 0x7F0E06A6
+			public static int server_name = 2131625638;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int smMenuViewRight = 2131625658;
+			// aapt resource value: 0x7F0E06AE
+			public static int seven_golfers_option = 2131625646;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int smartPlayCheckInMessage = 2131625659;
+			// aapt resource value: 0x7F0E06B4
+			public static int six_golfers_option = 2131625652;
+			
+			// aapt resource value: 0x7F0E06BC
+			public static int smMenuViewRight = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int smartplayMenu = 2131625661;
+			public static int smartPlayCheckInMessage = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int sml = 2131625662;
+			// aapt resource value: 0x7F0E06BF
+			public static int smartplayMenu = 2131625663;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int startOrderButton = 2131625692;
+			// aapt resource value: 0x7F0E06C0
+			public static int sml = 2131625664;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int status = 2131625707;
+			// aapt resource value: 0x7F0E06DE
+			public static int startOrderButton = 2131625694;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int subTitleRightTextView = 2131625712;
+			// aapt resource value: 0x7F0E06ED
+			public static int status = 2131625709;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitleTextView = 2131625722;
+			// aapt resource value: 0x7F0E06F2
+			public static int subTitleRightTextView = 2131625714;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int swipeToRefresh = 2131625735;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitleTextView = 2131625724;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int teeTimeRating = 2131625762;
+			// aapt resource value: 0x7F0E0709
+			public static int swipeToRefresh = 2131625737;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int textView2 = 2131625776;
+			// aapt resource value: 0x7F0E0724
+			public static int teeTimeRating = 2131625764;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int textView3 = 2131625777;
+			// aapt resource value: 0x7F0E0732
+			public static int textView2 = 2131625778;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int three_golfers_option = 2131625792;
+			// aapt resource value: 0x7F0E0733
+			public static int textView3 = 2131625779;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int time = 2131625795;
+			// aapt resource value: 0x7F0E0742
+			public static int three_golfers_option = 2131625794;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int time_header_text = 2131625799;
+			// aapt resource value: 0x7F0E0745
+			public static int time = 2131625797;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			// aapt resource value: 0x7F0E0749
+			public static int time_header_text = 2131625801;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleTextView = 2131625807;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			// aapt resource value: 0x7F0E0751
+			public static int titleTextView = 2131625809;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int topFringeImage = 2131625830;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int totalLabel = 2131625834;
+			// aapt resource value: 0x7F0E0768
+			public static int topFringeImage = 2131625832;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int total_info_title = 2131625838;
+			// aapt resource value: 0x7F0E076C
+			public static int totalLabel = 2131625836;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int total_info_value = 2131625839;
+			// aapt resource value: 0x7F0E0770
+			public static int total_info_title = 2131625840;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int two_golfers_option = 2131625908;
-			
-			// aapt resource value: 0x7F0E07B5
-			public static int txtProdName = 2131625909;
+			// aapt resource value: 0x7F0E0771
+			public static int total_info_value = 2131625841;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int txtRemove = 2131625910;
+			public static int two_golfers_option = 2131625910;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int vaultIcon = 2131625956;
+			// aapt resource value: 0x7F0E07B7
+			public static int txtProdName = 2131625911;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int vertical_line = 2131625960;
+			// aapt resource value: 0x7F0E07B8
+			public static int txtRemove = 2131625912;
 			
-			// aapt resource value: 0x7F0E080A
-			public static int whatsNextLabel = 2131625994;
+			// aapt resource value: 0x7F0E07E6
+			public static int vaultIcon = 2131625958;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int vertical_line = 2131625962;
+			
+			// aapt resource value: 0x7F0E080C
+			public static int whatsNextLabel = 2131625996;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -198,515 +198,515 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00FA
 			public static int averageScoreLabel = 2131624186;
 			
-			// aapt resource value: 0x7F0E0104
-			public static int badgeView = 2131624196;
-			
-			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredContainerView = 2131624199;
+			// aapt resource value: 0x7F0E0105
+			public static int badgeView = 2131624197;
 			
 			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredLabel = 2131624200;
+			public static int bestRoundScoredContainerView = 2131624200;
 			
-			// aapt resource value: 0x7F0E0120
-			public static int btnAccept = 2131624224;
+			// aapt resource value: 0x7F0E0109
+			public static int bestRoundScoredLabel = 2131624201;
 			
-			// aapt resource value: 0x7F0E0122
-			public static int btnCancel = 2131624226;
+			// aapt resource value: 0x7F0E0121
+			public static int btnAccept = 2131624225;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int btn_close = 2131624233;
+			// aapt resource value: 0x7F0E0123
+			public static int btnCancel = 2131624227;
 			
 			// aapt resource value: 0x7F0E012A
-			public static int btn_editPhoto = 2131624234;
+			public static int btn_close = 2131624234;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int btn_view_reservation = 2131624244;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_editPhoto = 2131624235;
 			
-			// aapt resource value: 0x7F0E0141
-			public static int cancel = 2131624257;
+			// aapt resource value: 0x7F0E0135
+			public static int btn_view_reservation = 2131624245;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int cancelButton = 2131624259;
+			// aapt resource value: 0x7F0E0142
+			public static int cancel = 2131624258;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int cityField = 2131624310;
+			// aapt resource value: 0x7F0E0144
+			public static int cancelButton = 2131624260;
 			
 			// aapt resource value: 0x7F0E0177
-			public static int cityFieldLayout = 2131624311;
+			public static int cityField = 2131624311;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int collapsingToolbar = 2131624323;
+			// aapt resource value: 0x7F0E0178
+			public static int cityFieldLayout = 2131624312;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container = 2131624354;
+			// aapt resource value: 0x7F0E0184
+			public static int collapsingToolbar = 2131624324;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int container_error = 2131624359;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int container_loading = 2131624360;
+			public static int container_error = 2131624360;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int contentContainer = 2131624363;
+			// aapt resource value: 0x7F0E01A9
+			public static int container_loading = 2131624361;
 			
 			// aapt resource value: 0x7F0E01AC
-			public static int contentView = 2131624364;
+			public static int contentContainer = 2131624364;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int countryField = 2131624386;
+			// aapt resource value: 0x7F0E01AD
+			public static int contentView = 2131624365;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int countryFieldLayout = 2131624387;
+			public static int countryField = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int countrySpinner = 2131624389;
+			// aapt resource value: 0x7F0E01C4
+			public static int countryFieldLayout = 2131624388;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int dateOfBirthField = 2131624445;
+			// aapt resource value: 0x7F0E01C6
+			public static int countrySpinner = 2131624390;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int dateOfBirthFieldLayout = 2131624446;
+			public static int dateOfBirthField = 2131624446;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int declineBtn = 2131624457;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int description_1 = 2131624473;
+			// aapt resource value: 0x7F0E020A
+			public static int declineBtn = 2131624458;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int description_2 = 2131624474;
+			public static int description_1 = 2131624474;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int detailButton = 2131624479;
+			// aapt resource value: 0x7F0E021B
+			public static int description_2 = 2131624475;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int editUserPhotoButton = 2131624522;
+			// aapt resource value: 0x7F0E0220
+			public static int detailButton = 2131624480;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int editUserPhotoProgressbar = 2131624523;
+			// aapt resource value: 0x7F0E024C
+			public static int editUserPhotoButton = 2131624524;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int editing_fragment_handicap_container = 2131624526;
+			// aapt resource value: 0x7F0E024D
+			public static int editUserPhotoProgressbar = 2131624525;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int emailAddressField = 2131624531;
+			// aapt resource value: 0x7F0E0250
+			public static int editing_fragment_handicap_container = 2131624528;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int emailAddressFieldLayout = 2131624532;
+			// aapt resource value: 0x7F0E0255
+			public static int emailAddressField = 2131624533;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int errorTitle = 2131624560;
+			// aapt resource value: 0x7F0E0256
+			public static int emailAddressFieldLayout = 2131624534;
 			
 			// aapt resource value: 0x7F0E0272
-			public static int error_message = 2131624562;
+			public static int errorTitle = 2131624562;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int error_messages = 2131624563;
+			// aapt resource value: 0x7F0E0274
+			public static int error_message = 2131624564;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int facilityImage = 2131624602;
+			// aapt resource value: 0x7F0E0275
+			public static int error_messages = 2131624565;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int facilityName = 2131624610;
+			// aapt resource value: 0x7F0E029C
+			public static int facilityImage = 2131624604;
 			
-			// aapt resource value: 0x7F0E02D0
-			public static int firstNameField = 2131624656;
+			// aapt resource value: 0x7F0E02A4
+			public static int facilityName = 2131624612;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int firstNameFieldLayout = 2131624657;
+			// aapt resource value: 0x7F0E02D2
+			public static int firstNameField = 2131624658;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int footerContainerView = 2131624663;
+			// aapt resource value: 0x7F0E02D3
+			public static int firstNameFieldLayout = 2131624659;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int footerLabel = 2131624664;
+			// aapt resource value: 0x7F0E02D9
+			public static int footerContainerView = 2131624665;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int friendCountLabel = 2131624702;
-			
-			// aapt resource value: 0x7F0E02FF
-			public static int friend_list = 2131624703;
+			// aapt resource value: 0x7F0E02DA
+			public static int footerLabel = 2131624666;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int friend_list_refresh = 2131624704;
+			public static int friendCountLabel = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int friend_list_save = 2131624705;
+			public static int friend_list = 2131624705;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int genderField = 2131624720;
+			// aapt resource value: 0x7F0E0302
+			public static int friend_list_refresh = 2131624706;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int genderFieldLayout = 2131624721;
+			// aapt resource value: 0x7F0E0303
+			public static int friend_list_save = 2131624707;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int genderSpinner = 2131624724;
+			// aapt resource value: 0x7F0E0312
+			public static int genderField = 2131624722;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int golfFrequencyContainerView = 2131624754;
+			// aapt resource value: 0x7F0E0313
+			public static int genderFieldLayout = 2131624723;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golfFrequencyField = 2131624755;
+			// aapt resource value: 0x7F0E0316
+			public static int genderSpinner = 2131624726;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golfFrequencyFieldLayout = 2131624756;
+			public static int golfFrequencyContainerView = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int golfFrequencyLabel = 2131624757;
+			public static int golfFrequencyField = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int golfFrequencySpinner = 2131624758;
+			public static int golfFrequencyFieldLayout = 2131624758;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int guest_description = 2131624793;
+			// aapt resource value: 0x7F0E0337
+			public static int golfFrequencyLabel = 2131624759;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int guest_link = 2131624798;
+			// aapt resource value: 0x7F0E0338
+			public static int golfFrequencySpinner = 2131624760;
+			
+			// aapt resource value: 0x7F0E035B
+			public static int guest_description = 2131624795;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int guest_view = 2131624800;
+			public static int guest_link = 2131624800;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int handicapContainerView = 2131624802;
-			
-			// aapt resource value: 0x7F0E0363
-			public static int handicapDecreaseValueImage = 2131624803;
+			public static int guest_view = 2131624802;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapDecreaseValueView = 2131624804;
+			public static int handicapContainerView = 2131624804;
+			
+			// aapt resource value: 0x7F0E0365
+			public static int handicapDecreaseValueImage = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicapField = 2131624806;
-			
-			// aapt resource value: 0x7F0E0367
-			public static int handicapFieldLayout = 2131624807;
+			public static int handicapDecreaseValueView = 2131624806;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicapIncreaseValueImage = 2131624808;
+			public static int handicapField = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicapIncreaseValueView = 2131624809;
+			public static int handicapFieldLayout = 2131624809;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapSlider = 2131624814;
+			// aapt resource value: 0x7F0E036A
+			public static int handicapIncreaseValueImage = 2131624810;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int handicapStaticLabel = 2131624815;
+			// aapt resource value: 0x7F0E036B
+			public static int handicapIncreaseValueView = 2131624811;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int handicapValueLabel = 2131624818;
+			// aapt resource value: 0x7F0E0370
+			public static int handicapSlider = 2131624816;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int handicap_message = 2131624826;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapStaticLabel = 2131624817;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int handicap_title = 2131624827;
+			// aapt resource value: 0x7F0E0374
+			public static int handicapValueLabel = 2131624820;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int handicap_value = 2131624828;
+			public static int handicap_message = 2131624828;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int headerTitle = 2131624837;
+			// aapt resource value: 0x7F0E037D
+			public static int handicap_title = 2131624829;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image = 2131624894;
+			// aapt resource value: 0x7F0E037E
+			public static int handicap_value = 2131624830;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E0387
+			public static int headerTitle = 2131624839;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int image_guest = 2131624910;
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int imgProfile = 2131624913;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
+			
+			// aapt resource value: 0x7F0E03D0
+			public static int image_guest = 2131624912;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int imgStatus = 2131624915;
+			public static int imgProfile = 2131624915;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int invitationLabel = 2131624958;
-			
-			// aapt resource value: 0x7F0E03FF
-			public static int inviteAddress = 2131624959;
+			// aapt resource value: 0x7F0E03D5
+			public static int imgStatus = 2131624917;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int inviteDescriptionTextView = 2131624960;
+			public static int invitationLabel = 2131624960;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int inviteGolfers = 2131624961;
+			public static int inviteAddress = 2131624961;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int inviteLayout = 2131624964;
+			// aapt resource value: 0x7F0E0402
+			public static int inviteDescriptionTextView = 2131624962;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int inviteTextView = 2131624965;
+			// aapt resource value: 0x7F0E0403
+			public static int inviteGolfers = 2131624963;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int inviteTime = 2131624966;
+			public static int inviteLayout = 2131624966;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int inviterLayout = 2131624972;
+			// aapt resource value: 0x7F0E0407
+			public static int inviteTextView = 2131624967;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int iv_userPhoto = 2131625008;
+			// aapt resource value: 0x7F0E0408
+			public static int inviteTime = 2131624968;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int lastNameField = 2131625044;
+			// aapt resource value: 0x7F0E040E
+			public static int inviterLayout = 2131624974;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int lastNameFieldLayout = 2131625045;
+			// aapt resource value: 0x7F0E0432
+			public static int iv_userPhoto = 2131625010;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int link = 2131625062;
+			// aapt resource value: 0x7F0E0456
+			public static int lastNameField = 2131625046;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int locationLabel = 2131625079;
+			// aapt resource value: 0x7F0E0457
+			public static int lastNameFieldLayout = 2131625047;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int locationProfile = 2131625080;
+			// aapt resource value: 0x7F0E0468
+			public static int link = 2131625064;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int name = 2131625172;
+			// aapt resource value: 0x7F0E0479
+			public static int locationLabel = 2131625081;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int nameLabel = 2131625173;
+			// aapt resource value: 0x7F0E047A
+			public static int locationProfile = 2131625082;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int nameProfile = 2131625174;
+			public static int name = 2131625174;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int nameText = 2131625175;
+			public static int nameLabel = 2131625175;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int pb_editPhoto = 2131625284;
+			// aapt resource value: 0x7F0E04D8
+			public static int nameProfile = 2131625176;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int pendingTag = 2131625300;
+			// aapt resource value: 0x7F0E04D9
+			public static int nameText = 2131625177;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int phoneNumberField = 2131625306;
+			// aapt resource value: 0x7F0E0546
+			public static int pb_editPhoto = 2131625286;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int phoneNumberFieldLayout = 2131625307;
+			// aapt resource value: 0x7F0E0556
+			public static int pendingTag = 2131625302;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int placeholderImageView = 2131625321;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberField = 2131625308;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int playStyleContainerView = 2131625322;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberFieldLayout = 2131625309;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int playStyleOptionTextView = 2131625323;
+			public static int placeholderImageView = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int playStyleOptionsView = 2131625324;
+			public static int playStyleContainerView = 2131625324;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int plus_handicap_radio = 2131625338;
+			// aapt resource value: 0x7F0E056D
+			public static int playStyleOptionTextView = 2131625325;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int plus_handicap_symbol = 2131625339;
+			// aapt resource value: 0x7F0E056E
+			public static int playStyleOptionsView = 2131625326;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int plus_handicap_title = 2131625340;
+			public static int plus_handicap_radio = 2131625340;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int png_defaultProfile = 2131625341;
+			public static int plus_handicap_symbol = 2131625341;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int postalCodeField = 2131625362;
+			// aapt resource value: 0x7F0E057E
+			public static int plus_handicap_title = 2131625342;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int postalCodeFieldLayout = 2131625363;
+			// aapt resource value: 0x7F0E057F
+			public static int png_defaultProfile = 2131625343;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int privacy_green_check = 2131625385;
+			// aapt resource value: 0x7F0E0594
+			public static int postalCodeField = 2131625364;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int privacy_loading = 2131625386;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeFieldLayout = 2131625365;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int privacy_settings_description = 2131625387;
+			public static int privacy_green_check = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int privacy_settings_recyclerView = 2131625388;
+			public static int privacy_loading = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int privacy_settings_value = 2131625389;
+			public static int privacy_settings_description = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int privacy_settings_value_description = 2131625390;
+			public static int privacy_settings_recyclerView = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int privacy_settings_values_recycler_view = 2131625391;
+			public static int privacy_settings_value = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int privacy_toolbar = 2131625392;
+			public static int privacy_settings_value_description = 2131625392;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int profileActionButton = 2131625395;
+			// aapt resource value: 0x7F0E05B1
+			public static int privacy_settings_values_recycler_view = 2131625393;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int ratingBar = 2131625465;
+			// aapt resource value: 0x7F0E05B2
+			public static int privacy_toolbar = 2131625394;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recyclerView = 2131625484;
+			// aapt resource value: 0x7F0E05B5
+			public static int profileActionButton = 2131625397;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerview = 2131625491;
+			// aapt resource value: 0x7F0E05FB
+			public static int ratingBar = 2131625467;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int requestTag = 2131625507;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerView = 2131625486;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int roundPlayCountLabel = 2131625562;
+			// aapt resource value: 0x7F0E0615
+			public static int recyclerview = 2131625493;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int rv_settingsValues = 2131625573;
+			// aapt resource value: 0x7F0E0625
+			public static int requestTag = 2131625509;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int save = 2131625574;
+			// aapt resource value: 0x7F0E065C
+			public static int roundPlayCountLabel = 2131625564;
+			
+			// aapt resource value: 0x7F0E0667
+			public static int rv_settingsValues = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int saveButton = 2131625576;
+			public static int save = 2131625576;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int scrollView = 2131625600;
+			// aapt resource value: 0x7F0E066A
+			public static int saveButton = 2131625578;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int searchBar = 2131625601;
+			// aapt resource value: 0x7F0E0682
+			public static int scrollView = 2131625602;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int selectable = 2131625629;
+			// aapt resource value: 0x7F0E0683
+			public static int searchBar = 2131625603;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int skillLevelContainerView = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int skillLevelField = 2131625652;
+			// aapt resource value: 0x7F0E069F
+			public static int selectable = 2131625631;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int skillLevelFieldLayout = 2131625653;
+			public static int skillLevelContainerView = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int skillLevelLabel = 2131625654;
+			public static int skillLevelField = 2131625654;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int skillLevelSpinner = 2131625655;
+			public static int skillLevelFieldLayout = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int solvitro_confirm = 2131625664;
+			// aapt resource value: 0x7F0E06B8
+			public static int skillLevelLabel = 2131625656;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int solvitro_item_description = 2131625665;
+			// aapt resource value: 0x7F0E06B9
+			public static int skillLevelSpinner = 2131625657;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int solvitro_item_status = 2131625666;
+			public static int solvitro_confirm = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int solvitro_item_switch = 2131625667;
+			public static int solvitro_item_description = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int solvitro_item_title = 2131625668;
+			public static int solvitro_item_status = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int solvitro_list = 2131625669;
+			public static int solvitro_item_switch = 2131625669;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int stateField = 2131625697;
+			// aapt resource value: 0x7F0E06C6
+			public static int solvitro_item_title = 2131625670;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int stateFieldLayout = 2131625698;
+			// aapt resource value: 0x7F0E06C7
+			public static int solvitro_list = 2131625671;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int stateProvinceSpinner = 2131625699;
+			public static int stateField = 2131625699;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int status = 2131625707;
+			// aapt resource value: 0x7F0E06E4
+			public static int stateFieldLayout = 2131625700;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subtitle = 2131625718;
+			// aapt resource value: 0x7F0E06E5
+			public static int stateProvinceSpinner = 2131625701;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int swipeRefresh = 2131625733;
+			// aapt resource value: 0x7F0E06ED
+			public static int status = 2131625709;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int swipeRefreshLayout = 2131625734;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtitle = 2131625720;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int tabBarLy = 2131625744;
+			// aapt resource value: 0x7F0E0707
+			public static int swipeRefresh = 2131625735;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int tabContainerLy = 2131625745;
+			// aapt resource value: 0x7F0E0708
+			public static int swipeRefreshLayout = 2131625736;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int textCircleView = 2131625773;
+			// aapt resource value: 0x7F0E0712
+			public static int tabBarLy = 2131625746;
+			
+			// aapt resource value: 0x7F0E0713
+			public static int tabContainerLy = 2131625747;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int textView = 2131625775;
-			
-			// aapt resource value: 0x7F0E0730
-			public static int textView2 = 2131625776;
+			public static int textCircleView = 2131625775;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int textView3 = 2131625777;
+			public static int textView = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int textView5 = 2131625778;
+			public static int textView2 = 2131625778;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int text_circle_view_guest = 2131625783;
+			// aapt resource value: 0x7F0E0733
+			public static int textView3 = 2131625779;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int title = 2131625802;
+			// aapt resource value: 0x7F0E0734
+			public static int textView5 = 2131625780;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int titleLabel = 2131625803;
+			// aapt resource value: 0x7F0E0739
+			public static int text_circle_view_guest = 2131625785;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toolbar = 2131625824;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
+			
+			// aapt resource value: 0x7F0E074D
+			public static int titleLabel = 2131625805;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int toolbarTitle = 2131625826;
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int toolbar_layout = 2131625827;
+			// aapt resource value: 0x7F0E0764
+			public static int toolbarTitle = 2131625828;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int tv_averageScoreLabel = 2131625868;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar_layout = 2131625829;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int tv_friendCountLabel = 2131625876;
+			// aapt resource value: 0x7F0E078E
+			public static int tv_averageScoreLabel = 2131625870;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int tv_privacySettingDescription = 2131625895;
+			// aapt resource value: 0x7F0E0796
+			public static int tv_friendCountLabel = 2131625878;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int tv_roundPlayCountLabel = 2131625899;
+			// aapt resource value: 0x7F0E07A9
+			public static int tv_privacySettingDescription = 2131625897;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int userHour = 2131625931;
+			// aapt resource value: 0x7F0E07AD
+			public static int tv_roundPlayCountLabel = 2131625901;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int userImage = 2131625932;
+			// aapt resource value: 0x7F0E07CD
+			public static int userHour = 2131625933;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int userPhotoImageView = 2131625937;
+			// aapt resource value: 0x7F0E07CE
+			public static int userImage = 2131625934;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int usernameField = 2131625947;
-			
-			// aapt resource value: 0x7F0E07DC
-			public static int usernameFieldLayout = 2131625948;
+			// aapt resource value: 0x7F0E07D3
+			public static int userPhotoImageView = 2131625939;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int usernameLabel = 2131625949;
+			public static int usernameField = 2131625949;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int view = 2131625962;
+			// aapt resource value: 0x7F0E07DE
+			public static int usernameFieldLayout = 2131625950;
 			
-			// aapt resource value: 0x7F0E0809
-			public static int welteren_privacy_policy_description = 2131625993;
+			// aapt resource value: 0x7F0E07DF
+			public static int usernameLabel = 2131625951;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int view = 2131625964;
+			
+			// aapt resource value: 0x7F0E080B
+			public static int welteren_privacy_policy_description = 2131625995;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

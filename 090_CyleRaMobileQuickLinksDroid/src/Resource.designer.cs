@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int backgroundImageView = 2131624191;
+			// aapt resource value: 0x7F0E0100
+			public static int backgroundImageView = 2131624192;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container = 2131624354;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageView = 2131624899;
+			// aapt resource value: 0x7F0E03C5
+			public static int imageView = 2131624901;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int overlayView = 2131625234;
+			// aapt resource value: 0x7F0E0514
+			public static int overlayView = 2131625236;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int quickLinksGridView = 2131625445;
+			// aapt resource value: 0x7F0E05E7
+			public static int quickLinksGridView = 2131625447;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitleTextView = 2131625722;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitleTextView = 2131625724;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleTextView = 2131625807;
+			// aapt resource value: 0x7F0E0751
+			public static int titleTextView = 2131625809;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -121,7 +121,7 @@ namespace CyleRa.Compete.Droid.Account
             var list = new LinearLayout(this) { Orientation = Orientation.Vertical };
             foreach (var item in items)
             {
-                var button = new Button(this) { Text = item.Label };
+                var button = new Button(this) { Text = item.Label, Id = Resource.Id.dropDownItem };
                 button.Click += (sender, e) =>
                 {
                     item.OnClickAction?.Invoke();

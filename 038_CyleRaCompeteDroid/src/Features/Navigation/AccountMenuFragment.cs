@@ -36,7 +36,6 @@ namespace CyleRa.Compete.Droid.Features.Navigation
 
         protected CompetePersonalProfileCardViewModel ViewModel { get; set; }
         protected View ProfileCard { get; set; }
-        protected RecyclerView MoreMenu { get; set; }
 
         public static AccountMenuFragment NewInstance() => new AccountMenuFragment();
 
@@ -44,11 +43,12 @@ namespace CyleRa.Compete.Droid.Features.Navigation
         {
             var view = inflater.Inflate(Resource.Layout.fragment_account_menu, container, false);
             ProfileCard = view.FindViewById(Resource.Id.profileCard);
-            MoreMenu = view.FindViewById<RecyclerView>(Resource.Id.moreMenuRecyclerView);
-            MoreMenu.SetLayoutManager(new LinearLayoutManager(Context));
+            ProfileCard.Visibility = ViewStates.Gone;
+            var moreMenu = view.FindViewById<RecyclerView>(Resource.Id.moreMenuRecyclerView);
+            moreMenu.SetLayoutManager(new LinearLayoutManager(Context));
             var adapter = new MoreMenuAdapter(MoreMenuFeatures.Select(item => new BottomNavigationItem { FeatureItem = item }).ToList());
             adapter.ItemClick += (sender, item) => (Activity as MainActivity)?.ShowFeature(item.FeatureItem);
-            MoreMenu.SetAdapter(adapter);
+            moreMenu.SetAdapter(adapter);
 
             ViewModel = new CompetePersonalProfileCardViewModel(this, Locator.Get<IAuthenticationService>(), Locator.Get<ISocialProfileService>());
             ViewModel.Initilize();
@@ -62,13 +62,14 @@ namespace CyleRa.Compete.Droid.Features.Navigation
             ProfileCard.FindViewById<TextView>(Resource.Id.profileNameTextView).Text = $"{userProfile.FirstName} {userProfile.LastName}";
             ProfileCard.FindViewById<TextView>(Resource.Id.profileEmailTextView).Text = userProfile.EmailAddress;
             ProfileCard.Visibility = ViewStates.Visible;
-            MoreMenu.Visibility = ViewStates.Visible;
         }
 
+        /// <summary>
+        /// Signed out (or without a profile): the menu alone.
+        /// </summary>
         public virtual void ShowMoreMenuOption()
         {
             ProfileCard.Visibility = ViewStates.Gone;
-            MoreMenu.Visibility = ViewStates.Visible;
         }
 
         public virtual void IsBusy(bool isBusy)

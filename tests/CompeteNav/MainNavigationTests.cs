@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using Android.App;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.DeepLinking.Interfaces;
+using CyleRa.Compete.Droid.Features.Profile;
+using CyleRa.Compete.Services.IntroScreen;
+using Cylera.Mobile.Services.AuthenticationService;
+using Host;
+using Xunit;
+
+namespace Tests.CompeteNav
+{
+    /// <summary>
+    /// The main screen after the intro, for a guest: its bottom bar, the Account menu and links.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class MainNavigationTests
+    {
+        private static string StartAfterTheIntro(string link = null)
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
+            Locator.Get<IAppIntroScreenService>().SetFirstInstall();
+            Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
+            ActivityThread.Stop();
+            return AppHost.Start("compete", AppHost.FindRoot(), data, link);
+        }
+
+        [Fact]
+        public void A_guest_opens_each_tab_and_a_screen_of_the_account_menu()
+        {
+            try
+            {
+                var screen = StartAfterTheIntro();
+                Assert.Contains("RadioButton #bottomNavigationItem 1 \"Competitions\" checked", screen);
+                Assert.Contains("RecyclerView #competitions_list", screen);
+
+                screen = AppHost.Execute("tap bottomNavigationItem 4");
+                Assert.Contains("RadioButton #bottomNavigationItem 4 \"Stats\" checked", screen);
+                Assert.Contains("TextView #_header \"Statistics and Scoring\"", screen);
+
+                screen = AppHost.Execute("tap bottomNavigationItem 5");
+                Assert.Contains("LinearLayout #profileCard gone", screen);
+                screen = AppHost.Execute("tap textViewMoreMenuItemTitle 3");
+                Assert.Contains("TextView #title \"Round stats\"", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem 5 \"Account\" checked", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void Links_open_the_account_menu_and_a_golfers_profile()
+        {
+            try
+            {
+                var screen = StartAfterTheIntro("https://compete.example/account");
+                Assert.Contains("TextView #textViewMoreMenuItemTitle 1 \"Profile\"", screen);
+
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://compete.example/golfer/42", out _);
+                ActivityThread.RunUntilIdle();
+                var profile = Assert.IsType<CompetePublicProfileActivity>(ActivityThread.CurrentActivity);
+                Assert.Equal(42, profile.Intent.GetLongExtra("ProfileIdParam", 0));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
