@@ -117,7 +117,7 @@ namespace Tests.CompeteNav
             }
             finally
             {
-                ActivityThread.Stop();
+                CompeteNavHost.Stop();
                 ReportingUtil.DeviceReportingUtil = reporting;
             }
         }

@@ -33,22 +33,22 @@ namespace Tests.CompeteNav
             try
             {
                 var screen = StartAfterTheIntro();
-                Assert.Contains("RadioButton #bottomNavigationItem 1 \"Competitions\" checked", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem \"Competitions\" checked", screen);
                 Assert.Contains("RecyclerView #competitions_list", screen);
 
                 screen = AppHost.Execute("tap bottomNavigationItem 4");
-                Assert.Contains("RadioButton #bottomNavigationItem 4 \"Stats\" checked", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem \"Stats\" checked", screen);
                 Assert.Contains("TextView #_header \"Statistics and Scoring\"", screen);
 
                 screen = AppHost.Execute("tap bottomNavigationItem 5");
                 Assert.Contains("LinearLayout #profileCard gone", screen);
                 screen = AppHost.Execute("tap textViewMoreMenuItemTitle 3");
                 Assert.Contains("TextView #title \"Round stats\"", screen);
-                Assert.Contains("RadioButton #bottomNavigationItem 5 \"Account\" checked", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem \"Account\" checked", screen);
             }
             finally
             {
-                ActivityThread.Stop();
+                CompeteNavHost.Stop();
             }
         }
 
@@ -58,7 +58,7 @@ namespace Tests.CompeteNav
             try
             {
                 var screen = StartAfterTheIntro("https://compete.example/account");
-                Assert.Contains("TextView #textViewMoreMenuItemTitle 1 \"Profile\"", screen);
+                Assert.Contains("TextView #textViewMoreMenuItemTitle \"Profile\"", screen);
 
                 Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://compete.example/golfer/42", out _);
                 ActivityThread.RunUntilIdle();
@@ -67,7 +67,7 @@ namespace Tests.CompeteNav
             }
             finally
             {
-                ActivityThread.Stop();
+                CompeteNavHost.Stop();
             }
         }
     }

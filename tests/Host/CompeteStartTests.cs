@@ -31,7 +31,7 @@ namespace Tests.Host
 
                 var screen = ActivityThread.DumpScreen();
                 Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
-                Assert.Contains("RadioButton #bottomNavigationItem 1 \"Competitions\" checked", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem \"Competitions\" checked", screen);
             }
             finally
             {
@@ -77,12 +77,12 @@ namespace Tests.Host
                     AppHost.Execute("tap NextButton");
                 var screen = AppHost.Execute("tap ExploreBtn");
                 Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
-                Assert.Contains("RadioButton #bottomNavigationItem 3 \"Play\" checked", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem \"Play\" checked", screen);
                 ActivityThread.Stop();
 
                 screen = AppHost.Start("compete", AppHost.FindRoot(), data);
                 Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
-                Assert.Contains("RadioButton #bottomNavigationItem 1 \"Competitions\" checked", screen);
+                Assert.Contains("RadioButton #bottomNavigationItem \"Competitions\" checked", screen);
             }
             finally
             {
