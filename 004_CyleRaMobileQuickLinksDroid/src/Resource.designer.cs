@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0267
-			public static int errorContainerView = 2131624551;
+			// aapt resource value: 0x7F0E026D
+			public static int errorContainerView = 2131624557;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int errorImage = 2131624552;
+			// aapt resource value: 0x7F0E026E
+			public static int errorImage = 2131624558;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int fadeInView = 2131624611;
+			// aapt resource value: 0x7F0E02A9
+			public static int fadeInView = 2131624617;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			// aapt resource value: 0x7F0E05C0
+			public static int progressBar = 2131625408;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int retryBtn = 2131625506;
-			
-			// aapt resource value: 0x7F0E06EC
-			public static int subtitleLbl = 2131625708;
+			// aapt resource value: 0x7F0E062F
+			public static int retryBtn = 2131625519;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			public static int subtitleLbl = 2131625722;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int titleLbl = 2131625792;
+			// aapt resource value: 0x7F0E0708
+			public static int swipeRefreshLayout = 2131625736;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int webView = 2131625975;
+			// aapt resource value: 0x7F0E074E
+			public static int titleLbl = 2131625806;
 			
-			// aapt resource value: 0x7F0E07F9
-			public static int webview_custom_toolbar = 2131625977;
+			// aapt resource value: 0x7F0E0806
+			public static int webView = 2131625990;
 			
-			// aapt resource value: 0x7F0E07FA
-			public static int webview_custom_toolbar_title = 2131625978;
+			// aapt resource value: 0x7F0E0808
+			public static int webview_custom_toolbar = 2131625992;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int webview_custom_toolbar_title = 2131625993;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_quick_links_web = 2130968850;
+			// aapt resource value: 0x7F040116
+			public static int fragment_quick_links_web = 2130968854;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

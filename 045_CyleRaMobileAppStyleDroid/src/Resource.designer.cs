@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E011B
+			public static int bottom_space = 2131624219;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E03C0
+			public static int image = 2131624896;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int iv_restaurantimage = 2131625002;
+			// aapt resource value: 0x7F0E0430
+			public static int iv_restaurantimage = 2131625008;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int ll_star_container = 2131625066;
+			// aapt resource value: 0x7F0E0470
+			public static int ll_star_container = 2131625072;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			// aapt resource value: 0x7F0E0492
+			public static int main_action = 2131625106;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E04B4
+			public static int message = 2131625140;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int rb_star = 2131625460;
+			// aapt resource value: 0x7F0E0601
+			public static int rb_star = 2131625473;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E074C
+			public static int title = 2131625804;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_course_address = 2131625857;
+			// aapt resource value: 0x7F0E078F
+			public static int tv_course_address = 2131625871;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_course_title = 2131625859;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_course_title = 2131625873;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int tv_reviewcount = 2131625884;
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_reviewcount = 2131625898;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int v_menu_action = 2131625937;
+			// aapt resource value: 0x7F0E07E0
+			public static int v_menu_action = 2131625952;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A0
-			public static int course_favorite_item_layout = 2130968736;
+			// aapt resource value: 0x7F0400A3
+			public static int course_favorite_item_layout = 2130968739;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_html_dialog = 2130968811;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_html_dialog = 2130968815;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

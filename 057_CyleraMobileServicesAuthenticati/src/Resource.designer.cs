@@ -85,191 +85,191 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CF
 			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
+			// aapt resource value: 0x7F0E010C
+			public static int blocker = 2131624204;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int cityEd = 2131624307;
+			// aapt resource value: 0x7F0E0176
+			public static int cityEd = 2131624310;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityField = 2131624308;
+			// aapt resource value: 0x7F0E0177
+			public static int cityField = 2131624311;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int cityFieldLayout = 2131624309;
+			// aapt resource value: 0x7F0E0178
+			public static int cityFieldLayout = 2131624312;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int closeBtn = 2131624316;
+			// aapt resource value: 0x7F0E017F
+			public static int closeBtn = 2131624319;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int continueAsGuest = 2131624373;
+			// aapt resource value: 0x7F0E01B8
+			public static int continueAsGuest = 2131624376;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int continueBtn = 2131624374;
+			// aapt resource value: 0x7F0E01B9
+			public static int continueBtn = 2131624377;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continueButton = 2131624375;
+			// aapt resource value: 0x7F0E01BA
+			public static int continueButton = 2131624378;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			// aapt resource value: 0x7F0E01C6
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int createAccountBtn = 2131624420;
+			// aapt resource value: 0x7F0E01E8
+			public static int createAccountBtn = 2131624424;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int dateOfBirthField = 2131624441;
+			// aapt resource value: 0x7F0E01FE
+			public static int dateOfBirthField = 2131624446;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int dateOfBirthFieldLayout = 2131624442;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int emailAddressField = 2131624527;
-			
-			// aapt resource value: 0x7F0E0250
-			public static int emailAddressFieldLayout = 2131624528;
-			
-			// aapt resource value: 0x7F0E0252
-			public static int emailEd = 2131624530;
+			// aapt resource value: 0x7F0E0255
+			public static int emailAddressField = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int email_address_ed = 2131624534;
+			public static int emailAddressFieldLayout = 2131624534;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int email_address_il = 2131624535;
+			// aapt resource value: 0x7F0E0258
+			public static int emailEd = 2131624536;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int firstNameEd = 2131624650;
+			// aapt resource value: 0x7F0E025C
+			public static int email_address_ed = 2131624540;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int firstNameField = 2131624652;
+			// aapt resource value: 0x7F0E025D
+			public static int email_address_il = 2131624541;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int firstNameFieldLayout = 2131624653;
+			// aapt resource value: 0x7F0E02D0
+			public static int firstNameEd = 2131624656;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int genderSpinner = 2131624720;
+			// aapt resource value: 0x7F0E02D2
+			public static int firstNameField = 2131624658;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int gnImage = 2131624747;
+			// aapt resource value: 0x7F0E02D3
+			public static int firstNameFieldLayout = 2131624659;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicapContainerView = 2131624798;
+			// aapt resource value: 0x7F0E0316
+			public static int genderSpinner = 2131624726;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int handicapDecreaseValueImage = 2131624799;
-			
-			// aapt resource value: 0x7F0E0360
-			public static int handicapDecreaseValueView = 2131624800;
+			// aapt resource value: 0x7F0E0331
+			public static int gnImage = 2131624753;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapIncreaseValueImage = 2131624804;
+			public static int handicapContainerView = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapIncreaseValueView = 2131624805;
+			public static int handicapDecreaseValueImage = 2131624805;
+			
+			// aapt resource value: 0x7F0E0366
+			public static int handicapDecreaseValueView = 2131624806;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int handicapSlider = 2131624810;
+			public static int handicapIncreaseValueImage = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicapStaticLabel = 2131624811;
+			public static int handicapIncreaseValueView = 2131624811;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapValueLabel = 2131624814;
+			// aapt resource value: 0x7F0E0370
+			public static int handicapSlider = 2131624816;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int imageViewStep = 2131624902;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapStaticLabel = 2131624817;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int lastNameEd = 2131625038;
+			// aapt resource value: 0x7F0E0374
+			public static int handicapValueLabel = 2131624820;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int lastNameField = 2131625040;
+			// aapt resource value: 0x7F0E03CC
+			public static int imageViewStep = 2131624908;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lastNameFieldLayout = 2131625041;
+			// aapt resource value: 0x7F0E0454
+			public static int lastNameEd = 2131625044;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int logInBtn = 2131625077;
+			// aapt resource value: 0x7F0E0456
+			public static int lastNameField = 2131625046;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int loginBenefitsLabel = 2131625078;
+			// aapt resource value: 0x7F0E0457
+			public static int lastNameFieldLayout = 2131625047;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int optin_desc = 2131625206;
+			// aapt resource value: 0x7F0E047B
+			public static int logInBtn = 2131625083;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int optin_header = 2131625207;
+			// aapt resource value: 0x7F0E047C
+			public static int loginBenefitsLabel = 2131625084;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int optin_sub_header = 2131625208;
+			// aapt resource value: 0x7F0E04FE
+			public static int optin_desc = 2131625214;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int optin_switch = 2131625209;
+			// aapt resource value: 0x7F0E04FF
+			public static int optin_header = 2131625215;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int passwordEd = 2131625244;
+			// aapt resource value: 0x7F0E0500
+			public static int optin_sub_header = 2131625216;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int password_ed = 2131625249;
+			// aapt resource value: 0x7F0E0501
+			public static int optin_switch = 2131625217;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int phoneNumberEd = 2131625298;
+			// aapt resource value: 0x7F0E0524
+			public static int passwordEd = 2131625252;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int phoneNumberField = 2131625299;
+			// aapt resource value: 0x7F0E052A
+			public static int password_ed = 2131625258;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int phoneNumberFieldLayout = 2131625300;
+			// aapt resource value: 0x7F0E055B
+			public static int phoneNumberEd = 2131625307;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int phone_number_ed = 2131625304;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberField = 2131625308;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int phone_number_il = 2131625305;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberFieldLayout = 2131625309;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int postalCodeField = 2131625354;
+			// aapt resource value: 0x7F0E0561
+			public static int phone_number_ed = 2131625313;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int postalCodeFieldLayout = 2131625355;
+			// aapt resource value: 0x7F0E0562
+			public static int phone_number_il = 2131625314;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int resetPassword = 2131625501;
+			// aapt resource value: 0x7F0E0594
+			public static int postalCodeField = 2131625364;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int spinner_country = 2131625673;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeFieldLayout = 2131625365;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int spinner_state = 2131625674;
+			// aapt resource value: 0x7F0E062A
+			public static int resetPassword = 2131625514;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E06D6
+			public static int spinner_country = 2131625686;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int state_label = 2131625689;
+			// aapt resource value: 0x7F0E06D7
+			public static int spinner_state = 2131625687;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E06E5
+			public static int stateProvinceSpinner = 2131625701;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int updateProfileButton = 2131625913;
+			// aapt resource value: 0x7F0E06E7
+			public static int state_label = 2131625703;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int usernameEd = 2131625933;
+			// aapt resource value: 0x7F0E0762
+			public static int toolbar = 2131625826;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			// aapt resource value: 0x7F0E07C7
+			public static int updateProfileButton = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			// aapt resource value: 0x7F0E07DB
+			public static int usernameEd = 2131625947;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int viewAnimator = 2131625951;
+			// aapt resource value: 0x7F0E07DD
+			public static int usernameField = 2131625949;
 			
-			// aapt resource value: 0x7F0E0807
-			public static int zipcodeEd = 2131625991;
+			// aapt resource value: 0x7F0E07DE
+			public static int usernameFieldLayout = 2131625950;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int zipcodeEdLayout = 2131625992;
+			// aapt resource value: 0x7F0E07EE
+			public static int viewAnimator = 2131625966;
+			
+			// aapt resource value: 0x7F0E0816
+			public static int zipcodeEd = 2131626006;
+			
+			// aapt resource value: 0x7F0E0817
+			public static int zipcodeEdLayout = 2131626007;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_account_creation = 2130968756;
-			
 			// aapt resource value: 0x7F0400B7
-			public static int fragment_account_edit = 2130968759;
+			public static int fragment_account_creation = 2130968759;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_login = 2130968819;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_account_edit = 2130968762;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_password_recovery = 2130968836;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_login = 2130968823;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_account_edit_spinner = 2130969022;
-			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_account_edit_spinner_item = 2130969023;
+			// aapt resource value: 0x7F040108
+			public static int fragment_password_recovery = 2130968840;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_blocker_view = 2130969026;
+			public static int layout_account_edit_spinner = 2130969026;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_guest_form = 2130969087;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_account_edit_spinner_item = 2130969027;
 			
-			// aapt resource value: 0x7F040249
-			public static int layout_spinner_item_contry_state_dropdown = 2130969161;
+			// aapt resource value: 0x7F0401C6
+			public static int layout_blocker_view = 2130969030;
 			
-			// aapt resource value: 0x7F04024A
-			public static int layout_spinner_item_contry_state_white = 2130969162;
+			// aapt resource value: 0x7F040204
+			public static int layout_guest_form = 2130969092;
+			
+			// aapt resource value: 0x7F04024E
+			public static int layout_spinner_item_contry_state_dropdown = 2130969166;
+			
+			// aapt resource value: 0x7F04024F
+			public static int layout_spinner_item_contry_state_white = 2130969167;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
