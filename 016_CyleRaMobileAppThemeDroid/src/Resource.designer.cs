@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0133
 			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int label_current_hole = 2131625023;
-			
-			// aapt resource value: 0x7F0E0440
-			public static int label_distance_unit = 2131625024;
-			
 			// aapt resource value: 0x7F0E0441
-			public static int label_distance_value = 2131625025;
+			public static int label_current_hole = 2131625025;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int label_hole_handicap = 2131625026;
+			public static int label_distance_unit = 2131625026;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int label_hole_par = 2131625027;
+			public static int label_distance_value = 2131625027;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			// aapt resource value: 0x7F0E0444
+			public static int label_hole_handicap = 2131625028;
+			
+			// aapt resource value: 0x7F0E0445
+			public static int label_hole_par = 2131625029;
+			
+			// aapt resource value: 0x7F0E0608
+			public static int recycler_view = 2131625480;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

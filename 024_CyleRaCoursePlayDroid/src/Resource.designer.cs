@@ -217,449 +217,449 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E017A
 			public static int clickableView = 2131624314;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_inner_frame = 2131624366;
-			
 			// aapt resource value: 0x7F0E01B0
-			public static int content_map_frame = 2131624368;
+			public static int content_inner_frame = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int continue_action = 2131624377;
+			// aapt resource value: 0x7F0E01B2
+			public static int content_map_frame = 2131624370;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int courseAddress = 2131624388;
+			// aapt resource value: 0x7F0E01BB
+			public static int continue_action = 2131624379;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int courseName = 2131624394;
+			// aapt resource value: 0x7F0E01C6
+			public static int courseAddress = 2131624390;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int date_view = 2131624448;
+			// aapt resource value: 0x7F0E01CC
+			public static int courseName = 2131624396;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int day_name_view = 2131624450;
+			public static int date_view = 2131624450;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int day_number_view = 2131624451;
+			// aapt resource value: 0x7F0E0204
+			public static int day_name_view = 2131624452;
 			
-			// aapt resource value: 0x7F0E0207
-			public static int decrease_value = 2131624455;
+			// aapt resource value: 0x7F0E0205
+			public static int day_number_view = 2131624453;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int decrease_value_image = 2131624456;
+			// aapt resource value: 0x7F0E0209
+			public static int decrease_value = 2131624457;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int doneBtn = 2131624502;
+			// aapt resource value: 0x7F0E020A
+			public static int decrease_value_image = 2131624458;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int doubleTxt = 2131624505;
+			// aapt resource value: 0x7F0E0238
+			public static int doneBtn = 2131624504;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int eagleTxt = 2131624514;
+			// aapt resource value: 0x7F0E023B
+			public static int doubleTxt = 2131624507;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int email_input = 2131624536;
+			// aapt resource value: 0x7F0E0244
+			public static int eagleTxt = 2131624516;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int endRoundBtn = 2131624538;
-			
-			// aapt resource value: 0x7F0E025B
-			public static int end_action = 2131624539;
+			public static int email_input = 2131624538;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int end_image = 2131624540;
+			public static int endRoundBtn = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int end_image_frame = 2131624541;
+			public static int end_action = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int end_switch = 2131624542;
+			public static int end_image = 2131624542;
+			
+			// aapt resource value: 0x7F0E025F
+			public static int end_image_frame = 2131624543;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int end_view = 2131624544;
+			public static int end_switch = 2131624544;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int errorLabel = 2131624554;
+			// aapt resource value: 0x7F0E0262
+			public static int end_view = 2131624546;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int evreVex_sponsor_img = 2131624569;
+			// aapt resource value: 0x7F0E026C
+			public static int errorLabel = 2131624556;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int fab_gps_distances = 2131624592;
-			
-			// aapt resource value: 0x7F0E0291
-			public static int fab_gps_map = 2131624593;
+			// aapt resource value: 0x7F0E027B
+			public static int evreVex_sponsor_img = 2131624571;
 			
 			// aapt resource value: 0x7F0E0292
-			public static int fab_gps_scoring = 2131624594;
+			public static int fab_gps_distances = 2131624594;
+			
+			// aapt resource value: 0x7F0E0293
+			public static int fab_gps_map = 2131624595;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int fab_scorecard = 2131624596;
+			public static int fab_gps_scoring = 2131624596;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int fairwayGreenTitleLabel = 2131624613;
+			// aapt resource value: 0x7F0E0296
+			public static int fab_scorecard = 2131624598;
 			
-			// aapt resource value: 0x7F0E02A6
-			public static int fairwayNp = 2131624614;
+			// aapt resource value: 0x7F0E02A7
+			public static int fairwayGreenTitleLabel = 2131624615;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int favorite = 2131624617;
+			// aapt resource value: 0x7F0E02A8
+			public static int fairwayNp = 2131624616;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int fragment_container = 2131624687;
+			// aapt resource value: 0x7F0E02AB
+			public static int favorite = 2131624619;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int gender_control = 2131624721;
+			// aapt resource value: 0x7F0E02F1
+			public static int fragment_container = 2131624689;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int gender_header = 2131624722;
+			// aapt resource value: 0x7F0E0313
+			public static int gender_control = 2131624723;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int golfer_image = 2131624766;
+			// aapt resource value: 0x7F0E0314
+			public static int gender_header = 2131624724;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int gridLayout = 2131624779;
+			// aapt resource value: 0x7F0E0340
+			public static int golfer_image = 2131624768;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int handicap_header = 2131624817;
-			
-			// aapt resource value: 0x7F0E0372
-			public static int handicap_info = 2131624818;
+			// aapt resource value: 0x7F0E034D
+			public static int gridLayout = 2131624781;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int handicap_info_image = 2131624819;
+			public static int handicap_header = 2131624819;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int handicap_message = 2131624822;
+			// aapt resource value: 0x7F0E0374
+			public static int handicap_info = 2131624820;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicap_title = 2131624823;
+			// aapt resource value: 0x7F0E0375
+			public static int handicap_info_image = 2131624821;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int handicap_value = 2131624824;
+			public static int handicap_message = 2131624824;
+			
+			// aapt resource value: 0x7F0E0379
+			public static int handicap_title = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int handicap_view = 2131624826;
-			
-			// aapt resource value: 0x7F0E037B
-			public static int hcpLabel = 2131624827;
+			public static int handicap_value = 2131624826;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hcpNumber = 2131624828;
+			public static int handicap_view = 2131624828;
+			
+			// aapt resource value: 0x7F0E037D
+			public static int hcpLabel = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int header = 2131624830;
+			public static int hcpNumber = 2131624830;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int hole1 = 2131624838;
-			
-			// aapt resource value: 0x7F0E0387
-			public static int hole10 = 2131624839;
+			// aapt resource value: 0x7F0E0380
+			public static int header = 2131624832;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole11 = 2131624840;
+			public static int hole1 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole12 = 2131624841;
+			public static int hole10 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole13 = 2131624842;
+			public static int hole11 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole14 = 2131624843;
+			public static int hole12 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole15 = 2131624844;
+			public static int hole13 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole16 = 2131624845;
+			public static int hole14 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole17 = 2131624846;
+			public static int hole15 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole18 = 2131624847;
+			public static int hole16 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole2 = 2131624848;
+			public static int hole17 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole3 = 2131624849;
+			public static int hole18 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole4 = 2131624850;
+			public static int hole2 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole5 = 2131624851;
+			public static int hole3 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole6 = 2131624852;
+			public static int hole4 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole7 = 2131624853;
+			public static int hole5 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole8 = 2131624854;
+			public static int hole6 = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int hole9 = 2131624855;
+			public static int hole7 = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int holeNumber = 2131624856;
+			public static int hole8 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int holeNumberSubText = 2131624857;
+			public static int hole9 = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole_attribute_container = 2131624858;
+			public static int holeNumber = 2131624858;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int hole_selector = 2131624863;
+			// aapt resource value: 0x7F0E039B
+			public static int holeNumberSubText = 2131624859;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int holes18 = 2131624866;
+			// aapt resource value: 0x7F0E039C
+			public static int hole_attribute_container = 2131624860;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int holes9 = 2131624867;
+			// aapt resource value: 0x7F0E03A1
+			public static int hole_selector = 2131624865;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E03A4
+			public static int holes18 = 2131624868;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03A5
+			public static int holes9 = 2131624869;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int increase_value = 2131624929;
+			// aapt resource value: 0x7F0E03BC
+			public static int image = 2131624892;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int increase_value_image = 2131624930;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageView = 2131624897;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int information_container = 2131624941;
+			// aapt resource value: 0x7F0E03E3
+			public static int increase_value = 2131624931;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int information_header = 2131624942;
+			// aapt resource value: 0x7F0E03E4
+			public static int increase_value_image = 2131624932;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int information_name = 2131624943;
+			public static int information_container = 2131624943;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int input = 2131624950;
+			// aapt resource value: 0x7F0E03F0
+			public static int information_header = 2131624944;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int invisibleLayer = 2131624953;
+			// aapt resource value: 0x7F0E03F1
+			public static int information_name = 2131624945;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int label = 2131625010;
+			// aapt resource value: 0x7F0E03F8
+			public static int input = 2131624952;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int labelDown = 2131625017;
+			// aapt resource value: 0x7F0E03FB
+			public static int invisibleLayer = 2131624955;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int labelUp = 2131625021;
+			// aapt resource value: 0x7F0E0434
+			public static int label = 2131625012;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int linearLayout_tm = 2131625057;
+			// aapt resource value: 0x7F0E043B
+			public static int labelDown = 2131625019;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int list = 2131625062;
+			// aapt resource value: 0x7F0E043F
+			public static int labelUp = 2131625023;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int loading_indicator = 2131625073;
+			// aapt resource value: 0x7F0E0463
+			public static int linearLayout_tm = 2131625059;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			// aapt resource value: 0x7F0E0468
+			public static int list = 2131625064;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int main_view = 2131625104;
+			// aapt resource value: 0x7F0E0473
+			public static int loading_indicator = 2131625075;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int map_view = 2131625108;
+			// aapt resource value: 0x7F0E048E
+			public static int main_action = 2131625102;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0492
+			public static int main_view = 2131625106;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int middle_action = 2131625140;
+			// aapt resource value: 0x7F0E0496
+			public static int map_view = 2131625110;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int month_name_view = 2131625161;
+			// aapt resource value: 0x7F0E04AF
+			public static int message = 2131625135;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int name_input = 2131625172;
+			// aapt resource value: 0x7F0E04B6
+			public static int middle_action = 2131625142;
+			
+			// aapt resource value: 0x7F0E04CB
+			public static int month_name_view = 2131625163;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int name_view = 2131625174;
+			public static int name_input = 2131625174;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int nearby_card_image = 2131625179;
+			// aapt resource value: 0x7F0E04D8
+			public static int name_view = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int nearby_card_image_shadow = 2131625180;
+			// aapt resource value: 0x7F0E04DD
+			public static int nearby_card_image = 2131625181;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int nextBtn = 2131625190;
+			// aapt resource value: 0x7F0E04DE
+			public static int nearby_card_image_shadow = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int next_image = 2131625191;
+			// aapt resource value: 0x7F0E04E8
+			public static int nextBtn = 2131625192;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int order_header_icon = 2131625216;
-			
-			// aapt resource value: 0x7F0E0501
-			public static int order_header_text = 2131625217;
+			// aapt resource value: 0x7F0E04E9
+			public static int next_image = 2131625193;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int order_header_text_status = 2131625218;
+			public static int order_header_icon = 2131625218;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int orders_caption_status_layout = 2131625221;
+			// aapt resource value: 0x7F0E0503
+			public static int order_header_text = 2131625219;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int oval_id = 2131625225;
+			// aapt resource value: 0x7F0E0504
+			public static int order_header_text_status = 2131625220;
+			
+			// aapt resource value: 0x7F0E0507
+			public static int orders_caption_status_layout = 2131625223;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int overflow_action = 2131625227;
+			public static int oval_id = 2131625227;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int parLabel = 2131625234;
-			
-			// aapt resource value: 0x7F0E0513
-			public static int parNumber = 2131625235;
+			// aapt resource value: 0x7F0E050D
+			public static int overflow_action = 2131625229;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int parTxt = 2131625236;
+			public static int parLabel = 2131625236;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int penaltiesNp = 2131625290;
+			// aapt resource value: 0x7F0E0515
+			public static int parNumber = 2131625237;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int phone = 2131625297;
+			// aapt resource value: 0x7F0E0516
+			public static int parTxt = 2131625238;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int playerName = 2131625320;
+			// aapt resource value: 0x7F0E054C
+			public static int penaltiesNp = 2131625292;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int player_list = 2131625324;
+			// aapt resource value: 0x7F0E0553
+			public static int phone = 2131625299;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int plus_handicap_radio = 2131625331;
+			// aapt resource value: 0x7F0E056A
+			public static int playerName = 2131625322;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int plus_handicap_symbol = 2131625332;
+			// aapt resource value: 0x7F0E056E
+			public static int player_list = 2131625326;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int plus_handicap_title = 2131625333;
+			public static int plus_handicap_radio = 2131625333;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			// aapt resource value: 0x7F0E0576
+			public static int plus_handicap_symbol = 2131625334;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int puttsNp = 2131625431;
+			// aapt resource value: 0x7F0E0577
+			public static int plus_handicap_title = 2131625335;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05B5
+			public static int progressBar = 2131625397;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			// aapt resource value: 0x7F0E05D9
+			public static int puttsNp = 2131625433;
+			
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			public static int recycler_view = 2131625480;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int resumeRoundBtn = 2131625505;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E0623
+			public static int resumeRoundBtn = 2131625507;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int saveBtn = 2131625564;
+			// aapt resource value: 0x7F0E065D
+			public static int save = 2131625565;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int scoreDecoration = 2131625569;
+			// aapt resource value: 0x7F0E065E
+			public static int saveBtn = 2131625566;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int scoreNp = 2131625570;
+			// aapt resource value: 0x7F0E0663
+			public static int scoreDecoration = 2131625571;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int score_view = 2131625574;
+			// aapt resource value: 0x7F0E0664
+			public static int scoreNp = 2131625572;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int scoring_type_view = 2131625588;
+			// aapt resource value: 0x7F0E0668
+			public static int score_view = 2131625576;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int searchCoursesBtn = 2131625591;
+			// aapt resource value: 0x7F0E0676
+			public static int scoring_type_view = 2131625590;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int select = 2131625609;
+			// aapt resource value: 0x7F0E0679
+			public static int searchCoursesBtn = 2131625593;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int select_golfers = 2131625610;
+			// aapt resource value: 0x7F0E068B
+			public static int select = 2131625611;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int slider = 2131625645;
+			// aapt resource value: 0x7F0E068C
+			public static int select_golfers = 2131625612;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int startRoundBtn = 2131625682;
+			// aapt resource value: 0x7F0E06AF
+			public static int slider = 2131625647;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int start_action = 2131625683;
+			// aapt resource value: 0x7F0E06D4
+			public static int startRoundBtn = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int start_view = 2131625685;
+			public static int start_action = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			// aapt resource value: 0x7F0E06D7
+			public static int start_view = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int subTitle = 2131625699;
+			// aapt resource value: 0x7F0E06DF
+			public static int static_information_view_container = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int subtext_bottom = 2131625703;
+			// aapt resource value: 0x7F0E06E5
+			public static int subTitle = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int subtext_end = 2131625704;
+			// aapt resource value: 0x7F0E06E9
+			public static int subtext_bottom = 2131625705;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			// aapt resource value: 0x7F0E06EA
+			public static int subtext_end = 2131625706;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int swiperefresh = 2131625726;
+			public static int swipe_refresh = 2131625726;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int time_header_text = 2131625787;
+			// aapt resource value: 0x7F0E0700
+			public static int swiperefresh = 2131625728;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E073D
+			public static int time_header_text = 2131625789;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int title_view = 2131625798;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int to_par_view = 2131625803;
+			// aapt resource value: 0x7F0E0748
+			public static int title_view = 2131625800;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E074D
+			public static int to_par_view = 2131625805;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int tripleTxt = 2131625841;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int value = 2131625938;
+			// aapt resource value: 0x7F0E0773
+			public static int tripleTxt = 2131625843;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int value_view = 2131625942;
+			// aapt resource value: 0x7F0E07D4
+			public static int value = 2131625940;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int view_switcher = 2131625958;
-			
-			// aapt resource value: 0x7F0E07E7
-			public static int view_tester23 = 2131625959;
+			// aapt resource value: 0x7F0E07D8
+			public static int value_view = 2131625944;
 			
 			// aapt resource value: 0x7F0E07E8
-			public static int viewpager = 2131625960;
+			public static int view_switcher = 2131625960;
 			
-			// aapt resource value: 0x7F0E0801
-			public static int worstTxt = 2131625985;
+			// aapt resource value: 0x7F0E07E9
+			public static int view_tester23 = 2131625961;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int viewpager = 2131625962;
+			
+			// aapt resource value: 0x7F0E0803
+			public static int worstTxt = 2131625987;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1489,2218 +1489,2224 @@ namespace CyleRa.Compete.Droid {
 			public static int confirmationTitle = 2131624349;
 			
 			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			public static int confirmation_tabLayout = 2131624352;
 			
 			// aapt resource value: 0x7F0E01A1
-			public static int containerActionLayout = 2131624353;
+			public static int confirmation_viewPager = 2131624353;
 			
 			// aapt resource value: 0x7F0E01A2
-			public static int containerBtnLayout = 2131624354;
+			public static int container = 2131624354;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int containerCancelActionLayout = 2131624355;
+			public static int containerActionLayout = 2131624355;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int containerView = 2131624356;
+			public static int containerBtnLayout = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_error = 2131624357;
+			public static int containerCancelActionLayout = 2131624357;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int container_loading = 2131624358;
+			public static int containerView = 2131624358;
+			
+			// aapt resource value: 0x7F0E01A7
+			public static int container_error = 2131624359;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int content = 2131624360;
-			
-			// aapt resource value: 0x7F0E01A9
-			public static int contentContainer = 2131624361;
+			public static int container_loading = 2131624360;
 			
 			// aapt resource value: 0x7F0E01AA
-			public static int contentView = 2131624362;
+			public static int content = 2131624362;
+			
+			// aapt resource value: 0x7F0E01AB
+			public static int contentContainer = 2131624363;
 			
 			// aapt resource value: 0x7F0E01AC
-			public static int content_container_view = 2131624364;
+			public static int contentView = 2131624364;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int content_main_frame_layout = 2131624367;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_container_view = 2131624366;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int content_scrollview = 2131624370;
+			// aapt resource value: 0x7F0E01B1
+			public static int content_main_frame_layout = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int continueAsGuest = 2131624373;
-			
-			// aapt resource value: 0x7F0E01B6
-			public static int continueBtn = 2131624374;
+			// aapt resource value: 0x7F0E01B4
+			public static int content_scrollview = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B7
-			public static int continueButton = 2131624375;
+			public static int continueAsGuest = 2131624375;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int copyBtn = 2131624381;
+			// aapt resource value: 0x7F0E01B8
+			public static int continueBtn = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countryField = 2131624384;
+			// aapt resource value: 0x7F0E01B9
+			public static int continueButton = 2131624377;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int countryFieldLayout = 2131624385;
+			// aapt resource value: 0x7F0E01BF
+			public static int copyBtn = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			public static int countryField = 2131624386;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseImage = 2131624392;
+			// aapt resource value: 0x7F0E01C3
+			public static int countryFieldLayout = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int courseImageView = 2131624393;
+			// aapt resource value: 0x7F0E01C4
+			public static int countrySpinner = 2131624388;
+			
+			// aapt resource value: 0x7F0E01CA
+			public static int courseImage = 2131624394;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseNameText = 2131624395;
+			public static int courseImageView = 2131624395;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int courseNameTextView = 2131624396;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseNameText = 2131624397;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int coursePlaySwipeRefreshLayout = 2131624398;
+			public static int courseNameTextView = 2131624398;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int courseSearchRecyclerView = 2131624400;
+			public static int coursePlaySwipeRefreshLayout = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int courseSearchSearchView = 2131624401;
+			// aapt resource value: 0x7F0E01D2
+			public static int courseSearchRecyclerView = 2131624402;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_details_gender_icon_image_view = 2131624407;
+			// aapt resource value: 0x7F0E01D3
+			public static int courseSearchSearchView = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_details_tees_type_label = 2131624408;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_details_gender_icon_image_view = 2131624409;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int course_name_textview = 2131624418;
-			
-			// aapt resource value: 0x7F0E01E3
-			public static int cp_stats_detail_content = 2131624419;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_details_tees_type_label = 2131624410;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int createAccountBtn = 2131624420;
+			public static int course_name_textview = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int create_competition_container = 2131624421;
+			public static int cp_stats_detail_content = 2131624421;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int create_competition_list = 2131624422;
+			public static int createAccountBtn = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int create_competition_recyclerview = 2131624423;
+			public static int create_competition_container = 2131624423;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int crownIconImageView = 2131624432;
+			// aapt resource value: 0x7F0E01E8
+			public static int create_competition_list = 2131624424;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int crownImageView = 2131624433;
+			// aapt resource value: 0x7F0E01E9
+			public static int create_competition_recyclerview = 2131624425;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int customer_profile_image = 2131624437;
+			// aapt resource value: 0x7F0E01F2
+			public static int crownIconImageView = 2131624434;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int customer_profile_view = 2131624438;
+			// aapt resource value: 0x7F0E01F3
+			public static int crownImageView = 2131624435;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int date = 2131624439;
+			public static int customer_profile_image = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int dateLabel = 2131624440;
+			public static int customer_profile_view = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int dateOfBirthField = 2131624441;
+			public static int date = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int dateOfBirthFieldLayout = 2131624442;
+			public static int dateLabel = 2131624442;
+			
+			// aapt resource value: 0x7F0E01FB
+			public static int dateOfBirthField = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int dateTimeTitleLabel = 2131624444;
+			public static int dateOfBirthFieldLayout = 2131624444;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int datesText = 2131624449;
+			// aapt resource value: 0x7F0E01FE
+			public static int dateTimeTitleLabel = 2131624446;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int declineBtn = 2131624453;
+			// aapt resource value: 0x7F0E0203
+			public static int datesText = 2131624451;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int decorationImage = 2131624454;
+			// aapt resource value: 0x7F0E0207
+			public static int declineBtn = 2131624455;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int description = 2131624467;
-			
-			// aapt resource value: 0x7F0E0214
-			public static int descriptionLabel = 2131624468;
+			// aapt resource value: 0x7F0E0208
+			public static int decorationImage = 2131624456;
 			
 			// aapt resource value: 0x7F0E0215
-			public static int description_1 = 2131624469;
+			public static int description = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int description_2 = 2131624470;
+			public static int descriptionLabel = 2131624470;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int description_label = 2131624471;
+			public static int description_1 = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int description_text = 2131624472;
+			public static int description_2 = 2131624472;
+			
+			// aapt resource value: 0x7F0E0219
+			public static int description_label = 2131624473;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int detail = 2131624474;
-			
-			// aapt resource value: 0x7F0E021B
-			public static int detailButton = 2131624475;
+			public static int description_text = 2131624474;
 			
 			// aapt resource value: 0x7F0E021C
-			public static int detailLabel = 2131624476;
+			public static int detail = 2131624476;
 			
 			// aapt resource value: 0x7F0E021D
-			public static int detailRowAction = 2131624477;
+			public static int detailButton = 2131624477;
 			
 			// aapt resource value: 0x7F0E021E
-			public static int detailRowButtons = 2131624478;
+			public static int detailLabel = 2131624478;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int detailRowDetail = 2131624479;
+			public static int detailRowAction = 2131624479;
 			
 			// aapt resource value: 0x7F0E0220
-			public static int detailRowTitle = 2131624480;
+			public static int detailRowButtons = 2131624480;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int detailText = 2131624481;
+			public static int detailRowDetail = 2131624481;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int detailTxt = 2131624482;
+			public static int detailRowTitle = 2131624482;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int dialogFriendProfileTitle = 2131624490;
+			// aapt resource value: 0x7F0E0223
+			public static int detailText = 2131624483;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int distance_back_label = 2131624491;
+			// aapt resource value: 0x7F0E0224
+			public static int detailTxt = 2131624484;
+			
+			// aapt resource value: 0x7F0E022C
+			public static int dialogFriendProfileTitle = 2131624492;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int distance_extras_indicator_view = 2131624493;
-			
-			// aapt resource value: 0x7F0E022E
-			public static int distance_extras_table_view = 2131624494;
+			public static int distance_back_label = 2131624493;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int distance_front_label = 2131624495;
+			public static int distance_extras_indicator_view = 2131624495;
+			
+			// aapt resource value: 0x7F0E0230
+			public static int distance_extras_table_view = 2131624496;
 			
 			// aapt resource value: 0x7F0E0231
-			public static int distances_view = 2131624497;
+			public static int distance_front_label = 2131624497;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int divider_view = 2131624500;
+			// aapt resource value: 0x7F0E0233
+			public static int distances_view = 2131624499;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int dotLineView = 2131624503;
+			// aapt resource value: 0x7F0E0236
+			public static int divider_view = 2131624502;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int dotsImageView = 2131624504;
+			// aapt resource value: 0x7F0E0239
+			public static int dotLineView = 2131624505;
 			
 			// aapt resource value: 0x7F0E023A
-			public static int driving_accuracy_container = 2131624506;
-			
-			// aapt resource value: 0x7F0E023B
-			public static int driving_accuracy_hit_button = 2131624507;
+			public static int dotsImageView = 2131624506;
 			
 			// aapt resource value: 0x7F0E023C
-			public static int driving_accuracy_left_button = 2131624508;
+			public static int driving_accuracy_container = 2131624508;
 			
 			// aapt resource value: 0x7F0E023D
-			public static int driving_accuracy_right_button = 2131624509;
+			public static int driving_accuracy_hit_button = 2131624509;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int earningsTextView = 2131624515;
+			// aapt resource value: 0x7F0E023E
+			public static int driving_accuracy_left_button = 2131624510;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int editTextField = 2131624516;
+			// aapt resource value: 0x7F0E023F
+			public static int driving_accuracy_right_button = 2131624511;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int editTextView = 2131624517;
+			public static int earningsTextView = 2131624517;
 			
 			// aapt resource value: 0x7F0E0246
-			public static int editUserPhotoButton = 2131624518;
+			public static int editTextField = 2131624518;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int editUserPhotoProgressbar = 2131624519;
+			public static int editTextView = 2131624519;
 			
 			// aapt resource value: 0x7F0E0248
-			public static int edit_competition_list = 2131624520;
+			public static int editUserPhotoButton = 2131624520;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int edit_competition_save_btn = 2131624521;
+			public static int editUserPhotoProgressbar = 2131624521;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int editing_fragment_handicap_container = 2131624522;
+			public static int edit_competition_list = 2131624522;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int emailAddressField = 2131624527;
+			// aapt resource value: 0x7F0E024B
+			public static int edit_competition_save_btn = 2131624523;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int emailAddressFieldLayout = 2131624528;
+			// aapt resource value: 0x7F0E024C
+			public static int editing_fragment_handicap_container = 2131624524;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int emailBar = 2131624529;
+			public static int emailAddressField = 2131624529;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int emailEd = 2131624530;
+			public static int emailAddressFieldLayout = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int emailEditText = 2131624531;
+			public static int emailBar = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int emailErrorMessage = 2131624532;
+			public static int emailEd = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int emailTextInputLayout = 2131624533;
+			public static int emailEditText = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int email_address_ed = 2131624534;
+			public static int emailErrorMessage = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int email_address_il = 2131624535;
+			public static int emailTextInputLayout = 2131624535;
+			
+			// aapt resource value: 0x7F0E0258
+			public static int email_address_ed = 2131624536;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int email_label = 2131624537;
+			public static int email_address_il = 2131624537;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int entryFeeContainer = 2131624545;
-			
-			// aapt resource value: 0x7F0E0262
-			public static int entryFeeCurrencyLabel = 2131624546;
+			// aapt resource value: 0x7F0E025B
+			public static int email_label = 2131624539;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int entryFeeSwitch = 2131624547;
+			public static int entryFeeContainer = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int entryFeeText = 2131624548;
+			public static int entryFeeCurrencyLabel = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int entryFeeTitleLabel = 2131624549;
+			public static int entryFeeSwitch = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int entryFeeValue = 2131624550;
+			public static int entryFeeText = 2131624550;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int errorLabel = 2131624554;
+			// aapt resource value: 0x7F0E0267
+			public static int entryFeeTitleLabel = 2131624551;
+			
+			// aapt resource value: 0x7F0E0268
+			public static int entryFeeValue = 2131624552;
 			
 			// aapt resource value: 0x7F0E026C
-			public static int errorTitle = 2131624556;
+			public static int errorLabel = 2131624556;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int error_message = 2131624558;
+			public static int errorTitle = 2131624558;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int error_messages = 2131624559;
+			// aapt resource value: 0x7F0E0270
+			public static int error_message = 2131624560;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int facilityImage = 2131624598;
+			// aapt resource value: 0x7F0E0271
+			public static int error_messages = 2131624561;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int facilityName = 2131624606;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityImage = 2131624600;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int fav_container = 2131624615;
+			// aapt resource value: 0x7F0E02A0
+			public static int facilityName = 2131624608;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int fav_img = 2131624616;
+			// aapt resource value: 0x7F0E02A9
+			public static int fav_container = 2131624617;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int field1NameLabel = 2131624621;
-			
-			// aapt resource value: 0x7F0E02AE
-			public static int field1ValueLabel = 2131624622;
+			// aapt resource value: 0x7F0E02AA
+			public static int fav_img = 2131624618;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int field2NameLabel = 2131624623;
+			public static int field1NameLabel = 2131624623;
 			
 			// aapt resource value: 0x7F0E02B0
-			public static int field2ValueLabel = 2131624624;
+			public static int field1ValueLabel = 2131624624;
 			
 			// aapt resource value: 0x7F0E02B1
-			public static int field3NameLabel = 2131624625;
+			public static int field2NameLabel = 2131624625;
 			
 			// aapt resource value: 0x7F0E02B2
-			public static int field3ValueLabel = 2131624626;
+			public static int field2ValueLabel = 2131624626;
 			
-			// aapt resource value: 0x7F0E02B7
-			public static int finalResults_bgGradient = 2131624631;
+			// aapt resource value: 0x7F0E02B3
+			public static int field3NameLabel = 2131624627;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int finalResults_closeBtn = 2131624632;
+			// aapt resource value: 0x7F0E02B4
+			public static int field3ValueLabel = 2131624628;
 			
 			// aapt resource value: 0x7F0E02B9
-			public static int finalResults_firstPodiumImg = 2131624633;
+			public static int finalResults_bgGradient = 2131624633;
 			
 			// aapt resource value: 0x7F0E02BA
-			public static int finalResults_firstPodiumInitialsCircle = 2131624634;
+			public static int finalResults_closeBtn = 2131624634;
 			
 			// aapt resource value: 0x7F0E02BB
-			public static int finalResults_firstPodiumNameLbl = 2131624635;
+			public static int finalResults_firstPodiumImg = 2131624635;
 			
 			// aapt resource value: 0x7F0E02BC
-			public static int finalResults_firstPodiumView = 2131624636;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624636;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int finalResults_headerLbl = 2131624637;
+			public static int finalResults_firstPodiumNameLbl = 2131624637;
 			
 			// aapt resource value: 0x7F0E02BE
-			public static int finalResults_resultsRecyclerView = 2131624638;
+			public static int finalResults_firstPodiumView = 2131624638;
 			
 			// aapt resource value: 0x7F0E02BF
-			public static int finalResults_secondPodiumImg = 2131624639;
+			public static int finalResults_headerLbl = 2131624639;
 			
 			// aapt resource value: 0x7F0E02C0
-			public static int finalResults_secondPodiumInitialsCircle = 2131624640;
+			public static int finalResults_resultsRecyclerView = 2131624640;
 			
 			// aapt resource value: 0x7F0E02C1
-			public static int finalResults_secondPodiumNameLbl = 2131624641;
+			public static int finalResults_secondPodiumImg = 2131624641;
 			
 			// aapt resource value: 0x7F0E02C2
-			public static int finalResults_secondPodiumView = 2131624642;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624642;
 			
 			// aapt resource value: 0x7F0E02C3
-			public static int finalResults_thirdPodiumImg = 2131624643;
+			public static int finalResults_secondPodiumNameLbl = 2131624643;
 			
 			// aapt resource value: 0x7F0E02C4
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624644;
+			public static int finalResults_secondPodiumView = 2131624644;
 			
 			// aapt resource value: 0x7F0E02C5
-			public static int finalResults_thirdPodiumNameLbl = 2131624645;
+			public static int finalResults_thirdPodiumImg = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int finalResults_thirdPodiumView = 2131624646;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624646;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int firstEarnings = 2131624647;
+			public static int finalResults_thirdPodiumNameLbl = 2131624647;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int firstImageView = 2131624648;
+			public static int finalResults_thirdPodiumView = 2131624648;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int firstInitialsTCV = 2131624649;
+			public static int firstEarnings = 2131624649;
 			
 			// aapt resource value: 0x7F0E02CA
-			public static int firstNameEd = 2131624650;
+			public static int firstImageView = 2131624650;
 			
 			// aapt resource value: 0x7F0E02CB
-			public static int firstNameEditText = 2131624651;
+			public static int firstInitialsTCV = 2131624651;
 			
 			// aapt resource value: 0x7F0E02CC
-			public static int firstNameField = 2131624652;
+			public static int firstNameEd = 2131624652;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int firstNameFieldLayout = 2131624653;
+			public static int firstNameEditText = 2131624653;
 			
-			// aapt resource value: 0x7F0E02D0
-			public static int firstView = 2131624656;
+			// aapt resource value: 0x7F0E02CE
+			public static int firstNameField = 2131624654;
+			
+			// aapt resource value: 0x7F0E02CF
+			public static int firstNameFieldLayout = 2131624655;
 			
 			// aapt resource value: 0x7F0E02D2
-			public static int fl_toast = 2131624658;
-			
-			// aapt resource value: 0x7F0E02D3
-			public static int footerContainerView = 2131624659;
+			public static int firstView = 2131624658;
 			
 			// aapt resource value: 0x7F0E02D4
-			public static int footerLabel = 2131624660;
+			public static int fl_toast = 2131624660;
 			
 			// aapt resource value: 0x7F0E02D5
-			public static int footerTitle = 2131624661;
+			public static int footerContainerView = 2131624661;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int footerView = 2131624662;
+			public static int footerLabel = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D7
-			public static int forgotPasswordButton = 2131624663;
+			public static int footerTitle = 2131624663;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int formLayout = 2131624664;
+			public static int footerView = 2131624664;
 			
 			// aapt resource value: 0x7F0E02D9
-			public static int formProviderLogo = 2131624665;
+			public static int forgotPasswordButton = 2131624665;
 			
 			// aapt resource value: 0x7F0E02DA
-			public static int formScrollView = 2131624666;
+			public static int formLayout = 2131624666;
 			
 			// aapt resource value: 0x7F0E02DB
-			public static int formSubmitBtn = 2131624667;
+			public static int formProviderLogo = 2131624667;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int formSubtitle = 2131624668;
+			public static int formScrollView = 2131624668;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int formTitle = 2131624669;
+			public static int formSubmitBtn = 2131624669;
 			
-			// aapt resource value: 0x7F0E02E1
-			public static int fragFeed = 2131624673;
+			// aapt resource value: 0x7F0E02DE
+			public static int formSubtitle = 2131624670;
 			
-			// aapt resource value: 0x7F0E02E2
-			public static int frag_container = 2131624674;
+			// aapt resource value: 0x7F0E02DF
+			public static int formTitle = 2131624671;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int frame_card_overlay = 2131624694;
+			// aapt resource value: 0x7F0E02E3
+			public static int fragFeed = 2131624675;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int frame_image_overlay = 2131624695;
+			// aapt resource value: 0x7F0E02E4
+			public static int frag_container = 2131624676;
 			
 			// aapt resource value: 0x7F0E02F8
-			public static int frame_layout_manage_golfers_layout = 2131624696;
+			public static int frame_card_overlay = 2131624696;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int friendAddEmailMessage = 2131624697;
+			public static int frame_image_overlay = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int friendCountLabel = 2131624698;
+			public static int frame_layout_manage_golfers_layout = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int friend_list = 2131624699;
+			public static int friendAddEmailMessage = 2131624699;
 			
 			// aapt resource value: 0x7F0E02FC
-			public static int friend_list_refresh = 2131624700;
+			public static int friendCountLabel = 2131624700;
 			
 			// aapt resource value: 0x7F0E02FD
-			public static int friend_list_save = 2131624701;
+			public static int friend_list = 2131624701;
 			
 			// aapt resource value: 0x7F0E02FE
-			public static int friendsAdapterRecyclerView = 2131624702;
+			public static int friend_list_refresh = 2131624702;
 			
 			// aapt resource value: 0x7F0E02FF
-			public static int friendsAddFriendTitle = 2131624703;
+			public static int friend_list_save = 2131624703;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int friendsCacheTournaments = 2131624704;
+			public static int friendsAdapterRecyclerView = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int friendsrecyclerview = 2131624705;
+			public static int friendsAddFriendTitle = 2131624705;
 			
 			// aapt resource value: 0x7F0E0302
-			public static int frontValueTextView = 2131624706;
+			public static int friendsCacheTournaments = 2131624706;
+			
+			// aapt resource value: 0x7F0E0303
+			public static int friendsrecyclerview = 2131624707;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int fullSelectionBackground = 2131624708;
-			
-			// aapt resource value: 0x7F0E0305
-			public static int full_name_label = 2131624709;
+			public static int frontValueTextView = 2131624708;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int gameContainer = 2131624710;
+			public static int fullSelectionBackground = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int gameImage = 2131624711;
+			public static int full_name_label = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int gameName = 2131624712;
+			public static int gameContainer = 2131624712;
 			
 			// aapt resource value: 0x7F0E0309
-			public static int gameSectionTitle = 2131624713;
+			public static int gameImage = 2131624713;
 			
 			// aapt resource value: 0x7F0E030A
-			public static int game_amount_text_view = 2131624714;
+			public static int gameName = 2131624714;
 			
 			// aapt resource value: 0x7F0E030B
-			public static int game_name_text_view = 2131624715;
+			public static int gameSectionTitle = 2131624715;
 			
 			// aapt resource value: 0x7F0E030C
-			public static int genderField = 2131624716;
+			public static int game_amount_text_view = 2131624716;
 			
 			// aapt resource value: 0x7F0E030D
-			public static int genderFieldLayout = 2131624717;
+			public static int game_name_text_view = 2131624717;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int genderInput = 2131624718;
+			public static int genderField = 2131624718;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int genderSelectionButton = 2131624719;
+			public static int genderFieldLayout = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int genderSpinner = 2131624720;
+			public static int genderInput = 2131624720;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int gender_label = 2131624723;
+			// aapt resource value: 0x7F0E0311
+			public static int genderSelectionButton = 2131624721;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int gnImage = 2131624747;
+			// aapt resource value: 0x7F0E0312
+			public static int genderSpinner = 2131624722;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int golfFrequencyContainerView = 2131624750;
+			// aapt resource value: 0x7F0E0315
+			public static int gender_label = 2131624725;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int golfFrequencyField = 2131624751;
+			// aapt resource value: 0x7F0E032D
+			public static int gnImage = 2131624749;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int golfFrequencyFieldLayout = 2131624752;
+			public static int golfFrequencyContainerView = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfFrequencyLabel = 2131624753;
+			public static int golfFrequencyField = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfFrequencySpinner = 2131624754;
+			public static int golfFrequencyFieldLayout = 2131624754;
+			
+			// aapt resource value: 0x7F0E0333
+			public static int golfFrequencyLabel = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golferUserRecyclerView = 2131624756;
+			public static int golfFrequencySpinner = 2131624756;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int golfersContainer = 2131624768;
+			// aapt resource value: 0x7F0E0336
+			public static int golferUserRecyclerView = 2131624758;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int googlePlacesAttribution = 2131624770;
+			public static int golfersContainer = 2131624770;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int grossValueTextView = 2131624780;
-			
-			// aapt resource value: 0x7F0E034D
-			public static int gross_container = 2131624781;
+			// aapt resource value: 0x7F0E0344
+			public static int googlePlacesAttribution = 2131624772;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int gross_image = 2131624782;
+			public static int grossValueTextView = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int gross_label = 2131624783;
+			public static int gross_container = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int gross_to_par_label = 2131624784;
+			public static int gross_image = 2131624784;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int guestEmailField = 2131624788;
+			// aapt resource value: 0x7F0E0351
+			public static int gross_label = 2131624785;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int guest_description = 2131624789;
+			// aapt resource value: 0x7F0E0352
+			public static int gross_to_par_label = 2131624786;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int guest_description_label = 2131624790;
+			public static int guestEmailField = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int guest_email_edittext = 2131624791;
+			public static int guest_description = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int guest_gender_edittext = 2131624792;
+			public static int guest_description_label = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int guest_last_name_edittext = 2131624793;
+			public static int guest_email_edittext = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int guest_link = 2131624794;
+			public static int guest_gender_edittext = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int guest_name_edittext = 2131624795;
+			public static int guest_last_name_edittext = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int guest_view = 2131624796;
+			public static int guest_link = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int handicapContainer = 2131624797;
+			public static int guest_name_edittext = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapContainerView = 2131624798;
+			public static int guest_view = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapDecreaseValueImage = 2131624799;
+			public static int handicapContainer = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapDecreaseValueView = 2131624800;
+			public static int handicapContainerView = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int handicapEditText = 2131624801;
+			public static int handicapDecreaseValueImage = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int handicapField = 2131624802;
+			public static int handicapDecreaseValueView = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int handicapFieldLayout = 2131624803;
+			public static int handicapEditText = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapIncreaseValueImage = 2131624804;
+			public static int handicapField = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapIncreaseValueView = 2131624805;
+			public static int handicapFieldLayout = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicapInput = 2131624806;
+			public static int handicapIncreaseValueImage = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicapLabel = 2131624807;
+			public static int handicapIncreaseValueView = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicapPercentLabel = 2131624808;
+			public static int handicapInput = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicapSeekBar = 2131624809;
+			public static int handicapLabel = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int handicapSlider = 2131624810;
+			public static int handicapPercentLabel = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicapStaticLabel = 2131624811;
+			public static int handicapSeekBar = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicapSwitch = 2131624812;
+			public static int handicapSlider = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicapTitleLabel = 2131624813;
+			public static int handicapStaticLabel = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicapValueLabel = 2131624814;
+			public static int handicapSwitch = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int handicapView = 2131624815;
+			public static int handicapTitleLabel = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int handicap_container = 2131624816;
+			public static int handicapValueLabel = 2131624816;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int handicap_layout = 2131624820;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapView = 2131624817;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int handicap_linked_value = 2131624821;
+			// aapt resource value: 0x7F0E0372
+			public static int handicap_container = 2131624818;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int handicap_message = 2131624822;
+			public static int handicap_layout = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int handicap_title = 2131624823;
+			public static int handicap_linked_value = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int handicap_value = 2131624824;
+			public static int handicap_message = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int handicap_value_container = 2131624825;
+			public static int handicap_title = 2131624825;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int hcp_label = 2131624829;
+			// aapt resource value: 0x7F0E037A
+			public static int handicap_value = 2131624826;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int header = 2131624830;
+			// aapt resource value: 0x7F0E037B
+			public static int handicap_value_container = 2131624827;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int headerText = 2131624831;
+			public static int hcp_label = 2131624831;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int header = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int headerTitle = 2131624833;
+			public static int headerText = 2131624833;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int header_scrollview = 2131624835;
+			public static int headerTitle = 2131624835;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int header_text_view = 2131624836;
+			// aapt resource value: 0x7F0E0385
+			public static int header_scrollview = 2131624837;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int hole_hcp = 2131624859;
-			
-			// aapt resource value: 0x7F0E039C
-			public static int hole_info_label = 2131624860;
+			// aapt resource value: 0x7F0E0386
+			public static int header_text_view = 2131624838;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int hole_number = 2131624861;
+			public static int hole_hcp = 2131624861;
 			
 			// aapt resource value: 0x7F0E039E
-			public static int hole_par = 2131624862;
+			public static int hole_info_label = 2131624862;
+			
+			// aapt resource value: 0x7F0E039F
+			public static int hole_number = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int hole_separator = 2131624864;
+			public static int hole_par = 2131624864;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int homeRowAction = 2131624870;
-			
-			// aapt resource value: 0x7F0E03A7
-			public static int homeRowCode = 2131624871;
+			// aapt resource value: 0x7F0E03A2
+			public static int hole_separator = 2131624866;
 			
 			// aapt resource value: 0x7F0E03A8
-			public static int homeRowDetail = 2131624872;
+			public static int homeRowAction = 2131624872;
 			
 			// aapt resource value: 0x7F0E03A9
-			public static int homeRowList = 2131624873;
+			public static int homeRowCode = 2131624873;
 			
 			// aapt resource value: 0x7F0E03AA
-			public static int homeRowTitle = 2131624874;
+			public static int homeRowDetail = 2131624874;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int hostingContainer = 2131624879;
+			// aapt resource value: 0x7F0E03AB
+			public static int homeRowList = 2131624875;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int hostingText = 2131624880;
+			// aapt resource value: 0x7F0E03AC
+			public static int homeRowTitle = 2131624876;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int i_imageview = 2131624886;
+			// aapt resource value: 0x7F0E03B1
+			public static int hostingContainer = 2131624881;
+			
+			// aapt resource value: 0x7F0E03B2
+			public static int hostingText = 2131624882;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int iconImgView = 2131624888;
-			
-			// aapt resource value: 0x7F0E03B9
-			public static int icon_image = 2131624889;
+			public static int i_imageview = 2131624888;
 			
 			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			public static int iconImgView = 2131624890;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int imageBackground = 2131624891;
+			public static int icon_image = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BC
-			public static int imageContainer = 2131624892;
+			public static int image = 2131624892;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03BD
+			public static int imageBackground = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imageViewCount = 2131624899;
+			// aapt resource value: 0x7F0E03BE
+			public static int imageContainer = 2131624894;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int imageViewPhoto = 2131624900;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageView = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C5
-			public static int imageViewRoundType = 2131624901;
+			public static int imageViewCount = 2131624901;
 			
 			// aapt resource value: 0x7F0E03C6
-			public static int imageViewStep = 2131624902;
+			public static int imageViewPhoto = 2131624902;
 			
 			// aapt resource value: 0x7F0E03C7
-			public static int imageViewWhyUseCaddie = 2131624903;
+			public static int imageViewRoundType = 2131624903;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int image_guest = 2131624906;
+			// aapt resource value: 0x7F0E03C8
+			public static int imageViewStep = 2131624904;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int imgCheck = 2131624907;
+			// aapt resource value: 0x7F0E03C9
+			public static int imageViewWhyUseCaddie = 2131624905;
 			
 			// aapt resource value: 0x7F0E03CC
-			public static int imgClose = 2131624908;
+			public static int image_guest = 2131624908;
 			
 			// aapt resource value: 0x7F0E03CD
-			public static int imgProfile = 2131624909;
+			public static int imgCheck = 2131624909;
+			
+			// aapt resource value: 0x7F0E03CE
+			public static int imgClose = 2131624910;
 			
 			// aapt resource value: 0x7F0E03CF
-			public static int imgStatus = 2131624911;
+			public static int imgProfile = 2131624911;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int inactive_session_cover_view = 2131624924;
+			// aapt resource value: 0x7F0E03D1
+			public static int imgStatus = 2131624913;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int indexIDEditText = 2131624931;
-			
-			// aapt resource value: 0x7F0E03E4
-			public static int indexIDTextInputLayout = 2131624932;
+			// aapt resource value: 0x7F0E03DE
+			public static int inactive_session_cover_view = 2131624926;
 			
 			// aapt resource value: 0x7F0E03E5
-			public static int indicatorView = 2131624933;
+			public static int indexIDEditText = 2131624933;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int infoText = 2131624936;
+			// aapt resource value: 0x7F0E03E6
+			public static int indexIDTextInputLayout = 2131624934;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int infoTitleLabel = 2131624937;
+			// aapt resource value: 0x7F0E03E7
+			public static int indicatorView = 2131624935;
 			
 			// aapt resource value: 0x7F0E03EA
-			public static int infoValueText = 2131624938;
+			public static int infoText = 2131624938;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int initials = 2131624944;
+			// aapt resource value: 0x7F0E03EB
+			public static int infoTitleLabel = 2131624939;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int initialsView = 2131624945;
+			// aapt resource value: 0x7F0E03EC
+			public static int infoValueText = 2131624940;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int initials_view = 2131624946;
+			public static int initials = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int introScreenImg = 2131624951;
+			// aapt resource value: 0x7F0E03F3
+			public static int initialsView = 2131624947;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int introScreenStartBg = 2131624952;
+			// aapt resource value: 0x7F0E03F4
+			public static int initials_view = 2131624948;
+			
+			// aapt resource value: 0x7F0E03F9
+			public static int introScreenImg = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FA
-			public static int invitationLabel = 2131624954;
-			
-			// aapt resource value: 0x7F0E03FB
-			public static int inviteAddress = 2131624955;
+			public static int introScreenStartBg = 2131624954;
 			
 			// aapt resource value: 0x7F0E03FC
-			public static int inviteDescriptionTextView = 2131624956;
+			public static int invitationLabel = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int inviteGolfers = 2131624957;
+			public static int inviteAddress = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int inviteImage = 2131624958;
+			public static int inviteDescriptionTextView = 2131624958;
 			
 			// aapt resource value: 0x7F0E03FF
-			public static int inviteInitials = 2131624959;
+			public static int inviteGolfers = 2131624959;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int inviteLayout = 2131624960;
+			public static int inviteImage = 2131624960;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int inviteTextView = 2131624961;
+			public static int inviteInitials = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int inviteTime = 2131624962;
+			public static int inviteLayout = 2131624962;
 			
-			// aapt resource value: 0x7F0E0407
-			public static int inviteeListContainer = 2131624967;
+			// aapt resource value: 0x7F0E0403
+			public static int inviteTextView = 2131624963;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int inviterLayout = 2131624968;
+			// aapt resource value: 0x7F0E0404
+			public static int inviteTime = 2131624964;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int invitesContainer = 2131624969;
+			public static int inviteeListContainer = 2131624969;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int is_accepted_sw = 2131624972;
+			// aapt resource value: 0x7F0E040A
+			public static int inviterLayout = 2131624970;
+			
+			// aapt resource value: 0x7F0E040B
+			public static int invitesContainer = 2131624971;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int itemIcon = 2131624974;
+			public static int is_accepted_sw = 2131624974;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int itemText = 2131624979;
+			// aapt resource value: 0x7F0E0410
+			public static int itemIcon = 2131624976;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int item_image = 2131624981;
+			public static int itemText = 2131624981;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int itemsContainer = 2131624993;
-			
-			// aapt resource value: 0x7F0E0422
-			public static int items_container = 2131624994;
+			// aapt resource value: 0x7F0E0417
+			public static int item_image = 2131624983;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int items_container_view = 2131624995;
+			public static int itemsContainer = 2131624995;
 			
 			// aapt resource value: 0x7F0E0424
-			public static int iv_game_icon = 2131624996;
+			public static int items_container = 2131624996;
 			
 			// aapt resource value: 0x7F0E0425
-			public static int iv_more_info_icon = 2131624997;
+			public static int items_container_view = 2131624997;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int iv_player_Status = 2131625000;
+			// aapt resource value: 0x7F0E0426
+			public static int iv_game_icon = 2131624998;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int iv_player_image = 2131625001;
+			// aapt resource value: 0x7F0E0427
+			public static int iv_more_info_icon = 2131624999;
 			
 			// aapt resource value: 0x7F0E042A
-			public static int iv_restaurantimage = 2131625002;
+			public static int iv_player_Status = 2131625002;
+			
+			// aapt resource value: 0x7F0E042B
+			public static int iv_player_image = 2131625003;
 			
 			// aapt resource value: 0x7F0E042C
-			public static int iv_userPhoto = 2131625004;
+			public static int iv_restaurantimage = 2131625004;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int join_round_btn = 2131625006;
-			
-			// aapt resource value: 0x7F0E042F
-			public static int join_round_layout = 2131625007;
+			public static int iv_userPhoto = 2131625006;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int keyIcon = 2131625008;
+			public static int join_round_btn = 2131625008;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int keyText = 2131625009;
+			public static int join_round_layout = 2131625009;
+			
+			// aapt resource value: 0x7F0E0432
+			public static int keyIcon = 2131625010;
 			
 			// aapt resource value: 0x7F0E0433
-			public static int label1 = 2131625011;
-			
-			// aapt resource value: 0x7F0E0434
-			public static int label2 = 2131625012;
+			public static int keyText = 2131625011;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int label3 = 2131625013;
+			public static int label1 = 2131625013;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int label4 = 2131625014;
+			public static int label2 = 2131625014;
 			
 			// aapt resource value: 0x7F0E0437
-			public static int labelDescription = 2131625015;
+			public static int label3 = 2131625015;
 			
 			// aapt resource value: 0x7F0E0438
-			public static int labelDetail = 2131625016;
+			public static int label4 = 2131625016;
+			
+			// aapt resource value: 0x7F0E0439
+			public static int labelDescription = 2131625017;
 			
 			// aapt resource value: 0x7F0E043A
-			public static int labelPoweredBy = 2131625018;
+			public static int labelDetail = 2131625018;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int labelTitle = 2131625020;
+			public static int labelPoweredBy = 2131625020;
 			
 			// aapt resource value: 0x7F0E043E
-			public static int label_action_info = 2131625022;
-			
-			// aapt resource value: 0x7F0E043F
-			public static int label_current_hole = 2131625023;
+			public static int labelTitle = 2131625022;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int label_distance_unit = 2131625024;
+			public static int label_action_info = 2131625024;
 			
 			// aapt resource value: 0x7F0E0441
-			public static int label_distance_value = 2131625025;
+			public static int label_current_hole = 2131625025;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int label_hole_handicap = 2131625026;
+			public static int label_distance_unit = 2131625026;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int label_hole_par = 2131625027;
+			public static int label_distance_value = 2131625027;
+			
+			// aapt resource value: 0x7F0E0444
+			public static int label_hole_handicap = 2131625028;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int label_out = 2131625029;
-			
-			// aapt resource value: 0x7F0E0446
-			public static int label_subtitle = 2131625030;
+			public static int label_hole_par = 2131625029;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int label_title = 2131625031;
+			public static int label_out = 2131625031;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int label_value1 = 2131625032;
+			public static int label_subtitle = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int label_value2 = 2131625033;
+			public static int label_title = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int label_value3 = 2131625034;
+			public static int label_value1 = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int label_value4 = 2131625035;
+			public static int label_value2 = 2131625035;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int lastNameEd = 2131625038;
+			// aapt resource value: 0x7F0E044C
+			public static int label_value3 = 2131625036;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int lastNameEditText = 2131625039;
+			// aapt resource value: 0x7F0E044D
+			public static int label_value4 = 2131625037;
 			
 			// aapt resource value: 0x7F0E0450
-			public static int lastNameField = 2131625040;
+			public static int lastNameEd = 2131625040;
 			
 			// aapt resource value: 0x7F0E0451
-			public static int lastNameFieldLayout = 2131625041;
+			public static int lastNameEditText = 2131625041;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int last_name_label = 2131625044;
+			// aapt resource value: 0x7F0E0452
+			public static int lastNameField = 2131625042;
+			
+			// aapt resource value: 0x7F0E0453
+			public static int lastNameFieldLayout = 2131625043;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int leaderboard_button = 2131625046;
+			public static int last_name_label = 2131625046;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int leaderboard_view = 2131625047;
+			// aapt resource value: 0x7F0E0458
+			public static int leaderboard_button = 2131625048;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int linearLayout = 2131625054;
-			
-			// aapt resource value: 0x7F0E045F
-			public static int linearLayoutRecentRounds = 2131625055;
+			// aapt resource value: 0x7F0E0459
+			public static int leaderboard_view = 2131625049;
 			
 			// aapt resource value: 0x7F0E0460
-			public static int linearLayoutUserPhotoContainer = 2131625056;
+			public static int linearLayout = 2131625056;
+			
+			// aapt resource value: 0x7F0E0461
+			public static int linearLayoutRecentRounds = 2131625057;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int link = 2131625058;
+			public static int linearLayoutUserPhotoContainer = 2131625058;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int linked_handicap_layout = 2131625060;
+			public static int link = 2131625060;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int linked_handicap_text = 2131625061;
+			// aapt resource value: 0x7F0E0466
+			public static int linked_handicap_layout = 2131625062;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int ll_star_container = 2131625066;
+			// aapt resource value: 0x7F0E0467
+			public static int linked_handicap_text = 2131625063;
 			
 			// aapt resource value: 0x7F0E046C
-			public static int loading = 2131625068;
+			public static int ll_star_container = 2131625068;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int loadingAnimationView = 2131625069;
+			// aapt resource value: 0x7F0E046E
+			public static int loading = 2131625070;
 			
 			// aapt resource value: 0x7F0E046F
-			public static int loadingFullScreen = 2131625071;
+			public static int loadingAnimationView = 2131625071;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int locationLabel = 2131625075;
-			
-			// aapt resource value: 0x7F0E0474
-			public static int locationProfile = 2131625076;
+			// aapt resource value: 0x7F0E0471
+			public static int loadingFullScreen = 2131625073;
 			
 			// aapt resource value: 0x7F0E0475
-			public static int logInBtn = 2131625077;
+			public static int locationLabel = 2131625077;
 			
 			// aapt resource value: 0x7F0E0476
-			public static int loginBenefitsLabel = 2131625078;
+			public static int locationProfile = 2131625078;
 			
 			// aapt resource value: 0x7F0E0477
-			public static int loginButton = 2131625079;
+			public static int logInBtn = 2131625079;
 			
 			// aapt resource value: 0x7F0E0478
-			public static int loginEmailEditText = 2131625080;
+			public static int loginBenefitsLabel = 2131625080;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int loginPasswordEditText = 2131625081;
+			public static int loginButton = 2131625081;
 			
 			// aapt resource value: 0x7F0E047A
-			public static int loginTitleTextView = 2131625082;
+			public static int loginEmailEditText = 2131625082;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int login_btn = 2131625083;
+			public static int loginPasswordEditText = 2131625083;
 			
 			// aapt resource value: 0x7F0E047C
-			public static int logsRecyclerView = 2131625084;
+			public static int loginTitleTextView = 2131625084;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int m_round_review_elrelix = 2131625092;
+			// aapt resource value: 0x7F0E047D
+			public static int login_btn = 2131625085;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int m_select_side_game_bottom_text_view = 2131625093;
+			// aapt resource value: 0x7F0E047E
+			public static int logsRecyclerView = 2131625086;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int m_select_side_game_bottom_text_view2 = 2131625094;
+			public static int m_round_review_elrelix = 2131625094;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int mailTextView = 2131625095;
+			public static int m_select_side_game_bottom_text_view = 2131625095;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int main_action = 2131625100;
+			// aapt resource value: 0x7F0E0488
+			public static int m_select_side_game_bottom_text_view2 = 2131625096;
 			
-			// aapt resource value: 0x7F0E048D
-			public static int main_layout = 2131625101;
+			// aapt resource value: 0x7F0E0489
+			public static int mailTextView = 2131625097;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int map_container = 2131625106;
+			// aapt resource value: 0x7F0E048E
+			public static int main_action = 2131625102;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E048F
+			public static int main_layout = 2131625103;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int messageButton = 2131625134;
+			// aapt resource value: 0x7F0E0494
+			public static int map_container = 2131625108;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int messageDescriptionTextView = 2131625135;
+			public static int message = 2131625135;
+			
+			// aapt resource value: 0x7F0E04B0
+			public static int messageButton = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int messageTitleTextView = 2131625137;
+			public static int messageDescriptionTextView = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int message_error_label = 2131625139;
+			public static int messageTitleTextView = 2131625139;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int modifyRound_addGamesBtn = 2131625142;
-			
-			// aapt resource value: 0x7F0E04B7
-			public static int modifyRound_confirmBtn = 2131625143;
+			// aapt resource value: 0x7F0E04B5
+			public static int message_error_label = 2131625141;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int modifyRound_gamesChallengesBtn = 2131625144;
+			public static int modifyRound_addGamesBtn = 2131625144;
 			
 			// aapt resource value: 0x7F0E04B9
-			public static int modifyRound_golfersBtn = 2131625145;
+			public static int modifyRound_confirmBtn = 2131625145;
 			
 			// aapt resource value: 0x7F0E04BA
-			public static int modifyRound_privateCheckbox = 2131625146;
+			public static int modifyRound_gamesChallengesBtn = 2131625146;
 			
 			// aapt resource value: 0x7F0E04BB
-			public static int modifyRound_privateContainer = 2131625147;
+			public static int modifyRound_golfersBtn = 2131625147;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int modifyRound_privateDescription = 2131625148;
+			public static int modifyRound_privateCheckbox = 2131625148;
 			
 			// aapt resource value: 0x7F0E04BD
-			public static int modifyRound_privateLockImage = 2131625149;
+			public static int modifyRound_privateContainer = 2131625149;
 			
 			// aapt resource value: 0x7F0E04BE
-			public static int modifyRound_privateTitle = 2131625150;
+			public static int modifyRound_privateDescription = 2131625150;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int modifyRound_publicCheckbox = 2131625151;
+			public static int modifyRound_privateLockImage = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int modifyRound_publicContainer = 2131625152;
+			public static int modifyRound_privateTitle = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int modifyRound_publicDescription = 2131625153;
+			public static int modifyRound_publicCheckbox = 2131625153;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int modifyRound_publicLockImage = 2131625154;
+			public static int modifyRound_publicContainer = 2131625154;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int modifyRound_publicTitle = 2131625155;
+			public static int modifyRound_publicDescription = 2131625155;
 			
 			// aapt resource value: 0x7F0E04C4
-			public static int modifyRound_toggleGroup = 2131625156;
+			public static int modifyRound_publicLockImage = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int modifyRound_viewPager = 2131625157;
+			public static int modifyRound_publicTitle = 2131625157;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int myCompLabel = 2131625163;
+			// aapt resource value: 0x7F0E04C6
+			public static int modifyRound_toggleGroup = 2131625158;
+			
+			// aapt resource value: 0x7F0E04C7
+			public static int modifyRound_viewPager = 2131625159;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int my_competitions_list = 2131625165;
-			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			public static int myCompLabel = 2131625165;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int nameLabel = 2131625167;
+			public static int my_competitions_list = 2131625167;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int nameProfile = 2131625168;
+			public static int name = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int nameText = 2131625169;
+			public static int nameLabel = 2131625169;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int nameTextLabel = 2131625170;
+			public static int nameProfile = 2131625170;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int name_label = 2131625173;
+			// aapt resource value: 0x7F0E04D3
+			public static int nameText = 2131625171;
+			
+			// aapt resource value: 0x7F0E04D4
+			public static int nameTextLabel = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int navigation_bar = 2131625175;
-			
-			// aapt resource value: 0x7F0E04D8
-			public static int navigation_bar_left_button = 2131625176;
+			public static int name_label = 2131625175;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int navigation_bar_right_button = 2131625177;
+			public static int navigation_bar = 2131625177;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int navigation_bar_title_button = 2131625178;
+			public static int navigation_bar_left_button = 2131625178;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int netValueTextView = 2131625181;
+			// aapt resource value: 0x7F0E04DB
+			public static int navigation_bar_right_button = 2131625179;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int net_container = 2131625182;
+			// aapt resource value: 0x7F0E04DC
+			public static int navigation_bar_title_button = 2131625180;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int net_image = 2131625183;
+			public static int netValueTextView = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int net_label = 2131625184;
+			public static int net_container = 2131625184;
 			
 			// aapt resource value: 0x7F0E04E1
-			public static int net_to_par_container_view = 2131625185;
+			public static int net_image = 2131625185;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int net_to_par_label = 2131625186;
+			public static int net_label = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int network_image_view_current_url = 2131625187;
+			public static int net_to_par_container_view = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int network_image_view_loading_url = 2131625188;
+			public static int net_to_par_label = 2131625188;
 			
 			// aapt resource value: 0x7F0E04E5
-			public static int newBadge = 2131625189;
+			public static int network_image_view_current_url = 2131625189;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int notice_text_view = 2131625196;
+			// aapt resource value: 0x7F0E04E6
+			public static int network_image_view_loading_url = 2131625190;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int openHomepageBtn = 2131625205;
+			// aapt resource value: 0x7F0E04E7
+			public static int newBadge = 2131625191;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int optin_desc = 2131625206;
+			// aapt resource value: 0x7F0E04EE
+			public static int notice_text_view = 2131625198;
 			
 			// aapt resource value: 0x7F0E04F7
-			public static int optin_header = 2131625207;
+			public static int openHomepageBtn = 2131625207;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int optin_sub_header = 2131625208;
+			public static int optin_desc = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int optin_switch = 2131625209;
+			public static int optin_header = 2131625209;
+			
+			// aapt resource value: 0x7F0E04FA
+			public static int optin_sub_header = 2131625210;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int option1 = 2131625211;
-			
-			// aapt resource value: 0x7F0E04FC
-			public static int option2 = 2131625212;
+			public static int optin_switch = 2131625211;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int option3 = 2131625213;
+			public static int option1 = 2131625213;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int order_img = 2131625219;
+			// aapt resource value: 0x7F0E04FE
+			public static int option2 = 2131625214;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int outerCardView = 2131625224;
+			// aapt resource value: 0x7F0E04FF
+			public static int option3 = 2131625215;
+			
+			// aapt resource value: 0x7F0E0505
+			public static int order_img = 2131625221;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int overflowMenu = 2131625226;
+			public static int outerCardView = 2131625226;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int parentFrameLayout = 2131625237;
+			// aapt resource value: 0x7F0E050C
+			public static int overflowMenu = 2131625228;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int passwordEd = 2131625244;
-			
-			// aapt resource value: 0x7F0E051D
-			public static int passwordRecoveryEmailEditText = 2131625245;
+			// aapt resource value: 0x7F0E0517
+			public static int parentFrameLayout = 2131625239;
 			
 			// aapt resource value: 0x7F0E051E
-			public static int passwordRecoverySendButton = 2131625246;
+			public static int passwordEd = 2131625246;
 			
 			// aapt resource value: 0x7F0E051F
-			public static int passwordRecoverySubTitleTextView = 2131625247;
+			public static int passwordRecoveryEmailEditText = 2131625247;
 			
 			// aapt resource value: 0x7F0E0520
-			public static int passwordRecoveryTitleTextView = 2131625248;
+			public static int passwordRecoverySendButton = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int password_ed = 2131625249;
+			public static int passwordRecoverySubTitleTextView = 2131625249;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int payoutAmountTextView = 2131625269;
+			// aapt resource value: 0x7F0E0522
+			public static int passwordRecoveryTitleTextView = 2131625250;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int payoutEmptyTextView = 2131625270;
+			// aapt resource value: 0x7F0E0523
+			public static int password_ed = 2131625251;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int payoutHeaderTextView = 2131625271;
+			public static int payoutAmountTextView = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int payoutNameTextView = 2131625272;
+			public static int payoutEmptyTextView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int payoutPendingBodyTextView = 2131625273;
+			public static int payoutHeaderTextView = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int payoutPendingHeaderTextView = 2131625274;
+			public static int payoutNameTextView = 2131625274;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int payout_description_label = 2131625275;
+			public static int payoutPendingBodyTextView = 2131625275;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int payouts_recyclerView = 2131625276;
+			public static int payoutPendingHeaderTextView = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int pb_editPhoto = 2131625277;
+			public static int payout_description_label = 2131625277;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int penalties_picker = 2131625291;
+			// aapt resource value: 0x7F0E053E
+			public static int payouts_recyclerView = 2131625278;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int pendingLayout = 2131625292;
+			// aapt resource value: 0x7F0E053F
+			public static int pb_editPhoto = 2131625279;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int pendingTag = 2131625293;
+			public static int penalties_picker = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pendingTextView = 2131625294;
+			public static int pendingLayout = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pending_layout = 2131625295;
+			public static int pendingTag = 2131625295;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int phoneNumberEd = 2131625298;
+			// aapt resource value: 0x7F0E0550
+			public static int pendingTextView = 2131625296;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int phoneNumberField = 2131625299;
+			// aapt resource value: 0x7F0E0551
+			public static int pending_layout = 2131625297;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int phoneNumberFieldLayout = 2131625300;
+			public static int phoneNumberEd = 2131625300;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int phone_number_ed = 2131625304;
+			// aapt resource value: 0x7F0E0555
+			public static int phoneNumberField = 2131625301;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int phone_number_il = 2131625305;
+			// aapt resource value: 0x7F0E0556
+			public static int phoneNumberFieldLayout = 2131625302;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int photo_description = 2131625306;
+			public static int phone_number_ed = 2131625306;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int photo_subTitle = 2131625307;
+			public static int phone_number_il = 2131625307;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int photo_subtitle = 2131625308;
+			public static int photo_description = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int photo_title = 2131625309;
+			public static int photo_subTitle = 2131625309;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int placeholderImageView = 2131625314;
+			// aapt resource value: 0x7F0E055E
+			public static int photo_subtitle = 2131625310;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int playStyleContainerView = 2131625315;
+			// aapt resource value: 0x7F0E055F
+			public static int photo_title = 2131625311;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int playStyleOptionTextView = 2131625316;
+			public static int placeholderImageView = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int playStyleOptionsView = 2131625317;
+			public static int playStyleContainerView = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int playerImage = 2131625318;
+			public static int playStyleOptionTextView = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int playerImageView = 2131625319;
+			public static int playStyleOptionsView = 2131625319;
+			
+			// aapt resource value: 0x7F0E0568
+			public static int playerImage = 2131625320;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int playerNameLabel = 2131625321;
-			
-			// aapt resource value: 0x7F0E056A
-			public static int playerNameTextView = 2131625322;
+			public static int playerImageView = 2131625321;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int player_header_label = 2131625323;
+			public static int playerNameLabel = 2131625323;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int playersText = 2131625326;
+			// aapt resource value: 0x7F0E056C
+			public static int playerNameTextView = 2131625324;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int players_container_view = 2131625327;
+			// aapt resource value: 0x7F0E056D
+			public static int player_header_label = 2131625325;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int players_scrollview = 2131625328;
+			public static int playersText = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int playingWithFavorite = 2131625329;
+			public static int players_container_view = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int plusSwitch = 2131625330;
+			public static int players_scrollview = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int plus_handicap_radio = 2131625331;
+			public static int playingWithFavorite = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int plus_handicap_symbol = 2131625332;
+			public static int plusSwitch = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int plus_handicap_title = 2131625333;
+			public static int plus_handicap_radio = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int png_defaultProfile = 2131625334;
+			public static int plus_handicap_symbol = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int point_container = 2131625335;
+			public static int plus_handicap_title = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int point_image = 2131625336;
+			public static int png_defaultProfile = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int point_label = 2131625337;
+			public static int point_container = 2131625337;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int popupSubtitleLabel = 2131625347;
+			// aapt resource value: 0x7F0E057A
+			public static int point_image = 2131625338;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int pos_header_label = 2131625348;
+			// aapt resource value: 0x7F0E057B
+			public static int point_label = 2131625339;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int positionTextView = 2131625349;
+			public static int popupSubtitleLabel = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int position_container = 2131625350;
+			public static int pos_header_label = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int position_label = 2131625351;
+			public static int positionTextView = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int positioningView = 2131625352;
+			public static int position_container = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int postBtn = 2131625353;
+			public static int position_label = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int postalCodeField = 2131625354;
+			public static int positioningView = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int postalCodeFieldLayout = 2131625355;
+			public static int postBtn = 2131625355;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int primaryActionButton = 2131625368;
+			// aapt resource value: 0x7F0E058C
+			public static int postalCodeField = 2131625356;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int primaryBtn = 2131625369;
+			// aapt resource value: 0x7F0E058D
+			public static int postalCodeFieldLayout = 2131625357;
+			
+			// aapt resource value: 0x7F0E059A
+			public static int primaryActionButton = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int primaryImage = 2131625371;
+			public static int primaryBtn = 2131625371;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int primaryImg = 2131625372;
+			// aapt resource value: 0x7F0E059D
+			public static int primaryImage = 2131625373;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int primary_action_button = 2131625374;
+			public static int primaryImg = 2131625374;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int primary_btn = 2131625375;
+			// aapt resource value: 0x7F0E05A0
+			public static int primary_action_button = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int privacy_green_check = 2131625377;
-			
-			// aapt resource value: 0x7F0E05A2
-			public static int privacy_loading = 2131625378;
+			public static int primary_btn = 2131625377;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int privacy_settings_description = 2131625379;
+			public static int privacy_green_check = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int privacy_settings_recyclerView = 2131625380;
+			public static int privacy_loading = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int privacy_settings_value = 2131625381;
+			public static int privacy_settings_description = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int privacy_settings_value_description = 2131625382;
+			public static int privacy_settings_recyclerView = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int privacy_settings_values_recycler_view = 2131625383;
+			public static int privacy_settings_value = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int privacy_toolbar = 2131625384;
+			public static int privacy_settings_value_description = 2131625384;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int profileActionButton = 2131625387;
+			// aapt resource value: 0x7F0E05A9
+			public static int privacy_settings_values_recycler_view = 2131625385;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int profile_badge_container = 2131625388;
+			// aapt resource value: 0x7F0E05AA
+			public static int privacy_toolbar = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int profile_badge_image = 2131625389;
+			public static int profileActionButton = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int profile_badge_number_text = 2131625390;
+			public static int profile_badge_container = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int profile_firstname_lastname = 2131625391;
+			public static int profile_badge_image = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int profile_image = 2131625392;
+			public static int profile_badge_number_text = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int profile_img = 2131625393;
+			public static int profile_firstname_lastname = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int profile_initials_view = 2131625394;
+			public static int profile_image = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			public static int profile_img = 2131625395;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int promptLayout = 2131625421;
+			// aapt resource value: 0x7F0E05B4
+			public static int profile_initials_view = 2131625396;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int promptText = 2131625422;
+			// aapt resource value: 0x7F0E05B5
+			public static int progressBar = 2131625397;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int providerLogo = 2131625423;
+			public static int promptLayout = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int publicBtn = 2131625424;
+			public static int promptText = 2131625424;
+			
+			// aapt resource value: 0x7F0E05D1
+			public static int providerLogo = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int purchaseHandicapIndexImage = 2131625426;
+			public static int publicBtn = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int purchase_handicap_index = 2131625428;
+			public static int purchaseHandicapIndexImage = 2131625428;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int putts_picker = 2131625432;
+			// aapt resource value: 0x7F0E05D6
+			public static int purchase_handicap_index = 2131625430;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int quick_back = 2131625435;
-			
-			// aapt resource value: 0x7F0E05DC
-			public static int quick_done = 2131625436;
+			// aapt resource value: 0x7F0E05DA
+			public static int putts_picker = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int quick_next = 2131625437;
+			public static int quick_back = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int quick_num_0_btn = 2131625438;
+			public static int quick_done = 2131625438;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int quick_num_1_btn = 2131625439;
+			public static int quick_next = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int quick_num_2_btn = 2131625440;
+			public static int quick_num_0_btn = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int quick_num_3_btn = 2131625441;
+			public static int quick_num_1_btn = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int quick_num_4_btn = 2131625442;
+			public static int quick_num_2_btn = 2131625442;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int quick_num_5_btn = 2131625443;
+			public static int quick_num_3_btn = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E4
-			public static int quick_num_6_btn = 2131625444;
+			public static int quick_num_4_btn = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int quick_num_7_btn = 2131625445;
+			public static int quick_num_5_btn = 2131625445;
 			
 			// aapt resource value: 0x7F0E05E6
-			public static int quick_num_8_btn = 2131625446;
+			public static int quick_num_6_btn = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int quick_num_9_btn = 2131625447;
+			public static int quick_num_7_btn = 2131625447;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int rangeText = 2131625448;
+			public static int quick_num_8_btn = 2131625448;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			// aapt resource value: 0x7F0E05E9
+			public static int quick_num_9_btn = 2131625449;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int rb_star = 2131625460;
+			// aapt resource value: 0x7F0E05EA
+			public static int rangeText = 2131625450;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int recycler = 2131625472;
+			// aapt resource value: 0x7F0E05F0
+			public static int ratingBar = 2131625456;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05F6
+			public static int rb_star = 2131625462;
+			
+			// aapt resource value: 0x7F0E0602
+			public static int recycler = 2131625474;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int recyclerView_challenges = 2131625475;
-			
-			// aapt resource value: 0x7F0E0604
-			public static int recyclerView_scores = 2131625476;
+			public static int recyclerView = 2131625475;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int recyclerView_side_games = 2131625477;
+			public static int recyclerView_challenges = 2131625477;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			public static int recyclerView_scores = 2131625478;
+			
+			// aapt resource value: 0x7F0E0607
+			public static int recyclerView_side_games = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			public static int recycler_view = 2131625480;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int regionHeader = 2131625491;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int requestTag = 2131625496;
+			// aapt resource value: 0x7F0E0615
+			public static int regionHeader = 2131625493;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int resetPassword = 2131625501;
+			// aapt resource value: 0x7F0E061A
+			public static int requestTag = 2131625498;
 			
 			// aapt resource value: 0x7F0E061F
-			public static int reset_map_button = 2131625503;
+			public static int resetPassword = 2131625503;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int review_app_close = 2131625509;
-			
-			// aapt resource value: 0x7F0E0626
-			public static int review_app_feedback_btn = 2131625510;
+			// aapt resource value: 0x7F0E0621
+			public static int reset_map_button = 2131625505;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int review_app_home_btn = 2131625511;
+			public static int review_app_close = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int review_app_message = 2131625512;
+			public static int review_app_feedback_btn = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int review_app_message_count = 2131625513;
+			public static int review_app_home_btn = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int review_app_rate_btn = 2131625514;
+			public static int review_app_message = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int review_app_send_btn = 2131625515;
+			public static int review_app_message_count = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int review_challenges_rv = 2131625516;
+			public static int review_app_rate_btn = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int review_invite_layout = 2131625517;
+			public static int review_app_send_btn = 2131625517;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int right_overlay_view = 2131625546;
+			// aapt resource value: 0x7F0E062E
+			public static int review_challenges_rv = 2131625518;
+			
+			// aapt resource value: 0x7F0E062F
+			public static int review_invite_layout = 2131625519;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int root_view = 2131625548;
-			
-			// aapt resource value: 0x7F0E064D
-			public static int roundDescription = 2131625549;
+			public static int right_overlay_view = 2131625548;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int roundDetail = 2131625550;
+			public static int root_view = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int roundPlayCountLabel = 2131625551;
+			public static int roundDescription = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int roundTitle = 2131625552;
+			public static int roundDetail = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int roundTypeClickView = 2131625553;
+			public static int roundPlayCountLabel = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int roundTypeEditText = 2131625554;
+			public static int roundTitle = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int roundTypeInfo = 2131625555;
+			public static int roundTypeClickView = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int roundTypeLayout = 2131625556;
+			public static int roundTypeEditText = 2131625556;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int round_invitation_text_view = 2131625557;
+			public static int roundTypeInfo = 2131625557;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int round_invite_contents = 2131625558;
+			public static int roundTypeLayout = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int round_invite_usga_icon = 2131625559;
+			public static int round_invitation_text_view = 2131625559;
 			
 			// aapt resource value: 0x7F0E0658
-			public static int round_invite_verified_icon = 2131625560;
+			public static int round_invite_contents = 2131625560;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int rvSelected = 2131625561;
+			public static int round_invite_usga_icon = 2131625561;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int rv_settingsValues = 2131625562;
+			public static int round_invite_verified_icon = 2131625562;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			public static int rvSelected = 2131625563;
+			
+			// aapt resource value: 0x7F0E065C
+			public static int rv_settingsValues = 2131625564;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int saveButton = 2131625565;
+			public static int save = 2131625565;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int save_button = 2131625567;
+			public static int saveButton = 2131625567;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int scoreChart = 2131625568;
+			// aapt resource value: 0x7F0E0661
+			public static int save_button = 2131625569;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int score_mode_btn = 2131625571;
-			
-			// aapt resource value: 0x7F0E0664
-			public static int score_mode_container = 2131625572;
+			// aapt resource value: 0x7F0E0662
+			public static int scoreChart = 2131625570;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int score_stats_view = 2131625573;
+			public static int score_mode_btn = 2131625573;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int scorecard_stroke_adjust_container = 2131625578;
+			// aapt resource value: 0x7F0E0666
+			public static int score_mode_container = 2131625574;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int scoresGames_acceptBtn = 2131625579;
+			// aapt resource value: 0x7F0E0667
+			public static int score_stats_view = 2131625575;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int scoresGames_deleteBtn = 2131625580;
+			public static int scorecard_stroke_adjust_container = 2131625580;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int scoresGames_gamesBtn = 2131625581;
+			public static int scoresGames_acceptBtn = 2131625581;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int scoresGames_pastActions = 2131625582;
+			public static int scoresGames_deleteBtn = 2131625582;
 			
 			// aapt resource value: 0x7F0E066F
-			public static int scoresGames_scorecardBtn = 2131625583;
+			public static int scoresGames_gamesBtn = 2131625583;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int scoresGames_toggleGroup = 2131625584;
+			public static int scoresGames_pastActions = 2131625584;
 			
 			// aapt resource value: 0x7F0E0671
-			public static int scoresGames_viewPager = 2131625585;
+			public static int scoresGames_scorecardBtn = 2131625585;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int scoring_summary_container = 2131625586;
+			public static int scoresGames_toggleGroup = 2131625586;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int scoring_text_view = 2131625587;
+			public static int scoresGames_viewPager = 2131625587;
+			
+			// aapt resource value: 0x7F0E0674
+			public static int scoring_summary_container = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			public static int scoring_text_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int searchBar = 2131625590;
+			// aapt resource value: 0x7F0E0677
+			public static int scrollView = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int searchView = 2131625592;
+			public static int searchBar = 2131625592;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int secondEarnings = 2131625595;
-			
-			// aapt resource value: 0x7F0E067C
-			public static int secondImageView = 2131625596;
+			// aapt resource value: 0x7F0E067A
+			public static int searchView = 2131625594;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int secondInitialsTCV = 2131625597;
+			public static int secondEarnings = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int secondView = 2131625598;
+			public static int secondImageView = 2131625598;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int secondaryActionButton = 2131625599;
+			public static int secondInitialsTCV = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int secondary_action_button = 2131625600;
+			public static int secondView = 2131625600;
 			
 			// aapt resource value: 0x7F0E0681
-			public static int secondary_btn = 2131625601;
+			public static int secondaryActionButton = 2131625601;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int sectionTitleTxt = 2131625605;
+			// aapt resource value: 0x7F0E0682
+			public static int secondary_action_button = 2131625602;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int select_location_list = 2131625611;
+			// aapt resource value: 0x7F0E0683
+			public static int secondary_btn = 2131625603;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int select_location_search = 2131625612;
+			// aapt resource value: 0x7F0E0687
+			public static int sectionTitleTxt = 2131625607;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E068D
+			public static int select_location_list = 2131625613;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int selectedChallengesContainer = 2131625619;
+			// aapt resource value: 0x7F0E068E
+			public static int select_location_search = 2131625614;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int sendButton = 2131625622;
+			// aapt resource value: 0x7F0E0694
+			public static int selectable = 2131625620;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int sendInvitationBtn = 2131625623;
+			// aapt resource value: 0x7F0E0695
+			public static int selectedChallengesContainer = 2131625621;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int separator = 2131625624;
+			public static int sendButton = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int shareButton = 2131625635;
+			// aapt resource value: 0x7F0E0699
+			public static int sendInvitationBtn = 2131625625;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int separator = 2131625626;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int signUpButton = 2131625637;
+			public static int shareButton = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int skillLevelContainerView = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int skillLevelField = 2131625641;
+			// aapt resource value: 0x7F0E06A7
+			public static int signUpButton = 2131625639;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int skillLevelFieldLayout = 2131625642;
+			public static int skillLevelContainerView = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int skillLevelLabel = 2131625643;
+			public static int skillLevelField = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int skillLevelSpinner = 2131625644;
+			public static int skillLevelFieldLayout = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int solvitro_confirm = 2131625653;
+			// aapt resource value: 0x7F0E06AD
+			public static int skillLevelLabel = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int solvitro_item_description = 2131625654;
+			// aapt resource value: 0x7F0E06AE
+			public static int skillLevelSpinner = 2131625646;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int solvitro_item_status = 2131625655;
+			public static int solvitro_confirm = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int solvitro_item_switch = 2131625656;
+			public static int solvitro_item_description = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int solvitro_item_title = 2131625657;
+			public static int solvitro_item_status = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int solvitro_list = 2131625658;
+			public static int solvitro_item_switch = 2131625658;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int space = 2131625668;
+			// aapt resource value: 0x7F0E06BB
+			public static int solvitro_item_title = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int spinner_country = 2131625673;
+			// aapt resource value: 0x7F0E06BC
+			public static int solvitro_list = 2131625660;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int spinner_state = 2131625674;
+			// aapt resource value: 0x7F0E06C6
+			public static int space = 2131625670;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int stageNameTextView = 2131625678;
+			// aapt resource value: 0x7F0E06CB
+			public static int spinner_country = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int stage_details_label = 2131625679;
+			// aapt resource value: 0x7F0E06CC
+			public static int spinner_state = 2131625676;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int startBtn = 2131625680;
+			public static int stageNameTextView = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int stateField = 2131625686;
+			// aapt resource value: 0x7F0E06D1
+			public static int stage_details_label = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int stateFieldLayout = 2131625687;
+			// aapt resource value: 0x7F0E06D2
+			public static int startBtn = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			public static int stateField = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int state_label = 2131625689;
+			public static int stateFieldLayout = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int staticPlaceholderContainer = 2131625692;
+			// aapt resource value: 0x7F0E06DA
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			// aapt resource value: 0x7F0E06DB
+			public static int state_label = 2131625691;
+			
+			// aapt resource value: 0x7F0E06DE
+			public static int staticPlaceholderContainer = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			public static int static_information_view_container = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int statusText = 2131625696;
+			// aapt resource value: 0x7F0E06E1
+			public static int status = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int strokes_picker = 2131625698;
+			public static int statusText = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int subTitleTextView = 2131625701;
+			// aapt resource value: 0x7F0E06E4
+			public static int strokes_picker = 2131625700;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06E7
+			public static int subTitleTextView = 2131625703;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int subtitleLabel = 2131625707;
+			// aapt resource value: 0x7F0E06EC
+			public static int subtitle = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int subtitleTextLabel = 2131625709;
+			public static int subtitleLabel = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int subtitle_label = 2131625711;
+			public static int subtitleTextLabel = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int swipeContainer = 2131625719;
+			// aapt resource value: 0x7F0E06F1
+			public static int subtitle_label = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			public static int swipeContainer = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeRefresh = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			public static int swipeRefreshLayout = 2131625724;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int swipe_refresh_layout = 2131625725;
+			// aapt resource value: 0x7F0E06FE
+			public static int swipe_refresh = 2131625726;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int switchTracking = 2131625728;
+			// aapt resource value: 0x7F0E06FF
+			public static int swipe_refresh_layout = 2131625727;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int switch_handicap = 2131625729;
+			// aapt resource value: 0x7F0E0702
+			public static int switchTracking = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int switch_side_game_item_is_enabled = 2131625731;
-			
-			// aapt resource value: 0x7F0E0704
-			public static int tabBarLy = 2131625732;
+			public static int switch_handicap = 2131625731;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int tabContainerLy = 2131625733;
+			public static int switch_side_game_item_is_enabled = 2131625733;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int teeInfoTextView = 2131625746;
+			// aapt resource value: 0x7F0E0706
+			public static int tabBarLy = 2131625734;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int text1 = 2131625759;
+			// aapt resource value: 0x7F0E0707
+			public static int tabContainerLy = 2131625735;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int text2 = 2131625760;
+			// aapt resource value: 0x7F0E0714
+			public static int teeInfoTextView = 2131625748;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			public static int text1 = 2131625761;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int textLabel = 2131625762;
+			public static int text2 = 2131625762;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int textView = 2131625763;
+			public static int textCircleView = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			public static int textLabel = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			public static int textView = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int textView5 = 2131625766;
+			public static int textView2 = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int textViewMoreMenuItemTitle = 2131625767;
+			public static int textView3 = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int textViewPublicProfileName = 2131625768;
+			public static int textView5 = 2131625768;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int textViewMoreMenuItemTitle = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int textViewTitle = 2131625770;
+			public static int textViewPublicProfileName = 2131625770;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int text_circle_view_guest = 2131625771;
+			// aapt resource value: 0x7F0E072C
+			public static int textViewTitle = 2131625772;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int thirdEarnings = 2131625774;
-			
-			// aapt resource value: 0x7F0E072F
-			public static int thirdImageView = 2131625775;
+			// aapt resource value: 0x7F0E072D
+			public static int text_circle_view_guest = 2131625773;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int thirdInitialsTCV = 2131625776;
+			public static int thirdEarnings = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int thirdView = 2131625777;
+			public static int thirdImageView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int thru_header_label = 2131625781;
+			// aapt resource value: 0x7F0E0732
+			public static int thirdInitialsTCV = 2131625778;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int thru_label = 2131625782;
+			// aapt resource value: 0x7F0E0733
+			public static int thirdView = 2131625779;
+			
+			// aapt resource value: 0x7F0E0737
+			public static int thru_header_label = 2131625783;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int timeLabel = 2131625784;
+			public static int thru_label = 2131625784;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E073A
+			public static int timeLabel = 2131625786;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int titleText = 2131625793;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int titleTextLabel = 2131625794;
+			public static int titleLabel = 2131625793;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			public static int titleText = 2131625795;
+			
+			// aapt resource value: 0x7F0E0744
+			public static int titleTextLabel = 2131625796;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int title_label = 2131625797;
+			public static int titleTextView = 2131625797;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int toParHeaderTextView = 2131625799;
-			
-			// aapt resource value: 0x7F0E0748
-			public static int toParTextView = 2131625800;
+			public static int title_label = 2131625799;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int to_par_header_label = 2131625801;
+			public static int toParHeaderTextView = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int to_par_label = 2131625802;
+			public static int toParTextView = 2131625802;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int toast_alert = 2131625808;
+			// aapt resource value: 0x7F0E074B
+			public static int to_par_header_label = 2131625803;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int toast_header = 2131625809;
+			// aapt resource value: 0x7F0E074C
+			public static int to_par_label = 2131625804;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int toast_screen = 2131625810;
+			public static int toast_alert = 2131625810;
+			
+			// aapt resource value: 0x7F0E0753
+			public static int toast_header = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			public static int toast_screen = 2131625812;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int toolbarTitle = 2131625814;
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int toolbar_layout = 2131625815;
+			// aapt resource value: 0x7F0E0758
+			public static int toolbarTitle = 2131625816;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int topMargin = 2131625819;
+			// aapt resource value: 0x7F0E0759
+			public static int toolbar_layout = 2131625817;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int totalValueTextView = 2131625825;
+			// aapt resource value: 0x7F0E075D
+			public static int topMargin = 2131625821;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int total_wager_text_view = 2131625831;
-			
-			// aapt resource value: 0x7F0E0768
-			public static int totals_container_view = 2131625832;
+			// aapt resource value: 0x7F0E0763
+			public static int totalValueTextView = 2131625827;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int totals_scrollview = 2131625833;
+			public static int total_wager_text_view = 2131625833;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int tv_account_settings = 2131625855;
+			// aapt resource value: 0x7F0E076A
+			public static int totals_container_view = 2131625834;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_averageScoreLabel = 2131625856;
+			// aapt resource value: 0x7F0E076B
+			public static int totals_scrollview = 2131625835;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int tv_course_address = 2131625857;
+			public static int tv_account_settings = 2131625857;
+			
+			// aapt resource value: 0x7F0E0782
+			public static int tv_averageScoreLabel = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int tv_course_title = 2131625859;
+			public static int tv_course_address = 2131625859;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_friendCountLabel = 2131625864;
-			
-			// aapt resource value: 0x7F0E0789
-			public static int tv_game_amount = 2131625865;
+			// aapt resource value: 0x7F0E0785
+			public static int tv_course_title = 2131625861;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int tv_game_description = 2131625866;
+			public static int tv_friendCountLabel = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int tv_game_title = 2131625867;
+			public static int tv_game_amount = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int tv_golfers_header = 2131625868;
+			public static int tv_game_description = 2131625868;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int tv_player_SendInvites = 2131625877;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_game_title = 2131625869;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_player_address = 2131625878;
+			// aapt resource value: 0x7F0E078E
+			public static int tv_golfers_header = 2131625870;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int tv_player_initials = 2131625879;
+			public static int tv_player_SendInvites = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int tv_player_name = 2131625880;
+			public static int tv_player_address = 2131625880;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_privacySettingDescription = 2131625883;
+			// aapt resource value: 0x7F0E0799
+			public static int tv_player_initials = 2131625881;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int tv_reviewcount = 2131625884;
+			// aapt resource value: 0x7F0E079A
+			public static int tv_player_name = 2131625882;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_roundPlayCountLabel = 2131625887;
+			// aapt resource value: 0x7F0E079D
+			public static int tv_privacySettingDescription = 2131625885;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int txtViewAmount = 2131625900;
+			// aapt resource value: 0x7F0E079E
+			public static int tv_reviewcount = 2131625886;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int txtViewDesc = 2131625901;
+			// aapt resource value: 0x7F0E07A1
+			public static int tv_roundPlayCountLabel = 2131625889;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int txtViewHandicap = 2131625902;
+			public static int txtViewAmount = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int txtViewStatus = 2131625903;
+			public static int txtViewDesc = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int txtViewTitle = 2131625904;
+			public static int txtViewHandicap = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int txtViewStatus = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int txt_handicap = 2131625906;
-			
-			// aapt resource value: 0x7F0E07B3
-			public static int txt_handicap_index = 2131625907;
+			public static int txtViewTitle = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int txt_handicap_subtitle = 2131625908;
+			public static int txt_handicap = 2131625908;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int upArrow = 2131625912;
+			// aapt resource value: 0x7F0E07B5
+			public static int txt_handicap_index = 2131625909;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int updateProfileButton = 2131625913;
+			// aapt resource value: 0x7F0E07B6
+			public static int txt_handicap_subtitle = 2131625910;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int update_handicap_text = 2131625914;
+			public static int upArrow = 2131625914;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int userHour = 2131625919;
+			// aapt resource value: 0x7F0E07BB
+			public static int updateProfileButton = 2131625915;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int userImage = 2131625920;
+			// aapt resource value: 0x7F0E07BC
+			public static int update_handicap_text = 2131625916;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int userImageView = 2131625921;
+			public static int userHour = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int userInitialsTextView = 2131625922;
+			public static int userImage = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int userInitialsView = 2131625923;
+			public static int userImageView = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int userNameTextView = 2131625924;
+			public static int userInitialsTextView = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int userPhotoImageView = 2131625925;
+			public static int userInitialsView = 2131625925;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int userPhotoInitialsView = 2131625926;
+			public static int userNameTextView = 2131625926;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int userPhotoView = 2131625927;
+			public static int userPhotoImageView = 2131625927;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int user_circle_photo = 2131625928;
+			public static int userPhotoInitialsView = 2131625928;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int user_circle_text = 2131625929;
+			public static int userPhotoView = 2131625929;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int user_circle_photo = 2131625930;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int user_name_text = 2131625931;
-			
-			// aapt resource value: 0x7F0E07CC
-			public static int username = 2131625932;
+			public static int user_circle_text = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int usernameEd = 2131625933;
+			public static int user_name_text = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			public static int username = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			public static int usernameEd = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int usernameLabel = 2131625936;
+			public static int usernameField = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int v_menu_action = 2131625937;
+			public static int usernameFieldLayout = 2131625937;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int usernameLabel = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int valueLabel = 2131625939;
+			public static int v_menu_action = 2131625939;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int verifiedIcon = 2131625945;
+			// aapt resource value: 0x7F0E07D5
+			public static int valueLabel = 2131625941;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int verifiedTextView = 2131625946;
+			// aapt resource value: 0x7F0E07DB
+			public static int verifiedIcon = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int vertical_scrollview = 2131625948;
+			public static int verifiedTextView = 2131625948;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int view = 2131625949;
+			// aapt resource value: 0x7F0E07DE
+			public static int vertical_scrollview = 2131625950;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int viewAnimator = 2131625951;
+			public static int view = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int viewDone = 2131625953;
-			
-			// aapt resource value: 0x7F0E07E2
-			public static int viewPager = 2131625954;
+			public static int viewAnimator = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int viewSwitcher = 2131625955;
+			public static int viewDone = 2131625955;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int wager_profile_image = 2131625971;
+			// aapt resource value: 0x7F0E07E4
+			public static int viewPager = 2131625956;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int wager_profile_image_cv = 2131625972;
+			// aapt resource value: 0x7F0E07E5
+			public static int viewSwitcher = 2131625957;
 			
 			// aapt resource value: 0x7F0E07F5
-			public static int wagers_info_layout = 2131625973;
+			public static int wager_profile_image = 2131625973;
 			
-			// aapt resource value: 0x7F0E07FC
-			public static int welteren_privacy_policy_description = 2131625980;
+			// aapt resource value: 0x7F0E07F6
+			public static int wager_profile_image_cv = 2131625974;
+			
+			// aapt resource value: 0x7F0E07F7
+			public static int wagers_info_layout = 2131625975;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int wind_arrow_view = 2131625982;
-			
-			// aapt resource value: 0x7F0E07FF
-			public static int wind_direction_label = 2131625983;
+			public static int welteren_privacy_policy_description = 2131625982;
 			
 			// aapt resource value: 0x7F0E0800
-			public static int wind_speed_label = 2131625984;
+			public static int wind_arrow_view = 2131625984;
 			
-			// aapt resource value: 0x7F0E0804
-			public static int xBtn = 2131625988;
+			// aapt resource value: 0x7F0E0801
+			public static int wind_direction_label = 2131625985;
 			
-			// aapt resource value: 0x7F0E0805
-			public static int xact_content = 2131625989;
+			// aapt resource value: 0x7F0E0802
+			public static int wind_speed_label = 2131625986;
+			
+			// aapt resource value: 0x7F0E0806
+			public static int xBtn = 2131625990;
 			
 			// aapt resource value: 0x7F0E0807
-			public static int zipcodeEd = 2131625991;
+			public static int xact_content = 2131625991;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int zipcodeEdLayout = 2131625992;
+			// aapt resource value: 0x7F0E0809
+			public static int zipcodeEd = 2131625993;
+			
+			// aapt resource value: 0x7F0E080A
+			public static int zipcodeEdLayout = 2131625994;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int network_image_view_current_url = 2131625187;
+			// aapt resource value: 0x7F0E04E5
+			public static int network_image_view_current_url = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int network_image_view_loading_url = 2131625188;
+			// aapt resource value: 0x7F0E04E6
+			public static int network_image_view_loading_url = 2131625190;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

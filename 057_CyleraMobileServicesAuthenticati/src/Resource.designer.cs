@@ -100,176 +100,176 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E017C
 			public static int closeBtn = 2131624316;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int continueAsGuest = 2131624373;
-			
-			// aapt resource value: 0x7F0E01B6
-			public static int continueBtn = 2131624374;
-			
 			// aapt resource value: 0x7F0E01B7
-			public static int continueButton = 2131624375;
+			public static int continueAsGuest = 2131624375;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			// aapt resource value: 0x7F0E01B8
+			public static int continueBtn = 2131624376;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int createAccountBtn = 2131624420;
+			// aapt resource value: 0x7F0E01B9
+			public static int continueButton = 2131624377;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int dateOfBirthField = 2131624441;
+			// aapt resource value: 0x7F0E01C4
+			public static int countrySpinner = 2131624388;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int dateOfBirthFieldLayout = 2131624442;
+			// aapt resource value: 0x7F0E01E6
+			public static int createAccountBtn = 2131624422;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int emailAddressField = 2131624527;
+			// aapt resource value: 0x7F0E01FB
+			public static int dateOfBirthField = 2131624443;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int emailAddressFieldLayout = 2131624528;
+			// aapt resource value: 0x7F0E01FC
+			public static int dateOfBirthFieldLayout = 2131624444;
+			
+			// aapt resource value: 0x7F0E0251
+			public static int emailAddressField = 2131624529;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int emailEd = 2131624530;
+			public static int emailAddressFieldLayout = 2131624530;
 			
-			// aapt resource value: 0x7F0E0256
-			public static int email_address_ed = 2131624534;
+			// aapt resource value: 0x7F0E0254
+			public static int emailEd = 2131624532;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int email_address_il = 2131624535;
+			// aapt resource value: 0x7F0E0258
+			public static int email_address_ed = 2131624536;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int firstNameEd = 2131624650;
+			// aapt resource value: 0x7F0E0259
+			public static int email_address_il = 2131624537;
 			
 			// aapt resource value: 0x7F0E02CC
-			public static int firstNameField = 2131624652;
+			public static int firstNameEd = 2131624652;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int firstNameFieldLayout = 2131624653;
+			// aapt resource value: 0x7F0E02CE
+			public static int firstNameField = 2131624654;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int genderSpinner = 2131624720;
+			// aapt resource value: 0x7F0E02CF
+			public static int firstNameFieldLayout = 2131624655;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int gnImage = 2131624747;
+			// aapt resource value: 0x7F0E0312
+			public static int genderSpinner = 2131624722;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicapContainerView = 2131624798;
-			
-			// aapt resource value: 0x7F0E035F
-			public static int handicapDecreaseValueImage = 2131624799;
+			// aapt resource value: 0x7F0E032D
+			public static int gnImage = 2131624749;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapDecreaseValueView = 2131624800;
+			public static int handicapContainerView = 2131624800;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int handicapIncreaseValueImage = 2131624804;
+			// aapt resource value: 0x7F0E0361
+			public static int handicapDecreaseValueImage = 2131624801;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int handicapIncreaseValueView = 2131624805;
+			// aapt resource value: 0x7F0E0362
+			public static int handicapDecreaseValueView = 2131624802;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicapSlider = 2131624810;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapIncreaseValueImage = 2131624806;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicapStaticLabel = 2131624811;
+			// aapt resource value: 0x7F0E0367
+			public static int handicapIncreaseValueView = 2131624807;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapValueLabel = 2131624814;
+			// aapt resource value: 0x7F0E036C
+			public static int handicapSlider = 2131624812;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int imageViewStep = 2131624902;
+			// aapt resource value: 0x7F0E036D
+			public static int handicapStaticLabel = 2131624813;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int lastNameEd = 2131625038;
+			// aapt resource value: 0x7F0E0370
+			public static int handicapValueLabel = 2131624816;
+			
+			// aapt resource value: 0x7F0E03C8
+			public static int imageViewStep = 2131624904;
 			
 			// aapt resource value: 0x7F0E0450
-			public static int lastNameField = 2131625040;
+			public static int lastNameEd = 2131625040;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lastNameFieldLayout = 2131625041;
+			// aapt resource value: 0x7F0E0452
+			public static int lastNameField = 2131625042;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int logInBtn = 2131625077;
+			// aapt resource value: 0x7F0E0453
+			public static int lastNameFieldLayout = 2131625043;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int loginBenefitsLabel = 2131625078;
+			// aapt resource value: 0x7F0E0477
+			public static int logInBtn = 2131625079;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int optin_desc = 2131625206;
-			
-			// aapt resource value: 0x7F0E04F7
-			public static int optin_header = 2131625207;
+			// aapt resource value: 0x7F0E0478
+			public static int loginBenefitsLabel = 2131625080;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int optin_sub_header = 2131625208;
+			public static int optin_desc = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int optin_switch = 2131625209;
+			public static int optin_header = 2131625209;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int passwordEd = 2131625244;
+			// aapt resource value: 0x7F0E04FA
+			public static int optin_sub_header = 2131625210;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int password_ed = 2131625249;
+			// aapt resource value: 0x7F0E04FB
+			public static int optin_switch = 2131625211;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int phoneNumberEd = 2131625298;
+			// aapt resource value: 0x7F0E051E
+			public static int passwordEd = 2131625246;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int phoneNumberField = 2131625299;
+			// aapt resource value: 0x7F0E0523
+			public static int password_ed = 2131625251;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int phoneNumberFieldLayout = 2131625300;
+			public static int phoneNumberEd = 2131625300;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int phone_number_ed = 2131625304;
+			// aapt resource value: 0x7F0E0555
+			public static int phoneNumberField = 2131625301;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int phone_number_il = 2131625305;
+			// aapt resource value: 0x7F0E0556
+			public static int phoneNumberFieldLayout = 2131625302;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int postalCodeField = 2131625354;
+			// aapt resource value: 0x7F0E055A
+			public static int phone_number_ed = 2131625306;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int postalCodeFieldLayout = 2131625355;
+			// aapt resource value: 0x7F0E055B
+			public static int phone_number_il = 2131625307;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int resetPassword = 2131625501;
+			// aapt resource value: 0x7F0E058C
+			public static int postalCodeField = 2131625356;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int spinner_country = 2131625673;
+			// aapt resource value: 0x7F0E058D
+			public static int postalCodeFieldLayout = 2131625357;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int spinner_state = 2131625674;
+			// aapt resource value: 0x7F0E061F
+			public static int resetPassword = 2131625503;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E06CB
+			public static int spinner_country = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int state_label = 2131625689;
+			// aapt resource value: 0x7F0E06CC
+			public static int spinner_state = 2131625676;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E06DA
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int updateProfileButton = 2131625913;
+			// aapt resource value: 0x7F0E06DB
+			public static int state_label = 2131625691;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int usernameEd = 2131625933;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			// aapt resource value: 0x7F0E07BB
+			public static int updateProfileButton = 2131625915;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			public static int usernameEd = 2131625935;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int viewAnimator = 2131625951;
+			// aapt resource value: 0x7F0E07D0
+			public static int usernameField = 2131625936;
 			
-			// aapt resource value: 0x7F0E0807
-			public static int zipcodeEd = 2131625991;
+			// aapt resource value: 0x7F0E07D1
+			public static int usernameFieldLayout = 2131625937;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int zipcodeEdLayout = 2131625992;
+			// aapt resource value: 0x7F0E07E1
+			public static int viewAnimator = 2131625953;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int zipcodeEd = 2131625993;
+			
+			// aapt resource value: 0x7F0E080A
+			public static int zipcodeEdLayout = 2131625994;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -281,491 +281,491 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0184
 			public static int comment = 2131624324;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int container = 2131624354;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int coordinator = 2131624380;
-			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_action = 2131624403;
-			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_address = 2131624404;
+			// aapt resource value: 0x7F0E01BE
+			public static int coordinator = 2131624382;
 			
 			// aapt resource value: 0x7F0E01D5
-			public static int course_cond_rb = 2131624405;
+			public static int course_action = 2131624405;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_distance = 2131624409;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_address = 2131624406;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int course_image = 2131624415;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_cond_rb = 2131624407;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int course_ly_rb = 2131624416;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_distance = 2131624411;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int course_name = 2131624417;
+			public static int course_image = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int date = 2131624439;
+			// aapt resource value: 0x7F0E01E2
+			public static int course_ly_rb = 2131624418;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int date_action = 2131624445;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_name = 2131624419;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int date_selector = 2131624446;
+			// aapt resource value: 0x7F0E01F9
+			public static int date = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int date_value = 2131624447;
+			public static int date_action = 2131624447;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int deal_badge = 2131624452;
+			// aapt resource value: 0x7F0E0200
+			public static int date_selector = 2131624448;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int description = 2131624467;
+			// aapt resource value: 0x7F0E0201
+			public static int date_value = 2131624449;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int details = 2131624483;
+			// aapt resource value: 0x7F0E0206
+			public static int deal_badge = 2131624454;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int details_value = 2131624489;
+			// aapt resource value: 0x7F0E0215
+			public static int description = 2131624469;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int distance_bar = 2131624492;
+			// aapt resource value: 0x7F0E0225
+			public static int details = 2131624485;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int distance_value = 2131624496;
+			// aapt resource value: 0x7F0E022B
+			public static int details_value = 2131624491;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int eighteen_hole = 2131624525;
+			// aapt resource value: 0x7F0E022E
+			public static int distance_bar = 2131624494;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int error_action = 2131624557;
+			// aapt resource value: 0x7F0E0232
+			public static int distance_value = 2131624498;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int expand_comment = 2131624570;
+			// aapt resource value: 0x7F0E024F
+			public static int eighteen_hole = 2131624527;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int expanded_border_cardView = 2131624571;
+			// aapt resource value: 0x7F0E026F
+			public static int error_action = 2131624559;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_buy_button = 2131624572;
+			public static int expand_comment = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_cart_imageview = 2131624573;
+			public static int expanded_border_cardView = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_deals_only_imageview = 2131624574;
+			public static int expanded_buy_button = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_deals_only_linearLayout = 2131624575;
+			public static int expanded_cart_imageview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_deals_only_textview = 2131624576;
+			public static int expanded_deals_only_imageview = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_elrelix_deal_tag_imageView = 2131624577;
+			public static int expanded_deals_only_linearLayout = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_error_button = 2131624578;
+			public static int expanded_deals_only_textview = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expanded_error_textView = 2131624579;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_hole_18_imageview = 2131624580;
+			public static int expanded_error_button = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_hole_9_imageview = 2131624581;
+			public static int expanded_error_textView = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_multirate_textview = 2131624582;
+			public static int expanded_hole_18_imageview = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_players_count_textview = 2131624583;
+			public static int expanded_hole_9_imageview = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_price_textview = 2131624584;
+			public static int expanded_multirate_textview = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_time_textview = 2131624585;
+			public static int expanded_players_count_textview = 2131624585;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int fab_filters = 2131624591;
+			// aapt resource value: 0x7F0E028A
+			public static int expanded_price_textview = 2131624586;
 			
-			// aapt resource value: 0x7F0E0293
-			public static int fab_map = 2131624595;
+			// aapt resource value: 0x7F0E028B
+			public static int expanded_time_textview = 2131624587;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int facility_search_close_imageview = 2131624609;
+			// aapt resource value: 0x7F0E0291
+			public static int fab_filters = 2131624593;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int facility_search_title_textview = 2131624610;
+			// aapt resource value: 0x7F0E0295
+			public static int fab_map = 2131624597;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int featured_badge = 2131624618;
+			// aapt resource value: 0x7F0E02A3
+			public static int facility_search_close_imageview = 2131624611;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int filter_container = 2131624628;
+			// aapt resource value: 0x7F0E02A4
+			public static int facility_search_title_textview = 2131624612;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int filter_price = 2131624629;
+			// aapt resource value: 0x7F0E02AC
+			public static int featured_badge = 2131624620;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int filter_time = 2131624630;
+			public static int filter_container = 2131624630;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int four_golfers = 2131624671;
+			// aapt resource value: 0x7F0E02B7
+			public static int filter_price = 2131624631;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int front_frame = 2131624707;
+			// aapt resource value: 0x7F0E02B8
+			public static int filter_time = 2131624632;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int go_back = 2131624748;
+			// aapt resource value: 0x7F0E02E1
+			public static int four_golfers = 2131624673;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int go_next = 2131624749;
+			// aapt resource value: 0x7F0E0305
+			public static int front_frame = 2131624709;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int golfer_count = 2131624757;
+			// aapt resource value: 0x7F0E032E
+			public static int go_back = 2131624750;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int golfer_value = 2131624767;
+			// aapt resource value: 0x7F0E032F
+			public static int go_next = 2131624751;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int header = 2131624830;
+			// aapt resource value: 0x7F0E0337
+			public static int golfer_count = 2131624759;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int header_course_name = 2131624834;
+			// aapt resource value: 0x7F0E0341
+			public static int golfer_value = 2131624769;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int highestRated = 2131624837;
+			// aapt resource value: 0x7F0E0380
+			public static int header = 2131624832;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int holes = 2131624865;
+			// aapt resource value: 0x7F0E0384
+			public static int header_course_name = 2131624836;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int holes_count = 2131624869;
+			// aapt resource value: 0x7F0E0387
+			public static int highestRated = 2131624839;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int hot_label = 2131624881;
+			// aapt resource value: 0x7F0E03A3
+			public static int holes = 2131624867;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int hotdeal_switch = 2131624882;
+			// aapt resource value: 0x7F0E03A7
+			public static int holes_count = 2131624871;
+			
+			// aapt resource value: 0x7F0E03B3
+			public static int hot_label = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int hour_bar = 2131624884;
+			public static int hotdeal_switch = 2131624884;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int hour_value = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int hour_bar = 2131624886;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03B7
+			public static int hour_value = 2131624887;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int img_gallery = 2131624912;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageView = 2131624897;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int indicator_container = 2131624934;
+			// aapt resource value: 0x7F0E03D2
+			public static int img_gallery = 2131624914;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int information = 2131624940;
+			// aapt resource value: 0x7F0E03E8
+			public static int indicator_container = 2131624936;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int location = 2131625074;
+			// aapt resource value: 0x7F0E03EE
+			public static int information = 2131624942;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int lowestRated = 2131625085;
+			// aapt resource value: 0x7F0E0474
+			public static int location = 2131625076;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int map = 2131625105;
+			// aapt resource value: 0x7F0E047F
+			public static int lowestRated = 2131625087;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int map_container_address = 2131625107;
-			
-			// aapt resource value: 0x7F0E0494
-			public static int map_view = 2131625108;
+			public static int map = 2131625107;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int media_switch = 2131625109;
+			public static int map_container_address = 2131625109;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0496
+			public static int map_view = 2131625110;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int money_value = 2131625160;
+			// aapt resource value: 0x7F0E0497
+			public static int media_switch = 2131625111;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E04AF
+			public static int message = 2131625135;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int nine_hole = 2131625193;
+			// aapt resource value: 0x7F0E04CA
+			public static int money_value = 2131625162;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int off_course_rb = 2131625199;
+			// aapt resource value: 0x7F0E04D0
+			public static int name = 2131625168;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int one_golfer = 2131625203;
+			// aapt resource value: 0x7F0E04EB
+			public static int nine_hole = 2131625195;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int par = 2131625233;
+			// aapt resource value: 0x7F0E04F1
+			public static int off_course_rb = 2131625201;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int pc_applicable_for_textView = 2131625278;
+			// aapt resource value: 0x7F0E04F5
+			public static int one_golfer = 2131625205;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int pc_blackout_dates_textView = 2131625279;
+			// aapt resource value: 0x7F0E0513
+			public static int par = 2131625235;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int pc_description_textview = 2131625280;
+			public static int pc_applicable_for_textView = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int pc_gp_savings_textView = 2131625281;
+			public static int pc_blackout_dates_textView = 2131625281;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int pc_icon_imageView = 2131625282;
+			public static int pc_description_textview = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int pc_linearlayout = 2131625283;
+			public static int pc_gp_savings_textView = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int pc_stackable_message_textView = 2131625284;
+			public static int pc_icon_imageView = 2131625284;
 			
 			// aapt resource value: 0x7F0E0545
-			public static int pc_title_textview = 2131625285;
+			public static int pc_linearlayout = 2131625285;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int pc_valid_dates_header_textView = 2131625286;
+			public static int pc_stackable_message_textView = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int pc_valid_dates_textView = 2131625287;
+			public static int pc_title_textview = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int pc_valid_times_header_textView = 2131625288;
+			public static int pc_valid_dates_header_textView = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int pc_valid_times_textView = 2131625289;
+			public static int pc_valid_dates_textView = 2131625289;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int perks_image = 2131625296;
+			// aapt resource value: 0x7F0E054A
+			public static int pc_valid_times_header_textView = 2131625290;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int place_play_rb = 2131625312;
+			// aapt resource value: 0x7F0E054B
+			public static int pc_valid_times_textView = 2131625291;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int place_selector = 2131625313;
+			// aapt resource value: 0x7F0E0552
+			public static int perks_image = 2131625298;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int price = 2131625359;
+			// aapt resource value: 0x7F0E0562
+			public static int place_play_rb = 2131625314;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int price_bar = 2131625362;
+			// aapt resource value: 0x7F0E0563
+			public static int place_selector = 2131625315;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int price_range = 2131625363;
+			// aapt resource value: 0x7F0E0591
+			public static int price = 2131625361;
+			
+			// aapt resource value: 0x7F0E0594
+			public static int price_bar = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int price_text = 2131625365;
+			public static int price_range = 2131625365;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int privateCourse_switch = 2131625385;
+			// aapt resource value: 0x7F0E0597
+			public static int price_text = 2131625367;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int private_badge = 2131625386;
+			// aapt resource value: 0x7F0E05AB
+			public static int privateCourse_switch = 2131625387;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int progress_bar_review = 2131625396;
+			// aapt resource value: 0x7F0E05AC
+			public static int private_badge = 2131625388;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int promoted_campaign_promos_relativelayout = 2131625414;
-			
-			// aapt resource value: 0x7F0E05C7
-			public static int promoted_campaign_view = 2131625415;
+			// aapt resource value: 0x7F0E05B6
+			public static int progress_bar_review = 2131625398;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int promoted_campaign_view_background = 2131625416;
+			public static int promoted_campaign_promos_relativelayout = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int promoted_campaign_view_close_imageview = 2131625417;
+			public static int promoted_campaign_view = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int promoted_campaign_view_recyclerview = 2131625418;
+			public static int promoted_campaign_view_background = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int promoted_campaign_view_title_textview = 2131625419;
+			public static int promoted_campaign_view_close_imageview = 2131625419;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int rate_name_value = 2131625449;
+			// aapt resource value: 0x7F0E05CC
+			public static int promoted_campaign_view_recyclerview = 2131625420;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int rating = 2131625452;
+			// aapt resource value: 0x7F0E05CD
+			public static int promoted_campaign_view_title_textview = 2131625421;
+			
+			// aapt resource value: 0x7F0E05EB
+			public static int rate_name_value = 2131625451;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			public static int rating = 2131625454;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int rating_bar = 2131625456;
+			public static int ratingBar = 2131625456;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int recomended = 2131625471;
+			// aapt resource value: 0x7F0E05F2
+			public static int rating_bar = 2131625458;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			public static int recomended = 2131625473;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int refresh_map_btn = 2131625486;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int reviewSubmittedView = 2131625508;
+			// aapt resource value: 0x7F0E0610
+			public static int refresh_map_btn = 2131625488;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int review_rb = 2131625518;
+			// aapt resource value: 0x7F0E0626
+			public static int reviewSubmittedView = 2131625510;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int reviewsWebView = 2131625520;
+			public static int review_rb = 2131625520;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int reviews_number = 2131625521;
+			// aapt resource value: 0x7F0E0632
+			public static int reviewsWebView = 2131625522;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E0633
+			public static int reviews_number = 2131625523;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int saveView = 2131625566;
+			// aapt resource value: 0x7F0E065D
+			public static int save = 2131625565;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E0660
+			public static int saveView = 2131625568;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int slope = 2131625646;
+			// aapt resource value: 0x7F0E0694
+			public static int selectable = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int smartPlay_badge = 2131625649;
+			// aapt resource value: 0x7F0E06B0
+			public static int slope = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int sort_btn = 2131625659;
-			
-			// aapt resource value: 0x7F0E06BC
-			public static int sort_by = 2131625660;
+			// aapt resource value: 0x7F0E06B3
+			public static int smartPlay_badge = 2131625651;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int sort_distance = 2131625661;
+			public static int sort_btn = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int sort_name = 2131625662;
+			public static int sort_by = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int sort_price = 2131625663;
+			public static int sort_distance = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int sort_rating = 2131625664;
+			public static int sort_name = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int sort_relevance = 2131625665;
+			public static int sort_price = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int sort_time = 2131625666;
+			public static int sort_rating = 2131625666;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int space_after_feature = 2131625669;
+			// aapt resource value: 0x7F0E06C3
+			public static int sort_relevance = 2131625667;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int space_after_perks = 2131625670;
+			// aapt resource value: 0x7F0E06C4
+			public static int sort_time = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int space_after_private = 2131625671;
+			public static int space_after_feature = 2131625671;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int sponsorImage = 2131625676;
+			// aapt resource value: 0x7F0E06C8
+			public static int space_after_perks = 2131625672;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int staff_friend_rb = 2131625677;
+			// aapt resource value: 0x7F0E06C9
+			public static int space_after_private = 2131625673;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int stats_container = 2131625694;
+			// aapt resource value: 0x7F0E06CE
+			public static int sponsorImage = 2131625678;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int swiperefresh = 2131625726;
+			// aapt resource value: 0x7F0E06CF
+			public static int staff_friend_rb = 2131625679;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int tag_holes_value = 2131625737;
+			// aapt resource value: 0x7F0E06E0
+			public static int stats_container = 2131625696;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int tag_more_action = 2131625738;
+			// aapt resource value: 0x7F0E0700
+			public static int swiperefresh = 2131625728;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int tag_par_value = 2131625739;
+			public static int tag_holes_value = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int tag_yard_value = 2131625740;
+			public static int tag_more_action = 2131625740;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int three_golfers = 2131625779;
+			// aapt resource value: 0x7F0E070D
+			public static int tag_par_value = 2131625741;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E070E
+			public static int tag_yard_value = 2131625742;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int time_range = 2131625788;
+			// aapt resource value: 0x7F0E0735
+			public static int three_golfers = 2131625781;
+			
+			// aapt resource value: 0x7F0E0739
+			public static int time = 2131625785;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			public static int time_range = 2131625790;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int title_bar = 2131625796;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0746
+			public static int title_bar = 2131625798;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int topAnnoucement = 2131625816;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int topAnnoucementWebview = 2131625817;
+			// aapt resource value: 0x7F0E075A
+			public static int topAnnoucement = 2131625818;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int top_pick_badge = 2131625820;
+			// aapt resource value: 0x7F0E075B
+			public static int topAnnoucementWebview = 2131625819;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int top_view = 2131625821;
+			// aapt resource value: 0x7F0E075E
+			public static int top_pick_badge = 2131625822;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int total_number = 2131625828;
-			
-			// aapt resource value: 0x7F0E0765
-			public static int total_rb = 2131625829;
+			// aapt resource value: 0x7F0E075F
+			public static int top_view = 2131625823;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int total_review = 2131625830;
+			public static int total_number = 2131625830;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int two_golfers = 2131625895;
+			// aapt resource value: 0x7F0E0767
+			public static int total_rb = 2131625831;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int value_rb = 2131625941;
+			// aapt resource value: 0x7F0E0768
+			public static int total_review = 2131625832;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int verified = 2131625944;
+			// aapt resource value: 0x7F0E07A9
+			public static int two_golfers = 2131625897;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int viewAllBtn = 2131625950;
+			// aapt resource value: 0x7F0E07D7
+			public static int value_rb = 2131625943;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int view_pager = 2131625957;
+			// aapt resource value: 0x7F0E07DA
+			public static int verified = 2131625946;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int webView = 2131625975;
+			// aapt resource value: 0x7F0E07E0
+			public static int viewAllBtn = 2131625952;
 			
-			// aapt resource value: 0x7F0E0803
-			public static int write_reviews_button = 2131625987;
+			// aapt resource value: 0x7F0E07E7
+			public static int view_pager = 2131625959;
 			
-			// aapt resource value: 0x7F0E0806
-			public static int yardage = 2131625990;
+			// aapt resource value: 0x7F0E07F9
+			public static int webView = 2131625977;
+			
+			// aapt resource value: 0x7F0E0805
+			public static int write_reviews_button = 2131625989;
+			
+			// aapt resource value: 0x7F0E0808
+			public static int yardage = 2131625992;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -253,374 +253,374 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0198
 			public static int confirmationLabel = 2131624344;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int container_loading = 2131624358;
+			// aapt resource value: 0x7F0E01A8
+			public static int container_loading = 2131624360;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int container_order_list = 2131624359;
-			
-			// aapt resource value: 0x7F0E01C5
-			public static int courseAddressTextView = 2131624389;
-			
-			// aapt resource value: 0x7F0E01C6
-			public static int courseDeliveryButton = 2131624390;
+			// aapt resource value: 0x7F0E01A9
+			public static int container_order_list = 2131624361;
 			
 			// aapt resource value: 0x7F0E01C7
-			public static int courseDeliveryButton_disabled_whitewash = 2131624391;
+			public static int courseAddressTextView = 2131624391;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int courseNameTextView = 2131624396;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseDeliveryButton = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int courseNoteLabel = 2131624397;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseDeliveryButton_disabled_whitewash = 2131624393;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_address = 2131624404;
+			// aapt resource value: 0x7F0E01CE
+			public static int courseNameTextView = 2131624398;
+			
+			// aapt resource value: 0x7F0E01CF
+			public static int courseNoteLabel = 2131624399;
 			
 			// aapt resource value: 0x7F0E01D6
-			public static int course_container = 2131624406;
+			public static int course_address = 2131624406;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int course_image = 2131624415;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_container = 2131624408;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int course_name = 2131624417;
+			public static int course_image = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int date = 2131624439;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_name = 2131624419;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int deliveryIcon = 2131624460;
-			
-			// aapt resource value: 0x7F0E020D
-			public static int deliveryMessageTextView = 2131624461;
+			// aapt resource value: 0x7F0E01F9
+			public static int date = 2131624441;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int deliveryMethodTextView = 2131624462;
+			public static int deliveryIcon = 2131624462;
 			
 			// aapt resource value: 0x7F0E020F
-			public static int deliveryOptionInfoButton = 2131624463;
+			public static int deliveryMessageTextView = 2131624463;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int deliveryOptionsHeaderTV = 2131624464;
+			public static int deliveryMethodTextView = 2131624464;
 			
 			// aapt resource value: 0x7F0E0211
-			public static int delivery_option_info_body = 2131624465;
+			public static int deliveryOptionInfoButton = 2131624465;
 			
 			// aapt resource value: 0x7F0E0212
-			public static int delivery_option_info_title = 2131624466;
+			public static int deliveryOptionsHeaderTV = 2131624466;
 			
 			// aapt resource value: 0x7F0E0213
-			public static int description = 2131624467;
+			public static int delivery_option_info_body = 2131624467;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int eight_golfers_option = 2131624523;
+			// aapt resource value: 0x7F0E0214
+			public static int delivery_option_info_title = 2131624468;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int exploreMenuButton = 2131624590;
+			// aapt resource value: 0x7F0E0215
+			public static int description = 2131624469;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityImageView = 2131624599;
+			// aapt resource value: 0x7F0E024D
+			public static int eight_golfers_option = 2131624525;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int facilityLabel = 2131624605;
+			// aapt resource value: 0x7F0E0290
+			public static int exploreMenuButton = 2131624592;
+			
+			// aapt resource value: 0x7F0E0299
+			public static int facilityImageView = 2131624601;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int facilityNameTextView = 2131624607;
+			public static int facilityLabel = 2131624607;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int five_golfer_option = 2131624657;
+			// aapt resource value: 0x7F0E02A1
+			public static int facilityNameTextView = 2131624609;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int four_golfers_option = 2131624672;
+			// aapt resource value: 0x7F0E02D3
+			public static int five_golfer_option = 2131624659;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int fragment_ad_view = 2131624686;
+			// aapt resource value: 0x7F0E02E2
+			public static int four_golfers_option = 2131624674;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int golfer_count_selection_action = 2131624759;
-			
-			// aapt resource value: 0x7F0E0338
-			public static int golfer_count_selection_four = 2131624760;
+			// aapt resource value: 0x7F0E02F0
+			public static int fragment_ad_view = 2131624688;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int golfer_count_selection_group = 2131624761;
+			public static int golfer_count_selection_action = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int golfer_count_selection_one = 2131624762;
+			public static int golfer_count_selection_four = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int golfer_count_selection_three = 2131624763;
+			public static int golfer_count_selection_group = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int golfer_count_selection_title = 2131624764;
+			public static int golfer_count_selection_one = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int golfer_count_selection_two = 2131624765;
+			public static int golfer_count_selection_three = 2131624765;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int golfersLabel = 2131624769;
+			// aapt resource value: 0x7F0E033E
+			public static int golfer_count_selection_title = 2131624766;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int group_image = 2131624787;
+			// aapt resource value: 0x7F0E033F
+			public static int golfer_count_selection_two = 2131624767;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E0343
+			public static int golfersLabel = 2131624771;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int imageBackground = 2131624891;
+			// aapt resource value: 0x7F0E0355
+			public static int group_image = 2131624789;
+			
+			// aapt resource value: 0x7F0E03BC
+			public static int image = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BD
-			public static int imageIcon = 2131624893;
+			public static int imageBackground = 2131624893;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
-			
-			// aapt resource value: 0x7F0E03C0
-			public static int imageView2 = 2131624896;
+			public static int imageIcon = 2131624895;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int imageView4 = 2131624897;
+			public static int imageView = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C2
-			public static int imageViewContainer = 2131624898;
+			public static int imageView2 = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int image_card = 2131624905;
+			// aapt resource value: 0x7F0E03C3
+			public static int imageView4 = 2131624899;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int imgRemove = 2131624910;
+			// aapt resource value: 0x7F0E03C4
+			public static int imageViewContainer = 2131624900;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int inner_container = 2131624949;
+			// aapt resource value: 0x7F0E03CB
+			public static int image_card = 2131624907;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int invoiceItemLayout = 2131624971;
+			// aapt resource value: 0x7F0E03D0
+			public static int imgRemove = 2131624912;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int landing_page_view_animator = 2131625036;
+			// aapt resource value: 0x7F0E03F7
+			public static int inner_container = 2131624951;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int loadingContainer = 2131625070;
+			// aapt resource value: 0x7F0E040D
+			public static int invoiceItemLayout = 2131624973;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int mainNoteLabel = 2131625099;
+			// aapt resource value: 0x7F0E044E
+			public static int landing_page_view_animator = 2131625038;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int message = 2131625133;
+			// aapt resource value: 0x7F0E0470
+			public static int loadingContainer = 2131625072;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int message_container = 2131625138;
+			// aapt resource value: 0x7F0E048D
+			public static int mainNoteLabel = 2131625101;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int modify_img = 2131625158;
+			// aapt resource value: 0x7F0E04AF
+			public static int message = 2131625135;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int modify_text = 2131625159;
+			// aapt resource value: 0x7F0E04B4
+			public static int message_container = 2131625140;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E04C8
+			public static int modify_img = 2131625160;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int nearby_card_image = 2131625179;
+			// aapt resource value: 0x7F0E04C9
+			public static int modify_text = 2131625161;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int nearby_card_image_shadow = 2131625180;
+			// aapt resource value: 0x7F0E04D0
+			public static int name = 2131625168;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int number = 2131625197;
+			// aapt resource value: 0x7F0E04DD
+			public static int nearby_card_image = 2131625181;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int number_card = 2131625198;
+			// aapt resource value: 0x7F0E04DE
+			public static int nearby_card_image_shadow = 2131625182;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int one_golfer_option = 2131625204;
+			// aapt resource value: 0x7F0E04EF
+			public static int number = 2131625199;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int order = 2131625214;
+			// aapt resource value: 0x7F0E04F0
+			public static int number_card = 2131625200;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int order_delivered = 2131625215;
+			// aapt resource value: 0x7F0E04F6
+			public static int one_golfer_option = 2131625206;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int order_header_icon = 2131625216;
+			public static int order = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int order_header_text = 2131625217;
+			public static int order_delivered = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int order_header_text_status = 2131625218;
+			public static int order_header_icon = 2131625218;
+			
+			// aapt resource value: 0x7F0E0503
+			public static int order_header_text = 2131625219;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int order_number = 2131625220;
-			
-			// aapt resource value: 0x7F0E0505
-			public static int orders_caption_status_layout = 2131625221;
+			public static int order_header_text_status = 2131625220;
 			
 			// aapt resource value: 0x7F0E0506
-			public static int orerPlacedTextView = 2131625222;
+			public static int order_number = 2131625222;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int overlay_imageView = 2131625229;
+			// aapt resource value: 0x7F0E0507
+			public static int orders_caption_status_layout = 2131625223;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int parent_container = 2131625238;
+			// aapt resource value: 0x7F0E0508
+			public static int orerPlacedTextView = 2131625224;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int parent_selected = 2131625239;
+			// aapt resource value: 0x7F0E050F
+			public static int overlay_imageView = 2131625231;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int payCheckinHeaderLayout = 2131625251;
+			// aapt resource value: 0x7F0E0518
+			public static int parent_container = 2131625240;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int paymentInfoLabel = 2131625259;
+			// aapt resource value: 0x7F0E0519
+			public static int parent_selected = 2131625241;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int phone_number = 2131625303;
+			// aapt resource value: 0x7F0E0525
+			public static int payCheckinHeaderLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int pickUpButn = 2131625310;
+			// aapt resource value: 0x7F0E052D
+			public static int paymentInfoLabel = 2131625261;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int pickUpButn_disabled_whitewash = 2131625311;
+			// aapt resource value: 0x7F0E0559
+			public static int phone_number = 2131625305;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int price = 2131625359;
+			// aapt resource value: 0x7F0E0560
+			public static int pickUpButn = 2131625312;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int purchaseBtn = 2131625425;
+			// aapt resource value: 0x7F0E0561
+			public static int pickUpButn_disabled_whitewash = 2131625313;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int purchateTotalLabel = 2131625430;
+			// aapt resource value: 0x7F0E0591
+			public static int price = 2131625361;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int quantity = 2131625433;
+			// aapt resource value: 0x7F0E05D3
+			public static int purchaseBtn = 2131625427;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05D8
+			public static int purchateTotalLabel = 2131625432;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E05DB
+			public static int quantity = 2131625435;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int recyclerviewGroup = 2131625481;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int recyclerview_course = 2131625482;
+			public static int recyclerview = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int recyclerview_payment = 2131625483;
+			public static int recyclerviewGroup = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int recyclerview_product = 2131625484;
+			public static int recyclerview_course = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int recyclerview_total = 2131625485;
+			public static int recyclerview_payment = 2131625485;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int remove = 2131625494;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerview_product = 2131625486;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int reservationDetailsLabel = 2131625499;
+			// aapt resource value: 0x7F0E060F
+			public static int recyclerview_total = 2131625487;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int rightTitleTextView = 2131625544;
+			// aapt resource value: 0x7F0E0618
+			public static int remove = 2131625496;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			// aapt resource value: 0x7F0E061D
+			public static int reservationDetailsLabel = 2131625501;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int server_name = 2131625625;
+			// aapt resource value: 0x7F0E064A
+			public static int rightTitleTextView = 2131625546;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int seven_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E0677
+			public static int scrollView = 2131625591;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int six_golfers_option = 2131625639;
+			// aapt resource value: 0x7F0E069B
+			public static int server_name = 2131625627;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int smMenuViewRight = 2131625647;
+			// aapt resource value: 0x7F0E06A3
+			public static int seven_golfers_option = 2131625635;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int smartPlayCheckInMessage = 2131625648;
+			// aapt resource value: 0x7F0E06A9
+			public static int six_golfers_option = 2131625641;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int smMenuViewRight = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int smartplayMenu = 2131625650;
+			public static int smartPlayCheckInMessage = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int sml = 2131625651;
+			// aapt resource value: 0x7F0E06B4
+			public static int smartplayMenu = 2131625652;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int startOrderButton = 2131625681;
+			// aapt resource value: 0x7F0E06B5
+			public static int sml = 2131625653;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			// aapt resource value: 0x7F0E06D3
+			public static int startOrderButton = 2131625683;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int subTitleRightTextView = 2131625700;
+			// aapt resource value: 0x7F0E06E1
+			public static int status = 2131625697;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06E6
+			public static int subTitleRightTextView = 2131625702;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int swipeToRefresh = 2131625723;
+			// aapt resource value: 0x7F0E06F0
+			public static int subtitleTextView = 2131625712;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int teeTimeRating = 2131625750;
+			// aapt resource value: 0x7F0E06FD
+			public static int swipeToRefresh = 2131625725;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			// aapt resource value: 0x7F0E0718
+			public static int teeTimeRating = 2131625752;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int textView2 = 2131625766;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int three_golfers_option = 2131625780;
+			// aapt resource value: 0x7F0E0727
+			public static int textView3 = 2131625767;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E0736
+			public static int three_golfers_option = 2131625782;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int time_header_text = 2131625787;
+			// aapt resource value: 0x7F0E0739
+			public static int time = 2131625785;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E073D
+			public static int time_header_text = 2131625789;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0745
+			public static int titleTextView = 2131625797;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int topFringeImage = 2131625818;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int totalLabel = 2131625822;
+			// aapt resource value: 0x7F0E075C
+			public static int topFringeImage = 2131625820;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int total_info_title = 2131625826;
+			// aapt resource value: 0x7F0E0760
+			public static int totalLabel = 2131625824;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int total_info_value = 2131625827;
+			// aapt resource value: 0x7F0E0764
+			public static int total_info_title = 2131625828;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int two_golfers_option = 2131625896;
-			
-			// aapt resource value: 0x7F0E07A9
-			public static int txtProdName = 2131625897;
+			// aapt resource value: 0x7F0E0765
+			public static int total_info_value = 2131625829;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int txtRemove = 2131625898;
+			public static int two_golfers_option = 2131625898;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int vaultIcon = 2131625943;
+			// aapt resource value: 0x7F0E07AB
+			public static int txtProdName = 2131625899;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int vertical_line = 2131625947;
+			// aapt resource value: 0x7F0E07AC
+			public static int txtRemove = 2131625900;
 			
-			// aapt resource value: 0x7F0E07FD
-			public static int whatsNextLabel = 2131625981;
+			// aapt resource value: 0x7F0E07D9
+			public static int vaultIcon = 2131625945;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int vertical_line = 2131625949;
+			
+			// aapt resource value: 0x7F0E07FF
+			public static int whatsNextLabel = 2131625983;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -237,476 +237,476 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0181
 			public static int collapsingToolbar = 2131624321;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int container = 2131624354;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container_error = 2131624357;
+			// aapt resource value: 0x7F0E01A7
+			public static int container_error = 2131624359;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int container_loading = 2131624358;
+			// aapt resource value: 0x7F0E01A8
+			public static int container_loading = 2131624360;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int contentContainer = 2131624361;
+			// aapt resource value: 0x7F0E01AB
+			public static int contentContainer = 2131624363;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int contentView = 2131624362;
-			
-			// aapt resource value: 0x7F0E01C0
-			public static int countryField = 2131624384;
-			
-			// aapt resource value: 0x7F0E01C1
-			public static int countryFieldLayout = 2131624385;
+			// aapt resource value: 0x7F0E01AC
+			public static int contentView = 2131624364;
 			
 			// aapt resource value: 0x7F0E01C2
-			public static int countrySpinner = 2131624386;
+			public static int countryField = 2131624386;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int dateOfBirthField = 2131624441;
+			// aapt resource value: 0x7F0E01C3
+			public static int countryFieldLayout = 2131624387;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int dateOfBirthFieldLayout = 2131624442;
+			// aapt resource value: 0x7F0E01C4
+			public static int countrySpinner = 2131624388;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int declineBtn = 2131624453;
+			// aapt resource value: 0x7F0E01FB
+			public static int dateOfBirthField = 2131624443;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int description_1 = 2131624469;
+			// aapt resource value: 0x7F0E01FC
+			public static int dateOfBirthFieldLayout = 2131624444;
 			
-			// aapt resource value: 0x7F0E0216
-			public static int description_2 = 2131624470;
+			// aapt resource value: 0x7F0E0207
+			public static int declineBtn = 2131624455;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int detailButton = 2131624475;
+			// aapt resource value: 0x7F0E0217
+			public static int description_1 = 2131624471;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int editUserPhotoButton = 2131624518;
+			// aapt resource value: 0x7F0E0218
+			public static int description_2 = 2131624472;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int editUserPhotoProgressbar = 2131624519;
+			// aapt resource value: 0x7F0E021D
+			public static int detailButton = 2131624477;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int editing_fragment_handicap_container = 2131624522;
+			// aapt resource value: 0x7F0E0248
+			public static int editUserPhotoButton = 2131624520;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int emailAddressField = 2131624527;
+			// aapt resource value: 0x7F0E0249
+			public static int editUserPhotoProgressbar = 2131624521;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int emailAddressFieldLayout = 2131624528;
+			// aapt resource value: 0x7F0E024C
+			public static int editing_fragment_handicap_container = 2131624524;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int errorTitle = 2131624556;
+			// aapt resource value: 0x7F0E0251
+			public static int emailAddressField = 2131624529;
+			
+			// aapt resource value: 0x7F0E0252
+			public static int emailAddressFieldLayout = 2131624530;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int error_message = 2131624558;
+			public static int errorTitle = 2131624558;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int error_messages = 2131624559;
+			// aapt resource value: 0x7F0E0270
+			public static int error_message = 2131624560;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int facilityImage = 2131624598;
+			// aapt resource value: 0x7F0E0271
+			public static int error_messages = 2131624561;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int facilityName = 2131624606;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityImage = 2131624600;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int firstNameField = 2131624652;
+			// aapt resource value: 0x7F0E02A0
+			public static int facilityName = 2131624608;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int firstNameFieldLayout = 2131624653;
+			// aapt resource value: 0x7F0E02CE
+			public static int firstNameField = 2131624654;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int footerContainerView = 2131624659;
+			// aapt resource value: 0x7F0E02CF
+			public static int firstNameFieldLayout = 2131624655;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int footerLabel = 2131624660;
+			// aapt resource value: 0x7F0E02D5
+			public static int footerContainerView = 2131624661;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int friendCountLabel = 2131624698;
-			
-			// aapt resource value: 0x7F0E02FB
-			public static int friend_list = 2131624699;
+			// aapt resource value: 0x7F0E02D6
+			public static int footerLabel = 2131624662;
 			
 			// aapt resource value: 0x7F0E02FC
-			public static int friend_list_refresh = 2131624700;
+			public static int friendCountLabel = 2131624700;
 			
 			// aapt resource value: 0x7F0E02FD
-			public static int friend_list_save = 2131624701;
+			public static int friend_list = 2131624701;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int genderField = 2131624716;
+			// aapt resource value: 0x7F0E02FE
+			public static int friend_list_refresh = 2131624702;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int genderFieldLayout = 2131624717;
+			// aapt resource value: 0x7F0E02FF
+			public static int friend_list_save = 2131624703;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int genderSpinner = 2131624720;
+			// aapt resource value: 0x7F0E030E
+			public static int genderField = 2131624718;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int golfFrequencyContainerView = 2131624750;
+			// aapt resource value: 0x7F0E030F
+			public static int genderFieldLayout = 2131624719;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int golfFrequencyField = 2131624751;
+			// aapt resource value: 0x7F0E0312
+			public static int genderSpinner = 2131624722;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int golfFrequencyFieldLayout = 2131624752;
+			public static int golfFrequencyContainerView = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfFrequencyLabel = 2131624753;
+			public static int golfFrequencyField = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfFrequencySpinner = 2131624754;
+			public static int golfFrequencyFieldLayout = 2131624754;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int guest_description = 2131624789;
+			// aapt resource value: 0x7F0E0333
+			public static int golfFrequencyLabel = 2131624755;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int guest_link = 2131624794;
+			// aapt resource value: 0x7F0E0334
+			public static int golfFrequencySpinner = 2131624756;
+			
+			// aapt resource value: 0x7F0E0357
+			public static int guest_description = 2131624791;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int guest_view = 2131624796;
+			public static int guest_link = 2131624796;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapContainerView = 2131624798;
-			
-			// aapt resource value: 0x7F0E035F
-			public static int handicapDecreaseValueImage = 2131624799;
+			public static int guest_view = 2131624798;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapDecreaseValueView = 2131624800;
+			public static int handicapContainerView = 2131624800;
+			
+			// aapt resource value: 0x7F0E0361
+			public static int handicapDecreaseValueImage = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int handicapField = 2131624802;
-			
-			// aapt resource value: 0x7F0E0363
-			public static int handicapFieldLayout = 2131624803;
+			public static int handicapDecreaseValueView = 2131624802;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapIncreaseValueImage = 2131624804;
+			public static int handicapField = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapIncreaseValueView = 2131624805;
+			public static int handicapFieldLayout = 2131624805;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicapSlider = 2131624810;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapIncreaseValueImage = 2131624806;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicapStaticLabel = 2131624811;
+			// aapt resource value: 0x7F0E0367
+			public static int handicapIncreaseValueView = 2131624807;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapValueLabel = 2131624814;
+			// aapt resource value: 0x7F0E036C
+			public static int handicapSlider = 2131624812;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int handicap_message = 2131624822;
+			// aapt resource value: 0x7F0E036D
+			public static int handicapStaticLabel = 2131624813;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicap_title = 2131624823;
+			// aapt resource value: 0x7F0E0370
+			public static int handicapValueLabel = 2131624816;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int handicap_value = 2131624824;
+			public static int handicap_message = 2131624824;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int headerTitle = 2131624833;
+			// aapt resource value: 0x7F0E0379
+			public static int handicap_title = 2131624825;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image = 2131624890;
+			// aapt resource value: 0x7F0E037A
+			public static int handicap_value = 2131624826;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E0383
+			public static int headerTitle = 2131624835;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int image_guest = 2131624906;
+			// aapt resource value: 0x7F0E03BC
+			public static int image = 2131624892;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int imgProfile = 2131624909;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageView = 2131624897;
+			
+			// aapt resource value: 0x7F0E03CC
+			public static int image_guest = 2131624908;
 			
 			// aapt resource value: 0x7F0E03CF
-			public static int imgStatus = 2131624911;
+			public static int imgProfile = 2131624911;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int invitationLabel = 2131624954;
-			
-			// aapt resource value: 0x7F0E03FB
-			public static int inviteAddress = 2131624955;
+			// aapt resource value: 0x7F0E03D1
+			public static int imgStatus = 2131624913;
 			
 			// aapt resource value: 0x7F0E03FC
-			public static int inviteDescriptionTextView = 2131624956;
+			public static int invitationLabel = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int inviteGolfers = 2131624957;
+			public static int inviteAddress = 2131624957;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int inviteLayout = 2131624960;
+			// aapt resource value: 0x7F0E03FE
+			public static int inviteDescriptionTextView = 2131624958;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int inviteTextView = 2131624961;
+			// aapt resource value: 0x7F0E03FF
+			public static int inviteGolfers = 2131624959;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int inviteTime = 2131624962;
+			public static int inviteLayout = 2131624962;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int inviterLayout = 2131624968;
+			// aapt resource value: 0x7F0E0403
+			public static int inviteTextView = 2131624963;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int iv_userPhoto = 2131625004;
+			// aapt resource value: 0x7F0E0404
+			public static int inviteTime = 2131624964;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int lastNameField = 2131625040;
+			// aapt resource value: 0x7F0E040A
+			public static int inviterLayout = 2131624970;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lastNameFieldLayout = 2131625041;
+			// aapt resource value: 0x7F0E042E
+			public static int iv_userPhoto = 2131625006;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int link = 2131625058;
+			// aapt resource value: 0x7F0E0452
+			public static int lastNameField = 2131625042;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int locationLabel = 2131625075;
+			// aapt resource value: 0x7F0E0453
+			public static int lastNameFieldLayout = 2131625043;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int locationProfile = 2131625076;
+			// aapt resource value: 0x7F0E0464
+			public static int link = 2131625060;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int name = 2131625166;
+			// aapt resource value: 0x7F0E0475
+			public static int locationLabel = 2131625077;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int nameLabel = 2131625167;
+			// aapt resource value: 0x7F0E0476
+			public static int locationProfile = 2131625078;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int nameProfile = 2131625168;
+			public static int name = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int nameText = 2131625169;
+			public static int nameLabel = 2131625169;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int pb_editPhoto = 2131625277;
+			// aapt resource value: 0x7F0E04D2
+			public static int nameProfile = 2131625170;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int pendingTag = 2131625293;
+			// aapt resource value: 0x7F0E04D3
+			public static int nameText = 2131625171;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int phoneNumberField = 2131625299;
+			// aapt resource value: 0x7F0E053F
+			public static int pb_editPhoto = 2131625279;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int phoneNumberFieldLayout = 2131625300;
+			// aapt resource value: 0x7F0E054F
+			public static int pendingTag = 2131625295;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int placeholderImageView = 2131625314;
+			// aapt resource value: 0x7F0E0555
+			public static int phoneNumberField = 2131625301;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int playStyleContainerView = 2131625315;
+			// aapt resource value: 0x7F0E0556
+			public static int phoneNumberFieldLayout = 2131625302;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int playStyleOptionTextView = 2131625316;
+			public static int placeholderImageView = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int playStyleOptionsView = 2131625317;
+			public static int playStyleContainerView = 2131625317;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int plus_handicap_radio = 2131625331;
+			// aapt resource value: 0x7F0E0566
+			public static int playStyleOptionTextView = 2131625318;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int plus_handicap_symbol = 2131625332;
+			// aapt resource value: 0x7F0E0567
+			public static int playStyleOptionsView = 2131625319;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int plus_handicap_title = 2131625333;
+			public static int plus_handicap_radio = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int png_defaultProfile = 2131625334;
+			public static int plus_handicap_symbol = 2131625334;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int postalCodeField = 2131625354;
+			// aapt resource value: 0x7F0E0577
+			public static int plus_handicap_title = 2131625335;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int postalCodeFieldLayout = 2131625355;
+			// aapt resource value: 0x7F0E0578
+			public static int png_defaultProfile = 2131625336;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int privacy_green_check = 2131625377;
+			// aapt resource value: 0x7F0E058C
+			public static int postalCodeField = 2131625356;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int privacy_loading = 2131625378;
+			// aapt resource value: 0x7F0E058D
+			public static int postalCodeFieldLayout = 2131625357;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int privacy_settings_description = 2131625379;
+			public static int privacy_green_check = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int privacy_settings_recyclerView = 2131625380;
+			public static int privacy_loading = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int privacy_settings_value = 2131625381;
+			public static int privacy_settings_description = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int privacy_settings_value_description = 2131625382;
+			public static int privacy_settings_recyclerView = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int privacy_settings_values_recycler_view = 2131625383;
+			public static int privacy_settings_value = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int privacy_toolbar = 2131625384;
+			public static int privacy_settings_value_description = 2131625384;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int profileActionButton = 2131625387;
+			// aapt resource value: 0x7F0E05A9
+			public static int privacy_settings_values_recycler_view = 2131625385;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			// aapt resource value: 0x7F0E05AA
+			public static int privacy_toolbar = 2131625386;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05AD
+			public static int profileActionButton = 2131625389;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E05F0
+			public static int ratingBar = 2131625456;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int requestTag = 2131625496;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int roundPlayCountLabel = 2131625551;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int rv_settingsValues = 2131625562;
+			// aapt resource value: 0x7F0E061A
+			public static int requestTag = 2131625498;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E0651
+			public static int roundPlayCountLabel = 2131625553;
+			
+			// aapt resource value: 0x7F0E065C
+			public static int rv_settingsValues = 2131625564;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int saveButton = 2131625565;
+			public static int save = 2131625565;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			// aapt resource value: 0x7F0E065F
+			public static int saveButton = 2131625567;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int searchBar = 2131625590;
+			// aapt resource value: 0x7F0E0677
+			public static int scrollView = 2131625591;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E0678
+			public static int searchBar = 2131625592;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int skillLevelContainerView = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int skillLevelField = 2131625641;
+			// aapt resource value: 0x7F0E0694
+			public static int selectable = 2131625620;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int skillLevelFieldLayout = 2131625642;
+			public static int skillLevelContainerView = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int skillLevelLabel = 2131625643;
+			public static int skillLevelField = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int skillLevelSpinner = 2131625644;
+			public static int skillLevelFieldLayout = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int solvitro_confirm = 2131625653;
+			// aapt resource value: 0x7F0E06AD
+			public static int skillLevelLabel = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int solvitro_item_description = 2131625654;
+			// aapt resource value: 0x7F0E06AE
+			public static int skillLevelSpinner = 2131625646;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int solvitro_item_status = 2131625655;
+			public static int solvitro_confirm = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int solvitro_item_switch = 2131625656;
+			public static int solvitro_item_description = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int solvitro_item_title = 2131625657;
+			public static int solvitro_item_status = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int solvitro_list = 2131625658;
+			public static int solvitro_item_switch = 2131625658;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int stateField = 2131625686;
+			// aapt resource value: 0x7F0E06BB
+			public static int solvitro_item_title = 2131625659;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int stateFieldLayout = 2131625687;
+			// aapt resource value: 0x7F0E06BC
+			public static int solvitro_list = 2131625660;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			public static int stateField = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			// aapt resource value: 0x7F0E06D9
+			public static int stateFieldLayout = 2131625689;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06DA
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E06E1
+			public static int status = 2131625697;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E06EC
+			public static int subtitle = 2131625708;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tabBarLy = 2131625732;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeRefresh = 2131625723;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int tabContainerLy = 2131625733;
+			// aapt resource value: 0x7F0E06FC
+			public static int swipeRefreshLayout = 2131625724;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			// aapt resource value: 0x7F0E0706
+			public static int tabBarLy = 2131625734;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int tabContainerLy = 2131625735;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int textView = 2131625763;
-			
-			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			public static int textCircleView = 2131625763;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			public static int textView = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int textView5 = 2131625766;
+			public static int textView2 = 2131625766;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int text_circle_view_guest = 2131625771;
+			// aapt resource value: 0x7F0E0727
+			public static int textView3 = 2131625767;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0728
+			public static int textView5 = 2131625768;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E072D
+			public static int text_circle_view_guest = 2131625773;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
+			
+			// aapt resource value: 0x7F0E0741
+			public static int titleLabel = 2131625793;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int toolbarTitle = 2131625814;
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int toolbar_layout = 2131625815;
+			// aapt resource value: 0x7F0E0758
+			public static int toolbarTitle = 2131625816;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_averageScoreLabel = 2131625856;
+			// aapt resource value: 0x7F0E0759
+			public static int toolbar_layout = 2131625817;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_friendCountLabel = 2131625864;
+			// aapt resource value: 0x7F0E0782
+			public static int tv_averageScoreLabel = 2131625858;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_privacySettingDescription = 2131625883;
+			// aapt resource value: 0x7F0E078A
+			public static int tv_friendCountLabel = 2131625866;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_roundPlayCountLabel = 2131625887;
+			// aapt resource value: 0x7F0E079D
+			public static int tv_privacySettingDescription = 2131625885;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int userHour = 2131625919;
+			// aapt resource value: 0x7F0E07A1
+			public static int tv_roundPlayCountLabel = 2131625889;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int userImage = 2131625920;
+			// aapt resource value: 0x7F0E07C1
+			public static int userHour = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int userPhotoImageView = 2131625925;
+			// aapt resource value: 0x7F0E07C2
+			public static int userImage = 2131625922;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
-			
-			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			// aapt resource value: 0x7F0E07C7
+			public static int userPhotoImageView = 2131625927;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int usernameLabel = 2131625936;
+			public static int usernameField = 2131625936;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int view = 2131625949;
+			// aapt resource value: 0x7F0E07D1
+			public static int usernameFieldLayout = 2131625937;
 			
-			// aapt resource value: 0x7F0E07FC
-			public static int welteren_privacy_policy_description = 2131625980;
+			// aapt resource value: 0x7F0E07D2
+			public static int usernameLabel = 2131625938;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int view = 2131625951;
+			
+			// aapt resource value: 0x7F0E07FE
+			public static int welteren_privacy_policy_description = 2131625982;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int container = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int container = 2131624354;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imageView = 2131624895;
+			// aapt resource value: 0x7F0E03C1
+			public static int imageView = 2131624897;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int overlayView = 2131625228;
+			// aapt resource value: 0x7F0E050E
+			public static int overlayView = 2131625230;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int quickLinksGridView = 2131625434;
+			// aapt resource value: 0x7F0E05DC
+			public static int quickLinksGridView = 2131625436;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06F0
+			public static int subtitleTextView = 2131625712;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			// aapt resource value: 0x7F0E0745
+			public static int titleTextView = 2131625797;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -24,7 +24,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
     /// Base for both games leaderboards; subclasses choose the view model, and the provider comes
     /// from the shared data container.
     /// </summary>
-    public abstract class BaseScorecardGamesChallenges : BaseFragment, IGamesLeaderboardViewManager
+    public abstract class BaseScorecardGamesChallenges : BaseXFragment, IGamesLeaderboardViewManager
     {
         protected RecyclerView recyclerView;
 

@@ -1,9 +1,12 @@
 using System;
+using System.Linq;
+using System.Threading.Tasks;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
+using AndroidX.ViewPager2.Widget;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Services;
@@ -11,16 +14,20 @@ using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Common.Scorecard;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Confirmation;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.GamesChallenges;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Droid.Util;
 using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Models;
+using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.Util;
 using CyleRa.Social.ViewModels.Utils;
 using FFImageLoading;
 using FFImageLoading.Transformations;
+using Google.Android.Material.Tabs;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {
@@ -28,7 +35,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
     /// Shows the submitted scorecard's player scores; the scorecard travels through the shared
     /// course play data container, not fragment arguments.
     /// </summary>
-    public class RoundScorecardConfirmationFragment : BaseFragment, IRoundScorecardConfirmationViewManager
+    public class RoundScorecardConfirmationFragment : BaseFragment, IRoundScorecardConfirmationViewManager, IConfirmationFragmentProvider
     {
         public static RoundScorecardConfirmationFragment NewInstance(RoundScorecard roundScorecard)
         {
@@ -49,6 +56,14 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         protected TextView DescriptionLabel { get; set; }
         protected Button PrimaryActionButton { get; set; }
         protected RecyclerView RecyclerView { get; set; }
+        protected TabLayout GamesTabs { get; set; }
+        protected ViewPager2 GamesPager { get; set; }
+
+        /// <summary>
+        /// The side games of the saved round, read from its shared scorecard for the results and
+        /// payouts pages.
+        /// </summary>
+        protected Task<CyleRa.Compete.Services.CoursePlay.Models.GamesChallenges> SideGamesTask { get; set; }
 
         public RoundScorecardConfirmationFragment()
         {
@@ -103,6 +118,49 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             RecyclerView = view.FindViewById<RecyclerView>(Resource.Id.recycler_view);
             ThemingUtil.ApplyStyle(PrimaryActionButton, ControlStyle.PrimaryButton);
             PrimaryActionButton.Click += OnPrimaryAction;
+            GamesTabs = view.FindViewById<TabLayout>(Resource.Id.confirmation_tabLayout);
+            GamesPager = view.FindViewById<ViewPager2>(Resource.Id.confirmation_viewPager);
+            ShowGamesIfAny();
+        }
+
+        /// <summary>
+        /// A round played with side games shows their results, leaderboard and payouts, a tab each.
+        /// </summary>
+        protected async void ShowGamesIfAny()
+        {
+            var playerRound = RoundScorecard.Scorecards?.FirstOrDefault()?.PlayerRoundDetail;
+            if (playerRound == null)
+                return;
+
+            var provider = ScoresGamesProviderFactory.Create(playerRound);
+            Locator.Get<ICoursePlayDataContainer>().Put(provider, "ScorecardProviderKey");
+            SideGamesTask = provider.GetRoundSideGames();
+            if ((await SideGamesTask)?.SideGames?.Count > 0)
+            {
+                GamesPager.Adapter = new ConfirmationPagerAdapter(ChildFragmentManager, ViewLifecycleOwner.Lifecycle, this);
+                foreach (var title in new[] { "Results", TextResource.GamesAndWagers, "Payouts" })
+                {
+                    GamesTabs.AddTab(GamesTabs.NewTab().SetText(title));
+                }
+                GamesTabs.TabSelected += (sender, e) => GamesPager.SetCurrentItem(e.Tab.Position, false);
+                GamesTabs.Visibility = ViewStates.Visible;
+                GamesPager.Visibility = ViewStates.Visible;
+            }
+        }
+
+        public ConfirmationPendingResultsFragment CreatePendingResultsFragment()
+        {
+            return ConfirmationPendingResultsFragment.NewInstance(SideGamesTask, null, null);
+        }
+
+        public BaseXFragment CreateGamesChallengesController()
+        {
+            return GamesLeaderBoardFragment.NewInstance();
+        }
+
+        public BaseXFragment CreatePayoutsFragment()
+        {
+            return PayoutsFragment.NewInstance(SideGamesTask, null);
         }
 
         protected void SetupTableView()

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -22,6 +23,7 @@ using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Social.Media;
 using CyleRa.Social.ViewModels.ProfileScreen;
@@ -121,7 +123,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 
         public void ShowCourseSelectView()
         {
-            var fragment = new CourseSearchXFragment();
+            var fragment = new CourseSearchFragment();
             fragment.CourseItemSelected = course => ViewModel.SelectedCourse = course;
             PresentBottomSheet(TextResource.SelectCourse, fragment, "SearchCoursesDialog");
             fragment.CloseFragment = PresentedBottomSheetDialog?.CloseFragmentAction;
@@ -164,14 +166,23 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         }
 
         /// <summary>
-        /// This version holds no golfer picker for round setup, so the add-golfer row opens nothing.
+        /// The golfers are picked on the friend list, the round's golfers preselected; the picked
+        /// ones become the round's golfers (the user's group holds three more).
         /// </summary>
         public void ShowAddGolfPlayerView()
         {
+            var golfers = ViewModel.GolferProfiles?.OfType<CustomerProfileSummary>()
+                .Select(x => (RecentSocialInteractionProfileEntryBase)new RecentSocialInteractionCustomerProfileEntry { CustomerProfile = x }).ToList();
+            GroupScoringFriendListActivity.ShowGroupScoringFriendListActivity(Activity, golfers, null, 3, TextResource.AddGolfersTitle, null,
+                profiles => ViewModel.SetGolfers(profiles?.OfType<RecentSocialInteractionCustomerProfileEntry>().Select(x => (CustomerBase)x.CustomerProfile).ToList()));
         }
 
         public void ShowGolfPlayerProfile(CustomerBase golferProfile)
         {
+            if (golferProfile is CustomerProfileDetail { ProfileId: int profileId })
+            {
+                CompetePublicProfileActivity.ShowPublicProfile(Activity, profileId);
+            }
         }
 
         public void ShowHandicapEditView()

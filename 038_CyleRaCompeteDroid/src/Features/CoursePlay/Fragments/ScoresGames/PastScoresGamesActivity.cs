@@ -55,6 +55,11 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
             DeleteBtn.Click += (sender, e) => PastViewModel.DeleteScorecardAsync();
         }
 
+        public override BaseRoundScorecardFragment CreateScorecardFragment()
+        {
+            return RoundScorecardFragment.NewInstance();
+        }
+
         public override BaseScorecardGamesChallenges CreateGamesChallengesFragment()
         {
             return GamesLeaderBoardFragment.NewInstance();

@@ -9,6 +9,7 @@ using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
@@ -102,6 +103,13 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
 
             ViewModel = CreateViewModel();
             SetupView();
+
+            // The round's first screen opens under its ready-to-play summary (golfers and games);
+            // changes made there refresh this screen.
+            if (IsStartingView && savedInstanceState == null)
+            {
+                RoundSummarySetupFragment.ShowRoundSummarySetupBottomSheet(SupportFragmentManager, () => ViewModel?.ViewActivated());
+            }
         }
 
         protected override void OnResume()
@@ -150,9 +158,13 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
             ToggleGroup.Visibility = ViewStates.Gone;
         }
 
+        /// <summary>
+        /// The round in play is scored and ended on its scorecard; the screens of rounds already
+        /// played show it read-only.
+        /// </summary>
         public virtual BaseRoundScorecardFragment CreateScorecardFragment()
         {
-            return RoundScorecardFragment.NewInstance();
+            return RoundScorecardSaveFragment.NewInstance();
         }
 
         public virtual BaseScorecardGamesChallenges CreateGamesChallengesFragment()

@@ -34,6 +34,11 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
             return new ScoresGamesViewModel(this, Locator.Get<IPlayerRoundsService>(), PlayerRound);
         }
 
+        public override BaseRoundScorecardFragment CreateScorecardFragment()
+        {
+            return RoundScorecardFragment.NewInstance();
+        }
+
         public override BaseScorecardGamesChallenges CreateGamesChallengesFragment()
         {
             return GamesLeaderBoardFragment.NewInstance();
