@@ -111,7 +111,8 @@ namespace Tests.CompeteOuting
                 77, true, null, Locator.Get<ISideGameChallengesService>());
 
             viewModel.ViewActivated();
-            screen.WaitFor(nameof(ISelectSideGamesViewManager.RefreshSideGameItems));
+            // The list is shown and the saved choices loaded in one step on the UI thread.
+            screen.WaitFor(nameof(ISelectSideGamesViewManager.RefreshSelectedSideGameItems));
             viewModel.SideGameGroups[0].Items[0].Variants[0].Click();
             Assert.Single(viewModel.SelectedSideGameItems);
             Assert.Equal(44, (await scoring.GetRoundGame())?.PlayerRound?.SharedScorecardId);
