@@ -14,5 +14,10 @@ namespace CyleRa.Compete.CoursePlay.Interfaces
 		void SetupGroupScoringRound(int playerRoundId, IRoundConfiguration roundConfig);
 
 		void SetupCompetitionRound(CompetitionDetail competition, IRoundConfiguration roundConfig);
+
+		/// <summary>
+		/// Opens the join screen of an outing's round for the invited golfer.
+		/// </summary>
+		void JoinGolfOutingRound(int outingId, int outingRoundId, System.Guid inviteeId);
 	}
 }

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
+using CyleRa.Compete.CoursePlay.Interfaces;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.Features.Invites.Models;
 using CyleRa.Compete.Features.Invites.ViewManagers;
@@ -20,6 +21,7 @@ using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionInvite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SharedScorecard;
 
 namespace CyleRa.Compete.Features.Invites.ViewModels
@@ -168,6 +170,17 @@ namespace CyleRa.Compete.Features.Invites.ViewModels
                             }
 
                             viewItems.Add(GetGroupScoringInviteItem(sharedScorecardInvite));
+                            continue;
+                        }
+
+                        if (graphInvitation?.InviteData is GolfOutingInvite golfOutingInvite)
+                        {
+                            if (hashset.Add("SharedScorecardInvite"))
+                            {
+                                viewItems.Add(new GroupScoringInviteHeaderViewItem());
+                            }
+
+                            viewItems.Add(GetGolfOutingInviteItem(golfOutingInvite));
                         }
                     }
                 }
@@ -293,6 +306,24 @@ namespace CyleRa.Compete.Features.Invites.ViewModels
             {
                 RoundStartUtil.TryJoiningGroupRound(ViewManager, playerRoundId.Value);
             }
+        }
+
+        /// <summary>
+        /// An outing's round invite opens the join screen of the outing's round for the invitee.
+        /// </summary>
+        protected GroupScoringInviteViewItem GetGolfOutingInviteItem(GolfOutingInvite outingInvite)
+        {
+            var outing = outingInvite.GolfOutingDetail;
+            var outingRoundId = outing?.RoundSummariesPaginated?.Items?.FirstOrDefault()?.GolfOutingRoundId ?? 0;
+
+            return new GroupScoringInviteViewItem
+            {
+                Data = outingInvite,
+                SenderPhotoUrl = PhotoRepository?.GetPhotoWebUrl(GetInviteSender(outingInvite)?.Customer?.AvatarUri),
+                AcceptInviteAction = () => RunOnUiThread(() => Bootstrapping.Locator.Get<IRoundStartController>()
+                    .JoinGolfOutingRound(outing.GolfOutingId, outingRoundId, outingInvite.InviteeCustomer?.CustomerId ?? Guid.Empty)),
+                DeclineInviteAction = () => InvokeWithLoadingAsync(() => InvitesService?.DeclineInviteRequestAsync(InviteType.CompeteGolfOuting, outing.GolfOutingId))
+            };
         }
 
         protected void DeclineScorecardInvite(SharedScorecardInvite scorecardInvite)

@@ -3,6 +3,7 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Interfaces;
 using CyleRa.Compete.CoursePlay.Services;
 using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using Java.Lang;
 using Plugin.CurrentActivity;
@@ -43,6 +44,16 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Util
             dataContainer.Put(roundConfig, "RoundConfigKey");
 
             Context?.StartActivity(new Intent(Context, typeof(RoundJoinActivity)));
+        }
+
+        public void JoinGolfOutingRound(int outingId, int outingRoundId, System.Guid inviteeId)
+        {
+            var dataContainer = Locator.Get<ICoursePlayDataContainer>();
+            dataContainer.Put(outingId, "OutingIDKey");
+            dataContainer.Put(outingRoundId, "OutingRoundIDKey");
+            dataContainer.Put(inviteeId, "InviteeID");
+
+            Context?.StartActivity(new Intent(Context, typeof(QuickRoundJoinActivity)));
         }
     }
 }
