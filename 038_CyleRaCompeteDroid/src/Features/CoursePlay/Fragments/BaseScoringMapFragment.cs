@@ -317,8 +317,13 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             UpdateWindArrow();
         }
 
+        /// <summary>
+        /// No weather is known for the shot: the wind shows the placeholder.
+        /// </summary>
         public void OnGpsWeatherUnvailable()
         {
+            WindSpeedLabel.Text = TextResource.ValuePlaceholder;
+            WindDirectionLabel.Text = TextResource.ValuePlaceholder;
         }
 
         //---------------------------------------------
