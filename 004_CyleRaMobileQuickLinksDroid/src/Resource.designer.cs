@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E026D
-			public static int errorContainerView = 2131624557;
+			// aapt resource value: 0x7F0E026F
+			public static int errorContainerView = 2131624559;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int errorImage = 2131624558;
+			// aapt resource value: 0x7F0E0270
+			public static int errorImage = 2131624560;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int fadeInView = 2131624617;
+			// aapt resource value: 0x7F0E02AB
+			public static int fadeInView = 2131624619;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int progressBar = 2131625408;
+			// aapt resource value: 0x7F0E05C2
+			public static int progressBar = 2131625410;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int retryBtn = 2131625519;
+			// aapt resource value: 0x7F0E0631
+			public static int retryBtn = 2131625521;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitleLbl = 2131625722;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitleLbl = 2131625724;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int swipeRefreshLayout = 2131625736;
+			// aapt resource value: 0x7F0E070A
+			public static int swipeRefreshLayout = 2131625738;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int titleLbl = 2131625806;
-			
-			// aapt resource value: 0x7F0E0806
-			public static int webView = 2131625990;
+			// aapt resource value: 0x7F0E0750
+			public static int titleLbl = 2131625808;
 			
 			// aapt resource value: 0x7F0E0808
-			public static int webview_custom_toolbar = 2131625992;
+			public static int webView = 2131625992;
 			
-			// aapt resource value: 0x7F0E0809
-			public static int webview_custom_toolbar_title = 2131625993;
+			// aapt resource value: 0x7F0E080A
+			public static int webview_custom_toolbar = 2131625994;
+			
+			// aapt resource value: 0x7F0E080B
+			public static int webview_custom_toolbar_title = 2131625995;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -217,449 +217,449 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E017D
 			public static int clickableView = 2131624317;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int content_inner_frame = 2131624369;
-			
 			// aapt resource value: 0x7F0E01B3
-			public static int content_map_frame = 2131624371;
+			public static int content_inner_frame = 2131624371;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int continue_action = 2131624380;
+			// aapt resource value: 0x7F0E01B5
+			public static int content_map_frame = 2131624373;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseAddress = 2131624392;
+			// aapt resource value: 0x7F0E01BE
+			public static int continue_action = 2131624382;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int courseName = 2131624398;
+			// aapt resource value: 0x7F0E01CA
+			public static int courseAddress = 2131624394;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int date_view = 2131624453;
+			// aapt resource value: 0x7F0E01D0
+			public static int courseName = 2131624400;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int day_name_view = 2131624455;
+			public static int date_view = 2131624455;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int day_number_view = 2131624456;
+			// aapt resource value: 0x7F0E0209
+			public static int day_name_view = 2131624457;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int decrease_value = 2131624460;
+			// aapt resource value: 0x7F0E020A
+			public static int day_number_view = 2131624458;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int decrease_value_image = 2131624461;
+			// aapt resource value: 0x7F0E020E
+			public static int decrease_value = 2131624462;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int doneBtn = 2131624507;
+			// aapt resource value: 0x7F0E020F
+			public static int decrease_value_image = 2131624463;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int doubleTxt = 2131624510;
+			// aapt resource value: 0x7F0E023D
+			public static int doneBtn = 2131624509;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int eagleTxt = 2131624520;
+			// aapt resource value: 0x7F0E0240
+			public static int doubleTxt = 2131624512;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int email_input = 2131624542;
+			// aapt resource value: 0x7F0E024A
+			public static int eagleTxt = 2131624522;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int endRoundBtn = 2131624544;
-			
-			// aapt resource value: 0x7F0E0261
-			public static int end_action = 2131624545;
+			public static int email_input = 2131624544;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int end_image = 2131624546;
+			public static int endRoundBtn = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int end_image_frame = 2131624547;
+			public static int end_action = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int end_switch = 2131624548;
+			public static int end_image = 2131624548;
+			
+			// aapt resource value: 0x7F0E0265
+			public static int end_image_frame = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int end_view = 2131624550;
+			public static int end_switch = 2131624550;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int errorLabel = 2131624560;
+			// aapt resource value: 0x7F0E0268
+			public static int end_view = 2131624552;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int evreVex_sponsor_img = 2131624575;
+			// aapt resource value: 0x7F0E0272
+			public static int errorLabel = 2131624562;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int fab_gps_distances = 2131624598;
-			
-			// aapt resource value: 0x7F0E0297
-			public static int fab_gps_map = 2131624599;
+			// aapt resource value: 0x7F0E0281
+			public static int evreVex_sponsor_img = 2131624577;
 			
 			// aapt resource value: 0x7F0E0298
-			public static int fab_gps_scoring = 2131624600;
+			public static int fab_gps_distances = 2131624600;
+			
+			// aapt resource value: 0x7F0E0299
+			public static int fab_gps_map = 2131624601;
 			
 			// aapt resource value: 0x7F0E029A
-			public static int fab_scorecard = 2131624602;
+			public static int fab_gps_scoring = 2131624602;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int fairwayGreenTitleLabel = 2131624619;
+			// aapt resource value: 0x7F0E029C
+			public static int fab_scorecard = 2131624604;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int fairwayNp = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int fairwayGreenTitleLabel = 2131624621;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int favorite = 2131624623;
+			// aapt resource value: 0x7F0E02AE
+			public static int fairwayNp = 2131624622;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int fragment_container = 2131624693;
+			// aapt resource value: 0x7F0E02B1
+			public static int favorite = 2131624625;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int gender_control = 2131624727;
+			// aapt resource value: 0x7F0E02F7
+			public static int fragment_container = 2131624695;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int gender_header = 2131624728;
+			// aapt resource value: 0x7F0E0319
+			public static int gender_control = 2131624729;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int golfer_image = 2131624772;
+			// aapt resource value: 0x7F0E031A
+			public static int gender_header = 2131624730;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int gridLayout = 2131624785;
+			// aapt resource value: 0x7F0E0346
+			public static int golfer_image = 2131624774;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicap_header = 2131624823;
-			
-			// aapt resource value: 0x7F0E0378
-			public static int handicap_info = 2131624824;
+			// aapt resource value: 0x7F0E0353
+			public static int gridLayout = 2131624787;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int handicap_info_image = 2131624825;
+			public static int handicap_header = 2131624825;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int handicap_message = 2131624828;
+			// aapt resource value: 0x7F0E037A
+			public static int handicap_info = 2131624826;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int handicap_title = 2131624829;
+			// aapt resource value: 0x7F0E037B
+			public static int handicap_info_image = 2131624827;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int handicap_value = 2131624830;
+			public static int handicap_message = 2131624830;
+			
+			// aapt resource value: 0x7F0E037F
+			public static int handicap_title = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int handicap_view = 2131624832;
-			
-			// aapt resource value: 0x7F0E0381
-			public static int hcpLabel = 2131624833;
+			public static int handicap_value = 2131624832;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hcpNumber = 2131624834;
+			public static int handicap_view = 2131624834;
+			
+			// aapt resource value: 0x7F0E0383
+			public static int hcpLabel = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int header = 2131624836;
+			public static int hcpNumber = 2131624836;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int hole1 = 2131624844;
-			
-			// aapt resource value: 0x7F0E038D
-			public static int hole10 = 2131624845;
+			// aapt resource value: 0x7F0E0386
+			public static int header = 2131624838;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole11 = 2131624846;
+			public static int hole1 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole12 = 2131624847;
+			public static int hole10 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole13 = 2131624848;
+			public static int hole11 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole14 = 2131624849;
+			public static int hole12 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole15 = 2131624850;
+			public static int hole13 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole16 = 2131624851;
+			public static int hole14 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole17 = 2131624852;
+			public static int hole15 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole18 = 2131624853;
+			public static int hole16 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole2 = 2131624854;
+			public static int hole17 = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int hole3 = 2131624855;
+			public static int hole18 = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int hole4 = 2131624856;
+			public static int hole2 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int hole5 = 2131624857;
+			public static int hole3 = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole6 = 2131624858;
+			public static int hole4 = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int hole7 = 2131624859;
+			public static int hole5 = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int hole8 = 2131624860;
+			public static int hole6 = 2131624860;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int hole9 = 2131624861;
+			public static int hole7 = 2131624861;
 			
 			// aapt resource value: 0x7F0E039E
-			public static int holeNumber = 2131624862;
+			public static int hole8 = 2131624862;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int holeNumberSubText = 2131624863;
+			public static int hole9 = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int hole_attribute_container = 2131624864;
+			public static int holeNumber = 2131624864;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int hole_selector = 2131624869;
+			// aapt resource value: 0x7F0E03A1
+			public static int holeNumberSubText = 2131624865;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int holes18 = 2131624872;
+			// aapt resource value: 0x7F0E03A2
+			public static int hole_attribute_container = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int holes9 = 2131624873;
+			// aapt resource value: 0x7F0E03A7
+			public static int hole_selector = 2131624871;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image = 2131624896;
+			// aapt resource value: 0x7F0E03AA
+			public static int holes18 = 2131624874;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imageView = 2131624901;
+			// aapt resource value: 0x7F0E03AB
+			public static int holes9 = 2131624875;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int increase_value = 2131624935;
+			// aapt resource value: 0x7F0E03C2
+			public static int image = 2131624898;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int increase_value_image = 2131624936;
+			// aapt resource value: 0x7F0E03C7
+			public static int imageView = 2131624903;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int information_container = 2131624947;
+			// aapt resource value: 0x7F0E03E9
+			public static int increase_value = 2131624937;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int information_header = 2131624948;
+			// aapt resource value: 0x7F0E03EA
+			public static int increase_value_image = 2131624938;
 			
 			// aapt resource value: 0x7F0E03F5
-			public static int information_name = 2131624949;
+			public static int information_container = 2131624949;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int input = 2131624956;
+			// aapt resource value: 0x7F0E03F6
+			public static int information_header = 2131624950;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int invisibleLayer = 2131624959;
+			// aapt resource value: 0x7F0E03F7
+			public static int information_name = 2131624951;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int label = 2131625016;
+			// aapt resource value: 0x7F0E03FE
+			public static int input = 2131624958;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int labelDown = 2131625023;
+			// aapt resource value: 0x7F0E0401
+			public static int invisibleLayer = 2131624961;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int labelUp = 2131625027;
+			// aapt resource value: 0x7F0E043A
+			public static int label = 2131625018;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int linearLayout_tm = 2131625063;
+			// aapt resource value: 0x7F0E0441
+			public static int labelDown = 2131625025;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int list = 2131625068;
+			// aapt resource value: 0x7F0E0445
+			public static int labelUp = 2131625029;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int loading_indicator = 2131625079;
+			// aapt resource value: 0x7F0E0469
+			public static int linearLayout_tm = 2131625065;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int main_action = 2131625106;
+			// aapt resource value: 0x7F0E046E
+			public static int list = 2131625070;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int main_view = 2131625111;
+			// aapt resource value: 0x7F0E0479
+			public static int loading_indicator = 2131625081;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int map_view = 2131625115;
+			// aapt resource value: 0x7F0E0494
+			public static int main_action = 2131625108;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int message = 2131625140;
+			// aapt resource value: 0x7F0E0499
+			public static int main_view = 2131625113;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int middle_action = 2131625147;
+			// aapt resource value: 0x7F0E049D
+			public static int map_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int month_name_view = 2131625168;
+			// aapt resource value: 0x7F0E04B6
+			public static int message = 2131625142;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int name_input = 2131625180;
+			// aapt resource value: 0x7F0E04BD
+			public static int middle_action = 2131625149;
+			
+			// aapt resource value: 0x7F0E04D2
+			public static int month_name_view = 2131625170;
 			
 			// aapt resource value: 0x7F0E04DE
-			public static int name_view = 2131625182;
+			public static int name_input = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int nearby_card_image = 2131625187;
+			// aapt resource value: 0x7F0E04E0
+			public static int name_view = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int nearby_card_image_shadow = 2131625188;
+			// aapt resource value: 0x7F0E04E5
+			public static int nearby_card_image = 2131625189;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int nextBtn = 2131625198;
+			// aapt resource value: 0x7F0E04E6
+			public static int nearby_card_image_shadow = 2131625190;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int next_image = 2131625199;
+			// aapt resource value: 0x7F0E04F0
+			public static int nextBtn = 2131625200;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int order_header_icon = 2131625224;
-			
-			// aapt resource value: 0x7F0E0509
-			public static int order_header_text = 2131625225;
+			// aapt resource value: 0x7F0E04F1
+			public static int next_image = 2131625201;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int order_header_text_status = 2131625226;
+			public static int order_header_icon = 2131625226;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int orders_caption_status_layout = 2131625229;
+			// aapt resource value: 0x7F0E050B
+			public static int order_header_text = 2131625227;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int oval_id = 2131625233;
+			// aapt resource value: 0x7F0E050C
+			public static int order_header_text_status = 2131625228;
+			
+			// aapt resource value: 0x7F0E050F
+			public static int orders_caption_status_layout = 2131625231;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int overflow_action = 2131625235;
+			public static int oval_id = 2131625235;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int parLabel = 2131625242;
-			
-			// aapt resource value: 0x7F0E051B
-			public static int parNumber = 2131625243;
+			// aapt resource value: 0x7F0E0515
+			public static int overflow_action = 2131625237;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int parTxt = 2131625244;
+			public static int parLabel = 2131625244;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int penaltiesNp = 2131625299;
+			// aapt resource value: 0x7F0E051D
+			public static int parNumber = 2131625245;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int phone = 2131625306;
+			// aapt resource value: 0x7F0E051E
+			public static int parTxt = 2131625246;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int playerName = 2131625329;
+			// aapt resource value: 0x7F0E0555
+			public static int penaltiesNp = 2131625301;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int player_list = 2131625333;
+			// aapt resource value: 0x7F0E055C
+			public static int phone = 2131625308;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int plus_handicap_radio = 2131625340;
+			// aapt resource value: 0x7F0E0573
+			public static int playerName = 2131625331;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int plus_handicap_symbol = 2131625341;
+			// aapt resource value: 0x7F0E0577
+			public static int player_list = 2131625335;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int plus_handicap_title = 2131625342;
+			public static int plus_handicap_radio = 2131625342;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int progressBar = 2131625408;
+			// aapt resource value: 0x7F0E057F
+			public static int plus_handicap_symbol = 2131625343;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int puttsNp = 2131625444;
+			// aapt resource value: 0x7F0E0580
+			public static int plus_handicap_title = 2131625344;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int recyclerView = 2131625486;
+			// aapt resource value: 0x7F0E05C2
+			public static int progressBar = 2131625410;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recycler_view = 2131625491;
+			// aapt resource value: 0x7F0E05E6
+			public static int puttsNp = 2131625446;
+			
+			// aapt resource value: 0x7F0E0610
+			public static int recyclerView = 2131625488;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int recyclerview = 2131625493;
+			public static int recycler_view = 2131625493;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int resumeRoundBtn = 2131625518;
+			// aapt resource value: 0x7F0E0617
+			public static int recyclerview = 2131625495;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int save = 2131625576;
+			// aapt resource value: 0x7F0E0630
+			public static int resumeRoundBtn = 2131625520;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int saveBtn = 2131625577;
+			// aapt resource value: 0x7F0E066A
+			public static int save = 2131625578;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int scoreDecoration = 2131625582;
+			// aapt resource value: 0x7F0E066B
+			public static int saveBtn = 2131625579;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int scoreNp = 2131625583;
+			// aapt resource value: 0x7F0E0670
+			public static int scoreDecoration = 2131625584;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int score_view = 2131625587;
+			// aapt resource value: 0x7F0E0671
+			public static int scoreNp = 2131625585;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int scoring_type_view = 2131625601;
+			// aapt resource value: 0x7F0E0675
+			public static int score_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int searchCoursesBtn = 2131625604;
+			// aapt resource value: 0x7F0E0683
+			public static int scoring_type_view = 2131625603;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int select = 2131625622;
+			// aapt resource value: 0x7F0E0686
+			public static int searchCoursesBtn = 2131625606;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int select_golfers = 2131625623;
+			// aapt resource value: 0x7F0E0698
+			public static int select = 2131625624;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int slider = 2131625658;
+			// aapt resource value: 0x7F0E0699
+			public static int select_golfers = 2131625625;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int startRoundBtn = 2131625695;
+			// aapt resource value: 0x7F0E06BC
+			public static int slider = 2131625660;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int start_action = 2131625696;
+			// aapt resource value: 0x7F0E06E1
+			public static int startRoundBtn = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int start_view = 2131625698;
+			public static int start_action = 2131625698;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int static_information_view_container = 2131625707;
+			// aapt resource value: 0x7F0E06E4
+			public static int start_view = 2131625700;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int subTitle = 2131625713;
+			// aapt resource value: 0x7F0E06ED
+			public static int static_information_view_container = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int subtext_bottom = 2131625717;
+			// aapt resource value: 0x7F0E06F3
+			public static int subTitle = 2131625715;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subtext_end = 2131625718;
+			// aapt resource value: 0x7F0E06F7
+			public static int subtext_bottom = 2131625719;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int swipe_refresh = 2131625738;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtext_end = 2131625720;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int swiperefresh = 2131625740;
+			public static int swipe_refresh = 2131625740;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int time_header_text = 2131625801;
+			// aapt resource value: 0x7F0E070E
+			public static int swiperefresh = 2131625742;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int title = 2131625804;
+			// aapt resource value: 0x7F0E074B
+			public static int time_header_text = 2131625803;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int title_view = 2131625812;
+			// aapt resource value: 0x7F0E074E
+			public static int title = 2131625806;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int to_par_view = 2131625817;
+			// aapt resource value: 0x7F0E0756
+			public static int title_view = 2131625814;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int toolbar = 2131625826;
+			// aapt resource value: 0x7F0E075B
+			public static int to_par_view = 2131625819;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int tripleTxt = 2131625855;
+			// aapt resource value: 0x7F0E0764
+			public static int toolbar = 2131625828;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int value = 2131625953;
+			// aapt resource value: 0x7F0E0781
+			public static int tripleTxt = 2131625857;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int value_view = 2131625957;
+			// aapt resource value: 0x7F0E07E3
+			public static int value = 2131625955;
 			
-			// aapt resource value: 0x7F0E07F5
-			public static int view_switcher = 2131625973;
-			
-			// aapt resource value: 0x7F0E07F6
-			public static int view_tester23 = 2131625974;
+			// aapt resource value: 0x7F0E07E7
+			public static int value_view = 2131625959;
 			
 			// aapt resource value: 0x7F0E07F7
-			public static int viewpager = 2131625975;
+			public static int view_switcher = 2131625975;
 			
-			// aapt resource value: 0x7F0E0810
-			public static int worstTxt = 2131626000;
+			// aapt resource value: 0x7F0E07F8
+			public static int view_tester23 = 2131625976;
+			
+			// aapt resource value: 0x7F0E07F9
+			public static int viewpager = 2131625977;
+			
+			// aapt resource value: 0x7F0E0812
+			public static int worstTxt = 2131626002;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E011B
 			public static int bottom_space = 2131624219;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int dateLabel = 2131624445;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateLabel = 2131624447;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image = 2131624896;
+			// aapt resource value: 0x7F0E03C2
+			public static int image = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imageView = 2131624901;
+			// aapt resource value: 0x7F0E03C7
+			public static int imageView = 2131624903;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int loadingAnimationView = 2131625075;
+			// aapt resource value: 0x7F0E0475
+			public static int loadingAnimationView = 2131625077;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int main_action = 2131625106;
+			// aapt resource value: 0x7F0E0494
+			public static int main_action = 2131625108;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int message = 2131625140;
+			// aapt resource value: 0x7F0E04B6
+			public static int message = 2131625142;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int overflowMenu = 2131625234;
+			// aapt resource value: 0x7F0E0514
+			public static int overflowMenu = 2131625236;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int recyclerView = 2131625486;
+			// aapt resource value: 0x7F0E0610
+			public static int recyclerView = 2131625488;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int static_information_view_container = 2131625707;
+			// aapt resource value: 0x7F0E06ED
+			public static int static_information_view_container = 2131625709;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int swipeRefresh = 2131625735;
+			// aapt resource value: 0x7F0E0709
+			public static int swipeRefresh = 2131625737;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int textCircleView = 2131625775;
+			// aapt resource value: 0x7F0E0731
+			public static int textCircleView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int textLabel = 2131625776;
+			// aapt resource value: 0x7F0E0732
+			public static int textLabel = 2131625778;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int title = 2131625804;
+			// aapt resource value: 0x7F0E074E
+			public static int title = 2131625806;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int titleLabel = 2131625805;
+			// aapt resource value: 0x7F0E074F
+			public static int titleLabel = 2131625807;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int viewSwitcher = 2131625970;
+			// aapt resource value: 0x7F0E07F4
+			public static int viewSwitcher = 2131625972;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E011B
 			public static int bottom_space = 2131624219;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image = 2131624896;
+			// aapt resource value: 0x7F0E03C2
+			public static int image = 2131624898;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int iv_restaurantimage = 2131625008;
+			// aapt resource value: 0x7F0E0432
+			public static int iv_restaurantimage = 2131625010;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int ll_star_container = 2131625072;
+			// aapt resource value: 0x7F0E0472
+			public static int ll_star_container = 2131625074;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int main_action = 2131625106;
+			// aapt resource value: 0x7F0E0494
+			public static int main_action = 2131625108;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int message = 2131625140;
+			// aapt resource value: 0x7F0E04B6
+			public static int message = 2131625142;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int rb_star = 2131625473;
+			// aapt resource value: 0x7F0E0603
+			public static int rb_star = 2131625475;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int title = 2131625804;
-			
-			// aapt resource value: 0x7F0E078F
-			public static int tv_course_address = 2131625871;
+			// aapt resource value: 0x7F0E074E
+			public static int title = 2131625806;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int tv_course_title = 2131625873;
+			public static int tv_course_address = 2131625873;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int tv_reviewcount = 2131625898;
+			// aapt resource value: 0x7F0E0793
+			public static int tv_course_title = 2131625875;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int v_menu_action = 2131625952;
+			// aapt resource value: 0x7F0E07AC
+			public static int tv_reviewcount = 2131625900;
+			
+			// aapt resource value: 0x7F0E07E2
+			public static int v_menu_action = 2131625954;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

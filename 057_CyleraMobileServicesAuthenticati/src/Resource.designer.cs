@@ -100,176 +100,176 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E017F
 			public static int closeBtn = 2131624319;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int continueAsGuest = 2131624376;
-			
-			// aapt resource value: 0x7F0E01B9
-			public static int continueBtn = 2131624377;
-			
 			// aapt resource value: 0x7F0E01BA
-			public static int continueButton = 2131624378;
+			public static int continueAsGuest = 2131624378;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int countrySpinner = 2131624390;
+			// aapt resource value: 0x7F0E01BB
+			public static int continueBtn = 2131624379;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int createAccountBtn = 2131624424;
+			// aapt resource value: 0x7F0E01BC
+			public static int continueButton = 2131624380;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int dateOfBirthField = 2131624446;
+			// aapt resource value: 0x7F0E01C8
+			public static int countrySpinner = 2131624392;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int dateOfBirthFieldLayout = 2131624447;
+			// aapt resource value: 0x7F0E01EA
+			public static int createAccountBtn = 2131624426;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int emailAddressField = 2131624533;
+			// aapt resource value: 0x7F0E0200
+			public static int dateOfBirthField = 2131624448;
 			
-			// aapt resource value: 0x7F0E0256
-			public static int emailAddressFieldLayout = 2131624534;
+			// aapt resource value: 0x7F0E0201
+			public static int dateOfBirthFieldLayout = 2131624449;
+			
+			// aapt resource value: 0x7F0E0257
+			public static int emailAddressField = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int emailEd = 2131624536;
+			public static int emailAddressFieldLayout = 2131624536;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int email_address_ed = 2131624540;
+			// aapt resource value: 0x7F0E025A
+			public static int emailEd = 2131624538;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int email_address_il = 2131624541;
+			// aapt resource value: 0x7F0E025E
+			public static int email_address_ed = 2131624542;
 			
-			// aapt resource value: 0x7F0E02D0
-			public static int firstNameEd = 2131624656;
+			// aapt resource value: 0x7F0E025F
+			public static int email_address_il = 2131624543;
 			
 			// aapt resource value: 0x7F0E02D2
-			public static int firstNameField = 2131624658;
+			public static int firstNameEd = 2131624658;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int firstNameFieldLayout = 2131624659;
+			// aapt resource value: 0x7F0E02D4
+			public static int firstNameField = 2131624660;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int genderSpinner = 2131624726;
+			// aapt resource value: 0x7F0E02D5
+			public static int firstNameFieldLayout = 2131624661;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int gnImage = 2131624753;
+			// aapt resource value: 0x7F0E0318
+			public static int genderSpinner = 2131624728;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int handicapContainerView = 2131624804;
-			
-			// aapt resource value: 0x7F0E0365
-			public static int handicapDecreaseValueImage = 2131624805;
+			// aapt resource value: 0x7F0E0333
+			public static int gnImage = 2131624755;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicapDecreaseValueView = 2131624806;
+			public static int handicapContainerView = 2131624806;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicapIncreaseValueImage = 2131624810;
+			// aapt resource value: 0x7F0E0367
+			public static int handicapDecreaseValueImage = 2131624807;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicapIncreaseValueView = 2131624811;
+			// aapt resource value: 0x7F0E0368
+			public static int handicapDecreaseValueView = 2131624808;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int handicapSlider = 2131624816;
+			// aapt resource value: 0x7F0E036C
+			public static int handicapIncreaseValueImage = 2131624812;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int handicapStaticLabel = 2131624817;
+			// aapt resource value: 0x7F0E036D
+			public static int handicapIncreaseValueView = 2131624813;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int handicapValueLabel = 2131624820;
+			// aapt resource value: 0x7F0E0372
+			public static int handicapSlider = 2131624818;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int imageViewStep = 2131624908;
+			// aapt resource value: 0x7F0E0373
+			public static int handicapStaticLabel = 2131624819;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int lastNameEd = 2131625044;
+			// aapt resource value: 0x7F0E0376
+			public static int handicapValueLabel = 2131624822;
+			
+			// aapt resource value: 0x7F0E03CE
+			public static int imageViewStep = 2131624910;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int lastNameField = 2131625046;
+			public static int lastNameEd = 2131625046;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int lastNameFieldLayout = 2131625047;
+			// aapt resource value: 0x7F0E0458
+			public static int lastNameField = 2131625048;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int logInBtn = 2131625083;
+			// aapt resource value: 0x7F0E0459
+			public static int lastNameFieldLayout = 2131625049;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int loginBenefitsLabel = 2131625084;
+			// aapt resource value: 0x7F0E047D
+			public static int logInBtn = 2131625085;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int optin_desc = 2131625214;
-			
-			// aapt resource value: 0x7F0E04FF
-			public static int optin_header = 2131625215;
+			// aapt resource value: 0x7F0E047E
+			public static int loginBenefitsLabel = 2131625086;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int optin_sub_header = 2131625216;
+			public static int optin_desc = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int optin_switch = 2131625217;
+			public static int optin_header = 2131625217;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int passwordEd = 2131625252;
+			// aapt resource value: 0x7F0E0502
+			public static int optin_sub_header = 2131625218;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int password_ed = 2131625258;
+			// aapt resource value: 0x7F0E0503
+			public static int optin_switch = 2131625219;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int phoneNumberEd = 2131625307;
+			// aapt resource value: 0x7F0E0526
+			public static int passwordEd = 2131625254;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int phoneNumberField = 2131625308;
+			// aapt resource value: 0x7F0E052C
+			public static int password_ed = 2131625260;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int phoneNumberFieldLayout = 2131625309;
+			public static int phoneNumberEd = 2131625309;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int phone_number_ed = 2131625313;
+			// aapt resource value: 0x7F0E055E
+			public static int phoneNumberField = 2131625310;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int phone_number_il = 2131625314;
+			// aapt resource value: 0x7F0E055F
+			public static int phoneNumberFieldLayout = 2131625311;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int postalCodeField = 2131625364;
+			// aapt resource value: 0x7F0E0563
+			public static int phone_number_ed = 2131625315;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int postalCodeFieldLayout = 2131625365;
+			// aapt resource value: 0x7F0E0564
+			public static int phone_number_il = 2131625316;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int resetPassword = 2131625514;
+			// aapt resource value: 0x7F0E0596
+			public static int postalCodeField = 2131625366;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int spinner_country = 2131625686;
+			// aapt resource value: 0x7F0E0597
+			public static int postalCodeFieldLayout = 2131625367;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int spinner_state = 2131625687;
+			// aapt resource value: 0x7F0E062C
+			public static int resetPassword = 2131625516;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int stateProvinceSpinner = 2131625701;
+			// aapt resource value: 0x7F0E06D8
+			public static int spinner_country = 2131625688;
+			
+			// aapt resource value: 0x7F0E06D9
+			public static int spinner_state = 2131625689;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int state_label = 2131625703;
+			public static int stateProvinceSpinner = 2131625703;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int toolbar = 2131625826;
+			// aapt resource value: 0x7F0E06E9
+			public static int state_label = 2131625705;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int updateProfileButton = 2131625927;
+			// aapt resource value: 0x7F0E0764
+			public static int toolbar = 2131625828;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int usernameEd = 2131625947;
+			// aapt resource value: 0x7F0E07C9
+			public static int updateProfileButton = 2131625929;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int usernameField = 2131625949;
+			public static int usernameEd = 2131625949;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int usernameFieldLayout = 2131625950;
+			// aapt resource value: 0x7F0E07DF
+			public static int usernameField = 2131625951;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int viewAnimator = 2131625966;
+			// aapt resource value: 0x7F0E07E0
+			public static int usernameFieldLayout = 2131625952;
 			
-			// aapt resource value: 0x7F0E0816
-			public static int zipcodeEd = 2131626006;
+			// aapt resource value: 0x7F0E07F0
+			public static int viewAnimator = 2131625968;
 			
-			// aapt resource value: 0x7F0E0817
-			public static int zipcodeEdLayout = 2131626007;
+			// aapt resource value: 0x7F0E0818
+			public static int zipcodeEd = 2131626008;
+			
+			// aapt resource value: 0x7F0E0819
+			public static int zipcodeEdLayout = 2131626009;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -281,491 +281,491 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0187
 			public static int comment = 2131624327;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int container = 2131624355;
+			// aapt resource value: 0x7F0E01A5
+			public static int container = 2131624357;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int coordinator = 2131624383;
-			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_action = 2131624407;
-			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_address = 2131624408;
+			// aapt resource value: 0x7F0E01C1
+			public static int coordinator = 2131624385;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_cond_rb = 2131624409;
+			public static int course_action = 2131624409;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int course_distance = 2131624413;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_address = 2131624410;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int course_image = 2131624419;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_cond_rb = 2131624411;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int course_ly_rb = 2131624420;
+			// aapt resource value: 0x7F0E01DF
+			public static int course_distance = 2131624415;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int course_name = 2131624421;
+			public static int course_image = 2131624421;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int date = 2131624444;
+			// aapt resource value: 0x7F0E01E6
+			public static int course_ly_rb = 2131624422;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int date_action = 2131624450;
+			// aapt resource value: 0x7F0E01E7
+			public static int course_name = 2131624423;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int date_selector = 2131624451;
+			// aapt resource value: 0x7F0E01FE
+			public static int date = 2131624446;
 			
 			// aapt resource value: 0x7F0E0204
-			public static int date_value = 2131624452;
+			public static int date_action = 2131624452;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int deal_badge = 2131624457;
+			// aapt resource value: 0x7F0E0205
+			public static int date_selector = 2131624453;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int description = 2131624472;
+			// aapt resource value: 0x7F0E0206
+			public static int date_value = 2131624454;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int details = 2131624488;
+			// aapt resource value: 0x7F0E020B
+			public static int deal_badge = 2131624459;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int details_value = 2131624494;
+			// aapt resource value: 0x7F0E021A
+			public static int description = 2131624474;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int distance_bar = 2131624497;
+			// aapt resource value: 0x7F0E022A
+			public static int details = 2131624490;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int distance_value = 2131624501;
+			// aapt resource value: 0x7F0E0230
+			public static int details_value = 2131624496;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int eighteen_hole = 2131624531;
+			// aapt resource value: 0x7F0E0233
+			public static int distance_bar = 2131624499;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int error_action = 2131624563;
+			// aapt resource value: 0x7F0E0237
+			public static int distance_value = 2131624503;
 			
-			// aapt resource value: 0x7F0E0280
-			public static int expand_comment = 2131624576;
+			// aapt resource value: 0x7F0E0255
+			public static int eighteen_hole = 2131624533;
 			
-			// aapt resource value: 0x7F0E0281
-			public static int expanded_border_cardView = 2131624577;
+			// aapt resource value: 0x7F0E0275
+			public static int error_action = 2131624565;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_buy_button = 2131624578;
+			public static int expand_comment = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expanded_cart_imageview = 2131624579;
+			public static int expanded_border_cardView = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_deals_only_imageview = 2131624580;
+			public static int expanded_buy_button = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_deals_only_linearLayout = 2131624581;
+			public static int expanded_cart_imageview = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_deals_only_textview = 2131624582;
+			public static int expanded_deals_only_imageview = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_elrelix_deal_tag_imageView = 2131624583;
+			public static int expanded_deals_only_linearLayout = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_error_button = 2131624584;
+			public static int expanded_deals_only_textview = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_error_textView = 2131624585;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int expanded_hole_18_imageview = 2131624586;
+			public static int expanded_error_button = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int expanded_hole_9_imageview = 2131624587;
+			public static int expanded_error_textView = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int expanded_multirate_textview = 2131624588;
+			public static int expanded_hole_18_imageview = 2131624588;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int expanded_players_count_textview = 2131624589;
+			public static int expanded_hole_9_imageview = 2131624589;
 			
 			// aapt resource value: 0x7F0E028E
-			public static int expanded_price_textview = 2131624590;
+			public static int expanded_multirate_textview = 2131624590;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int expanded_time_textview = 2131624591;
+			public static int expanded_players_count_textview = 2131624591;
 			
-			// aapt resource value: 0x7F0E0295
-			public static int fab_filters = 2131624597;
+			// aapt resource value: 0x7F0E0290
+			public static int expanded_price_textview = 2131624592;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int fab_map = 2131624601;
+			// aapt resource value: 0x7F0E0291
+			public static int expanded_time_textview = 2131624593;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int facility_search_close_imageview = 2131624615;
+			// aapt resource value: 0x7F0E0297
+			public static int fab_filters = 2131624599;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int facility_search_title_textview = 2131624616;
+			// aapt resource value: 0x7F0E029B
+			public static int fab_map = 2131624603;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int featured_badge = 2131624624;
+			// aapt resource value: 0x7F0E02A9
+			public static int facility_search_close_imageview = 2131624617;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int filter_container = 2131624634;
+			// aapt resource value: 0x7F0E02AA
+			public static int facility_search_title_textview = 2131624618;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int filter_price = 2131624635;
+			// aapt resource value: 0x7F0E02B2
+			public static int featured_badge = 2131624626;
 			
 			// aapt resource value: 0x7F0E02BC
-			public static int filter_time = 2131624636;
+			public static int filter_container = 2131624636;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int four_golfers = 2131624677;
+			// aapt resource value: 0x7F0E02BD
+			public static int filter_price = 2131624637;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int front_frame = 2131624713;
+			// aapt resource value: 0x7F0E02BE
+			public static int filter_time = 2131624638;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int go_back = 2131624754;
+			// aapt resource value: 0x7F0E02E7
+			public static int four_golfers = 2131624679;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int go_next = 2131624755;
+			// aapt resource value: 0x7F0E030B
+			public static int front_frame = 2131624715;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int golfer_count = 2131624763;
+			// aapt resource value: 0x7F0E0334
+			public static int go_back = 2131624756;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int golfer_value = 2131624773;
+			// aapt resource value: 0x7F0E0335
+			public static int go_next = 2131624757;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int header = 2131624836;
+			// aapt resource value: 0x7F0E033D
+			public static int golfer_count = 2131624765;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int header_course_name = 2131624840;
+			// aapt resource value: 0x7F0E0347
+			public static int golfer_value = 2131624775;
 			
-			// aapt resource value: 0x7F0E038B
-			public static int highestRated = 2131624843;
+			// aapt resource value: 0x7F0E0386
+			public static int header = 2131624838;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int holes = 2131624871;
+			// aapt resource value: 0x7F0E038A
+			public static int header_course_name = 2131624842;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int holes_count = 2131624875;
+			// aapt resource value: 0x7F0E038D
+			public static int highestRated = 2131624845;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int hot_label = 2131624887;
+			// aapt resource value: 0x7F0E03A9
+			public static int holes = 2131624873;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int hotdeal_switch = 2131624888;
+			// aapt resource value: 0x7F0E03AD
+			public static int holes_count = 2131624877;
+			
+			// aapt resource value: 0x7F0E03B9
+			public static int hot_label = 2131624889;
 			
 			// aapt resource value: 0x7F0E03BA
-			public static int hour_bar = 2131624890;
+			public static int hotdeal_switch = 2131624890;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int hour_value = 2131624891;
+			// aapt resource value: 0x7F0E03BC
+			public static int hour_bar = 2131624892;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imageView = 2131624901;
+			// aapt resource value: 0x7F0E03BD
+			public static int hour_value = 2131624893;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int img_gallery = 2131624918;
+			// aapt resource value: 0x7F0E03C7
+			public static int imageView = 2131624903;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int indicator_container = 2131624940;
+			// aapt resource value: 0x7F0E03D8
+			public static int img_gallery = 2131624920;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int information = 2131624946;
+			// aapt resource value: 0x7F0E03EE
+			public static int indicator_container = 2131624942;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int location = 2131625080;
+			// aapt resource value: 0x7F0E03F4
+			public static int information = 2131624948;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int lowestRated = 2131625091;
+			// aapt resource value: 0x7F0E047A
+			public static int location = 2131625082;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int map = 2131625112;
+			// aapt resource value: 0x7F0E0485
+			public static int lowestRated = 2131625093;
 			
 			// aapt resource value: 0x7F0E049A
-			public static int map_container_address = 2131625114;
-			
-			// aapt resource value: 0x7F0E049B
-			public static int map_view = 2131625115;
+			public static int map = 2131625114;
 			
 			// aapt resource value: 0x7F0E049C
-			public static int media_switch = 2131625116;
+			public static int map_container_address = 2131625116;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int message = 2131625140;
+			// aapt resource value: 0x7F0E049D
+			public static int map_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int money_value = 2131625167;
+			// aapt resource value: 0x7F0E049E
+			public static int media_switch = 2131625118;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int name = 2131625174;
+			// aapt resource value: 0x7F0E04B6
+			public static int message = 2131625142;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int nine_hole = 2131625201;
+			// aapt resource value: 0x7F0E04D1
+			public static int money_value = 2131625169;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int off_course_rb = 2131625207;
+			// aapt resource value: 0x7F0E04D8
+			public static int name = 2131625176;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int one_golfer = 2131625211;
+			// aapt resource value: 0x7F0E04F3
+			public static int nine_hole = 2131625203;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int par = 2131625241;
+			// aapt resource value: 0x7F0E04F9
+			public static int off_course_rb = 2131625209;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int pc_applicable_for_textView = 2131625287;
+			// aapt resource value: 0x7F0E04FD
+			public static int one_golfer = 2131625213;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int pc_blackout_dates_textView = 2131625288;
+			// aapt resource value: 0x7F0E051B
+			public static int par = 2131625243;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int pc_description_textview = 2131625289;
+			public static int pc_applicable_for_textView = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int pc_gp_savings_textView = 2131625290;
+			public static int pc_blackout_dates_textView = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int pc_icon_imageView = 2131625291;
+			public static int pc_description_textview = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int pc_linearlayout = 2131625292;
+			public static int pc_gp_savings_textView = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int pc_stackable_message_textView = 2131625293;
+			public static int pc_icon_imageView = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pc_title_textview = 2131625294;
+			public static int pc_linearlayout = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pc_valid_dates_header_textView = 2131625295;
+			public static int pc_stackable_message_textView = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int pc_valid_dates_textView = 2131625296;
+			public static int pc_title_textview = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int pc_valid_times_header_textView = 2131625297;
+			public static int pc_valid_dates_header_textView = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int pc_valid_times_textView = 2131625298;
+			public static int pc_valid_dates_textView = 2131625298;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int perks_image = 2131625305;
+			// aapt resource value: 0x7F0E0553
+			public static int pc_valid_times_header_textView = 2131625299;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int place_play_rb = 2131625321;
+			// aapt resource value: 0x7F0E0554
+			public static int pc_valid_times_textView = 2131625300;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int place_selector = 2131625322;
+			// aapt resource value: 0x7F0E055B
+			public static int perks_image = 2131625307;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int price = 2131625369;
+			// aapt resource value: 0x7F0E056B
+			public static int place_play_rb = 2131625323;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int price_bar = 2131625372;
+			// aapt resource value: 0x7F0E056C
+			public static int place_selector = 2131625324;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int price_range = 2131625373;
+			// aapt resource value: 0x7F0E059B
+			public static int price = 2131625371;
+			
+			// aapt resource value: 0x7F0E059E
+			public static int price_bar = 2131625374;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int price_text = 2131625375;
+			public static int price_range = 2131625375;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int privateCourse_switch = 2131625395;
+			// aapt resource value: 0x7F0E05A1
+			public static int price_text = 2131625377;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int private_badge = 2131625396;
+			// aapt resource value: 0x7F0E05B5
+			public static int privateCourse_switch = 2131625397;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int progress_bar_review = 2131625409;
+			// aapt resource value: 0x7F0E05B6
+			public static int private_badge = 2131625398;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int promoted_campaign_promos_relativelayout = 2131625427;
-			
-			// aapt resource value: 0x7F0E05D4
-			public static int promoted_campaign_view = 2131625428;
+			// aapt resource value: 0x7F0E05C3
+			public static int progress_bar_review = 2131625411;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int promoted_campaign_view_background = 2131625429;
+			public static int promoted_campaign_promos_relativelayout = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D6
-			public static int promoted_campaign_view_close_imageview = 2131625430;
+			public static int promoted_campaign_view = 2131625430;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int promoted_campaign_view_recyclerview = 2131625431;
+			public static int promoted_campaign_view_background = 2131625431;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int promoted_campaign_view_title_textview = 2131625432;
+			public static int promoted_campaign_view_close_imageview = 2131625432;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int rate_name_value = 2131625462;
+			// aapt resource value: 0x7F0E05D9
+			public static int promoted_campaign_view_recyclerview = 2131625433;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int rating = 2131625465;
+			// aapt resource value: 0x7F0E05DA
+			public static int promoted_campaign_view_title_textview = 2131625434;
+			
+			// aapt resource value: 0x7F0E05F8
+			public static int rate_name_value = 2131625464;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int ratingBar = 2131625467;
+			public static int rating = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int rating_bar = 2131625469;
+			public static int ratingBar = 2131625469;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int recomended = 2131625484;
+			// aapt resource value: 0x7F0E05FF
+			public static int rating_bar = 2131625471;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int recyclerView = 2131625486;
+			public static int recomended = 2131625486;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int recyclerview = 2131625493;
+			// aapt resource value: 0x7F0E0610
+			public static int recyclerView = 2131625488;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int refresh_map_btn = 2131625499;
+			// aapt resource value: 0x7F0E0617
+			public static int recyclerview = 2131625495;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int reviewSubmittedView = 2131625521;
+			// aapt resource value: 0x7F0E061D
+			public static int refresh_map_btn = 2131625501;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int review_rb = 2131625531;
+			// aapt resource value: 0x7F0E0633
+			public static int reviewSubmittedView = 2131625523;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int reviewsWebView = 2131625533;
+			public static int review_rb = 2131625533;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int reviews_number = 2131625534;
+			// aapt resource value: 0x7F0E063F
+			public static int reviewsWebView = 2131625535;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int save = 2131625576;
+			// aapt resource value: 0x7F0E0640
+			public static int reviews_number = 2131625536;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int saveView = 2131625579;
+			// aapt resource value: 0x7F0E066A
+			public static int save = 2131625578;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int selectable = 2131625631;
+			// aapt resource value: 0x7F0E066D
+			public static int saveView = 2131625581;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int slope = 2131625659;
+			// aapt resource value: 0x7F0E06A1
+			public static int selectable = 2131625633;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int smartPlay_badge = 2131625662;
+			// aapt resource value: 0x7F0E06BD
+			public static int slope = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int sort_btn = 2131625672;
-			
-			// aapt resource value: 0x7F0E06C9
-			public static int sort_by = 2131625673;
+			// aapt resource value: 0x7F0E06C0
+			public static int smartPlay_badge = 2131625664;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int sort_distance = 2131625674;
+			public static int sort_btn = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int sort_name = 2131625675;
+			public static int sort_by = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int sort_price = 2131625676;
+			public static int sort_distance = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int sort_rating = 2131625677;
+			public static int sort_name = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int sort_relevance = 2131625678;
+			public static int sort_price = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int sort_time = 2131625679;
+			public static int sort_rating = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int space_after_feature = 2131625682;
+			// aapt resource value: 0x7F0E06D0
+			public static int sort_relevance = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int space_after_perks = 2131625683;
+			// aapt resource value: 0x7F0E06D1
+			public static int sort_time = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int space_after_private = 2131625684;
+			public static int space_after_feature = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int sponsorImage = 2131625689;
+			// aapt resource value: 0x7F0E06D5
+			public static int space_after_perks = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int staff_friend_rb = 2131625690;
+			// aapt resource value: 0x7F0E06D6
+			public static int space_after_private = 2131625686;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int stats_container = 2131625708;
+			// aapt resource value: 0x7F0E06DB
+			public static int sponsorImage = 2131625691;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swiperefresh = 2131625740;
+			// aapt resource value: 0x7F0E06DC
+			public static int staff_friend_rb = 2131625692;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tag_holes_value = 2131625751;
+			// aapt resource value: 0x7F0E06EE
+			public static int stats_container = 2131625710;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int tag_more_action = 2131625752;
+			// aapt resource value: 0x7F0E070E
+			public static int swiperefresh = 2131625742;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int tag_par_value = 2131625753;
+			public static int tag_holes_value = 2131625753;
 			
 			// aapt resource value: 0x7F0E071A
-			public static int tag_yard_value = 2131625754;
+			public static int tag_more_action = 2131625754;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int three_golfers = 2131625793;
+			// aapt resource value: 0x7F0E071B
+			public static int tag_par_value = 2131625755;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int time = 2131625797;
+			// aapt resource value: 0x7F0E071C
+			public static int tag_yard_value = 2131625756;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int time_range = 2131625802;
+			// aapt resource value: 0x7F0E0743
+			public static int three_golfers = 2131625795;
+			
+			// aapt resource value: 0x7F0E0747
+			public static int time = 2131625799;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int title = 2131625804;
+			public static int time_range = 2131625804;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int title_bar = 2131625810;
+			// aapt resource value: 0x7F0E074E
+			public static int title = 2131625806;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int toolbar = 2131625826;
+			// aapt resource value: 0x7F0E0754
+			public static int title_bar = 2131625812;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int topAnnoucement = 2131625830;
+			// aapt resource value: 0x7F0E0764
+			public static int toolbar = 2131625828;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int topAnnoucementWebview = 2131625831;
+			// aapt resource value: 0x7F0E0768
+			public static int topAnnoucement = 2131625832;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int top_pick_badge = 2131625834;
+			// aapt resource value: 0x7F0E0769
+			public static int topAnnoucementWebview = 2131625833;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int top_view = 2131625835;
+			// aapt resource value: 0x7F0E076C
+			public static int top_pick_badge = 2131625836;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int total_number = 2131625842;
-			
-			// aapt resource value: 0x7F0E0773
-			public static int total_rb = 2131625843;
+			// aapt resource value: 0x7F0E076D
+			public static int top_view = 2131625837;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int total_review = 2131625844;
+			public static int total_number = 2131625844;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int two_golfers = 2131625909;
+			// aapt resource value: 0x7F0E0775
+			public static int total_rb = 2131625845;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int value_rb = 2131625956;
+			// aapt resource value: 0x7F0E0776
+			public static int total_review = 2131625846;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int verified = 2131625959;
+			// aapt resource value: 0x7F0E07B7
+			public static int two_golfers = 2131625911;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int viewAllBtn = 2131625965;
+			// aapt resource value: 0x7F0E07E6
+			public static int value_rb = 2131625958;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int view_pager = 2131625972;
+			// aapt resource value: 0x7F0E07E9
+			public static int verified = 2131625961;
 			
-			// aapt resource value: 0x7F0E0806
-			public static int webView = 2131625990;
+			// aapt resource value: 0x7F0E07EF
+			public static int viewAllBtn = 2131625967;
 			
-			// aapt resource value: 0x7F0E0812
-			public static int write_reviews_button = 2131626002;
+			// aapt resource value: 0x7F0E07F6
+			public static int view_pager = 2131625974;
 			
-			// aapt resource value: 0x7F0E0815
-			public static int yardage = 2131626005;
+			// aapt resource value: 0x7F0E0808
+			public static int webView = 2131625992;
+			
+			// aapt resource value: 0x7F0E0814
+			public static int write_reviews_button = 2131626004;
+			
+			// aapt resource value: 0x7F0E0817
+			public static int yardage = 2131626007;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

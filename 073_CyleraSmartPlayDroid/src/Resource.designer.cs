@@ -253,374 +253,374 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E019B
 			public static int confirmationLabel = 2131624347;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int container_loading = 2131624361;
+			// aapt resource value: 0x7F0E01AB
+			public static int container_loading = 2131624363;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int container_order_list = 2131624362;
-			
-			// aapt resource value: 0x7F0E01C9
-			public static int courseAddressTextView = 2131624393;
-			
-			// aapt resource value: 0x7F0E01CA
-			public static int courseDeliveryButton = 2131624394;
+			// aapt resource value: 0x7F0E01AC
+			public static int container_order_list = 2131624364;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseDeliveryButton_disabled_whitewash = 2131624395;
+			public static int courseAddressTextView = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int courseNameTextView = 2131624400;
+			// aapt resource value: 0x7F0E01CC
+			public static int courseDeliveryButton = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int courseNoteLabel = 2131624401;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseDeliveryButton_disabled_whitewash = 2131624397;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_address = 2131624408;
+			// aapt resource value: 0x7F0E01D2
+			public static int courseNameTextView = 2131624402;
+			
+			// aapt resource value: 0x7F0E01D3
+			public static int courseNoteLabel = 2131624403;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_container = 2131624410;
+			public static int course_address = 2131624410;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int course_image = 2131624419;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_container = 2131624412;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int course_name = 2131624421;
+			public static int course_image = 2131624421;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int date = 2131624444;
+			// aapt resource value: 0x7F0E01E7
+			public static int course_name = 2131624423;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int deliveryIcon = 2131624465;
-			
-			// aapt resource value: 0x7F0E0212
-			public static int deliveryMessageTextView = 2131624466;
+			// aapt resource value: 0x7F0E01FE
+			public static int date = 2131624446;
 			
 			// aapt resource value: 0x7F0E0213
-			public static int deliveryMethodTextView = 2131624467;
+			public static int deliveryIcon = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int deliveryOptionInfoButton = 2131624468;
+			public static int deliveryMessageTextView = 2131624468;
 			
 			// aapt resource value: 0x7F0E0215
-			public static int deliveryOptionsHeaderTV = 2131624469;
+			public static int deliveryMethodTextView = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int delivery_option_info_body = 2131624470;
+			public static int deliveryOptionInfoButton = 2131624470;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int delivery_option_info_title = 2131624471;
+			public static int deliveryOptionsHeaderTV = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int description = 2131624472;
+			public static int delivery_option_info_body = 2131624472;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int eight_golfers_option = 2131624529;
+			// aapt resource value: 0x7F0E0219
+			public static int delivery_option_info_title = 2131624473;
 			
-			// aapt resource value: 0x7F0E0294
-			public static int exploreMenuButton = 2131624596;
+			// aapt resource value: 0x7F0E021A
+			public static int description = 2131624474;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int facilityImageView = 2131624605;
+			// aapt resource value: 0x7F0E0253
+			public static int eight_golfers_option = 2131624531;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int facilityLabel = 2131624611;
+			// aapt resource value: 0x7F0E0296
+			public static int exploreMenuButton = 2131624598;
+			
+			// aapt resource value: 0x7F0E029F
+			public static int facilityImageView = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int facilityNameTextView = 2131624613;
+			public static int facilityLabel = 2131624613;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int five_golfer_option = 2131624663;
+			// aapt resource value: 0x7F0E02A7
+			public static int facilityNameTextView = 2131624615;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int four_golfers_option = 2131624678;
+			// aapt resource value: 0x7F0E02D9
+			public static int five_golfer_option = 2131624665;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int fragment_ad_view = 2131624692;
+			// aapt resource value: 0x7F0E02E8
+			public static int four_golfers_option = 2131624680;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int golfer_count_selection_action = 2131624765;
-			
-			// aapt resource value: 0x7F0E033E
-			public static int golfer_count_selection_four = 2131624766;
+			// aapt resource value: 0x7F0E02F6
+			public static int fragment_ad_view = 2131624694;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int golfer_count_selection_group = 2131624767;
+			public static int golfer_count_selection_action = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int golfer_count_selection_one = 2131624768;
+			public static int golfer_count_selection_four = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int golfer_count_selection_three = 2131624769;
+			public static int golfer_count_selection_group = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int golfer_count_selection_title = 2131624770;
+			public static int golfer_count_selection_one = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int golfer_count_selection_two = 2131624771;
+			public static int golfer_count_selection_three = 2131624771;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int golfersLabel = 2131624775;
+			// aapt resource value: 0x7F0E0344
+			public static int golfer_count_selection_title = 2131624772;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int group_image = 2131624793;
+			// aapt resource value: 0x7F0E0345
+			public static int golfer_count_selection_two = 2131624773;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image = 2131624896;
+			// aapt resource value: 0x7F0E0349
+			public static int golfersLabel = 2131624777;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int imageBackground = 2131624897;
+			// aapt resource value: 0x7F0E035B
+			public static int group_image = 2131624795;
+			
+			// aapt resource value: 0x7F0E03C2
+			public static int image = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C3
-			public static int imageIcon = 2131624899;
+			public static int imageBackground = 2131624899;
 			
 			// aapt resource value: 0x7F0E03C5
-			public static int imageView = 2131624901;
-			
-			// aapt resource value: 0x7F0E03C6
-			public static int imageView2 = 2131624902;
+			public static int imageIcon = 2131624901;
 			
 			// aapt resource value: 0x7F0E03C7
-			public static int imageView4 = 2131624903;
+			public static int imageView = 2131624903;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int imageViewContainer = 2131624904;
+			public static int imageView2 = 2131624904;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int image_card = 2131624911;
+			// aapt resource value: 0x7F0E03C9
+			public static int imageView4 = 2131624905;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int imgRemove = 2131624916;
+			// aapt resource value: 0x7F0E03CA
+			public static int imageViewContainer = 2131624906;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int inner_container = 2131624955;
+			// aapt resource value: 0x7F0E03D1
+			public static int image_card = 2131624913;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int invoiceItemLayout = 2131624977;
+			// aapt resource value: 0x7F0E03D6
+			public static int imgRemove = 2131624918;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int landing_page_view_animator = 2131625042;
+			// aapt resource value: 0x7F0E03FD
+			public static int inner_container = 2131624957;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int loadingContainer = 2131625076;
+			// aapt resource value: 0x7F0E0413
+			public static int invoiceItemLayout = 2131624979;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int mainNoteLabel = 2131625105;
+			// aapt resource value: 0x7F0E0454
+			public static int landing_page_view_animator = 2131625044;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int message = 2131625140;
+			// aapt resource value: 0x7F0E0476
+			public static int loadingContainer = 2131625078;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int message_container = 2131625145;
+			// aapt resource value: 0x7F0E0493
+			public static int mainNoteLabel = 2131625107;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int modify_img = 2131625165;
+			// aapt resource value: 0x7F0E04B6
+			public static int message = 2131625142;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int modify_text = 2131625166;
+			// aapt resource value: 0x7F0E04BB
+			public static int message_container = 2131625147;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int name = 2131625174;
+			// aapt resource value: 0x7F0E04CF
+			public static int modify_img = 2131625167;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int nearby_card_image = 2131625187;
+			// aapt resource value: 0x7F0E04D0
+			public static int modify_text = 2131625168;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int nearby_card_image_shadow = 2131625188;
+			// aapt resource value: 0x7F0E04D8
+			public static int name = 2131625176;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int number = 2131625205;
+			// aapt resource value: 0x7F0E04E5
+			public static int nearby_card_image = 2131625189;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int number_card = 2131625206;
+			// aapt resource value: 0x7F0E04E6
+			public static int nearby_card_image_shadow = 2131625190;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int one_golfer_option = 2131625212;
+			// aapt resource value: 0x7F0E04F7
+			public static int number = 2131625207;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int order = 2131625222;
+			// aapt resource value: 0x7F0E04F8
+			public static int number_card = 2131625208;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int order_delivered = 2131625223;
+			// aapt resource value: 0x7F0E04FE
+			public static int one_golfer_option = 2131625214;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int order_header_icon = 2131625224;
+			public static int order = 2131625224;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int order_header_text = 2131625225;
+			public static int order_delivered = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int order_header_text_status = 2131625226;
+			public static int order_header_icon = 2131625226;
+			
+			// aapt resource value: 0x7F0E050B
+			public static int order_header_text = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int order_number = 2131625228;
-			
-			// aapt resource value: 0x7F0E050D
-			public static int orders_caption_status_layout = 2131625229;
+			public static int order_header_text_status = 2131625228;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int orerPlacedTextView = 2131625230;
+			public static int order_number = 2131625230;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int overlay_imageView = 2131625237;
+			// aapt resource value: 0x7F0E050F
+			public static int orders_caption_status_layout = 2131625231;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int parent_container = 2131625246;
+			// aapt resource value: 0x7F0E0510
+			public static int orerPlacedTextView = 2131625232;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int parent_selected = 2131625247;
+			// aapt resource value: 0x7F0E0517
+			public static int overlay_imageView = 2131625239;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int payCheckinHeaderLayout = 2131625260;
+			// aapt resource value: 0x7F0E0520
+			public static int parent_container = 2131625248;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int paymentInfoLabel = 2131625268;
+			// aapt resource value: 0x7F0E0521
+			public static int parent_selected = 2131625249;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int phone_number = 2131625312;
+			// aapt resource value: 0x7F0E052E
+			public static int payCheckinHeaderLayout = 2131625262;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int pickUpButn = 2131625319;
+			// aapt resource value: 0x7F0E0536
+			public static int paymentInfoLabel = 2131625270;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int pickUpButn_disabled_whitewash = 2131625320;
+			// aapt resource value: 0x7F0E0562
+			public static int phone_number = 2131625314;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int price = 2131625369;
+			// aapt resource value: 0x7F0E0569
+			public static int pickUpButn = 2131625321;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int purchaseBtn = 2131625438;
+			// aapt resource value: 0x7F0E056A
+			public static int pickUpButn_disabled_whitewash = 2131625322;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int purchateTotalLabel = 2131625443;
+			// aapt resource value: 0x7F0E059B
+			public static int price = 2131625371;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int quantity = 2131625446;
+			// aapt resource value: 0x7F0E05E0
+			public static int purchaseBtn = 2131625440;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int recyclerView = 2131625486;
+			// aapt resource value: 0x7F0E05E5
+			public static int purchateTotalLabel = 2131625445;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int recyclerview = 2131625493;
+			// aapt resource value: 0x7F0E05E8
+			public static int quantity = 2131625448;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int recyclerviewGroup = 2131625494;
+			// aapt resource value: 0x7F0E0610
+			public static int recyclerView = 2131625488;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int recyclerview_course = 2131625495;
+			public static int recyclerview = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int recyclerview_payment = 2131625496;
+			public static int recyclerviewGroup = 2131625496;
 			
 			// aapt resource value: 0x7F0E0619
-			public static int recyclerview_product = 2131625497;
+			public static int recyclerview_course = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int recyclerview_total = 2131625498;
+			public static int recyclerview_payment = 2131625498;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int remove = 2131625507;
+			// aapt resource value: 0x7F0E061B
+			public static int recyclerview_product = 2131625499;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int reservationDetailsLabel = 2131625512;
+			// aapt resource value: 0x7F0E061C
+			public static int recyclerview_total = 2131625500;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int rightTitleTextView = 2131625557;
+			// aapt resource value: 0x7F0E0625
+			public static int remove = 2131625509;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int scrollView = 2131625602;
+			// aapt resource value: 0x7F0E062A
+			public static int reservationDetailsLabel = 2131625514;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int server_name = 2131625638;
+			// aapt resource value: 0x7F0E0657
+			public static int rightTitleTextView = 2131625559;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int seven_golfers_option = 2131625646;
+			// aapt resource value: 0x7F0E0684
+			public static int scrollView = 2131625604;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int six_golfers_option = 2131625652;
+			// aapt resource value: 0x7F0E06A8
+			public static int server_name = 2131625640;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int smMenuViewRight = 2131625660;
+			// aapt resource value: 0x7F0E06B0
+			public static int seven_golfers_option = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int smartPlayCheckInMessage = 2131625661;
+			// aapt resource value: 0x7F0E06B6
+			public static int six_golfers_option = 2131625654;
+			
+			// aapt resource value: 0x7F0E06BE
+			public static int smMenuViewRight = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int smartplayMenu = 2131625663;
+			public static int smartPlayCheckInMessage = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int sml = 2131625664;
+			// aapt resource value: 0x7F0E06C1
+			public static int smartplayMenu = 2131625665;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int startOrderButton = 2131625694;
+			// aapt resource value: 0x7F0E06C2
+			public static int sml = 2131625666;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int status = 2131625709;
+			// aapt resource value: 0x7F0E06E0
+			public static int startOrderButton = 2131625696;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int subTitleRightTextView = 2131625714;
+			// aapt resource value: 0x7F0E06EF
+			public static int status = 2131625711;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int subtitleTextView = 2131625724;
+			// aapt resource value: 0x7F0E06F4
+			public static int subTitleRightTextView = 2131625716;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int swipeToRefresh = 2131625737;
+			// aapt resource value: 0x7F0E06FE
+			public static int subtitleTextView = 2131625726;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int teeTimeRating = 2131625764;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeToRefresh = 2131625739;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int textView2 = 2131625778;
+			// aapt resource value: 0x7F0E0726
+			public static int teeTimeRating = 2131625766;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int textView3 = 2131625779;
+			// aapt resource value: 0x7F0E0734
+			public static int textView2 = 2131625780;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int three_golfers_option = 2131625794;
+			// aapt resource value: 0x7F0E0735
+			public static int textView3 = 2131625781;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int time = 2131625797;
+			// aapt resource value: 0x7F0E0744
+			public static int three_golfers_option = 2131625796;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int time_header_text = 2131625801;
+			// aapt resource value: 0x7F0E0747
+			public static int time = 2131625799;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int title = 2131625804;
+			// aapt resource value: 0x7F0E074B
+			public static int time_header_text = 2131625803;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int titleTextView = 2131625809;
+			// aapt resource value: 0x7F0E074E
+			public static int title = 2131625806;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int toolbar = 2131625826;
+			// aapt resource value: 0x7F0E0753
+			public static int titleTextView = 2131625811;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int topFringeImage = 2131625832;
+			// aapt resource value: 0x7F0E0764
+			public static int toolbar = 2131625828;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int totalLabel = 2131625836;
+			// aapt resource value: 0x7F0E076A
+			public static int topFringeImage = 2131625834;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int total_info_title = 2131625840;
+			// aapt resource value: 0x7F0E076E
+			public static int totalLabel = 2131625838;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int total_info_value = 2131625841;
+			// aapt resource value: 0x7F0E0772
+			public static int total_info_title = 2131625842;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int two_golfers_option = 2131625910;
-			
-			// aapt resource value: 0x7F0E07B7
-			public static int txtProdName = 2131625911;
+			// aapt resource value: 0x7F0E0773
+			public static int total_info_value = 2131625843;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int txtRemove = 2131625912;
+			public static int two_golfers_option = 2131625912;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int vaultIcon = 2131625958;
+			// aapt resource value: 0x7F0E07B9
+			public static int txtProdName = 2131625913;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int vertical_line = 2131625962;
+			// aapt resource value: 0x7F0E07BA
+			public static int txtRemove = 2131625914;
 			
-			// aapt resource value: 0x7F0E080C
-			public static int whatsNextLabel = 2131625996;
+			// aapt resource value: 0x7F0E07E8
+			public static int vaultIcon = 2131625960;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int vertical_line = 2131625964;
+			
+			// aapt resource value: 0x7F0E080E
+			public static int whatsNextLabel = 2131625998;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

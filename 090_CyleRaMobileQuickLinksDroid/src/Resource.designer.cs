@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0100
 			public static int backgroundImageView = 2131624192;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int container = 2131624355;
+			// aapt resource value: 0x7F0E01A5
+			public static int container = 2131624357;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imageView = 2131624901;
+			// aapt resource value: 0x7F0E03C7
+			public static int imageView = 2131624903;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int overlayView = 2131625236;
+			// aapt resource value: 0x7F0E0516
+			public static int overlayView = 2131625238;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int quickLinksGridView = 2131625447;
+			// aapt resource value: 0x7F0E05E9
+			public static int quickLinksGridView = 2131625449;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int subtitleTextView = 2131625724;
+			// aapt resource value: 0x7F0E06FE
+			public static int subtitleTextView = 2131625726;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int titleTextView = 2131625809;
+			// aapt resource value: 0x7F0E0753
+			public static int titleTextView = 2131625811;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
