@@ -19,6 +19,10 @@ namespace Host
             var root = AppHost.FindRoot ();
             var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0]);
             try {
+                if (args [0] == "watch") {
+                    Console.Write (Watch.Start (root, Path.Combine (Path.GetDirectoryName (data), "compete")));
+                    return 0;
+                }
                 Console.WriteLine (AppHost.Start (args [0], root, data, args.Length == 2 ? args [1] : null));
                 string line;
                 while ((line = Console.ReadLine ()) != null && line.Trim () != "quit") {

@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E02A3
 			public static int fadeInView = 2131624611;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			// aapt resource value: 0x7F0E05B5
+			public static int progressBar = 2131625397;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int retryBtn = 2131625506;
+			// aapt resource value: 0x7F0E0624
+			public static int retryBtn = 2131625508;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int subtitleLbl = 2131625708;
+			// aapt resource value: 0x7F0E06EE
+			public static int subtitleLbl = 2131625710;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E06FC
+			public static int swipeRefreshLayout = 2131625724;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int titleLbl = 2131625792;
-			
-			// aapt resource value: 0x7F0E07F7
-			public static int webView = 2131625975;
+			// aapt resource value: 0x7F0E0742
+			public static int titleLbl = 2131625794;
 			
 			// aapt resource value: 0x7F0E07F9
-			public static int webview_custom_toolbar = 2131625977;
+			public static int webView = 2131625977;
 			
-			// aapt resource value: 0x7F0E07FA
-			public static int webview_custom_toolbar_title = 2131625978;
+			// aapt resource value: 0x7F0E07FB
+			public static int webview_custom_toolbar = 2131625979;
+			
+			// aapt resource value: 0x7F0E07FC
+			public static int webview_custom_toolbar_title = 2131625980;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

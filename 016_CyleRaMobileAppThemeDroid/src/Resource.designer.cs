@@ -77,8 +77,8 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0443
 			public static int label_hole_par = 2131625027;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			// aapt resource value: 0x7F0E0608
+			public static int recycler_view = 2131625480;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -550,116 +550,116 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0575
 			public static int plus_handicap_title = 2131625333;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			// aapt resource value: 0x7F0E05B5
+			public static int progressBar = 2131625397;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int puttsNp = 2131625431;
+			// aapt resource value: 0x7F0E05D9
+			public static int puttsNp = 2131625433;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
-			
-			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			public static int recycler_view = 2131625480;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int resumeRoundBtn = 2131625505;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E0623
+			public static int resumeRoundBtn = 2131625507;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int saveBtn = 2131625564;
+			// aapt resource value: 0x7F0E065D
+			public static int save = 2131625565;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int scoreDecoration = 2131625569;
+			// aapt resource value: 0x7F0E065E
+			public static int saveBtn = 2131625566;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int scoreNp = 2131625570;
+			// aapt resource value: 0x7F0E0663
+			public static int scoreDecoration = 2131625571;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int score_view = 2131625574;
+			// aapt resource value: 0x7F0E0664
+			public static int scoreNp = 2131625572;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int scoring_type_view = 2131625588;
+			// aapt resource value: 0x7F0E0668
+			public static int score_view = 2131625576;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int searchCoursesBtn = 2131625591;
+			// aapt resource value: 0x7F0E0676
+			public static int scoring_type_view = 2131625590;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int select = 2131625609;
+			// aapt resource value: 0x7F0E0679
+			public static int searchCoursesBtn = 2131625593;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int select_golfers = 2131625610;
+			// aapt resource value: 0x7F0E068B
+			public static int select = 2131625611;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int slider = 2131625645;
+			// aapt resource value: 0x7F0E068C
+			public static int select_golfers = 2131625612;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int startRoundBtn = 2131625682;
+			// aapt resource value: 0x7F0E06AF
+			public static int slider = 2131625647;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int start_action = 2131625683;
+			// aapt resource value: 0x7F0E06D4
+			public static int startRoundBtn = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int start_view = 2131625685;
+			public static int start_action = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			// aapt resource value: 0x7F0E06D7
+			public static int start_view = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int subTitle = 2131625699;
+			// aapt resource value: 0x7F0E06DF
+			public static int static_information_view_container = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int subtext_bottom = 2131625703;
+			// aapt resource value: 0x7F0E06E5
+			public static int subTitle = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int subtext_end = 2131625704;
+			// aapt resource value: 0x7F0E06E9
+			public static int subtext_bottom = 2131625705;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			// aapt resource value: 0x7F0E06EA
+			public static int subtext_end = 2131625706;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int swiperefresh = 2131625726;
+			public static int swipe_refresh = 2131625726;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int time_header_text = 2131625787;
+			// aapt resource value: 0x7F0E0700
+			public static int swiperefresh = 2131625728;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E073D
+			public static int time_header_text = 2131625789;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int title_view = 2131625798;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int to_par_view = 2131625803;
+			// aapt resource value: 0x7F0E0748
+			public static int title_view = 2131625800;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E074D
+			public static int to_par_view = 2131625805;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int tripleTxt = 2131625841;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int value = 2131625938;
+			// aapt resource value: 0x7F0E0773
+			public static int tripleTxt = 2131625843;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int value_view = 2131625942;
+			// aapt resource value: 0x7F0E07D4
+			public static int value = 2131625940;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int view_switcher = 2131625958;
-			
-			// aapt resource value: 0x7F0E07E7
-			public static int view_tester23 = 2131625959;
+			// aapt resource value: 0x7F0E07D8
+			public static int value_view = 2131625944;
 			
 			// aapt resource value: 0x7F0E07E8
-			public static int viewpager = 2131625960;
+			public static int view_switcher = 2131625960;
 			
-			// aapt resource value: 0x7F0E0801
-			public static int worstTxt = 2131625985;
+			// aapt resource value: 0x7F0E07E9
+			public static int view_tester23 = 2131625961;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int viewpager = 2131625962;
+			
+			// aapt resource value: 0x7F0E0803
+			public static int worstTxt = 2131625987;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -81,29 +81,29 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E050A
 			public static int overflowMenu = 2131625226;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			// aapt resource value: 0x7F0E06DF
+			public static int static_information_view_container = 2131625695;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeRefresh = 2131625723;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			// aapt resource value: 0x7F0E0723
+			public static int textCircleView = 2131625763;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int textLabel = 2131625762;
+			// aapt resource value: 0x7F0E0724
+			public static int textLabel = 2131625764;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E0741
+			public static int titleLabel = 2131625793;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int viewSwitcher = 2131625955;
+			// aapt resource value: 0x7F0E07E5
+			public static int viewSwitcher = 2131625957;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

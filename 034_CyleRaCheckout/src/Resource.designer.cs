@@ -790,380 +790,380 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E059D
 			public static int primary_action = 2131625373;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int promo_bubble_imgview = 2131625397;
-			
-			// aapt resource value: 0x7F0E05B6
-			public static int promo_card_view = 2131625398;
-			
 			// aapt resource value: 0x7F0E05B7
-			public static int promo_card_view_body_TextView = 2131625399;
+			public static int promo_bubble_imgview = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int promo_card_view_button_TextView = 2131625400;
+			public static int promo_card_view = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int promo_card_view_title_TextView = 2131625401;
+			public static int promo_card_view_body_TextView = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int promo_code = 2131625402;
+			public static int promo_card_view_button_TextView = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int promo_code_tv = 2131625403;
+			public static int promo_card_view_title_TextView = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int promo_description_tv = 2131625404;
+			public static int promo_code = 2131625404;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int promo_disabled_whitewash = 2131625405;
+			public static int promo_code_tv = 2131625405;
 			
 			// aapt resource value: 0x7F0E05BE
-			public static int promo_expiration_tv = 2131625406;
+			public static int promo_description_tv = 2131625406;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int promo_layout = 2131625407;
+			public static int promo_disabled_whitewash = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int promo_selector_discount_amount = 2131625408;
+			public static int promo_expiration_tv = 2131625408;
 			
 			// aapt resource value: 0x7F0E05C1
-			public static int promo_selector_due_now_amount = 2131625409;
+			public static int promo_layout = 2131625409;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int promo_selector_recyclerview = 2131625410;
+			public static int promo_selector_discount_amount = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int promo_selector_remove_all_btn = 2131625411;
+			public static int promo_selector_due_now_amount = 2131625411;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int promo_selector_retuen_button = 2131625412;
+			public static int promo_selector_recyclerview = 2131625412;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int promo_stckable_tv = 2131625413;
+			public static int promo_selector_remove_all_btn = 2131625413;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int purchase_date = 2131625427;
+			// aapt resource value: 0x7F0E05C6
+			public static int promo_selector_retuen_button = 2131625414;
+			
+			// aapt resource value: 0x7F0E05C7
+			public static int promo_stckable_tv = 2131625415;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int purchase_text = 2131625429;
+			public static int purchase_date = 2131625429;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int rate_tags_container = 2131625450;
+			// aapt resource value: 0x7F0E05D7
+			public static int purchase_text = 2131625431;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int rate_type = 2131625451;
+			// aapt resource value: 0x7F0E05EC
+			public static int rate_tags_container = 2131625452;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int rating_bar = 2131625456;
+			// aapt resource value: 0x7F0E05ED
+			public static int rate_type = 2131625453;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int rating_container = 2131625457;
+			// aapt resource value: 0x7F0E05F2
+			public static int rating_bar = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int rating_text = 2131625459;
+			public static int rating_container = 2131625459;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05F5
+			public static int rating_text = 2131625461;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int recycler_view_cancel = 2131625479;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int refundAmount = 2131625487;
-			
-			// aapt resource value: 0x7F0E0610
-			public static int refundDescription = 2131625488;
+			// aapt resource value: 0x7F0E0609
+			public static int recycler_view_cancel = 2131625481;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int refundTitle = 2131625489;
+			public static int refundAmount = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int refundable = 2131625490;
+			public static int refundDescription = 2131625490;
+			
+			// aapt resource value: 0x7F0E0613
+			public static int refundTitle = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int reject_action = 2131625492;
+			public static int refundable = 2131625492;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int reject_button = 2131625493;
+			// aapt resource value: 0x7F0E0616
+			public static int reject_action = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int remove_promo = 2131625495;
+			public static int reject_button = 2131625495;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int reservationDetailRecyclerView = 2131625498;
+			// aapt resource value: 0x7F0E0619
+			public static int remove_promo = 2131625497;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int restricted_message = 2131625504;
+			// aapt resource value: 0x7F0E061C
+			public static int reservationDetailRecyclerView = 2131625500;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int rightFieldLabel = 2131625543;
+			// aapt resource value: 0x7F0E0622
+			public static int restricted_message = 2131625506;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int rightValueLabel = 2131625545;
+			public static int rightFieldLabel = 2131625545;
 			
 			// aapt resource value: 0x7F0E064B
-			public static int rootToolbar = 2131625547;
+			public static int rightValueLabel = 2131625547;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int secondary_totals = 2131625603;
+			// aapt resource value: 0x7F0E064D
+			public static int rootToolbar = 2131625549;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int section_header_checkout_image_view = 2131625606;
+			// aapt resource value: 0x7F0E0685
+			public static int secondary_totals = 2131625605;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int section_header_checkout_text_view = 2131625607;
+			// aapt resource value: 0x7F0E0688
+			public static int section_header_checkout_image_view = 2131625608;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int select_month = 2131625613;
+			// aapt resource value: 0x7F0E0689
+			public static int section_header_checkout_text_view = 2131625609;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int select_month_label = 2131625614;
+			// aapt resource value: 0x7F0E068F
+			public static int select_month = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int select_year = 2131625616;
+			public static int select_month_label = 2131625616;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int select_year_label = 2131625617;
+			// aapt resource value: 0x7F0E0692
+			public static int select_year = 2131625618;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int selectedLabel = 2131625620;
+			// aapt resource value: 0x7F0E0693
+			public static int select_year_label = 2131625619;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int selected_indicator = 2131625621;
+			// aapt resource value: 0x7F0E0696
+			public static int selectedLabel = 2131625622;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int settingsRecyclerView = 2131625626;
+			// aapt resource value: 0x7F0E0697
+			public static int selected_indicator = 2131625623;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int seven_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E069C
+			public static int settingsRecyclerView = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int share = 2131625634;
+			// aapt resource value: 0x7F0E06A3
+			public static int seven_golfers_option = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sidecart_webView = 2131625636;
+			public static int share = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int six_golfers_option = 2131625639;
+			// aapt resource value: 0x7F0E06A6
+			public static int sidecart_webView = 2131625638;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int spinner_cancellation_reason = 2131625672;
+			// aapt resource value: 0x7F0E06A9
+			public static int six_golfers_option = 2131625641;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int splitPaymentSwitch = 2131625675;
+			// aapt resource value: 0x7F0E06CA
+			public static int spinner_cancellation_reason = 2131625674;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int start_text = 2131625684;
+			// aapt resource value: 0x7F0E06CD
+			public static int splitPaymentSwitch = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E06D6
+			public static int start_text = 2131625686;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int state_select = 2131625690;
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int stepIndicator = 2131625697;
+			// aapt resource value: 0x7F0E06DC
+			public static int state_select = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int subtext = 2131625702;
+			// aapt resource value: 0x7F0E06E3
+			public static int stepIndicator = 2131625699;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int subtext_bottom = 2131625703;
+			// aapt resource value: 0x7F0E06E8
+			public static int subtext = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int subtext_top = 2131625705;
+			public static int subtext_bottom = 2131625705;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06EB
+			public static int subtext_top = 2131625707;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06EC
+			public static int subtitle = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E06F0
+			public static int subtitleTextView = 2131625712;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeRefresh = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int switchControl = 2131625727;
+			// aapt resource value: 0x7F0E06FE
+			public static int swipe_refresh = 2131625726;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tee_time_agreement_label = 2131625751;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int tee_time_agreement_switch = 2131625752;
+			// aapt resource value: 0x7F0E0701
+			public static int switchControl = 2131625729;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int tee_time_confirmation_primary_action_btn = 2131625753;
+			public static int tee_time_agreement_label = 2131625753;
+			
+			// aapt resource value: 0x7F0E071A
+			public static int tee_time_agreement_switch = 2131625754;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int terms = 2131625755;
-			
-			// aapt resource value: 0x7F0E071C
-			public static int terms_and_conditions = 2131625756;
+			public static int tee_time_confirmation_primary_action_btn = 2131625755;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int terms_cond_string = 2131625757;
+			public static int terms = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int terms_summary = 2131625758;
+			public static int terms_and_conditions = 2131625758;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int thank_you = 2131625773;
+			// aapt resource value: 0x7F0E071F
+			public static int terms_cond_string = 2131625759;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int three_golfers_option = 2131625780;
+			// aapt resource value: 0x7F0E0720
+			public static int terms_summary = 2131625760;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E072F
+			public static int thank_you = 2131625775;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int time_and_golfers = 2131625786;
+			// aapt resource value: 0x7F0E0736
+			public static int three_golfers_option = 2131625782;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0739
+			public static int time = 2131625785;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E073C
+			public static int time_and_golfers = 2131625788;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int toastHeaderText = 2131625804;
+			// aapt resource value: 0x7F0E0741
+			public static int titleLabel = 2131625793;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int toastIcon = 2131625805;
+			// aapt resource value: 0x7F0E0745
+			public static int titleTextView = 2131625797;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int toastLinkLabel = 2131625806;
+			public static int toastHeaderText = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int toastSubheaderText = 2131625807;
+			public static int toastIcon = 2131625807;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0750
+			public static int toastLinkLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int transaction_amount_tv = 2131625834;
+			// aapt resource value: 0x7F0E0751
+			public static int toastSubheaderText = 2131625809;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int transaction_created_date_tv = 2131625835;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int transaction_description_tv = 2131625836;
+			public static int transaction_amount_tv = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int transaction_expiration_tv = 2131625837;
+			public static int transaction_created_date_tv = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int transaction_icon_fl = 2131625838;
+			public static int transaction_description_tv = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int transaction_icon_iv = 2131625839;
+			public static int transaction_expiration_tv = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int transaction_reservation_tv = 2131625840;
+			public static int transaction_icon_fl = 2131625840;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int transaction_icon_iv = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int ttp_add_protection_linearlayout = 2131625842;
-			
-			// aapt resource value: 0x7F0E0773
-			public static int ttp_add_protection_radiobutton = 2131625843;
+			public static int transaction_reservation_tv = 2131625842;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int ttp_add_protection_title_textview = 2131625844;
+			public static int ttp_add_protection_linearlayout = 2131625844;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int ttp_add_protection_value_textview = 2131625845;
+			public static int ttp_add_protection_radiobutton = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int ttp_description_textview = 2131625846;
+			public static int ttp_add_protection_title_textview = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int ttp_non_refundable_linearlayout = 2131625847;
+			public static int ttp_add_protection_value_textview = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int ttp_non_refundable_radiobutton = 2131625848;
+			public static int ttp_description_textview = 2131625848;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int ttp_non_refundable_title_textview = 2131625849;
+			public static int ttp_non_refundable_linearlayout = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int ttp_non_refundable_value_textview = 2131625850;
+			public static int ttp_non_refundable_radiobutton = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int ttp_policy_textview = 2131625851;
+			public static int ttp_non_refundable_title_textview = 2131625851;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int ttp_title_textview = 2131625852;
+			public static int ttp_non_refundable_value_textview = 2131625852;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int two_golfers_option = 2131625896;
+			// aapt resource value: 0x7F0E077D
+			public static int ttp_policy_textview = 2131625853;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int upsaleHeaderText = 2131625915;
+			// aapt resource value: 0x7F0E077E
+			public static int ttp_title_textview = 2131625854;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int upsaleSubheaderText = 2131625916;
+			// aapt resource value: 0x7F0E07AA
+			public static int two_golfers_option = 2131625898;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int use_add_header = 2131625917;
+			public static int upsaleHeaderText = 2131625917;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int use_header = 2131625918;
+			public static int upsaleSubheaderText = 2131625918;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int valueTextView = 2131625940;
+			// aapt resource value: 0x7F0E07BF
+			public static int use_add_header = 2131625919;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int viewBlocker = 2131625952;
+			// aapt resource value: 0x7F0E07C0
+			public static int use_header = 2131625920;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int viewSwitcher = 2131625955;
+			// aapt resource value: 0x7F0E07D6
+			public static int valueTextView = 2131625942;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int vipContinueButton = 2131625961;
+			// aapt resource value: 0x7F0E07E2
+			public static int viewBlocker = 2131625954;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int vipWebView = 2131625962;
+			// aapt resource value: 0x7F0E07E5
+			public static int viewSwitcher = 2131625957;
 			
 			// aapt resource value: 0x7F0E07EB
-			public static int vip_button_label = 2131625963;
+			public static int vipContinueButton = 2131625963;
 			
 			// aapt resource value: 0x7F0E07EC
-			public static int vip_rewards_action = 2131625964;
+			public static int vipWebView = 2131625964;
 			
 			// aapt resource value: 0x7F0E07ED
-			public static int vip_rewards_label = 2131625965;
+			public static int vip_button_label = 2131625965;
 			
 			// aapt resource value: 0x7F0E07EE
-			public static int vip_rewards_title = 2131625966;
+			public static int vip_rewards_action = 2131625966;
 			
 			// aapt resource value: 0x7F0E07EF
-			public static int vip_text = 2131625967;
+			public static int vip_rewards_label = 2131625967;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int vip_web_view = 2131625968;
+			public static int vip_rewards_title = 2131625968;
 			
 			// aapt resource value: 0x7F0E07F1
-			public static int vip_web_view_done = 2131625969;
+			public static int vip_text = 2131625969;
 			
 			// aapt resource value: 0x7F0E07F2
-			public static int vox_toggle = 2131625970;
+			public static int vip_web_view = 2131625970;
 			
-			// aapt resource value: 0x7F0E07F6
-			public static int walletImageView = 2131625974;
+			// aapt resource value: 0x7F0E07F3
+			public static int vip_web_view_done = 2131625971;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int vox_toggle = 2131625972;
 			
 			// aapt resource value: 0x7F0E07F8
-			public static int web_view = 2131625976;
+			public static int walletImageView = 2131625976;
 			
-			// aapt resource value: 0x7F0E07FB
-			public static int weekday_details = 2131625979;
+			// aapt resource value: 0x7F0E07FA
+			public static int web_view = 2131625978;
 			
-			// aapt resource value: 0x7F0E0802
-			public static int write_course_review = 2131625986;
+			// aapt resource value: 0x7F0E07FD
+			public static int weekday_details = 2131625981;
+			
+			// aapt resource value: 0x7F0E0804
+			public static int write_course_review = 2131625988;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

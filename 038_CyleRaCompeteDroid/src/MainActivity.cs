@@ -98,6 +98,7 @@ namespace CyleRa.Compete.Droid
                 case FeatureItem.FriendsList: return FriendListViewFragment.NewInstance();
                 case FeatureItem.Profile: return Features.Profile.PersonalProfileFragment.NewInstance();
                 case FeatureItem.Settings: return Features.Settings.ConnectedAccountsFragment.NewInstance();
+                case FeatureItem.DebugLogs: return new Features.DebugAnalytics.AnalyticsLogsFragment();
             }
             var fragment = new StaticPlaceholderXFragment();
             fragment.SetUI(Title(featureItem));
@@ -150,11 +151,11 @@ namespace CyleRa.Compete.Droid
 
         public void ShowFriendsList() => ShowFeature(FeatureItem.FriendsList);
 
-        public void ShowActivityFeed() => ShowFeature(FeatureItem.Profile);
+        public void ShowActivityFeed() => StartActivity(typeof(Features.ActivityFeed.ActivityFeedActivity));
 
-        public void ShowNotifications() => ShowFeature(FeatureItem.Invites);
+        public void ShowNotifications() => InstantFragmentActivity.Show(this, typeof(Features.Notifications.CompeteNotificationFragment), CyleRa.Social.ViewModels.Utils.CommonText.NotificationsTitle);
 
-        public void ShowUserProfile(long id) => ShowFeature(FeatureItem.Profile);
+        public void ShowUserProfile(long id) => CompetePublicProfileActivity.ShowPublicProfile(this, id);
 
         public void VerifyTopViewPreviusFeatureActivation()
         {

@@ -48,6 +48,10 @@ namespace CyleRa.Compete.Droid
             var loader = ModuleLoader.Loader;
             loader.RegisterPlatform = RegisterPlatformDependencies;
             loader.LoadAllModulesSync();
+
+            // The phone's side of the watch link, and this device's push registration.
+            Locator.Get<CyleRa.Compete.WatchApp.Core.Interfaces.IWatchAppService>().Initialize();
+            System.Threading.Tasks.Task.Run(() => Locator.Get<CyleRa.Compete.Services.NotificationsService.IPushService>().RegisterToken(Firebase.Iid.FirebaseInstanceId.Instance.Token));
         }
 
         private static void RegisterPlatformDependencies()
@@ -66,6 +70,8 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAnalyticsDebugLogsService, AnalyticsDebugLogsService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<CyleRa.Compete.Services.RemoteConfig.IRemoteConfigService, Services.Configs.RemoteConfigService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Compete.Services.Wearables.Interfaces.IXPCSessionService, Services.Wearables.WatchSessionService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Mobile.Salesforce.Providers.IMarketingCloudSubscriberKeyProvider, CyleRa.Mobile.Salesforce.Droid.Providers.MarketingCloudSubscriberKeyProvider>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterInstance<IAuthDataContainer>(new AuthDataContainer(DataPolicy.Default), LifetimeManagers.SingletonInstanceManager);
         }
     }

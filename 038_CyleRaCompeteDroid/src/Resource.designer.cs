@@ -2971,736 +2971,742 @@ namespace CyleRa.Compete.Droid {
 			public static int profile_initials_view = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int progressBar = 2131625395;
+			public static int profile_tab_layout = 2131625395;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int promptLayout = 2131625421;
+			// aapt resource value: 0x7F0E05B4
+			public static int profile_view_pager = 2131625396;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int promptText = 2131625422;
+			// aapt resource value: 0x7F0E05B5
+			public static int progressBar = 2131625397;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int providerLogo = 2131625423;
+			public static int promptLayout = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int publicBtn = 2131625424;
+			public static int promptText = 2131625424;
+			
+			// aapt resource value: 0x7F0E05D1
+			public static int providerLogo = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int purchaseHandicapIndexImage = 2131625426;
+			public static int publicBtn = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int purchase_handicap_index = 2131625428;
+			public static int purchaseHandicapIndexImage = 2131625428;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int putts_picker = 2131625432;
+			// aapt resource value: 0x7F0E05D6
+			public static int purchase_handicap_index = 2131625430;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int quick_back = 2131625435;
-			
-			// aapt resource value: 0x7F0E05DC
-			public static int quick_done = 2131625436;
+			// aapt resource value: 0x7F0E05DA
+			public static int putts_picker = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int quick_next = 2131625437;
+			public static int quick_back = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int quick_num_0_btn = 2131625438;
+			public static int quick_done = 2131625438;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int quick_num_1_btn = 2131625439;
+			public static int quick_next = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int quick_num_2_btn = 2131625440;
+			public static int quick_num_0_btn = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int quick_num_3_btn = 2131625441;
+			public static int quick_num_1_btn = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int quick_num_4_btn = 2131625442;
+			public static int quick_num_2_btn = 2131625442;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int quick_num_5_btn = 2131625443;
+			public static int quick_num_3_btn = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E4
-			public static int quick_num_6_btn = 2131625444;
+			public static int quick_num_4_btn = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int quick_num_7_btn = 2131625445;
+			public static int quick_num_5_btn = 2131625445;
 			
 			// aapt resource value: 0x7F0E05E6
-			public static int quick_num_8_btn = 2131625446;
+			public static int quick_num_6_btn = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int quick_num_9_btn = 2131625447;
+			public static int quick_num_7_btn = 2131625447;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int rangeText = 2131625448;
+			public static int quick_num_8_btn = 2131625448;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			// aapt resource value: 0x7F0E05E9
+			public static int quick_num_9_btn = 2131625449;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int rb_star = 2131625460;
+			// aapt resource value: 0x7F0E05EA
+			public static int rangeText = 2131625450;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int recycler = 2131625472;
+			// aapt resource value: 0x7F0E05F0
+			public static int ratingBar = 2131625456;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05F6
+			public static int rb_star = 2131625462;
+			
+			// aapt resource value: 0x7F0E0602
+			public static int recycler = 2131625474;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int recyclerView_challenges = 2131625475;
-			
-			// aapt resource value: 0x7F0E0604
-			public static int recyclerView_scores = 2131625476;
+			public static int recyclerView = 2131625475;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int recyclerView_side_games = 2131625477;
+			public static int recyclerView_challenges = 2131625477;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int recycler_view = 2131625478;
+			public static int recyclerView_scores = 2131625478;
+			
+			// aapt resource value: 0x7F0E0607
+			public static int recyclerView_side_games = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			public static int recycler_view = 2131625480;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int regionHeader = 2131625491;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int requestTag = 2131625496;
+			// aapt resource value: 0x7F0E0615
+			public static int regionHeader = 2131625493;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int resetPassword = 2131625501;
+			// aapt resource value: 0x7F0E061A
+			public static int requestTag = 2131625498;
 			
 			// aapt resource value: 0x7F0E061F
-			public static int reset_map_button = 2131625503;
+			public static int resetPassword = 2131625503;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int review_app_close = 2131625509;
-			
-			// aapt resource value: 0x7F0E0626
-			public static int review_app_feedback_btn = 2131625510;
+			// aapt resource value: 0x7F0E0621
+			public static int reset_map_button = 2131625505;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int review_app_home_btn = 2131625511;
+			public static int review_app_close = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int review_app_message = 2131625512;
+			public static int review_app_feedback_btn = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int review_app_message_count = 2131625513;
+			public static int review_app_home_btn = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int review_app_rate_btn = 2131625514;
+			public static int review_app_message = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int review_app_send_btn = 2131625515;
+			public static int review_app_message_count = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int review_challenges_rv = 2131625516;
+			public static int review_app_rate_btn = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int review_invite_layout = 2131625517;
+			public static int review_app_send_btn = 2131625517;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int right_overlay_view = 2131625546;
+			// aapt resource value: 0x7F0E062E
+			public static int review_challenges_rv = 2131625518;
+			
+			// aapt resource value: 0x7F0E062F
+			public static int review_invite_layout = 2131625519;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int root_view = 2131625548;
-			
-			// aapt resource value: 0x7F0E064D
-			public static int roundDescription = 2131625549;
+			public static int right_overlay_view = 2131625548;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int roundDetail = 2131625550;
+			public static int root_view = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int roundPlayCountLabel = 2131625551;
+			public static int roundDescription = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int roundTitle = 2131625552;
+			public static int roundDetail = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int roundTypeClickView = 2131625553;
+			public static int roundPlayCountLabel = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int roundTypeEditText = 2131625554;
+			public static int roundTitle = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int roundTypeInfo = 2131625555;
+			public static int roundTypeClickView = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int roundTypeLayout = 2131625556;
+			public static int roundTypeEditText = 2131625556;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int round_invitation_text_view = 2131625557;
+			public static int roundTypeInfo = 2131625557;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int round_invite_contents = 2131625558;
+			public static int roundTypeLayout = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int round_invite_usga_icon = 2131625559;
+			public static int round_invitation_text_view = 2131625559;
 			
 			// aapt resource value: 0x7F0E0658
-			public static int round_invite_verified_icon = 2131625560;
+			public static int round_invite_contents = 2131625560;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int rvSelected = 2131625561;
+			public static int round_invite_usga_icon = 2131625561;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int rv_settingsValues = 2131625562;
+			public static int round_invite_verified_icon = 2131625562;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			public static int rvSelected = 2131625563;
+			
+			// aapt resource value: 0x7F0E065C
+			public static int rv_settingsValues = 2131625564;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int saveButton = 2131625565;
+			public static int save = 2131625565;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int save_button = 2131625567;
+			public static int saveButton = 2131625567;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int scoreChart = 2131625568;
+			// aapt resource value: 0x7F0E0661
+			public static int save_button = 2131625569;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int score_mode_btn = 2131625571;
-			
-			// aapt resource value: 0x7F0E0664
-			public static int score_mode_container = 2131625572;
+			// aapt resource value: 0x7F0E0662
+			public static int scoreChart = 2131625570;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int score_stats_view = 2131625573;
+			public static int score_mode_btn = 2131625573;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int scorecard_stroke_adjust_container = 2131625578;
+			// aapt resource value: 0x7F0E0666
+			public static int score_mode_container = 2131625574;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int scoresGames_acceptBtn = 2131625579;
+			// aapt resource value: 0x7F0E0667
+			public static int score_stats_view = 2131625575;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int scoresGames_deleteBtn = 2131625580;
+			public static int scorecard_stroke_adjust_container = 2131625580;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int scoresGames_gamesBtn = 2131625581;
+			public static int scoresGames_acceptBtn = 2131625581;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int scoresGames_pastActions = 2131625582;
+			public static int scoresGames_deleteBtn = 2131625582;
 			
 			// aapt resource value: 0x7F0E066F
-			public static int scoresGames_scorecardBtn = 2131625583;
+			public static int scoresGames_gamesBtn = 2131625583;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int scoresGames_toggleGroup = 2131625584;
+			public static int scoresGames_pastActions = 2131625584;
 			
 			// aapt resource value: 0x7F0E0671
-			public static int scoresGames_viewPager = 2131625585;
+			public static int scoresGames_scorecardBtn = 2131625585;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int scoring_summary_container = 2131625586;
+			public static int scoresGames_toggleGroup = 2131625586;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int scoring_text_view = 2131625587;
+			public static int scoresGames_viewPager = 2131625587;
+			
+			// aapt resource value: 0x7F0E0674
+			public static int scoring_summary_container = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			public static int scoring_text_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int searchBar = 2131625590;
+			// aapt resource value: 0x7F0E0677
+			public static int scrollView = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int searchView = 2131625592;
+			public static int searchBar = 2131625592;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int secondEarnings = 2131625595;
-			
-			// aapt resource value: 0x7F0E067C
-			public static int secondImageView = 2131625596;
+			// aapt resource value: 0x7F0E067A
+			public static int searchView = 2131625594;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int secondInitialsTCV = 2131625597;
+			public static int secondEarnings = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int secondView = 2131625598;
+			public static int secondImageView = 2131625598;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int secondaryActionButton = 2131625599;
+			public static int secondInitialsTCV = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int secondary_action_button = 2131625600;
+			public static int secondView = 2131625600;
 			
 			// aapt resource value: 0x7F0E0681
-			public static int secondary_btn = 2131625601;
+			public static int secondaryActionButton = 2131625601;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int sectionTitleTxt = 2131625605;
+			// aapt resource value: 0x7F0E0682
+			public static int secondary_action_button = 2131625602;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int select_location_list = 2131625611;
+			// aapt resource value: 0x7F0E0683
+			public static int secondary_btn = 2131625603;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int select_location_search = 2131625612;
+			// aapt resource value: 0x7F0E0687
+			public static int sectionTitleTxt = 2131625607;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E068D
+			public static int select_location_list = 2131625613;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int selectedChallengesContainer = 2131625619;
+			// aapt resource value: 0x7F0E068E
+			public static int select_location_search = 2131625614;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int sendButton = 2131625622;
+			// aapt resource value: 0x7F0E0694
+			public static int selectable = 2131625620;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int sendInvitationBtn = 2131625623;
+			// aapt resource value: 0x7F0E0695
+			public static int selectedChallengesContainer = 2131625621;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int separator = 2131625624;
+			public static int sendButton = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int shareButton = 2131625635;
+			// aapt resource value: 0x7F0E0699
+			public static int sendInvitationBtn = 2131625625;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int separator = 2131625626;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int signUpButton = 2131625637;
+			public static int shareButton = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int skillLevelContainerView = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int skillLevelField = 2131625641;
+			// aapt resource value: 0x7F0E06A7
+			public static int signUpButton = 2131625639;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int skillLevelFieldLayout = 2131625642;
+			public static int skillLevelContainerView = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int skillLevelLabel = 2131625643;
+			public static int skillLevelField = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int skillLevelSpinner = 2131625644;
+			public static int skillLevelFieldLayout = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int solvitro_confirm = 2131625653;
+			// aapt resource value: 0x7F0E06AD
+			public static int skillLevelLabel = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int solvitro_item_description = 2131625654;
+			// aapt resource value: 0x7F0E06AE
+			public static int skillLevelSpinner = 2131625646;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int solvitro_item_status = 2131625655;
+			public static int solvitro_confirm = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int solvitro_item_switch = 2131625656;
+			public static int solvitro_item_description = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int solvitro_item_title = 2131625657;
+			public static int solvitro_item_status = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int solvitro_list = 2131625658;
+			public static int solvitro_item_switch = 2131625658;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int space = 2131625668;
+			// aapt resource value: 0x7F0E06BB
+			public static int solvitro_item_title = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int spinner_country = 2131625673;
+			// aapt resource value: 0x7F0E06BC
+			public static int solvitro_list = 2131625660;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int spinner_state = 2131625674;
+			// aapt resource value: 0x7F0E06C6
+			public static int space = 2131625670;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int stageNameTextView = 2131625678;
+			// aapt resource value: 0x7F0E06CB
+			public static int spinner_country = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int stage_details_label = 2131625679;
+			// aapt resource value: 0x7F0E06CC
+			public static int spinner_state = 2131625676;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int startBtn = 2131625680;
+			public static int stageNameTextView = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int stateField = 2131625686;
+			// aapt resource value: 0x7F0E06D1
+			public static int stage_details_label = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int stateFieldLayout = 2131625687;
+			// aapt resource value: 0x7F0E06D2
+			public static int startBtn = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			public static int stateField = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int state_label = 2131625689;
+			public static int stateFieldLayout = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int staticPlaceholderContainer = 2131625692;
+			// aapt resource value: 0x7F0E06DA
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int static_information_view_container = 2131625693;
+			// aapt resource value: 0x7F0E06DB
+			public static int state_label = 2131625691;
+			
+			// aapt resource value: 0x7F0E06DE
+			public static int staticPlaceholderContainer = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			public static int static_information_view_container = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int statusText = 2131625696;
+			// aapt resource value: 0x7F0E06E1
+			public static int status = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int strokes_picker = 2131625698;
+			public static int statusText = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int subTitleTextView = 2131625701;
+			// aapt resource value: 0x7F0E06E4
+			public static int strokes_picker = 2131625700;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06E7
+			public static int subTitleTextView = 2131625703;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int subtitleLabel = 2131625707;
+			// aapt resource value: 0x7F0E06EC
+			public static int subtitle = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int subtitleTextLabel = 2131625709;
+			public static int subtitleLabel = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int subtitle_label = 2131625711;
+			public static int subtitleTextLabel = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int swipeContainer = 2131625719;
+			// aapt resource value: 0x7F0E06F1
+			public static int subtitle_label = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			public static int swipeContainer = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeRefresh = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int swipe_refresh = 2131625724;
+			public static int swipeRefreshLayout = 2131625724;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int swipe_refresh_layout = 2131625725;
+			// aapt resource value: 0x7F0E06FE
+			public static int swipe_refresh = 2131625726;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int switchTracking = 2131625728;
+			// aapt resource value: 0x7F0E06FF
+			public static int swipe_refresh_layout = 2131625727;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int switch_handicap = 2131625729;
+			// aapt resource value: 0x7F0E0702
+			public static int switchTracking = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int switch_side_game_item_is_enabled = 2131625731;
-			
-			// aapt resource value: 0x7F0E0704
-			public static int tabBarLy = 2131625732;
+			public static int switch_handicap = 2131625731;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int tabContainerLy = 2131625733;
+			public static int switch_side_game_item_is_enabled = 2131625733;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int teeInfoTextView = 2131625746;
+			// aapt resource value: 0x7F0E0706
+			public static int tabBarLy = 2131625734;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int text1 = 2131625759;
+			// aapt resource value: 0x7F0E0707
+			public static int tabContainerLy = 2131625735;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int text2 = 2131625760;
+			// aapt resource value: 0x7F0E0714
+			public static int teeInfoTextView = 2131625748;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			public static int text1 = 2131625761;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int textLabel = 2131625762;
+			public static int text2 = 2131625762;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int textView = 2131625763;
+			public static int textCircleView = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			public static int textLabel = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			public static int textView = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int textView5 = 2131625766;
+			public static int textView2 = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int textViewMoreMenuItemTitle = 2131625767;
+			public static int textView3 = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int textViewPublicProfileName = 2131625768;
+			public static int textView5 = 2131625768;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int textViewMoreMenuItemTitle = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int textViewTitle = 2131625770;
+			public static int textViewPublicProfileName = 2131625770;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int text_circle_view_guest = 2131625771;
+			// aapt resource value: 0x7F0E072C
+			public static int textViewTitle = 2131625772;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int thirdEarnings = 2131625774;
-			
-			// aapt resource value: 0x7F0E072F
-			public static int thirdImageView = 2131625775;
+			// aapt resource value: 0x7F0E072D
+			public static int text_circle_view_guest = 2131625773;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int thirdInitialsTCV = 2131625776;
+			public static int thirdEarnings = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int thirdView = 2131625777;
+			public static int thirdImageView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int thru_header_label = 2131625781;
+			// aapt resource value: 0x7F0E0732
+			public static int thirdInitialsTCV = 2131625778;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int thru_label = 2131625782;
+			// aapt resource value: 0x7F0E0733
+			public static int thirdView = 2131625779;
+			
+			// aapt resource value: 0x7F0E0737
+			public static int thru_header_label = 2131625783;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int timeLabel = 2131625784;
+			public static int thru_label = 2131625784;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E073A
+			public static int timeLabel = 2131625786;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int titleText = 2131625793;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int titleTextLabel = 2131625794;
+			public static int titleLabel = 2131625793;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			public static int titleText = 2131625795;
+			
+			// aapt resource value: 0x7F0E0744
+			public static int titleTextLabel = 2131625796;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int title_label = 2131625797;
+			public static int titleTextView = 2131625797;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int toParHeaderTextView = 2131625799;
-			
-			// aapt resource value: 0x7F0E0748
-			public static int toParTextView = 2131625800;
+			public static int title_label = 2131625799;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int to_par_header_label = 2131625801;
+			public static int toParHeaderTextView = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int to_par_label = 2131625802;
+			public static int toParTextView = 2131625802;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int toast_alert = 2131625808;
+			// aapt resource value: 0x7F0E074B
+			public static int to_par_header_label = 2131625803;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int toast_header = 2131625809;
+			// aapt resource value: 0x7F0E074C
+			public static int to_par_label = 2131625804;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int toast_screen = 2131625810;
+			public static int toast_alert = 2131625810;
+			
+			// aapt resource value: 0x7F0E0753
+			public static int toast_header = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			public static int toast_screen = 2131625812;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int toolbarTitle = 2131625814;
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int toolbar_layout = 2131625815;
+			// aapt resource value: 0x7F0E0758
+			public static int toolbarTitle = 2131625816;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int topMargin = 2131625819;
+			// aapt resource value: 0x7F0E0759
+			public static int toolbar_layout = 2131625817;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int totalValueTextView = 2131625825;
+			// aapt resource value: 0x7F0E075D
+			public static int topMargin = 2131625821;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int total_wager_text_view = 2131625831;
-			
-			// aapt resource value: 0x7F0E0768
-			public static int totals_container_view = 2131625832;
+			// aapt resource value: 0x7F0E0763
+			public static int totalValueTextView = 2131625827;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int totals_scrollview = 2131625833;
+			public static int total_wager_text_view = 2131625833;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int tv_account_settings = 2131625855;
+			// aapt resource value: 0x7F0E076A
+			public static int totals_container_view = 2131625834;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_averageScoreLabel = 2131625856;
+			// aapt resource value: 0x7F0E076B
+			public static int totals_scrollview = 2131625835;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int tv_course_address = 2131625857;
+			public static int tv_account_settings = 2131625857;
+			
+			// aapt resource value: 0x7F0E0782
+			public static int tv_averageScoreLabel = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int tv_course_title = 2131625859;
+			public static int tv_course_address = 2131625859;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_friendCountLabel = 2131625864;
-			
-			// aapt resource value: 0x7F0E0789
-			public static int tv_game_amount = 2131625865;
+			// aapt resource value: 0x7F0E0785
+			public static int tv_course_title = 2131625861;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int tv_game_description = 2131625866;
+			public static int tv_friendCountLabel = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int tv_game_title = 2131625867;
+			public static int tv_game_amount = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int tv_golfers_header = 2131625868;
+			public static int tv_game_description = 2131625868;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int tv_player_SendInvites = 2131625877;
+			// aapt resource value: 0x7F0E078D
+			public static int tv_game_title = 2131625869;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_player_address = 2131625878;
+			// aapt resource value: 0x7F0E078E
+			public static int tv_golfers_header = 2131625870;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int tv_player_initials = 2131625879;
+			public static int tv_player_SendInvites = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int tv_player_name = 2131625880;
+			public static int tv_player_address = 2131625880;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_privacySettingDescription = 2131625883;
+			// aapt resource value: 0x7F0E0799
+			public static int tv_player_initials = 2131625881;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int tv_reviewcount = 2131625884;
+			// aapt resource value: 0x7F0E079A
+			public static int tv_player_name = 2131625882;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_roundPlayCountLabel = 2131625887;
+			// aapt resource value: 0x7F0E079D
+			public static int tv_privacySettingDescription = 2131625885;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int txtViewAmount = 2131625900;
+			// aapt resource value: 0x7F0E079E
+			public static int tv_reviewcount = 2131625886;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int txtViewDesc = 2131625901;
+			// aapt resource value: 0x7F0E07A1
+			public static int tv_roundPlayCountLabel = 2131625889;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int txtViewHandicap = 2131625902;
+			public static int txtViewAmount = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int txtViewStatus = 2131625903;
+			public static int txtViewDesc = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int txtViewTitle = 2131625904;
+			public static int txtViewHandicap = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int txtViewStatus = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int txt_handicap = 2131625906;
-			
-			// aapt resource value: 0x7F0E07B3
-			public static int txt_handicap_index = 2131625907;
+			public static int txtViewTitle = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int txt_handicap_subtitle = 2131625908;
+			public static int txt_handicap = 2131625908;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int upArrow = 2131625912;
+			// aapt resource value: 0x7F0E07B5
+			public static int txt_handicap_index = 2131625909;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int updateProfileButton = 2131625913;
+			// aapt resource value: 0x7F0E07B6
+			public static int txt_handicap_subtitle = 2131625910;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int update_handicap_text = 2131625914;
+			public static int upArrow = 2131625914;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int userHour = 2131625919;
+			// aapt resource value: 0x7F0E07BB
+			public static int updateProfileButton = 2131625915;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int userImage = 2131625920;
+			// aapt resource value: 0x7F0E07BC
+			public static int update_handicap_text = 2131625916;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int userImageView = 2131625921;
+			public static int userHour = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int userInitialsTextView = 2131625922;
+			public static int userImage = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int userInitialsView = 2131625923;
+			public static int userImageView = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int userNameTextView = 2131625924;
+			public static int userInitialsTextView = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int userPhotoImageView = 2131625925;
+			public static int userInitialsView = 2131625925;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int userPhotoInitialsView = 2131625926;
+			public static int userNameTextView = 2131625926;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int userPhotoView = 2131625927;
+			public static int userPhotoImageView = 2131625927;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int user_circle_photo = 2131625928;
+			public static int userPhotoInitialsView = 2131625928;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int user_circle_text = 2131625929;
+			public static int userPhotoView = 2131625929;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int user_circle_photo = 2131625930;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int user_name_text = 2131625931;
-			
-			// aapt resource value: 0x7F0E07CC
-			public static int username = 2131625932;
+			public static int user_circle_text = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int usernameEd = 2131625933;
+			public static int user_name_text = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			public static int username = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			public static int usernameEd = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int usernameLabel = 2131625936;
+			public static int usernameField = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int v_menu_action = 2131625937;
+			public static int usernameFieldLayout = 2131625937;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int usernameLabel = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int valueLabel = 2131625939;
+			public static int v_menu_action = 2131625939;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int verifiedIcon = 2131625945;
+			// aapt resource value: 0x7F0E07D5
+			public static int valueLabel = 2131625941;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int verifiedTextView = 2131625946;
+			// aapt resource value: 0x7F0E07DB
+			public static int verifiedIcon = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int vertical_scrollview = 2131625948;
+			public static int verifiedTextView = 2131625948;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int view = 2131625949;
+			// aapt resource value: 0x7F0E07DE
+			public static int vertical_scrollview = 2131625950;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int viewAnimator = 2131625951;
+			public static int view = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int viewDone = 2131625953;
-			
-			// aapt resource value: 0x7F0E07E2
-			public static int viewPager = 2131625954;
+			public static int viewAnimator = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int viewSwitcher = 2131625955;
+			public static int viewDone = 2131625955;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int wager_profile_image = 2131625971;
+			// aapt resource value: 0x7F0E07E4
+			public static int viewPager = 2131625956;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int wager_profile_image_cv = 2131625972;
+			// aapt resource value: 0x7F0E07E5
+			public static int viewSwitcher = 2131625957;
 			
 			// aapt resource value: 0x7F0E07F5
-			public static int wagers_info_layout = 2131625973;
+			public static int wager_profile_image = 2131625973;
 			
-			// aapt resource value: 0x7F0E07FC
-			public static int welteren_privacy_policy_description = 2131625980;
+			// aapt resource value: 0x7F0E07F6
+			public static int wager_profile_image_cv = 2131625974;
+			
+			// aapt resource value: 0x7F0E07F7
+			public static int wagers_info_layout = 2131625975;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int wind_arrow_view = 2131625982;
-			
-			// aapt resource value: 0x7F0E07FF
-			public static int wind_direction_label = 2131625983;
+			public static int welteren_privacy_policy_description = 2131625982;
 			
 			// aapt resource value: 0x7F0E0800
-			public static int wind_speed_label = 2131625984;
+			public static int wind_arrow_view = 2131625984;
 			
-			// aapt resource value: 0x7F0E0804
-			public static int xBtn = 2131625988;
+			// aapt resource value: 0x7F0E0801
+			public static int wind_direction_label = 2131625985;
 			
-			// aapt resource value: 0x7F0E0805
-			public static int xact_content = 2131625989;
+			// aapt resource value: 0x7F0E0802
+			public static int wind_speed_label = 2131625986;
+			
+			// aapt resource value: 0x7F0E0806
+			public static int xBtn = 2131625990;
 			
 			// aapt resource value: 0x7F0E0807
-			public static int zipcodeEd = 2131625991;
+			public static int xact_content = 2131625991;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int zipcodeEdLayout = 2131625992;
+			// aapt resource value: 0x7F0E0809
+			public static int zipcodeEd = 2131625993;
+			
+			// aapt resource value: 0x7F0E080A
+			public static int zipcodeEdLayout = 2131625994;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -53,23 +53,23 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E04AD
 			public static int message = 2131625133;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int rb_star = 2131625460;
+			// aapt resource value: 0x7F0E05F6
+			public static int rb_star = 2131625462;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
-			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_course_address = 2131625857;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int tv_course_title = 2131625859;
+			public static int tv_course_address = 2131625859;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int tv_reviewcount = 2131625884;
+			// aapt resource value: 0x7F0E0785
+			public static int tv_course_title = 2131625861;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int v_menu_action = 2131625937;
+			// aapt resource value: 0x7F0E079E
+			public static int tv_reviewcount = 2131625886;
+			
+			// aapt resource value: 0x7F0E07D3
+			public static int v_menu_action = 2131625939;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

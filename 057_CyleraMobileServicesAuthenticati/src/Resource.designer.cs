@@ -232,44 +232,44 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E058B
 			public static int postalCodeFieldLayout = 2131625355;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int resetPassword = 2131625501;
+			// aapt resource value: 0x7F0E061F
+			public static int resetPassword = 2131625503;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int spinner_country = 2131625673;
+			// aapt resource value: 0x7F0E06CB
+			public static int spinner_country = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int spinner_state = 2131625674;
+			// aapt resource value: 0x7F0E06CC
+			public static int spinner_state = 2131625676;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			// aapt resource value: 0x7F0E06DA
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int state_label = 2131625689;
+			// aapt resource value: 0x7F0E06DB
+			public static int state_label = 2131625691;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int updateProfileButton = 2131625913;
-			
-			// aapt resource value: 0x7F0E07CD
-			public static int usernameEd = 2131625933;
-			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
+			// aapt resource value: 0x7F0E07BB
+			public static int updateProfileButton = 2131625915;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			public static int usernameEd = 2131625935;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int viewAnimator = 2131625951;
+			// aapt resource value: 0x7F0E07D0
+			public static int usernameField = 2131625936;
 			
-			// aapt resource value: 0x7F0E0807
-			public static int zipcodeEd = 2131625991;
+			// aapt resource value: 0x7F0E07D1
+			public static int usernameFieldLayout = 2131625937;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int zipcodeEdLayout = 2131625992;
+			// aapt resource value: 0x7F0E07E1
+			public static int viewAnimator = 2131625953;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int zipcodeEd = 2131625993;
+			
+			// aapt resource value: 0x7F0E080A
+			public static int zipcodeEdLayout = 2131625994;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

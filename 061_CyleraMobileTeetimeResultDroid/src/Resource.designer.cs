@@ -575,197 +575,197 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E05AA
 			public static int private_badge = 2131625386;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int progress_bar_review = 2131625396;
-			
-			// aapt resource value: 0x7F0E05C6
-			public static int promoted_campaign_promos_relativelayout = 2131625414;
-			
-			// aapt resource value: 0x7F0E05C7
-			public static int promoted_campaign_view = 2131625415;
+			// aapt resource value: 0x7F0E05B6
+			public static int progress_bar_review = 2131625398;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int promoted_campaign_view_background = 2131625416;
+			public static int promoted_campaign_promos_relativelayout = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int promoted_campaign_view_close_imageview = 2131625417;
+			public static int promoted_campaign_view = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int promoted_campaign_view_recyclerview = 2131625418;
+			public static int promoted_campaign_view_background = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int promoted_campaign_view_title_textview = 2131625419;
+			public static int promoted_campaign_view_close_imageview = 2131625419;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int rate_name_value = 2131625449;
+			// aapt resource value: 0x7F0E05CC
+			public static int promoted_campaign_view_recyclerview = 2131625420;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int rating = 2131625452;
+			// aapt resource value: 0x7F0E05CD
+			public static int promoted_campaign_view_title_textview = 2131625421;
+			
+			// aapt resource value: 0x7F0E05EB
+			public static int rate_name_value = 2131625451;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			public static int rating = 2131625454;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int rating_bar = 2131625456;
+			public static int ratingBar = 2131625456;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int recomended = 2131625471;
+			// aapt resource value: 0x7F0E05F2
+			public static int rating_bar = 2131625458;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			public static int recomended = 2131625473;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int refresh_map_btn = 2131625486;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int reviewSubmittedView = 2131625508;
+			// aapt resource value: 0x7F0E0610
+			public static int refresh_map_btn = 2131625488;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int review_rb = 2131625518;
+			// aapt resource value: 0x7F0E0626
+			public static int reviewSubmittedView = 2131625510;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int reviewsWebView = 2131625520;
+			public static int review_rb = 2131625520;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int reviews_number = 2131625521;
+			// aapt resource value: 0x7F0E0632
+			public static int reviewsWebView = 2131625522;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E0633
+			public static int reviews_number = 2131625523;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int saveView = 2131625566;
+			// aapt resource value: 0x7F0E065D
+			public static int save = 2131625565;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E0660
+			public static int saveView = 2131625568;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int slope = 2131625646;
+			// aapt resource value: 0x7F0E0694
+			public static int selectable = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int smartPlay_badge = 2131625649;
+			// aapt resource value: 0x7F0E06B0
+			public static int slope = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int sort_btn = 2131625659;
-			
-			// aapt resource value: 0x7F0E06BC
-			public static int sort_by = 2131625660;
+			// aapt resource value: 0x7F0E06B3
+			public static int smartPlay_badge = 2131625651;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int sort_distance = 2131625661;
+			public static int sort_btn = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int sort_name = 2131625662;
+			public static int sort_by = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int sort_price = 2131625663;
+			public static int sort_distance = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int sort_rating = 2131625664;
+			public static int sort_name = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int sort_relevance = 2131625665;
+			public static int sort_price = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int sort_time = 2131625666;
+			public static int sort_rating = 2131625666;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int space_after_feature = 2131625669;
+			// aapt resource value: 0x7F0E06C3
+			public static int sort_relevance = 2131625667;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int space_after_perks = 2131625670;
+			// aapt resource value: 0x7F0E06C4
+			public static int sort_time = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int space_after_private = 2131625671;
+			public static int space_after_feature = 2131625671;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int sponsorImage = 2131625676;
+			// aapt resource value: 0x7F0E06C8
+			public static int space_after_perks = 2131625672;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int staff_friend_rb = 2131625677;
+			// aapt resource value: 0x7F0E06C9
+			public static int space_after_private = 2131625673;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int stats_container = 2131625694;
+			// aapt resource value: 0x7F0E06CE
+			public static int sponsorImage = 2131625678;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int swiperefresh = 2131625726;
+			// aapt resource value: 0x7F0E06CF
+			public static int staff_friend_rb = 2131625679;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int tag_holes_value = 2131625737;
+			// aapt resource value: 0x7F0E06E0
+			public static int stats_container = 2131625696;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int tag_more_action = 2131625738;
+			// aapt resource value: 0x7F0E0700
+			public static int swiperefresh = 2131625728;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int tag_par_value = 2131625739;
+			public static int tag_holes_value = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int tag_yard_value = 2131625740;
+			public static int tag_more_action = 2131625740;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int three_golfers = 2131625779;
+			// aapt resource value: 0x7F0E070D
+			public static int tag_par_value = 2131625741;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E070E
+			public static int tag_yard_value = 2131625742;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int time_range = 2131625788;
+			// aapt resource value: 0x7F0E0735
+			public static int three_golfers = 2131625781;
+			
+			// aapt resource value: 0x7F0E0739
+			public static int time = 2131625785;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			public static int time_range = 2131625790;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int title_bar = 2131625796;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0746
+			public static int title_bar = 2131625798;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int topAnnoucement = 2131625816;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int topAnnoucementWebview = 2131625817;
+			// aapt resource value: 0x7F0E075A
+			public static int topAnnoucement = 2131625818;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int top_pick_badge = 2131625820;
+			// aapt resource value: 0x7F0E075B
+			public static int topAnnoucementWebview = 2131625819;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int top_view = 2131625821;
+			// aapt resource value: 0x7F0E075E
+			public static int top_pick_badge = 2131625822;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int total_number = 2131625828;
-			
-			// aapt resource value: 0x7F0E0765
-			public static int total_rb = 2131625829;
+			// aapt resource value: 0x7F0E075F
+			public static int top_view = 2131625823;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int total_review = 2131625830;
+			public static int total_number = 2131625830;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int two_golfers = 2131625895;
+			// aapt resource value: 0x7F0E0767
+			public static int total_rb = 2131625831;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int value_rb = 2131625941;
+			// aapt resource value: 0x7F0E0768
+			public static int total_review = 2131625832;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int verified = 2131625944;
+			// aapt resource value: 0x7F0E07A9
+			public static int two_golfers = 2131625897;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int viewAllBtn = 2131625950;
+			// aapt resource value: 0x7F0E07D7
+			public static int value_rb = 2131625943;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int view_pager = 2131625957;
+			// aapt resource value: 0x7F0E07DA
+			public static int verified = 2131625946;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int webView = 2131625975;
+			// aapt resource value: 0x7F0E07E0
+			public static int viewAllBtn = 2131625952;
 			
-			// aapt resource value: 0x7F0E0803
-			public static int write_reviews_button = 2131625987;
+			// aapt resource value: 0x7F0E07E7
+			public static int view_pager = 2131625959;
 			
-			// aapt resource value: 0x7F0E0806
-			public static int yardage = 2131625990;
+			// aapt resource value: 0x7F0E07F9
+			public static int webView = 2131625977;
+			
+			// aapt resource value: 0x7F0E0805
+			public static int write_reviews_button = 2131625989;
+			
+			// aapt resource value: 0x7F0E0808
+			public static int yardage = 2131625992;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

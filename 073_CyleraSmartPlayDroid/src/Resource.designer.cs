@@ -487,140 +487,140 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E058F
 			public static int price = 2131625359;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int purchaseBtn = 2131625425;
+			// aapt resource value: 0x7F0E05D3
+			public static int purchaseBtn = 2131625427;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int purchateTotalLabel = 2131625430;
+			// aapt resource value: 0x7F0E05D8
+			public static int purchateTotalLabel = 2131625432;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int quantity = 2131625433;
+			// aapt resource value: 0x7F0E05DB
+			public static int quantity = 2131625435;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
-			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
-			
-			// aapt resource value: 0x7F0E0609
-			public static int recyclerviewGroup = 2131625481;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int recyclerview_course = 2131625482;
+			public static int recyclerview = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int recyclerview_payment = 2131625483;
+			public static int recyclerviewGroup = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int recyclerview_product = 2131625484;
+			public static int recyclerview_course = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int recyclerview_total = 2131625485;
+			public static int recyclerview_payment = 2131625485;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int remove = 2131625494;
+			// aapt resource value: 0x7F0E060E
+			public static int recyclerview_product = 2131625486;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int reservationDetailsLabel = 2131625499;
+			// aapt resource value: 0x7F0E060F
+			public static int recyclerview_total = 2131625487;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int rightTitleTextView = 2131625544;
+			// aapt resource value: 0x7F0E0618
+			public static int remove = 2131625496;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			// aapt resource value: 0x7F0E061D
+			public static int reservationDetailsLabel = 2131625501;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int server_name = 2131625625;
+			// aapt resource value: 0x7F0E064A
+			public static int rightTitleTextView = 2131625546;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int seven_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E0677
+			public static int scrollView = 2131625591;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int six_golfers_option = 2131625639;
+			// aapt resource value: 0x7F0E069B
+			public static int server_name = 2131625627;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int smMenuViewRight = 2131625647;
+			// aapt resource value: 0x7F0E06A3
+			public static int seven_golfers_option = 2131625635;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int smartPlayCheckInMessage = 2131625648;
+			// aapt resource value: 0x7F0E06A9
+			public static int six_golfers_option = 2131625641;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int smMenuViewRight = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int smartplayMenu = 2131625650;
+			public static int smartPlayCheckInMessage = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int sml = 2131625651;
+			// aapt resource value: 0x7F0E06B4
+			public static int smartplayMenu = 2131625652;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int startOrderButton = 2131625681;
+			// aapt resource value: 0x7F0E06B5
+			public static int sml = 2131625653;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			// aapt resource value: 0x7F0E06D3
+			public static int startOrderButton = 2131625683;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int subTitleRightTextView = 2131625700;
+			// aapt resource value: 0x7F0E06E1
+			public static int status = 2131625697;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06E6
+			public static int subTitleRightTextView = 2131625702;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int swipeToRefresh = 2131625723;
+			// aapt resource value: 0x7F0E06F0
+			public static int subtitleTextView = 2131625712;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int teeTimeRating = 2131625750;
+			// aapt resource value: 0x7F0E06FD
+			public static int swipeToRefresh = 2131625725;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			// aapt resource value: 0x7F0E0718
+			public static int teeTimeRating = 2131625752;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int textView2 = 2131625766;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int three_golfers_option = 2131625780;
+			// aapt resource value: 0x7F0E0727
+			public static int textView3 = 2131625767;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int time = 2131625783;
+			// aapt resource value: 0x7F0E0736
+			public static int three_golfers_option = 2131625782;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int time_header_text = 2131625787;
+			// aapt resource value: 0x7F0E0739
+			public static int time = 2131625785;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E073D
+			public static int time_header_text = 2131625789;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0745
+			public static int titleTextView = 2131625797;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int topFringeImage = 2131625818;
+			// aapt resource value: 0x7F0E0756
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int totalLabel = 2131625822;
+			// aapt resource value: 0x7F0E075C
+			public static int topFringeImage = 2131625820;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int total_info_title = 2131625826;
+			// aapt resource value: 0x7F0E0760
+			public static int totalLabel = 2131625824;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int total_info_value = 2131625827;
+			// aapt resource value: 0x7F0E0764
+			public static int total_info_title = 2131625828;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int two_golfers_option = 2131625896;
-			
-			// aapt resource value: 0x7F0E07A9
-			public static int txtProdName = 2131625897;
+			// aapt resource value: 0x7F0E0765
+			public static int total_info_value = 2131625829;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int txtRemove = 2131625898;
+			public static int two_golfers_option = 2131625898;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int vaultIcon = 2131625943;
+			// aapt resource value: 0x7F0E07AB
+			public static int txtProdName = 2131625899;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int vertical_line = 2131625947;
+			// aapt resource value: 0x7F0E07AC
+			public static int txtRemove = 2131625900;
 			
-			// aapt resource value: 0x7F0E07FD
-			public static int whatsNextLabel = 2131625981;
+			// aapt resource value: 0x7F0E07D9
+			public static int vaultIcon = 2131625945;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int vertical_line = 2131625949;
+			
+			// aapt resource value: 0x7F0E07FF
+			public static int whatsNextLabel = 2131625983;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

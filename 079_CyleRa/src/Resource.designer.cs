@@ -546,167 +546,167 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E05AB
 			public static int profileActionButton = 2131625387;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int ratingBar = 2131625454;
+			// aapt resource value: 0x7F0E05F0
+			public static int ratingBar = 2131625456;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int recyclerView = 2131625473;
+			// aapt resource value: 0x7F0E0603
+			public static int recyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int recyclerview = 2131625480;
+			// aapt resource value: 0x7F0E060A
+			public static int recyclerview = 2131625482;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int requestTag = 2131625496;
+			// aapt resource value: 0x7F0E061A
+			public static int requestTag = 2131625498;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int roundPlayCountLabel = 2131625551;
+			// aapt resource value: 0x7F0E0651
+			public static int roundPlayCountLabel = 2131625553;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int rv_settingsValues = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int save = 2131625563;
+			// aapt resource value: 0x7F0E065C
+			public static int rv_settingsValues = 2131625564;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int saveButton = 2131625565;
+			public static int save = 2131625565;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int scrollView = 2131625589;
+			// aapt resource value: 0x7F0E065F
+			public static int saveButton = 2131625567;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int searchBar = 2131625590;
+			// aapt resource value: 0x7F0E0677
+			public static int scrollView = 2131625591;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int selectable = 2131625618;
+			// aapt resource value: 0x7F0E0678
+			public static int searchBar = 2131625592;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int skillLevelContainerView = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int skillLevelField = 2131625641;
+			// aapt resource value: 0x7F0E0694
+			public static int selectable = 2131625620;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int skillLevelFieldLayout = 2131625642;
+			public static int skillLevelContainerView = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int skillLevelLabel = 2131625643;
+			public static int skillLevelField = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int skillLevelSpinner = 2131625644;
+			public static int skillLevelFieldLayout = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int solvitro_confirm = 2131625653;
+			// aapt resource value: 0x7F0E06AD
+			public static int skillLevelLabel = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int solvitro_item_description = 2131625654;
+			// aapt resource value: 0x7F0E06AE
+			public static int skillLevelSpinner = 2131625646;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int solvitro_item_status = 2131625655;
+			public static int solvitro_confirm = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int solvitro_item_switch = 2131625656;
+			public static int solvitro_item_description = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int solvitro_item_title = 2131625657;
+			public static int solvitro_item_status = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int solvitro_list = 2131625658;
+			public static int solvitro_item_switch = 2131625658;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int stateField = 2131625686;
+			// aapt resource value: 0x7F0E06BB
+			public static int solvitro_item_title = 2131625659;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int stateFieldLayout = 2131625687;
+			// aapt resource value: 0x7F0E06BC
+			public static int solvitro_list = 2131625660;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int stateProvinceSpinner = 2131625688;
+			public static int stateField = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int status = 2131625695;
+			// aapt resource value: 0x7F0E06D9
+			public static int stateFieldLayout = 2131625689;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int subtitle = 2131625706;
+			// aapt resource value: 0x7F0E06DA
+			public static int stateProvinceSpinner = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int swipeRefresh = 2131625721;
+			// aapt resource value: 0x7F0E06E1
+			public static int status = 2131625697;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int swipeRefreshLayout = 2131625722;
+			// aapt resource value: 0x7F0E06EC
+			public static int subtitle = 2131625708;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tabBarLy = 2131625732;
+			// aapt resource value: 0x7F0E06FB
+			public static int swipeRefresh = 2131625723;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int tabContainerLy = 2131625733;
+			// aapt resource value: 0x7F0E06FC
+			public static int swipeRefreshLayout = 2131625724;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int textCircleView = 2131625761;
+			// aapt resource value: 0x7F0E0706
+			public static int tabBarLy = 2131625734;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int tabContainerLy = 2131625735;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int textView = 2131625763;
-			
-			// aapt resource value: 0x7F0E0724
-			public static int textView2 = 2131625764;
+			public static int textCircleView = 2131625763;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int textView3 = 2131625765;
+			public static int textView = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int textView5 = 2131625766;
+			public static int textView2 = 2131625766;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int text_circle_view_guest = 2131625771;
+			// aapt resource value: 0x7F0E0727
+			public static int textView3 = 2131625767;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int title = 2131625790;
+			// aapt resource value: 0x7F0E0728
+			public static int textView5 = 2131625768;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int titleLabel = 2131625791;
+			// aapt resource value: 0x7F0E072D
+			public static int text_circle_view_guest = 2131625773;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int toolbar = 2131625812;
+			// aapt resource value: 0x7F0E0740
+			public static int title = 2131625792;
+			
+			// aapt resource value: 0x7F0E0741
+			public static int titleLabel = 2131625793;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int toolbarTitle = 2131625814;
+			public static int toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int toolbar_layout = 2131625815;
+			// aapt resource value: 0x7F0E0758
+			public static int toolbarTitle = 2131625816;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_averageScoreLabel = 2131625856;
+			// aapt resource value: 0x7F0E0759
+			public static int toolbar_layout = 2131625817;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int tv_friendCountLabel = 2131625864;
+			// aapt resource value: 0x7F0E0782
+			public static int tv_averageScoreLabel = 2131625858;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_privacySettingDescription = 2131625883;
+			// aapt resource value: 0x7F0E078A
+			public static int tv_friendCountLabel = 2131625866;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_roundPlayCountLabel = 2131625887;
+			// aapt resource value: 0x7F0E079D
+			public static int tv_privacySettingDescription = 2131625885;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int userHour = 2131625919;
+			// aapt resource value: 0x7F0E07A1
+			public static int tv_roundPlayCountLabel = 2131625889;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int userImage = 2131625920;
+			// aapt resource value: 0x7F0E07C1
+			public static int userHour = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int userPhotoImageView = 2131625925;
+			// aapt resource value: 0x7F0E07C2
+			public static int userImage = 2131625922;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int usernameField = 2131625934;
-			
-			// aapt resource value: 0x7F0E07CF
-			public static int usernameFieldLayout = 2131625935;
+			// aapt resource value: 0x7F0E07C7
+			public static int userPhotoImageView = 2131625927;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int usernameLabel = 2131625936;
+			public static int usernameField = 2131625936;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int view = 2131625949;
+			// aapt resource value: 0x7F0E07D1
+			public static int usernameFieldLayout = 2131625937;
 			
-			// aapt resource value: 0x7F0E07FC
-			public static int welteren_privacy_policy_description = 2131625980;
+			// aapt resource value: 0x7F0E07D2
+			public static int usernameLabel = 2131625938;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int view = 2131625951;
+			
+			// aapt resource value: 0x7F0E07FE
+			public static int welteren_privacy_policy_description = 2131625982;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -31,14 +31,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E050C
 			public static int overlayView = 2131625228;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int quickLinksGridView = 2131625434;
+			// aapt resource value: 0x7F0E05DC
+			public static int quickLinksGridView = 2131625436;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int subtitleTextView = 2131625710;
+			// aapt resource value: 0x7F0E06F0
+			public static int subtitleTextView = 2131625712;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int titleTextView = 2131625795;
+			// aapt resource value: 0x7F0E0745
+			public static int titleTextView = 2131625797;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

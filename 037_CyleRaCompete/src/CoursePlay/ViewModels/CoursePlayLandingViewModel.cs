@@ -7,6 +7,10 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Services.HandicapSync;
+using CyleRa.Compete.Services.RemoteConfig;
+using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewManagers;
@@ -348,7 +352,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             GetUserProfile(forceFetch),
             GetSocialProfile(forceFetch),
             GetNearestCourse(forceFetch),
-            GetSelectedCourse(forceFetch)
+            GetSelectedCourse(forceFetch),
+            GetLinkedHandicap()
           );
           var items = BuildItems();
           RunOnUiThread(() => ViewManager.UpdateUi(items));
@@ -432,6 +437,16 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
       if (!HasLinkedHandicap)
         RunOnUiThread(ViewManager.ShowToast);
       return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// The feature is on when the remote config carries the linked-handicap settings; the golfer
+    /// has a linked handicap when the link is active.
+    /// </summary>
+    protected async Task GetLinkedHandicap()
+    {
+      LinkedHandicapEnabled = await Locator.Get<IRemoteConfigService>().GetLinkedHandicapConfigAsync() != null;
+      HasLinkedHandicap = (await Locator.Get<IHandicapSyncService>().GetAccessGolferAsync())?.AccessStatus == AccessStatus.Active;
     }
 
     protected async Task GetUserProfile(bool forceFetch = false)

@@ -20,7 +20,7 @@ namespace CyleRa.Compete.Droid.Features.Profile
 
         public override void ShowProfile(ProfileDetails profile)
         {
-            PublicProfileActivity.Show(Context, profile.ProfileId);
+            CompetePublicProfileActivity.ShowPublicProfile(Context, profile.ProfileId);
         }
 
         public override void ShowFindFriends()

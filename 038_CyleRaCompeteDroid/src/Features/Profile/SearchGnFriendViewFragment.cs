@@ -29,7 +29,7 @@ namespace CyleRa.Compete.Droid.Features.Profile
         public override void OnItemSelected(ProfileDetails profileSummary)
         {
             // We need to pass on the profile_id to avoid double calls where depending on how you search profile_id is not being returned
-            PublicProfileActivity.Show(Context, profileSummary.ProfileId);
+            CompetePublicProfileActivity.ShowPublicProfile(Context, profileSummary.ProfileId);
         }
 
     }

@@ -99,20 +99,20 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         protected async virtual Task<IList<CompetitionItemBase>> CompetitionTypeList()
         {
             // The subscription is checked once per load. Only the Public item uses it, for its
-            // flag and its label.
+            // flag, its label and its choice.
             var hasSubscription = await LanreDorSubscriptionService.AuthenticatedUserHasLanreDorSubscriptionAsync();
 
             return new List<CompetitionItemBase>
             {
                 new CreateCompetitionTypeItem
                 {
-                    // Both SelectTypeAction and Click store the choice directly, with no
-                    // subscription check. The label reads "Member Exclusive" for subscribers and
-                    // "Members Only" otherwise.
+                    // A public competition needs the subscription: choosing it goes through the
+                    // check. The label reads "Member Exclusive" for subscribers and "Members Only"
+                    // otherwise.
                     Visibility = CompetitionVisibility.Public,
                     Description = TextResource.CreateCompPublicDescription,
-                    SelectTypeAction = () => SelectedCompetitionType(CompetitionVisibility.Public),
-                    Click = () => SelectedCompetitionType(CompetitionVisibility.Public),
+                    SelectTypeAction = () => SelectedCompetitionWithSubscriptionVerification(CompetitionVisibility.Public, hasSubscription),
+                    Click = () => SelectedCompetitionWithSubscriptionVerification(CompetitionVisibility.Public, hasSubscription),
                     Clickable = true,
                     Enabled = true,
                     ShowLanreDorSection = false,

@@ -115,8 +115,15 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Leaderboard
         public void IsBusy(bool isBusy) =>
             IsBusySpinnerDialogFragment.IsBusy(this, isBusy);
 
+        /// <summary>
+        /// The next page's rows take the place of the load-more row at the end of the list.
+        /// </summary>
         public void LeaderboardLoadMoreResponse(System.Collections.Generic.List<BaseLeaderboardItem> items)
         {
+            var adapter = (LiveLeaderboardAdapter)RecyclerView.GetAdapter();
+            adapter.Items.RemoveAll(x => x is LeaderboardLoadMore);
+            adapter.Items.AddRange(items);
+            adapter.NotifyDataSetChanged();
         }
 
         /// <summary>
@@ -132,6 +139,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Leaderboard
 
         public void OnError(System.Exception error)
         {
+            Compete.Errors.ErrorUtil.HandleError(error);
         }
 
         public void ShowCompetitionFormatInfo(string title, string message)

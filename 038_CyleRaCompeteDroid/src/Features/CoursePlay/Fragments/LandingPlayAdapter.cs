@@ -65,11 +65,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 			{
 				// Wager cards are LandingRoundItem with GameType.Wager; GetItemViewType sends them
 				// to this holder.
-				var wagerItem = item as LandingRoundItem;
-				wagerHolder.Action = wagerItem.Click;
-				wagerHolder.DescriptionLabel.Text = wagerItem.Description;
-				wagerHolder.DetailLabel.Text = wagerItem.Detail;
-				wagerHolder.SubdescriptionLabel.Text = "Powered by";
+				wagerHolder.SetUi(item as LandingRoundItem);
 			}
 			else if (holder is LandingViewAdViewHolder adViewHolder)
 			{

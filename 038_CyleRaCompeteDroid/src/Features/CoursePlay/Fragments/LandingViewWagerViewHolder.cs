@@ -30,9 +30,15 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 			Action?.Invoke();
 		}
 
+		/// <summary>
+		/// The pools row: its description and detail, and the card's tap runs the item's action.
+		/// </summary>
 		public void SetUi(LandingRoundItem item)
 		{
-
+			Action = item.Click;
+			DescriptionLabel.Text = item.Description;
+			DetailLabel.Text = item.Detail;
+			SubdescriptionLabel.Text = "Powered by";
 		}
 
 		protected override void Dispose(bool disposing)

@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using CyleRa.Compete.Alerts.Models;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Droid;
+using CyleRa.Compete.Droid.Features.Profile;
+using CyleRa.Compete.Features.Competitions.Models;
+using CyleRa.Compete.Features.Competitions.ViewModels;
+using CyleRa.Compete.Navigation.Models;
+using CyleRa.Compete.Services.Competitions.Interfaces;
+using CyleRa.Compete.Services.Subscriptions.Services;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
+using Cylera.Mobile.Services.AuthenticationService;
+using Google.Android.Material.Tabs;
+using Host;
+using Xunit;
+using static Tests.CompeteCore.CompeteHost;
+
+namespace Tests.CompeteSocial
+{
+    /// <summary>
+    /// Compete's competitions, social, notifications and watch screens as the app joins them.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class CompeteSocialTests
+    {
+        static Application StartApp() => AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+
+        static string RunUntil(string shown)
+        {
+            var screen = "";
+            for (var wait = 0; wait < 50 && !screen.Contains(shown); wait++)
+            {
+                ActivityThread.RunUntilIdle();
+                screen = ActivityThread.DumpScreen();
+            }
+            return screen;
+        }
+
+        // An unpaid golfer choosing a public competition gets the membership alert and goes no further.
+        [Fact]
+        public async Task A_public_competition_asks_an_unpaid_golfer_for_the_membership()
+        {
+            await SignIn();
+            var viewModel = new CreateCompetitionViewModel(Tests.CompeteCore.Screen.Of<ICreateCompetitionViewManager>(out var screen),
+                Locator.Get<ICompetitionSetupService>(), Locator.Get<ICompeteLanreDorSubscriptionService>(), Locator.Get<IAuthenticationService>());
+            viewModel.Initialize();
+            viewModel.Load();
+            var items = (System.Collections.Generic.List<CompetitionItemBase>)screen.WaitFor(nameof(ICreateCompetitionViewManager.CompetitionTypeListResponse))[0];
+            Alerts.Clear();
+
+            items.OfType<CreateCompetitionTypeItem>().Single(x => x.Visibility == CompetitionVisibility.Public).TriggerOnClick();
+
+            var alert = (Alert)Alerts.WaitFor("PresentAlert")[0];
+            Assert.Equal("LANREDOR Exclusive", alert.Title);
+            Assert.DoesNotContain(screen.Calls, x => x.Name == nameof(ICreateCompetitionViewManager.ShowCompetitionSelectLocationView));
+        }
+
+        // The personal profile's pages sit under the Profile, Activity and Friends tabs.
+        [Fact]
+        public void The_personal_profile_turns_from_the_profile_page_to_the_friends_page()
+        {
+            var app = StartApp();
+            try
+            {
+                Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
+                CompetePersonalProfileActivity.ShowPersonalProfile(app);
+                Assert.Contains("#linearLayoutRecentRounds", RunUntil("#linearLayoutRecentRounds"));
+                var tabs = (TabLayout)ActivityThread.FindView("profile_tab_layout");
+                Assert.Equal(new[] { "Profile", "Activity", "Friends" }, Enumerable.Range(0, tabs.TabCount).Select(x => tabs.GetTabAt(x).Text));
+
+                tabs.GetTabAt(2).Select();
+                Assert.Contains("RecyclerView #friendsrecyclerview", RunUntil("#friendsrecyclerview"));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // The golfer, activity and notifications links open the Compete screens for them.
+        [Theory]
+        [InlineData("https://compete.example/golfer/5", "Features.Profile.CompetePublicProfileActivity", "#buttonPublicProfileFriendRequest")]
+        [InlineData("https://compete.example/activity", "Features.ActivityFeed.ActivityFeedActivity", "#fragFeed")]
+        [InlineData("https://compete.example/notifications", "Base.InstantFragmentActivity", "#toolbarTitle \"Notifications\"")]
+        public void A_link_opens_its_screen(string link, string activity, string shown)
+        {
+            var app = StartApp();
+            try
+            {
+                Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
+                MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: link);
+                var screen = RunUntil(shown);
+                Assert.StartsWith("CyleRa.Compete.Droid." + activity, screen);
+                Assert.Contains(shown, screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // The watch asks the phone for its golfer: signed in there, the watch home goes on to quick play.
+        [Fact]
+        public async Task The_watch_home_shows_quick_play_for_the_golfer_signed_in_on_the_phone()
+        {
+            Load();
+            var shown = "";
+            try
+            {
+                AnswerSocialProfile();
+                await SignIn();
+                shown = Watch.Start(AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+            Assert.Contains("watch home: signed in", shown);
+            Assert.Contains("quick play: AL", shown);
+        }
+
+        static void AnswerSocialProfile() =>
+            Api.Replies["/social/profiles/by/type/customer/" + CustomerId] = "{\"ProfileId\":44,\"Name\":\"Ann Lee\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\"}";
+    }
+}
