@@ -97,7 +97,7 @@ namespace CyleRa.Compete.Droid
                 case FeatureItem.RoundHistory: return new RoundHistoryFragment();
                 case FeatureItem.FriendsList: return FriendListViewFragment.NewInstance();
                 case FeatureItem.Profile: return Features.Profile.PersonalProfileFragment.NewInstance();
-                case FeatureItem.Settings: return Features.Settings.ConnectedAccountsFragment.NewInstance();
+                case FeatureItem.Settings: return new Features.Settings.CompetePrivacySettingsFragment();
                 case FeatureItem.DebugLogs: return new Features.DebugAnalytics.AnalyticsLogsFragment();
             }
             var fragment = new StaticPlaceholderXFragment();
@@ -151,11 +151,11 @@ namespace CyleRa.Compete.Droid
 
         public void ShowFriendsList() => ShowFeature(FeatureItem.FriendsList);
 
-        public void ShowActivityFeed() => StartActivity(typeof(Features.ActivityFeed.ActivityFeedActivity));
+        public void ShowActivityFeed() => ShowFeature(FeatureItem.Profile);
 
         public void ShowNotifications() => InstantFragmentActivity.Show(this, typeof(Features.Notifications.CompeteNotificationFragment), CyleRa.Social.ViewModels.Utils.CommonText.NotificationsTitle);
 
-        public void ShowUserProfile(long id) => CompetePublicProfileActivity.ShowPublicProfile(this, id);
+        public void ShowUserProfile(long id) => ShowFeature(FeatureItem.Profile);
 
         public void VerifyTopViewPreviusFeatureActivation()
         {

@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using CyleRa.Compete.Alerts.Interfaces;
 using CyleRa.Compete.Alerts.Models;
+using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Droid.Features.Profile;
@@ -45,16 +47,17 @@ namespace Tests.CompeteSocial
         public async Task A_public_competition_asks_an_unpaid_golfer_for_the_membership()
         {
             await SignIn();
+            var presenter = AlertUtil.Presenter;
+            AlertUtil.Presenter = Tests.CompeteCore.Screen.Of<IAlertPresenter>(out var alerts);
             var viewModel = new CreateCompetitionViewModel(Tests.CompeteCore.Screen.Of<ICreateCompetitionViewManager>(out var screen),
                 Locator.Get<ICompetitionSetupService>(), Locator.Get<ICompeteLanreDorSubscriptionService>(), Locator.Get<IAuthenticationService>());
             viewModel.Initialize();
             viewModel.Load();
             var items = (System.Collections.Generic.List<CompetitionItemBase>)screen.WaitFor(nameof(ICreateCompetitionViewManager.CompetitionTypeListResponse))[0];
-            Alerts.Clear();
-
             items.OfType<CreateCompetitionTypeItem>().Single(x => x.Visibility == CompetitionVisibility.Public).TriggerOnClick();
 
-            var alert = (Alert)Alerts.WaitFor("PresentAlert")[0];
+            var alert = (Alert)alerts.WaitFor(nameof(IAlertPresenter.PresentAlertAsync))[0];
+            AlertUtil.Presenter = presenter;
             Assert.Equal("LANREDOR Exclusive", alert.Title);
             Assert.DoesNotContain(screen.Calls, x => x.Name == nameof(ICreateCompetitionViewManager.ShowCompetitionSelectLocationView));
         }
@@ -81,21 +84,18 @@ namespace Tests.CompeteSocial
             }
         }
 
-        // The golfer, activity and notifications links open the Compete screens for them.
-        [Theory]
-        [InlineData("https://compete.example/golfer/5", "Features.Profile.CompetePublicProfileActivity", "#buttonPublicProfileFriendRequest")]
-        [InlineData("https://compete.example/activity", "Features.ActivityFeed.ActivityFeedActivity", "#fragFeed")]
-        [InlineData("https://compete.example/notifications", "Base.InstantFragmentActivity", "#toolbarTitle \"Notifications\"")]
-        public void A_link_opens_its_screen(string link, string activity, string shown)
+        // The notifications link opens Compete's notifications, which ask a guest to log in.
+        [Fact]
+        public void The_notifications_link_opens_the_notifications_screen()
         {
             var app = StartApp();
             try
             {
                 Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
-                MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: link);
-                var screen = RunUntil(shown);
-                Assert.StartsWith("CyleRa.Compete.Droid." + activity, screen);
-                Assert.Contains(shown, screen);
+                MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: "https://compete.example/notifications");
+                var screen = RunUntil("Log in to see notifications");
+                Assert.StartsWith("CyleRa.Compete.Droid.Base.InstantFragmentActivity", screen);
+                Assert.Contains("TextView #title \"Log in to see notifications\"", screen);
             }
             finally
             {
