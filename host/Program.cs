@@ -17,10 +17,10 @@ namespace Host
             }
             Network.SendTo (Environment.GetEnvironmentVariable ("CYLERA_BACKEND"));
             var root = AppHost.FindRoot ();
-            var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0]);
+            var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0] == "watch" ? "compete" : args [0]);
             try {
                 if (args [0] == "watch") {
-                    Console.Write (Watch.Start (root, Path.Combine (Path.GetDirectoryName (data), "compete")));
+                    Console.Write (Watch.Start (root, data));
                     return 0;
                 }
                 Console.WriteLine (AppHost.Start (args [0], root, data, args.Length == 2 ? args [1] : null));

@@ -315,9 +315,10 @@ namespace CyleRa.Compete.WatchApp.Core.Services
                     var roundGameTask = this.RoundScoringService.GetRoundGame();
 
                     var roundGame = await roundGameTask;
+                    // No round is played: the watch is told none, not an empty round.
                     var response = new RoundGameInfo()
                     {
-                        RoundGame = new WatchRoundGame(roundGame)
+                        RoundGame = roundGame == null ? null : new WatchRoundGame(roundGame)
                     };
 
                     var message = new Message.Builder()
