@@ -21,16 +21,20 @@ namespace Host
                 args = at + 1 < args.Length ? args.Where ((a, i) => i != at && i != at + 1).ToArray () : args;
             }
             if (args.Length != 1 && args.Length != 2 || at >= 0 && position == null) {
-                Console.Error.WriteLine ("usage: dotnet run --project host -- compete|course [LINK] [--location LAT,LON]");
+                Console.Error.WriteLine ("usage: dotnet run --project host -- compete|course|watch [LINK] [--location LAT,LON]");
                 return 2;
             }
             Network.SendTo (Environment.GetEnvironmentVariable ("CYLERA_BACKEND"));
             var root = AppHost.FindRoot ();
-            var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0]);
+            var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0] == "watch" ? "compete" : args [0]);
             AppHost.KeepCaches (data);
             if (position != null)
                 AppHost.SetLocation (position [0], position [1]);
             try {
+                if (args [0] == "watch") {
+                    Console.Write (Watch.Start (root, data));
+                    return 0;
+                }
                 Console.WriteLine (AppHost.Start (args [0], root, data, args.Length == 2 ? args [1] : null));
                 string line;
                 while ((line = Console.ReadLine ()) != null && line.Trim () != "quit") {

@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E02AB
 			public static int fadeInView = 2131624619;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int progressBar = 2131625410;
+			// aapt resource value: 0x7F0E05C4
+			public static int progressBar = 2131625412;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int retryBtn = 2131625521;
+			// aapt resource value: 0x7F0E0633
+			public static int retryBtn = 2131625523;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int subtitleLbl = 2131625724;
+			// aapt resource value: 0x7F0E06FE
+			public static int subtitleLbl = 2131625726;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int swipeRefreshLayout = 2131625738;
+			// aapt resource value: 0x7F0E070C
+			public static int swipeRefreshLayout = 2131625740;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int titleLbl = 2131625808;
-			
-			// aapt resource value: 0x7F0E0808
-			public static int webView = 2131625992;
+			// aapt resource value: 0x7F0E0752
+			public static int titleLbl = 2131625810;
 			
 			// aapt resource value: 0x7F0E080A
-			public static int webview_custom_toolbar = 2131625994;
+			public static int webView = 2131625994;
 			
-			// aapt resource value: 0x7F0E080B
-			public static int webview_custom_toolbar_title = 2131625995;
+			// aapt resource value: 0x7F0E080C
+			public static int webview_custom_toolbar = 2131625996;
+			
+			// aapt resource value: 0x7F0E080D
+			public static int webview_custom_toolbar_title = 2131625997;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

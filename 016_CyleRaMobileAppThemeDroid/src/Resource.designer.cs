@@ -77,8 +77,8 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E044B
 			public static int label_hole_par = 2131625035;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int recycler_view = 2131625493;
+			// aapt resource value: 0x7F0E0617
+			public static int recycler_view = 2131625495;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

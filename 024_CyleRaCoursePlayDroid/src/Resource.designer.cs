@@ -550,116 +550,116 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0580
 			public static int plus_handicap_title = 2131625344;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int progressBar = 2131625410;
+			// aapt resource value: 0x7F0E05C4
+			public static int progressBar = 2131625412;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int puttsNp = 2131625446;
+			// aapt resource value: 0x7F0E05E8
+			public static int puttsNp = 2131625448;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
-			
-			// aapt resource value: 0x7F0E0615
-			public static int recycler_view = 2131625493;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView = 2131625490;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int recyclerview = 2131625495;
+			public static int recycler_view = 2131625495;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int resumeRoundBtn = 2131625520;
+			// aapt resource value: 0x7F0E0619
+			public static int recyclerview = 2131625497;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int save = 2131625578;
+			// aapt resource value: 0x7F0E0632
+			public static int resumeRoundBtn = 2131625522;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int saveBtn = 2131625579;
+			// aapt resource value: 0x7F0E066C
+			public static int save = 2131625580;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int scoreDecoration = 2131625584;
+			// aapt resource value: 0x7F0E066D
+			public static int saveBtn = 2131625581;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int scoreNp = 2131625585;
+			// aapt resource value: 0x7F0E0672
+			public static int scoreDecoration = 2131625586;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int score_view = 2131625589;
+			// aapt resource value: 0x7F0E0673
+			public static int scoreNp = 2131625587;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int scoring_type_view = 2131625603;
+			// aapt resource value: 0x7F0E0677
+			public static int score_view = 2131625591;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int searchCoursesBtn = 2131625606;
+			// aapt resource value: 0x7F0E0685
+			public static int scoring_type_view = 2131625605;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int select = 2131625624;
+			// aapt resource value: 0x7F0E0688
+			public static int searchCoursesBtn = 2131625608;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int select_golfers = 2131625625;
+			// aapt resource value: 0x7F0E069A
+			public static int select = 2131625626;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int slider = 2131625660;
+			// aapt resource value: 0x7F0E069B
+			public static int select_golfers = 2131625627;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int startRoundBtn = 2131625697;
+			// aapt resource value: 0x7F0E06BE
+			public static int slider = 2131625662;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int start_action = 2131625698;
+			// aapt resource value: 0x7F0E06E3
+			public static int startRoundBtn = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int start_view = 2131625700;
+			public static int start_action = 2131625700;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int static_information_view_container = 2131625709;
+			// aapt resource value: 0x7F0E06E6
+			public static int start_view = 2131625702;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int subTitle = 2131625715;
+			// aapt resource value: 0x7F0E06EF
+			public static int static_information_view_container = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int subtext_bottom = 2131625719;
+			// aapt resource value: 0x7F0E06F5
+			public static int subTitle = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int subtext_end = 2131625720;
+			// aapt resource value: 0x7F0E06F9
+			public static int subtext_bottom = 2131625721;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipe_refresh = 2131625740;
+			// aapt resource value: 0x7F0E06FA
+			public static int subtext_end = 2131625722;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int swiperefresh = 2131625742;
+			public static int swipe_refresh = 2131625742;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int time_header_text = 2131625803;
+			// aapt resource value: 0x7F0E0710
+			public static int swiperefresh = 2131625744;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			// aapt resource value: 0x7F0E074D
+			public static int time_header_text = 2131625805;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int title_view = 2131625814;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int to_par_view = 2131625819;
+			// aapt resource value: 0x7F0E0758
+			public static int title_view = 2131625816;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			// aapt resource value: 0x7F0E075D
+			public static int to_par_view = 2131625821;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int tripleTxt = 2131625857;
+			// aapt resource value: 0x7F0E0766
+			public static int toolbar = 2131625830;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int value = 2131625955;
+			// aapt resource value: 0x7F0E0783
+			public static int tripleTxt = 2131625859;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int value_view = 2131625959;
+			// aapt resource value: 0x7F0E07E5
+			public static int value = 2131625957;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int view_switcher = 2131625975;
-			
-			// aapt resource value: 0x7F0E07F8
-			public static int view_tester23 = 2131625976;
+			// aapt resource value: 0x7F0E07E9
+			public static int value_view = 2131625961;
 			
 			// aapt resource value: 0x7F0E07F9
-			public static int viewpager = 2131625977;
+			public static int view_switcher = 2131625977;
 			
-			// aapt resource value: 0x7F0E0812
-			public static int worstTxt = 2131626002;
+			// aapt resource value: 0x7F0E07FA
+			public static int view_tester23 = 2131625978;
+			
+			// aapt resource value: 0x7F0E07FB
+			public static int viewpager = 2131625979;
+			
+			// aapt resource value: 0x7F0E0814
+			public static int worstTxt = 2131626004;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -81,29 +81,29 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0514
 			public static int overflowMenu = 2131625236;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView = 2131625490;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int static_information_view_container = 2131625709;
+			// aapt resource value: 0x7F0E06EF
+			public static int static_information_view_container = 2131625711;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int swipeRefresh = 2131625737;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefresh = 2131625739;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int textCircleView = 2131625777;
+			// aapt resource value: 0x7F0E0733
+			public static int textCircleView = 2131625779;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int textLabel = 2131625778;
+			// aapt resource value: 0x7F0E0734
+			public static int textLabel = 2131625780;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleLabel = 2131625807;
+			// aapt resource value: 0x7F0E0751
+			public static int titleLabel = 2131625809;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int viewSwitcher = 2131625972;
+			// aapt resource value: 0x7F0E07F6
+			public static int viewSwitcher = 2131625974;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -790,380 +790,380 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E05A9
 			public static int primary_action = 2131625385;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int promo_bubble_imgview = 2131625412;
-			
-			// aapt resource value: 0x7F0E05C5
-			public static int promo_card_view = 2131625413;
-			
 			// aapt resource value: 0x7F0E05C6
-			public static int promo_card_view_body_TextView = 2131625414;
+			public static int promo_bubble_imgview = 2131625414;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int promo_card_view_button_TextView = 2131625415;
+			public static int promo_card_view = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int promo_card_view_title_TextView = 2131625416;
+			public static int promo_card_view_body_TextView = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int promo_code = 2131625417;
+			public static int promo_card_view_button_TextView = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int promo_code_tv = 2131625418;
+			public static int promo_card_view_title_TextView = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int promo_description_tv = 2131625419;
+			public static int promo_code = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int promo_disabled_whitewash = 2131625420;
+			public static int promo_code_tv = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int promo_expiration_tv = 2131625421;
+			public static int promo_description_tv = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int promo_layout = 2131625422;
+			public static int promo_disabled_whitewash = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int promo_selector_discount_amount = 2131625423;
+			public static int promo_expiration_tv = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int promo_selector_due_now_amount = 2131625424;
+			public static int promo_layout = 2131625424;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int promo_selector_recyclerview = 2131625425;
+			public static int promo_selector_discount_amount = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int promo_selector_remove_all_btn = 2131625426;
+			public static int promo_selector_due_now_amount = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int promo_selector_retuen_button = 2131625427;
+			public static int promo_selector_recyclerview = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int promo_stckable_tv = 2131625428;
+			public static int promo_selector_remove_all_btn = 2131625428;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int purchase_date = 2131625442;
+			// aapt resource value: 0x7F0E05D5
+			public static int promo_selector_retuen_button = 2131625429;
+			
+			// aapt resource value: 0x7F0E05D6
+			public static int promo_stckable_tv = 2131625430;
 			
 			// aapt resource value: 0x7F0E05E4
-			public static int purchase_text = 2131625444;
+			public static int purchase_date = 2131625444;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int rate_tags_container = 2131625465;
+			// aapt resource value: 0x7F0E05E6
+			public static int purchase_text = 2131625446;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int rate_type = 2131625466;
+			// aapt resource value: 0x7F0E05FB
+			public static int rate_tags_container = 2131625467;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int rating_bar = 2131625471;
+			// aapt resource value: 0x7F0E05FC
+			public static int rate_type = 2131625468;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int rating_container = 2131625472;
+			// aapt resource value: 0x7F0E0601
+			public static int rating_bar = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int rating_text = 2131625474;
+			public static int rating_container = 2131625474;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
+			// aapt resource value: 0x7F0E0604
+			public static int rating_text = 2131625476;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int recycler_view_cancel = 2131625494;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView = 2131625490;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int refundAmount = 2131625502;
-			
-			// aapt resource value: 0x7F0E061F
-			public static int refundDescription = 2131625503;
+			// aapt resource value: 0x7F0E0618
+			public static int recycler_view_cancel = 2131625496;
 			
 			// aapt resource value: 0x7F0E0620
-			public static int refundTitle = 2131625504;
+			public static int refundAmount = 2131625504;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int refundable = 2131625505;
+			public static int refundDescription = 2131625505;
+			
+			// aapt resource value: 0x7F0E0622
+			public static int refundTitle = 2131625506;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int reject_action = 2131625507;
+			public static int refundable = 2131625507;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int reject_button = 2131625508;
+			// aapt resource value: 0x7F0E0625
+			public static int reject_action = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int remove_promo = 2131625510;
+			public static int reject_button = 2131625510;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int reservationDetailRecyclerView = 2131625513;
+			// aapt resource value: 0x7F0E0628
+			public static int remove_promo = 2131625512;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int restricted_message = 2131625519;
+			// aapt resource value: 0x7F0E062B
+			public static int reservationDetailRecyclerView = 2131625515;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int rightFieldLabel = 2131625558;
+			// aapt resource value: 0x7F0E0631
+			public static int restricted_message = 2131625521;
 			
 			// aapt resource value: 0x7F0E0658
-			public static int rightValueLabel = 2131625560;
+			public static int rightFieldLabel = 2131625560;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int rootToolbar = 2131625562;
+			public static int rightValueLabel = 2131625562;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int secondary_totals = 2131625618;
+			// aapt resource value: 0x7F0E065C
+			public static int rootToolbar = 2131625564;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int section_header_checkout_image_view = 2131625621;
+			// aapt resource value: 0x7F0E0694
+			public static int secondary_totals = 2131625620;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int section_header_checkout_text_view = 2131625622;
+			// aapt resource value: 0x7F0E0697
+			public static int section_header_checkout_image_view = 2131625623;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int select_month = 2131625628;
+			// aapt resource value: 0x7F0E0698
+			public static int section_header_checkout_text_view = 2131625624;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int select_month_label = 2131625629;
+			// aapt resource value: 0x7F0E069E
+			public static int select_month = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int select_year = 2131625631;
+			public static int select_month_label = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int select_year_label = 2131625632;
+			// aapt resource value: 0x7F0E06A1
+			public static int select_year = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int selectedLabel = 2131625635;
+			// aapt resource value: 0x7F0E06A2
+			public static int select_year_label = 2131625634;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selected_indicator = 2131625636;
+			// aapt resource value: 0x7F0E06A5
+			public static int selectedLabel = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int settingsRecyclerView = 2131625641;
+			// aapt resource value: 0x7F0E06A6
+			public static int selected_indicator = 2131625638;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int seven_golfers_option = 2131625648;
+			// aapt resource value: 0x7F0E06AB
+			public static int settingsRecyclerView = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int share = 2131625649;
+			// aapt resource value: 0x7F0E06B2
+			public static int seven_golfers_option = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int sidecart_webView = 2131625651;
+			public static int share = 2131625651;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int six_golfers_option = 2131625654;
+			// aapt resource value: 0x7F0E06B5
+			public static int sidecart_webView = 2131625653;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int spinner_cancellation_reason = 2131625687;
+			// aapt resource value: 0x7F0E06B8
+			public static int six_golfers_option = 2131625656;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int splitPaymentSwitch = 2131625690;
+			// aapt resource value: 0x7F0E06D9
+			public static int spinner_cancellation_reason = 2131625689;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int start_text = 2131625699;
+			// aapt resource value: 0x7F0E06DC
+			public static int splitPaymentSwitch = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int stateProvinceSpinner = 2131625703;
+			// aapt resource value: 0x7F0E06E5
+			public static int start_text = 2131625701;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int state_select = 2131625706;
+			// aapt resource value: 0x7F0E06E9
+			public static int stateProvinceSpinner = 2131625705;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int stepIndicator = 2131625713;
+			// aapt resource value: 0x7F0E06EC
+			public static int state_select = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subtext = 2131625718;
+			// aapt resource value: 0x7F0E06F3
+			public static int stepIndicator = 2131625715;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int subtext_bottom = 2131625719;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtext = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int subtext_top = 2131625721;
+			public static int subtext_bottom = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitle = 2131625722;
+			// aapt resource value: 0x7F0E06FB
+			public static int subtext_top = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int subtitleTextView = 2131625726;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitle = 2131625724;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int swipeRefresh = 2131625737;
+			// aapt resource value: 0x7F0E0700
+			public static int subtitleTextView = 2131625728;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipe_refresh = 2131625740;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefresh = 2131625739;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int switchControl = 2131625743;
+			// aapt resource value: 0x7F0E070E
+			public static int swipe_refresh = 2131625742;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int tee_time_agreement_label = 2131625767;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int tee_time_agreement_switch = 2131625768;
+			// aapt resource value: 0x7F0E0711
+			public static int switchControl = 2131625745;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int tee_time_confirmation_primary_action_btn = 2131625769;
+			public static int tee_time_agreement_label = 2131625769;
+			
+			// aapt resource value: 0x7F0E072A
+			public static int tee_time_agreement_switch = 2131625770;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int terms = 2131625771;
-			
-			// aapt resource value: 0x7F0E072C
-			public static int terms_and_conditions = 2131625772;
+			public static int tee_time_confirmation_primary_action_btn = 2131625771;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int terms_cond_string = 2131625773;
+			public static int terms = 2131625773;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int terms_summary = 2131625774;
+			public static int terms_and_conditions = 2131625774;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int thank_you = 2131625789;
+			// aapt resource value: 0x7F0E072F
+			public static int terms_cond_string = 2131625775;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int three_golfers_option = 2131625796;
+			// aapt resource value: 0x7F0E0730
+			public static int terms_summary = 2131625776;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int time = 2131625799;
+			// aapt resource value: 0x7F0E073F
+			public static int thank_you = 2131625791;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int time_and_golfers = 2131625802;
+			// aapt resource value: 0x7F0E0746
+			public static int three_golfers_option = 2131625798;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			// aapt resource value: 0x7F0E0749
+			public static int time = 2131625801;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleLabel = 2131625807;
+			// aapt resource value: 0x7F0E074C
+			public static int time_and_golfers = 2131625804;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleTextView = 2131625811;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int toastHeaderText = 2131625820;
+			// aapt resource value: 0x7F0E0751
+			public static int titleLabel = 2131625809;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int toastIcon = 2131625821;
+			// aapt resource value: 0x7F0E0755
+			public static int titleTextView = 2131625813;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int toastLinkLabel = 2131625822;
+			public static int toastHeaderText = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int toastSubheaderText = 2131625823;
+			public static int toastIcon = 2131625823;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			// aapt resource value: 0x7F0E0760
+			public static int toastLinkLabel = 2131625824;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int transaction_amount_tv = 2131625850;
+			// aapt resource value: 0x7F0E0761
+			public static int toastSubheaderText = 2131625825;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int transaction_created_date_tv = 2131625851;
+			// aapt resource value: 0x7F0E0766
+			public static int toolbar = 2131625830;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int transaction_description_tv = 2131625852;
+			public static int transaction_amount_tv = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int transaction_expiration_tv = 2131625853;
+			public static int transaction_created_date_tv = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int transaction_icon_fl = 2131625854;
+			public static int transaction_description_tv = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int transaction_icon_iv = 2131625855;
+			public static int transaction_expiration_tv = 2131625855;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int transaction_reservation_tv = 2131625856;
+			public static int transaction_icon_fl = 2131625856;
+			
+			// aapt resource value: 0x7F0E0781
+			public static int transaction_icon_iv = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int ttp_add_protection_linearlayout = 2131625858;
-			
-			// aapt resource value: 0x7F0E0783
-			public static int ttp_add_protection_radiobutton = 2131625859;
+			public static int transaction_reservation_tv = 2131625858;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int ttp_add_protection_title_textview = 2131625860;
+			public static int ttp_add_protection_linearlayout = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int ttp_add_protection_value_textview = 2131625861;
+			public static int ttp_add_protection_radiobutton = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int ttp_description_textview = 2131625862;
+			public static int ttp_add_protection_title_textview = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int ttp_non_refundable_linearlayout = 2131625863;
+			public static int ttp_add_protection_value_textview = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int ttp_non_refundable_radiobutton = 2131625864;
+			public static int ttp_description_textview = 2131625864;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int ttp_non_refundable_title_textview = 2131625865;
+			public static int ttp_non_refundable_linearlayout = 2131625865;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int ttp_non_refundable_value_textview = 2131625866;
+			public static int ttp_non_refundable_radiobutton = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int ttp_policy_textview = 2131625867;
+			public static int ttp_non_refundable_title_textview = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int ttp_title_textview = 2131625868;
+			public static int ttp_non_refundable_value_textview = 2131625868;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int two_golfers_option = 2131625912;
+			// aapt resource value: 0x7F0E078D
+			public static int ttp_policy_textview = 2131625869;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int upsaleHeaderText = 2131625931;
+			// aapt resource value: 0x7F0E078E
+			public static int ttp_title_textview = 2131625870;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int upsaleSubheaderText = 2131625932;
+			// aapt resource value: 0x7F0E07BA
+			public static int two_golfers_option = 2131625914;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int use_add_header = 2131625933;
+			public static int upsaleHeaderText = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int use_header = 2131625934;
+			public static int upsaleSubheaderText = 2131625934;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int valueTextView = 2131625957;
+			// aapt resource value: 0x7F0E07CF
+			public static int use_add_header = 2131625935;
 			
-			// aapt resource value: 0x7F0E07F1
-			public static int viewBlocker = 2131625969;
+			// aapt resource value: 0x7F0E07D0
+			public static int use_header = 2131625936;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int viewSwitcher = 2131625972;
+			// aapt resource value: 0x7F0E07E7
+			public static int valueTextView = 2131625959;
 			
-			// aapt resource value: 0x7F0E07FA
-			public static int vipContinueButton = 2131625978;
+			// aapt resource value: 0x7F0E07F3
+			public static int viewBlocker = 2131625971;
 			
-			// aapt resource value: 0x7F0E07FB
-			public static int vipWebView = 2131625979;
+			// aapt resource value: 0x7F0E07F6
+			public static int viewSwitcher = 2131625974;
 			
 			// aapt resource value: 0x7F0E07FC
-			public static int vip_button_label = 2131625980;
+			public static int vipContinueButton = 2131625980;
 			
 			// aapt resource value: 0x7F0E07FD
-			public static int vip_rewards_action = 2131625981;
+			public static int vipWebView = 2131625981;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int vip_rewards_label = 2131625982;
+			public static int vip_button_label = 2131625982;
 			
 			// aapt resource value: 0x7F0E07FF
-			public static int vip_rewards_title = 2131625983;
+			public static int vip_rewards_action = 2131625983;
 			
 			// aapt resource value: 0x7F0E0800
-			public static int vip_text = 2131625984;
+			public static int vip_rewards_label = 2131625984;
 			
 			// aapt resource value: 0x7F0E0801
-			public static int vip_web_view = 2131625985;
+			public static int vip_rewards_title = 2131625985;
 			
 			// aapt resource value: 0x7F0E0802
-			public static int vip_web_view_done = 2131625986;
+			public static int vip_text = 2131625986;
 			
 			// aapt resource value: 0x7F0E0803
-			public static int vox_toggle = 2131625987;
+			public static int vip_web_view = 2131625987;
 			
-			// aapt resource value: 0x7F0E0807
-			public static int walletImageView = 2131625991;
+			// aapt resource value: 0x7F0E0804
+			public static int vip_web_view_done = 2131625988;
+			
+			// aapt resource value: 0x7F0E0805
+			public static int vox_toggle = 2131625989;
 			
 			// aapt resource value: 0x7F0E0809
-			public static int web_view = 2131625993;
+			public static int walletImageView = 2131625993;
 			
-			// aapt resource value: 0x7F0E080C
-			public static int weekday_details = 2131625996;
+			// aapt resource value: 0x7F0E080B
+			public static int web_view = 2131625995;
 			
-			// aapt resource value: 0x7F0E0813
-			public static int write_course_review = 2131626003;
+			// aapt resource value: 0x7F0E080E
+			public static int weekday_details = 2131625998;
+			
+			// aapt resource value: 0x7F0E0815
+			public static int write_course_review = 2131626005;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -162,7 +162,8 @@ namespace CyleRa.Compete.Droid
                 case FeatureItem.RoundHistory: return new RoundHistoryFragment();
                 case FeatureItem.FriendsList: return FriendListViewFragment.NewInstance();
                 case FeatureItem.Profile: return Features.Profile.PersonalProfileFragment.NewInstance();
-                case FeatureItem.Settings: return Features.Settings.ConnectedAccountsFragment.NewInstance();
+                case FeatureItem.Settings: return new Features.Settings.CompetePrivacySettingsFragment();
+                case FeatureItem.DebugLogs: return new Features.DebugAnalytics.AnalyticsLogsFragment();
             }
             var fragment = new StaticPlaceholderXFragment();
             fragment.SetUI(Title(featureItem));
@@ -217,7 +218,7 @@ namespace CyleRa.Compete.Droid
 
         public void ShowActivityFeed() => StartActivity(new Intent(this, typeof(ActivityFeedActivity)));
 
-        public void ShowNotifications() => ShowFeature(FeatureItem.Invites);
+        public void ShowNotifications() => InstantFragmentActivity.Show(this, typeof(Features.Notifications.CompeteNotificationFragment), CyleRa.Social.ViewModels.Utils.CommonText.NotificationsTitle);
 
         public void ShowUserProfile(long id) => CompetePublicProfileActivity.ShowPublicProfile(this, id);
 

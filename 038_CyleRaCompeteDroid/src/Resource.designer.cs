@@ -3016,742 +3016,748 @@ namespace CyleRa.Compete.Droid {
 			public static int profile_initials_view = 2131625409;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int progressBar = 2131625410;
+			public static int profile_tab_layout = 2131625410;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int promptLayout = 2131625436;
+			// aapt resource value: 0x7F0E05C3
+			public static int profile_view_pager = 2131625411;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int promptText = 2131625437;
+			// aapt resource value: 0x7F0E05C4
+			public static int progressBar = 2131625412;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int providerLogo = 2131625438;
+			public static int promptLayout = 2131625438;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int publicBtn = 2131625439;
+			public static int promptText = 2131625439;
+			
+			// aapt resource value: 0x7F0E05E0
+			public static int providerLogo = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int purchaseHandicapIndexImage = 2131625441;
+			public static int publicBtn = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int purchase_handicap_index = 2131625443;
+			public static int purchaseHandicapIndexImage = 2131625443;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int putts_picker = 2131625447;
+			// aapt resource value: 0x7F0E05E5
+			public static int purchase_handicap_index = 2131625445;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int quick_back = 2131625450;
-			
-			// aapt resource value: 0x7F0E05EB
-			public static int quick_done = 2131625451;
+			// aapt resource value: 0x7F0E05E9
+			public static int putts_picker = 2131625449;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int quick_next = 2131625452;
+			public static int quick_back = 2131625452;
 			
 			// aapt resource value: 0x7F0E05ED
-			public static int quick_num_0_btn = 2131625453;
+			public static int quick_done = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int quick_num_1_btn = 2131625454;
+			public static int quick_next = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int quick_num_2_btn = 2131625455;
+			public static int quick_num_0_btn = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int quick_num_3_btn = 2131625456;
+			public static int quick_num_1_btn = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int quick_num_4_btn = 2131625457;
+			public static int quick_num_2_btn = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int quick_num_5_btn = 2131625458;
+			public static int quick_num_3_btn = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int quick_num_6_btn = 2131625459;
+			public static int quick_num_4_btn = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F4
-			public static int quick_num_7_btn = 2131625460;
+			public static int quick_num_5_btn = 2131625460;
 			
 			// aapt resource value: 0x7F0E05F5
-			public static int quick_num_8_btn = 2131625461;
+			public static int quick_num_6_btn = 2131625461;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int quick_num_9_btn = 2131625462;
+			public static int quick_num_7_btn = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int rangeText = 2131625463;
+			public static int quick_num_8_btn = 2131625463;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int ratingBar = 2131625469;
+			// aapt resource value: 0x7F0E05F8
+			public static int quick_num_9_btn = 2131625464;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int rb_star = 2131625475;
+			// aapt resource value: 0x7F0E05F9
+			public static int rangeText = 2131625465;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int recycler = 2131625487;
+			// aapt resource value: 0x7F0E05FF
+			public static int ratingBar = 2131625471;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
+			// aapt resource value: 0x7F0E0605
+			public static int rb_star = 2131625477;
+			
+			// aapt resource value: 0x7F0E0611
+			public static int recycler = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int recyclerView_challenges = 2131625490;
-			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView_scores = 2131625491;
+			public static int recyclerView = 2131625490;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int recyclerView_side_games = 2131625492;
+			public static int recyclerView_challenges = 2131625492;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int recycler_view = 2131625493;
+			public static int recyclerView_scores = 2131625493;
+			
+			// aapt resource value: 0x7F0E0616
+			public static int recyclerView_side_games = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int recyclerview = 2131625495;
+			public static int recycler_view = 2131625495;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int regionHeader = 2131625506;
+			// aapt resource value: 0x7F0E0619
+			public static int recyclerview = 2131625497;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int requestTag = 2131625511;
+			// aapt resource value: 0x7F0E0624
+			public static int regionHeader = 2131625508;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int resetPassword = 2131625516;
+			// aapt resource value: 0x7F0E0629
+			public static int requestTag = 2131625513;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int reset_map_button = 2131625518;
+			public static int resetPassword = 2131625518;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int review_app_close = 2131625524;
-			
-			// aapt resource value: 0x7F0E0635
-			public static int review_app_feedback_btn = 2131625525;
+			// aapt resource value: 0x7F0E0630
+			public static int reset_map_button = 2131625520;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int review_app_home_btn = 2131625526;
+			public static int review_app_close = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int review_app_message = 2131625527;
+			public static int review_app_feedback_btn = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int review_app_message_count = 2131625528;
+			public static int review_app_home_btn = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int review_app_rate_btn = 2131625529;
+			public static int review_app_message = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int review_app_send_btn = 2131625530;
+			public static int review_app_message_count = 2131625530;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int review_challenges_rv = 2131625531;
+			public static int review_app_rate_btn = 2131625531;
 			
 			// aapt resource value: 0x7F0E063C
-			public static int review_invite_layout = 2131625532;
+			public static int review_app_send_btn = 2131625532;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int right_overlay_view = 2131625561;
+			// aapt resource value: 0x7F0E063D
+			public static int review_challenges_rv = 2131625533;
+			
+			// aapt resource value: 0x7F0E063E
+			public static int review_invite_layout = 2131625534;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int root_view = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int roundDescription = 2131625564;
+			public static int right_overlay_view = 2131625563;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int roundDetail = 2131625565;
+			public static int root_view = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int roundPlayCountLabel = 2131625566;
+			public static int roundDescription = 2131625566;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int roundTitle = 2131625567;
+			public static int roundDetail = 2131625567;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int roundTypeClickView = 2131625568;
+			public static int roundPlayCountLabel = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int roundTypeEditText = 2131625569;
+			public static int roundTitle = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int roundTypeInfo = 2131625570;
+			public static int roundTypeClickView = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int roundTypeLayout = 2131625571;
+			public static int roundTypeEditText = 2131625571;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int round_invitation_text_view = 2131625572;
+			public static int roundTypeInfo = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int round_invite_contents = 2131625573;
+			public static int roundTypeLayout = 2131625573;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int round_invite_usga_icon = 2131625574;
+			public static int round_invitation_text_view = 2131625574;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int round_invite_verified_icon = 2131625575;
+			public static int round_invite_contents = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int rvSelected = 2131625576;
+			public static int round_invite_usga_icon = 2131625576;
 			
 			// aapt resource value: 0x7F0E0669
-			public static int rv_settingsValues = 2131625577;
+			public static int round_invite_verified_icon = 2131625577;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int save = 2131625578;
+			public static int rvSelected = 2131625578;
+			
+			// aapt resource value: 0x7F0E066B
+			public static int rv_settingsValues = 2131625579;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int saveButton = 2131625580;
+			public static int save = 2131625580;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int save_button = 2131625582;
+			public static int saveButton = 2131625582;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int scoreChart = 2131625583;
+			// aapt resource value: 0x7F0E0670
+			public static int save_button = 2131625584;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int score_mode_btn = 2131625586;
-			
-			// aapt resource value: 0x7F0E0673
-			public static int score_mode_container = 2131625587;
+			// aapt resource value: 0x7F0E0671
+			public static int scoreChart = 2131625585;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int score_stats_view = 2131625588;
+			public static int score_mode_btn = 2131625588;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int scorecard_stroke_adjust_container = 2131625593;
+			// aapt resource value: 0x7F0E0675
+			public static int score_mode_container = 2131625589;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int scoresGames_acceptBtn = 2131625594;
+			// aapt resource value: 0x7F0E0676
+			public static int score_stats_view = 2131625590;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int scoresGames_deleteBtn = 2131625595;
+			public static int scorecard_stroke_adjust_container = 2131625595;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int scoresGames_gamesBtn = 2131625596;
+			public static int scoresGames_acceptBtn = 2131625596;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int scoresGames_pastActions = 2131625597;
+			public static int scoresGames_deleteBtn = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int scoresGames_scorecardBtn = 2131625598;
+			public static int scoresGames_gamesBtn = 2131625598;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int scoresGames_toggleGroup = 2131625599;
+			public static int scoresGames_pastActions = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int scoresGames_viewPager = 2131625600;
+			public static int scoresGames_scorecardBtn = 2131625600;
 			
 			// aapt resource value: 0x7F0E0681
-			public static int scoring_summary_container = 2131625601;
+			public static int scoresGames_toggleGroup = 2131625601;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int scoring_text_view = 2131625602;
+			public static int scoresGames_viewPager = 2131625602;
+			
+			// aapt resource value: 0x7F0E0683
+			public static int scoring_summary_container = 2131625603;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int scrollView = 2131625604;
+			public static int scoring_text_view = 2131625604;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int searchBar = 2131625605;
+			// aapt resource value: 0x7F0E0686
+			public static int scrollView = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int searchView = 2131625607;
+			public static int searchBar = 2131625607;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int secondEarnings = 2131625610;
-			
-			// aapt resource value: 0x7F0E068B
-			public static int secondImageView = 2131625611;
+			// aapt resource value: 0x7F0E0689
+			public static int searchView = 2131625609;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int secondInitialsTCV = 2131625612;
+			public static int secondEarnings = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int secondView = 2131625613;
+			public static int secondImageView = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int secondaryActionButton = 2131625614;
+			public static int secondInitialsTCV = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int secondary_action_button = 2131625615;
+			public static int secondView = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int secondary_btn = 2131625616;
+			public static int secondaryActionButton = 2131625616;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int sectionTitleTxt = 2131625620;
+			// aapt resource value: 0x7F0E0691
+			public static int secondary_action_button = 2131625617;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int select_location_list = 2131625626;
+			// aapt resource value: 0x7F0E0692
+			public static int secondary_btn = 2131625618;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int select_location_search = 2131625627;
+			// aapt resource value: 0x7F0E0696
+			public static int sectionTitleTxt = 2131625622;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int selectable = 2131625633;
+			// aapt resource value: 0x7F0E069C
+			public static int select_location_list = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int selectedChallengesContainer = 2131625634;
+			// aapt resource value: 0x7F0E069D
+			public static int select_location_search = 2131625629;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int sendButton = 2131625637;
+			// aapt resource value: 0x7F0E06A3
+			public static int selectable = 2131625635;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int sendInvitationBtn = 2131625638;
+			// aapt resource value: 0x7F0E06A4
+			public static int selectedChallengesContainer = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int separator = 2131625639;
+			public static int sendButton = 2131625639;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int shareButton = 2131625650;
+			// aapt resource value: 0x7F0E06A8
+			public static int sendInvitationBtn = 2131625640;
+			
+			// aapt resource value: 0x7F0E06A9
+			public static int separator = 2131625641;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int signUpButton = 2131625652;
+			public static int shareButton = 2131625652;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int skillLevelContainerView = 2131625655;
-			
-			// aapt resource value: 0x7F0E06B8
-			public static int skillLevelField = 2131625656;
+			// aapt resource value: 0x7F0E06B6
+			public static int signUpButton = 2131625654;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int skillLevelFieldLayout = 2131625657;
+			public static int skillLevelContainerView = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelLabel = 2131625658;
+			public static int skillLevelField = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelSpinner = 2131625659;
+			public static int skillLevelFieldLayout = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int solvitro_confirm = 2131625668;
+			// aapt resource value: 0x7F0E06BC
+			public static int skillLevelLabel = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int solvitro_item_description = 2131625669;
+			// aapt resource value: 0x7F0E06BD
+			public static int skillLevelSpinner = 2131625661;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int solvitro_item_status = 2131625670;
+			public static int solvitro_confirm = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_item_switch = 2131625671;
+			public static int solvitro_item_description = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_title = 2131625672;
+			public static int solvitro_item_status = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_list = 2131625673;
+			public static int solvitro_item_switch = 2131625673;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int space = 2131625683;
+			// aapt resource value: 0x7F0E06CA
+			public static int solvitro_item_title = 2131625674;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int spinner_country = 2131625688;
+			// aapt resource value: 0x7F0E06CB
+			public static int solvitro_list = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int spinner_state = 2131625689;
+			// aapt resource value: 0x7F0E06D5
+			public static int space = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int stageNameTextView = 2131625693;
+			// aapt resource value: 0x7F0E06DA
+			public static int spinner_country = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int stage_details_label = 2131625694;
+			// aapt resource value: 0x7F0E06DB
+			public static int spinner_state = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int startBtn = 2131625695;
+			public static int stageNameTextView = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int stateField = 2131625701;
+			// aapt resource value: 0x7F0E06E0
+			public static int stage_details_label = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int stateFieldLayout = 2131625702;
+			// aapt resource value: 0x7F0E06E1
+			public static int startBtn = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int stateProvinceSpinner = 2131625703;
+			public static int stateField = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int stateSelectionButton = 2131625704;
+			public static int stateFieldLayout = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int state_label = 2131625705;
+			public static int stateProvinceSpinner = 2131625705;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int staticPlaceholderContainer = 2131625708;
+			// aapt resource value: 0x7F0E06EA
+			public static int stateSelectionButton = 2131625706;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int static_information_view_container = 2131625709;
+			// aapt resource value: 0x7F0E06EB
+			public static int state_label = 2131625707;
+			
+			// aapt resource value: 0x7F0E06EE
+			public static int staticPlaceholderContainer = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int status = 2131625711;
+			public static int static_information_view_container = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int statusText = 2131625712;
+			// aapt resource value: 0x7F0E06F1
+			public static int status = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int strokes_picker = 2131625714;
+			public static int statusText = 2131625714;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int subTitleTextView = 2131625717;
+			// aapt resource value: 0x7F0E06F4
+			public static int strokes_picker = 2131625716;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitle = 2131625722;
+			// aapt resource value: 0x7F0E06F7
+			public static int subTitleTextView = 2131625719;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int subtitleLabel = 2131625723;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitle = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int subtitleTextLabel = 2131625725;
+			public static int subtitleLabel = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int subtitle_label = 2131625727;
+			public static int subtitleTextLabel = 2131625727;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int swipeContainer = 2131625735;
+			// aapt resource value: 0x7F0E0701
+			public static int subtitle_label = 2131625729;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int swipeRefresh = 2131625737;
+			public static int swipeContainer = 2131625737;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int swipeRefreshLayout = 2131625738;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefresh = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int swipe_refresh = 2131625740;
+			public static int swipeRefreshLayout = 2131625740;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipe_refresh_layout = 2131625741;
+			// aapt resource value: 0x7F0E070E
+			public static int swipe_refresh = 2131625742;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int switchTracking = 2131625744;
+			// aapt resource value: 0x7F0E070F
+			public static int swipe_refresh_layout = 2131625743;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int switch_handicap = 2131625745;
+			// aapt resource value: 0x7F0E0712
+			public static int switchTracking = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int switch_side_game_item_is_enabled = 2131625747;
-			
-			// aapt resource value: 0x7F0E0714
-			public static int tabBarLy = 2131625748;
+			public static int switch_handicap = 2131625747;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int tabContainerLy = 2131625749;
+			public static int switch_side_game_item_is_enabled = 2131625749;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int teeInfoTextView = 2131625762;
+			// aapt resource value: 0x7F0E0716
+			public static int tabBarLy = 2131625750;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int text1 = 2131625775;
+			// aapt resource value: 0x7F0E0717
+			public static int tabContainerLy = 2131625751;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int text2 = 2131625776;
+			// aapt resource value: 0x7F0E0724
+			public static int teeInfoTextView = 2131625764;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int textCircleView = 2131625777;
+			public static int text1 = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int textLabel = 2131625778;
+			public static int text2 = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int textView = 2131625779;
+			public static int textCircleView = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textView2 = 2131625780;
+			public static int textLabel = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int textView3 = 2131625781;
+			public static int textView = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textView5 = 2131625782;
+			public static int textView2 = 2131625782;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int textViewMoreMenuItemTitle = 2131625783;
+			public static int textView3 = 2131625783;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int textViewPublicProfileName = 2131625784;
+			public static int textView5 = 2131625784;
+			
+			// aapt resource value: 0x7F0E0739
+			public static int textViewMoreMenuItemTitle = 2131625785;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int textViewTitle = 2131625786;
+			public static int textViewPublicProfileName = 2131625786;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int text_circle_view_guest = 2131625787;
+			// aapt resource value: 0x7F0E073C
+			public static int textViewTitle = 2131625788;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int thirdEarnings = 2131625790;
-			
-			// aapt resource value: 0x7F0E073F
-			public static int thirdImageView = 2131625791;
+			// aapt resource value: 0x7F0E073D
+			public static int text_circle_view_guest = 2131625789;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int thirdInitialsTCV = 2131625792;
+			public static int thirdEarnings = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int thirdView = 2131625793;
+			public static int thirdImageView = 2131625793;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int thru_header_label = 2131625797;
+			// aapt resource value: 0x7F0E0742
+			public static int thirdInitialsTCV = 2131625794;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int thru_label = 2131625798;
+			// aapt resource value: 0x7F0E0743
+			public static int thirdView = 2131625795;
+			
+			// aapt resource value: 0x7F0E0747
+			public static int thru_header_label = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int timeLabel = 2131625800;
+			public static int thru_label = 2131625800;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			// aapt resource value: 0x7F0E074A
+			public static int timeLabel = 2131625802;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleLabel = 2131625807;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int titleText = 2131625809;
-			
-			// aapt resource value: 0x7F0E0752
-			public static int titleTextLabel = 2131625810;
+			public static int titleLabel = 2131625809;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int titleTextView = 2131625811;
+			public static int titleText = 2131625811;
+			
+			// aapt resource value: 0x7F0E0754
+			public static int titleTextLabel = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int title_label = 2131625813;
+			public static int titleTextView = 2131625813;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int toParHeaderTextView = 2131625815;
-			
-			// aapt resource value: 0x7F0E0758
-			public static int toParTextView = 2131625816;
+			public static int title_label = 2131625815;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int to_par_header_label = 2131625817;
+			public static int toParHeaderTextView = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int to_par_label = 2131625818;
+			public static int toParTextView = 2131625818;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int toast_alert = 2131625824;
+			// aapt resource value: 0x7F0E075B
+			public static int to_par_header_label = 2131625819;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int toast_header = 2131625825;
+			// aapt resource value: 0x7F0E075C
+			public static int to_par_label = 2131625820;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int toast_screen = 2131625826;
+			public static int toast_alert = 2131625826;
+			
+			// aapt resource value: 0x7F0E0763
+			public static int toast_header = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			public static int toast_screen = 2131625828;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int toolbarTitle = 2131625830;
+			public static int toolbar = 2131625830;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar_layout = 2131625831;
+			// aapt resource value: 0x7F0E0768
+			public static int toolbarTitle = 2131625832;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int topMargin = 2131625835;
+			// aapt resource value: 0x7F0E0769
+			public static int toolbar_layout = 2131625833;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int totalValueTextView = 2131625841;
+			// aapt resource value: 0x7F0E076D
+			public static int topMargin = 2131625837;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int total_wager_text_view = 2131625847;
-			
-			// aapt resource value: 0x7F0E0778
-			public static int totals_container_view = 2131625848;
+			// aapt resource value: 0x7F0E0773
+			public static int totalValueTextView = 2131625843;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int totals_scrollview = 2131625849;
+			public static int total_wager_text_view = 2131625849;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int tv_account_settings = 2131625871;
+			// aapt resource value: 0x7F0E077A
+			public static int totals_container_view = 2131625850;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int tv_averageScoreLabel = 2131625872;
+			// aapt resource value: 0x7F0E077B
+			public static int totals_scrollview = 2131625851;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int tv_course_address = 2131625873;
+			public static int tv_account_settings = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int tv_averageScoreLabel = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int tv_course_title = 2131625875;
+			public static int tv_course_address = 2131625875;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int tv_friendCountLabel = 2131625880;
-			
-			// aapt resource value: 0x7F0E0799
-			public static int tv_game_amount = 2131625881;
+			// aapt resource value: 0x7F0E0795
+			public static int tv_course_title = 2131625877;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int tv_game_description = 2131625882;
+			public static int tv_friendCountLabel = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int tv_game_title = 2131625883;
+			public static int tv_game_amount = 2131625883;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int tv_golfers_header = 2131625884;
+			public static int tv_game_description = 2131625884;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int tv_player_SendInvites = 2131625893;
+			// aapt resource value: 0x7F0E079D
+			public static int tv_game_title = 2131625885;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int tv_player_address = 2131625894;
+			// aapt resource value: 0x7F0E079E
+			public static int tv_golfers_header = 2131625886;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int tv_player_initials = 2131625895;
+			public static int tv_player_SendInvites = 2131625895;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int tv_player_name = 2131625896;
+			public static int tv_player_address = 2131625896;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int tv_privacySettingDescription = 2131625899;
+			// aapt resource value: 0x7F0E07A9
+			public static int tv_player_initials = 2131625897;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int tv_reviewcount = 2131625900;
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_player_name = 2131625898;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int tv_roundPlayCountLabel = 2131625903;
+			// aapt resource value: 0x7F0E07AD
+			public static int tv_privacySettingDescription = 2131625901;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int txtViewAmount = 2131625916;
+			// aapt resource value: 0x7F0E07AE
+			public static int tv_reviewcount = 2131625902;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int txtViewDesc = 2131625917;
+			// aapt resource value: 0x7F0E07B1
+			public static int tv_roundPlayCountLabel = 2131625905;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int txtViewHandicap = 2131625918;
+			public static int txtViewAmount = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int txtViewStatus = 2131625919;
+			public static int txtViewDesc = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int txtViewTitle = 2131625920;
+			public static int txtViewHandicap = 2131625920;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int txtViewStatus = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int txt_handicap = 2131625922;
-			
-			// aapt resource value: 0x7F0E07C3
-			public static int txt_handicap_index = 2131625923;
+			public static int txtViewTitle = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int txt_handicap_subtitle = 2131625924;
+			public static int txt_handicap = 2131625924;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int upArrow = 2131625928;
+			// aapt resource value: 0x7F0E07C5
+			public static int txt_handicap_index = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int updateProfileButton = 2131625929;
+			// aapt resource value: 0x7F0E07C6
+			public static int txt_handicap_subtitle = 2131625926;
 			
 			// aapt resource value: 0x7F0E07CA
-			public static int update_handicap_text = 2131625930;
+			public static int upArrow = 2131625930;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int userHour = 2131625935;
+			// aapt resource value: 0x7F0E07CB
+			public static int updateProfileButton = 2131625931;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int userImage = 2131625936;
+			// aapt resource value: 0x7F0E07CC
+			public static int update_handicap_text = 2131625932;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int userImageView = 2131625937;
+			public static int userHour = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int userInitialsTextView = 2131625938;
+			public static int userImage = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int userInitialsView = 2131625939;
+			public static int userImageView = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int userNameTextView = 2131625940;
+			public static int userInitialsTextView = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int userPhotoImageView = 2131625941;
+			public static int userInitialsView = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int userPhotoInitialsView = 2131625942;
+			public static int userNameTextView = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int userPhotoView = 2131625943;
+			public static int userPhotoImageView = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int user_circle_photo = 2131625944;
+			public static int userPhotoInitialsView = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int user_circle_text = 2131625945;
+			public static int userPhotoView = 2131625945;
+			
+			// aapt resource value: 0x7F0E07DA
+			public static int user_circle_photo = 2131625946;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int user_name_text = 2131625947;
-			
-			// aapt resource value: 0x7F0E07DC
-			public static int username = 2131625948;
+			public static int user_circle_text = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int usernameEd = 2131625949;
+			public static int user_name_text = 2131625949;
 			
 			// aapt resource value: 0x7F0E07DE
-			public static int usernameEditText = 2131625950;
+			public static int username = 2131625950;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int usernameField = 2131625951;
+			public static int usernameEd = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int usernameFieldLayout = 2131625952;
+			public static int usernameEditText = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int usernameLabel = 2131625953;
+			public static int usernameField = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int v_menu_action = 2131625954;
+			public static int usernameFieldLayout = 2131625954;
+			
+			// aapt resource value: 0x7F0E07E3
+			public static int usernameLabel = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int valueLabel = 2131625956;
+			public static int v_menu_action = 2131625956;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int verifiedIcon = 2131625962;
+			// aapt resource value: 0x7F0E07E6
+			public static int valueLabel = 2131625958;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int verifiedTextView = 2131625963;
+			// aapt resource value: 0x7F0E07EC
+			public static int verifiedIcon = 2131625964;
 			
 			// aapt resource value: 0x7F0E07ED
-			public static int vertical_scrollview = 2131625965;
+			public static int verifiedTextView = 2131625965;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int view = 2131625966;
+			// aapt resource value: 0x7F0E07EF
+			public static int vertical_scrollview = 2131625967;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int viewAnimator = 2131625968;
+			public static int view = 2131625968;
 			
 			// aapt resource value: 0x7F0E07F2
-			public static int viewDone = 2131625970;
-			
-			// aapt resource value: 0x7F0E07F3
-			public static int viewPager = 2131625971;
+			public static int viewAnimator = 2131625970;
 			
 			// aapt resource value: 0x7F0E07F4
-			public static int viewSwitcher = 2131625972;
+			public static int viewDone = 2131625972;
 			
-			// aapt resource value: 0x7F0E0804
-			public static int wager_profile_image = 2131625988;
+			// aapt resource value: 0x7F0E07F5
+			public static int viewPager = 2131625973;
 			
-			// aapt resource value: 0x7F0E0805
-			public static int wager_profile_image_cv = 2131625989;
+			// aapt resource value: 0x7F0E07F6
+			public static int viewSwitcher = 2131625974;
 			
 			// aapt resource value: 0x7F0E0806
-			public static int wagers_info_layout = 2131625990;
+			public static int wager_profile_image = 2131625990;
 			
-			// aapt resource value: 0x7F0E080D
-			public static int welteren_privacy_policy_description = 2131625997;
+			// aapt resource value: 0x7F0E0807
+			public static int wager_profile_image_cv = 2131625991;
+			
+			// aapt resource value: 0x7F0E0808
+			public static int wagers_info_layout = 2131625992;
 			
 			// aapt resource value: 0x7F0E080F
-			public static int wind_arrow_view = 2131625999;
-			
-			// aapt resource value: 0x7F0E0810
-			public static int wind_direction_label = 2131626000;
+			public static int welteren_privacy_policy_description = 2131625999;
 			
 			// aapt resource value: 0x7F0E0811
-			public static int wind_speed_label = 2131626001;
+			public static int wind_arrow_view = 2131626001;
 			
-			// aapt resource value: 0x7F0E0815
-			public static int xBtn = 2131626005;
+			// aapt resource value: 0x7F0E0812
+			public static int wind_direction_label = 2131626002;
 			
-			// aapt resource value: 0x7F0E0816
-			public static int xact_content = 2131626006;
+			// aapt resource value: 0x7F0E0813
+			public static int wind_speed_label = 2131626003;
+			
+			// aapt resource value: 0x7F0E0817
+			public static int xBtn = 2131626007;
 			
 			// aapt resource value: 0x7F0E0818
-			public static int zipcodeEd = 2131626008;
+			public static int xact_content = 2131626008;
 			
-			// aapt resource value: 0x7F0E0819
-			public static int zipcodeEdLayout = 2131626009;
+			// aapt resource value: 0x7F0E081A
+			public static int zipcodeEd = 2131626010;
+			
+			// aapt resource value: 0x7F0E081B
+			public static int zipcodeEdLayout = 2131626011;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

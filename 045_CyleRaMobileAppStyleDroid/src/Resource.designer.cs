@@ -53,23 +53,23 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E04B6
 			public static int message = 2131625142;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int rb_star = 2131625475;
+			// aapt resource value: 0x7F0E0605
+			public static int rb_star = 2131625477;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
-			
-			// aapt resource value: 0x7F0E0791
-			public static int tv_course_address = 2131625873;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int tv_course_title = 2131625875;
+			public static int tv_course_address = 2131625875;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int tv_reviewcount = 2131625900;
+			// aapt resource value: 0x7F0E0795
+			public static int tv_course_title = 2131625877;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int v_menu_action = 2131625954;
+			// aapt resource value: 0x7F0E07AE
+			public static int tv_reviewcount = 2131625902;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int v_menu_action = 2131625956;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -232,44 +232,44 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0597
 			public static int postalCodeFieldLayout = 2131625367;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int resetPassword = 2131625516;
+			// aapt resource value: 0x7F0E062E
+			public static int resetPassword = 2131625518;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int spinner_country = 2131625688;
+			// aapt resource value: 0x7F0E06DA
+			public static int spinner_country = 2131625690;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int spinner_state = 2131625689;
-			
-			// aapt resource value: 0x7F0E06E7
-			public static int stateProvinceSpinner = 2131625703;
+			// aapt resource value: 0x7F0E06DB
+			public static int spinner_state = 2131625691;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int state_label = 2131625705;
+			public static int stateProvinceSpinner = 2131625705;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			// aapt resource value: 0x7F0E06EB
+			public static int state_label = 2131625707;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int updateProfileButton = 2131625929;
+			// aapt resource value: 0x7F0E0766
+			public static int toolbar = 2131625830;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int usernameEd = 2131625949;
+			// aapt resource value: 0x7F0E07CB
+			public static int updateProfileButton = 2131625931;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int usernameField = 2131625951;
+			public static int usernameEd = 2131625951;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int usernameFieldLayout = 2131625952;
+			// aapt resource value: 0x7F0E07E1
+			public static int usernameField = 2131625953;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int viewAnimator = 2131625968;
+			// aapt resource value: 0x7F0E07E2
+			public static int usernameFieldLayout = 2131625954;
 			
-			// aapt resource value: 0x7F0E0818
-			public static int zipcodeEd = 2131626008;
+			// aapt resource value: 0x7F0E07F2
+			public static int viewAnimator = 2131625970;
 			
-			// aapt resource value: 0x7F0E0819
-			public static int zipcodeEdLayout = 2131626009;
+			// aapt resource value: 0x7F0E081A
+			public static int zipcodeEd = 2131626010;
+			
+			// aapt resource value: 0x7F0E081B
+			public static int zipcodeEdLayout = 2131626011;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -575,197 +575,197 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E05B6
 			public static int private_badge = 2131625398;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int progress_bar_review = 2131625411;
-			
-			// aapt resource value: 0x7F0E05D5
-			public static int promoted_campaign_promos_relativelayout = 2131625429;
-			
-			// aapt resource value: 0x7F0E05D6
-			public static int promoted_campaign_view = 2131625430;
+			// aapt resource value: 0x7F0E05C5
+			public static int progress_bar_review = 2131625413;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int promoted_campaign_view_background = 2131625431;
+			public static int promoted_campaign_promos_relativelayout = 2131625431;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int promoted_campaign_view_close_imageview = 2131625432;
+			public static int promoted_campaign_view = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int promoted_campaign_view_recyclerview = 2131625433;
+			public static int promoted_campaign_view_background = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int promoted_campaign_view_title_textview = 2131625434;
+			public static int promoted_campaign_view_close_imageview = 2131625434;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int rate_name_value = 2131625464;
+			// aapt resource value: 0x7F0E05DB
+			public static int promoted_campaign_view_recyclerview = 2131625435;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int rating = 2131625467;
+			// aapt resource value: 0x7F0E05DC
+			public static int promoted_campaign_view_title_textview = 2131625436;
+			
+			// aapt resource value: 0x7F0E05FA
+			public static int rate_name_value = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int ratingBar = 2131625469;
+			public static int rating = 2131625469;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int rating_bar = 2131625471;
+			public static int ratingBar = 2131625471;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int recomended = 2131625486;
+			// aapt resource value: 0x7F0E0601
+			public static int rating_bar = 2131625473;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
+			public static int recomended = 2131625488;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int recyclerview = 2131625495;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView = 2131625490;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int refresh_map_btn = 2131625501;
+			// aapt resource value: 0x7F0E0619
+			public static int recyclerview = 2131625497;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int reviewSubmittedView = 2131625523;
+			// aapt resource value: 0x7F0E061F
+			public static int refresh_map_btn = 2131625503;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int review_rb = 2131625533;
+			// aapt resource value: 0x7F0E0635
+			public static int reviewSubmittedView = 2131625525;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int reviewsWebView = 2131625535;
+			public static int review_rb = 2131625535;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int reviews_number = 2131625536;
+			// aapt resource value: 0x7F0E0641
+			public static int reviewsWebView = 2131625537;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int save = 2131625578;
+			// aapt resource value: 0x7F0E0642
+			public static int reviews_number = 2131625538;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int saveView = 2131625581;
+			// aapt resource value: 0x7F0E066C
+			public static int save = 2131625580;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int selectable = 2131625633;
+			// aapt resource value: 0x7F0E066F
+			public static int saveView = 2131625583;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int slope = 2131625661;
+			// aapt resource value: 0x7F0E06A3
+			public static int selectable = 2131625635;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int smartPlay_badge = 2131625664;
+			// aapt resource value: 0x7F0E06BF
+			public static int slope = 2131625663;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int sort_btn = 2131625674;
-			
-			// aapt resource value: 0x7F0E06CB
-			public static int sort_by = 2131625675;
+			// aapt resource value: 0x7F0E06C2
+			public static int smartPlay_badge = 2131625666;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int sort_distance = 2131625676;
+			public static int sort_btn = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int sort_name = 2131625677;
+			public static int sort_by = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int sort_price = 2131625678;
+			public static int sort_distance = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int sort_rating = 2131625679;
+			public static int sort_name = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int sort_relevance = 2131625680;
+			public static int sort_price = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int sort_time = 2131625681;
+			public static int sort_rating = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int space_after_feature = 2131625684;
+			// aapt resource value: 0x7F0E06D2
+			public static int sort_relevance = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int space_after_perks = 2131625685;
+			// aapt resource value: 0x7F0E06D3
+			public static int sort_time = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int space_after_private = 2131625686;
+			public static int space_after_feature = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int sponsorImage = 2131625691;
+			// aapt resource value: 0x7F0E06D7
+			public static int space_after_perks = 2131625687;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int staff_friend_rb = 2131625692;
+			// aapt resource value: 0x7F0E06D8
+			public static int space_after_private = 2131625688;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int stats_container = 2131625710;
+			// aapt resource value: 0x7F0E06DD
+			public static int sponsorImage = 2131625693;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int swiperefresh = 2131625742;
+			// aapt resource value: 0x7F0E06DE
+			public static int staff_friend_rb = 2131625694;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int tag_holes_value = 2131625753;
+			// aapt resource value: 0x7F0E06F0
+			public static int stats_container = 2131625712;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int tag_more_action = 2131625754;
+			// aapt resource value: 0x7F0E0710
+			public static int swiperefresh = 2131625744;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int tag_par_value = 2131625755;
+			public static int tag_holes_value = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int tag_yard_value = 2131625756;
+			public static int tag_more_action = 2131625756;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int three_golfers = 2131625795;
+			// aapt resource value: 0x7F0E071D
+			public static int tag_par_value = 2131625757;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int time = 2131625799;
+			// aapt resource value: 0x7F0E071E
+			public static int tag_yard_value = 2131625758;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int time_range = 2131625804;
+			// aapt resource value: 0x7F0E0745
+			public static int three_golfers = 2131625797;
+			
+			// aapt resource value: 0x7F0E0749
+			public static int time = 2131625801;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			public static int time_range = 2131625806;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int title_bar = 2131625812;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			// aapt resource value: 0x7F0E0756
+			public static int title_bar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int topAnnoucement = 2131625832;
+			// aapt resource value: 0x7F0E0766
+			public static int toolbar = 2131625830;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int topAnnoucementWebview = 2131625833;
+			// aapt resource value: 0x7F0E076A
+			public static int topAnnoucement = 2131625834;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int top_pick_badge = 2131625836;
+			// aapt resource value: 0x7F0E076B
+			public static int topAnnoucementWebview = 2131625835;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int top_view = 2131625837;
+			// aapt resource value: 0x7F0E076E
+			public static int top_pick_badge = 2131625838;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int total_number = 2131625844;
-			
-			// aapt resource value: 0x7F0E0775
-			public static int total_rb = 2131625845;
+			// aapt resource value: 0x7F0E076F
+			public static int top_view = 2131625839;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int total_review = 2131625846;
+			public static int total_number = 2131625846;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int two_golfers = 2131625911;
+			// aapt resource value: 0x7F0E0777
+			public static int total_rb = 2131625847;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int value_rb = 2131625958;
+			// aapt resource value: 0x7F0E0778
+			public static int total_review = 2131625848;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int verified = 2131625961;
+			// aapt resource value: 0x7F0E07B9
+			public static int two_golfers = 2131625913;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int viewAllBtn = 2131625967;
+			// aapt resource value: 0x7F0E07E8
+			public static int value_rb = 2131625960;
 			
-			// aapt resource value: 0x7F0E07F6
-			public static int view_pager = 2131625974;
+			// aapt resource value: 0x7F0E07EB
+			public static int verified = 2131625963;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int webView = 2131625992;
+			// aapt resource value: 0x7F0E07F1
+			public static int viewAllBtn = 2131625969;
 			
-			// aapt resource value: 0x7F0E0814
-			public static int write_reviews_button = 2131626004;
+			// aapt resource value: 0x7F0E07F8
+			public static int view_pager = 2131625976;
 			
-			// aapt resource value: 0x7F0E0817
-			public static int yardage = 2131626007;
+			// aapt resource value: 0x7F0E080A
+			public static int webView = 2131625994;
+			
+			// aapt resource value: 0x7F0E0816
+			public static int write_reviews_button = 2131626006;
+			
+			// aapt resource value: 0x7F0E0819
+			public static int yardage = 2131626009;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

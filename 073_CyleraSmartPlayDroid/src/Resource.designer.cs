@@ -487,140 +487,140 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E059B
 			public static int price = 2131625371;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int purchaseBtn = 2131625440;
+			// aapt resource value: 0x7F0E05E2
+			public static int purchaseBtn = 2131625442;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int purchateTotalLabel = 2131625445;
+			// aapt resource value: 0x7F0E05E7
+			public static int purchateTotalLabel = 2131625447;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int quantity = 2131625448;
+			// aapt resource value: 0x7F0E05EA
+			public static int quantity = 2131625450;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
-			
-			// aapt resource value: 0x7F0E0617
-			public static int recyclerview = 2131625495;
-			
-			// aapt resource value: 0x7F0E0618
-			public static int recyclerviewGroup = 2131625496;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView = 2131625490;
 			
 			// aapt resource value: 0x7F0E0619
-			public static int recyclerview_course = 2131625497;
+			public static int recyclerview = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int recyclerview_payment = 2131625498;
+			public static int recyclerviewGroup = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int recyclerview_product = 2131625499;
+			public static int recyclerview_course = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int recyclerview_total = 2131625500;
+			public static int recyclerview_payment = 2131625500;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int remove = 2131625509;
+			// aapt resource value: 0x7F0E061D
+			public static int recyclerview_product = 2131625501;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int reservationDetailsLabel = 2131625514;
+			// aapt resource value: 0x7F0E061E
+			public static int recyclerview_total = 2131625502;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int rightTitleTextView = 2131625559;
+			// aapt resource value: 0x7F0E0627
+			public static int remove = 2131625511;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int scrollView = 2131625604;
+			// aapt resource value: 0x7F0E062C
+			public static int reservationDetailsLabel = 2131625516;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int server_name = 2131625640;
+			// aapt resource value: 0x7F0E0659
+			public static int rightTitleTextView = 2131625561;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int seven_golfers_option = 2131625648;
+			// aapt resource value: 0x7F0E0686
+			public static int scrollView = 2131625606;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int six_golfers_option = 2131625654;
+			// aapt resource value: 0x7F0E06AA
+			public static int server_name = 2131625642;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int smMenuViewRight = 2131625662;
+			// aapt resource value: 0x7F0E06B2
+			public static int seven_golfers_option = 2131625650;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int smartPlayCheckInMessage = 2131625663;
+			// aapt resource value: 0x7F0E06B8
+			public static int six_golfers_option = 2131625656;
+			
+			// aapt resource value: 0x7F0E06C0
+			public static int smMenuViewRight = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int smartplayMenu = 2131625665;
+			public static int smartPlayCheckInMessage = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int sml = 2131625666;
+			// aapt resource value: 0x7F0E06C3
+			public static int smartplayMenu = 2131625667;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int startOrderButton = 2131625696;
+			// aapt resource value: 0x7F0E06C4
+			public static int sml = 2131625668;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int status = 2131625711;
+			// aapt resource value: 0x7F0E06E2
+			public static int startOrderButton = 2131625698;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int subTitleRightTextView = 2131625716;
+			// aapt resource value: 0x7F0E06F1
+			public static int status = 2131625713;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int subtitleTextView = 2131625726;
+			// aapt resource value: 0x7F0E06F6
+			public static int subTitleRightTextView = 2131625718;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int swipeToRefresh = 2131625739;
+			// aapt resource value: 0x7F0E0700
+			public static int subtitleTextView = 2131625728;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int teeTimeRating = 2131625766;
+			// aapt resource value: 0x7F0E070D
+			public static int swipeToRefresh = 2131625741;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int textView2 = 2131625780;
+			// aapt resource value: 0x7F0E0728
+			public static int teeTimeRating = 2131625768;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int textView3 = 2131625781;
+			// aapt resource value: 0x7F0E0736
+			public static int textView2 = 2131625782;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int three_golfers_option = 2131625796;
+			// aapt resource value: 0x7F0E0737
+			public static int textView3 = 2131625783;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int time = 2131625799;
+			// aapt resource value: 0x7F0E0746
+			public static int three_golfers_option = 2131625798;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int time_header_text = 2131625803;
+			// aapt resource value: 0x7F0E0749
+			public static int time = 2131625801;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			// aapt resource value: 0x7F0E074D
+			public static int time_header_text = 2131625805;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleTextView = 2131625811;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			// aapt resource value: 0x7F0E0755
+			public static int titleTextView = 2131625813;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int topFringeImage = 2131625834;
+			// aapt resource value: 0x7F0E0766
+			public static int toolbar = 2131625830;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int totalLabel = 2131625838;
+			// aapt resource value: 0x7F0E076C
+			public static int topFringeImage = 2131625836;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int total_info_title = 2131625842;
+			// aapt resource value: 0x7F0E0770
+			public static int totalLabel = 2131625840;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int total_info_value = 2131625843;
+			// aapt resource value: 0x7F0E0774
+			public static int total_info_title = 2131625844;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int two_golfers_option = 2131625912;
-			
-			// aapt resource value: 0x7F0E07B9
-			public static int txtProdName = 2131625913;
+			// aapt resource value: 0x7F0E0775
+			public static int total_info_value = 2131625845;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int txtRemove = 2131625914;
+			public static int two_golfers_option = 2131625914;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int vaultIcon = 2131625960;
+			// aapt resource value: 0x7F0E07BB
+			public static int txtProdName = 2131625915;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int vertical_line = 2131625964;
+			// aapt resource value: 0x7F0E07BC
+			public static int txtRemove = 2131625916;
 			
-			// aapt resource value: 0x7F0E080E
-			public static int whatsNextLabel = 2131625998;
+			// aapt resource value: 0x7F0E07EA
+			public static int vaultIcon = 2131625962;
+			
+			// aapt resource value: 0x7F0E07EE
+			public static int vertical_line = 2131625966;
+			
+			// aapt resource value: 0x7F0E0810
+			public static int whatsNextLabel = 2131626000;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -546,167 +546,167 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E05B7
 			public static int profileActionButton = 2131625399;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int ratingBar = 2131625469;
+			// aapt resource value: 0x7F0E05FF
+			public static int ratingBar = 2131625471;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recyclerView = 2131625488;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerView = 2131625490;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int recyclerview = 2131625495;
+			// aapt resource value: 0x7F0E0619
+			public static int recyclerview = 2131625497;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int requestTag = 2131625511;
+			// aapt resource value: 0x7F0E0629
+			public static int requestTag = 2131625513;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int roundPlayCountLabel = 2131625566;
+			// aapt resource value: 0x7F0E0660
+			public static int roundPlayCountLabel = 2131625568;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int rv_settingsValues = 2131625577;
-			
-			// aapt resource value: 0x7F0E066A
-			public static int save = 2131625578;
+			// aapt resource value: 0x7F0E066B
+			public static int rv_settingsValues = 2131625579;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int saveButton = 2131625580;
+			public static int save = 2131625580;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int scrollView = 2131625604;
+			// aapt resource value: 0x7F0E066E
+			public static int saveButton = 2131625582;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int searchBar = 2131625605;
+			// aapt resource value: 0x7F0E0686
+			public static int scrollView = 2131625606;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int selectable = 2131625633;
+			// aapt resource value: 0x7F0E0687
+			public static int searchBar = 2131625607;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int skillLevelContainerView = 2131625655;
-			
-			// aapt resource value: 0x7F0E06B8
-			public static int skillLevelField = 2131625656;
+			// aapt resource value: 0x7F0E06A3
+			public static int selectable = 2131625635;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int skillLevelFieldLayout = 2131625657;
+			public static int skillLevelContainerView = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelLabel = 2131625658;
+			public static int skillLevelField = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelSpinner = 2131625659;
+			public static int skillLevelFieldLayout = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int solvitro_confirm = 2131625668;
+			// aapt resource value: 0x7F0E06BC
+			public static int skillLevelLabel = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int solvitro_item_description = 2131625669;
+			// aapt resource value: 0x7F0E06BD
+			public static int skillLevelSpinner = 2131625661;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int solvitro_item_status = 2131625670;
+			public static int solvitro_confirm = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_item_switch = 2131625671;
+			public static int solvitro_item_description = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_title = 2131625672;
+			public static int solvitro_item_status = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_list = 2131625673;
+			public static int solvitro_item_switch = 2131625673;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int stateField = 2131625701;
+			// aapt resource value: 0x7F0E06CA
+			public static int solvitro_item_title = 2131625674;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int stateFieldLayout = 2131625702;
+			// aapt resource value: 0x7F0E06CB
+			public static int solvitro_list = 2131625675;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int stateProvinceSpinner = 2131625703;
+			public static int stateField = 2131625703;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int status = 2131625711;
+			// aapt resource value: 0x7F0E06E8
+			public static int stateFieldLayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtitle = 2131625722;
+			// aapt resource value: 0x7F0E06E9
+			public static int stateProvinceSpinner = 2131625705;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int swipeRefresh = 2131625737;
+			// aapt resource value: 0x7F0E06F1
+			public static int status = 2131625713;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int swipeRefreshLayout = 2131625738;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitle = 2131625724;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int tabBarLy = 2131625748;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefresh = 2131625739;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tabContainerLy = 2131625749;
+			// aapt resource value: 0x7F0E070C
+			public static int swipeRefreshLayout = 2131625740;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int textCircleView = 2131625777;
+			// aapt resource value: 0x7F0E0716
+			public static int tabBarLy = 2131625750;
+			
+			// aapt resource value: 0x7F0E0717
+			public static int tabContainerLy = 2131625751;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int textView = 2131625779;
-			
-			// aapt resource value: 0x7F0E0734
-			public static int textView2 = 2131625780;
+			public static int textCircleView = 2131625779;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int textView3 = 2131625781;
+			public static int textView = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textView5 = 2131625782;
+			public static int textView2 = 2131625782;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int text_circle_view_guest = 2131625787;
+			// aapt resource value: 0x7F0E0737
+			public static int textView3 = 2131625783;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int title = 2131625806;
+			// aapt resource value: 0x7F0E0738
+			public static int textView5 = 2131625784;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int titleLabel = 2131625807;
+			// aapt resource value: 0x7F0E073D
+			public static int text_circle_view_guest = 2131625789;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int toolbar = 2131625828;
+			// aapt resource value: 0x7F0E0750
+			public static int title = 2131625808;
+			
+			// aapt resource value: 0x7F0E0751
+			public static int titleLabel = 2131625809;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int toolbarTitle = 2131625830;
+			public static int toolbar = 2131625830;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar_layout = 2131625831;
+			// aapt resource value: 0x7F0E0768
+			public static int toolbarTitle = 2131625832;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int tv_averageScoreLabel = 2131625872;
+			// aapt resource value: 0x7F0E0769
+			public static int toolbar_layout = 2131625833;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int tv_friendCountLabel = 2131625880;
+			// aapt resource value: 0x7F0E0792
+			public static int tv_averageScoreLabel = 2131625874;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int tv_privacySettingDescription = 2131625899;
+			// aapt resource value: 0x7F0E079A
+			public static int tv_friendCountLabel = 2131625882;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int tv_roundPlayCountLabel = 2131625903;
+			// aapt resource value: 0x7F0E07AD
+			public static int tv_privacySettingDescription = 2131625901;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int userHour = 2131625935;
+			// aapt resource value: 0x7F0E07B1
+			public static int tv_roundPlayCountLabel = 2131625905;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int userImage = 2131625936;
+			// aapt resource value: 0x7F0E07D1
+			public static int userHour = 2131625937;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int userPhotoImageView = 2131625941;
+			// aapt resource value: 0x7F0E07D2
+			public static int userImage = 2131625938;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int usernameField = 2131625951;
-			
-			// aapt resource value: 0x7F0E07E0
-			public static int usernameFieldLayout = 2131625952;
+			// aapt resource value: 0x7F0E07D7
+			public static int userPhotoImageView = 2131625943;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int usernameLabel = 2131625953;
+			public static int usernameField = 2131625953;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int view = 2131625966;
+			// aapt resource value: 0x7F0E07E2
+			public static int usernameFieldLayout = 2131625954;
 			
-			// aapt resource value: 0x7F0E080D
-			public static int welteren_privacy_policy_description = 2131625997;
+			// aapt resource value: 0x7F0E07E3
+			public static int usernameLabel = 2131625955;
+			
+			// aapt resource value: 0x7F0E07F0
+			public static int view = 2131625968;
+			
+			// aapt resource value: 0x7F0E080F
+			public static int welteren_privacy_policy_description = 2131625999;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

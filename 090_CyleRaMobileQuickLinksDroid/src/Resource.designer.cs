@@ -31,14 +31,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0516
 			public static int overlayView = 2131625238;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int quickLinksGridView = 2131625449;
+			// aapt resource value: 0x7F0E05EB
+			public static int quickLinksGridView = 2131625451;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int subtitleTextView = 2131625726;
+			// aapt resource value: 0x7F0E0700
+			public static int subtitleTextView = 2131625728;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleTextView = 2131625811;
+			// aapt resource value: 0x7F0E0755
+			public static int titleTextView = 2131625813;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
