@@ -405,6 +405,7 @@ namespace CyleRa.Business
 
                 Locator.Register<IVipLandingProvider, VipLandingProvider>(GetSingletonScope());
                 Locator.Register<IMembershipPopUpService, MembershipPopUpPresenterService>(GetSingletonScope());
+                Locator.Register<Services.Membership.IMembershipPopUpService, VipPopUpPresenterService>(GetSingletonScope());
                 Locator.Register<IInterstitialApi, InterstitialApi>(GetSingletonScope());
                 Locator.RegisterType<AdOverlayPresenterService>(GetSingletonScope());
                 Locator.Register<IAdOverlayPresenterService, AdOverlayPresenterService>();                

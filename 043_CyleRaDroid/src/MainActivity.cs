@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -9,13 +10,21 @@ using CyleRa.Business;
 using CyleRa.Business.Features;
 using CyleRa.Business.Service;
 using CyleRa.Business.Services.DeepLinks;
+using CyleRa.Business.Navigation;
+using CyleRa.Business.Services.DeepLinks.Util;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
 using CyleRa.Business.Services.Features;
+using CyleRa.Checkout.VIP;
+using CyleRa.Droid.AppEntry;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Fragments;
 using CyleRa.Droid.Fragments.Subnavigation;
+using CyleRa.Droid.Membership.MembershipAds;
+using CyleRa.Droid.QuasaVexOverlay;
+using CyleRa.Droid.Setup;
 using CyleRa.Model;
 using Google.Android.Material.Tabs;
+using Plugin.CurrentActivity;
 
 namespace CyleRa.Droid
 {
@@ -24,12 +33,12 @@ namespace CyleRa.Droid
     /// SingleTop and ClearTop let notifications and confirmations come back to this instance.
     /// </summary>
     [Activity(LaunchMode = Android.Content.PM.LaunchMode.SingleTop, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
-    public class MainActivity : BaseFeatureActivity
+    public class MainActivity : BaseFeatureActivity, IBottomNavigationViewManager
     {
         protected SubnavigationAdapter subnavigationAdapter;
         protected ViewPager viewPager;
         protected TabLayout tabLayout;
-        protected DeepLinkViewModel deepLinkViewModel;
+        protected BottomNavigationViewModel viewModel;
 
         protected IFeatureService FeatureService => Locator.Get<IFeatureService>();
 
@@ -47,13 +56,34 @@ namespace CyleRa.Droid
             FeatureService.FeatureTabActivated += OnFeatureTabActivated;
             LoadTabsAsync();
 
-            deepLinkViewModel = new DeepLinkViewModel(new DeepLinkViewManager(this), new DeepLinkServiceProvider());
-            deepLinkViewModel.Initialize();
+            DeepLinkViewManager = new DeepLinkViewManager(this);
+            viewModel = new BottomNavigationViewModel(this, new BottomNavigationServiceProvider());
+            viewModel.Initialize();
+            viewModel.RefreshContent();
+            OpenNotificationUrl(Intent);
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            OpenNotificationUrl(intent);
+        }
+
+        /// <summary>
+        /// A notification's link comes in the intent's "Url" extra (through the launcher).
+        /// </summary>
+        protected virtual void OpenNotificationUrl(Intent intent)
+        {
+            var url = intent?.GetStringExtra(DeepLinkConstants.CourseAppDeeplinkUrl);
+            if (!string.IsNullOrWhiteSpace(url))
+            {
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink(url);
+            }
         }
 
         protected override void OnDestroy()
         {
-            deepLinkViewModel?.Dispose();
+            viewModel?.Dispose();
             FeatureService.FeatureTabActivated -= OnFeatureTabActivated;
             base.OnDestroy();
         }
@@ -107,6 +137,64 @@ namespace CyleRa.Droid
         {
             subnavigationAdapter.SelectTab(index, viewPager);
         }
+
+        #region IBottomNavigationViewManager
+
+        public IDeepLinkViewManager DeepLinkViewManager { get; protected set; }
+
+        public void ExecuteActionOnUiThread(Action action) => RunOnUiThread(action);
+
+        /// <summary>
+        /// This screen has no bottom bar: its tabs are the tab features (LoadTabsAsync).
+        /// </summary>
+        public virtual void RefreshBottomNavigationItems(IEnumerable<GnFeatureItemBase> items)
+        {
+        }
+
+        /// <summary>
+        /// A tab or the home feature brings the tabs back from under the feature screens over them.
+        /// </summary>
+        public virtual void ActivateTab(FeatureActivationEventArg featureActivation)
+        {
+            while (SupportFragmentManager.PopBackStackImmediate())
+            {
+            }
+        }
+
+        /// <summary>
+        /// Shown over the screen in front, which may be one opened from this one (the inbox).
+        /// </summary>
+        public virtual void ShowFeature(GnFeatureItemBase featureItem)
+        {
+            featureItem.ShowFeature(CrossCurrentActivity.Current.Activity ?? this);
+        }
+
+        /// <summary>
+        /// The count shows on the home feature's tab.
+        /// </summary>
+        public virtual void OnNotificationCountRefreshed(int count)
+        {
+            var index = subnavigationAdapter.Tabs?.IndexOf(FeatureService.GetFeatureByType(CyleraFeaturesConstant.HomeFeatureType)) ?? -1;
+            var tabView = index >= 0 ? tabLayout.GetTabAt(index)?.CustomView : null;
+            if (tabView != null)
+            {
+                subnavigationAdapter.UpdateBadgeCount(tabView, count);
+            }
+        }
+
+        public virtual void ShowLoginView() => LoginActivity.Show(this);
+
+        public virtual void ShowAppEntry() => StartActivity(new Intent(this, typeof(AppEntryActivity)));
+
+        public virtual void AppEntryNotShowed()
+        {
+        }
+
+        public virtual void ShowAdOverlay() => StartActivity(new Intent(this, typeof(QuasaVexOverlayActivity)));
+
+        public virtual void ShowVipPopUp(VipProductType productType) => MembershipAdsFragment.Show(this, productType);
+
+        #endregion
 
         public static void Show(Context context)
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.Content;
 using Android.OS;
 using AndroidX.Fragment.App;
@@ -7,7 +8,13 @@ using CyleRa.Business.Services.Features;
 using CyleRa.Droid.AboutPage;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Fragments;
+using CyleRa.Droid.FacilitySearch;
+using CyleRa.Droid.Inbox;
+using CyleRa.Droid.Membership.MembershipInfo;
+using CyleRa.Droid.OnlineStore.Fragments.GiftCertificates;
+using CyleRa.Droid.OnlineStore.Fragments.Membership;
 using CyleRa.Droid.QuickLinks;
+using CyleRa.Droid.SmartPlay.OrderHistory;
 
 namespace CyleRa.Droid.Setup
 {
@@ -22,9 +29,16 @@ namespace CyleRa.Droid.Setup
         /// </summary>
         public static Fragment GetFragment(this GnFeatureItemBase feature, Context context, Bundle args)
         {
-            var fragment = CreateFragment(feature.Type, context);
+            var fragment = CreateFragment(feature, context);
             if (fragment == null) return null;
 
+            // The store's tabs hand their facility ids to the list they show.
+            if (fragment is MembershipsFragment || fragment is GiftCertificatesFragment)
+            {
+                var facilityIds = (feature as GnFeatureItemMemberships)?.FacilityIds ?? (feature as GnFeatureItemGiftCertificates)?.FacilityIds;
+                args = args ?? new Bundle();
+                args.PutIntArray(MembershipsFragment.FacilityIdsKey, facilityIds?.ToArray());
+            }
             if (args != null)
             {
                 fragment.Arguments = args;
@@ -39,32 +53,55 @@ namespace CyleRa.Droid.Setup
         public static void ShowFeature(this Context context, GnFeatureType type, Bundle args = null)
             => ShowFeature(type, context, args);
 
-        /// <summary>
-        /// A feature with an activity of its own starts it; any other is shown in the feature
-        /// container of the activity in front, over what it showed (Back returns to it).
-        /// </summary>
         public static void ShowFeature(this GnFeatureType type, Context context, Bundle args = null)
         {
-            if (type == GnFeatureType.OnlineStore)
-            {
-                // The store's tab and facility ids in args become the extras its activity reads.
-                context.StartActivity(new Intent(context, typeof(OnlineStore.OnlineStoreActivity)).PutExtras(args ?? new Bundle()));
-                return;
-            }
             var feature = Locator.Get<IFeatureService>().GetFeatureByType(type) ?? new GnFeatureItem(0, type, GnFeatureZone.None);
-            var fragment = feature.GetFragment(context, args);
-            if (fragment != null && context is BaseFeatureActivity activity)
+            feature.ShowFeature(context, args);
+        }
+
+        /// <summary>
+        /// A feature with an activity of its own starts it; any other is shown in the fragment
+        /// container of the activity in front, over what it showed (Back returns to it).
+        /// </summary>
+        public static void ShowFeature(this GnFeatureItemBase feature, Context context, Bundle args = null)
+        {
+            switch (feature.Type)
             {
+                case GnFeatureType.OnlineStore:
+                    // The store's tab and facility ids in args become the extras its activity reads.
+                    context.StartActivity(new Intent(context, typeof(OnlineStore.OnlineStoreActivity)).PutExtras(args ?? new Bundle()));
+                    return;
+                case GnFeatureType.UserMemberships:
+                    MembershipInfoActivity.Show(context);
+                    return;
+                case GnFeatureType.Inbox:
+                    InboxActivity.Show(context, 0);
+                    return;
+                case GnFeatureType.FacilitySearch:
+                    FacilitySearchCourseAppActivity.Show(context);
+                    return;
+                case GnFeatureType.GnVip:
+                    context.StartActivity(new Intent(context, typeof(CyleRaVIP.VipLandingActivity)));
+                    return;
+                case GnFeatureType.GpReferrals:
+                    context.StartActivity(new Intent(context, typeof(Referrals.VipLandingActivityOverride)));
+                    return;
+            }
+            var fragment = feature.GetFragment(context, args);
+            if (fragment != null && context is FragmentActivity activity)
+            {
+                // Screens not of this app (the social profile) hold their fragments in the window's content.
+                var containerId = (activity as CourseAppsBaseActivity)?.FragmentContainerId ?? Android.Resource.Id.Content;
                 activity.SupportFragmentManager.BeginTransaction()
-                    .Replace(activity.FragmentContainerId, fragment)
-                    .AddToBackStack(type.ToString())
+                    .Replace(containerId, fragment)
+                    .AddToBackStack(feature.Type.ToString())
                     .Commit();
             }
         }
 
-        private static Fragment CreateFragment(GnFeatureType type, Context context)
+        private static Fragment CreateFragment(GnFeatureItemBase feature, Context context)
         {
-            switch (type)
+            switch (feature.Type)
             {
                 case GnFeatureType.About:
                     return new AboutPageFragment();
@@ -87,6 +124,15 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.SmartPlayEvriVik: return SmartPlay.LandingPageFragment.NewInstance();
                 case GnFeatureType.Rewards: return RewardsDashboardFragment.NewInstance();
                 case GnFeatureType.Home: return new HomeFragment();
+                case GnFeatureType.Memberships: return new MembershipsFragment();
+                case GnFeatureType.GiftCertificates: return new GiftCertificatesFragment();
+                case GnFeatureType.Friends: return new FriendListViewFragment();
+                case GnFeatureType.SmartPlayOrders: return OrderHistoryFragment.NewInstance();
+                case GnFeatureType.UrlMoreItem:
+                // A tee-times site configured as a feature is a page of its own.
+                case GnFeatureType.TeeTimes:
+                    var urlItem = feature as GnFeatureUrlItem;
+                    return new UrlWebFragment { Url = urlItem?.Url, Title = feature.Label };
                 default:
                     return null;
             }
