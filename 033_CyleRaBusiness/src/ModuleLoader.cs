@@ -181,8 +181,26 @@ namespace CyleRa.Business
                 appModules.Add(LoadOnPropertyNotificationsModule);
                 appModules.Add(LoadStoreModule);
                 appModules.Add(LoadCommon);
+                appModules.Add(LoadAppStateModule);
 
                 return appModules;
+            }
+
+            /// <summary>
+            /// The start-up coordinator and what it runs; the platform registers the upgrade
+            /// prompt, the Firebase values and the debug log.
+            /// </summary>
+            private static void LoadAppStateModule()
+            {
+                Locator.RegisterType<Application.Shared.Services.StateManager>(GetSingletonScope());
+                Locator.Register<Application.Shared.Interfaces.IStateManager, Application.Shared.Services.StateManager>();
+                Locator.Register<Application.Shared.Interfaces.IStateCoordinator, Application.Shared.Services.StateCoordinator>(GetSingletonScope());
+                Locator.Register<Application.CyleRa.Interfaces.IAppStateLogger, Application.CyleRa.Services.AppStateLogger>(GetSingletonScope());
+                Locator.Register<Application.CyleRa.Interfaces.IAppRetryService, Application.CyleRa.Services.AppRetryService>(GetSingletonScope());
+                Locator.Register<Application.CyleRa.Interfaces.IAppInitializationService, Application.CyleRa.Services.AppInitializationService>(GetSingletonScope());
+                Locator.Register<Application.CyleRa.Interfaces.IModuleRemoteConfigService, Application.CyleRa.Services.ModuleRemoteConfigService>(GetSingletonScope());
+                Locator.Register<Application.CyleRa.Interfaces.IAppStateCoordinator, Application.CyleRa.Services.AppStateCoordinator>(GetSingletonScope());
+                Locator.Register<RemoteConfigs.IRemoteConfigService, RemoteConfigs.RemoteConfigService>(GetSingletonScope());
             }
 
             private static void LoadCommon()

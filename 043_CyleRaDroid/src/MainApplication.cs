@@ -1,11 +1,15 @@
 using System;
 using Android.App;
 using Android.Runtime;
+using AndroidX.Work;
 using CyleRa.Business;
+using CyleRa.Business.Application.CyleRa.Interfaces;
 using CyleRa.Business.Common;
 using CyleRa.Business.Service;
 using CyleRa.Droid.Analytics.Service;
 using CyleRa.Droid.Common;
+using CyleRa.Droid.Geofence.Util;
+using CyleRa.Droid.Geofence.Workers;
 using CyleRa.Droid.Notifications;
 using CyleRa.Business.Notifications;
 using CyleRa.Model;
@@ -44,9 +48,29 @@ namespace CyleRa.Droid
             Locator.Register<IPlatformService, PlatformService>(new ContainerControlledLifetimeManager());
             Locator.Register<IDeviceInfoService, DeviceInfoService>(new ContainerControlledLifetimeManager());
 
-            ModuleLoader.OnModuleLoadSuccess = () => Locator.IsReady = true;
+            ModuleLoader.OnModuleLoadSuccess = () =>
+            {
+                Locator.IsReady = true;
+                // The start-up work: the version check and the remote configurations (a load of
+                // the configuration files), then the module configurations.
+                Locator.Get<IAppStateCoordinator>().Initialize();
+                EnqueueWork();
+            };
             ModuleLoader.OnModuleLoadFail = e => ExceptionService.LogException(e, nameof(MainApplication), nameof(OnCreate));
             ModuleLoader.LoadAll(LoadPlatformModule);
+        }
+
+        /// <summary>
+        /// The inbox's notifications and the on-property position check come back every 15
+        /// minutes (the check refreshes the fences once per interval within that window).
+        /// </summary>
+        protected virtual void EnqueueWork()
+        {
+            var workManager = WorkManager.GetInstance(this);
+            workManager.EnqueueUniquePeriodicWork(nameof(InAppNotificationsWorker), ExistingPeriodicWorkPolicy.Keep,
+                PeriodicWorkRequest.Builder.From<InAppNotificationsWorker>(TimeSpan.FromMinutes(15)).Build());
+            workManager.EnqueueUniquePeriodicWork(GeofenceSettings.GeofenceCheckPositionWorkName, ExistingPeriodicWorkPolicy.Keep,
+                PeriodicWorkRequest.Builder.From<CheckPositionWorker>(TimeSpan.FromMinutes(15)).Build());
         }
 
         /// <summary>
@@ -61,6 +85,10 @@ namespace CyleRa.Droid
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Mobile.ImageService.IBitmapImageService, CyleRa.Mobile.ImageServiceAkavache.Droid.BitmapImageService>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Business.Services.Geofence.ICustomGeofenceManagerService, Geofence.NativeGeofenceManagerService>(new ContainerControlledLifetimeManager());
+            Locator.RegisterInstance<CyleRa.Business.Util.IAppVersionService>(new CyleRa.Business.Util.AppVersionService(Xamarin.Essentials.AppInfo.VersionString));
+            Locator.Register<IForceUpgrade, Setup.ForceUpgradeService>(new ContainerControlledLifetimeManager());
+            Locator.Register<CyleRa.Business.RemoteConfigs.IFirebaseRemoteConfigService, Setup.DroidFirebaseRemoteConfigService>(new ContainerControlledLifetimeManager());
+            Locator.Register<CyleRa.Business.AppDebug.DeveloperMode.IAnalyticsDebugLogsService, Analytics.AnalyticsDebugLogsService>(new ContainerControlledLifetimeManager());
         }
     }
 }

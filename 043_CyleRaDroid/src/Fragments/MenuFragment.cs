@@ -119,6 +119,19 @@ namespace CyleRa.Droid.Fragments
             {
                 this.ShowCreateAccountView();
             };
+            // Its label offers the account to a signed-in user (the settings screen) and log-in
+            // to anyone else.
+            this.showLoginButtonView.Click += async (c, e) =>
+            {
+                if (await this.viewModel.IsAuthAsync())
+                {
+                    this.StartActivity(typeof(SettingsActivity));
+                }
+                else
+                {
+                    this.ShowLoginView();
+                }
+            };
             showProfileView.Click += async (c, e) =>
             {
                 bool isAuthenticated = await this.viewModel.IsAuthAsync();

@@ -41,7 +41,7 @@ namespace CyleRa.Droid.MenuScreen
             holder.ItemView.Click += (sender, e) =>
             {
                 var item = Data[holder.AdapterPosition];
-                fragment.Context.ShowFeature(item.Type);
+                item.ShowFeature(fragment.Context);
             };
             return holder;
         }

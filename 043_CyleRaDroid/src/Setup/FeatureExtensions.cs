@@ -83,9 +83,6 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.GnVip:
                     context.StartActivity(new Intent(context, typeof(CyleRaVIP.VipLandingActivity)));
                     return;
-                case GnFeatureType.GpReferrals:
-                    context.StartActivity(new Intent(context, typeof(Referrals.VipLandingActivityOverride)));
-                    return;
             }
             var fragment = feature.GetFragment(context, args);
             if (fragment != null && context is FragmentActivity activity)
