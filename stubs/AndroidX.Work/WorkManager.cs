@@ -1,9 +1,8 @@
 // Stand-in for AndroidX WorkManager's periodic work (Xamarin.AndroidX.Work.Runtime): a unique
-// periodic request is kept under its name, and its worker runs once off the main thread when it is
-// first enqueued, as a device runs unconstrained work; later periods do not come within a run here.
+// periodic request is kept under its name for the process; the device runs it in the background
+// once a period has passed, which a run on this host does not reach, so no worker runs here.
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using Android.Content;
 
 namespace AndroidX.Work
@@ -42,15 +41,9 @@ namespace AndroidX.Work
 
         readonly Dictionary<string, PeriodicWorkRequest> uniqueWork = new Dictionary<string, PeriodicWorkRequest> ();
 
-        Context context;
+        public static WorkManager GetInstance (Context context) => instance;
 
-        public static WorkManager GetInstance (Context context)
-        {
-            instance.context = context.ApplicationContext ?? context;
-            return instance;
-        }
-
-        /// <summary>With Keep, a name already enqueued keeps its request and nothing runs again.</summary>
+        /// <summary>With Keep, a name already enqueued keeps its request.</summary>
         public void EnqueueUniquePeriodicWork (string uniqueWorkName, ExistingPeriodicWorkPolicy policy, PeriodicWorkRequest request)
         {
             lock (uniqueWork) {
@@ -58,11 +51,6 @@ namespace AndroidX.Work
                     return;
                 uniqueWork [uniqueWorkName] = request;
             }
-            var appContext = context;
-            Task.Run (() => {
-                var worker = (Worker) Activator.CreateInstance (request.WorkerClass, appContext, new WorkerParameters ());
-                worker.DoWork ();
-            });
         }
     }
 }
