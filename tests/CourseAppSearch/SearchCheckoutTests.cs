@@ -58,7 +58,7 @@ namespace Tests.CourseAppSearch
             try
             {
                 var backend = new Backend();
-                backend.Answers["GET /rest/channel/0/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",
+                backend.Answers["GET /rest/channel/5/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",
                     ""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta"",""StateProvinceCode"":""GA"",""PostalCode"":""30301""},
                     ""Distance"":3.5,""MinPrice"":40.0,""MaxPrice"":60.0,""CurrencyCode"":""USD"",""AvailableTeeTimes"":2,
                     ""MinDate"":""2030-05-01T07:30:00"",""MaxDate"":""2030-05-01T08:10:00""}],""ResultCount"":1}";
@@ -73,7 +73,7 @@ namespace Tests.CourseAppSearch
                 var screen = ActivityThread.DumpScreen();
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains("TextView #price_range \"$40", screen);
-                Assert.Contains(backend.Asked, r => r.StartsWith("GET /rest/channel/0/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
+                Assert.Contains(backend.Asked, r => r.StartsWith("GET /rest/channel/5/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
             }
             finally
             {

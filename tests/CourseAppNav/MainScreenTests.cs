@@ -1,0 +1,93 @@
+using System.Linq;
+using Android.App;
+using Android.Content;
+using AndroidX.ViewPager.Widget;
+using CyleRa.Business;
+using CyleRa.Business.Services.DeepLinks;
+using CyleRa.Droid;
+using Android.Views;
+using CyleRa.Droid.Fragments;
+using CyleRa.Droid.OnlineStore;
+using CyleRa.Droid.OnlineStore.Fragments.GiftCertificates;
+using CyleRa.Droid.OnlineStore.Fragments.Membership;
+using Host;
+using Tests.CourseAppRewards;
+using Xunit;
+
+namespace Tests.CourseAppNav
+{
+    /// <summary>
+    /// The main screen as its tab bar's view model drives it: feature activations from links and
+    /// notifications, the store's tabs, and the side menu's account entry.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class MainScreenTests
+    {
+        [Fact]
+        public void ANotificationsPaymentsLinkOpensManagePaymentsOverTheTabs()
+        {
+            try
+            {
+                var main = FriendsScreenTests.StartApp();
+                // No implementation of the screens' analytics tracker is in the code.
+                Locator.RegisterInstance(new Moq.Mock<IValnolorService>().Object);
+
+                // The notification's intent (through the launcher) brings the main screen back with its link.
+                main.StartActivity(new Intent(main, typeof(MainActivity)).AddFlags(ActivityFlags.ClearTop)
+                    .PutExtra("Url", "https://www.cylera.example/account/payments"));
+                ActivityThread.RunUntilIdle();
+
+                main = Assert.IsType<MainActivity>(ActivityThread.CurrentActivity);
+                Assert.IsType<CyleRa.Droid.Fragments.PaymentManagerFragment>(main.SupportFragmentManager.FindFragmentById(main.FragmentContainerId));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void TheStoresTabsListTheLinksCoursesMembershipsAndGiftCertificates()
+        {
+            try
+            {
+                FriendsScreenTests.StartApp();
+
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://www.cylera.example/onlinestore/facility/12,34");
+                ActivityThread.RunUntilIdle();
+
+                var store = Assert.IsType<OnlineStoreActivity>(ActivityThread.CurrentActivity);
+                var tabs = store.FindViewById<ViewPager>(CyleRa.Droid.Resource.Id.pagerOnlineStore).Adapter as AndroidX.Fragment.App.FragmentStatePagerAdapter;
+                var memberships = Assert.IsType<MembershipsFragment>(tabs.GetItem(0));
+                var giftCertificates = Assert.IsType<GiftCertificatesFragment>(tabs.GetItem(1));
+                Assert.Equal(new[] { 12, 34 }, memberships.Arguments.GetIntArray(MembershipsFragment.FacilityIdsKey));
+                Assert.Equal(new[] { 12, 34 }, giftCertificates.Arguments.GetIntArray(GiftCertificatesFragment.FacilityIdsKey));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void TheMenusAccountEntryOpensSettingsForASignedInGolfer()
+        {
+            try
+            {
+                var main = FriendsScreenTests.StartApp();
+                Locator.RegisterInstance(FriendsScreenTests.SignedIn().Object);
+                main.OnOptionsItemSelected(new HostMenuItem(Android.Resource.Id.Home));
+                ActivityThread.RunUntilIdle();
+
+                AppHost.Execute("tap toggle_login_button");
+
+                var settings = Assert.IsType<SettingsActivity>(ActivityThread.CurrentActivity);
+                Assert.IsType<SettingsFragment>(settings.SupportFragmentManager.Fragments.Single());
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
