@@ -40,7 +40,14 @@ namespace CyleRa.Droid
         public void SafeOpenUrl(string sourceUri)
         {
             var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(sourceUri));
-            activity.StartActivity(intent);
+            try
+            {
+                activity.StartActivity(intent);
+            }
+            catch (ActivityNotFoundException)
+            {
+                // No app on the device opens the address: the link is left unopened.
+            }
         }
 
         public void ShowLogInViewBeforeAction(Action actionAfterLogin) => LoginActivity.Show(activity);
@@ -54,12 +61,10 @@ namespace CyleRa.Droid
         }
 
         public void ShowTeeTimesFacilityDetailsView(int facilityId, string facilityName, double distance = 0)
-        {
-        }
+            => FacilityTeetimesDetailsActivity.Show(activity, facilityId, facilityName, distance);
 
         public void ShowTeeTimeDetailsView(int facilityId, int teeTimeRateId, int playerCount)
-        {
-        }
+            => CheckoutFlow.TeeTimeSelectUtil.OpenTeeTimeDetails(activity, facilityId, teeTimeRateId, playerCount);
 
         public void ShowVipLandingView(VipLandingQuery productQuery)
         {
@@ -77,12 +82,10 @@ namespace CyleRa.Droid
         }
 
         public void ShowAccountCreationView()
-        {
-        }
+            => activity.StartActivity(new Intent(activity, typeof(AccountCreation.AccountCreationActivity)));
 
         public void ShowPersonalProfileView()
-        {
-        }
+            => activity.StartActivity(new Intent(activity, typeof(Social.ProfileScreen.PersonalProfileActivity)));
 
         public void ShowReservationDetailView(long reservationId, bool isSanitizedReservation)
         {
@@ -91,18 +94,24 @@ namespace CyleRa.Droid
 
         public void ShowPublicProfileView(int? profileId = null)
         {
+            if (profileId.HasValue)
+                Social.ProfileScreen.PublicProfileActivity.Show(activity, profileId.Value);
+            else
+                Social.ProfileScreen.PublicProfileActivity.Show(activity);
         }
 
         public void ShowProfileFriendListView(int profileId)
-        {
-        }
+            => Social.Friends.FriendListViewFragmentHelper.ShowFriendList(activity, profileId);
 
-        public void ShowPromotionView(PromoQuery promoQuery)
-        {
-        }
+        public void ShowPromotionView(PromoQuery promoQuery) => PromotionView.PromotionViewActivity.Show(activity, promoQuery);
 
+        /// <summary>
+        /// The order is looked up at the SmartPlay facility in use.
+        /// </summary>
         public void ShowSmartPlayOrder(long orderID)
         {
+            var facilityId = Locator.Get<Cylera.Smart.Play.Model.Services.Vendor.ISmartPlayVendorService>().ActiveFacility?.ID ?? 0;
+            SmartPlay.OrderDetailActivity.ShowOrderDetail(activity, orderID.ToString(), facilityId, false);
         }
 
         public void ShowFacilitySearchView(FacilitySearchDeepLinkQueryInfo facilitySearchDeepLinkQueryInfo)
@@ -126,20 +135,15 @@ namespace CyleRa.Droid
             SmartPlay.MenuActivity.ShowMenu(activity);
         }
 
-        public void ShowCourseDetailsView(int facilityId)
-        {
-        }
+        public void ShowCourseDetailsView(int facilityId) => CourseDetailsActivity.Show(activity, facilityId);
 
         public void ShowReviewSubmissionView(int facilityId)
-        {
-        }
+            => Reviews.WriteReviewActivity.Show(activity, new Cylera.Mobile.TeetimesResult.Providers.WriteReviewServiceInfo { FacilityId = facilityId });
 
         public void ShowStartScoringView(int facilityId)
         {
         }
 
-        public void ShowFacilitySearch()
-        {
-        }
+        public void ShowFacilitySearch() => FacilitySearch.FacilitySearchCourseAppActivity.Show(activity);
     }
 }

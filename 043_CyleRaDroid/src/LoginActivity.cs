@@ -1,9 +1,11 @@
+using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
 using AndroidX.Fragment.App;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Login;
+using Cylera.Mobile.Services.Authentication.Droid.Views.Account;
 using Cylera.Mobile.Services.Authentication.Droid.Views.Login;
 
 namespace CyleRa.Droid
@@ -13,7 +15,7 @@ namespace CyleRa.Droid
     /// container, and Back returns to it; a sign-in closes it.
     /// </summary>
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
-    public class LoginActivity : BaseActivity
+    public class LoginActivity : BaseActivity, IBackPressActivityOverride
     {
         /// <summary>
         /// The screen that asked for the sign-in, set by it before Show.
@@ -21,6 +23,12 @@ namespace CyleRa.Droid
         public static string LaunchingScreenName { get; set; }
 
         public override int FragmentContainerId => Resource.Id.fragment_container;
+
+        /// <summary>
+        /// Set by the account creation form: a back press it takes (an earlier step) goes no
+        /// further.
+        /// </summary>
+        public Func<bool> ShouldOverrideBackPress { get; set; }
 
         /// <summary>
         /// With an e-mail address the form starts filled in with it.
@@ -48,6 +56,15 @@ namespace CyleRa.Droid
                 .Replace(FragmentContainerId, fragment)
                 .AddToBackStack(null)
                 .Commit();
+        }
+
+        public override void OnBackPressed()
+        {
+            if (ShouldOverrideBackPress?.Invoke() == true)
+            {
+                return;
+            }
+            base.OnBackPressed();
         }
     }
 }

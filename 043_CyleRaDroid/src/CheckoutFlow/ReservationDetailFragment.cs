@@ -92,6 +92,9 @@ namespace CyleRa.Droid.CheckoutFlow
             return view;
         }
 
+        protected override void StartCancellationProcess() =>
+            Checkout.Droid.ReservationHistory.CancellationWorkflow.CancellationWorkflowActivity.Show(Context, ReservationId);
+
         protected override void StartModifyProcess()
         {
             const string tag = "modifyReservation";

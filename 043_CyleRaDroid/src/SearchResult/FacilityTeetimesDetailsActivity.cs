@@ -88,5 +88,7 @@ namespace CyleRa.Droid
         }
 
         public override void GoBackAndLoadResults() => Activity?.Finish();
+
+        protected override void ShowCourseDetails(int facilityId) => CourseDetailsActivity.Show(Activity, facilityId);
     }
 }

@@ -30,7 +30,7 @@ namespace CyleRa.Droid.Views.FederatedSearch
             base.OnCreate(savedInstanceState);
 
             var layout = new LinearLayout(this) { Orientation = Orientation.Vertical };
-            searchInput = new EditText(this);
+            searchInput = new EditText(this) { Id = Resource.Id.search_editText };
             var resultsList = new RecyclerView(this);
             resultsList.SetLayoutManager(new LinearLayoutManager(this));
             adapter = new FederatedSearchResultsAdapter();
@@ -96,7 +96,7 @@ namespace CyleRa.Droid.Views.FederatedSearch
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            var holder = new ResultViewHolder(new TextView(parent.Context));
+            var holder = new ResultViewHolder(new TextView(parent.Context) { Id = Resource.Id.title });
             holder.ItemView.Click += (s, e) => ResultSelected?.Invoke(this, results[holder.AdapterPosition]);
             return holder;
         }

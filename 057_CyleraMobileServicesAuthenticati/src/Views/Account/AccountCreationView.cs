@@ -28,6 +28,7 @@ using CyleRa.Mobile.GeoData.Service;
 using Fragment = Android.Support.V4.App.Fragment;
 using AlertDialog = Android.App.AlertDialog;
 using Toolbar = Android.Support.V7.Widget.Toolbar;
+using AppCompatActivity = AndroidX.AppCompat.App.AppCompatActivity;
 using ViewBlocker = Cylera.Mobile.TeetimeResult.Droid.ViewBlocker;
 
 namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
