@@ -1,13 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using CyleRa.Business;
 using CyleRa.Business.Common;
 using CyleRa.Business.DeepLinks.Models.Queries;
 using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
+using CyleRa.Checkout.Service.Api;
+using CyleRa.CoursePlay.CourseSearch.Service;
+using CyleRa.CoursePlay.Droid.RoundSetup;
+using CyleRa.CoursePlay.Service;
+using CyleRa.CoursePlay.Service.CourseHoleLookup.CourseSearch.Model.V2.Scoring.GolfCourses;
 using CyleRa.Droid.Inbox;
 using CyleRa.Mobile.Util.UriQuery.Model;
+using CyleRa.Model;
 using Cylera.Mobile.TeetimesResult.Models;
 
 namespace CyleRa.Droid
@@ -140,8 +147,26 @@ namespace CyleRa.Droid
         public void ShowReviewSubmissionView(int facilityId)
             => Reviews.WriteReviewActivity.Show(activity, new Cylera.Mobile.TeetimesResult.Providers.WriteReviewServiceInfo { FacilityId = facilityId });
 
-        public void ShowStartScoringView(int facilityId)
+        /// <summary>
+        /// Round setup opens on the scoring course of the linked facility (the course near the
+        /// facility that names it), as the GPS landing page opens it for the main facility.
+        /// </summary>
+        public async void ShowStartScoringView(int facilityId)
         {
+            try
+            {
+                var facility = await Locator.Get<ICyleRaFacilityApi>().GetFacility(AppEnvironment.ChannelId.ToString(), facilityId, null);
+                var list = await Locator.Get<ICourseAppsScoringService>().GetCourseListAsync(Locator.Get<ICourseServiceApiKeyProvider>().ApplicationId,
+                    (decimal)facility.Latitude, (decimal)facility.Longitude, 5, (int)DistanceUnit.Miles, null);
+                var course = list?.Items?.Select(i => i.Data).FirstOrDefault(c => c?.CyleRaFacilityId == facilityId);
+                if (course != null)
+                    Locator.Get<CourseHoleLookupService>().CacheCourseDetail(course);
+                ExecuteActionOnUiThread(() => BaseRoundSetupActivity.Start(activity, typeof(CoursePlayM.GameSetupActivity), course?.CourseId.ToString() ?? ""));
+            }
+            catch (Exception ex)
+            {
+                ExecuteActionOnUiThread(() => OnError(ex));
+            }
         }
 
         public void ShowFacilitySearch() => FacilitySearch.FacilitySearchCourseAppActivity.Show(activity);
