@@ -1,0 +1,56 @@
+using System;
+using Android.App;
+using CyleRa.Business;
+using CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow;
+using CyleRa.Checkout.Service;
+using CyleRa.Droid.CheckoutFlow;
+using Cylera.Mobile.Services.AuthenticationService;
+using Host;
+using Tests.Checkout;
+using Xunit;
+
+namespace Tests.CourseAppScreens2
+{
+    /// <summary>
+    /// A reservation's cancel action in the running course app.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class ReservationCancelTests
+    {
+        [Fact]
+        public void TheReservationsCancelOpensItsCancellationWorkflow()
+        {
+            IAuthenticationService appAuth = null;
+            CyleRaApiService appApi = null;
+            try
+            {
+                var main = AccountScreensTests.StartToTheMainScreen();
+                (appAuth, appApi) = (Locator.Get<IAuthenticationService>(), Locator.Get<CyleRaApiService>());
+                var backend = new CheckoutHost();
+                backend.Answer("GET /rest/customers/" + CheckoutHost.Email + "/reservations/555",
+                    "{\"ReservationID\":555,\"Status\":1,\"EligibleForCancellation\":true,\"Invoice\":{\"FacilityID\":101,\"PlayerCount\":2,\"Time\":\"2030-05-02T09:30:00\"}," +
+                    "\"Facility\":{\"ID\":101,\"Name\":\"Pine Links\",\"FacilityTags\":[]}}");
+                backend.Auth.Setup(a => a.IsAuthenticated()).ReturnsAsync(true);
+                Locator.RegisterInstance(backend.Auth.Object);
+                Locator.RegisterInstance(backend.Api);
+
+                ReservationDetailActivity.StartActivity(main, 555, false);
+                AccountScreensTests.WaitFor("#cancel_button");
+                AppHost.Execute("tap cancel_button");
+
+                var workflow = Assert.IsType<CancellationWorkflowActivity>(ActivityThread.CurrentActivity);
+                var fragment = Assert.IsType<CancellationWorkflowFragment>(workflow.SupportFragmentManager.FindFragmentById(CancellationWorkflowActivity.DefaultFragmentContainerId));
+                Assert.Equal(555, fragment.ReservationId);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+                if (appAuth != null)
+                {
+                    Locator.RegisterInstance(appAuth);
+                    Locator.RegisterInstance(appApi);
+                }
+            }
+        }
+    }
+}
