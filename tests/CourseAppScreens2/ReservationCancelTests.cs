@@ -6,6 +6,7 @@ using CyleRa.Checkout.Service;
 using CyleRa.Droid.CheckoutFlow;
 using Cylera.Mobile.Services.AuthenticationService;
 using Host;
+using Moq;
 using Tests.Checkout;
 using Xunit;
 
