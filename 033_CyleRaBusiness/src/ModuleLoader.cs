@@ -192,6 +192,10 @@ namespace CyleRa.Business
             /// </summary>
             private static void LoadAppStateModule()
             {
+                // One coordinator runs for the process: registering it again would dispose the
+                // running one while the container is being changed.
+                if (Locator.IsRegistered<Application.CyleRa.Interfaces.IAppStateCoordinator>())
+                    return;
                 Locator.RegisterType<Application.Shared.Services.StateManager>(GetSingletonScope());
                 Locator.Register<Application.Shared.Interfaces.IStateManager, Application.Shared.Services.StateManager>();
                 Locator.Register<Application.Shared.Interfaces.IStateCoordinator, Application.Shared.Services.StateCoordinator>(GetSingletonScope());

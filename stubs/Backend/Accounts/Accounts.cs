@@ -4,6 +4,7 @@
 // later calls carry that token. Forgot-password answers sent and keeps nothing else.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -163,6 +164,9 @@ namespace Backend
                 return null;
             }
         }
+
+        /// <summary>The kept accounts, by email.</summary>
+        public static IReadOnlyDictionary<string, JsonObject> Customers => customers;
 
         /// <summary>The email of the signed-in customer whose token the request carries, or null.</summary>
         public static string CustomerOf (HttpContext context)

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
@@ -44,9 +43,8 @@ namespace Backend
         static readonly List<FriendRequest> friendRequests = new List<FriendRequest> ();
         static long nextProfileId = 1000, nextRequestId = 1;
 
-        /// <summary>The accounts the sign-in stand-in keeps, by email (read from its own store).</summary>
-        static IDictionary<string, JsonObject> Accounts => typeof (Backend.Accounts).GetField ("customers", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue (null) as IDictionary<string, JsonObject>
-            ?? new Dictionary<string, JsonObject> ();
+        /// <summary>The accounts the sign-in stand-in keeps, by email .</summary>
+        static IReadOnlyDictionary<string, JsonObject> Accounts => Backend.Accounts.Customers;
 
         static JsonObject Account (string email) => Accounts.TryGetValue (email, out var account) ? account : null;
 
