@@ -26,6 +26,9 @@ namespace Host
         public static string Start (string root, string dataDirectory)
         {
             AppHost.CreateApplication ("compete", root, dataDirectory);
+            // The watch starts after the phone's start has settled (its first account push sent).
+            ActivityThread.RunUntilIdle ();
+            System.Threading.Thread.Sleep (2000);
             WatchModuleLoader.Loader.LoadAllModulesSync ();
             var watch = new Watch ();
             var home = new HomeViewModel (watch, Locator.Get<IWatchAuthService> ());

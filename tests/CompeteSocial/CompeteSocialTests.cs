@@ -108,6 +108,8 @@ namespace Tests.CompeteSocial
         public async Task The_watch_home_shows_quick_play_for_the_golfer_signed_in_on_the_phone()
         {
             Load();
+            if (Directory.Exists(CyleRa.Compete.WatchApp.Core.Services.WatchCacheService.CachesFolderPath))
+                Directory.Delete(CyleRa.Compete.WatchApp.Core.Services.WatchCacheService.CachesFolderPath, true);
             var shown = "";
             try
             {

@@ -441,12 +441,20 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
     /// <summary>
     /// The feature is on when the remote config carries the linked-handicap settings; the golfer
-    /// has a linked handicap when the link is active.
+    /// has a linked handicap when the link is active (neither when they cannot be read, as
+    /// LinkedHandicapUtil reads the link).
     /// </summary>
     protected async Task GetLinkedHandicap()
     {
-      LinkedHandicapEnabled = await Locator.Get<IRemoteConfigService>().GetLinkedHandicapConfigAsync() != null;
-      HasLinkedHandicap = (await Locator.Get<IHandicapSyncService>().GetAccessGolferAsync())?.AccessStatus == AccessStatus.Active;
+      try
+      {
+        LinkedHandicapEnabled = await Locator.Get<IRemoteConfigService>().GetLinkedHandicapConfigAsync() != null;
+        HasLinkedHandicap = (await Locator.Get<IHandicapSyncService>().GetAccessGolferAsync())?.AccessStatus == AccessStatus.Active;
+      }
+      catch (Exception)
+      {
+        HasLinkedHandicap = false;
+      }
     }
 
     protected async Task GetUserProfile(bool forceFetch = false)
