@@ -63,6 +63,8 @@ namespace Tests.CompeteCore
             CompeteHost.Api.Replies["/notifications/email"] = "{}";
 
             var sent = await Locator.Get<IReviewAppService>().SendFeedbackEmailAsync("Great app");
+            // The partial settings must not reach a later start's competition defaults.
+            CompeteHost.Api.Replies.Remove("/api/cylera_compete_droid_prod");
 
             Assert.True(sent);
             var email = CompeteHost.Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/notifications/email").Body;
