@@ -53,7 +53,7 @@ namespace Tests.CompeteNav
         }
 
         [Fact]
-        public void Links_open_the_account_menu_and_a_golfers_profile()
+        public void Links_open_the_account_menu_a_golfers_profile_and_the_activity_feed()
         {
             try
             {
@@ -64,6 +64,11 @@ namespace Tests.CompeteNav
                 ActivityThread.RunUntilIdle();
                 var profile = Assert.IsType<CompetePublicProfileActivity>(ActivityThread.CurrentActivity);
                 Assert.Equal(42, profile.Intent.GetLongExtra("ProfileIdParam", 0));
+
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://compete.example/activity", out _);
+                ActivityThread.RunUntilIdle();
+                Assert.IsType<CyleRa.Compete.Droid.Features.ActivityFeed.ActivityFeedActivity>(ActivityThread.CurrentActivity);
+                Assert.Contains("#static_information_view_container", ActivityThread.DumpScreen());
             }
             finally
             {
