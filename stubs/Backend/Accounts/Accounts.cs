@@ -37,7 +37,7 @@ namespace Backend
                 return customers.TryGetValue (query ["email"].ToString (), out var customer) ? Results.Json (UserInfo (customer)) : Results.Json<object> (null);
             });
             booking.MapPost ("/rest/customers/{email}/authentication-token", async (string email, HttpContext context) => {
-                var credentials = await Body (context);
+                var credentials = await Social.Body (context);
                 if (!passwords.TryGetValue (email, out var password) || password != (string) credentials? ["Password"])
                     return Results.Json (new { Message = "The email address or password is incorrect." }, statusCode: StatusCodes.Status401Unauthorized);
                 return Results.Text (NewToken (email));
@@ -58,7 +58,7 @@ namespace Backend
             booking.MapMethods ("/rest/customers/{email}", new [] { "POST", "PUT" }, async (string email, HttpContext context) => {
                 if (!IsCustomer (context, email) || !customers.TryGetValue (email, out var customer))
                     return Results.Unauthorized ();
-                var profile = await Body (context) as JsonObject;
+                var profile = await Social.Body (context) as JsonObject;
                 foreach (var field in profile ?? new JsonObject ())
                     if (!string.Equals (field.Key, "EMailAddress", StringComparison.OrdinalIgnoreCase) && !string.Equals (field.Key, "CustomerGuid", StringComparison.OrdinalIgnoreCase))
                         customer [Key (customer, field.Key)] = field.Value?.DeepClone ();
@@ -81,7 +81,7 @@ namespace Backend
                 if (appConfigId != "cylera_compete_droid_prod")
                     return Results.NotFound ();
                 var settings = (JsonObject) data ["competeAppSettings"].DeepClone ();
-                var fields = (await Body (context)) ? ["Fields"] as JsonArray;
+                var fields = (await Social.Body (context)) ? ["Fields"] as JsonArray;
                 if (fields?.Count > 0)
                     foreach (var name in settings.Select (s => s.Key).ToList ())
                         if (!fields.Any (f => (string) f == name))
@@ -91,14 +91,14 @@ namespace Backend
 
             // The course app's own user records, kept beside the customer account.
             booking.MapPost ("/applications/{applicationId}/users", async (int applicationId, HttpContext context) => {
-                var user = await Body (context) as JsonObject;
+                var user = await Social.Body (context) as JsonObject;
                 var email = (string) user? ["Email"];
                 if (string.IsNullOrEmpty (email))
                     return Results.BadRequest (new { Message = "Email is required." });
                 courseAppUsers [email] = user;
                 return Results.Json (user);
             });
-            booking.MapPost ("/applications/{applicationId}/users/login", async (int applicationId, HttpContext context) => Results.Json (await Body (context)));
+            booking.MapPost ("/applications/{applicationId}/users/login", async (int applicationId, HttpContext context) => Results.Json (await Social.Body (context)));
             booking.MapGet ("/applications/{applicationId}/versionInfo", (int applicationId) => Results.Json (data ["courseAppVersion"]));
             booking.MapGet ("/applications/{applicationId}/baseSettings", (int applicationId) => Results.Text (data ["courseAppBaseSettings"].ToJsonString (), "application/json"));
             booking.MapPost ("/user/authenticate/forgot", () => Results.Ok ());
@@ -111,7 +111,7 @@ namespace Backend
         /// <summary>Creates an account from the sign-up form; a required field left empty or a taken address is refused.</summary>
         static async Task<IResult> CreateCustomer (HttpContext context)
         {
-            var customer = await Body (context) as JsonObject;
+            var customer = await Social.Body (context) as JsonObject;
             var email = (string) customer? ["EMailAddress"];
             var password = (string) customer? ["Password"];
             foreach (var required in new [] { "EMailAddress", "Password", "FirstName", "LastName" })
@@ -155,15 +155,6 @@ namespace Backend
             return target.Select (f => f.Key).FirstOrDefault (k => string.Equals (k, name, StringComparison.OrdinalIgnoreCase)) ?? name;
         }
 
-        /// <summary>The request's JSON body, or null.</summary>
-        public static async Task<JsonNode> Body (HttpContext context)
-        {
-            try {
-                return await JsonNode.ParseAsync (context.Request.Body, new JsonNodeOptions { PropertyNameCaseInsensitive = true });
-            } catch (System.Text.Json.JsonException) {
-                return null;
-            }
-        }
 
         /// <summary>The kept accounts, by email.</summary>
         public static IReadOnlyDictionary<string, JsonObject> Customers => customers;

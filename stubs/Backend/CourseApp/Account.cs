@@ -60,7 +60,7 @@ namespace Backend
             api.MapGet ("/rest/customers/cancellation/reasons", () => Json (Nodes (data ["cancellationReasons"].AsArray ()
                 .Select (r => (JsonNode) new JsonObject { ["CancellationReasonId"] = (int) r ["id"], ["Description"] = (string) r ["text"] }))));
             api.MapPut ("/rest/customers/{email}/reservation-details/{id:long}", async (string email, long id, HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 var players = (int?) Member (body, "Players") ?? 0;
                 lock (gate) {
                     var r = ReservationOf (id, Customer (context, email));

@@ -70,7 +70,7 @@ namespace Backend
                     : Json (new JsonObject { ["IsSuccessful"] = true, ["MainInvoice"] = InvoiceJson (Price (slot, IntQuery (context, "mainRateCount") ?? 1, null)) });
             });
             api.MapPost ("/applications/{app:int}/teetimes/invoice", async (HttpContext context) => {
-                var request = await Body (context);
+                var request = await Social.Body (context);
                 var slot = SlotOf ((long?) Member (request, "RateId") ?? 0);
                 var codes = Member (request, "PromoCodes")?.AsArray ().Select (c => (string) c);
                 var quote = slot == null ? null : Price (slot, (int?) Member (request, "MainRateCount") ?? 1, codes);
@@ -108,21 +108,21 @@ namespace Backend
             api.MapGet ("/charities.mapping.json", () => Json (new JsonArray ()));
             // The checkout's reporting pings (the page and facility travel in headers).
             api.MapGet ("/rest/system/statuses/is-alive", () => Results.Ok ());
-            api.MapPost ("/rest/channel/{channel}/customers/{email}/orders", async (string email, HttpContext context) => Json (PlaceOrder (Customer (context, email), await Body (context))));
+            api.MapPost ("/rest/channel/{channel}/customers/{email}/orders", async (string email, HttpContext context) => Json (PlaceOrder (Customer (context, email), await Social.Body (context))));
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders/staged", () => Json (Declined ("The staged order was not found.")));
             api.MapGet ("/rest/customers/{email}/email-opt-in", (string email) => Json (optIns.TryGetValue (email, out var kept) ? kept ["list"].DeepClone () : new JsonArray ()));
             api.MapPost ("/rest/customers/{email}/email-opt-in", async (string email, HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 optIns [email] = new JsonObject { ["list"] = body is JsonArray list ? list.DeepClone () : new JsonArray (body.DeepClone ()) };
                 return Results.Ok ();
             });
             api.MapPost ("/applications/{app:int}/users/currentOptSatatuses", async (HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 var email = (string) Member (body, "Email") ?? (string) Member (body, "EmailAddress") ?? Customer (context);
                 return Json (email != null && optIns.TryGetValue ("app:" + email, out var kept) ? kept.DeepClone () : body);
             });
             api.MapPost ("/applications/{app:int}/users/saveOptSatatuses", async (HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 var email = (string) Member (body, "Email") ?? (string) Member (body, "EmailAddress") ?? Customer (context);
                 if (email != null)
                     optIns ["app:" + email] = body.DeepClone ();

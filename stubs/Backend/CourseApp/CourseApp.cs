@@ -55,15 +55,6 @@ namespace Backend
         static decimal? DecimalQuery (HttpContext context, string name) =>
             decimal.TryParse (Query (context, name), NumberStyles.Any, CultureInfo.InvariantCulture, out var value) ? value : (decimal?) null;
 
-        static async Task<JsonNode> Body (HttpContext context)
-        {
-            var text = await new StreamReader (context.Request.Body).ReadToEndAsync ();
-            try {
-                return string.IsNullOrWhiteSpace (text) ? new JsonObject () : JsonNode.Parse (text);
-            } catch (System.Text.Json.JsonException) {
-                return new JsonObject ();
-            }
-        }
 
         /// <summary>A member of a body the app sent, whatever the case of its name.</summary>
         static JsonNode Member (JsonNode node, string name)

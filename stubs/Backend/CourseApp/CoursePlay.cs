@@ -53,7 +53,7 @@ namespace Backend
 
             var scoring = Hosts.For (app, Hosts.Scoring);
             scoring.MapPost ("/v1.1/users", async (HttpContext context) => {
-                var user = (JsonObject) await Body (context);
+                var user = (JsonObject) await Social.Body (context);
                 var key = (string) Member (user, "cyleRaUserId");
                 if (string.IsNullOrEmpty (key))
                     return Results.BadRequest (new { message = "cyleRaUserId is required." });
@@ -88,7 +88,7 @@ namespace Backend
                 }
             });
             scoring.MapPost ("/v1.1/rounds", async (HttpContext context) => {
-                var round = (JsonObject) await Body (context);
+                var round = (JsonObject) await Social.Body (context);
                 lock (gate) {
                     var id = (int?) round ["id"] ?? 0;
                     // A round sent again with its id replaces the kept one (its scores so far).
@@ -107,7 +107,7 @@ namespace Backend
                     return Json (new JsonObject { ["data"] = Nodes (friends.Select (f => f.DeepClone ())), ["total"] = friends.Count });
             });
             scoring.MapPost ("/v1.1/friends", async (HttpContext context) => {
-                var friend = (JsonObject) await Body (context);
+                var friend = (JsonObject) await Social.Body (context);
                 lock (gate) {
                     friend ["id"] = nextScoringId++;
                     friends.Add (friend);
@@ -115,7 +115,7 @@ namespace Backend
                 }
             });
             scoring.MapPut ("/v1.1/friends/{id:int}", async (int id, HttpContext context) => {
-                var friend = (JsonObject) await Body (context);
+                var friend = (JsonObject) await Social.Body (context);
                 lock (gate) {
                     var index = friends.FindIndex (f => (int) f ["id"] == id);
                     if (index < 0)

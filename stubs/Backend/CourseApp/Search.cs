@@ -99,7 +99,7 @@ namespace Backend
         /// <summary>The data file's facilities a body's list of ids names (all when it names none).</summary>
         static async Task<List<int>> BodyIds (HttpContext context)
         {
-            var ids = (await Body (context) as JsonArray)?.Select (i => (int) i).Where (i => FacilityOf (i) != null).ToList ();
+            var ids = (await Social.Body (context) as JsonArray)?.Select (i => (int) i).Where (i => FacilityOf (i) != null).ToList ();
             return ids?.Count > 0 ? ids : Facilities.Select (f => (int) f ["id"]).ToList ();
         }
 

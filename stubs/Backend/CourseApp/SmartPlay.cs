@@ -55,7 +55,7 @@ namespace Backend
                 }));
             });
             api.MapPost ("/internal/vendors/{vendor}/products/productlines", async (HttpContext context) => {
-                var facility = (int?) Member (await Body (context), "FacilityId") ?? 0;
+                var facility = (int?) Member (await Social.Body (context), "FacilityId") ?? 0;
                 return Json (new JsonArray (new JsonObject {
                     ["Categories"] = Nodes ((SmartPlayOf (facility)? ["menu"]?.AsArray () ?? new JsonArray ()).Select (g => (JsonNode) new JsonObject {
                         ["Id"] = ((int) g ["id"]).ToString (), ["Name"] = (string) g ["name"],
@@ -65,7 +65,7 @@ namespace Backend
                 }));
             });
             api.MapPost ("/internal/vendors/{vendor}/invoice", async (HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 var cart = new Cart { Id = System.Threading.Interlocked.Increment (ref nextCartId), FacilityId = (int?) Member (body, "FacilityId") ?? 0, Guests = (int?) Member (body, "NumberOfGuests") ?? 0 };
                 var refused = AddLines (cart, Member (body, "Items"));
                 if (refused != null)
@@ -74,7 +74,7 @@ namespace Backend
                 return Json (CartJson (cart));
             });
             api.MapPut ("/internal/vendors/{vendor}/addproducts", async (HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 if (!carts.TryGetValue (long.TryParse ((string) Member (body, "OrderReferenceId"), out var id) ? id : 0, out var cart))
                     return Results.NotFound ();
                 lock (cart) {
@@ -83,7 +83,7 @@ namespace Backend
                 }
             });
             api.MapPut ("/internal/vendors/{vendor}/removeproducts", async (HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 if (!carts.TryGetValue (long.TryParse ((string) Member (body, "OrderReferenceId"), out var id) ? id : 0, out var cart))
                     return Results.NotFound ();
                 var removed = Member (body, "OrderItems")?.AsArray ().Select (i => (string) i).ToList () ?? new List<string> ();
@@ -97,7 +97,7 @@ namespace Backend
             api.MapGet ("/internal/vendors/{vendor}/orders", () => Json (new JsonArray ()));
             api.MapPost ("/internal/vendors/{vendor}/orders-search", () => Json (new JsonArray ()));
             api.MapPost ("/internal/vendors/{vendor}/booking-info", async (HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 var reservation = ReservationOf (long.TryParse (Member (body, "ReservationId")?.ToString (), out var id) ? id : 0, null);
                 if (reservation == null)
                     return Results.NotFound ();
@@ -112,7 +112,7 @@ namespace Backend
                     });
             });
             api.MapPost ("/rest/customers/{email}/reservations/{id:long}/check-in", async (string email, long id, HttpContext context) => {
-                var body = await Body (context);
+                var body = await Social.Body (context);
                 var reservation = ReservationOf (id, Customer (context, email));
                 if (reservation == null || reservation.Cancelled)
                     return Results.NotFound ();
@@ -131,7 +131,7 @@ namespace Backend
             devicesHost.MapGet ("/api/v1/locations/fenced", (HttpContext context) => Json (Locations (context, true)));
             foreach (var part in new [] { "", "/positions", "/customer", "/messagingMetadata", "/orders" })
                 devicesHost.MapPost ("/api/v1/devices/{device}" + part, async (string device, HttpContext context) => {
-                    var body = await Body (context);
+                    var body = await Social.Body (context);
                     var kept = (JsonObject) devices.GetOrAdd (device, _ => new JsonObject ());
                     lock (kept)
                         kept [part.Length == 0 ? "info" : part.Substring (1)] = body.DeepClone ();

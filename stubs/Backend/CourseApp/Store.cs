@@ -72,7 +72,7 @@ namespace Backend
         /// <summary>The facility ids a store request names (its body's FacilityIds or the query), all when none.</summary>
         static async System.Threading.Tasks.Task<List<int>> FacilityIds (HttpContext context)
         {
-            var body = context.Request.ContentLength > 0 || context.Request.Method == "POST" ? await Body (context) : null;
+            var body = context.Request.ContentLength > 0 || context.Request.Method == "POST" ? await Social.Body (context) : null;
             var ids = Member (body, "FacilityIds")?.AsArray ().Select (i => (int) i).ToList ();
             return ids?.Count > 0 ? ids : Facilities.Select (f => (int) f ["id"]).ToList ();
         }
