@@ -1,7 +1,7 @@
 // Stand-in for the app's packaged resources (what aapt puts in an APK): the ids come from the
 // app's generated Resource class, the layouts and values from its Resources/ folders. Values
 // (strings, colours, dimensions, integers, booleans, arrays, drawables) go into Resources.System
-// under their ids; layouts are found by id for LayoutInflater.
+// under their ids; layouts are found by id for LayoutInflater (the framework's spinner items too).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,7 +23,7 @@ namespace Android.Content.Res
             { "content", Android.Resource.Id.Content }, { "message", Android.Resource.Id.Message },
             { "button1", Android.Resource.Id.Button1 }, { "button2", Android.Resource.Id.Button2 },
             { "button3", Android.Resource.Id.Button3 }, { "alertTitle", Android.Resource.Id.AlertTitle },
-            { "home", Android.Resource.Id.Home },
+            { "home", Android.Resource.Id.Home }, { "text1", Android.Resource.Id.Text1 },
         };
 
         static readonly Dictionary<string, object> frameworkColors = new Dictionary<string, object> {
@@ -37,6 +37,8 @@ namespace Android.Content.Res
             idNames.Clear ();
             layouts.Clear ();
             parsed.Clear ();
+            foreach (var layout in new [] { Android.Resource.Layout.SimpleSpinnerItem, Android.Resource.Layout.SimpleSpinnerDropDownItem })
+                parsed [layout] = XElement.Parse ("<TextView xmlns:android='http://schemas.android.com/apk/res/android' android:id='@android:id/text1' />");
             foreach (var e in frameworkIds) {
                 Table ("Id") [e.Key] = e.Value;
                 idNames [e.Value] = e.Key;

@@ -32,6 +32,11 @@ namespace Android.Content.Res
             res.Put (Android.Resource.Integer.ConfigShortAnimTime, 200);
             res.Put (Android.Resource.Integer.ConfigMediumAnimTime, 400);
             res.Put (Android.Resource.Integer.ConfigLongAnimTime, 500);
+            res.Put (Android.Resource.String.Ok, "OK");
+            res.Put (Android.Resource.String.Cancel, "Cancel");
+            res.Put (Android.Resource.Color.White, unchecked ((int) 0xFFFFFFFF));
+            res.Put (Android.Resource.Color.Black, unchecked ((int) 0xFF000000));
+            res.Put (Android.Resource.Color.Transparent, 0);
             return res;
         }
 

@@ -131,6 +131,15 @@ namespace Android.Widget
 
         int displayedChild;
 
+        /// <summary>The first child shows, a later one is gone until it is displayed (as the framework's addView).</summary>
+        public override void AddView (View child, int index)
+        {
+            base.AddView (child, index);
+            child.Visibility = ChildCount == 1 ? ViewStates.Visible : ViewStates.Gone;
+            if (index >= 0 && displayedChild >= index && ChildCount > 1)
+                DisplayedChild = displayedChild + 1;
+        }
+
         public virtual int DisplayedChild {
             get { return displayedChild; }
             set {

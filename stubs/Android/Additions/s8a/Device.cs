@@ -1,8 +1,9 @@
 // Stands in for more of the device's part (the host's): a tab's view that is tapped selects its
 // tab, the toolbar's navigation button (android.R.id.home on screen) is the Home menu item when the
 // toolbar is the action bar, a swipe turns a view pager a page, the device's position goes to the
-// fused location client, and a view intent for a web address opens a plain browser that shows the
-// address. Only what the host's commands reach.
+// fused location client, a view intent for a web address opens a plain browser that shows the
+// address, and a tapped spinner shows its selected item's view and opens its drop-down list, whose
+// row tapped is selected. Only what the host's commands reach.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -20,6 +21,71 @@ namespace Android.Views
 
         /// <summary>A swipe over the group (by +1: to the next page, -1: to the one before); true when it moved.</summary>
         internal virtual bool Swipe (int by) => false;
+    }
+}
+
+namespace Android.Widget
+{
+    public partial class Spinner
+    {
+        View shownItem;
+
+        /// <summary>A spinner takes taps, as its framework style makes it.</summary>
+        public override bool Clickable { get; set; } = true;
+
+        /// <summary>The spinner's one child: the view its adapter makes for the selected item, null when none is.</summary>
+        View ShownItem ()
+        {
+            var valid = adapter != null && SelectedItemPosition >= 0 && SelectedItemPosition < adapter.Count;
+            return shownItem = valid ? adapter.GetView (SelectedItemPosition, shownItem, this) : null;
+        }
+
+        public override int ChildCount => ShownItem () == null ? 0 : 1;
+
+        public override View GetChildAt (int index) => index == 0 ? ShownItem () : null;
+
+        internal override IEnumerable<View> ShownChildren ()
+        {
+            var item = ShownItem ();
+            if (item != null)
+                yield return item;
+        }
+
+        /// <summary>With no click listener of its own, a tap opens the drop-down list of the adapter's items.</summary>
+        public override bool PerformClick ()
+        {
+            if (base.PerformClick ())
+                return true;
+            if (!Enabled || adapter == null)
+                return false;
+            new DropdownPopup (this).Show ();
+            return true;
+        }
+
+        /// <summary>
+        /// The open list: one row a position, the adapter's drop-down view (a row with no id takes
+        /// android.R.id.text1, as the framework's drop-down item does); a row tapped selects its
+        /// position and closes the list.
+        /// </summary>
+        sealed class DropdownPopup : Dialog
+        {
+            public DropdownPopup (Spinner spinner) : base (spinner.Context)
+            {
+                var list = new LinearLayout (spinner.Context) { Orientation = Orientation.Vertical };
+                for (int i = 0; i < spinner.adapter.Count; i++) {
+                    var row = spinner.adapter.GetDropDownView (i, null, list);
+                    if (row.Id == 0 || row.Id == -1)
+                        row.Id = Android.Resource.Id.Text1;
+                    var position = i;
+                    row.Click += (s, e) => {
+                        Dismiss ();
+                        spinner.SetSelection (position);
+                    };
+                    list.AddView (row);
+                }
+                SetContentView (list);
+            }
+        }
     }
 }
 

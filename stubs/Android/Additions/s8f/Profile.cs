@@ -2,7 +2,6 @@
 // Material, Xamarin.AndroidX.Fragment) for Compete's personal profile pages (038): the mediator
 // gives the tab bar one tab per page of the pager's adapter, titled by its strategy; selecting a
 // tab turns the pager and turning the pager selects its tab. A fragment's own lifecycle object.
-// The framework's OK and Cancel texts under their framework ids.
 namespace Google.Android.Material.Tabs
 {
     public partial class TabLayoutMediator
@@ -50,22 +49,5 @@ namespace AndroidX.Fragment.App
         AndroidX.Lifecycle.Lifecycle lifecycle;
 
         public virtual AndroidX.Lifecycle.Lifecycle Lifecycle => lifecycle ??= new AndroidX.Lifecycle.LifecycleRegistry ();
-    }
-}
-
-namespace Android.Content.Res
-{
-    /// <summary>
-    /// The framework's OK and Cancel texts, which dialogs name by their framework ids (the privacy
-    /// settings' failure alert).
-    /// </summary>
-    static class FrameworkStrings
-    {
-        [global::System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Put ()
-        {
-            Resources.System.Put (Android.Resource.String.Ok, "OK");
-            Resources.System.Put (Android.Resource.String.Cancel, "Cancel");
-        }
     }
 }
