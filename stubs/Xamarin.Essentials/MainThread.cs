@@ -1,16 +1,21 @@
 // Stands in for Xamarin.Essentials' MainThread (the served 1.8.1 package throws NotImplementedInReferenceAssemblyException on net10.0).
+// While an app runs on the Android stand-in's host, the main thread is its main looper's and work
+// from another thread is posted to that looper, as on a device; with no app running, the thread
+// that first touched this class plays the UI thread and other threads' work runs on the pool.
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Android.OS;
 
 namespace Xamarin.Essentials
 {
 	public static class MainThread
 	{
-		// The thread that first touched this class plays the UI thread of the host program.
 		static readonly int mainThreadId = Thread.CurrentThread.ManagedThreadId;
 
-		public static bool IsMainThread => Thread.CurrentThread.ManagedThreadId == mainThreadId;
+		static bool OnHost => Android.App.ActivityThread.Application != null;
+
+		public static bool IsMainThread => OnHost ? Looper.MyLooper() == Looper.MainLooper : Thread.CurrentThread.ManagedThreadId == mainThreadId;
 
 		public static void BeginInvokeOnMainThread(Action action)
 		{
@@ -19,12 +24,11 @@ namespace Xamarin.Essentials
 
 		public static Task InvokeOnMainThreadAsync(Action action)
 		{
-			if (IsMainThread)
+			return InvokeOnMainThreadAsync(() =>
 			{
 				action();
-				return Task.CompletedTask;
-			}
-			return Task.Run(action);
+				return true;
+			});
 		}
 
 		public static Task<T> InvokeOnMainThreadAsync<T>(Func<T> func)
@@ -33,7 +37,23 @@ namespace Xamarin.Essentials
 			{
 				return Task.FromResult(func());
 			}
-			return Task.Run(func);
+			if (!OnHost)
+			{
+				return Task.Run(func);
+			}
+			var result = new TaskCompletionSource<T>();
+			new Handler(Looper.MainLooper).Post(() =>
+			{
+				try
+				{
+					result.SetResult(func());
+				}
+				catch (Exception e)
+				{
+					result.SetException(e);
+				}
+			});
+			return result.Task;
 		}
 	}
 }
