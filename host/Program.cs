@@ -2,11 +2,14 @@
 // LAT,LON]. It starts the app as a device would (opening the link, if given, with the device at the
 // position, if given, and the app's caches kept in its data folder), prints the screen, and reads
 // commands from stdin (tap ID [N], type ID TEXT, swipe ID left|right, location LAT LON, back,
-// quit), printing the screen after each.
+// quit), printing the screen after each; the app's main looper runs between commands.
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Android.App;
+using Android.OS;
 
 namespace Host
 {
@@ -36,8 +39,15 @@ namespace Host
                     return 0;
                 }
                 Console.WriteLine (AppHost.Start (args [0], root, data, args.Length == 2 ? args [1] : null));
+                var input = new BlockingCollection<string> ();
+                new Thread (() => {
+                    string typed;
+                    while ((typed = Console.ReadLine ()) != null)
+                        input.Add (typed);
+                    input.CompleteAdding ();
+                }) { IsBackground = true }.Start ();
                 string line;
-                while ((line = Console.ReadLine ()) != null && line.Trim () != "quit") {
+                while ((line = NextLine (input)) != null && line.Trim () != "quit") {
                     Console.WriteLine (AppHost.Execute (line));
                     if (ActivityThread.CurrentActivity == null)
                         break;
@@ -49,6 +59,19 @@ namespace Host
                 ActivityThread.Stop ();
             }
             return 0;
+        }
+
+        /// <summary>The next typed line, null at the input's end; the main looper runs its work while the user types, as a device's does.</summary>
+        static string NextLine (BlockingCollection<string> input)
+        {
+            string line;
+            while (!input.TryTake (out line)) {
+                if (input.IsCompleted)
+                    return null;
+                Looper.MainLooper.RunPending ();
+                Looper.MainLooper.WaitForWork (TimeSpan.FromMilliseconds (20));
+            }
+            return line;
         }
     }
 }
