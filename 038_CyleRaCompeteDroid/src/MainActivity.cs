@@ -22,6 +22,7 @@ using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Navigation.Models;
+using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.Feature;
 using Cylera.Social.Model;
 
@@ -80,6 +81,9 @@ namespace CyleRa.Compete.Droid
             Locator.Get<IDeepLinkService>().OpenDeepLink += OnOpenDeepLink;
             FeatureItem = (FeatureItem)(Intent?.GetIntExtra(FeatureItemExtra, (int)FeatureItem.Home) ?? (int)FeatureItem.Home);
             ShowFeature(FeatureItem);
+            // The main screen is the app's first screen after the intro (whose welcome page tells
+            // it on the first start): the alerts held until then show.
+            Locator.Get<IPlatformService>().IsLoaded = true;
 
             var url = Intent?.GetStringExtra(DeepLinkUrlExtra);
             if (!string.IsNullOrEmpty(url))
