@@ -203,12 +203,14 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
                     // Falls back to DefaultGolfHandicap, then to 0, when the profile has no
                     // handicap.
-                    EditingView.HandicapView.HandicapValue =
+                    // A view with no handicap view (the course app's) takes no handicap here, as
+                    // ValidHandicap reads it.
+                    EditingView.HandicapView?.HandicapValue =
                         userProfile.Handicap ?? DefaultGolfHandicap ?? default(float);
 
                     // The handicap view needs to know the gender to be 
                     // able to update its placeholder ("male"/"female")
-                    EditingView?.HandicapView.GenderUpdated();
+                    EditingView?.HandicapView?.GenderUpdated();
 
                     // Runs after binding so visibility reflects the loaded profile's country.
                     UpdateCountryDependentUi();
@@ -457,7 +459,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
             EditViewModel.Profile.Gender = gender;
             // The handicap placeholder text depends on gender, so the view is refreshed on each
             // change.
-            EditingView.HandicapView.GenderUpdated();
+            EditingView.HandicapView?.GenderUpdated();
 
             SetHasUnsavedChanges(true);
         }
