@@ -41,6 +41,7 @@ namespace Tests.CompeteCore
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Services.Analytics.Interfaces.IAnalyticsService>());
+                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Services.Common.IPlatformService>());
             };
             loader.LoadAllModulesSync();
             return error;
@@ -129,8 +130,11 @@ namespace Tests.CompeteCore
         public object[] WaitFor(string name)
         {
             var seen = new List<string>();
-            while (Calls.TryTake(out var call, TimeSpan.FromSeconds(10)))
+            for (var until = DateTime.UtcNow.AddSeconds(10); DateTime.UtcNow < until;)
             {
+                // Waiting on the app's main thread, the test runs its looper, where the calls come back.
+                if (Android.OS.Looper.MyLooper() != null) Android.OS.Looper.MainLooper.RunPending();
+                if (!Calls.TryTake(out var call, TimeSpan.FromMilliseconds(20))) continue;
                 if (call.Name == name) return call.Args;
                 seen.Add(call.Name);
             }

@@ -32,7 +32,7 @@ namespace Tests.CourseAppStart
                 ActivityThread.RunUntilIdle();
 
                 Assert.Contains(main.SupportFragmentManager.Fragments, f => f is GpsLandingFragment);
-                Assert.Contains("TextView \"Stroke Play\"", ActivityThread.DumpScreen());
+                Assert.Contains("TextView #text1 \"Stroke Play\"", ActivityThread.DumpScreen());
             }
             finally
             {
