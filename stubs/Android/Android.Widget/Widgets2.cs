@@ -155,9 +155,12 @@ namespace Android.Widget
             var view = convertView ?? LayoutInflater.From (Context).Inflate (resource, parent, false);
             var text = view as TextView;
             if (text != null)
-                text.Text = GetItem (position)?.ToString ();
+                text.Text = ItemText (position);
             return view;
         }
+
+        /// <summary>The text the item's view shows.</summary>
+        internal virtual string ItemText (int position) => GetItem (position)?.ToString ();
     }
 }
 

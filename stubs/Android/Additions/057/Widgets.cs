@@ -75,6 +75,8 @@ namespace Android.Widget
             return values [position];
         }
 
+        internal override string ItemText (int position) => values [position]?.ToString ();
+
         public virtual void Add (T item)
         {
             values.Add (item);
