@@ -2,7 +2,8 @@
 // (Xamarin.Firebase.Messaging, Xamarin.Firebase.Iid): the services the app overrides to receive
 // push messages and new tokens, a message's sender, id, time and notification part, and the
 // instance id. There is no Firebase project here: no message or token arrives unless a host or
-// test hands one to the service, and the instance id has no token.
+// test hands one to the service; the instance id holds a token made for the run, as a device is
+// given one when the app is installed.
 using System.Collections.Generic;
 
 namespace Firebase.Messaging
@@ -58,7 +59,7 @@ namespace Firebase.Iid
     {
         public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId ();
 
-        /// <summary>No token: the app is registered with no Firebase project.</summary>
-        public string Token => null;
+        /// <summary>This run's token: no Firebase project issues one here, so it is made at first use.</summary>
+        public string Token { get; } = System.Guid.NewGuid ().ToString ("N");
     }
 }

@@ -32,6 +32,7 @@ namespace CyleRa.Compete.Droid.Features.Navigation
             FeatureItem.FriendsList,
             FeatureItem.RoundHistory,
             FeatureItem.Settings,
+            FeatureItem.DebugLogs,
         };
 
         protected CompetePersonalProfileCardViewModel ViewModel { get; set; }
