@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,34 +7,21 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Services.ReviewApp;
-using Host;
 using Xunit;
 using static Tests.CompeteCore.CompeteHost;
+using static Tests.CompeteSocial.CompeteSocialTests;
 
 namespace Tests.CompeteAccount
 {
     /// <summary>
-    /// Compete's account screens as the app joins them: the more list, friends, notifications and
-    /// the device's push registration at the start.
+    /// Compete's account screens as the app joins them: the more list, friends, notifications, the
+    /// rating prompt and the device's push registration at the start.
     /// </summary>
     [Collection("CompeteLocator")]
     public class CompeteAccountTests
     {
         const string Profile = "{\"ProfileId\":44,\"Name\":\"Ann Lee\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\"}";
         const string Bob = "{\"ProfileId\":45,\"Name\":\"Bob Ray\",\"FirstName\":\"Bob\",\"LastName\":\"Ray\"}";
-
-        static Application StartApp() => AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
-
-        static string RunUntil(string shown)
-        {
-            var screen = "";
-            for (var wait = 0; wait < 50 && !screen.Contains(shown); wait++)
-            {
-                ActivityThread.RunUntilIdle();
-                screen = ActivityThread.DumpScreen();
-            }
-            return screen;
-        }
 
         static async Task<Application> SignedInApp()
         {

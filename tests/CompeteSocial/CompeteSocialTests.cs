@@ -29,9 +29,9 @@ namespace Tests.CompeteSocial
     [Collection("CompeteLocator")]
     public class CompeteSocialTests
     {
-        static Application StartApp() => AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+        internal static Application StartApp() => AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
 
-        static string RunUntil(string shown)
+        internal static string RunUntil(string shown)
         {
             var screen = "";
             for (var wait = 0; wait < 50 && !screen.Contains(shown); wait++)
