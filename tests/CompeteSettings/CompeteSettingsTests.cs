@@ -11,14 +11,14 @@ using Xunit;
 using static Tests.CompeteCore.CompeteHost;
 using static Tests.CompeteSocial.CompeteSocialTests;
 
-namespace Tests.CompeteAccount
+namespace Tests.CompeteSettings
 {
     /// <summary>
     /// Compete's account screens as the app joins them: the more list, friends, notifications, the
     /// rating prompt and the device's push registration at the start.
     /// </summary>
     [Collection("CompeteLocator")]
-    public class CompeteAccountTests
+    public class CompeteSettingsTests
     {
         const string Profile = "{\"ProfileId\":44,\"Name\":\"Ann Lee\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\"}";
         const string Bob = "{\"ProfileId\":45,\"Name\":\"Bob Ray\",\"FirstName\":\"Bob\",\"LastName\":\"Ray\"}";
