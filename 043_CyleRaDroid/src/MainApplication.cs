@@ -85,6 +85,7 @@ namespace CyleRa.Droid
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Mobile.ImageService.IBitmapImageService, CyleRa.Mobile.ImageServiceAkavache.Droid.BitmapImageService>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Business.Services.Geofence.ICustomGeofenceManagerService, Geofence.NativeGeofenceManagerService>(new ContainerControlledLifetimeManager());
+            Locator.RegisterInstance<CyleRa.CoursePlay.Service.ICoordinatesLocationManager>(new CyleRa.CoursePlay.Droid.CoordinatesLocationManager(this));
             Locator.RegisterInstance<CyleRa.Business.Util.IAppVersionService>(new CyleRa.Business.Util.AppVersionService(Xamarin.Essentials.AppInfo.VersionString));
             Locator.Register<IForceUpgrade, Setup.ForceUpgradeService>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Business.RemoteConfigs.IFirebaseRemoteConfigService, Setup.DroidFirebaseRemoteConfigService>(new ContainerControlledLifetimeManager());

@@ -1,5 +1,6 @@
 // Stand-in for Akavache's object extensions (JsonSerializationMixin, RelativeTimeMixin): objects
-// are stored as JSON under their key.
+// are stored as JSON under their key, written and read with the JsonSerializerSettings registered in
+// Splat's locator (as Akavache does), the stored value's declared type being T.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,9 +15,11 @@ namespace Akavache
 {
     public static class JsonSerializationMixin
     {
-        static byte[] Serialize<T>(T value) => Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value));
+        static JsonSerializerSettings Settings => Splat.Locator.Current.GetService<JsonSerializerSettings>();
 
-        static T Deserialize<T>(byte[] data) => JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(data));
+        static byte[] Serialize<T>(T value) => Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value, typeof(T), Settings));
+
+        static T Deserialize<T>(byte[] data) => JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(data), Settings);
 
         static string TypeKey<T>() => typeof(T).FullName;
 

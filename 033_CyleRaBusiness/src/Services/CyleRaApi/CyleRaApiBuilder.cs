@@ -358,9 +358,9 @@ namespace CyleRa.Business.Services.CyleRaApi
 
         public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInCreateApi CyleRaOptInCreateApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInCreateApi, ICyleRaCustomerOptInCreateApiRefit>.For(_httpClient, _refitSettings);
 
-        public CyleRa.CoursePlay.CourseSearch.Service.ICourseAppsScoringService CourseAppsScoringService => RestService.For<ICourseAppsScoringServiceRefit>(_httpClient, _refitSettings);
+        public CyleRa.CoursePlay.CourseSearch.Service.ICourseAppsScoringService CourseAppsScoringService => RefitApiProxy<CyleRa.CoursePlay.CourseSearch.Service.ICourseAppsScoringService, ICourseAppsScoringServiceRefit>.For(_httpClient, _refitSettings);
 
-        public CyleRa.CoursePlay.Service.CourseHoleLookup.HoleGps.Service.ICourseHoleGpsServiceCourseApp CourseHoleGpsServiceCourseApp => RestService.For<ICourseHoleGpsServiceCourseAppRefit>(_httpClient, _refitSettings);
+        public CyleRa.CoursePlay.Service.CourseHoleLookup.HoleGps.Service.ICourseHoleGpsServiceCourseApp CourseHoleGpsServiceCourseApp => RefitApiProxy<CyleRa.CoursePlay.Service.CourseHoleLookup.HoleGps.Service.ICourseHoleGpsServiceCourseApp, ICourseHoleGpsServiceCourseAppRefit>.For(_httpClient, _refitSettings);
 
         public IInterstitialApiRefit InterstitialApi => RestService.For<IInterstitialApiRefit>(_httpClient, _refitSettings);
 

@@ -55,8 +55,8 @@ namespace CyleRa.CoursePlay.Service.RoundScoring
                 var unit = await cache.GetUnitMeasurementAsync();
                 DistanceUnit = unit == UnitMeasurement.Meters ? DistanceUnit.Meters : DistanceUnit.Yards;
                 Round.LastHoleNumberViewed = await cache.GetLastHoleNumberViewedAsync();
-                viewManager.EndRoundButtonText = GpsScoringResource.EndRound;
                 viewManager.OnRoundLoaded(Round);
+                viewManager.EndRoundButtonText = GpsScoringResource.EndRound;
                 viewManager.OnInitialized();
             }
             catch (Exception ex)
