@@ -81,6 +81,7 @@ namespace CyleRa.Droid
             var analyticsService = new AnalyticsService();
             analyticsService.Initialize(this);
             Locator.RegisterInstance<CyleRa.Business.Service.IAnalyticsService>(analyticsService);
+            Locator.Register<IValnolorService, ValnolorService>(new ContainerControlledLifetimeManager());
             Locator.RegisterInstance<ILocalNotificationsService>(new LocalNotificationsService(this, Locator.Get<INotificationCache>()));
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Mobile.ImageService.IBitmapImageService, CyleRa.Mobile.ImageServiceAkavache.Droid.BitmapImageService>(new ContainerControlledLifetimeManager());

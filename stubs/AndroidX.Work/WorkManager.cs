@@ -1,6 +1,7 @@
 // Stand-in for AndroidX WorkManager's periodic work (Xamarin.AndroidX.Work.Runtime): a unique
-// periodic request is kept under its name for the process; the device runs it in the background
-// once a period has passed, which a run on this host does not reach, so no worker runs here.
+// periodic request is kept under its name for the process, and its worker runs in the background
+// as the request is enqueued, as a device runs a periodic request's first period at once; the
+// later periods, a request's interval apart, a run on this host does not reach.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -41,7 +42,13 @@ namespace AndroidX.Work
 
         readonly Dictionary<string, PeriodicWorkRequest> uniqueWork = new Dictionary<string, PeriodicWorkRequest> ();
 
-        public static WorkManager GetInstance (Context context) => instance;
+        Context context;
+
+        public static WorkManager GetInstance (Context context)
+        {
+            instance.context = context.ApplicationContext ?? context;
+            return instance;
+        }
 
         /// <summary>With Keep, a name already enqueued keeps its request.</summary>
         public void EnqueueUniquePeriodicWork (string uniqueWorkName, ExistingPeriodicWorkPolicy policy, PeriodicWorkRequest request)
@@ -51,6 +58,8 @@ namespace AndroidX.Work
                     return;
                 uniqueWork [uniqueWorkName] = request;
             }
+            var worker = (Worker) Activator.CreateInstance (request.WorkerClass, context, new WorkerParameters ());
+            System.Threading.Tasks.Task.Run (() => worker.DoWork ());
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Tests.Checkout
     /// The checkout jobs as the screens drive them: quote and book a tee time with a promo code,
     /// add and remove a card, cancel a reservation.
     /// </summary>
+    [Collection("CompeteLocator")]
     public class CheckoutJobTests
     {
         internal const string Wallet = "{\"CreditCards\":[{\"WalletOptionId\":31,\"Name\":\"Pat Lee\",\"Type\":\"Visa\",\"LastFour\":\"1111\",\"ExpirationMonth\":\"12\",\"ExpirationYear\":\"30\",\"IsDefault\":true}]}";

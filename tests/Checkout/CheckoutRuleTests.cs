@@ -15,6 +15,7 @@ namespace Tests.Checkout
     /// The rules the checkout jobs rest on: side-cart promo codes, refused codes, card checks
     /// before an order is sent, card number types, reservations shared with invited golfers.
     /// </summary>
+    [Collection("CompeteLocator")]
     public class CheckoutRuleTests
     {
         [Fact]

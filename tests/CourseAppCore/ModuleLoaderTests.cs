@@ -84,9 +84,6 @@ namespace Tests.CourseAppCore
         public void FeaturedSummaryReportsOnePmpImpressionOnItsFirstAppearance()
         {
             Assert.Null(Start.Value);
-            // ServiceLocator keeps the first locator a process installs, which may be the results
-            // tests' own: hand it the provider the loader registered.
-            Tests.TeetimesResult.TestServices.Register(Locator.Get<ITeetimesGeneralProvider>());
             var results = new SearchResultViewModel(Mock.Of<IResultViewManager>());
             var featured = new ItemSummaryResult("42", null) { CourseName = "Pine Hills", IsFeatured = true, Index = 0 };
 

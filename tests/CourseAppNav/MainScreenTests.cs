@@ -29,8 +29,6 @@ namespace Tests.CourseAppNav
             try
             {
                 var main = FriendsScreenTests.StartApp();
-                // No implementation of the screens' analytics tracker is in the code.
-                Locator.RegisterInstance(new Moq.Mock<IValnolorService>().Object);
 
                 // The notification's intent (through the launcher) brings the main screen back with its link.
                 main.StartActivity(new Intent(main, typeof(MainActivity)).AddFlags(ActivityFlags.ClearTop)

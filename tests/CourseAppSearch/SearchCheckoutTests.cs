@@ -51,19 +51,21 @@ namespace Tests.CourseAppSearch
             public override HttpMessageHandler GetMessageHandler() => next;
         }
 
-        [Fact(Skip = "passes alone and with the course-app tests; in the whole run the search provider keeps an earlier app start's API client, so the test's handler is not asked")]
+        [Fact]
         public void TheTeeTimesTabSearchesNearTheGolferAndListsTheCoursesFound()
         {
             var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
             try
             {
                 var backend = new Backend();
-                backend.Answers["GET /rest/channel/5/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",
+                Plugin.Geolocator.CrossGeolocator.SetPosition(new Plugin.Geolocator.Abstractions.Position(33.75, -84.39));
+                var app = AppHost.CreateApplication("course", AppHost.FindRoot(), data);
+                // The channel, read once per process from the settings of its first start.
+                var channel = CyleRa.Model.AppEnvironment.ChannelId;
+                backend.Answers[$"GET /rest/channel/{channel}/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",
                     ""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta"",""StateProvinceCode"":""GA"",""PostalCode"":""30301""},
                     ""Distance"":3.5,""MinPrice"":40.0,""MaxPrice"":60.0,""CurrencyCode"":""USD"",""AvailableTeeTimes"":2,
                     ""MinDate"":""2030-05-01T07:30:00"",""MaxDate"":""2030-05-01T08:10:00""}],""ResultCount"":1}";
-                Plugin.Geolocator.CrossGeolocator.SetPosition(new Plugin.Geolocator.Abstractions.Position(33.75, -84.39));
-                var app = AppHost.CreateApplication("course", AppHost.FindRoot(), data);
                 var builder = TestApiBuilder.For(backend);
                 Locator.RegisterInstance(builder.CyleRaTeetimeResultApi);
 
@@ -73,7 +75,7 @@ namespace Tests.CourseAppSearch
                 var screen = ActivityThread.DumpScreen();
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains("TextView #price_range \"$40", screen);
-                Assert.Contains(backend.Asked, r => r.StartsWith("GET /rest/channel/5/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
+                Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
             }
             finally
             {

@@ -26,7 +26,7 @@ namespace Tests.CourseAppSmartPlay
     [Collection("CompeteLocator")]
     public class SmartPlayCheckInLinkTests
     {
-        [Fact(Skip = "passes alone and with the course-app tests; in the whole run an earlier test leaves the SmartPlay check-in service unregistered")]
+        [Fact]
         public void ACheckInLinkOpensThePayAndCheckInScreenOfItsReservation()
         {
             var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));

@@ -15,6 +15,7 @@ using Xunit;
 
 namespace Tests.TeetimeResultDroid
 {
+    [Collection("CompeteLocator")]
     public class FacilitySearchTests
     {
         [Fact]

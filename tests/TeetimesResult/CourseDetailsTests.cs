@@ -15,6 +15,7 @@ using Xunit;
 
 namespace Tests.TeetimesResult
 {
+    [Collection("CompeteLocator")]
     public class CourseDetailsTests
     {
         private static readonly RefitSettings Settings = new RefitSettings(new NewtonsoftJsonContentSerializer());

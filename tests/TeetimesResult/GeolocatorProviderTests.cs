@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests.TeetimesResult
 {
+    [Collection("CompeteLocator")]
     public class GeolocatorProviderTests
     {
         [Fact]

@@ -18,6 +18,7 @@ using Xunit;
 
 namespace Tests.TeetimesResult
 {
+    [Collection("CompeteLocator")]
     public class ResultsViewModelTests
     {
         // One facility-summary page as the API sends it.

@@ -1,31 +1,29 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using CyleRa.Business;
 using Cylera.Mobile.Services.Common.Providers;
 using Cylera.Mobile.Services.IoC;
 
 namespace Tests.TeetimesResult
 {
     /// <summary>
-    /// The services the view models find through ServiceLocator, as the app's loader registers them.
+    /// The services the view models find through ServiceLocator, registered in the app's own
+    /// locator as the app's loader registers them. ServiceLocator keeps the first locator a
+    /// process installs, so a locator of the tests' own would hide every later app start's
+    /// registrations; an app start registers its services anew over these.
     /// </summary>
-    internal sealed class TestServices : IServiceIoCLocator
+    internal static class TestServices
     {
-        private static readonly TestServices Instance = new TestServices();
-        private readonly ConcurrentDictionary<Type, object> services = new ConcurrentDictionary<Type, object>();
-
         public static void Register<T>(T service) where T : class
         {
-            ServiceLocator.Initialize(Instance);
-            Instance.services[typeof(T)] = service;
+            ServiceLocator.Initialize(new ServiceIoCUnityLocator());
+            Locator.RegisterInstance(service);
         }
-
-        public T Resolve<T>() where T : class => services.TryGetValue(typeof(T), out var service) ? (T)service : null;
     }
 
     internal sealed class TestChannel : IChannelIdProvider
