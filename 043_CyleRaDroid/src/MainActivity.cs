@@ -9,6 +9,7 @@ using AndroidX.ViewPager.Widget;
 using CyleRa.Business;
 using CyleRa.Business.Features;
 using CyleRa.Business.Service;
+using CyleRa.Business.Services.AppConfig;
 using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Navigation;
 using CyleRa.Business.Services.DeepLinks.Util;
@@ -54,6 +55,8 @@ namespace CyleRa.Droid
             subnavigationAdapter = new SubnavigationAdapter(this, SupportFragmentManager);
 
             FeatureService.FeatureTabActivated += OnFeatureTabActivated;
+            // Tab features that the app's configuration turns on (SmartPlay) show once it is loaded.
+            AppConfigService.Shared.OnConfigLoadedEvent += OnConfigLoaded;
             LoadTabsAsync();
 
             DeepLinkViewManager = new DeepLinkViewManager(this);
@@ -85,8 +88,11 @@ namespace CyleRa.Droid
         {
             viewModel?.Dispose();
             FeatureService.FeatureTabActivated -= OnFeatureTabActivated;
+            AppConfigService.Shared.OnConfigLoadedEvent -= OnConfigLoaded;
             base.OnDestroy();
         }
+
+        protected virtual void OnConfigLoaded(object sender, EventArgs e) => LoadTabsAsync();
 
         protected virtual async void LoadTabsAsync()
         {
