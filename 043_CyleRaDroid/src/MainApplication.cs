@@ -82,6 +82,7 @@ namespace CyleRa.Droid
             analyticsService.Initialize(this);
             Locator.RegisterInstance<CyleRa.Business.Service.IAnalyticsService>(analyticsService);
             Locator.Register<IValnolorService, ValnolorService>(new ContainerControlledLifetimeManager());
+            Locator.Register<Cylera.Social.Model.Services.ISolviTroService, CyleRa.Social.ViewModels.SolviTro.SolviTroService>(new ContainerControlledLifetimeManager());
             Locator.RegisterInstance<ILocalNotificationsService>(new LocalNotificationsService(this, Locator.Get<INotificationCache>()));
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Mobile.ImageService.IBitmapImageService, CyleRa.Mobile.ImageServiceAkavache.Droid.BitmapImageService>(new ContainerControlledLifetimeManager());

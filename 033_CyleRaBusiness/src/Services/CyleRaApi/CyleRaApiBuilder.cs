@@ -312,7 +312,7 @@ namespace CyleRa.Business.Services.CyleRaApi
 
         public CyleRa.Checkout.Service.Api.ICyleRaReservationConfirmationApi CyleRaReservationConfirmationApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaReservationConfirmationApi, ICyleRaReservationConfirmationApiRefit>.For(_httpClientCritical, _refitSettings);
 
-        public ICyleRaFavoriteFacilityApi CyleRaCourseFavoriteApi => RestService.For<ICyleRaFavoriteFacilityApiRefit>(_httpClient, _refitSettings);
+        public ICyleRaFavoriteFacilityApi CyleRaCourseFavoriteApi => RestService.For<ICyleRaFavoriteFacilityApi>(_httpClient, _refitSettings);
 
         public CyleRa.CoursePlay.CourseSearch.Service.ICourseInfoScoreService CourseInfoScoreService => RestService.For<ICourseInfoScoreServiceRefitCyleRa>(_httpClientGpsScoreStaticData, _refitSettings);
 

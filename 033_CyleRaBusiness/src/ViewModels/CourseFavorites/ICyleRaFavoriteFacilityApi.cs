@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using CyleRa.Mobile.Services.MessageHandler.Refit;
 using Refit;
 
 namespace CyleRa.Business.ViewModels.CourseFavorites
 {
     /// <summary>
-    /// The signed-in customer's favourite facilities.
+    /// The signed-in customer's favourite facilities (the customer's token goes with each call).
     /// </summary>
+    [CustomerTokenHeader]
     public interface ICyleRaFavoriteFacilityApi
     {
         [Get("/rest/channel/{channelId}/customers/favorite-facilities")]

@@ -1,7 +1,8 @@
 // Stands in for more of AndroidX.Fragment (Xamarin.AndroidX.Fragment) for the course app's
 // screens that place fragments inside a fragment (the store's tabs, the Home sections, the
 // inbox's tab): a fragment added through a fragment's own (child) manager shows in the frame or
-// pager with its container id, as the activity's fragments show in theirs.
+// pager with its container id, as the activity's fragments show in theirs; a fragment whose view
+// has a frame with the id of the container it is in (Manage Payments) shows once, in the outer one.
 using System.Collections.Generic;
 using AndroidX.Fragment.App;
 
@@ -9,25 +10,36 @@ namespace Android.Views
 {
     public abstract partial class ViewGroup
     {
-        /// <summary>The children shown, then the views of fragments that fragments placed into this container.</summary>
+        /// <summary>
+        /// The children shown (but a fragment's view holding this frame, when a frame of its view
+        /// has its container's id), then the views of fragments that a fragment placed into a
+        /// container of its own view with this id.
+        /// </summary>
         internal IEnumerable<View> WithChildFragmentViews (IEnumerable<View> shown)
         {
             foreach (var child in shown)
-                yield return child;
+                if (!IsWithin (child))
+                    yield return child;
             var activity = Context as FragmentActivity;
             if (activity == null || Id == 0 || Id == -1)
                 yield break;
-            var managers = new Stack<FragmentManager> ();
-            foreach (var fragment in activity.SupportFragmentManager.Fragments)
-                if (fragment.childFragmentManager != null)
-                    managers.Push (fragment.childFragmentManager);
-            while (managers.Count > 0)
-                foreach (var fragment in managers.Pop ().Fragments) {
-                    if (fragment.ContainerId == Id && fragment.View != null && fragment.View.Parent == null)
+            var parents = new Stack<Fragment> (activity.SupportFragmentManager.Fragments);
+            while (parents.Count > 0) {
+                var parent = parents.Pop ();
+                foreach (var fragment in parent.childFragmentManager?.Fragments ?? new Fragment [0]) {
+                    if (fragment.ContainerId == Id && fragment.View != null && fragment.View.Parent == null && IsWithin (parent.View))
                         yield return fragment.View;
-                    if (fragment.childFragmentManager != null)
-                        managers.Push (fragment.childFragmentManager);
+                    parents.Push (fragment);
                 }
+            }
+        }
+
+        bool IsWithin (View root)
+        {
+            for (View view = this; view != null; view = view.Parent as View)
+                if (view == root)
+                    return true;
+            return false;
         }
     }
 }
