@@ -36,6 +36,9 @@ namespace CyleRa.Droid
             base.OnCreate();
 
             CrossCurrentActivity.Current.Init(this);
+            // The app's brand colours and images, which the screens read through the theme.
+            CyleRa.Mobile.AppTheme.Core.Colors.RegisterColorTheme(typeof(CyleRa.Mobile.AppTheme.Themes.CyleRaTheme));
+            CyleRa.Mobile.AppTheme.Core.Images.RegisterImageProvider(typeof(CyleRa.Mobile.AppTheme.Themes.CyleRaImageProvider));
 
             using (var config = typeof(MainApplication).Assembly.GetManifestResourceStream("CyleRa.Droid.appsettings.json"))
             {
