@@ -36,6 +36,9 @@ namespace CyleRa.Droid
             base.OnCreate();
 
             CrossCurrentActivity.Current.Init(this);
+            // The app's brand colours and images, which the screens read through the theme.
+            CyleRa.Mobile.AppTheme.Core.Colors.RegisterColorTheme(typeof(CyleRa.Mobile.AppTheme.Themes.CyleRaTheme));
+            CyleRa.Mobile.AppTheme.Core.Images.RegisterImageProvider(typeof(CyleRa.Mobile.AppTheme.Themes.CyleRaImageProvider));
 
             using (var config = typeof(MainApplication).Assembly.GetManifestResourceStream("CyleRa.Droid.appsettings.json"))
             {
@@ -81,6 +84,8 @@ namespace CyleRa.Droid
             var analyticsService = new AnalyticsService();
             analyticsService.Initialize(this);
             Locator.RegisterInstance<CyleRa.Business.Service.IAnalyticsService>(analyticsService);
+            Locator.Register<IValnolorService, ValnolorService>(new ContainerControlledLifetimeManager());
+            Locator.Register<Cylera.Social.Model.Services.ISolviTroService, CyleRa.Social.ViewModels.SolviTro.SolviTroService>(new ContainerControlledLifetimeManager());
             Locator.RegisterInstance<ILocalNotificationsService>(new LocalNotificationsService(this, Locator.Get<INotificationCache>()));
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Mobile.ImageService.IBitmapImageService, CyleRa.Mobile.ImageServiceAkavache.Droid.BitmapImageService>(new ContainerControlledLifetimeManager());
