@@ -13,7 +13,11 @@ using CyleRa.Compete.Droid.Features.ActivityFeed;
 using CyleRa.Compete.Droid.Features.Competitions;
 using CyleRa.Compete.Droid.Features.Competitions.Create;
 using CyleRa.Compete.Droid.Features.Competitions.Leaderboard;
+using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
+using CyleRa.Compete.Services.CoursePlay.Providers;
+using CyleRa.Compete.Services.GraphApi.Interfaces;
+using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats;
 using CyleRa.Compete.Droid.Features.Invites.Fragments;
 using CyleRa.Compete.Droid.Features.Navigation;
@@ -182,7 +186,7 @@ namespace CyleRa.Compete.Droid
                     case DeepLinkType.CompetitionDetails: ShowCompetitionDetails(LinkId(deepLink)); break;
                     case DeepLinkType.CompetitionLeaderboard: ShowCompetitionLeaderboard(LinkId(deepLink)); break;
                     case DeepLinkType.CoursePlayLanding: ShowFeature(FeatureItem.Play); break;
-                    case DeepLinkType.SharedScorecardUpdated:
+                    case DeepLinkType.SharedScorecardUpdated: ShowSharedScorecard(LinkId(deepLink)); break;
                     case DeepLinkType.RoundHistoryView: ShowRoundHistory(); break;
                     case DeepLinkType.StatisticsView: ShowFeature(FeatureItem.Stats); break;
                     case DeepLinkType.AccountView: ShowFeature(FeatureItem.Account); break;
@@ -197,7 +201,8 @@ namespace CyleRa.Compete.Droid
         }
 
         /// <summary>
-        /// The {id} segment of a competition route (/competitions/{id}/...).
+        /// The {id} segment of a competition or shared scorecard route (/competitions/{id}/...,
+        /// /shared-scorecard/{id}/updated).
         /// </summary>
         private static int LinkId(DeepLink deepLink)
         {
@@ -213,6 +218,30 @@ namespace CyleRa.Compete.Droid
         public void ShowCompetitionLeaderboard(int id) => LiveLeaderboardActivity.ShowLiveLeaderboardActivity(this, id);
 
         public void ShowRoundHistory() => ShowFeature(FeatureItem.RoundHistory);
+
+        /// <summary>
+        /// Round History, and over it the scores and games of the shared scorecard: the signed-in
+        /// golfer's round in it, else its first. A scorecard that cannot be read leaves Round
+        /// History, which asks a signed-out golfer to sign in.
+        /// </summary>
+        public async void ShowSharedScorecard(int id)
+        {
+            ShowRoundHistory();
+            try
+            {
+                var scorecard = await Locator.Get<IPlayerRoundsService>().GetSharedScorecardAsync(id);
+                var profile = await Locator.Get<IAuthenticationService>().GetUserProfileAsync(false);
+                var rounds = scorecard?.PlayerRounds;
+                var round = rounds?.FirstOrDefault(x => x.PlayerCustomerId?.ToString() == profile?.Guid) ?? rounds?.FirstOrDefault();
+                if (round != null)
+                {
+                    RunOnUiThread(() => ScoresGamesHistoryActivity.StartActivity(this, ScoresGamesProviderFactory.Create(round), round));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
 
         public void ShowFriendsList() => ShowFeature(FeatureItem.FriendsList);
 

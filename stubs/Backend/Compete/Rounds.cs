@@ -304,7 +304,7 @@ namespace Backend
             return json;
         }
 
-        /// <summary>The stats summary over the caller's finalized rounds of that many holes.</summary>
+        /// <summary>The stats summary over the caller's finalized rounds of that many holes (shares of holes as fractions).</summary>
         static JsonObject Stats (Social.Person caller, int numberOfHoles)
         {
             List<Round> done;
@@ -312,7 +312,7 @@ namespace Backend
                 done = rounds.Where (r => caller != null && r.Player == caller && r.Finalized && !r.Deleted && r.Holes.Count == numberOfHoles && r.Scored.Count == r.Holes.Count).ToList ();
             var holes = done.SelectMany (r => r.Holes.Select (h => (round: r, hole: h))).ToList ();
             decimal Average (IEnumerable<double> values) => values.Any () ? Math.Round ((decimal) values.Average (), 2) : 0;
-            decimal Percent (Func<int, bool> toPar) => holes.Count == 0 ? 0 : Math.Round (100m * holes.Count (x => toPar (x.round.Gross (x.hole) - (int) x.hole ["Par"])) / holes.Count, 1);
+            decimal Percent (Func<int, bool> toPar) => holes.Count == 0 ? 0 : Math.Round ((decimal) holes.Count (x => toPar (x.round.Gross (x.hole) - (int) x.hole ["Par"])) / holes.Count, 4);
             var gross = done.Select (r => (double) r.Scored.Sum (r.Gross)).ToList ();
             var toPar = done.Select (r => (double) r.Scored.Sum (h => r.Gross (h) - (int) h ["Par"])).ToList ();
             var putts = holes.Where (x => x.round.Scores [(int) x.hole ["HoleNumber"]] ["Putts"] is JsonValue).Select (x => (double) (int) x.round.Scores [(int) x.hole ["HoleNumber"]] ["Putts"]).ToList ();
@@ -335,7 +335,7 @@ namespace Backend
                     ["AverageStrokesPar5"] = Average (holes.Where (x => (int) x.hole ["Par"] == 5).Select (x => (double) x.round.Gross (x.hole))),
                     ["PercentAlbatross"] = Percent (d => d == -3), ["PercentEagle"] = Percent (d => d == -2), ["PercentBirdie"] = Percent (d => d == -1),
                     ["PercentPar"] = Percent (d => d == 0), ["PercentBogey"] = Percent (d => d == 1), ["PercentDoubleBogey"] = Percent (d => d == 2), ["PercentTripleBogey"] = Percent (d => d >= 3),
-                    ["GreensInRegulation"] = holes.Count == 0 ? 0 : Math.Round (100m * holes.Count (x => (bool?) x.round.Scores [(int) x.hole ["HoleNumber"]] ["GreenInRegulation"] == true) / holes.Count, 1),
+                    ["GreensInRegulation"] = holes.Count == 0 ? 0 : Math.Round ((decimal) holes.Count (x => (bool?) x.round.Scores [(int) x.hole ["HoleNumber"]] ["GreenInRegulation"] == true) / holes.Count, 4),
                 },
                 ["RoundAverages"] = last == null ? null : new JsonObject {
                     ["PlayerRoundId"] = last.Id, ["TeeTimeUtc"] = last.TeeTime, ["AverageGrossStrokes"] = Round (averageGross), ["AverageNetStrokes"] = Round (averageNet),
