@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Android.App;
+using CyleRa.Compete.Droid;
+using CyleRa.Compete.Navigation.Models;
+using Host;
+using Xunit;
+using static Tests.CompeteCore.CompeteHost;
+
+namespace Tests.CompeteHistory
+{
+    /// <summary>
+    /// A signed-in golfer's finished round in Round History, in Stats and behind its shared
+    /// scorecard link, on the Android stand-in as the app starts.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class RoundHistoryStatsTests
+    {
+        static string RunUntil(string shown)
+        {
+            var screen = "";
+            for (var wait = 0; wait < 50 && !screen.Contains(shown); wait++)
+            {
+                ActivityThread.RunUntilIdle();
+                screen = ActivityThread.DumpScreen();
+            }
+            return screen;
+        }
+
+        [Fact]
+        public async Task A_finished_round_shows_in_round_history_and_stats_and_its_scorecard_link_opens_it()
+        {
+            await SignIn();
+            var round = "{\"PlayerRoundId\":9,\"SharedScorecardId\":9,\"PlayerCustomerId\":\"" + CustomerId + "\",\"IsFinalized\":true,\"TotalGrossStrokes\":42," +
+                "\"TeeTimeUtc\":\"2026-12-01T15:00:00Z\",\"GolfCourse\":{\"CourseName\":\"Platte River Nine\"},\"Holes\":[]}";
+            Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"Items\":[" + round + "]}");
+            Api.Replies["/api/v2/scoring/playerRounds/stats/summary"] = Ok("{\"HoleScoreStats\":{\"PercentPar\":0.5,\"PercentBogey\":0.5}," +
+                "\"RoundLifetimeAverages\":{\"BestTotalGross\":42,\"WorstTotalGross\":42,\"AverageGrossStrokesUnRounded\":42}}");
+            Api.Replies["/api/v2/scoring/sharedScorecards/9"] = Ok("{\"SharedScorecardId\":9,\"PlayerRounds\":[" + round + "]}");
+            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+            try
+            {
+                MainActivity.ShowMainActivity(app, FeatureItem.RoundHistory);
+                var screen = RunUntil("#TitleLabel");
+                Assert.Contains("TextView #TitleLabel \"Platte River Nine\"", screen);
+                Assert.Contains("TextView #_scoreLabel \"42\"", screen);
+
+                MainActivity.ShowMainActivity(app, FeatureItem.Stats);
+                RunUntil("#cp_stats_detail_content");
+                AppHost.Execute("tap _9Btn");
+                screen = RunUntil("\"Best\"");
+                Assert.Contains("TextView #_valueLabel \"42\"", screen);
+                Assert.Contains("TextView #valueLabel \"50%\"", screen);
+
+                MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: "https://compete.example/shared-scorecard/9/updated");
+                Assert.StartsWith("CyleRa.Compete.Droid.Features.CoursePlay.Activities.ScoresGamesHistoryActivity", RunUntil("ScoresGamesHistoryActivity\n"));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
