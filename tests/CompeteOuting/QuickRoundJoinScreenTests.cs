@@ -16,31 +16,60 @@ namespace Tests.CompeteOuting
     [Collection("CompeteLocator")]
     public class QuickRoundJoinScreenTests
     {
-        // The join screen hosted full screen by its activity has no bottom sheet to expand.
-        [Fact]
-        public async Task TheJoinActivityShowsTheInvitedRound()
+        /// <summary>
+        /// Opens the join screen of outing 5's round 9, whose player round is the one given.
+        /// </summary>
+        static async Task OpenJoin(string playerRound)
         {
             await SignIn();
             Api.Replies["/api/v2/scoring/golfOutings/5/rounds/9"] = Ok("{\"GolfOutingRoundId\":9,\"CreatedBy\":{\"FirstName\":\"Bob\",\"LastName\":\"Ray\"}," +
-                "\"GolfCourseSummary\":{\"CourseName\":\"Pines\"},\"PlayerRounds\":[{\"PlayerRoundId\":31,\"MarkerName\":\"Blue\"}]}");
+                "\"GolfCourseSummary\":{\"CourseName\":\"Pines\"},\"PlayerRounds\":[" + playerRound + "]}");
             // The test's host part has loaded the app already: only the Android side starts here,
             // so the test's platform services stay registered.
             var root = AppHost.FindRoot();
             ActivityThread.DataDirectory = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
             var app = ActivityThread.Start(null, typeof(CyleRa.Compete.Droid.Resource), new[] { Path.Combine(root, "038_CyleRaCompeteDroid", "Resources") }
                 .Concat(Directory.GetDirectories(root).OrderBy(d => d, StringComparer.Ordinal).Select(d => Path.Combine(d, "Resources")).Where(Directory.Exists)));
+            var data = Locator.Get<ICoursePlayDataContainer>();
+            data.Put(5, "OutingIDKey");
+            data.Put(9, "OutingRoundIDKey");
+            app.StartActivity(new Intent(app, typeof(QuickRoundJoinActivity)));
+            ActivityThread.RunUntilIdle(1000);
+        }
+
+        // The join screen hosted full screen by its activity has no bottom sheet to expand.
+        [Fact]
+        public async Task TheJoinActivityShowsTheInvitedRound()
+        {
             try
             {
-                var data = Locator.Get<ICoursePlayDataContainer>();
-                data.Put(5, "OutingIDKey");
-                data.Put(9, "OutingRoundIDKey");
-                app.StartActivity(new Intent(app, typeof(QuickRoundJoinActivity)));
-                ActivityThread.RunUntilIdle(1000);
+                await OpenJoin("{\"PlayerRoundId\":31,\"MarkerName\":\"Blue\"}");
 
                 var screen = ActivityThread.DumpScreen();
                 Assert.StartsWith("CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup.QuickRoundJoinActivity", screen);
                 Assert.Contains("\"Join Bob Ray's round\"", screen);
                 Assert.Contains("\"Pines\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // The round's handicap row opens the handicap sheet; the handicap typed there is the one
+        // the row shows once the sheet closes.
+        [Fact]
+        public async Task TheHandicapRowSetsTheHandicapInItsSheet()
+        {
+            try
+            {
+                await OpenJoin("{\"PlayerRoundId\":31,\"HandicapPercentage\":100}");
+
+                Assert.Contains("#handicapInput", AppHost.Execute("tap handicap_value"));
+                AppHost.Execute("type handicapInput 8.4");
+                var screen = AppHost.Execute("back");
+                Assert.DoesNotContain("#handicapInput", screen);
+                Assert.Contains("TextView #handicap_value \"8.4\"", screen);
             }
             finally
             {

@@ -1,16 +1,20 @@
-using CyleRa.Compete.Droid.Features.Profile;
-using CyleRa.Social.ViewModels.ProfileScreen;
+using CyleRa.Compete.Droid.Features.HandicapLinking;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
 {
     public partial class QuickRoundJoinFragment
     {
         /// <summary>
-        /// The handicap row opens the profile's handicap editor, as the round join screen does.
+        /// The handicap row opens the handicap sheet over the screen; the handicap set there is the
+        /// one the golfer joins the round with, and the row shows it.
         /// </summary>
         public virtual void ShowHandicap()
         {
-            CustomerProfileEditActivity.Show(Activity, CustomerProfileEditingMode.Handicap);
+            HandicapEditFragment.ShowHandicapEditBottomSheet(ChildFragmentManager, value =>
+            {
+                ViewModel.ManualHandicap = (float)value;
+                UpdateHandicap();
+            }, (decimal)ViewModel.ManualHandicap, ViewModel.LinkedHandicapEnabled);
         }
     }
 }
