@@ -35,7 +35,7 @@ namespace Tests.CompeteHistory
             var round = "{\"PlayerRoundId\":9,\"SharedScorecardId\":9,\"PlayerCustomerId\":\"" + CustomerId + "\",\"IsFinalized\":true,\"TotalGrossStrokes\":42," +
                 "\"TeeTimeUtc\":\"2026-12-01T15:00:00Z\",\"GolfCourse\":{\"CourseName\":\"Platte River Nine\"},\"Holes\":[]}";
             Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"Items\":[" + round + "]}");
-            Api.Replies["/api/v2/scoring/playerRounds/stats/summary"] = Ok("{\"HoleScoreStats\":{\"PercentPar\":0.5,\"PercentBogey\":0.5}," +
+            Api.Replies["/api/v2/scoring/playerRounds/stats/summary"] = Ok("{\"HoleScoreStats\":{\"PercentBirdie\":0.1111,\"PercentPar\":0.3333,\"PercentBogey\":0.3333,\"PercentDoubleBogey\":0.2222}," +
                 "\"RoundLifetimeAverages\":{\"BestTotalGross\":42,\"WorstTotalGross\":42,\"AverageGrossStrokesUnRounded\":42}}");
             Api.Replies["/api/v2/scoring/sharedScorecards/9"] = Ok("{\"SharedScorecardId\":9,\"PlayerRounds\":[" + round + "]}");
             var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
@@ -51,7 +51,8 @@ namespace Tests.CompeteHistory
                 AppHost.Execute("tap _9Btn");
                 screen = RunUntil("\"Best\"");
                 Assert.Contains("TextView #_valueLabel \"42\"", screen);
-                Assert.Contains("TextView #valueLabel \"50%\"", screen);
+                // The rounding leftover goes to the first largest share, which keeps one decimal.
+                Assert.Contains("TextView #valueLabel \"33.4%\"", screen);
 
                 MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: "https://compete.example/shared-scorecard/9/updated");
                 Assert.StartsWith("CyleRa.Compete.Droid.Features.CoursePlay.Activities.ScoresGamesHistoryActivity", RunUntil("ScoresGamesHistoryActivity\n"));

@@ -347,7 +347,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
 				}
 			}
 
-			percentages[maxIndex] += remainder;
+			percentages[maxIndex] = Math.Round(percentages[maxIndex] + remainder, 1);
 			return percentages;
 		}
 	}
