@@ -2,7 +2,9 @@
 // screens that place fragments inside a fragment (the store's tabs, the Home sections, the
 // inbox's tab): a fragment added through a fragment's own (child) manager shows in the frame or
 // pager with its container id, as the activity's fragments show in theirs; a fragment whose view
-// has a frame with the id of the container it is in (Manage Payments) shows once, in the outer one.
+// has a frame with the id of the container it is in (Manage Payments) shows once, in the outer one;
+// a fragment adapter's page made through a fragment's child fragment manager shows in its pager
+// (the stats pages, the GPS round's hole pages).
 using System.Collections.Generic;
 using AndroidX.Fragment.App;
 
@@ -56,6 +58,12 @@ namespace AndroidX.ViewPager.Widget
 {
     public partial class ViewPager
     {
-        internal override IEnumerable<Android.Views.View> ShownChildren () => WithChildFragmentViews (base.ShownChildren ());
+        internal override IEnumerable<Android.Views.View> ShownChildren ()
+        {
+            var shown = new List<Android.Views.View> (WithChildFragmentViews (base.ShownChildren ()));
+            if (shownItem is AndroidX.Fragment.App.Fragment page && page.View != null && page.View.Parent == null && !shown.Contains (page.View))
+                shown.Add (page.View);
+            return shown;
+        }
     }
 }
