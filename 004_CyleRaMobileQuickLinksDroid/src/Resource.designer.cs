@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E026F
-			public static int errorContainerView = 2131624559;
-			
 			// aapt resource value: 0x7F0E0270
-			public static int errorImage = 2131624560;
+			public static int errorContainerView = 2131624560;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int fadeInView = 2131624619;
+			// aapt resource value: 0x7F0E0271
+			public static int errorImage = 2131624561;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int progressBar = 2131625412;
+			// aapt resource value: 0x7F0E02AC
+			public static int fadeInView = 2131624620;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int retryBtn = 2131625523;
+			// aapt resource value: 0x7F0E05C5
+			public static int progressBar = 2131625413;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int subtitleLbl = 2131625726;
+			// aapt resource value: 0x7F0E0634
+			public static int retryBtn = 2131625524;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefreshLayout = 2131625740;
+			// aapt resource value: 0x7F0E06FF
+			public static int subtitleLbl = 2131625727;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLbl = 2131625810;
+			// aapt resource value: 0x7F0E070D
+			public static int swipeRefreshLayout = 2131625741;
 			
-			// aapt resource value: 0x7F0E080A
-			public static int webView = 2131625994;
+			// aapt resource value: 0x7F0E0753
+			public static int titleLbl = 2131625811;
 			
-			// aapt resource value: 0x7F0E080C
-			public static int webview_custom_toolbar = 2131625996;
+			// aapt resource value: 0x7F0E080B
+			public static int webView = 2131625995;
 			
 			// aapt resource value: 0x7F0E080D
-			public static int webview_custom_toolbar_title = 2131625997;
+			public static int webview_custom_toolbar = 2131625997;
+			
+			// aapt resource value: 0x7F0E080E
+			public static int webview_custom_toolbar_title = 2131625998;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01FF
 			public static int dateLabel = 2131624447;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int image = 2131624898;
+			// aapt resource value: 0x7F0E03C3
+			public static int image = 2131624899;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int imageView = 2131624903;
+			// aapt resource value: 0x7F0E03C8
+			public static int imageView = 2131624904;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int loadingAnimationView = 2131625077;
+			// aapt resource value: 0x7F0E0476
+			public static int loadingAnimationView = 2131625078;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int main_action = 2131625108;
+			// aapt resource value: 0x7F0E0495
+			public static int main_action = 2131625109;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int message = 2131625142;
+			// aapt resource value: 0x7F0E04B7
+			public static int message = 2131625143;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int overflowMenu = 2131625236;
+			// aapt resource value: 0x7F0E0515
+			public static int overflowMenu = 2131625237;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int recyclerView = 2131625490;
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerView = 2131625491;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int static_information_view_container = 2131625711;
+			// aapt resource value: 0x7F0E06F0
+			public static int static_information_view_container = 2131625712;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int swipeRefresh = 2131625739;
-			
-			// aapt resource value: 0x7F0E0733
-			public static int textCircleView = 2131625779;
+			// aapt resource value: 0x7F0E070C
+			public static int swipeRefresh = 2131625740;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textLabel = 2131625780;
+			public static int textCircleView = 2131625780;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int title = 2131625808;
+			// aapt resource value: 0x7F0E0735
+			public static int textLabel = 2131625781;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int titleLabel = 2131625809;
+			public static int title = 2131625809;
 			
-			// aapt resource value: 0x7F0E07F6
-			public static int viewSwitcher = 2131625974;
+			// aapt resource value: 0x7F0E0752
+			public static int titleLabel = 2131625810;
+			
+			// aapt resource value: 0x7F0E07F7
+			public static int viewSwitcher = 2131625975;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

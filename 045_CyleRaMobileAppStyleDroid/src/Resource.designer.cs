@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E011B
 			public static int bottom_space = 2131624219;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int image = 2131624898;
+			// aapt resource value: 0x7F0E03C3
+			public static int image = 2131624899;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int iv_restaurantimage = 2131625010;
+			// aapt resource value: 0x7F0E0433
+			public static int iv_restaurantimage = 2131625011;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int ll_star_container = 2131625074;
+			// aapt resource value: 0x7F0E0473
+			public static int ll_star_container = 2131625075;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int main_action = 2131625108;
+			// aapt resource value: 0x7F0E0495
+			public static int main_action = 2131625109;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int message = 2131625142;
+			// aapt resource value: 0x7F0E04B7
+			public static int message = 2131625143;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int rb_star = 2131625477;
+			// aapt resource value: 0x7F0E0606
+			public static int rb_star = 2131625478;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int title = 2131625808;
+			// aapt resource value: 0x7F0E0751
+			public static int title = 2131625809;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int tv_course_address = 2131625875;
+			// aapt resource value: 0x7F0E0794
+			public static int tv_course_address = 2131625876;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int tv_course_title = 2131625877;
+			// aapt resource value: 0x7F0E0796
+			public static int tv_course_title = 2131625878;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int tv_reviewcount = 2131625902;
+			// aapt resource value: 0x7F0E07AF
+			public static int tv_reviewcount = 2131625903;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int v_menu_action = 2131625956;
+			// aapt resource value: 0x7F0E07E5
+			public static int v_menu_action = 2131625957;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

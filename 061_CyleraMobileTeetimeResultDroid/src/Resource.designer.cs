@@ -326,446 +326,446 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E021A
 			public static int description = 2131624474;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int details = 2131624490;
+			// aapt resource value: 0x7F0E022B
+			public static int details = 2131624491;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int details_value = 2131624496;
+			// aapt resource value: 0x7F0E0231
+			public static int details_value = 2131624497;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int distance_bar = 2131624499;
+			// aapt resource value: 0x7F0E0234
+			public static int distance_bar = 2131624500;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int distance_value = 2131624503;
+			// aapt resource value: 0x7F0E0238
+			public static int distance_value = 2131624504;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int eighteen_hole = 2131624533;
+			// aapt resource value: 0x7F0E0256
+			public static int eighteen_hole = 2131624534;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int error_action = 2131624565;
-			
-			// aapt resource value: 0x7F0E0282
-			public static int expand_comment = 2131624578;
+			// aapt resource value: 0x7F0E0276
+			public static int error_action = 2131624566;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expanded_border_cardView = 2131624579;
+			public static int expand_comment = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_buy_button = 2131624580;
+			public static int expanded_border_cardView = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_cart_imageview = 2131624581;
+			public static int expanded_buy_button = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_deals_only_imageview = 2131624582;
+			public static int expanded_cart_imageview = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_deals_only_linearLayout = 2131624583;
+			public static int expanded_deals_only_imageview = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_deals_only_textview = 2131624584;
+			public static int expanded_deals_only_linearLayout = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_elrelix_deal_tag_imageView = 2131624585;
+			public static int expanded_deals_only_textview = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int expanded_error_button = 2131624586;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int expanded_error_textView = 2131624587;
+			public static int expanded_error_button = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int expanded_hole_18_imageview = 2131624588;
+			public static int expanded_error_textView = 2131624588;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int expanded_hole_9_imageview = 2131624589;
+			public static int expanded_hole_18_imageview = 2131624589;
 			
 			// aapt resource value: 0x7F0E028E
-			public static int expanded_multirate_textview = 2131624590;
+			public static int expanded_hole_9_imageview = 2131624590;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int expanded_players_count_textview = 2131624591;
+			public static int expanded_multirate_textview = 2131624591;
 			
 			// aapt resource value: 0x7F0E0290
-			public static int expanded_price_textview = 2131624592;
+			public static int expanded_players_count_textview = 2131624592;
 			
 			// aapt resource value: 0x7F0E0291
-			public static int expanded_time_textview = 2131624593;
+			public static int expanded_price_textview = 2131624593;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int fab_filters = 2131624599;
+			// aapt resource value: 0x7F0E0292
+			public static int expanded_time_textview = 2131624594;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int fab_map = 2131624603;
+			// aapt resource value: 0x7F0E0298
+			public static int fab_filters = 2131624600;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int facility_search_close_imageview = 2131624617;
+			// aapt resource value: 0x7F0E029C
+			public static int fab_map = 2131624604;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int facility_search_title_textview = 2131624618;
+			public static int facility_search_close_imageview = 2131624618;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int featured_badge = 2131624626;
+			// aapt resource value: 0x7F0E02AB
+			public static int facility_search_title_textview = 2131624619;
 			
-			// aapt resource value: 0x7F0E02BC
-			public static int filter_container = 2131624636;
+			// aapt resource value: 0x7F0E02B3
+			public static int featured_badge = 2131624627;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int filter_price = 2131624637;
+			public static int filter_container = 2131624637;
 			
 			// aapt resource value: 0x7F0E02BE
-			public static int filter_time = 2131624638;
+			public static int filter_price = 2131624638;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int four_golfers = 2131624679;
+			// aapt resource value: 0x7F0E02BF
+			public static int filter_time = 2131624639;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int front_frame = 2131624715;
+			// aapt resource value: 0x7F0E02E8
+			public static int four_golfers = 2131624680;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int go_back = 2131624756;
+			// aapt resource value: 0x7F0E030C
+			public static int front_frame = 2131624716;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int go_next = 2131624757;
+			public static int go_back = 2131624757;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int golfer_count = 2131624765;
+			// aapt resource value: 0x7F0E0336
+			public static int go_next = 2131624758;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int golfer_value = 2131624775;
+			// aapt resource value: 0x7F0E033E
+			public static int golfer_count = 2131624766;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int header = 2131624838;
+			// aapt resource value: 0x7F0E0348
+			public static int golfer_value = 2131624776;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int header_course_name = 2131624842;
+			// aapt resource value: 0x7F0E0387
+			public static int header = 2131624839;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int highestRated = 2131624845;
+			// aapt resource value: 0x7F0E038B
+			public static int header_course_name = 2131624843;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int holes = 2131624873;
+			// aapt resource value: 0x7F0E038E
+			public static int highestRated = 2131624846;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int holes_count = 2131624877;
+			// aapt resource value: 0x7F0E03AA
+			public static int holes = 2131624874;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int hot_label = 2131624889;
+			// aapt resource value: 0x7F0E03AE
+			public static int holes_count = 2131624878;
 			
 			// aapt resource value: 0x7F0E03BA
-			public static int hotdeal_switch = 2131624890;
+			public static int hot_label = 2131624890;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int hour_bar = 2131624892;
+			// aapt resource value: 0x7F0E03BB
+			public static int hotdeal_switch = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BD
-			public static int hour_value = 2131624893;
+			public static int hour_bar = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int imageView = 2131624903;
+			// aapt resource value: 0x7F0E03BE
+			public static int hour_value = 2131624894;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int img_gallery = 2131624920;
+			// aapt resource value: 0x7F0E03C8
+			public static int imageView = 2131624904;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int indicator_container = 2131624942;
+			// aapt resource value: 0x7F0E03D9
+			public static int img_gallery = 2131624921;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int information = 2131624948;
+			// aapt resource value: 0x7F0E03EF
+			public static int indicator_container = 2131624943;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int location = 2131625082;
+			// aapt resource value: 0x7F0E03F5
+			public static int information = 2131624949;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int lowestRated = 2131625093;
+			// aapt resource value: 0x7F0E047B
+			public static int location = 2131625083;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int map = 2131625114;
+			// aapt resource value: 0x7F0E0486
+			public static int lowestRated = 2131625094;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int map_container_address = 2131625116;
+			// aapt resource value: 0x7F0E049B
+			public static int map = 2131625115;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int map_view = 2131625117;
+			public static int map_container_address = 2131625117;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int media_switch = 2131625118;
+			public static int map_view = 2131625118;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int message = 2131625142;
+			// aapt resource value: 0x7F0E049F
+			public static int media_switch = 2131625119;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int money_value = 2131625169;
+			// aapt resource value: 0x7F0E04B7
+			public static int message = 2131625143;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int name = 2131625176;
+			// aapt resource value: 0x7F0E04D2
+			public static int money_value = 2131625170;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int nine_hole = 2131625203;
+			// aapt resource value: 0x7F0E04D9
+			public static int name = 2131625177;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int off_course_rb = 2131625209;
+			// aapt resource value: 0x7F0E04F4
+			public static int nine_hole = 2131625204;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int one_golfer = 2131625213;
+			// aapt resource value: 0x7F0E04FA
+			public static int off_course_rb = 2131625210;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int par = 2131625243;
+			// aapt resource value: 0x7F0E04FE
+			public static int one_golfer = 2131625214;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int pc_applicable_for_textView = 2131625289;
+			// aapt resource value: 0x7F0E051C
+			public static int par = 2131625244;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int pc_blackout_dates_textView = 2131625290;
+			public static int pc_applicable_for_textView = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int pc_description_textview = 2131625291;
+			public static int pc_blackout_dates_textView = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int pc_gp_savings_textView = 2131625292;
+			public static int pc_description_textview = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int pc_icon_imageView = 2131625293;
+			public static int pc_gp_savings_textView = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pc_linearlayout = 2131625294;
+			public static int pc_icon_imageView = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pc_stackable_message_textView = 2131625295;
+			public static int pc_linearlayout = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int pc_title_textview = 2131625296;
+			public static int pc_stackable_message_textView = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int pc_valid_dates_header_textView = 2131625297;
+			public static int pc_title_textview = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int pc_valid_dates_textView = 2131625298;
+			public static int pc_valid_dates_header_textView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int pc_valid_times_header_textView = 2131625299;
+			public static int pc_valid_dates_textView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int pc_valid_times_textView = 2131625300;
+			public static int pc_valid_times_header_textView = 2131625300;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int perks_image = 2131625307;
+			// aapt resource value: 0x7F0E0555
+			public static int pc_valid_times_textView = 2131625301;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int place_play_rb = 2131625323;
+			// aapt resource value: 0x7F0E055C
+			public static int perks_image = 2131625308;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int place_selector = 2131625324;
+			public static int place_play_rb = 2131625324;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int price = 2131625371;
+			// aapt resource value: 0x7F0E056D
+			public static int place_selector = 2131625325;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int price_bar = 2131625374;
+			// aapt resource value: 0x7F0E059C
+			public static int price = 2131625372;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int price_range = 2131625375;
+			public static int price_bar = 2131625375;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int price_text = 2131625377;
+			// aapt resource value: 0x7F0E05A0
+			public static int price_range = 2131625376;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int privateCourse_switch = 2131625397;
+			// aapt resource value: 0x7F0E05A2
+			public static int price_text = 2131625378;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int private_badge = 2131625398;
+			public static int privateCourse_switch = 2131625398;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int progress_bar_review = 2131625413;
+			// aapt resource value: 0x7F0E05B7
+			public static int private_badge = 2131625399;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int promoted_campaign_promos_relativelayout = 2131625431;
+			// aapt resource value: 0x7F0E05C6
+			public static int progress_bar_review = 2131625414;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int promoted_campaign_view = 2131625432;
+			public static int promoted_campaign_promos_relativelayout = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int promoted_campaign_view_background = 2131625433;
+			public static int promoted_campaign_view = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int promoted_campaign_view_close_imageview = 2131625434;
+			public static int promoted_campaign_view_background = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int promoted_campaign_view_recyclerview = 2131625435;
+			public static int promoted_campaign_view_close_imageview = 2131625435;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int promoted_campaign_view_title_textview = 2131625436;
+			public static int promoted_campaign_view_recyclerview = 2131625436;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int rate_name_value = 2131625466;
+			// aapt resource value: 0x7F0E05DD
+			public static int promoted_campaign_view_title_textview = 2131625437;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int rating = 2131625469;
+			// aapt resource value: 0x7F0E05FB
+			public static int rate_name_value = 2131625467;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int ratingBar = 2131625471;
+			// aapt resource value: 0x7F0E05FE
+			public static int rating = 2131625470;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int rating_bar = 2131625473;
+			// aapt resource value: 0x7F0E0600
+			public static int ratingBar = 2131625472;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int recomended = 2131625488;
+			// aapt resource value: 0x7F0E0602
+			public static int rating_bar = 2131625474;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int recyclerView = 2131625490;
+			// aapt resource value: 0x7F0E0611
+			public static int recomended = 2131625489;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int recyclerview = 2131625497;
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerView = 2131625491;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int refresh_map_btn = 2131625503;
+			// aapt resource value: 0x7F0E061A
+			public static int recyclerview = 2131625498;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int reviewSubmittedView = 2131625525;
+			// aapt resource value: 0x7F0E0620
+			public static int refresh_map_btn = 2131625504;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int review_rb = 2131625535;
+			// aapt resource value: 0x7F0E0636
+			public static int reviewSubmittedView = 2131625526;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int reviewsWebView = 2131625537;
+			// aapt resource value: 0x7F0E0640
+			public static int review_rb = 2131625536;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int reviews_number = 2131625538;
+			public static int reviewsWebView = 2131625538;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int save = 2131625580;
+			// aapt resource value: 0x7F0E0643
+			public static int reviews_number = 2131625539;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int saveView = 2131625583;
+			// aapt resource value: 0x7F0E066D
+			public static int save = 2131625581;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int selectable = 2131625635;
+			// aapt resource value: 0x7F0E0670
+			public static int saveView = 2131625584;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int slope = 2131625663;
+			// aapt resource value: 0x7F0E06A4
+			public static int selectable = 2131625636;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int smartPlay_badge = 2131625666;
+			// aapt resource value: 0x7F0E06C0
+			public static int slope = 2131625664;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int sort_btn = 2131625676;
+			// aapt resource value: 0x7F0E06C3
+			public static int smartPlay_badge = 2131625667;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int sort_by = 2131625677;
+			public static int sort_btn = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int sort_distance = 2131625678;
+			public static int sort_by = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int sort_name = 2131625679;
+			public static int sort_distance = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int sort_price = 2131625680;
+			public static int sort_name = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int sort_rating = 2131625681;
+			public static int sort_price = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int sort_relevance = 2131625682;
+			public static int sort_rating = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int sort_time = 2131625683;
+			public static int sort_relevance = 2131625683;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int space_after_feature = 2131625686;
+			// aapt resource value: 0x7F0E06D4
+			public static int sort_time = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int space_after_perks = 2131625687;
+			public static int space_after_feature = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int space_after_private = 2131625688;
+			public static int space_after_perks = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int sponsorImage = 2131625693;
+			// aapt resource value: 0x7F0E06D9
+			public static int space_after_private = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int staff_friend_rb = 2131625694;
+			public static int sponsorImage = 2131625694;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int stats_container = 2131625712;
+			// aapt resource value: 0x7F0E06DF
+			public static int staff_friend_rb = 2131625695;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int swiperefresh = 2131625744;
+			// aapt resource value: 0x7F0E06F1
+			public static int stats_container = 2131625713;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tag_holes_value = 2131625755;
+			// aapt resource value: 0x7F0E0711
+			public static int swiperefresh = 2131625745;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int tag_more_action = 2131625756;
+			public static int tag_holes_value = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int tag_par_value = 2131625757;
+			public static int tag_more_action = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int tag_yard_value = 2131625758;
+			public static int tag_par_value = 2131625758;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int three_golfers = 2131625797;
+			// aapt resource value: 0x7F0E071F
+			public static int tag_yard_value = 2131625759;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int time = 2131625801;
+			// aapt resource value: 0x7F0E0746
+			public static int three_golfers = 2131625798;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int time_range = 2131625806;
+			// aapt resource value: 0x7F0E074A
+			public static int time = 2131625802;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int title = 2131625808;
+			// aapt resource value: 0x7F0E074F
+			public static int time_range = 2131625807;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int title_bar = 2131625814;
+			// aapt resource value: 0x7F0E0751
+			public static int title = 2131625809;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int toolbar = 2131625830;
+			// aapt resource value: 0x7F0E0757
+			public static int title_bar = 2131625815;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int topAnnoucement = 2131625834;
+			// aapt resource value: 0x7F0E0767
+			public static int toolbar = 2131625831;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int topAnnoucementWebview = 2131625835;
+			public static int topAnnoucement = 2131625835;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int top_pick_badge = 2131625838;
+			// aapt resource value: 0x7F0E076C
+			public static int topAnnoucementWebview = 2131625836;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int top_view = 2131625839;
+			public static int top_pick_badge = 2131625839;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int total_number = 2131625846;
+			// aapt resource value: 0x7F0E0770
+			public static int top_view = 2131625840;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int total_rb = 2131625847;
+			public static int total_number = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int total_review = 2131625848;
+			public static int total_rb = 2131625848;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int two_golfers = 2131625913;
+			// aapt resource value: 0x7F0E0779
+			public static int total_review = 2131625849;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int value_rb = 2131625960;
+			// aapt resource value: 0x7F0E07BA
+			public static int two_golfers = 2131625914;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int verified = 2131625963;
+			// aapt resource value: 0x7F0E07E9
+			public static int value_rb = 2131625961;
 			
-			// aapt resource value: 0x7F0E07F1
-			public static int viewAllBtn = 2131625969;
+			// aapt resource value: 0x7F0E07EC
+			public static int verified = 2131625964;
 			
-			// aapt resource value: 0x7F0E07F8
-			public static int view_pager = 2131625976;
+			// aapt resource value: 0x7F0E07F2
+			public static int viewAllBtn = 2131625970;
 			
-			// aapt resource value: 0x7F0E080A
-			public static int webView = 2131625994;
+			// aapt resource value: 0x7F0E07F9
+			public static int view_pager = 2131625977;
 			
-			// aapt resource value: 0x7F0E0816
-			public static int write_reviews_button = 2131626006;
+			// aapt resource value: 0x7F0E080B
+			public static int webView = 2131625995;
 			
-			// aapt resource value: 0x7F0E0819
-			public static int yardage = 2131626009;
+			// aapt resource value: 0x7F0E0817
+			public static int write_reviews_button = 2131626007;
+			
+			// aapt resource value: 0x7F0E081A
+			public static int yardage = 2131626010;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

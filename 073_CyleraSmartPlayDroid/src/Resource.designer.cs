@@ -313,314 +313,314 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E021A
 			public static int description = 2131624474;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int eight_golfers_option = 2131624531;
+			// aapt resource value: 0x7F0E0254
+			public static int eight_golfers_option = 2131624532;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int exploreMenuButton = 2131624598;
+			// aapt resource value: 0x7F0E0297
+			public static int exploreMenuButton = 2131624599;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int facilityImageView = 2131624607;
+			// aapt resource value: 0x7F0E02A0
+			public static int facilityImageView = 2131624608;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int facilityLabel = 2131624613;
+			// aapt resource value: 0x7F0E02A6
+			public static int facilityLabel = 2131624614;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int facilityNameTextView = 2131624615;
+			// aapt resource value: 0x7F0E02A8
+			public static int facilityNameTextView = 2131624616;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int five_golfer_option = 2131624665;
+			// aapt resource value: 0x7F0E02DA
+			public static int five_golfer_option = 2131624666;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int four_golfers_option = 2131624680;
+			// aapt resource value: 0x7F0E02E9
+			public static int four_golfers_option = 2131624681;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int fragment_ad_view = 2131624694;
-			
-			// aapt resource value: 0x7F0E033F
-			public static int golfer_count_selection_action = 2131624767;
+			// aapt resource value: 0x7F0E02F7
+			public static int fragment_ad_view = 2131624695;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int golfer_count_selection_four = 2131624768;
+			public static int golfer_count_selection_action = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int golfer_count_selection_group = 2131624769;
+			public static int golfer_count_selection_four = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int golfer_count_selection_one = 2131624770;
+			public static int golfer_count_selection_group = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int golfer_count_selection_three = 2131624771;
+			public static int golfer_count_selection_one = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int golfer_count_selection_title = 2131624772;
+			public static int golfer_count_selection_three = 2131624772;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int golfer_count_selection_two = 2131624773;
+			public static int golfer_count_selection_title = 2131624773;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int golfersLabel = 2131624777;
+			// aapt resource value: 0x7F0E0346
+			public static int golfer_count_selection_two = 2131624774;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int group_image = 2131624795;
+			// aapt resource value: 0x7F0E034A
+			public static int golfersLabel = 2131624778;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int image = 2131624898;
+			// aapt resource value: 0x7F0E035C
+			public static int group_image = 2131624796;
 			
 			// aapt resource value: 0x7F0E03C3
-			public static int imageBackground = 2131624899;
+			public static int image = 2131624899;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imageIcon = 2131624901;
+			// aapt resource value: 0x7F0E03C4
+			public static int imageBackground = 2131624900;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int imageView = 2131624903;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageIcon = 2131624902;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int imageView2 = 2131624904;
+			public static int imageView = 2131624904;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int imageView4 = 2131624905;
+			public static int imageView2 = 2131624905;
 			
 			// aapt resource value: 0x7F0E03CA
-			public static int imageViewContainer = 2131624906;
+			public static int imageView4 = 2131624906;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int image_card = 2131624913;
+			// aapt resource value: 0x7F0E03CB
+			public static int imageViewContainer = 2131624907;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int imgRemove = 2131624918;
+			// aapt resource value: 0x7F0E03D2
+			public static int image_card = 2131624914;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int inner_container = 2131624957;
+			// aapt resource value: 0x7F0E03D7
+			public static int imgRemove = 2131624919;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int invoiceItemLayout = 2131624979;
+			// aapt resource value: 0x7F0E03FE
+			public static int inner_container = 2131624958;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int landing_page_view_animator = 2131625044;
+			// aapt resource value: 0x7F0E0414
+			public static int invoiceItemLayout = 2131624980;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int loadingContainer = 2131625078;
+			// aapt resource value: 0x7F0E0455
+			public static int landing_page_view_animator = 2131625045;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int mainNoteLabel = 2131625107;
+			// aapt resource value: 0x7F0E0477
+			public static int loadingContainer = 2131625079;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int message = 2131625142;
+			// aapt resource value: 0x7F0E0494
+			public static int mainNoteLabel = 2131625108;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int message_container = 2131625147;
+			// aapt resource value: 0x7F0E04B7
+			public static int message = 2131625143;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int modify_img = 2131625167;
+			// aapt resource value: 0x7F0E04BC
+			public static int message_container = 2131625148;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int modify_text = 2131625168;
+			public static int modify_img = 2131625168;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int name = 2131625176;
+			// aapt resource value: 0x7F0E04D1
+			public static int modify_text = 2131625169;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int nearby_card_image = 2131625189;
+			// aapt resource value: 0x7F0E04D9
+			public static int name = 2131625177;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int nearby_card_image_shadow = 2131625190;
+			public static int nearby_card_image = 2131625190;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int number = 2131625207;
+			// aapt resource value: 0x7F0E04E7
+			public static int nearby_card_image_shadow = 2131625191;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int number_card = 2131625208;
+			public static int number = 2131625208;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int one_golfer_option = 2131625214;
+			// aapt resource value: 0x7F0E04F9
+			public static int number_card = 2131625209;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int order = 2131625224;
+			// aapt resource value: 0x7F0E04FF
+			public static int one_golfer_option = 2131625215;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int order_delivered = 2131625225;
+			public static int order = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int order_header_icon = 2131625226;
+			public static int order_delivered = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int order_header_text = 2131625227;
+			public static int order_header_icon = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int order_header_text_status = 2131625228;
+			public static int order_header_text = 2131625228;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int order_number = 2131625230;
+			// aapt resource value: 0x7F0E050D
+			public static int order_header_text_status = 2131625229;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int orders_caption_status_layout = 2131625231;
+			public static int order_number = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int orerPlacedTextView = 2131625232;
+			public static int orders_caption_status_layout = 2131625232;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int overlay_imageView = 2131625239;
+			// aapt resource value: 0x7F0E0511
+			public static int orerPlacedTextView = 2131625233;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int parent_container = 2131625248;
+			// aapt resource value: 0x7F0E0518
+			public static int overlay_imageView = 2131625240;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int parent_selected = 2131625249;
+			public static int parent_container = 2131625249;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int payCheckinHeaderLayout = 2131625262;
+			// aapt resource value: 0x7F0E0522
+			public static int parent_selected = 2131625250;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int paymentInfoLabel = 2131625270;
+			// aapt resource value: 0x7F0E052F
+			public static int payCheckinHeaderLayout = 2131625263;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int phone_number = 2131625314;
+			// aapt resource value: 0x7F0E0537
+			public static int paymentInfoLabel = 2131625271;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int pickUpButn = 2131625321;
+			// aapt resource value: 0x7F0E0563
+			public static int phone_number = 2131625315;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int pickUpButn_disabled_whitewash = 2131625322;
+			public static int pickUpButn = 2131625322;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int price = 2131625371;
+			// aapt resource value: 0x7F0E056B
+			public static int pickUpButn_disabled_whitewash = 2131625323;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int purchaseBtn = 2131625442;
+			// aapt resource value: 0x7F0E059C
+			public static int price = 2131625372;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int purchateTotalLabel = 2131625447;
+			// aapt resource value: 0x7F0E05E3
+			public static int purchaseBtn = 2131625443;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int quantity = 2131625450;
+			// aapt resource value: 0x7F0E05E8
+			public static int purchateTotalLabel = 2131625448;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int recyclerView = 2131625490;
+			// aapt resource value: 0x7F0E05EB
+			public static int quantity = 2131625451;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int recyclerview = 2131625497;
+			// aapt resource value: 0x7F0E0613
+			public static int recyclerView = 2131625491;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int recyclerviewGroup = 2131625498;
+			public static int recyclerview = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int recyclerview_course = 2131625499;
+			public static int recyclerviewGroup = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int recyclerview_payment = 2131625500;
+			public static int recyclerview_course = 2131625500;
 			
 			// aapt resource value: 0x7F0E061D
-			public static int recyclerview_product = 2131625501;
+			public static int recyclerview_payment = 2131625501;
 			
 			// aapt resource value: 0x7F0E061E
-			public static int recyclerview_total = 2131625502;
+			public static int recyclerview_product = 2131625502;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int remove = 2131625511;
+			// aapt resource value: 0x7F0E061F
+			public static int recyclerview_total = 2131625503;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int reservationDetailsLabel = 2131625516;
+			// aapt resource value: 0x7F0E0628
+			public static int remove = 2131625512;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int rightTitleTextView = 2131625561;
+			// aapt resource value: 0x7F0E062D
+			public static int reservationDetailsLabel = 2131625517;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int scrollView = 2131625606;
+			// aapt resource value: 0x7F0E065A
+			public static int rightTitleTextView = 2131625562;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int server_name = 2131625642;
+			// aapt resource value: 0x7F0E0687
+			public static int scrollView = 2131625607;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int seven_golfers_option = 2131625650;
+			// aapt resource value: 0x7F0E06AB
+			public static int server_name = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int six_golfers_option = 2131625656;
+			// aapt resource value: 0x7F0E06B3
+			public static int seven_golfers_option = 2131625651;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int smMenuViewRight = 2131625664;
+			// aapt resource value: 0x7F0E06B9
+			public static int six_golfers_option = 2131625657;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int smartPlayCheckInMessage = 2131625665;
+			public static int smMenuViewRight = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int smartplayMenu = 2131625667;
+			// aapt resource value: 0x7F0E06C2
+			public static int smartPlayCheckInMessage = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int sml = 2131625668;
+			public static int smartplayMenu = 2131625668;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int startOrderButton = 2131625698;
+			// aapt resource value: 0x7F0E06C5
+			public static int sml = 2131625669;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int status = 2131625713;
+			// aapt resource value: 0x7F0E06E3
+			public static int startOrderButton = 2131625699;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subTitleRightTextView = 2131625718;
+			// aapt resource value: 0x7F0E06F2
+			public static int status = 2131625714;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int subtitleTextView = 2131625728;
+			// aapt resource value: 0x7F0E06F7
+			public static int subTitleRightTextView = 2131625719;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipeToRefresh = 2131625741;
+			// aapt resource value: 0x7F0E0701
+			public static int subtitleTextView = 2131625729;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int teeTimeRating = 2131625768;
+			// aapt resource value: 0x7F0E070E
+			public static int swipeToRefresh = 2131625742;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int textView2 = 2131625782;
+			// aapt resource value: 0x7F0E0729
+			public static int teeTimeRating = 2131625769;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int textView3 = 2131625783;
+			public static int textView2 = 2131625783;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int three_golfers_option = 2131625798;
+			// aapt resource value: 0x7F0E0738
+			public static int textView3 = 2131625784;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int time = 2131625801;
+			// aapt resource value: 0x7F0E0747
+			public static int three_golfers_option = 2131625799;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int time_header_text = 2131625805;
+			// aapt resource value: 0x7F0E074A
+			public static int time = 2131625802;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int title = 2131625808;
+			// aapt resource value: 0x7F0E074E
+			public static int time_header_text = 2131625806;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int titleTextView = 2131625813;
+			// aapt resource value: 0x7F0E0751
+			public static int title = 2131625809;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int toolbar = 2131625830;
+			// aapt resource value: 0x7F0E0756
+			public static int titleTextView = 2131625814;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int topFringeImage = 2131625836;
+			// aapt resource value: 0x7F0E0767
+			public static int toolbar = 2131625831;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int totalLabel = 2131625840;
+			// aapt resource value: 0x7F0E076D
+			public static int topFringeImage = 2131625837;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int total_info_title = 2131625844;
+			// aapt resource value: 0x7F0E0771
+			public static int totalLabel = 2131625841;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int total_info_value = 2131625845;
+			public static int total_info_title = 2131625845;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int two_golfers_option = 2131625914;
+			// aapt resource value: 0x7F0E0776
+			public static int total_info_value = 2131625846;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int txtProdName = 2131625915;
+			public static int two_golfers_option = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int txtRemove = 2131625916;
+			public static int txtProdName = 2131625916;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int vaultIcon = 2131625962;
+			// aapt resource value: 0x7F0E07BD
+			public static int txtRemove = 2131625917;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int vertical_line = 2131625966;
+			// aapt resource value: 0x7F0E07EB
+			public static int vaultIcon = 2131625963;
 			
-			// aapt resource value: 0x7F0E0810
-			public static int whatsNextLabel = 2131626000;
+			// aapt resource value: 0x7F0E07EF
+			public static int vertical_line = 2131625967;
+			
+			// aapt resource value: 0x7F0E0811
+			public static int whatsNextLabel = 2131626001;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E01A5
 			public static int container = 2131624357;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int imageView = 2131624903;
+			// aapt resource value: 0x7F0E03C8
+			public static int imageView = 2131624904;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int overlayView = 2131625238;
+			// aapt resource value: 0x7F0E0517
+			public static int overlayView = 2131625239;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int quickLinksGridView = 2131625451;
+			// aapt resource value: 0x7F0E05EC
+			public static int quickLinksGridView = 2131625452;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int subtitleTextView = 2131625728;
+			// aapt resource value: 0x7F0E0701
+			public static int subtitleTextView = 2131625729;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int titleTextView = 2131625813;
+			// aapt resource value: 0x7F0E0756
+			public static int titleTextView = 2131625814;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

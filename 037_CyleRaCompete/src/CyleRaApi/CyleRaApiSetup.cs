@@ -45,7 +45,7 @@ namespace CyleRa.Compete.CyleRaApi
             refitSettings = new RefitSettings(new NewtonsoftJsonContentSerializer(new JsonSerializerSettings
             {
                 NullValueHandling = NullValueHandling.Ignore,
-                Converters = { new Services.GraphApi.Util.InviteJsonConverter() }
+                Converters = { new Services.GraphApi.Util.InviteJsonConverter(), new Services.GraphApi.Util.LeaderBoardEntryJsonConverter() }
             }));
 
             var platformHandler = ReportingUtil.GetPlatformMessageHandler();

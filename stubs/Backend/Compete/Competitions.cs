@@ -442,7 +442,8 @@ namespace Backend
         /// <summary>
         /// The division round's leaderboard from the posted rounds: stableford points high first, else net
         /// (or gross) to par low first; golfers with equal scores share a rank; golfers with no holes scored
-        /// come last; withdrawn and disqualified golfers after them.
+        /// come last; withdrawn and disqualified golfers after them. Each entry names its type
+        /// (stroke or points) in "__type", as the data contract serializer writes it.
         /// </summary>
         public static List<JsonNode> Leaderboard (Competition competition, Social.Person caller)
         {
@@ -464,6 +465,7 @@ namespace Backend
                 var rank = score == null || out_ ? i + 1 : rows.FindIndex (r => !r.out_ && r.score == score) + 1;
                 var customer = Social.Customer (entry.Person, caller);
                 var row = new JsonObject {
+                    ["__type"] = (competition.Points ? "IndividualPointsLeaderBoardEntry" : "IndividualStrokeLeaderBoardEntry") + ":#CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard",
                     ["Rank"] = new JsonObject { ["Rank"] = rank, ["Tied"] = tied.Length > 0, ["TiedWith"] = new JsonArray (tied), ["DidNotFinish"] = round != null && round.Finalized && scored.Count < round.Holes.Count },
                     ["DisplayOrder"] = i + 1, ["IsFavorited"] = favorites.Contains (entry.Person.CustomerId),
                     ["PlayerProfile"] = customer, ["DisplayName"] = (entry.Person.FirstName + " " + entry.Person.LastName).Trim (),

@@ -373,7 +373,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
         {
             foreach (var item in items ?? new List<BaseCompDetailStatusBarItem>())
             {
-                var button = new TextView(ItemView.Context) { Text = item.ActionText, Enabled = item.Active };
+                var button = new TextView(ItemView.Context) { Id = Resource.Id.detailRowButton, Text = item.ActionText, Enabled = item.Active };
                 button.Click += (sender, e) => item.Action?.Invoke();
                 Buttons.AddView(button);
             }
