@@ -14,6 +14,7 @@ using Tests.CompeteCore;
 using Tests.CompeteNav;
 using Xunit;
 using static Tests.CompeteCore.CompeteHost;
+using static Tests.CompeteNav.AccountCreationTests;
 
 namespace Tests.CompeteCompetitions
 {
@@ -51,18 +52,6 @@ namespace Tests.CompeteCompetitions
                 CompeteNavHost.Stop();
                 ReportingUtil.DeviceReportingUtil = reporting;
             }
-        }
-
-        private static string Await(string command, string until)
-        {
-            var screen = command == null ? "" : AppHost.Execute(command);
-            for (var wait = 0; wait < 100 && !screen.Contains(until); wait++)
-            {
-                Thread.Sleep(50);
-                ActivityThread.RunUntilIdle();
-                screen = ActivityThread.DumpScreen();
-            }
-            return screen;
         }
 
         [Fact]

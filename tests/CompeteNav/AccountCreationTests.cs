@@ -60,9 +60,9 @@ namespace Tests.CompeteNav
             }
         }
 
-        private static string Await(string command, string until)
+        internal static string Await(string command, string until)
         {
-            var screen = AppHost.Execute(command);
+            var screen = command == null ? "" : AppHost.Execute(command);
             for (var wait = 0; wait < 100 && !screen.Contains(until); wait++)
             {
                 Thread.Sleep(50);
