@@ -84,6 +84,9 @@ namespace CyleRa.Compete.Droid
             Locator.Get<IDeepLinkService>().OpenDeepLink += OnOpenDeepLink;
             FeatureItem = (FeatureItem)(Intent?.GetIntExtra(FeatureItemExtra, (int)FeatureItem.Home) ?? (int)FeatureItem.Home);
             ShowFeature(FeatureItem);
+            // The main screen is the app's first screen after the intro (whose welcome page tells
+            // it on the first start): the alerts held until then show.
+            Locator.Get<IPlatformService>().IsLoaded = true;
 
             var url = Intent?.GetStringExtra(DeepLinkUrlExtra);
             if (!string.IsNullOrEmpty(url))
