@@ -68,9 +68,6 @@ namespace CyleRa.Compete.Droid
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_compete_main);
-            // On a start past the intro the main screen is the first view built, so the platform
-            // has loaded here (the intro's welcome page tells it on the first start): alerts show.
-            Locator.Get<IPlatformService>().IsLoaded = true;
             BottomNavigation = FindViewById<LinearLayout>(Resource.Id.bottomNavigation);
             foreach (var mainFeature in FeatureService.MainFeatureItems)
             {
