@@ -49,6 +49,7 @@ namespace Tests.CompeteCompetitions
             }
             finally
             {
+                RegisterPlatform();
                 CompeteNavHost.Stop();
                 ReportingUtil.DeviceReportingUtil = reporting;
             }

@@ -34,17 +34,22 @@ namespace Tests.CompeteCore
             Exception error = null;
             var loader = ModuleLoader.Loader;
             loader.LoadError = e => error = e;
-            loader.RegisterPlatform = () =>
-            {
-                Locator.RegisterInstance(Screen.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>(out alerts));
-                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>());
-                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
-                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
-                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Services.Analytics.Interfaces.IAnalyticsService>());
-            };
+            loader.RegisterPlatform = RegisterPlatform;
             loader.LoadAllModulesSync();
             return error;
         });
+
+        /// <summary>
+        /// The platform services as these tests answer them (again after a test started the Android app, which registers its own).
+        /// </summary>
+        public static void RegisterPlatform()
+        {
+            Locator.RegisterInstance(Screen.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>(out alerts));
+            Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>());
+            Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
+            Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
+            Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Services.Analytics.Interfaces.IAnalyticsService>());
+        }
 
         /// <summary>
         /// Runs the app's loader once for the test run; the error it reported, if any.
