@@ -11,7 +11,8 @@ namespace CyleRa.Mobile.Models
     }
 
     /// <summary>
-    /// One match; type is "course" for a course and names the kind of place otherwise.
+    /// One match; type is "course" for a course and names the kind of place otherwise; location
+    /// is where it stands, the point a place's tee-time search is made around.
     /// </summary>
     public class GeoSearchHit
     {
@@ -20,5 +21,7 @@ namespace CyleRa.Mobile.Models
         public string title { get; set; }
 
         public string type { get; set; }
+
+        public Location location { get; set; }
     }
 }

@@ -221,6 +221,12 @@ namespace CyleRa.Business.TeetimesResult
             }
         }
 
+        /// <summary>
+        /// The day's tee times come from the app's own search over its selected facilities.
+        /// </summary>
+        protected override async Task<ResultWrapper> LoadResultsAsync()
+            => await LoadTeetimesAvailableAsync(facilityId, Filters, Api, Config, OnItemResultClick, viewManager.ActiveSearchDateCorrected);
+
         protected virtual async Task<ResultWrapper> LoadPromotedCampaignsAsync()
         {
             // Calls no API; it always wraps a null list.

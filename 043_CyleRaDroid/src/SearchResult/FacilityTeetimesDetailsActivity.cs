@@ -52,13 +52,20 @@ namespace CyleRa.Droid
 
     /// <summary>
     /// The shared tee-times screen with the course app's view model and rows; a picked tee time
-    /// opens the checkout flow.
+    /// opens the checkout flow. The booking engine's welcome message the view model hands it is
+    /// kept on the view model, where the rows read it.
     /// </summary>
-    public class FacilityTeetimesDetailsCourseAppFragment : FacilityTeetimesDetailsView
+    public class FacilityTeetimesDetailsCourseAppFragment : FacilityTeetimesDetailsView, ITeetimesAdditionalData
     {
         const int CheckoutRequestCode = 71;
 
         CustomFacilityTeeTimesDetailsViewModel viewModel;
+
+        public string BookingEngineWelcomeMessage
+        {
+            get => viewModel.BookingEngineWelcomeMessage;
+            set => viewModel.BookingEngineWelcomeMessage = value;
+        }
 
         protected override bool UseExpandedTeetimeView => CyleRa.Model.CyleraUiConstant.UseTeetimeExpandedView;
 

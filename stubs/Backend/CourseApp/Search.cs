@@ -1,7 +1,7 @@
 // The course app stand-in's search and facility routes on api.booking.example (facility summaries
 // and facilities by position, radius or ids, a facility's detail, tee times, sold tee times,
-// reviews, rate tags, favourite facilities), reviews-cdn.example (a facility's review statistics)
-// and geo.example (the lookup of a place or course name).
+// reviews, rate tags, favourite facilities), reviews-cdn.example (a facility's review statistics and secondary ratings)
+// and geo.example (the lookup of a place or course name, with its position).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -74,9 +74,14 @@ namespace Backend
 
             Hosts.For (app, Hosts.ReviewsCdn).MapGet ("/facilities/{id:int}", (int id) => {
                 var reviews = Reviews (id, null);
+                // The secondary ratings are each one's average over the reviews that give it.
+                var given = (FacilityOf (id)? ["reviews"]?.AsArray () ?? new JsonArray ()).Select (r => r ["secondary"]?.AsObject ()).Where (r => r != null).ToList ();
+                var secondary = new JsonObject ();
+                foreach (var name in given.SelectMany (r => r.Select (p => p.Key)).Distinct ().ToList ())
+                    secondary [name] = Math.Round (given.Where (r => r [name] != null).Average (r => (double) r [name]), 1);
                 var stats = new JsonObject {
                     ["OverallRating"] = (decimal) reviews ["AverageRating"], ["RatingsCount"] = (int) reviews ["TotalReviewCount"],
-                    ["RecommendedCount"] = reviews ["Reviews"].AsArray ().Count (r => (bool) r ["IsRecommended"])
+                    ["RecommendedCount"] = reviews ["Reviews"].AsArray ().Count (r => (bool) r ["IsRecommended"]), ["SecondaryRatings"] = secondary
                 };
                 return Json (new JsonObject {
                     ["Courses"] = new JsonArray (new JsonObject { ["Images"] = new JsonArray (), ["ReviewStats"] = new JsonObject { ["Stats"] = stats } }),
@@ -88,13 +93,16 @@ namespace Backend
                 var query = (Query (context, "q") ?? "").Trim ();
                 var take = IntQuery (context, "take") ?? 25;
                 var hits = data ["places"].AsArray ().Where (p => Matches ((string) p ["title"], query))
-                    .Select (p => (JsonNode) new JsonObject { ["id"] = (string) p ["id"], ["title"] = (string) p ["title"], ["type"] = "location" })
+                    .Select (p => (JsonNode) new JsonObject { ["id"] = (string) p ["id"], ["title"] = (string) p ["title"], ["type"] = "location", ["location"] = Position (p) })
                     .Concat (Facilities.Where (f => Matches ((string) f ["name"], query))
-                        .Select (f => (JsonNode) new JsonObject { ["id"] = ((int) f ["id"]).ToString (), ["title"] = (string) f ["name"], ["type"] = "course" }))
+                        .Select (f => (JsonNode) new JsonObject { ["id"] = ((int) f ["id"]).ToString (), ["title"] = (string) f ["name"], ["type"] = "course", ["location"] = Position (f) }))
                     .Take (take);
                 return Json (new JsonObject { ["hits"] = Nodes (hits) });
             });
         }
+
+        /// <summary>A place's or facility's position as a geo hit carries it.</summary>
+        static JsonObject Position (JsonNode place) => new JsonObject { ["lat"] = (double) place ["latitude"], ["lng"] = (double) place ["longitude"] };
 
         /// <summary>The data file's facilities a body's list of ids names (all when it names none).</summary>
         static async Task<List<int>> BodyIds (HttpContext context)

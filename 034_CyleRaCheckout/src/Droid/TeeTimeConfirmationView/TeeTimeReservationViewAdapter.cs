@@ -334,7 +334,9 @@ namespace CyleRa.Checkout.Droid.TeeTimeConfirmationView
                 return new LoyaltyViewHolder(InflateView(Resource.Layout.item_loyalty, parent));
             }
 
-            throw new Exception("Code changes here must be consistent with GetItemViewType");
+            // The rows a subclass makes in its own OnCreateViewHolder (the confirmation's errors,
+            // VIP and next-action rows) have no holder here.
+            return null;
         }
 
         protected View InflateView(int layoutResId, ViewGroup parent) => InflateView<View>(layoutResId, parent);

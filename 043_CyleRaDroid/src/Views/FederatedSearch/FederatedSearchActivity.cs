@@ -17,7 +17,7 @@ namespace CyleRa.Droid.Views.FederatedSearch
 {
     /// <summary>
     /// Type-ahead search for a course or a place. A pick becomes the search location (a course as
-    /// a FacilityLocation) and the screen closes with Result.Ok.
+    /// a FacilityLocation, a place at its position) and the screen closes with Result.Ok.
     /// </summary>
     [Activity]
     public class FederatedSearchActivity : BaseActivity
@@ -69,7 +69,7 @@ namespace CyleRa.Droid.Views.FederatedSearch
             }
             else
             {
-                filters.Location = new UserPreferedLocation { Id = result.Id, Name = result.Title };
+                filters.Location = new UserPreferedLocation { Id = result.Id, Name = result.Title, Lat = result.Location?.location?.lat ?? 0, Lon = result.Location?.location?.lng ?? 0 };
             }
 
             SetResult(Result.Ok);

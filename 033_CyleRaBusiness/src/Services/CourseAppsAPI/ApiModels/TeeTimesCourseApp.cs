@@ -1,8 +1,8 @@
 namespace CyleRa.Business.Services.CourseAppsAPI.ApiModels
 {
     /// <summary>
-    /// `new` hides the base Rates, so code holding the base TeeTimeRateset type does not see these
-    /// typed rates.
+    /// `new` types the base Rates as the course app's rates; both read the one list, so code
+    /// holding the base TeeTimeRateset type (the hole counts of a tee time) sees them too.
     /// </summary>
     public class TeeTimesCourseApp : CyleRa.Mobile.Models.DataContracts.TeeTimeRateset
     {
@@ -11,6 +11,6 @@ namespace CyleRa.Business.Services.CourseAppsAPI.ApiModels
         /// </summary>
         [System.Runtime.Serialization.DataMember]
         [System.Text.Json.Serialization.JsonPropertyName("rates")]
-        public new TeeTimeRateCourseApp[] Rates { get; set; }
+        public new TeeTimeRateCourseApp[] Rates { get => base.Rates as TeeTimeRateCourseApp[]; set => base.Rates = value; }
     }
 }
