@@ -18,7 +18,7 @@ namespace Tests.CourseAppScreens2
     [Collection("CompeteLocator")]
     public class ReservationCancelTests
     {
-        [Fact(Skip = "the reservation detail's list throws before its cancel row shows (034 TeeTimeReservationViewAdapter.GetViewHolder: a view type it does not make); the cancel's join waits on that")]
+        [Fact]
         public void TheReservationsCancelOpensItsCancellationWorkflow()
         {
             IAuthenticationService appAuth = null;
@@ -31,6 +31,7 @@ namespace Tests.CourseAppScreens2
                 backend.Answer("GET /rest/customers/" + CheckoutHost.Email + "/reservations/555",
                     "{\"ReservationID\":555,\"Status\":1,\"EligibleForCancellation\":true,\"Invoice\":{\"FacilityID\":101,\"PlayerCount\":2,\"Time\":\"2030-05-02T09:30:00\"}," +
                     "\"Facility\":{\"ID\":101,\"Name\":\"Pine Links\",\"FacilityTags\":[]}}");
+                backend.Answer("GET /rest/channel/5/facilities/101/reviews", "{\"ProductReviewID\":101,\"Reviews\":[]}");
                 backend.Auth.Setup(a => a.IsAuthenticated()).ReturnsAsync(true);
                 Locator.RegisterInstance(backend.Auth.Object);
                 Locator.RegisterInstance(backend.Api);

@@ -94,12 +94,6 @@ namespace CyleRa.Droid.CheckoutFlow
                     result++;
                 if (IsCheckInInstructionsVisible)
                     result += 2;
-                // This is update screen reservation detail
-                if (Confirmation != null)
-                {
-                    // Two base rows are removed whenever a confirmation exists.
-                    result -= 2;
-                }
                 return result;
             }
         }

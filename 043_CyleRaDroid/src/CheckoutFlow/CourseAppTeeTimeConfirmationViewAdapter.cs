@@ -38,8 +38,8 @@ namespace CyleRa.Droid.CheckoutFlow
         public CourseAppTeeTimeConfirmationViewAdapter(Context context, IInviteToPlayFragmentProvider inviteViewProvider, IAdFragmentProvider adViewProvider = null)
             : base(context, inviteViewProvider, adViewProvider)
         {
-            // Takes the view type after NextActionType so it cannot collide with base types.
-            PartnerBookingType = NextActionType + 1;
+            // Takes the view type after the base's last (LoyaltyType) so it cannot collide with base types.
+            PartnerBookingType = LoyaltyType + 1;
         }
 
         /// <summary>
