@@ -3,11 +3,13 @@ using Android.App;
 using CyleRa.Business;
 using CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow;
 using CyleRa.Checkout.Service;
+using CyleRa.Checkout.Service.Manager;
 using CyleRa.Droid.CheckoutFlow;
 using Cylera.Mobile.Services.AuthenticationService;
 using Host;
 using Moq;
 using Tests.Checkout;
+using Tests.TeetimesResult;
 using Xunit;
 
 namespace Tests.CourseAppScreens2
@@ -35,6 +37,10 @@ namespace Tests.CourseAppScreens2
                 backend.Auth.Setup(a => a.IsAuthenticated()).ReturnsAsync(true);
                 Locator.RegisterInstance(backend.Auth.Object);
                 Locator.RegisterInstance(backend.Api);
+                // In the whole run an earlier test's services may be the ones the checkout's locator asks.
+                TestServices.Register(backend.Api);
+                TestServices.Register(backend.Auth.Object);
+                TestServices.Register(Locator.Get<ReservationHistoryManager>());
 
                 ReservationDetailActivity.StartActivity(main, 555, false);
                 AccountScreensTests.WaitFor("#cancel_button");
