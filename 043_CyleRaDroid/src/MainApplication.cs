@@ -85,7 +85,10 @@ namespace CyleRa.Droid
             Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Mobile.ImageService.IBitmapImageService, CyleRa.Mobile.ImageServiceAkavache.Droid.BitmapImageService>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Business.Services.Geofence.ICustomGeofenceManagerService, Geofence.NativeGeofenceManagerService>(new ContainerControlledLifetimeManager());
-            Locator.RegisterInstance<CyleRa.Business.Util.IAppVersionService>(new CyleRa.Business.Util.AppVersionService(Xamarin.Essentials.AppInfo.VersionString));
+            var appVersionService = new CyleRa.Business.Util.AppVersionService(Xamarin.Essentials.AppInfo.VersionString);
+            Locator.RegisterInstance<CyleRa.Business.Util.IAppVersionService>(appVersionService);
+            // The same service tells the checkout which client books.
+            Locator.RegisterInstance<CyleRa.Checkout.Service.IClientMetadataProvider>(appVersionService);
             Locator.Register<IForceUpgrade, Setup.ForceUpgradeService>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Business.RemoteConfigs.IFirebaseRemoteConfigService, Setup.DroidFirebaseRemoteConfigService>(new ContainerControlledLifetimeManager());
             Locator.Register<CyleRa.Business.AppDebug.DeveloperMode.IAnalyticsDebugLogsService, Analytics.AnalyticsDebugLogsService>(new ContainerControlledLifetimeManager());
