@@ -3,11 +3,13 @@ using Android.App;
 using CyleRa.Business;
 using CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow;
 using CyleRa.Checkout.Service;
+using CyleRa.Checkout.Service.Manager;
 using CyleRa.Droid.CheckoutFlow;
 using Cylera.Mobile.Services.AuthenticationService;
 using Host;
 using Moq;
 using Tests.Checkout;
+using Tests.TeetimesResult;
 using Xunit;
 
 namespace Tests.CourseAppScreens2
@@ -18,7 +20,7 @@ namespace Tests.CourseAppScreens2
     [Collection("CompeteLocator")]
     public class ReservationCancelTests
     {
-        [Fact(Skip = "the reservation detail's list throws before its cancel row shows (034 TeeTimeReservationViewAdapter.GetViewHolder: a view type it does not make); the cancel's join waits on that")]
+        [Fact]
         public void TheReservationsCancelOpensItsCancellationWorkflow()
         {
             IAuthenticationService appAuth = null;
@@ -31,9 +33,14 @@ namespace Tests.CourseAppScreens2
                 backend.Answer("GET /rest/customers/" + CheckoutHost.Email + "/reservations/555",
                     "{\"ReservationID\":555,\"Status\":1,\"EligibleForCancellation\":true,\"Invoice\":{\"FacilityID\":101,\"PlayerCount\":2,\"Time\":\"2030-05-02T09:30:00\"}," +
                     "\"Facility\":{\"ID\":101,\"Name\":\"Pine Links\",\"FacilityTags\":[]}}");
+                backend.Answer("GET /rest/channel/5/facilities/101/reviews", "{\"ProductReviewID\":101,\"Reviews\":[]}");
                 backend.Auth.Setup(a => a.IsAuthenticated()).ReturnsAsync(true);
                 Locator.RegisterInstance(backend.Auth.Object);
                 Locator.RegisterInstance(backend.Api);
+                // In the whole run an earlier test's services may be the ones the checkout's locator asks.
+                TestServices.Register(backend.Api);
+                TestServices.Register(backend.Auth.Object);
+                TestServices.Register(Locator.Get<ReservationHistoryManager>());
 
                 ReservationDetailActivity.StartActivity(main, 555, false);
                 AccountScreensTests.WaitFor("#cancel_button");
