@@ -54,11 +54,13 @@ namespace Backend
             lock (Lock) {
                 if (email == null)
                     return null;
+                var guid = (string) Account (email)? ["CustomerGuid"];
                 if (!people.TryGetValue (email, out var person)) {
-                    var guid = (string) Account (email)? ["CustomerGuid"];
                     person = new Person { Email = email, CustomerId = guid != null ? Guid.Parse (guid) : Guid.NewGuid (), ProfileId = ++nextProfileId };
                     people [email] = person;
-                }
+                } else if (guid != null)
+                    // Invited by email before signing up: the account's id from now on.
+                    person.CustomerId = Guid.Parse (guid);
                 return person;
             }
         }

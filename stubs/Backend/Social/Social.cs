@@ -31,7 +31,7 @@ namespace Backend
             MapProfiles (booking);
             MapFriendRequests (booking);
             MapReservationInvites (booking);
-            MapActivityFeed (Hosts.For (app, Hosts.Activity));
+            MapActivityFeed (Hosts.For (app, Hosts.Activity).MapGroup ("/api/v1"));
 
             var notifications = Hosts.For (app, Hosts.Notifications);
             notifications.MapPost ("/api/DeviceRegistration", async (HttpContext context) => {
