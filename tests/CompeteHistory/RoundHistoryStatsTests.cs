@@ -7,6 +7,7 @@ using CyleRa.Compete.Navigation.Models;
 using Host;
 using Xunit;
 using static Tests.CompeteCore.CompeteHost;
+using static Tests.CompeteSocial.CompeteSocialTests;
 
 namespace Tests.CompeteHistory
 {
@@ -17,17 +18,6 @@ namespace Tests.CompeteHistory
     [Collection("CompeteLocator")]
     public class RoundHistoryStatsTests
     {
-        static string RunUntil(string shown)
-        {
-            var screen = "";
-            for (var wait = 0; wait < 50 && !screen.Contains(shown); wait++)
-            {
-                ActivityThread.RunUntilIdle();
-                screen = ActivityThread.DumpScreen();
-            }
-            return screen;
-        }
-
         [Fact]
         public async Task A_finished_round_shows_in_round_history_and_stats_and_its_scorecard_link_opens_it()
         {
