@@ -25,6 +25,15 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             }
         }
 
+        public override RecyclerView.ViewHolder OnCreateViewHolder(Android.Views.ViewGroup parent, int viewType)
+        {
+            // The add entry's layout holds the same views as a golfer row.
+            if (viewType == Resource.Layout.BaseAuthAddGolferItem)
+                return new CustomerProfileViewHolder(LayoutInflater.From(parent.Context).Inflate(viewType, parent, false));
+
+            return base.OnCreateViewHolder(parent, viewType);
+        }
+
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var item = Items[position];
