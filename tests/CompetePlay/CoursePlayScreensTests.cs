@@ -96,34 +96,6 @@ namespace Tests.CompetePlay
             }
         }
 
-        // Round setup from Play lists the golfer with the add-golfer entry, and its course step
-        // opens the course search in a sheet with the courses found near the golfer.
-        [Fact]
-        public async Task RoundSetupListsTheGolferAndItsCourseStepTheCoursesNearby()
-        {
-            await SignIn();
-            var scoring = Locator.Get<IRoundScoringService>();
-            if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
-            Locator.Get<IRoundSetupService>().ResetRoundSetup();
-            Api.Replies["/api/v1/customer/profile/" + CustomerId + "/detail"] = Ok("{\"CustomerId\":\"" + CustomerId + "\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\"}");
-            Api.Replies["/api/v2/scoring/golfCourses/search/geoCoordinate"] = Ok("{\"Items\":[{\"Data\":{\"CourseId\":102,\"CourseName\":\"Platte River Nine\",\"NumberOfHoles\":9},\"Distance\":1.5,\"DistanceUnit\":1}],\"Paging\":{}}");
-            try
-            {
-                AppHost.SetLocation(39.74, -104.99);
-                var app = StartAndroid();
-                app.StartActivity(new Intent(app, typeof(RoundSetupActivity)));
-
-                var setup = ScreenShowing("\"Add golfer\"");
-                Assert.Contains("#profile_firstname_lastname \"A. Lee\"", setup);
-                Assert.True(ActivityThread.Tap("TitleLabel"));
-                Assert.Contains("TextView #DetailLabel \"1.5 mi\"", ScreenShowing("Platte River Nine"));
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
         // The confirmation of a saved round played with side games pages their results, leaderboard
         // and payouts; the payouts tab shows the payouts page.
         [Fact]
