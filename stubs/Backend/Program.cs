@@ -26,6 +26,7 @@ namespace Backend
             Compete.Map (app);
             CourseApp.Map (app);
             Weather.Map (app);
+            RemoteConfig.Map (app);
             app.MapFallback ((HttpContext context) => {
                 Console.WriteLine ("unanswered:");
                 return Results.NotFound ();

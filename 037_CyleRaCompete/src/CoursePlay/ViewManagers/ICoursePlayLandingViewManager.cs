@@ -23,6 +23,8 @@ namespace CyleRa.Compete.CoursePlay.ViewManagers
 
 		void ContinueToSetupCompetitionView();
 
+		void ContinueToWagerView();
+
 		void ShowLinkHandicapPrompt();
 
 		void ShowToast();

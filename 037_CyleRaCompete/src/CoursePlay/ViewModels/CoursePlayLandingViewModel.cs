@@ -368,7 +368,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
     /// <summary>
     /// The play home cards: the active round's card, or else the create card (round first,
-    /// competition second).
+    /// competition second), then the wager (pools) card.
     /// </summary>
     protected virtual List<ViewItem> BuildItems()
     {
@@ -407,6 +407,12 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
           }
         });
       }
+      items.Add(new LandingRoundItem
+      {
+        GameType = GameType.Wager,
+        Description = GameTypeUtil.GetName(GameType.Wager),
+        Click = () => RunOnUiThread(ViewManager.ContinueToWagerView)
+      });
       return items;
     }
 
