@@ -66,7 +66,7 @@ namespace Backend
                     postedScores.Add ((caller.Email, round.Id, Social.Query (context, "scoreType", 0)));
                 return Social.Ok (new JsonObject { ["EstimatedHandicap"] = HandicapIndex, ["EstimatedHandicapDisplay"] = HandicapIndex.ToString ("0.0") });
             });
-            booking.MapGet ("/api/v2/customer/wkw", () => Social.Fail ("No pool account is linked.", 404));
+            booking.MapGet ("/api/v2/customer/wkw", () => Social.Ok ());
             booking.MapGet ("/rest/channel/{channel}/customers/{email}/product-subscriptions", () => Results.Json (new JsonArray ()));
         }
 
