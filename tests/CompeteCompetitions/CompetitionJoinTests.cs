@@ -25,7 +25,7 @@ namespace Tests.CompeteCompetitions
     public class CompetitionJoinTests
     {
         /// <summary>Starts the app past the intro with the golfer signed in, its requests answered by the test's handler.</summary>
-        private static void StartSignedIn(Action test)
+        internal static void StartSignedIn(Action test)
         {
             var reporting = ReportingUtil.DeviceReportingUtil;
             ReportingUtil.DeviceReportingUtil = new TestReporting(Api);
