@@ -87,10 +87,10 @@ namespace AndroidX.Fragment.App
             Dialog?.Dismiss ();
         }
 
-        /// <summary>Shows the dialog with its transaction committed at once (as Show does here).</summary>
+        /// <summary>Shows the dialog with its transaction run at once.</summary>
         public virtual void ShowNow (FragmentManager manager, string tag)
         {
-            Show (manager, tag);
+            manager.BeginTransaction ().Add (this, tag).CommitNow ();
         }
 
         public virtual void OnCancel (IDialogInterface dialog)

@@ -1,8 +1,10 @@
 // Stand-in for AndroidX Fragment's FragmentManager and FragmentTransaction, the fragment lifecycle
 // calls, Activity.RunOnUiThread, Looper.MyLooper and the support library v4 Fragment
-// (Android.Support.V4.App.Fragment, an AndroidX fragment under its old name). A committed
-// transaction runs its fragments' lifecycle at once (each keeps the view it made); the back stack
-// keeps the replaced fragments. Only the members that the project's files call.
+// (Android.Support.V4.App.Fragment, an AndroidX fragment under its old name). As on a device, a
+// committed transaction waits for the main looper (or for the activity to start or resume, or for
+// CommitNow / ExecutePendingTransactions); when it runs, its fragments are created with their views
+// and started and resumed as far as their activity (or parent fragment) is. The back stack keeps
+// the replaced fragments. Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -128,10 +130,41 @@ namespace AndroidX.Fragment.App
     {
         internal readonly List<Fragment> added = new List<Fragment> ();
         internal readonly Stack<List<Action>> backStack = new Stack<List<Action>> ();
+        readonly List<Action> pending = new List<Action> ();
+        internal int backStackIndex;
 
-        internal FragmentManager (FragmentActivity activity)
+        /// <summary>How far its fragments go: 0 created (or stopped), 1 started, 2 resumed.</summary>
+        int level;
+
+        /// <summary>The activity's manager (its fragments go as far as the activity is), or a fragment's child manager at the level given.</summary>
+        internal FragmentManager (FragmentActivity activity, int level = -1)
         {
             Activity = activity;
+            this.level = level >= 0 ? level : activity == null ? 0
+                : activity.state == Android.App.Activity.State.Resumed ? 2
+                : activity.state == Android.App.Activity.State.Started || activity.state == Android.App.Activity.State.Paused ? 1 : 0;
+        }
+
+        /// <summary>Runs the work (a committed transaction, a pop) after what waits before it, on the main looper unless something runs them sooner.</summary>
+        internal void Enqueue (Action action)
+        {
+            pending.Add (action);
+            if (pending.Count == 1)
+                new Handler (Looper.MainLooper).Post (() => ExecutePendingTransactions ());
+        }
+
+        /// <summary>Runs the committed transactions that wait, in order; false when none did.</summary>
+        public virtual bool ExecutePendingTransactions ()
+        {
+            var ran = false;
+            while (pending.Count > 0) {
+                var next = pending [0];
+                pending.RemoveAt (0);
+                if (Activity == null || !Activity.IsDestroyed)
+                    next ();
+                ran = true;
+            }
+            return ran;
         }
 
         internal FragmentActivity Activity { get; private set; }
@@ -155,9 +188,10 @@ namespace AndroidX.Fragment.App
             return added.FindLast (f => f.ContainerId == id);
         }
 
-        /// <summary>Undoes the last transaction put on the back stack; false when there is none.</summary>
+        /// <summary>Runs the waiting transactions, then undoes the last one put on the back stack; false when there is none.</summary>
         public virtual bool PopBackStackImmediate ()
         {
+            ExecutePendingTransactions ();
             if (backStack.Count == 0)
                 return false;
             var undo = backStack.Pop ();
@@ -183,17 +217,26 @@ namespace AndroidX.Fragment.App
             if (view != null)
                 fragment.OnViewCreated (view, null);
             fragment.AfterCreateView ();
-            fragment.started = fragment.resumed = true;
-            fragment.OnStart ();
-            fragment.OnResume ();
+            if (level >= 1) {
+                fragment.started = true;
+                fragment.OnStart ();
+                fragment.childFragmentManager?.MoveTo (1, true);
+            }
+            if (level >= 2) {
+                fragment.resumed = true;
+                fragment.OnResume ();
+                fragment.childFragmentManager?.MoveTo (2, true);
+            }
         }
 
         /// <summary>
         /// Brings the fragments (and theirs) up to started (1) or resumed (2) with the activity, or
-        /// down to paused (1) or stopped (0); each step runs once per fragment.
+        /// down to paused (1) or stopped (0); each step runs once per fragment. Then the waiting
+        /// transactions run, as a device runs them when the activity starts or resumes.
         /// </summary>
         internal void MoveTo (int level, bool up)
         {
+            this.level = level;
             foreach (var fragment in added.ToArray ()) {
                 if (!up)
                     fragment.childFragmentManager?.MoveTo (level, up);
@@ -216,6 +259,7 @@ namespace AndroidX.Fragment.App
                 if (up)
                     fragment.childFragmentManager?.MoveTo (level, up);
             }
+            ExecutePendingTransactions ();
         }
 
         internal void Detach (Fragment fragment)
@@ -264,7 +308,7 @@ namespace AndroidX.Fragment.App
         }
     }
 
-    /// <summary>Steps kept until Commit, which runs them in order.</summary>
+    /// <summary>Steps kept until the transaction runs (after Commit, or at once on CommitNow), in order.</summary>
     [Register ("androidx/fragment/app/FragmentTransaction", DoNotGenerateAcw = true)]
     public partial class FragmentTransaction : Java.Lang.Object
     {
@@ -320,14 +364,26 @@ namespace AndroidX.Fragment.App
             return this;
         }
 
+        /// <summary>The transaction runs later, on the main looper; its back stack index (or -1 when not put there).</summary>
         public virtual int Commit ()
+        {
+            manager.Enqueue (Run);
+            return addToBackStack ? manager.backStackIndex++ : -1;
+        }
+
+        void Run ()
         {
             var undo = new List<Action> ();
             foreach (var step in steps)
                 step (undo);
             if (addToBackStack)
                 manager.backStack.Push (undo);
-            return addToBackStack ? manager.BackStackEntryCount : -1;
+        }
+
+        /// <summary>Runs the transaction at once (those waiting stay waiting).</summary>
+        public virtual void CommitNow ()
+        {
+            Run ();
         }
     }
 }

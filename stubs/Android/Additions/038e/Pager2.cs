@@ -75,7 +75,7 @@ namespace AndroidX.ViewPager2.Adapter
             if (!fragments.TryGetValue (position, out var fragment)) {
                 fragment = CreateFragment (position);
                 fragments [position] = fragment;
-                FragmentManager?.BeginTransaction ().Add (fragment, "f" + position).Commit ();
+                FragmentManager?.BeginTransaction ().Add (fragment, "f" + position).CommitNow ();
             }
             var frame = (FrameLayout) holder.ItemView;
             frame.RemoveAllViews ();

@@ -70,14 +70,14 @@ namespace AndroidX.Fragment.App
             if (fragment == null)
                 return null;
             fragment.UserVisibleHint = false;
-            manager.BeginTransaction ().Add (container.Id, fragment).Commit ();
+            manager.BeginTransaction ().Add (container.Id, fragment).CommitNow ();
             fragment.UserVisibleHint = true;
             return fragment;
         }
 
         public static void Remove (FragmentManager manager, Java.Lang.Object page)
         {
-            manager.BeginTransaction ().Remove ((Fragment) page).Commit ();
+            manager.BeginTransaction ().Remove ((Fragment) page).CommitNow ();
         }
     }
 }

@@ -72,7 +72,7 @@ namespace AndroidX.Fragment.App
     {
         public virtual void CommitNowAllowingStateLoss ()
         {
-            Commit ();
+            CommitNow ();
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for more of AndroidX.Fragment.App (Xamarin.AndroidX.Fragment): the fragment callbacks
 // and lookups the tee-time screens use, the child fragment manager, popping the back stack and the
-// transaction's animation and commit variants (animations are not run). Only the members that the
+// transaction's animation variants (animations are not run). Only the members that the
 // project's files call.
 using System;
 using Android.Content;
@@ -35,7 +35,7 @@ namespace AndroidX.Fragment.App
         /// <summary>The stand-in's transactions have no Detach step, so no fragment is detached.</summary>
         public bool IsDetached => false;
 
-        /// <summary>Removal runs at once at commit, so a fragment is never part way through it.</summary>
+        /// <summary>Removal runs whole when its transaction runs, so a fragment is never part way through it.</summary>
         public bool IsRemoving => false;
 
         public string GetText (int resId) => Resources.GetString (resId);
@@ -55,18 +55,10 @@ namespace AndroidX.Fragment.App
         public virtual void OnActivityResult (int requestCode, int resultCode, Intent data) { }
     }
 
-    public partial class FragmentManager
-    {
-        /// <summary>Transactions run at commit, so nothing waits.</summary>
-        public virtual bool ExecutePendingTransactions () => false;
-    }
-
     public partial class FragmentTransaction
     {
         public virtual FragmentTransaction SetCustomAnimations (int enter, int exit) => this;
 
         public virtual FragmentTransaction SetCustomAnimations (int enter, int exit, int popEnter, int popExit) => this;
-
-        public virtual void CommitNow () => Commit ();
     }
 }

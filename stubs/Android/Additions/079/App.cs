@@ -154,10 +154,10 @@ namespace AndroidX.Fragment.App
 
     public partial class FragmentManager
     {
-        /// <summary>Pops the last back stack entry (at once here).</summary>
+        /// <summary>Pops the last back stack entry once the transactions before it have run (on the main looper).</summary>
         public virtual void PopBackStack ()
         {
-            PopBackStackImmediate ();
+            Enqueue (() => PopBackStackImmediate ());
         }
     }
 
