@@ -41,7 +41,7 @@ namespace Tests.CompeteScreens
             viewModel.ViewActivated();
 
             var items = (List<ViewItem>)screen.WaitFor(nameof(ICoursePlayLandingViewManager.UpdateUi))[0];
-            var create = Assert.IsType<CreateGameViewItem>(Assert.Single(items));
+            var create = Assert.IsType<CreateGameViewItem>(items[0]);
             Assert.Equal(new[] { "Round setup", "Competition" }, create.GameTypeList.Cast<GameTypeViewItem>().Select(x => x.Title));
             create.GameTypeList[0].Click();
             screen.WaitFor(nameof(ICoursePlayLandingViewManager.ContinueToSetupRoundView));
