@@ -83,6 +83,14 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
             }
         }
 
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            // The shown view goes with the content view; a view made again (back from a screen
+            // shown over this one) gets its own.
+            CurrentView = null;
+        }
+
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
