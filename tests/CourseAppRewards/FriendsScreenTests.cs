@@ -76,6 +76,7 @@ namespace Tests.CourseAppRewards
                 var backend = new Backend();
                 backend.Answers["/social/profiles/by/type/customer/c-1"] = "{\"ProfileId\":7,\"FirstName\":\"Pat\",\"LastName\":\"Lee\"}";
                 backend.Answers["/social/profiles/7/friends"] = "{\"Page\":1,\"TotalPages\":1,\"TotalRecords\":1,\"Items\":[{\"ProfileId\":8,\"FirstName\":\"Dee\",\"LastName\":\"Moss\",\"Name\":\"Dee Moss\"}]}";
+                backend.Answers["/social/profiles/8/friends"] = backend.Answers["/social/profiles/7/friends"];
                 backend.Answers["/social/profiles/8"] = "{\"ProfileId\":8,\"FirstName\":\"Dee\",\"LastName\":\"Moss\",\"Name\":\"Dee Moss\",\"FriendCount\":3}";
                 // The social services as the loader joins them, over the test's backend.
                 var http = new HttpClient(backend) { BaseAddress = new Uri("https://api.teetimes.example") };
@@ -101,6 +102,10 @@ namespace Tests.CourseAppRewards
                 Assert.IsType<PublicProfileActivity>(ActivityThread.CurrentActivity);
                 Assert.Contains("TextView #nameLabel \"Dee Moss\"", profile);
                 Assert.Contains("TextView #friendCountLabel \"3\"", profile);
+                // The friend's friends show over the profile, which shows again on back.
+                AppHost.Execute("tap friendCountLabel");
+                ActivityThread.RunUntilIdle();
+                Assert.Contains("TextView #nameLabel \"Dee Moss\"", AppHost.Execute("back"));
             }
             finally
             {
