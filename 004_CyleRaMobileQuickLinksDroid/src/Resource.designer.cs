@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0634
 			public static int retryBtn = 2131625524;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int subtitleLbl = 2131625727;
+			// aapt resource value: 0x7F0E0715
+			public static int subtitleLbl = 2131625749;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			// aapt resource value: 0x7F0E0723
+			public static int swipeRefreshLayout = 2131625763;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleLbl = 2131625811;
+			// aapt resource value: 0x7F0E0769
+			public static int titleLbl = 2131625833;
 			
-			// aapt resource value: 0x7F0E080B
-			public static int webView = 2131625995;
+			// aapt resource value: 0x7F0E0821
+			public static int webView = 2131626017;
 			
-			// aapt resource value: 0x7F0E080D
-			public static int webview_custom_toolbar = 2131625997;
+			// aapt resource value: 0x7F0E0823
+			public static int webview_custom_toolbar = 2131626019;
 			
-			// aapt resource value: 0x7F0E080E
-			public static int webview_custom_toolbar_title = 2131625998;
+			// aapt resource value: 0x7F0E0824
+			public static int webview_custom_toolbar_title = 2131626020;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

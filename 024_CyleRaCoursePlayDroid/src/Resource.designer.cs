@@ -595,71 +595,71 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E069C
 			public static int select_golfers = 2131625628;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int slider = 2131625663;
-			
-			// aapt resource value: 0x7F0E06E4
-			public static int startRoundBtn = 2131625700;
-			
-			// aapt resource value: 0x7F0E06E5
-			public static int start_action = 2131625701;
-			
-			// aapt resource value: 0x7F0E06E7
-			public static int start_view = 2131625703;
-			
-			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
-			
-			// aapt resource value: 0x7F0E06F6
-			public static int subTitle = 2131625718;
+			// aapt resource value: 0x7F0E06D5
+			public static int slider = 2131625685;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int subtext_bottom = 2131625722;
+			public static int startRoundBtn = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int subtext_end = 2131625723;
+			public static int start_action = 2131625723;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			// aapt resource value: 0x7F0E06FD
+			public static int start_view = 2131625725;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int static_information_view_container = 2131625734;
+			
+			// aapt resource value: 0x7F0E070C
+			public static int subTitle = 2131625740;
+			
+			// aapt resource value: 0x7F0E0710
+			public static int subtext_bottom = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int swiperefresh = 2131625745;
+			public static int subtext_end = 2131625745;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int time_header_text = 2131625806;
+			// aapt resource value: 0x7F0E0725
+			public static int swipe_refresh = 2131625765;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0727
+			public static int swiperefresh = 2131625767;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int title_view = 2131625817;
-			
-			// aapt resource value: 0x7F0E075E
-			public static int to_par_view = 2131625822;
+			// aapt resource value: 0x7F0E0764
+			public static int time_header_text = 2131625828;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int tripleTxt = 2131625860;
+			// aapt resource value: 0x7F0E076F
+			public static int title_view = 2131625839;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int value = 2131625958;
+			// aapt resource value: 0x7F0E0774
+			public static int to_par_view = 2131625844;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int value_view = 2131625962;
+			// aapt resource value: 0x7F0E077D
+			public static int toolbar = 2131625853;
 			
-			// aapt resource value: 0x7F0E07FA
-			public static int view_switcher = 2131625978;
-			
-			// aapt resource value: 0x7F0E07FB
-			public static int view_tester23 = 2131625979;
+			// aapt resource value: 0x7F0E079A
+			public static int tripleTxt = 2131625882;
 			
 			// aapt resource value: 0x7F0E07FC
-			public static int viewpager = 2131625980;
+			public static int value = 2131625980;
 			
-			// aapt resource value: 0x7F0E0815
-			public static int worstTxt = 2131626005;
+			// aapt resource value: 0x7F0E0800
+			public static int value_view = 2131625984;
+			
+			// aapt resource value: 0x7F0E0810
+			public static int view_switcher = 2131626000;
+			
+			// aapt resource value: 0x7F0E0811
+			public static int view_tester23 = 2131626001;
+			
+			// aapt resource value: 0x7F0E0812
+			public static int viewpager = 2131626002;
+			
+			// aapt resource value: 0x7F0E082B
+			public static int worstTxt = 2131626027;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0613
 			public static int recyclerView = 2131625491;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
+			// aapt resource value: 0x7F0E0706
+			public static int static_information_view_container = 2131625734;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E0722
+			public static int swipeRefresh = 2131625762;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			// aapt resource value: 0x7F0E074A
+			public static int textCircleView = 2131625802;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int textLabel = 2131625781;
+			// aapt resource value: 0x7F0E074B
+			public static int textLabel = 2131625803;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0767
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E0768
+			public static int titleLabel = 2131625832;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			// aapt resource value: 0x7F0E080D
+			public static int viewSwitcher = 2131625997;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -917,253 +917,319 @@ namespace CyleRa.Checkout.Droid {
 			public static int select_month = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int select_month_label = 2131625632;
+			public static int select_month_1 = 2131625632;
+			
+			// aapt resource value: 0x7F0E06A1
+			public static int select_month_10 = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int select_year = 2131625634;
+			public static int select_month_11 = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int select_year_label = 2131625635;
+			public static int select_month_12 = 2131625635;
+			
+			// aapt resource value: 0x7F0E06A4
+			public static int select_month_2 = 2131625636;
+			
+			// aapt resource value: 0x7F0E06A5
+			public static int select_month_3 = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int selectedLabel = 2131625638;
+			public static int select_month_4 = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int selected_indicator = 2131625639;
+			public static int select_month_5 = 2131625639;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int select_month_6 = 2131625640;
+			
+			// aapt resource value: 0x7F0E06A9
+			public static int select_month_7 = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int select_month_8 = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int select_month_9 = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int settingsRecyclerView = 2131625644;
+			public static int select_month_label = 2131625644;
+			
+			// aapt resource value: 0x7F0E06AE
+			public static int select_year = 2131625646;
+			
+			// aapt resource value: 0x7F0E06AF
+			public static int select_year_1 = 2131625647;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int select_year_10 = 2131625648;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int select_year_2 = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B2
+			public static int select_year_3 = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int seven_golfers_option = 2131625651;
+			public static int select_year_4 = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int share = 2131625652;
+			public static int select_year_5 = 2131625652;
+			
+			// aapt resource value: 0x7F0E06B5
+			public static int select_year_6 = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int sidecart_webView = 2131625654;
+			public static int select_year_7 = 2131625654;
+			
+			// aapt resource value: 0x7F0E06B7
+			public static int select_year_8 = 2131625655;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int select_year_9 = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int six_golfers_option = 2131625657;
+			public static int select_year_label = 2131625657;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int spinner_cancellation_reason = 2131625690;
+			// aapt resource value: 0x7F0E06BC
+			public static int selectedLabel = 2131625660;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int splitPaymentSwitch = 2131625693;
+			// aapt resource value: 0x7F0E06BD
+			public static int selected_indicator = 2131625661;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int start_text = 2131625702;
+			// aapt resource value: 0x7F0E06C2
+			public static int settingsRecyclerView = 2131625666;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			// aapt resource value: 0x7F0E06C9
+			public static int seven_golfers_option = 2131625673;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int state_select = 2131625709;
+			// aapt resource value: 0x7F0E06CA
+			public static int share = 2131625674;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int stepIndicator = 2131625716;
+			// aapt resource value: 0x7F0E06CC
+			public static int sidecart_webView = 2131625676;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int subtext = 2131625721;
+			// aapt resource value: 0x7F0E06CF
+			public static int six_golfers_option = 2131625679;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtext_bottom = 2131625722;
+			// aapt resource value: 0x7F0E06F0
+			public static int spinner_cancellation_reason = 2131625712;
+			
+			// aapt resource value: 0x7F0E06F3
+			public static int splitPaymentSwitch = 2131625715;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int subtext_top = 2131625724;
+			public static int start_text = 2131625724;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			// aapt resource value: 0x7F0E0700
+			public static int stateProvinceSpinner = 2131625728;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E0703
+			public static int state_select = 2131625731;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E070A
+			public static int stepIndicator = 2131625738;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			public static int subtext = 2131625743;
+			
+			// aapt resource value: 0x7F0E0710
+			public static int subtext_bottom = 2131625744;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int switchControl = 2131625746;
+			public static int subtext_top = 2131625746;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int tee_time_agreement_label = 2131625770;
+			// aapt resource value: 0x7F0E0713
+			public static int subtitle = 2131625747;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int tee_time_agreement_switch = 2131625771;
+			// aapt resource value: 0x7F0E0717
+			public static int subtitleTextView = 2131625751;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int tee_time_confirmation_primary_action_btn = 2131625772;
+			// aapt resource value: 0x7F0E0722
+			public static int swipeRefresh = 2131625762;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int terms = 2131625774;
+			// aapt resource value: 0x7F0E0725
+			public static int swipe_refresh = 2131625765;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int terms_and_conditions = 2131625775;
-			
-			// aapt resource value: 0x7F0E0730
-			public static int terms_cond_string = 2131625776;
-			
-			// aapt resource value: 0x7F0E0731
-			public static int terms_summary = 2131625777;
+			// aapt resource value: 0x7F0E0728
+			public static int switchControl = 2131625768;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int thank_you = 2131625792;
+			public static int tee_time_agreement_label = 2131625792;
+			
+			// aapt resource value: 0x7F0E0741
+			public static int tee_time_agreement_switch = 2131625793;
+			
+			// aapt resource value: 0x7F0E0742
+			public static int tee_time_confirmation_primary_action_btn = 2131625794;
+			
+			// aapt resource value: 0x7F0E0744
+			public static int terms = 2131625796;
+			
+			// aapt resource value: 0x7F0E0745
+			public static int terms_and_conditions = 2131625797;
+			
+			// aapt resource value: 0x7F0E0746
+			public static int terms_cond_string = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int three_golfers_option = 2131625799;
-			
-			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
-			
-			// aapt resource value: 0x7F0E074D
-			public static int time_and_golfers = 2131625805;
-			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
-			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			public static int terms_summary = 2131625799;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			public static int thank_you = 2131625814;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int toastHeaderText = 2131625823;
+			// aapt resource value: 0x7F0E075D
+			public static int three_golfers_option = 2131625821;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int toastIcon = 2131625824;
+			public static int time = 2131625824;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int toastLinkLabel = 2131625825;
-			
-			// aapt resource value: 0x7F0E0762
-			public static int toastSubheaderText = 2131625826;
+			// aapt resource value: 0x7F0E0763
+			public static int time_and_golfers = 2131625827;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int titleLabel = 2131625832;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int titleTextView = 2131625836;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int toastHeaderText = 2131625845;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int toastIcon = 2131625846;
+			
+			// aapt resource value: 0x7F0E0777
+			public static int toastLinkLabel = 2131625847;
+			
+			// aapt resource value: 0x7F0E0778
+			public static int toastSubheaderText = 2131625848;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int transaction_amount_tv = 2131625853;
+			public static int toolbar = 2131625853;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int transaction_created_date_tv = 2131625854;
+			// aapt resource value: 0x7F0E0793
+			public static int transaction_amount_tv = 2131625875;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int transaction_description_tv = 2131625855;
+			// aapt resource value: 0x7F0E0794
+			public static int transaction_created_date_tv = 2131625876;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int transaction_expiration_tv = 2131625856;
+			// aapt resource value: 0x7F0E0795
+			public static int transaction_description_tv = 2131625877;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int transaction_icon_fl = 2131625857;
+			// aapt resource value: 0x7F0E0796
+			public static int transaction_expiration_tv = 2131625878;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int transaction_icon_iv = 2131625858;
+			// aapt resource value: 0x7F0E0797
+			public static int transaction_icon_fl = 2131625879;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int transaction_reservation_tv = 2131625859;
+			// aapt resource value: 0x7F0E0798
+			public static int transaction_icon_iv = 2131625880;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int ttp_add_protection_linearlayout = 2131625861;
+			// aapt resource value: 0x7F0E0799
+			public static int transaction_reservation_tv = 2131625881;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int ttp_add_protection_radiobutton = 2131625862;
+			// aapt resource value: 0x7F0E079B
+			public static int ttp_add_protection_linearlayout = 2131625883;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int ttp_add_protection_title_textview = 2131625863;
+			// aapt resource value: 0x7F0E079C
+			public static int ttp_add_protection_radiobutton = 2131625884;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int ttp_add_protection_value_textview = 2131625864;
+			// aapt resource value: 0x7F0E079D
+			public static int ttp_add_protection_title_textview = 2131625885;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int ttp_description_textview = 2131625865;
+			// aapt resource value: 0x7F0E079E
+			public static int ttp_add_protection_value_textview = 2131625886;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int ttp_non_refundable_linearlayout = 2131625866;
+			// aapt resource value: 0x7F0E079F
+			public static int ttp_description_textview = 2131625887;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int ttp_non_refundable_radiobutton = 2131625867;
+			// aapt resource value: 0x7F0E07A0
+			public static int ttp_non_refundable_linearlayout = 2131625888;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int ttp_non_refundable_title_textview = 2131625868;
+			// aapt resource value: 0x7F0E07A1
+			public static int ttp_non_refundable_radiobutton = 2131625889;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int ttp_non_refundable_value_textview = 2131625869;
+			// aapt resource value: 0x7F0E07A2
+			public static int ttp_non_refundable_title_textview = 2131625890;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int ttp_policy_textview = 2131625870;
+			// aapt resource value: 0x7F0E07A3
+			public static int ttp_non_refundable_value_textview = 2131625891;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int ttp_title_textview = 2131625871;
+			// aapt resource value: 0x7F0E07A4
+			public static int ttp_policy_textview = 2131625892;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int two_golfers_option = 2131625915;
-			
-			// aapt resource value: 0x7F0E07CE
-			public static int upsaleHeaderText = 2131625934;
-			
-			// aapt resource value: 0x7F0E07CF
-			public static int upsaleSubheaderText = 2131625935;
-			
-			// aapt resource value: 0x7F0E07D0
-			public static int use_add_header = 2131625936;
+			// aapt resource value: 0x7F0E07A5
+			public static int ttp_title_textview = 2131625893;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int use_header = 2131625937;
+			public static int two_golfers_option = 2131625937;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int valueTextView = 2131625960;
+			// aapt resource value: 0x7F0E07E4
+			public static int upsaleHeaderText = 2131625956;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int viewBlocker = 2131625972;
+			// aapt resource value: 0x7F0E07E5
+			public static int upsaleSubheaderText = 2131625957;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			// aapt resource value: 0x7F0E07E6
+			public static int use_add_header = 2131625958;
 			
-			// aapt resource value: 0x7F0E07FD
-			public static int vipContinueButton = 2131625981;
+			// aapt resource value: 0x7F0E07E7
+			public static int use_header = 2131625959;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int vipWebView = 2131625982;
-			
-			// aapt resource value: 0x7F0E07FF
-			public static int vip_button_label = 2131625983;
-			
-			// aapt resource value: 0x7F0E0800
-			public static int vip_rewards_action = 2131625984;
-			
-			// aapt resource value: 0x7F0E0801
-			public static int vip_rewards_label = 2131625985;
-			
-			// aapt resource value: 0x7F0E0802
-			public static int vip_rewards_title = 2131625986;
-			
-			// aapt resource value: 0x7F0E0803
-			public static int vip_text = 2131625987;
-			
-			// aapt resource value: 0x7F0E0804
-			public static int vip_web_view = 2131625988;
-			
-			// aapt resource value: 0x7F0E0805
-			public static int vip_web_view_done = 2131625989;
-			
-			// aapt resource value: 0x7F0E0806
-			public static int vox_toggle = 2131625990;
+			public static int valueTextView = 2131625982;
 			
 			// aapt resource value: 0x7F0E080A
-			public static int walletImageView = 2131625994;
+			public static int viewBlocker = 2131625994;
 			
-			// aapt resource value: 0x7F0E080C
-			public static int web_view = 2131625996;
+			// aapt resource value: 0x7F0E080D
+			public static int viewSwitcher = 2131625997;
 			
-			// aapt resource value: 0x7F0E080F
-			public static int weekday_details = 2131625999;
+			// aapt resource value: 0x7F0E0813
+			public static int vipContinueButton = 2131626003;
+			
+			// aapt resource value: 0x7F0E0814
+			public static int vipWebView = 2131626004;
+			
+			// aapt resource value: 0x7F0E0815
+			public static int vip_button_label = 2131626005;
 			
 			// aapt resource value: 0x7F0E0816
-			public static int write_course_review = 2131626006;
+			public static int vip_rewards_action = 2131626006;
+			
+			// aapt resource value: 0x7F0E0817
+			public static int vip_rewards_label = 2131626007;
+			
+			// aapt resource value: 0x7F0E0818
+			public static int vip_rewards_title = 2131626008;
+			
+			// aapt resource value: 0x7F0E0819
+			public static int vip_text = 2131626009;
+			
+			// aapt resource value: 0x7F0E081A
+			public static int vip_web_view = 2131626010;
+			
+			// aapt resource value: 0x7F0E081B
+			public static int vip_web_view_done = 2131626011;
+			
+			// aapt resource value: 0x7F0E081C
+			public static int vox_toggle = 2131626012;
+			
+			// aapt resource value: 0x7F0E0820
+			public static int walletImageView = 2131626016;
+			
+			// aapt resource value: 0x7F0E0822
+			public static int web_view = 2131626018;
+			
+			// aapt resource value: 0x7F0E0825
+			public static int weekday_details = 2131626021;
+			
+			// aapt resource value: 0x7F0E082C
+			public static int write_course_review = 2131626028;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

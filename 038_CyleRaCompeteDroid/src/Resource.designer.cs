@@ -3294,473 +3294,473 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E069E
 			public static int select_location_search = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int selectedChallengesContainer = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A8
-			public static int sendButton = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int sendInvitationBtn = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int separator = 2131625642;
-			
-			// aapt resource value: 0x7F0E06B5
-			public static int shareButton = 2131625653;
-			
-			// aapt resource value: 0x7F0E06B7
-			public static int signUpButton = 2131625655;
-			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelContainerView = 2131625658;
+			public static int selectable = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelField = 2131625659;
-			
-			// aapt resource value: 0x7F0E06BC
-			public static int skillLevelFieldLayout = 2131625660;
-			
-			// aapt resource value: 0x7F0E06BD
-			public static int skillLevelLabel = 2131625661;
+			public static int selectedChallengesContainer = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int skillLevelSpinner = 2131625662;
+			public static int sendButton = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_confirm = 2131625671;
+			// aapt resource value: 0x7F0E06BF
+			public static int sendInvitationBtn = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_description = 2131625672;
-			
-			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_item_status = 2131625673;
-			
-			// aapt resource value: 0x7F0E06CA
-			public static int solvitro_item_switch = 2131625674;
+			// aapt resource value: 0x7F0E06C0
+			public static int separator = 2131625664;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int solvitro_item_title = 2131625675;
+			public static int shareButton = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int solvitro_list = 2131625676;
+			// aapt resource value: 0x7F0E06CD
+			public static int signUpButton = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int space = 2131625686;
+			// aapt resource value: 0x7F0E06D0
+			public static int skillLevelContainerView = 2131625680;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int spinner_country = 2131625691;
+			// aapt resource value: 0x7F0E06D1
+			public static int skillLevelField = 2131625681;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int spinner_state = 2131625692;
+			// aapt resource value: 0x7F0E06D2
+			public static int skillLevelFieldLayout = 2131625682;
+			
+			// aapt resource value: 0x7F0E06D3
+			public static int skillLevelLabel = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int skillLevelSpinner = 2131625684;
+			
+			// aapt resource value: 0x7F0E06DD
+			public static int solvitro_confirm = 2131625693;
+			
+			// aapt resource value: 0x7F0E06DE
+			public static int solvitro_item_description = 2131625694;
+			
+			// aapt resource value: 0x7F0E06DF
+			public static int solvitro_item_status = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int stageNameTextView = 2131625696;
+			public static int solvitro_item_switch = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int stage_details_label = 2131625697;
+			public static int solvitro_item_title = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int startBtn = 2131625698;
-			
-			// aapt resource value: 0x7F0E06E8
-			public static int stateField = 2131625704;
-			
-			// aapt resource value: 0x7F0E06E9
-			public static int stateFieldLayout = 2131625705;
-			
-			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
-			
-			// aapt resource value: 0x7F0E06EB
-			public static int stateSelectionButton = 2131625707;
+			public static int solvitro_list = 2131625698;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int state_label = 2131625708;
+			public static int space = 2131625708;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int staticPlaceholderContainer = 2131625711;
-			
-			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
+			// aapt resource value: 0x7F0E06F1
+			public static int spinner_country = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			public static int spinner_state = 2131625714;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int statusText = 2131625715;
+			// aapt resource value: 0x7F0E06F6
+			public static int stageNameTextView = 2131625718;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int strokes_picker = 2131625717;
+			// aapt resource value: 0x7F0E06F7
+			public static int stage_details_label = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int subTitleTextView = 2131625720;
-			
-			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			public static int startBtn = 2131625720;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int subtitleLabel = 2131625726;
+			public static int stateField = 2131625726;
+			
+			// aapt resource value: 0x7F0E06FF
+			public static int stateFieldLayout = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int subtitleTextLabel = 2131625728;
+			public static int stateProvinceSpinner = 2131625728;
+			
+			// aapt resource value: 0x7F0E0701
+			public static int stateSelectionButton = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int subtitle_label = 2131625730;
+			public static int state_label = 2131625730;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int swipeContainer = 2131625738;
+			// aapt resource value: 0x7F0E0705
+			public static int staticPlaceholderContainer = 2131625733;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E0706
+			public static int static_information_view_container = 2131625734;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			// aapt resource value: 0x7F0E0708
+			public static int status = 2131625736;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			// aapt resource value: 0x7F0E0709
+			public static int statusText = 2131625737;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int swipe_refresh_layout = 2131625744;
+			// aapt resource value: 0x7F0E070B
+			public static int strokes_picker = 2131625739;
+			
+			// aapt resource value: 0x7F0E070E
+			public static int subTitleTextView = 2131625742;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int switchTracking = 2131625747;
+			public static int subtitle = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int switch_handicap = 2131625748;
+			public static int subtitleLabel = 2131625748;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int switch_side_game_item_is_enabled = 2131625750;
-			
-			// aapt resource value: 0x7F0E0717
-			public static int tabBarLy = 2131625751;
+			public static int subtitleTextLabel = 2131625750;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int tabContainerLy = 2131625752;
+			public static int subtitle_label = 2131625752;
+			
+			// aapt resource value: 0x7F0E0720
+			public static int swipeContainer = 2131625760;
+			
+			// aapt resource value: 0x7F0E0722
+			public static int swipeRefresh = 2131625762;
+			
+			// aapt resource value: 0x7F0E0723
+			public static int swipeRefreshLayout = 2131625763;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int teeInfoTextView = 2131625765;
+			public static int swipe_refresh = 2131625765;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int text1 = 2131625778;
+			// aapt resource value: 0x7F0E0726
+			public static int swipe_refresh_layout = 2131625766;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int text2 = 2131625779;
+			// aapt resource value: 0x7F0E0729
+			public static int switchTracking = 2131625769;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			// aapt resource value: 0x7F0E072A
+			public static int switch_handicap = 2131625770;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int textLabel = 2131625781;
+			// aapt resource value: 0x7F0E072C
+			public static int switch_side_game_item_is_enabled = 2131625772;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int textView = 2131625782;
+			// aapt resource value: 0x7F0E072D
+			public static int tabBarLy = 2131625773;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
-			
-			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
-			
-			// aapt resource value: 0x7F0E0739
-			public static int textView5 = 2131625785;
-			
-			// aapt resource value: 0x7F0E073A
-			public static int textViewMoreMenuItemTitle = 2131625786;
+			// aapt resource value: 0x7F0E072E
+			public static int tabContainerLy = 2131625774;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int textViewPublicProfileName = 2131625787;
-			
-			// aapt resource value: 0x7F0E073D
-			public static int textViewTitle = 2131625789;
-			
-			// aapt resource value: 0x7F0E073E
-			public static int text_circle_view_guest = 2131625790;
-			
-			// aapt resource value: 0x7F0E0741
-			public static int thirdEarnings = 2131625793;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int thirdImageView = 2131625794;
-			
-			// aapt resource value: 0x7F0E0743
-			public static int thirdInitialsTCV = 2131625795;
-			
-			// aapt resource value: 0x7F0E0744
-			public static int thirdView = 2131625796;
+			public static int teeInfoTextView = 2131625787;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int thru_header_label = 2131625800;
+			public static int text1 = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int thru_label = 2131625801;
+			public static int text2 = 2131625801;
+			
+			// aapt resource value: 0x7F0E074A
+			public static int textCircleView = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int timeLabel = 2131625803;
+			public static int textLabel = 2131625803;
+			
+			// aapt resource value: 0x7F0E074C
+			public static int textView = 2131625804;
+			
+			// aapt resource value: 0x7F0E074D
+			public static int textView2 = 2131625805;
+			
+			// aapt resource value: 0x7F0E074E
+			public static int textView3 = 2131625806;
+			
+			// aapt resource value: 0x7F0E074F
+			public static int textView5 = 2131625807;
+			
+			// aapt resource value: 0x7F0E0750
+			public static int textViewMoreMenuItemTitle = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			public static int textViewPublicProfileName = 2131625809;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E0753
+			public static int textViewTitle = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int titleText = 2131625812;
+			public static int text_circle_view_guest = 2131625812;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int titleTextLabel = 2131625813;
-			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E0757
+			public static int thirdEarnings = 2131625815;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int title_label = 2131625816;
+			public static int thirdImageView = 2131625816;
+			
+			// aapt resource value: 0x7F0E0759
+			public static int thirdInitialsTCV = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int toParHeaderTextView = 2131625818;
+			public static int thirdView = 2131625818;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int toParTextView = 2131625819;
+			// aapt resource value: 0x7F0E075E
+			public static int thru_header_label = 2131625822;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int to_par_header_label = 2131625820;
+			// aapt resource value: 0x7F0E075F
+			public static int thru_label = 2131625823;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int to_par_label = 2131625821;
-			
-			// aapt resource value: 0x7F0E0763
-			public static int toast_alert = 2131625827;
-			
-			// aapt resource value: 0x7F0E0764
-			public static int toast_header = 2131625828;
-			
-			// aapt resource value: 0x7F0E0765
-			public static int toast_screen = 2131625829;
+			// aapt resource value: 0x7F0E0761
+			public static int timeLabel = 2131625825;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int toolbarTitle = 2131625833;
+			// aapt resource value: 0x7F0E0768
+			public static int titleLabel = 2131625832;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int toolbar_layout = 2131625834;
+			public static int titleText = 2131625834;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int titleTextLabel = 2131625835;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int titleTextView = 2131625836;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int topMargin = 2131625838;
+			public static int title_label = 2131625838;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int totalValueTextView = 2131625844;
+			// aapt resource value: 0x7F0E0770
+			public static int toParHeaderTextView = 2131625840;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int toParTextView = 2131625841;
+			
+			// aapt resource value: 0x7F0E0772
+			public static int to_par_header_label = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int to_par_label = 2131625843;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int toast_alert = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int total_wager_text_view = 2131625850;
+			public static int toast_header = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int totals_container_view = 2131625851;
+			public static int toast_screen = 2131625851;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int totals_scrollview = 2131625852;
+			// aapt resource value: 0x7F0E077D
+			public static int toolbar = 2131625853;
+			
+			// aapt resource value: 0x7F0E077F
+			public static int toolbarTitle = 2131625855;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int toolbar_layout = 2131625856;
+			
+			// aapt resource value: 0x7F0E0784
+			public static int topMargin = 2131625860;
+			
+			// aapt resource value: 0x7F0E078A
+			public static int totalValueTextView = 2131625866;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int total_wager_text_view = 2131625872;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int totals_container_view = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int tv_account_settings = 2131625874;
-			
-			// aapt resource value: 0x7F0E0793
-			public static int tv_averageScoreLabel = 2131625875;
-			
-			// aapt resource value: 0x7F0E0794
-			public static int tv_course_address = 2131625876;
-			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_course_title = 2131625878;
-			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_friendCountLabel = 2131625883;
-			
-			// aapt resource value: 0x7F0E079C
-			public static int tv_game_amount = 2131625884;
-			
-			// aapt resource value: 0x7F0E079D
-			public static int tv_game_description = 2131625885;
-			
-			// aapt resource value: 0x7F0E079E
-			public static int tv_game_title = 2131625886;
-			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_golfers_header = 2131625887;
+			public static int totals_scrollview = 2131625874;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int tv_player_SendInvites = 2131625896;
+			public static int tv_account_settings = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int tv_player_address = 2131625897;
+			public static int tv_averageScoreLabel = 2131625897;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int tv_player_initials = 2131625898;
+			public static int tv_course_address = 2131625898;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int tv_player_name = 2131625899;
+			// aapt resource value: 0x7F0E07AC
+			public static int tv_course_title = 2131625900;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int tv_privacySettingDescription = 2131625902;
-			
-			// aapt resource value: 0x7F0E07AF
-			public static int tv_reviewcount = 2131625903;
+			// aapt resource value: 0x7F0E07B1
+			public static int tv_friendCountLabel = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int tv_roundPlayCountLabel = 2131625906;
+			public static int tv_game_amount = 2131625906;
+			
+			// aapt resource value: 0x7F0E07B3
+			public static int tv_game_description = 2131625907;
+			
+			// aapt resource value: 0x7F0E07B4
+			public static int tv_game_title = 2131625908;
+			
+			// aapt resource value: 0x7F0E07B5
+			public static int tv_golfers_header = 2131625909;
+			
+			// aapt resource value: 0x7F0E07BE
+			public static int tv_player_SendInvites = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int txtViewAmount = 2131625919;
+			public static int tv_player_address = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int txtViewDesc = 2131625920;
+			public static int tv_player_initials = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int txtViewHandicap = 2131625921;
+			public static int tv_player_name = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int txtViewStatus = 2131625922;
-			
-			// aapt resource value: 0x7F0E07C3
-			public static int txtViewTitle = 2131625923;
+			// aapt resource value: 0x7F0E07C4
+			public static int tv_privacySettingDescription = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int txt_handicap = 2131625925;
+			public static int tv_reviewcount = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int txt_handicap_index = 2131625926;
-			
-			// aapt resource value: 0x7F0E07C7
-			public static int txt_handicap_subtitle = 2131625927;
-			
-			// aapt resource value: 0x7F0E07CB
-			public static int upArrow = 2131625931;
-			
-			// aapt resource value: 0x7F0E07CC
-			public static int updateProfileButton = 2131625932;
-			
-			// aapt resource value: 0x7F0E07CD
-			public static int update_handicap_text = 2131625933;
-			
-			// aapt resource value: 0x7F0E07D2
-			public static int userHour = 2131625938;
-			
-			// aapt resource value: 0x7F0E07D3
-			public static int userImage = 2131625939;
-			
-			// aapt resource value: 0x7F0E07D4
-			public static int userImageView = 2131625940;
+			// aapt resource value: 0x7F0E07C8
+			public static int tv_roundPlayCountLabel = 2131625928;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int userInitialsTextView = 2131625941;
+			public static int txtViewAmount = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int userInitialsView = 2131625942;
+			public static int txtViewDesc = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int userNameTextView = 2131625943;
+			public static int txtViewHandicap = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int userPhotoImageView = 2131625944;
+			public static int txtViewStatus = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int userPhotoInitialsView = 2131625945;
-			
-			// aapt resource value: 0x7F0E07DA
-			public static int userPhotoView = 2131625946;
+			public static int txtViewTitle = 2131625945;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int user_circle_photo = 2131625947;
+			public static int txt_handicap = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int user_circle_text = 2131625948;
+			public static int txt_handicap_index = 2131625948;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int user_name_text = 2131625950;
-			
-			// aapt resource value: 0x7F0E07DF
-			public static int username = 2131625951;
-			
-			// aapt resource value: 0x7F0E07E0
-			public static int usernameEd = 2131625952;
+			// aapt resource value: 0x7F0E07DD
+			public static int txt_handicap_subtitle = 2131625949;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int usernameEditText = 2131625953;
+			public static int upArrow = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			public static int updateProfileButton = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			public static int update_handicap_text = 2131625955;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int usernameLabel = 2131625956;
+			// aapt resource value: 0x7F0E07E8
+			public static int userHour = 2131625960;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int v_menu_action = 2131625957;
+			// aapt resource value: 0x7F0E07E9
+			public static int userImage = 2131625961;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int valueLabel = 2131625959;
+			// aapt resource value: 0x7F0E07EA
+			public static int userImageView = 2131625962;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int userInitialsTextView = 2131625963;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int userInitialsView = 2131625964;
 			
 			// aapt resource value: 0x7F0E07ED
-			public static int verifiedIcon = 2131625965;
+			public static int userNameTextView = 2131625965;
 			
 			// aapt resource value: 0x7F0E07EE
-			public static int verifiedTextView = 2131625966;
+			public static int userPhotoImageView = 2131625966;
+			
+			// aapt resource value: 0x7F0E07EF
+			public static int userPhotoInitialsView = 2131625967;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int vertical_scrollview = 2131625968;
+			public static int userPhotoView = 2131625968;
 			
 			// aapt resource value: 0x7F0E07F1
-			public static int view = 2131625969;
+			public static int user_circle_photo = 2131625969;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int viewAnimator = 2131625971;
+			// aapt resource value: 0x7F0E07F2
+			public static int user_circle_text = 2131625970;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int user_name_text = 2131625972;
 			
 			// aapt resource value: 0x7F0E07F5
-			public static int viewDone = 2131625973;
+			public static int username = 2131625973;
 			
 			// aapt resource value: 0x7F0E07F6
-			public static int viewPager = 2131625974;
+			public static int usernameEd = 2131625974;
 			
 			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			public static int usernameEditText = 2131625975;
+			
+			// aapt resource value: 0x7F0E07F8
+			public static int usernameField = 2131625976;
+			
+			// aapt resource value: 0x7F0E07F9
+			public static int usernameFieldLayout = 2131625977;
+			
+			// aapt resource value: 0x7F0E07FA
+			public static int usernameLabel = 2131625978;
+			
+			// aapt resource value: 0x7F0E07FB
+			public static int v_menu_action = 2131625979;
+			
+			// aapt resource value: 0x7F0E07FD
+			public static int valueLabel = 2131625981;
+			
+			// aapt resource value: 0x7F0E0803
+			public static int verifiedIcon = 2131625987;
+			
+			// aapt resource value: 0x7F0E0804
+			public static int verifiedTextView = 2131625988;
+			
+			// aapt resource value: 0x7F0E0806
+			public static int vertical_scrollview = 2131625990;
 			
 			// aapt resource value: 0x7F0E0807
-			public static int wager_profile_image = 2131625991;
-			
-			// aapt resource value: 0x7F0E0808
-			public static int wager_profile_image_cv = 2131625992;
+			public static int view = 2131625991;
 			
 			// aapt resource value: 0x7F0E0809
-			public static int wagers_info_layout = 2131625993;
+			public static int viewAnimator = 2131625993;
 			
-			// aapt resource value: 0x7F0E0810
-			public static int welteren_privacy_policy_description = 2131626000;
+			// aapt resource value: 0x7F0E080B
+			public static int viewDone = 2131625995;
 			
-			// aapt resource value: 0x7F0E0812
-			public static int wind_arrow_view = 2131626002;
+			// aapt resource value: 0x7F0E080C
+			public static int viewPager = 2131625996;
 			
-			// aapt resource value: 0x7F0E0813
-			public static int wind_direction_label = 2131626003;
+			// aapt resource value: 0x7F0E080D
+			public static int viewSwitcher = 2131625997;
 			
-			// aapt resource value: 0x7F0E0814
-			public static int wind_speed_label = 2131626004;
+			// aapt resource value: 0x7F0E081D
+			public static int wager_profile_image = 2131626013;
 			
-			// aapt resource value: 0x7F0E0818
-			public static int xBtn = 2131626008;
+			// aapt resource value: 0x7F0E081E
+			public static int wager_profile_image_cv = 2131626014;
 			
-			// aapt resource value: 0x7F0E0819
-			public static int xact_content = 2131626009;
+			// aapt resource value: 0x7F0E081F
+			public static int wagers_info_layout = 2131626015;
 			
-			// aapt resource value: 0x7F0E081B
-			public static int zipcodeEd = 2131626011;
+			// aapt resource value: 0x7F0E0826
+			public static int welteren_privacy_policy_description = 2131626022;
 			
-			// aapt resource value: 0x7F0E081C
-			public static int zipcodeEdLayout = 2131626012;
+			// aapt resource value: 0x7F0E0828
+			public static int wind_arrow_view = 2131626024;
+			
+			// aapt resource value: 0x7F0E0829
+			public static int wind_direction_label = 2131626025;
+			
+			// aapt resource value: 0x7F0E082A
+			public static int wind_speed_label = 2131626026;
+			
+			// aapt resource value: 0x7F0E082E
+			public static int xBtn = 2131626030;
+			
+			// aapt resource value: 0x7F0E082F
+			public static int xact_content = 2131626031;
+			
+			// aapt resource value: 0x7F0E0831
+			public static int zipcodeEd = 2131626033;
+			
+			// aapt resource value: 0x7F0E0832
+			public static int zipcodeEdLayout = 2131626034;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

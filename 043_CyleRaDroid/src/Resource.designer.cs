@@ -4067,874 +4067,940 @@ namespace CyleRa.Droid {
 			public static int select_month = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int select_month_label = 2131625632;
+			public static int select_month_1 = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int select_search_container = 2131625633;
+			public static int select_month_10 = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int select_year = 2131625634;
+			public static int select_month_11 = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int select_year_label = 2131625635;
+			public static int select_month_12 = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
+			public static int select_month_2 = 2131625636;
+			
+			// aapt resource value: 0x7F0E06A5
+			public static int select_month_3 = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int selectedLabel = 2131625638;
+			public static int select_month_4 = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int selected_indicator = 2131625639;
+			public static int select_month_5 = 2131625639;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int select_month_6 = 2131625640;
+			
+			// aapt resource value: 0x7F0E06A9
+			public static int select_month_7 = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int select_month_8 = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int server_name = 2131625643;
+			public static int select_month_9 = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int settingsRecyclerView = 2131625644;
+			public static int select_month_label = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int settings_arrow = 2131625645;
+			public static int select_search_container = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int settings_end_text = 2131625646;
+			public static int select_year = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int settings_image = 2131625647;
+			public static int select_year_1 = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int settings_main_text = 2131625648;
+			public static int select_year_10 = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int settings_sub_text = 2131625649;
+			public static int select_year_2 = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int settings_switch = 2131625650;
+			public static int select_year_3 = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int seven_golfers_option = 2131625651;
+			public static int select_year_4 = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int share = 2131625652;
+			public static int select_year_5 = 2131625652;
+			
+			// aapt resource value: 0x7F0E06B5
+			public static int select_year_6 = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int sidecart_webView = 2131625654;
+			public static int select_year_7 = 2131625654;
+			
+			// aapt resource value: 0x7F0E06B7
+			public static int select_year_8 = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int simple_ui_message = 2131625656;
+			public static int select_year_9 = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int six_golfers_option = 2131625657;
+			public static int select_year_label = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelContainerView = 2131625658;
-			
-			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelField = 2131625659;
+			public static int selectable = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int skillLevelFieldLayout = 2131625660;
+			public static int selectedLabel = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int skillLevelLabel = 2131625661;
-			
-			// aapt resource value: 0x7F0E06BE
-			public static int skillLevelSpinner = 2131625662;
-			
-			// aapt resource value: 0x7F0E06BF
-			public static int slider = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C0
-			public static int slope = 2131625664;
+			public static int selected_indicator = 2131625661;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int smMenuViewRight = 2131625665;
+			public static int server_name = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int smartPlayCheckInMessage = 2131625666;
+			public static int settingsRecyclerView = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int smartPlay_badge = 2131625667;
+			public static int settings_arrow = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int smartplayMenu = 2131625668;
+			public static int settings_end_text = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int sml = 2131625669;
+			public static int settings_image = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int solid_option_buttonPrimary = 2131625670;
+			public static int settings_main_text = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_confirm = 2131625671;
+			public static int settings_sub_text = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_description = 2131625672;
+			public static int settings_switch = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_item_status = 2131625673;
+			public static int seven_golfers_option = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int solvitro_item_switch = 2131625674;
-			
-			// aapt resource value: 0x7F0E06CB
-			public static int solvitro_item_title = 2131625675;
+			public static int share = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int solvitro_list = 2131625676;
-			
-			// aapt resource value: 0x7F0E06CD
-			public static int sort_btn = 2131625677;
+			public static int sidecart_webView = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int sort_by = 2131625678;
+			public static int simple_ui_message = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int sort_distance = 2131625679;
+			public static int six_golfers_option = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int sort_name = 2131625680;
+			public static int skillLevelContainerView = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int sort_price = 2131625681;
+			public static int skillLevelField = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int sort_rating = 2131625682;
+			public static int skillLevelFieldLayout = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int sort_relevance = 2131625683;
+			public static int skillLevelLabel = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int sort_time = 2131625684;
+			public static int skillLevelSpinner = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int soundswitch = 2131625685;
+			public static int slider = 2131625685;
+			
+			// aapt resource value: 0x7F0E06D6
+			public static int slope = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int space_after_feature = 2131625687;
+			public static int smMenuViewRight = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int space_after_perks = 2131625688;
+			public static int smartPlayCheckInMessage = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int space_after_private = 2131625689;
+			public static int smartPlay_badge = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int spinner_cancellation_reason = 2131625690;
+			public static int smartplayMenu = 2131625690;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int spinner_country = 2131625691;
+			public static int sml = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int spinner_state = 2131625692;
+			public static int solid_option_buttonPrimary = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int splitPaymentSwitch = 2131625693;
+			public static int solvitro_confirm = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int sponsorImage = 2131625694;
+			public static int solvitro_item_description = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int staff_friend_rb = 2131625695;
+			public static int solvitro_item_status = 2131625695;
+			
+			// aapt resource value: 0x7F0E06E0
+			public static int solvitro_item_switch = 2131625696;
+			
+			// aapt resource value: 0x7F0E06E1
+			public static int solvitro_item_title = 2131625697;
+			
+			// aapt resource value: 0x7F0E06E2
+			public static int solvitro_list = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int startOrderButton = 2131625699;
+			public static int sort_btn = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int startRoundBtn = 2131625700;
+			public static int sort_by = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int start_action = 2131625701;
+			public static int sort_distance = 2131625701;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int start_text = 2131625702;
+			public static int sort_name = 2131625702;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int start_view = 2131625703;
+			public static int sort_price = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int stateField = 2131625704;
+			public static int sort_rating = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int stateFieldLayout = 2131625705;
+			public static int sort_relevance = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			public static int sort_time = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int state_label = 2131625708;
+			// aapt resource value: 0x7F0E06EB
+			public static int soundswitch = 2131625707;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int state_select = 2131625709;
+			public static int space_after_feature = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int staticInformationViewContainer = 2131625710;
+			public static int space_after_perks = 2131625710;
+			
+			// aapt resource value: 0x7F0E06EF
+			public static int space_after_private = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
+			public static int spinner_cancellation_reason = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int stats_container = 2131625713;
+			public static int spinner_country = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			public static int spinner_state = 2131625714;
+			
+			// aapt resource value: 0x7F0E06F3
+			public static int splitPaymentSwitch = 2131625715;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int stepIndicator = 2131625716;
+			public static int sponsorImage = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subTitle = 2131625718;
-			
-			// aapt resource value: 0x7F0E06F7
-			public static int subTitleRightTextView = 2131625719;
+			// aapt resource value: 0x7F0E06F5
+			public static int staff_friend_rb = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int subtext = 2131625721;
+			public static int startOrderButton = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int subtext_bottom = 2131625722;
+			public static int startRoundBtn = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int subtext_end = 2131625723;
+			public static int start_action = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int subtext_top = 2131625724;
+			public static int start_text = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			public static int start_view = 2131625725;
+			
+			// aapt resource value: 0x7F0E06FE
+			public static int stateField = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int subtitleLbl = 2131625727;
+			public static int stateFieldLayout = 2131625727;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E0700
+			public static int stateProvinceSpinner = 2131625728;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int state_label = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int subtotalTitle = 2131625731;
+			public static int state_select = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int subtotalTitleTextView = 2131625732;
-			
-			// aapt resource value: 0x7F0E0705
-			public static int subtotalValue = 2131625733;
+			public static int staticInformationViewContainer = 2131625732;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int subtotalValueTextView = 2131625734;
+			public static int static_information_view_container = 2131625734;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int subtotal_title = 2131625735;
+			public static int stats_container = 2131625735;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int subtotal_value = 2131625736;
-			
-			// aapt resource value: 0x7F0E0709
-			public static int summary_title = 2131625737;
+			public static int status = 2131625736;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int swipeContainer = 2131625738;
-			
-			// aapt resource value: 0x7F0E070B
-			public static int swipeLayout = 2131625739;
+			public static int stepIndicator = 2131625738;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			public static int subTitle = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int swipeToRefresh = 2131625742;
+			public static int subTitleRightTextView = 2131625741;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			public static int subtext = 2131625743;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int swipe_refresh_layout = 2131625744;
+			public static int subtext_bottom = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int swiperefresh = 2131625745;
+			public static int subtext_end = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int switchControl = 2131625746;
+			public static int subtext_top = 2131625746;
+			
+			// aapt resource value: 0x7F0E0713
+			public static int subtitle = 2131625747;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int switch_policy_agreement = 2131625749;
+			public static int subtitleLbl = 2131625749;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int tabBarLy = 2131625751;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int tabContainerLy = 2131625752;
+			public static int subtitleTextView = 2131625751;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int tab_notification_badge = 2131625753;
+			public static int subtotalTitle = 2131625753;
 			
 			// aapt resource value: 0x7F0E071A
-			public static int tab_text = 2131625754;
+			public static int subtotalTitleTextView = 2131625754;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int tabbarOnlineStore = 2131625755;
+			public static int subtotalValue = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int tag_holes_value = 2131625756;
+			public static int subtotalValueTextView = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int tag_more_action = 2131625757;
+			public static int subtotal_title = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int tag_par_value = 2131625758;
+			public static int subtotal_value = 2131625758;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int tag_yard_value = 2131625759;
+			public static int summary_title = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int tax_amount_value = 2131625760;
+			public static int swipeContainer = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int taxesTitle = 2131625761;
+			public static int swipeLayout = 2131625761;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int taxesTitleTextView = 2131625762;
+			public static int swipeRefresh = 2131625762;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int taxesValue = 2131625763;
+			public static int swipeRefreshLayout = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int taxesValueTextView = 2131625764;
+			public static int swipeToRefresh = 2131625764;
+			
+			// aapt resource value: 0x7F0E0725
+			public static int swipe_refresh = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int teeTimeLineItemPrice = 2131625766;
+			public static int swipe_refresh_layout = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int teeTimeLineItemSubText = 2131625767;
+			public static int swiperefresh = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int teeTimeLineItemTitle = 2131625768;
-			
-			// aapt resource value: 0x7F0E0729
-			public static int teeTimeRating = 2131625769;
-			
-			// aapt resource value: 0x7F0E072A
-			public static int tee_time_agreement_label = 2131625770;
+			public static int switchControl = 2131625768;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int tee_time_agreement_switch = 2131625771;
-			
-			// aapt resource value: 0x7F0E072C
-			public static int tee_time_confirmation_primary_action_btn = 2131625772;
+			public static int switch_policy_agreement = 2131625771;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int teetimeresult_details_holecount = 2131625773;
+			public static int tabBarLy = 2131625773;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int terms = 2131625774;
+			public static int tabContainerLy = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int terms_and_conditions = 2131625775;
+			public static int tab_notification_badge = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int terms_cond_string = 2131625776;
+			public static int tab_text = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int terms_summary = 2131625777;
+			public static int tabbarOnlineStore = 2131625777;
+			
+			// aapt resource value: 0x7F0E0732
+			public static int tag_holes_value = 2131625778;
+			
+			// aapt resource value: 0x7F0E0733
+			public static int tag_more_action = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			public static int tag_par_value = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int textLabel = 2131625781;
+			public static int tag_yard_value = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textView = 2131625782;
+			public static int tax_amount_value = 2131625782;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			public static int taxesTitle = 2131625783;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
+			public static int taxesTitleTextView = 2131625784;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int textView5 = 2131625785;
+			public static int taxesValue = 2131625785;
+			
+			// aapt resource value: 0x7F0E073A
+			public static int taxesValueTextView = 2131625786;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int textViewSure = 2131625788;
+			public static int teeTimeLineItemPrice = 2131625788;
+			
+			// aapt resource value: 0x7F0E073D
+			public static int teeTimeLineItemSubText = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int text_circle_view_guest = 2131625790;
+			public static int teeTimeLineItemTitle = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int thankYouTextView = 2131625791;
+			public static int teeTimeRating = 2131625791;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int thank_you = 2131625792;
+			public static int tee_time_agreement_label = 2131625792;
+			
+			// aapt resource value: 0x7F0E0741
+			public static int tee_time_agreement_switch = 2131625793;
+			
+			// aapt resource value: 0x7F0E0742
+			public static int tee_time_confirmation_primary_action_btn = 2131625794;
+			
+			// aapt resource value: 0x7F0E0743
+			public static int teetimeresult_details_holecount = 2131625795;
+			
+			// aapt resource value: 0x7F0E0744
+			public static int terms = 2131625796;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int threePlayers = 2131625797;
+			public static int terms_and_conditions = 2131625797;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int three_golfers = 2131625798;
+			public static int terms_cond_string = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int three_golfers_option = 2131625799;
+			public static int terms_summary = 2131625799;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			public static int textCircleView = 2131625802;
+			
+			// aapt resource value: 0x7F0E074B
+			public static int textLabel = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int timeRangeText = 2131625804;
+			public static int textView = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int time_and_golfers = 2131625805;
+			public static int textView2 = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int time_header_text = 2131625806;
+			public static int textView3 = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int time_range = 2131625807;
-			
-			// aapt resource value: 0x7F0E0750
-			public static int time_slider = 2131625808;
-			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			public static int textView5 = 2131625807;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			public static int textViewSure = 2131625810;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleLbl = 2131625811;
+			// aapt resource value: 0x7F0E0754
+			public static int text_circle_view_guest = 2131625812;
+			
+			// aapt resource value: 0x7F0E0755
+			public static int thankYouTextView = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			public static int thank_you = 2131625814;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int title_bar = 2131625815;
+			// aapt resource value: 0x7F0E075B
+			public static int threePlayers = 2131625819;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int title_view = 2131625817;
+			// aapt resource value: 0x7F0E075C
+			public static int three_golfers = 2131625820;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int to_par_view = 2131625822;
-			
-			// aapt resource value: 0x7F0E075F
-			public static int toastHeaderText = 2131625823;
+			// aapt resource value: 0x7F0E075D
+			public static int three_golfers_option = 2131625821;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int toastIcon = 2131625824;
-			
-			// aapt resource value: 0x7F0E0761
-			public static int toastLinkLabel = 2131625825;
+			public static int time = 2131625824;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int toastSubheaderText = 2131625826;
+			public static int timeRangeText = 2131625826;
+			
+			// aapt resource value: 0x7F0E0763
+			public static int time_and_golfers = 2131625827;
+			
+			// aapt resource value: 0x7F0E0764
+			public static int time_header_text = 2131625828;
+			
+			// aapt resource value: 0x7F0E0765
+			public static int time_range = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int toggle_login_button = 2131625830;
+			public static int time_slider = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int toolbarPayments = 2131625832;
+			public static int titleLabel = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int toolbarTitle = 2131625833;
-			
-			// aapt resource value: 0x7F0E076A
-			public static int toolbar_layout = 2131625834;
-			
-			// aapt resource value: 0x7F0E076B
-			public static int topAnnoucement = 2131625835;
+			public static int titleLbl = 2131625833;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int topAnnoucementWebview = 2131625836;
+			public static int titleTextView = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int topFringeImage = 2131625837;
+			public static int title_bar = 2131625837;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int top_pick_badge = 2131625839;
-			
-			// aapt resource value: 0x7F0E0770
-			public static int top_view = 2131625840;
-			
-			// aapt resource value: 0x7F0E0771
-			public static int totalLabel = 2131625841;
-			
-			// aapt resource value: 0x7F0E0772
-			public static int totalTitleTextView = 2131625842;
-			
-			// aapt resource value: 0x7F0E0773
-			public static int totalValue = 2131625843;
+			public static int title_view = 2131625839;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int totalValueTextView = 2131625844;
+			public static int to_par_view = 2131625844;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int total_info_title = 2131625845;
+			public static int toastHeaderText = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int total_info_value = 2131625846;
+			public static int toastIcon = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int total_number = 2131625847;
+			public static int toastLinkLabel = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int total_rb = 2131625848;
+			public static int toastSubheaderText = 2131625848;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int total_review = 2131625849;
+			// aapt resource value: 0x7F0E077C
+			public static int toggle_login_button = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int transaction_amount_tv = 2131625853;
+			public static int toolbar = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int transaction_created_date_tv = 2131625854;
+			public static int toolbarPayments = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int transaction_description_tv = 2131625855;
+			public static int toolbarTitle = 2131625855;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int transaction_expiration_tv = 2131625856;
+			public static int toolbar_layout = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int transaction_icon_fl = 2131625857;
+			public static int topAnnoucement = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int transaction_icon_iv = 2131625858;
+			public static int topAnnoucementWebview = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int transaction_reservation_tv = 2131625859;
-			
-			// aapt resource value: 0x7F0E0784
-			public static int tripleTxt = 2131625860;
+			public static int topFringeImage = 2131625859;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int ttp_add_protection_linearlayout = 2131625861;
+			public static int top_pick_badge = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int ttp_add_protection_radiobutton = 2131625862;
+			public static int top_view = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int ttp_add_protection_title_textview = 2131625863;
+			public static int totalLabel = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int ttp_add_protection_value_textview = 2131625864;
+			public static int totalTitleTextView = 2131625864;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int ttp_description_textview = 2131625865;
+			public static int totalValue = 2131625865;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int ttp_non_refundable_linearlayout = 2131625866;
+			public static int totalValueTextView = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int ttp_non_refundable_radiobutton = 2131625867;
+			public static int total_info_title = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int ttp_non_refundable_title_textview = 2131625868;
+			public static int total_info_value = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int ttp_non_refundable_value_textview = 2131625869;
+			public static int total_number = 2131625869;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int ttp_policy_textview = 2131625870;
+			public static int total_rb = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int ttp_title_textview = 2131625871;
-			
-			// aapt resource value: 0x7F0E0790
-			public static int tvFacilityName = 2131625872;
-			
-			// aapt resource value: 0x7F0E0791
-			public static int tvNotFestivalTeeTimes = 2131625873;
+			public static int total_review = 2131625871;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int tv_averageScoreLabel = 2131625875;
+			public static int transaction_amount_tv = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int tv_course_address = 2131625876;
+			public static int transaction_created_date_tv = 2131625876;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int tv_course_name = 2131625877;
+			public static int transaction_description_tv = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int tv_course_title = 2131625878;
+			public static int transaction_expiration_tv = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int tv_description = 2131625879;
+			public static int transaction_icon_fl = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int tv_expiration_date = 2131625880;
+			public static int transaction_icon_iv = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int tv_expiring_soon = 2131625881;
+			public static int transaction_reservation_tv = 2131625881;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int tv_free = 2131625882;
+			public static int tripleTxt = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int tv_friendCountLabel = 2131625883;
+			public static int ttp_add_protection_linearlayout = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int ttp_add_protection_radiobutton = 2131625884;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int ttp_add_protection_title_textview = 2131625885;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int ttp_add_protection_value_textview = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int ttp_description_textview = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int tv_gp_join = 2131625888;
+			public static int ttp_non_refundable_linearlayout = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int tv_header = 2131625889;
+			public static int ttp_non_refundable_radiobutton = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int tv_left_card_number = 2131625890;
+			public static int ttp_non_refundable_title_textview = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int tv_left_card_text = 2131625891;
+			public static int ttp_non_refundable_value_textview = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int tv_mid_card_number = 2131625892;
+			public static int ttp_policy_textview = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int tv_mid_card_text = 2131625893;
+			public static int ttp_title_textview = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int tv_partner_code = 2131625894;
+			public static int tvFacilityName = 2131625894;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int tv_partner_desc = 2131625895;
+			public static int tvNotFestivalTeeTimes = 2131625895;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int tv_averageScoreLabel = 2131625897;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_course_address = 2131625898;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int tv_course_name = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int tv_points = 2131625900;
+			public static int tv_course_title = 2131625900;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int tv_points_label = 2131625901;
+			public static int tv_description = 2131625901;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int tv_privacySettingDescription = 2131625902;
+			public static int tv_expiration_date = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int tv_reviewcount = 2131625903;
+			public static int tv_expiring_soon = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int tv_right_card_number = 2131625904;
+			public static int tv_free = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int tv_right_card_text = 2131625905;
-			
-			// aapt resource value: 0x7F0E07B2
-			public static int tv_roundPlayCountLabel = 2131625906;
-			
-			// aapt resource value: 0x7F0E07B3
-			public static int tv_savings_amount = 2131625907;
-			
-			// aapt resource value: 0x7F0E07B4
-			public static int tv_savings_text = 2131625908;
-			
-			// aapt resource value: 0x7F0E07B5
-			public static int tv_second_expiration_date = 2131625909;
+			public static int tv_friendCountLabel = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int tv_second_expiring_soon = 2131625910;
+			public static int tv_gp_join = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int tv_second_partner_code = 2131625911;
+			public static int tv_header = 2131625911;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int tv_terms_and_conditions = 2131625912;
+			public static int tv_left_card_number = 2131625912;
 			
 			// aapt resource value: 0x7F0E07B9
-			public static int twoPlayers = 2131625913;
+			public static int tv_left_card_text = 2131625913;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int two_golfers = 2131625914;
+			public static int tv_mid_card_number = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int two_golfers_option = 2131625915;
+			public static int tv_mid_card_text = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int txtProdName = 2131625916;
+			public static int tv_partner_code = 2131625916;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int txtRemove = 2131625917;
+			public static int tv_partner_desc = 2131625917;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int txtUserCyleRaVersion = 2131625918;
+			// aapt resource value: 0x7F0E07C2
+			public static int tv_points = 2131625922;
+			
+			// aapt resource value: 0x7F0E07C3
+			public static int tv_points_label = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int txt_facility_name_reservation = 2131625924;
+			public static int tv_privacySettingDescription = 2131625924;
+			
+			// aapt resource value: 0x7F0E07C5
+			public static int tv_reviewcount = 2131625925;
+			
+			// aapt resource value: 0x7F0E07C6
+			public static int tv_right_card_number = 2131625926;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int tv_right_card_text = 2131625927;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int txt_upper_reservation_number = 2131625928;
+			public static int tv_roundPlayCountLabel = 2131625928;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int unable_to_find_partner_viewblocker = 2131625929;
+			public static int tv_savings_amount = 2131625929;
 			
 			// aapt resource value: 0x7F0E07CA
-			public static int unreadIndicatorView = 2131625930;
+			public static int tv_savings_text = 2131625930;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int tv_second_expiration_date = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CC
-			public static int updateProfileButton = 2131625932;
+			public static int tv_second_expiring_soon = 2131625932;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int tv_second_partner_code = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int upsaleHeaderText = 2131625934;
+			public static int tv_terms_and_conditions = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int upsaleSubheaderText = 2131625935;
+			public static int twoPlayers = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int use_add_header = 2131625936;
+			public static int two_golfers = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int use_header = 2131625937;
+			public static int two_golfers_option = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int userHour = 2131625938;
+			public static int txtProdName = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int userImage = 2131625939;
+			public static int txtRemove = 2131625939;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int userPhotoImageView = 2131625944;
+			// aapt resource value: 0x7F0E07D4
+			public static int txtUserCyleRaVersion = 2131625940;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int user_greeting_block = 2131625949;
+			// aapt resource value: 0x7F0E07DA
+			public static int txt_facility_name_reservation = 2131625946;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int txt_upper_reservation_number = 2131625950;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int unable_to_find_partner_viewblocker = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int usernameEd = 2131625952;
+			public static int unreadIndicatorView = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
-			
-			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			public static int updateProfileButton = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int usernameLabel = 2131625956;
+			public static int upsaleHeaderText = 2131625956;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int v_menu_action = 2131625957;
+			public static int upsaleSubheaderText = 2131625957;
 			
 			// aapt resource value: 0x7F0E07E6
-			public static int value = 2131625958;
+			public static int use_add_header = 2131625958;
+			
+			// aapt resource value: 0x7F0E07E7
+			public static int use_header = 2131625959;
 			
 			// aapt resource value: 0x7F0E07E8
-			public static int valueTextView = 2131625960;
+			public static int userHour = 2131625960;
 			
 			// aapt resource value: 0x7F0E07E9
-			public static int value_rb = 2131625961;
+			public static int userImage = 2131625961;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int value_view = 2131625962;
-			
-			// aapt resource value: 0x7F0E07EB
-			public static int vaultIcon = 2131625963;
-			
-			// aapt resource value: 0x7F0E07EC
-			public static int verified = 2131625964;
-			
-			// aapt resource value: 0x7F0E07EF
-			public static int vertical_line = 2131625967;
-			
-			// aapt resource value: 0x7F0E07F1
-			public static int view = 2131625969;
-			
-			// aapt resource value: 0x7F0E07F2
-			public static int viewAllBtn = 2131625970;
+			// aapt resource value: 0x7F0E07EE
+			public static int userPhotoImageView = 2131625966;
 			
 			// aapt resource value: 0x7F0E07F3
-			public static int viewAnimator = 2131625971;
+			public static int user_greeting_block = 2131625971;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int viewBlocker = 2131625972;
-			
-			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			// aapt resource value: 0x7F0E07F6
+			public static int usernameEd = 2131625974;
 			
 			// aapt resource value: 0x7F0E07F8
-			public static int viewToolbar = 2131625976;
+			public static int usernameField = 2131625976;
 			
 			// aapt resource value: 0x7F0E07F9
-			public static int view_pager = 2131625977;
+			public static int usernameFieldLayout = 2131625977;
 			
 			// aapt resource value: 0x7F0E07FA
-			public static int view_switcher = 2131625978;
+			public static int usernameLabel = 2131625978;
 			
 			// aapt resource value: 0x7F0E07FB
-			public static int view_tester23 = 2131625979;
+			public static int v_menu_action = 2131625979;
 			
 			// aapt resource value: 0x7F0E07FC
-			public static int viewpager = 2131625980;
-			
-			// aapt resource value: 0x7F0E07FD
-			public static int vipContinueButton = 2131625981;
+			public static int value = 2131625980;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int vipWebView = 2131625982;
+			public static int valueTextView = 2131625982;
 			
 			// aapt resource value: 0x7F0E07FF
-			public static int vip_button_label = 2131625983;
+			public static int value_rb = 2131625983;
 			
 			// aapt resource value: 0x7F0E0800
-			public static int vip_rewards_action = 2131625984;
+			public static int value_view = 2131625984;
 			
 			// aapt resource value: 0x7F0E0801
-			public static int vip_rewards_label = 2131625985;
+			public static int vaultIcon = 2131625985;
 			
 			// aapt resource value: 0x7F0E0802
-			public static int vip_rewards_title = 2131625986;
-			
-			// aapt resource value: 0x7F0E0803
-			public static int vip_text = 2131625987;
-			
-			// aapt resource value: 0x7F0E0804
-			public static int vip_web_view = 2131625988;
+			public static int verified = 2131625986;
 			
 			// aapt resource value: 0x7F0E0805
-			public static int vip_web_view_done = 2131625989;
+			public static int vertical_line = 2131625989;
 			
-			// aapt resource value: 0x7F0E0806
-			public static int vox_toggle = 2131625990;
+			// aapt resource value: 0x7F0E0807
+			public static int view = 2131625991;
+			
+			// aapt resource value: 0x7F0E0808
+			public static int viewAllBtn = 2131625992;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int viewAnimator = 2131625993;
 			
 			// aapt resource value: 0x7F0E080A
-			public static int walletImageView = 2131625994;
-			
-			// aapt resource value: 0x7F0E080B
-			public static int webView = 2131625995;
-			
-			// aapt resource value: 0x7F0E080C
-			public static int web_view = 2131625996;
+			public static int viewBlocker = 2131625994;
 			
 			// aapt resource value: 0x7F0E080D
-			public static int webview_custom_toolbar = 2131625997;
+			public static int viewSwitcher = 2131625997;
 			
 			// aapt resource value: 0x7F0E080E
-			public static int webview_custom_toolbar_title = 2131625998;
+			public static int viewToolbar = 2131625998;
 			
 			// aapt resource value: 0x7F0E080F
-			public static int weekday_details = 2131625999;
+			public static int view_pager = 2131625999;
 			
 			// aapt resource value: 0x7F0E0810
-			public static int welteren_privacy_policy_description = 2131626000;
+			public static int view_switcher = 2131626000;
 			
 			// aapt resource value: 0x7F0E0811
-			public static int whatsNextLabel = 2131626001;
+			public static int view_tester23 = 2131626001;
+			
+			// aapt resource value: 0x7F0E0812
+			public static int viewpager = 2131626002;
+			
+			// aapt resource value: 0x7F0E0813
+			public static int vipContinueButton = 2131626003;
+			
+			// aapt resource value: 0x7F0E0814
+			public static int vipWebView = 2131626004;
 			
 			// aapt resource value: 0x7F0E0815
-			public static int worstTxt = 2131626005;
+			public static int vip_button_label = 2131626005;
 			
 			// aapt resource value: 0x7F0E0816
-			public static int write_course_review = 2131626006;
+			public static int vip_rewards_action = 2131626006;
 			
 			// aapt resource value: 0x7F0E0817
-			public static int write_reviews_button = 2131626007;
+			public static int vip_rewards_label = 2131626007;
+			
+			// aapt resource value: 0x7F0E0818
+			public static int vip_rewards_title = 2131626008;
+			
+			// aapt resource value: 0x7F0E0819
+			public static int vip_text = 2131626009;
 			
 			// aapt resource value: 0x7F0E081A
-			public static int yardage = 2131626010;
+			public static int vip_web_view = 2131626010;
 			
 			// aapt resource value: 0x7F0E081B
-			public static int zipcodeEd = 2131626011;
+			public static int vip_web_view_done = 2131626011;
 			
 			// aapt resource value: 0x7F0E081C
-			public static int zipcodeEdLayout = 2131626012;
+			public static int vox_toggle = 2131626012;
 			
-			// aapt resource value: 0x7F0E081D
-			public static int zoomLayout = 2131626013;
+			// aapt resource value: 0x7F0E0820
+			public static int walletImageView = 2131626016;
+			
+			// aapt resource value: 0x7F0E0821
+			public static int webView = 2131626017;
+			
+			// aapt resource value: 0x7F0E0822
+			public static int web_view = 2131626018;
+			
+			// aapt resource value: 0x7F0E0823
+			public static int webview_custom_toolbar = 2131626019;
+			
+			// aapt resource value: 0x7F0E0824
+			public static int webview_custom_toolbar_title = 2131626020;
+			
+			// aapt resource value: 0x7F0E0825
+			public static int weekday_details = 2131626021;
+			
+			// aapt resource value: 0x7F0E0826
+			public static int welteren_privacy_policy_description = 2131626022;
+			
+			// aapt resource value: 0x7F0E0827
+			public static int whatsNextLabel = 2131626023;
+			
+			// aapt resource value: 0x7F0E082B
+			public static int worstTxt = 2131626027;
+			
+			// aapt resource value: 0x7F0E082C
+			public static int write_course_review = 2131626028;
+			
+			// aapt resource value: 0x7F0E082D
+			public static int write_reviews_button = 2131626029;
+			
+			// aapt resource value: 0x7F0E0830
+			public static int yardage = 2131626032;
+			
+			// aapt resource value: 0x7F0E0831
+			public static int zipcodeEd = 2131626033;
+			
+			// aapt resource value: 0x7F0E0832
+			public static int zipcodeEdLayout = 2131626034;
+			
+			// aapt resource value: 0x7F0E0833
+			public static int zoomLayout = 2131626035;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0606
 			public static int rb_star = 2131625478;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0767
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int tv_course_address = 2131625876;
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_course_address = 2131625898;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_course_title = 2131625878;
+			// aapt resource value: 0x7F0E07AC
+			public static int tv_course_title = 2131625900;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int tv_reviewcount = 2131625903;
+			// aapt resource value: 0x7F0E07C5
+			public static int tv_reviewcount = 2131625925;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int v_menu_action = 2131625957;
+			// aapt resource value: 0x7F0E07FB
+			public static int v_menu_action = 2131625979;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

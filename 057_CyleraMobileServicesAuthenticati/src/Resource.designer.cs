@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E062F
 			public static int resetPassword = 2131625519;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int spinner_country = 2131625691;
+			// aapt resource value: 0x7F0E06F1
+			public static int spinner_country = 2131625713;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int spinner_state = 2131625692;
+			// aapt resource value: 0x7F0E06F2
+			public static int spinner_state = 2131625714;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			// aapt resource value: 0x7F0E0700
+			public static int stateProvinceSpinner = 2131625728;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int state_label = 2131625708;
+			// aapt resource value: 0x7F0E0702
+			public static int state_label = 2131625730;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
-			
-			// aapt resource value: 0x7F0E07CC
-			public static int updateProfileButton = 2131625932;
-			
-			// aapt resource value: 0x7F0E07E0
-			public static int usernameEd = 2131625952;
+			// aapt resource value: 0x7F0E077D
+			public static int toolbar = 2131625853;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			public static int updateProfileButton = 2131625954;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			// aapt resource value: 0x7F0E07F6
+			public static int usernameEd = 2131625974;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int viewAnimator = 2131625971;
+			// aapt resource value: 0x7F0E07F8
+			public static int usernameField = 2131625976;
 			
-			// aapt resource value: 0x7F0E081B
-			public static int zipcodeEd = 2131626011;
+			// aapt resource value: 0x7F0E07F9
+			public static int usernameFieldLayout = 2131625977;
 			
-			// aapt resource value: 0x7F0E081C
-			public static int zipcodeEdLayout = 2131626012;
+			// aapt resource value: 0x7F0E0809
+			public static int viewAnimator = 2131625993;
+			
+			// aapt resource value: 0x7F0E0831
+			public static int zipcodeEd = 2131626033;
+			
+			// aapt resource value: 0x7F0E0832
+			public static int zipcodeEdLayout = 2131626034;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -638,134 +638,134 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0670
 			public static int saveView = 2131625584;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
+			// aapt resource value: 0x7F0E06BA
+			public static int selectable = 2131625658;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int slope = 2131625664;
-			
-			// aapt resource value: 0x7F0E06C3
-			public static int smartPlay_badge = 2131625667;
-			
-			// aapt resource value: 0x7F0E06CD
-			public static int sort_btn = 2131625677;
-			
-			// aapt resource value: 0x7F0E06CE
-			public static int sort_by = 2131625678;
-			
-			// aapt resource value: 0x7F0E06CF
-			public static int sort_distance = 2131625679;
-			
-			// aapt resource value: 0x7F0E06D0
-			public static int sort_name = 2131625680;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int sort_price = 2131625681;
-			
-			// aapt resource value: 0x7F0E06D2
-			public static int sort_rating = 2131625682;
-			
-			// aapt resource value: 0x7F0E06D3
-			public static int sort_relevance = 2131625683;
-			
-			// aapt resource value: 0x7F0E06D4
-			public static int sort_time = 2131625684;
-			
-			// aapt resource value: 0x7F0E06D7
-			public static int space_after_feature = 2131625687;
-			
-			// aapt resource value: 0x7F0E06D8
-			public static int space_after_perks = 2131625688;
+			// aapt resource value: 0x7F0E06D6
+			public static int slope = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int space_after_private = 2131625689;
+			public static int smartPlay_badge = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int sponsorImage = 2131625694;
+			// aapt resource value: 0x7F0E06E3
+			public static int sort_btn = 2131625699;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int staff_friend_rb = 2131625695;
+			// aapt resource value: 0x7F0E06E4
+			public static int sort_by = 2131625700;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int stats_container = 2131625713;
+			// aapt resource value: 0x7F0E06E5
+			public static int sort_distance = 2131625701;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int swiperefresh = 2131625745;
+			// aapt resource value: 0x7F0E06E6
+			public static int sort_name = 2131625702;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tag_holes_value = 2131625756;
+			// aapt resource value: 0x7F0E06E7
+			public static int sort_price = 2131625703;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int tag_more_action = 2131625757;
+			// aapt resource value: 0x7F0E06E8
+			public static int sort_rating = 2131625704;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tag_par_value = 2131625758;
+			// aapt resource value: 0x7F0E06E9
+			public static int sort_relevance = 2131625705;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int tag_yard_value = 2131625759;
+			// aapt resource value: 0x7F0E06EA
+			public static int sort_time = 2131625706;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int three_golfers = 2131625798;
+			// aapt resource value: 0x7F0E06ED
+			public static int space_after_feature = 2131625709;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			// aapt resource value: 0x7F0E06EE
+			public static int space_after_perks = 2131625710;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int time_range = 2131625807;
+			// aapt resource value: 0x7F0E06EF
+			public static int space_after_private = 2131625711;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E06F4
+			public static int sponsorImage = 2131625716;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int title_bar = 2131625815;
+			// aapt resource value: 0x7F0E06F5
+			public static int staff_friend_rb = 2131625717;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int stats_container = 2131625735;
+			
+			// aapt resource value: 0x7F0E0727
+			public static int swiperefresh = 2131625767;
+			
+			// aapt resource value: 0x7F0E0732
+			public static int tag_holes_value = 2131625778;
+			
+			// aapt resource value: 0x7F0E0733
+			public static int tag_more_action = 2131625779;
+			
+			// aapt resource value: 0x7F0E0734
+			public static int tag_par_value = 2131625780;
+			
+			// aapt resource value: 0x7F0E0735
+			public static int tag_yard_value = 2131625781;
+			
+			// aapt resource value: 0x7F0E075C
+			public static int three_golfers = 2131625820;
+			
+			// aapt resource value: 0x7F0E0760
+			public static int time = 2131625824;
+			
+			// aapt resource value: 0x7F0E0765
+			public static int time_range = 2131625829;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int topAnnoucement = 2131625835;
+			// aapt resource value: 0x7F0E076D
+			public static int title_bar = 2131625837;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int topAnnoucementWebview = 2131625836;
+			// aapt resource value: 0x7F0E077D
+			public static int toolbar = 2131625853;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int top_pick_badge = 2131625839;
+			// aapt resource value: 0x7F0E0781
+			public static int topAnnoucement = 2131625857;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int top_view = 2131625840;
+			// aapt resource value: 0x7F0E0782
+			public static int topAnnoucementWebview = 2131625858;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int total_number = 2131625847;
+			// aapt resource value: 0x7F0E0785
+			public static int top_pick_badge = 2131625861;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int total_rb = 2131625848;
+			// aapt resource value: 0x7F0E0786
+			public static int top_view = 2131625862;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int total_review = 2131625849;
+			// aapt resource value: 0x7F0E078D
+			public static int total_number = 2131625869;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int two_golfers = 2131625914;
+			// aapt resource value: 0x7F0E078E
+			public static int total_rb = 2131625870;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int value_rb = 2131625961;
+			// aapt resource value: 0x7F0E078F
+			public static int total_review = 2131625871;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int verified = 2131625964;
+			// aapt resource value: 0x7F0E07D0
+			public static int two_golfers = 2131625936;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int viewAllBtn = 2131625970;
+			// aapt resource value: 0x7F0E07FF
+			public static int value_rb = 2131625983;
 			
-			// aapt resource value: 0x7F0E07F9
-			public static int view_pager = 2131625977;
+			// aapt resource value: 0x7F0E0802
+			public static int verified = 2131625986;
 			
-			// aapt resource value: 0x7F0E080B
-			public static int webView = 2131625995;
+			// aapt resource value: 0x7F0E0808
+			public static int viewAllBtn = 2131625992;
 			
-			// aapt resource value: 0x7F0E0817
-			public static int write_reviews_button = 2131626007;
+			// aapt resource value: 0x7F0E080F
+			public static int view_pager = 2131625999;
 			
-			// aapt resource value: 0x7F0E081A
-			public static int yardage = 2131626010;
+			// aapt resource value: 0x7F0E0821
+			public static int webView = 2131626017;
+			
+			// aapt resource value: 0x7F0E082D
+			public static int write_reviews_button = 2131626029;
+			
+			// aapt resource value: 0x7F0E0830
+			public static int yardage = 2131626032;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

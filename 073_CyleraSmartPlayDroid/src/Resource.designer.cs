@@ -529,98 +529,98 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0687
 			public static int scrollView = 2131625607;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int server_name = 2131625643;
-			
-			// aapt resource value: 0x7F0E06B3
-			public static int seven_golfers_option = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B9
-			public static int six_golfers_option = 2131625657;
-			
 			// aapt resource value: 0x7F0E06C1
-			public static int smMenuViewRight = 2131625665;
+			public static int server_name = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int smartPlayCheckInMessage = 2131625666;
+			// aapt resource value: 0x7F0E06C9
+			public static int seven_golfers_option = 2131625673;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int smartplayMenu = 2131625668;
+			// aapt resource value: 0x7F0E06CF
+			public static int six_golfers_option = 2131625679;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int sml = 2131625669;
+			// aapt resource value: 0x7F0E06D7
+			public static int smMenuViewRight = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int startOrderButton = 2131625699;
+			// aapt resource value: 0x7F0E06D8
+			public static int smartPlayCheckInMessage = 2131625688;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			// aapt resource value: 0x7F0E06DA
+			public static int smartplayMenu = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int subTitleRightTextView = 2131625719;
+			// aapt resource value: 0x7F0E06DB
+			public static int sml = 2131625691;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E06F9
+			public static int startOrderButton = 2131625721;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int swipeToRefresh = 2131625742;
+			// aapt resource value: 0x7F0E0708
+			public static int status = 2131625736;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int teeTimeRating = 2131625769;
+			// aapt resource value: 0x7F0E070D
+			public static int subTitleRightTextView = 2131625741;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			// aapt resource value: 0x7F0E0717
+			public static int subtitleTextView = 2131625751;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
+			// aapt resource value: 0x7F0E0724
+			public static int swipeToRefresh = 2131625764;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int three_golfers_option = 2131625799;
+			// aapt resource value: 0x7F0E073F
+			public static int teeTimeRating = 2131625791;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			// aapt resource value: 0x7F0E074D
+			public static int textView2 = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int time_header_text = 2131625806;
+			public static int textView3 = 2131625806;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E075D
+			public static int three_golfers_option = 2131625821;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E0760
+			public static int time = 2131625824;
+			
+			// aapt resource value: 0x7F0E0764
+			public static int time_header_text = 2131625828;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int topFringeImage = 2131625837;
+			// aapt resource value: 0x7F0E076C
+			public static int titleTextView = 2131625836;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int totalLabel = 2131625841;
+			// aapt resource value: 0x7F0E077D
+			public static int toolbar = 2131625853;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int total_info_title = 2131625845;
+			// aapt resource value: 0x7F0E0783
+			public static int topFringeImage = 2131625859;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int total_info_value = 2131625846;
+			// aapt resource value: 0x7F0E0787
+			public static int totalLabel = 2131625863;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int two_golfers_option = 2131625915;
+			// aapt resource value: 0x7F0E078B
+			public static int total_info_title = 2131625867;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int txtProdName = 2131625916;
+			// aapt resource value: 0x7F0E078C
+			public static int total_info_value = 2131625868;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int txtRemove = 2131625917;
+			// aapt resource value: 0x7F0E07D1
+			public static int two_golfers_option = 2131625937;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int vaultIcon = 2131625963;
+			// aapt resource value: 0x7F0E07D2
+			public static int txtProdName = 2131625938;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int vertical_line = 2131625967;
+			// aapt resource value: 0x7F0E07D3
+			public static int txtRemove = 2131625939;
 			
-			// aapt resource value: 0x7F0E0811
-			public static int whatsNextLabel = 2131626001;
+			// aapt resource value: 0x7F0E0801
+			public static int vaultIcon = 2131625985;
+			
+			// aapt resource value: 0x7F0E0805
+			public static int vertical_line = 2131625989;
+			
+			// aapt resource value: 0x7F0E0827
+			public static int whatsNextLabel = 2131626023;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

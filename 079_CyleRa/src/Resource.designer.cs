@@ -576,137 +576,137 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0688
 			public static int searchBar = 2131625608;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
-			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelContainerView = 2131625658;
+			public static int selectable = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelField = 2131625659;
+			// aapt resource value: 0x7F0E06D0
+			public static int skillLevelContainerView = 2131625680;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int skillLevelFieldLayout = 2131625660;
+			// aapt resource value: 0x7F0E06D1
+			public static int skillLevelField = 2131625681;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int skillLevelLabel = 2131625661;
+			// aapt resource value: 0x7F0E06D2
+			public static int skillLevelFieldLayout = 2131625682;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int skillLevelSpinner = 2131625662;
+			// aapt resource value: 0x7F0E06D3
+			public static int skillLevelLabel = 2131625683;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_confirm = 2131625671;
+			// aapt resource value: 0x7F0E06D4
+			public static int skillLevelSpinner = 2131625684;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_description = 2131625672;
+			// aapt resource value: 0x7F0E06DD
+			public static int solvitro_confirm = 2131625693;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_item_status = 2131625673;
+			// aapt resource value: 0x7F0E06DE
+			public static int solvitro_item_description = 2131625694;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int solvitro_item_switch = 2131625674;
+			// aapt resource value: 0x7F0E06DF
+			public static int solvitro_item_status = 2131625695;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int solvitro_item_title = 2131625675;
+			// aapt resource value: 0x7F0E06E0
+			public static int solvitro_item_switch = 2131625696;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int solvitro_list = 2131625676;
+			// aapt resource value: 0x7F0E06E1
+			public static int solvitro_item_title = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int stateField = 2131625704;
+			// aapt resource value: 0x7F0E06E2
+			public static int solvitro_list = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int stateFieldLayout = 2131625705;
+			// aapt resource value: 0x7F0E06FE
+			public static int stateField = 2131625726;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			// aapt resource value: 0x7F0E06FF
+			public static int stateFieldLayout = 2131625727;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			// aapt resource value: 0x7F0E0700
+			public static int stateProvinceSpinner = 2131625728;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			// aapt resource value: 0x7F0E0708
+			public static int status = 2131625736;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E0713
+			public static int subtitle = 2131625747;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			// aapt resource value: 0x7F0E0722
+			public static int swipeRefresh = 2131625762;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tabBarLy = 2131625751;
+			// aapt resource value: 0x7F0E0723
+			public static int swipeRefreshLayout = 2131625763;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int tabContainerLy = 2131625752;
+			// aapt resource value: 0x7F0E072D
+			public static int tabBarLy = 2131625773;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			// aapt resource value: 0x7F0E072E
+			public static int tabContainerLy = 2131625774;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int textView = 2131625782;
+			// aapt resource value: 0x7F0E074A
+			public static int textCircleView = 2131625802;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			// aapt resource value: 0x7F0E074C
+			public static int textView = 2131625804;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
+			// aapt resource value: 0x7F0E074D
+			public static int textView2 = 2131625805;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int textView5 = 2131625785;
+			// aapt resource value: 0x7F0E074E
+			public static int textView3 = 2131625806;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int text_circle_view_guest = 2131625790;
+			// aapt resource value: 0x7F0E074F
+			public static int textView5 = 2131625807;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
-			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E0754
+			public static int text_circle_view_guest = 2131625812;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int title = 2131625831;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int toolbarTitle = 2131625833;
+			// aapt resource value: 0x7F0E0768
+			public static int titleLabel = 2131625832;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int toolbar_layout = 2131625834;
+			// aapt resource value: 0x7F0E077D
+			public static int toolbar = 2131625853;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int tv_averageScoreLabel = 2131625875;
+			// aapt resource value: 0x7F0E077F
+			public static int toolbarTitle = 2131625855;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_friendCountLabel = 2131625883;
+			// aapt resource value: 0x7F0E0780
+			public static int toolbar_layout = 2131625856;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int tv_privacySettingDescription = 2131625902;
+			// aapt resource value: 0x7F0E07A9
+			public static int tv_averageScoreLabel = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int tv_roundPlayCountLabel = 2131625906;
+			// aapt resource value: 0x7F0E07B1
+			public static int tv_friendCountLabel = 2131625905;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int userHour = 2131625938;
+			// aapt resource value: 0x7F0E07C4
+			public static int tv_privacySettingDescription = 2131625924;
 			
-			// aapt resource value: 0x7F0E07D3
-			public static int userImage = 2131625939;
+			// aapt resource value: 0x7F0E07C8
+			public static int tv_roundPlayCountLabel = 2131625928;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int userPhotoImageView = 2131625944;
+			// aapt resource value: 0x7F0E07E8
+			public static int userHour = 2131625960;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			// aapt resource value: 0x7F0E07E9
+			public static int userImage = 2131625961;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			// aapt resource value: 0x7F0E07EE
+			public static int userPhotoImageView = 2131625966;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int usernameLabel = 2131625956;
+			// aapt resource value: 0x7F0E07F8
+			public static int usernameField = 2131625976;
 			
-			// aapt resource value: 0x7F0E07F1
-			public static int view = 2131625969;
+			// aapt resource value: 0x7F0E07F9
+			public static int usernameFieldLayout = 2131625977;
 			
-			// aapt resource value: 0x7F0E0810
-			public static int welteren_privacy_policy_description = 2131626000;
+			// aapt resource value: 0x7F0E07FA
+			public static int usernameLabel = 2131625978;
+			
+			// aapt resource value: 0x7F0E0807
+			public static int view = 2131625991;
+			
+			// aapt resource value: 0x7F0E0826
+			public static int welteren_privacy_policy_description = 2131626022;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

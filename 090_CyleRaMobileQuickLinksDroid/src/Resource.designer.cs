@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05EC
 			public static int quickLinksGridView = 2131625452;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E0717
+			public static int subtitleTextView = 2131625751;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E076C
+			public static int titleTextView = 2131625836;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
