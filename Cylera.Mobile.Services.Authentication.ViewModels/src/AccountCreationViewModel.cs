@@ -103,7 +103,8 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
 
         /// <summary>
         /// Step two: both names are required, the phone number may be left empty, and the user
-        /// must confirm being 18 or older.
+        /// must confirm being 18 or older. It asks no server, so the screen is not made busy: the
+        /// form's busy overlay, asked on and off at once, stays (it is added after the hide looked).
         /// </summary>
         public virtual void ValidatePersonalInfo(string firstName, string lastName, string phoneNumber, bool isOverEighteen)
         {
@@ -134,7 +135,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                 this.phoneNumber = phoneNumber;
                 viewManager.ShowLocationInfoForm();
                 return Task.CompletedTask;
-            });
+            }, false);
         }
 
         /// <summary>
@@ -211,13 +212,15 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
         }
 
         /// <summary>
-        /// Runs a step in the background with the screen busy; an exception goes to HandleError.
+        /// Runs a step in the background, with the screen busy while it waits on the server; an
+        /// exception goes to HandleError.
         /// </summary>
-        protected virtual void RunStep(Func<Task> step)
+        protected virtual void RunStep(Func<Task> step, bool showBusy = true)
         {
             Task.Run(async () =>
             {
-                viewManager.IsBusy(true);
+                if (showBusy)
+                    viewManager.IsBusy(true);
                 try
                 {
                     await step();
@@ -226,7 +229,8 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                 {
                     HandleError(ex);
                 }
-                viewManager.IsBusy(false);
+                if (showBusy)
+                    viewManager.IsBusy(false);
             });
         }
 
