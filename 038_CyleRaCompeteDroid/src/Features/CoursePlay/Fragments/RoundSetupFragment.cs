@@ -215,9 +215,10 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 
         public void ContinueToActiveRoundView()
         {
-            // The setup screen is finished so round scoring replaces it.
+            // The setup screen is finished so the round's starting view, its scores and games under
+            // the ready-to-play summary (golfers and side games), replaces it.
             Activity?.Finish();
-            StartActivity(new Android.Content.Intent(Context, typeof(RoundScoringActivity)));
+            ScoresGamesActivity.StartActivity(Activity, true);
         }
 
         public virtual void IsBusy(bool isBusy)
