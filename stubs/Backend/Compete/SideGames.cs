@@ -1,8 +1,9 @@
 // Stand-in for the scoring service's side games and challenges (/api/v2/scoring/sideGames,
 // sideGameChallenges) and golf outings: side-game templates come from Data/compete.json; a side
 // game made from one on a shared scorecard has the template's stages, whose status and leaderboards
-// are computed from the scorecard's rounds; challenges and their stakes are kept as sent. No route
-// creates golf outings, so none is found.
+// are computed from the scorecard's rounds; challenges and their stakes are kept as sent, and once
+// every round of the scorecard is finalized a game's challenges are settled from the stages'
+// leaderboards (its payouts). No route creates golf outings, so none is found.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -105,7 +106,7 @@ namespace Backend
                     ["CreatedOnUtc"] = DateTime.UtcNow, ["ModifiedOnUtc"] = DateTime.UtcNow, ["Status"] = 1, ["Currency"] = request ["CurrencyCode"]?.DeepClone (),
                     ["Stakes"] = new JsonArray ((request ["Stakes"] as JsonArray ?? new JsonArray ()).Select (s => (JsonNode) new JsonObject {
                         ["ChallengeStakeId"] = (int?) s ["SideGameLeaderBoardId"] ?? 0, ["ReferenceId"] = (int?) s ["SideGameLeaderBoardId"] ?? 0,
-                        ["BuyInAmount"] = (decimal?) s ["BuyInAmount"] ?? 0, ["TotalBoughtInAmount"] = 0, ["PendingPotAmount"] = 0, ["Players"] = new JsonArray (),
+                        ["BuyInAmount"] = (decimal?) s ["BuyInAmount"] ?? 0, ["TotalBoughtInAmount"] = 0m, ["PendingPotAmount"] = 0m, ["Players"] = new JsonArray (),
                     }).ToArray ()),
                     ["HasPendingChallengeStakes"] = false,
                 };
@@ -123,7 +124,7 @@ namespace Backend
                 var request = await Social.Body (context);
                 return ChangeChallenge (id, c => c ["Stakes"].AsArray ().Add (new JsonObject {
                     ["ChallengeStakeId"] = c ["Stakes"].AsArray ().Count + 1, ["ReferenceId"] = (long?) request ["ReferenceId"] ?? 0, ["BuyInAmount"] = (decimal?) request ["BuyInAmount"] ?? 0,
-                    ["TotalBoughtInAmount"] = 0, ["PendingPotAmount"] = 0, ["Players"] = new JsonArray (),
+                    ["TotalBoughtInAmount"] = 0m, ["PendingPotAmount"] = 0m, ["Players"] = new JsonArray (),
                 }));
             });
             booking.MapPost (challengePath + "/{id:int}/buyIn", async (int id, HttpContext context) => {
@@ -160,6 +161,58 @@ namespace Backend
             return Social.Ok ();
         }
 
+        /// <summary>The game's challenges as kept, completed (3) once every round of its scorecard is finalized, else in progress (1).</summary>
+        static List<JsonNode> ChallengesOf (long sideGameId, bool settled)
+        {
+            lock (Social.Lock)
+                return challenges.Where (c => (long) c ["ReferenceId"] == sideGameId && (int) c ["Status"] != 2).Select (c => {
+                    var copy = c.DeepClone ();
+                    copy ["Status"] = settled ? 3 : 1;
+                    return copy;
+                }).ToList ();
+        }
+
+        /// <summary>
+        /// A settled challenge's payouts: each stake's pot (what its golfers bought in) goes to the golfers who
+        /// bought in and lead that stage's leaderboard, shared on a tie; a golfer's net total is what they won
+        /// less what they bought in, and a golfer who is down owes those who are up, in proportion to their gains.
+        /// </summary>
+        static JsonObject ChallengeResult (SideGame game, JsonObject challenge)
+        {
+            var stages = Stages (game.Variant, Group (game.SharedScorecardId).First ().Holes.Count);
+            var totals = new Dictionary<string, (JsonNode customer, decimal won, decimal lost)> ();
+            foreach (var stake in challenge ["Stakes"].AsArray ()) {
+                var buyers = stake ["Players"].AsArray ().Select (p => p ["Customer"]).Where (c => c != null).ToList ();
+                var order = int.Parse (stake ["ReferenceId"].ToJsonString ());
+                if (buyers.Count == 0 || order < 1 || order > stages.Count)
+                    continue;
+                var ids = buyers.Select (b => (string) b ["CustomerId"]).ToList ();
+                var board = StageBoard (game, stages [order - 1], null).Where (r => r ["ThruHole"] != null && ids.Contains ((string) r ["PlayerProfile"]? ["CustomerId"])).ToList ();
+                var best = board.Count == 0 ? 0 : board.Min (r => (int) r ["Rank"] ["Rank"]);
+                var winners = board.Where (r => (int) r ["Rank"] ["Rank"] == best).Select (r => (string) r ["PlayerProfile"] ["CustomerId"]).ToList ();
+                foreach (var buyer in buyers) {
+                    var id = (string) buyer ["CustomerId"];
+                    (JsonNode customer, decimal won, decimal lost) total = totals.TryGetValue (id, out var t) ? t : (buyer, 0m, 0m);
+                    total.lost += decimal.Parse (stake ["BuyInAmount"].ToJsonString ());
+                    if (winners.Contains (id))
+                        total.won += decimal.Parse (stake ["TotalBoughtInAmount"].ToJsonString ()) / winners.Count;
+                    totals [id] = total;
+                }
+            }
+            JsonObject Money (decimal amount) => new JsonObject { ["CurrencyCode"] = challenge ["Currency"]?.DeepClone (), ["Amount"] = Math.Round (amount, 2) };
+            var gains = totals.Values.Sum (t => Math.Max (0, t.won - t.lost));
+            return new JsonObject {
+                ["Challenge"] = challenge.DeepClone (), ["ChallengeStakeResults"] = new JsonArray (),
+                ["TotalDistributions"] = new JsonArray (totals.Values.Select (t => (JsonNode) new JsonObject {
+                    ["CustomerDetails"] = t.customer.DeepClone (), ["TotalChallengeWinnings"] = Money (t.won), ["TotalChallengeLoss"] = Money (t.lost),
+                    ["NetTotal"] = Money (t.won - t.lost), ["Received"] = Money (Math.Max (0, t.won - t.lost)), ["PaidOut"] = Money (Math.Max (0, t.lost - t.won)),
+                    ["Recipients"] = new JsonArray (t.won >= t.lost ? new JsonNode [0] : totals.Values.Where (o => o.won > o.lost).Select (o => (JsonNode) new JsonObject {
+                        ["CustomerDetails"] = o.customer.DeepClone (), ["AmountOwed"] = Money ((t.lost - t.won) * (o.won - o.lost) / gains),
+                    }).ToArray ()),
+                }).ToArray ()),
+            };
+        }
+
         /// <summary>The variant's stages that a round of that many holes plays (a nine plays only the stages inside holes 1-9).</summary>
         static List<JsonObject> Stages (JsonObject variant, int holes) =>
             ((JsonArray) variant ["Stages"]).Cast<JsonObject> ().Where (s => holes == 18 || (int) s ["To"] <= 9 || (int) s ["From"] == 1).ToList ();
@@ -182,8 +235,11 @@ namespace Backend
                 ["GameFormat"] = (int) game.Variant ["GameFormatId"], ["SideGameTemplateVariantId"] = (int) game.Variant ["SideGameTemplateVariantId"],
                 ["SideGameTemplateName"] = (string) game.Template ["Name"], ["SideGameCategory"] = (int) game.Template ["SideGameCategory"], ["DisplayOrder"] = 1,
                 ["SideGameStatus"] = 1, ["CreatedBy"] = Social.Customer (game.Creator), ["CreatedOnUtc"] = game.Created, ["ModifiedOnUtc"] = game.Created,
-                ["Challenges"] = new JsonArray (), ["ChallengeResults"] = new JsonArray (),
             };
+            var settled = group.Count > 0 && group.All (r => r.Finalized);
+            var owned = ChallengesOf (game.Id, settled);
+            json ["Challenges"] = new JsonArray (owned.ToArray ());
+            json ["ChallengeResults"] = new JsonArray (owned.Where (c => settled).Select (c => (JsonNode) ChallengeResult (game, (JsonObject) c)).ToArray ());
             if (!detail) {
                 json ["StageNames"] = StageNames (game.Variant, holes);
                 return json;

@@ -11,6 +11,7 @@ using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
@@ -167,7 +168,9 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 							SideGameTemplateVariantId = x.TemplateVariantId
 						}));
 
-					sideGames.AddRange(await Task.WhenAll(tasks));
+					var created = await Task.WhenAll(tasks);
+					sideGames.AddRange(created);
+					await CreateChallenges(created);
 
 					await Bootstrapping.Locator.Get<IRoundScoringCache>().SetRoundSideGames(sideGames);
 					roundGame.SideGames = sideGames;
@@ -175,6 +178,34 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
 				RunOnUiThread(ViewManager.ReturnToRound);
 			}, true);
+		}
+
+		/// <summary>
+		/// A game given a challenge amount on its detail screen gets that challenge, the amount
+		/// split evenly over the game's stages, and the golfer buys in to its stakes.
+		/// </summary>
+		protected async Task CreateChallenges(IEnumerable<CasualPlaySideGameDetail> sideGames)
+		{
+			foreach (var sideGame in sideGames.Where(x => x?.Stages?.Count > 0))
+			{
+				var configuration = RoundSetupService.SideGameChallenges?.OfType<RoundChallengeConfiguration>()
+					.FirstOrDefault(x => x.SideGameTemplateVariantId == sideGame.SideGameTemplateVariantId);
+				if (configuration == null)
+					continue;
+
+				var challenge = await SideGameChallengesService.CreateSideGameChallengeAsync(new CreateCasualPlaySideGameChallengeRequest
+				{
+					SideGameId = (int)sideGame.CasualPlaySideGameId,
+					Title = configuration.ChallengeTitle,
+					CurrencyCode = configuration.CurrencyCode,
+					Stakes = sideGame.Stages.Select(x => new CasualPlaySideGameChallengeStake
+					{
+						SideGameLeaderBoardId = x.StageOrder,
+						BuyInAmount = configuration.ChallengeAmount / sideGame.Stages.Count
+					}).ToArray()
+				});
+				await SideGameChallengesService.AcceptSideGameChallengeStakesAsync(challenge);
+			}
 		}
 
 		public void PerformSecondaryAction()

@@ -12,5 +12,11 @@ namespace CyleRa.Compete.Services.CoursePlay.Models
         public GameFormat GameFormat { get; set; }
         public string GameIconUrl { get; set; }
         public IList<GameStage> GameStages { get; set; }
+
+        /// <summary>
+        /// The settled results of the game's challenges (who won and owes what), which the payouts
+        /// list shows.
+        /// </summary>
+        public IList<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges.ChallengeResult> ChallengeResults { get; set; }
     }
 }

@@ -86,6 +86,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
                     GameFormat = gameFormat,
                     GameIconUrl = gameIconUrl,
                     GameStages = stagesArray?.ToList(),
+                    ChallengeResults = sideGame?.ChallengeResults,
                 };
 
                 return result;

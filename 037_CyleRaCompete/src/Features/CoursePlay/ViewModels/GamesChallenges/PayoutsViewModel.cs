@@ -50,11 +50,13 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
     }
 
     /// <summary>
-    /// Lists the round's payouts. The side games handed in carry no payout figures, so the list
-    /// shows the pending notice while a challenge is open and the empty row otherwise.
+    /// Lists the round's payouts: the pending notice while a challenge is open, else each golfer's
+    /// settled total from the games' challenge results, or the empty row when there are none.
     /// </summary>
     public class PayoutsViewModel : BaseViewModel
     {
+        public static Color OwesTextColor { get; } = Color.FromArgb(0xDC, 0x26, 0x26);
+
         protected IPayoutsViewManager ViewManager => BaseViewManager as IPayoutsViewManager;
 
         protected Task<GamesChallengesModel> SideGamesTask { get; }
@@ -85,7 +87,12 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
                 }
                 else
                 {
-                    items.Add(new PayoutEmptyItem());
+                    var payouts = sideGames?.SideGames?
+                        .SelectMany(x => x?.ChallengeResults ?? new List<ChallengeResult>())
+                        .SelectMany(x => x.TotalDistributions ?? new List<ChallengeTotalDistribution>())
+                        .Select(x => (PayoutsViewItem)new PayoutItem { PayoutData = x, OwesColor = OwesTextColor })
+                        .ToList();
+                    items.AddRange(payouts?.Count > 0 ? payouts : new List<PayoutsViewItem> { new PayoutEmptyItem() });
                 }
 
                 PayoutsList = items;
