@@ -14,6 +14,7 @@ using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
@@ -105,7 +106,11 @@ namespace Tests.CompeteOuting
             await scoring.ResumePlayerRound(31);
             Api.Replies["/api/v2/scoring/sideGames/templates"] = Ok("{\"Items\":[{\"SideGameTemplateId\":1,\"Name\":\"Skins\",\"SideGameCategory\":1," +
                 "\"SideGameTemplateVariants\":[{\"SideGameTemplateVariantId\":12,\"SideGameTemplateId\":1}]}],\"Paging\":{}}");
-            Api.Replies["/api/v2/scoring/sideGames"] = Ok("{\"SideGameId\":501,\"SharedScorecardId\":44,\"SideGameTemplateVariantId\":12}");
+            Api.Replies["/api/v2/scoring/sideGames"] = Ok("{\"CasualPlaySideGameId\":501,\"SharedScorecardId\":44,\"SideGameTemplateVariantId\":12,\"Stages\":[{\"StageOrder\":1},{\"StageOrder\":2}]}");
+            Api.Replies["/api/v2/scoring/sideGameChallenges/create/casualPlaySideGame"] = Ok("{\"ChallengeId\":90,\"Stakes\":[{\"ChallengeStakeId\":1,\"BuyInAmount\":5}]}");
+            Api.Replies["/api/v2/scoring/sideGameChallenges/90/buyIn"] = "{\"ResultMetadata\":{\"ResponseType\":0}}";
+            // The game was given a challenge of 10 on its detail screen.
+            Locator.Get<IRoundSetupService>().SideGameChallenges = new List<ChallengeConfigurationBase> { new RoundChallengeConfiguration { SideGameTemplateVariantId = 12, ChallengeAmount = 10 } };
             var view = Screen.Of<ISelectSideGamesViewManager>(out var screen);
             var viewModel = new SelectSideGamesViewModel(view, Locator.Get<IRoundSetupService>(), scoring, Locator.Get<ISideGamesService>(), Locator.Get<IDataContainer>(),
                 77, true, null, Locator.Get<ISideGameChallengesService>());
@@ -121,6 +126,12 @@ namespace Tests.CompeteOuting
             screen.WaitFor(nameof(ISelectSideGamesViewManager.ReturnToRound));
             Assert.Contains("\"SharedScorecardId\":44", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/sideGames").Body);
             Assert.Contains("golfCourseId=77", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/templates")).Request.RequestUri.Query);
+            // Its challenge stakes the amount split over the game's two stages, and the golfer buys in.
+            var challenge = Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/create/casualPlaySideGame")).Body;
+            Assert.Contains("\"SideGameId\":501", challenge);
+            Assert.Equal(2, challenge.Split("\"BuyInAmount\":5").Length - 1);
+            Assert.Contains(Api.Sent, x => x.Request.RequestUri.AbsolutePath.EndsWith("/sideGameChallenges/90/buyIn"));
+            Locator.Get<IRoundSetupService>().SideGameChallenges = null;
             var summary = Screen.Of<IRoundSummarySetupViewManager>(out var summaryScreen);
             new RoundSummarySetupViewModel(summary).Initialize();
             var sideGames = (IList<CasualPlaySideGameDetail>)summaryScreen.WaitFor(nameof(IRoundSummarySetupViewManager.UpdateUi))[0];

@@ -103,7 +103,9 @@ namespace Tests.CompetePlay
         {
             await SignIn();
             Api.Replies["/api/v2/scoring/sharedScorecards/44"] = Ok("{\"SharedScorecardId\":44,\"SideGameIds\":[501]}");
-            Api.Replies["/api/v2/scoring/sideGames/501"] = Ok("{\"CasualPlaySideGameId\":501,\"SideGameTemplateVariantId\":12,\"SideGameTemplateName\":\"Skins\",\"Stages\":[]}");
+            // A settled game: the payouts list each golfer's net total from its challenge results.
+            Api.Replies["/api/v2/scoring/sideGames/501"] = Ok("{\"CasualPlaySideGameId\":501,\"SideGameTemplateVariantId\":12,\"SideGameTemplateName\":\"Skins\",\"Stages\":[]," +
+                "\"ChallengeResults\":[{\"TotalDistributions\":[{\"CustomerDetails\":{\"FirstName\":\"Ann\",\"LastName\":\"Lee\"},\"NetTotal\":{\"Amount\":-7.5}}]}]}");
             var scorecard = new RoundScorecard
             {
                 CourseName = "Pines",
@@ -122,6 +124,7 @@ namespace Tests.CompetePlay
                 tabs.GetTabAt(2).Select();
                 var payouts = ScreenShowing("PAYOUTS");
                 Assert.Contains("\"PAYOUTS\"", payouts);
+                Assert.Contains("#payoutNameTextView \"A. Lee\"", ScreenShowing("A. Lee"));
             }
             finally
             {
