@@ -339,8 +339,9 @@ namespace Android.Views
     /// <summary>
     /// Builds views from the app's layout resources: a framework view by its short name
     /// (TextView), any other by its full class name, each made with (Context, IAttributeSet) or
-    /// (Context), given its id and its parent's kind of layout parameters. A layout or class that
-    /// the app does not hold does not inflate, as on a device.
+    /// (Context), given its id, its text (android:text, plain or @string/) and its parent's kind
+    /// of layout parameters. A layout or class that the app does not hold does not inflate, as on
+    /// a device.
     /// </summary>
     [Register ("android/view/LayoutInflater", DoNotGenerateAcw = true)]
     public partial class LayoutInflater : Java.Lang.Object
@@ -388,6 +389,10 @@ namespace Android.Views
                 view.Id = value;
             else if (id != null && id.StartsWith ("@android:id/", StringComparison.Ordinal))
                 view.Id = FrameworkId (id.Substring (12));
+            var text = (string) element.Attribute (AndroidNs + "text");
+            if (text != null && view is Android.Widget.TextView textView)
+                textView.Text = text.StartsWith ("@string/", StringComparison.Ordinal)
+                    ? (Context?.Resources ?? Android.Content.Res.Resources.System).GetString (Android.Content.Res.ResourceTable.Identifier ("string", text.Substring (8))) : text;
             var orientation = (string) element.Attribute (AndroidNs + "orientation");
             var linear = view as Android.Widget.LinearLayout;
             if (linear != null && orientation != null)

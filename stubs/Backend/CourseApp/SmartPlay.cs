@@ -1,8 +1,9 @@
 // The course app stand-in's SmartPlay and product invoices: /internal/vendors/... on
 // api.booking.example (vendor, settings, product lines, menu, invoices kept as carts with products
-// added and removed, purchase: billing, unpaid; orders and order search; booking info), check-in
-// of a reservation, check-in instructions, and devices.smartplay.example (locations near a
-// position and those whose fence holds it, device positions and details kept).
+// added and removed a unit at a time and read back as order details, purchase: billing, unpaid;
+// orders and order search; booking info), check-in of a reservation, check-in instructions, and
+// devices.smartplay.example (locations near a position and those whose fence holds it, device
+// positions and details kept).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -86,14 +87,24 @@ namespace Backend
                 var body = await Social.Body (context);
                 if (!carts.TryGetValue (long.TryParse ((string) Member (body, "OrderReferenceId"), out var id) ? id : 0, out var cart))
                     return Results.NotFound ();
-                var removed = Member (body, "OrderItems")?.AsArray ().Select (i => (string) i).ToList () ?? new List<string> ();
                 lock (cart) {
-                    cart.Lines.RemoveAll (l => removed.Contains (l.Id));
+                    foreach (var unit in Member (body, "OrderItems")?.AsArray ().Select (i => (string) i) ?? Enumerable.Empty<string> ()) {
+                        var index = cart.Lines.FindIndex (l => l.Id == (unit.Contains ('-') ? unit.Substring (0, unit.LastIndexOf ('-')) : unit));
+                        if (index >= 0 && cart.Lines [index].Quantity > 1)
+                            cart.Lines [index] = cart.Lines [index] with { Quantity = cart.Lines [index].Quantity - 1 };
+                        else if (index >= 0)
+                            cart.Lines.RemoveAt (index);
+                    }
                     return Json (CartJson (cart));
                 }
             });
             api.MapPost ("/internal/vendors/{vendor}/purchase", () => Unpaid ());
-            api.MapGet ("/internal/vendors/{vendor}/course/{course:int}/order/{order}", () => Results.NotFound ());
+            api.MapGet ("/internal/vendors/{vendor}/course/{course:int}/order/{order}", (long order) => {
+                if (!carts.TryGetValue (order, out var cart))
+                    return Results.NotFound ();
+                lock (cart)
+                    return Json (OrderJson (cart));
+            });
             api.MapGet ("/internal/vendors/{vendor}/orders", () => Json (new JsonArray ()));
             api.MapPost ("/internal/vendors/{vendor}/orders-search", () => Json (new JsonArray ()));
             api.MapPost ("/internal/vendors/{vendor}/booking-info", async (HttpContext context) => {
@@ -180,6 +191,18 @@ namespace Backend
                     ["ProductPrice"] = Money (l.Price), ["Quantity"] = l.Quantity })),
                 ["Subtotal"] = Money (subtotal), ["Taxes"] = Money (0), ["Fees"] = new JsonArray (), ["Discounts"] = Money (0), ["GrandTotal"] = Money (subtotal)
             };
+        }
+
+        /// <summary>A saved invoice as SmartPlay's order detail reads it: one item a unit (its own id, the product as its variant).</summary>
+        static JsonObject OrderJson (Cart cart)
+        {
+            var order = CartJson (cart);
+            order ["OrderId"] = cart.Id.ToString ();
+            order ["TotalTaxes"] = Money (0);
+            order ["Status"] = new JsonObject { ["Id"] = 0, ["Name"] = "Invoice" };
+            order ["Items"] = Nodes (cart.Lines.SelectMany (l => Enumerable.Range (1, l.Quantity).Select (n => (JsonNode) new JsonObject {
+                ["Id"] = l.Id + "-" + n, ["VariantId"] = l.Id, ["ProductName"] = l.Name, ["ProductPrice"] = Money (l.Price), ["Quantity"] = 1 })));
+            return order;
         }
 
         /// <summary>SmartPlay locations near a position (within the radius asked, meters) or whose fence holds it.</summary>

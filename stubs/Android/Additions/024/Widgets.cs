@@ -137,6 +137,14 @@ namespace Android.Widget
 
         public virtual int CheckedRadioButtonId { get; private set; } = -1;
 
+        /// <summary>As the framework's, a radio button added with no id gets a generated one (the group checks by id).</summary>
+        public override void AddView (View child, int index)
+        {
+            if (child is RadioButton && (child.Id == 0 || child.Id == -1))
+                child.Id = GenerateViewId ();
+            base.AddView (child, index);
+        }
+
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public virtual void Check (int id)
