@@ -121,8 +121,8 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs one typed command (tap ID [N], type ID TEXT, swipe ID left|right, location LAT LON,
-        /// back) and the work it starts; gives the
+        /// Runs one typed command (tap ID [N], type ID TEXT (a number picker: its value, as a finger
+        /// turns it), swipe ID left|right, location LAT LON, back) and the work it starts; gives the
         /// screen, or what was wrong with the command.
         /// </summary>
         public static string Execute (string line)
@@ -161,6 +161,8 @@ namespace Host
                     return "no view #" + words [1] + " on screen";
                 if (view is TextView)
                     ((TextView) view).Text = words [2];
+                else if (view is NumberPicker picker && int.TryParse (words [2], out var chosen))
+                    picker.Choose (chosen);
                 else
                     return "#" + words [1] + " takes no text";
                 break;

@@ -37,7 +37,7 @@ namespace Tests.CourseAppScreens2
             {
                 var main = StartToTheMainScreen();
                 appValidation = Locator.Get<AccountValidationService>();
-                Locator.RegisterInstance(new AccountValidationService(AuthenticationTests.CreateService(new ApiStub()
+                Locator.RegisterInstance(new AccountValidationService(AuthenticationTests.CreateService(new NetworkStub()
                     .On("GET /rest/lookups/password-policy/regex", "[{\"PolicyDescription\":\"At least 8 characters\",\"PolicyRegularExpression\":\".{8,}\"}]")
                     .On("GET /rest/customers/user-info", "", System.Net.HttpStatusCode.NotFound))));
                 LoginActivity.Show(main);
@@ -62,6 +62,16 @@ namespace Tests.CourseAppScreens2
                 ActivityThread.Stop();
                 if (appValidation != null)
                     Locator.RegisterInstance(appValidation);
+            }
+        }
+
+        /// <summary>Answers after a while, as a network does: the busy overlay the form commits first is on screen before the answer takes it away.</summary>
+        sealed class NetworkStub : ApiStub
+        {
+            protected override async System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> SendAsync(System.Net.Http.HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
+            {
+                await System.Threading.Tasks.Task.Delay(300, cancellationToken);
+                return await base.SendAsync(request, cancellationToken);
             }
         }
 

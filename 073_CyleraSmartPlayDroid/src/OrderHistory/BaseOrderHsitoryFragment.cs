@@ -13,6 +13,7 @@ using Cylera.Smart.Play.Model.Services.Vendor;
 using Cylera.Smart.Play.ViewModels.OrderHistory;
 using Cylera.Smart.Play.ViewModels.OrderHistory.Data;
 using Cylera.Smart.Play.ViewModels.Utils;
+using AppCompatActivity = AndroidX.AppCompat.App.AppCompatActivity;
 
 namespace Cylera.Smart.Play.Droid.OrderHistory
 {

@@ -375,6 +375,8 @@ namespace Android.App
                 text.Append (" \"").Append (textView.Text.Replace ("\n", "\\n")).Append ('"');
             else if (textView != null && !string.IsNullOrEmpty (textView.Hint))
                 text.Append (" hint \"").Append (textView.Hint).Append ('"');
+            else if (view is NumberPicker picker)
+                text.Append (" \"").Append (picker.DisplayedValue).Append ('"');
             var checkable = view.GetType ().GetProperty ("Checked", typeof (bool));
             if (checkable != null && (bool) checkable.GetValue (view))
                 text.Append (" checked");

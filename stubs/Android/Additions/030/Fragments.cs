@@ -136,11 +136,14 @@ namespace AndroidX.Fragment.App
         /// <summary>How far its fragments go: 0 created (or stopped), 1 started, 2 resumed.</summary>
         int level;
 
-        /// <summary>The activity's manager (its fragments go as far as the activity is), or a fragment's child manager at the level given.</summary>
-        internal FragmentManager (FragmentActivity activity, int level = -1)
+        readonly FragmentActivity activity;
+        readonly Fragment parent;
+
+        /// <summary>The activity's manager: its fragments go as far as the activity is.</summary>
+        internal FragmentManager (FragmentActivity activity)
         {
-            Activity = activity;
-            this.level = level >= 0 ? level : activity == null ? 0
+            this.activity = activity;
+            level = activity == null ? 0
                 : activity.state == Android.App.Activity.State.Resumed ? 2
                 : activity.state == Android.App.Activity.State.Started || activity.state == Android.App.Activity.State.Paused ? 1 : 0;
         }
@@ -167,7 +170,14 @@ namespace AndroidX.Fragment.App
             return ran;
         }
 
-        internal FragmentActivity Activity { get; private set; }
+        /// <summary>A fragment's child manager: its fragments go as far as that fragment, in its activity.</summary>
+        internal FragmentManager (Fragment parent)
+        {
+            this.parent = parent;
+            level = parent.resumed ? 2 : parent.started ? 1 : 0;
+        }
+
+        internal FragmentActivity Activity => parent != null ? parent.Activity : activity;
 
         public virtual IList<Fragment> Fragments { get { return added.AsReadOnly (); } }
 

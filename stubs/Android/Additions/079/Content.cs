@@ -379,7 +379,7 @@ namespace AndroidX.Fragment.App
 
         /// <summary>The fragments placed inside this fragment's views.</summary>
         public FragmentManager ChildFragmentManager {
-            get { return childFragmentManager ?? (childFragmentManager = new FragmentManager (Activity, resumed ? 2 : started ? 1 : 0)); }
+            get { return childFragmentManager ?? (childFragmentManager = new FragmentManager (this)); }
         }
 
         /// <summary>Hands the intent to the host activity.</summary>
