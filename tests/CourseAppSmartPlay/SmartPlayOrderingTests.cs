@@ -17,7 +17,7 @@ namespace Tests.CourseAppSmartPlay
 {
     /// <summary>
     /// SmartPlay ordering in the running course app: a menu link opens the menu, a category its
-    /// products, and the cart goes on to checkout with the invoice of what was added.
+    /// products, and the cart goes on to checkout with the invoice of what was added, then to the payment step.
     /// </summary>
     [Collection("CompeteLocator")]
     public class SmartPlayOrderingTests
@@ -54,6 +54,11 @@ namespace Tests.CourseAppSmartPlay
                 Assert.Contains("TextView #quantity \"(1 x $2.50)\"", screen);
                 Assert.Contains("TextView #total_info_value \"$2.70\"", screen);
                 Assert.Contains("\"Items\":[{\"Id\":\"v1\"", host.Http.Body("POST", "/internal/vendors/V1/invoice"));
+
+                // The payment step: the payment manager's screen opens under its toolbar.
+                AppHost.Execute("tap card_container");
+                Assert.IsType<CyleRa.Droid.CheckoutFlow.SmartPlayPaymentManagerActivity>(ActivityThread.CurrentActivity);
+                Assert.Contains("Toolbar #toolbarPayments", ActivityThread.DumpScreen());
             }
             finally
             {
