@@ -22,6 +22,7 @@ namespace Backend
             public long Id;
             public int FacilityId;
             public int Guests;
+            public bool Units;
             public List<(string Id, string Name, decimal Price, int Quantity)> Lines = new List<(string, string, decimal, int)> ();
         }
 
@@ -67,7 +68,8 @@ namespace Backend
             });
             api.MapPost ("/internal/vendors/{vendor}/invoice", async (HttpContext context) => {
                 var body = await Social.Body (context);
-                var cart = new Cart { Id = System.Threading.Interlocked.Increment (ref nextCartId), FacilityId = (int?) Member (body, "FacilityId") ?? 0, Guests = (int?) Member (body, "NumberOfGuests") ?? 0 };
+                var cart = new Cart { Id = System.Threading.Interlocked.Increment (ref nextCartId), FacilityId = (int?) Member (body, "FacilityId") ?? 0, Guests = (int?) Member (body, "NumberOfGuests") ?? 0,
+                    Units = Member (body, "Items")?.AsArray ().Any (i => Member (i, "ProductType") != null) == true };
                 var refused = AddLines (cart, Member (body, "Items"));
                 if (refused != null)
                     return Results.BadRequest (new { Message = $"The product {refused} is not sold here." });
@@ -180,28 +182,29 @@ namespace Backend
             return null;
         }
 
-        /// <summary>A cart as both invoice models read it (the store's and SmartPlay's).</summary>
+        /// <summary>A cart as both invoice models read it: the store's a line a product, SmartPlay's (sent a unit an item) an item a unit, its own id and the product as its variant.</summary>
         static JsonObject CartJson (Cart cart)
         {
             var subtotal = cart.Lines.Sum (l => l.Price * l.Quantity);
             return new JsonObject {
                 ["Id"] = cart.Id, ["OrderNumber"] = "INV" + cart.Id, ["FacilityId"] = cart.FacilityId, ["NumberOfGuests"] = cart.Guests,
-                ["Items"] = Nodes (cart.Lines.Select (l => (JsonNode) new JsonObject {
-                    ["Id"] = l.Id, ["ProductId"] = int.TryParse (l.Id, out var n) ? n : 0, ["ProductName"] = l.Name,
-                    ["ProductPrice"] = Money (l.Price), ["Quantity"] = l.Quantity })),
+                ["Items"] = Nodes (cart.Units
+                    ? cart.Lines.SelectMany (l => Enumerable.Range (1, l.Quantity).Select (n => (JsonNode) new JsonObject {
+                        ["Id"] = l.Id + "-" + n, ["VariantId"] = l.Id, ["ProductName"] = l.Name, ["ProductPrice"] = Money (l.Price), ["Quantity"] = 1 }))
+                    : cart.Lines.Select (l => (JsonNode) new JsonObject {
+                        ["Id"] = l.Id, ["ProductId"] = int.TryParse (l.Id, out var n) ? n : 0, ["ProductName"] = l.Name,
+                        ["ProductPrice"] = Money (l.Price), ["Quantity"] = l.Quantity })),
                 ["Subtotal"] = Money (subtotal), ["Taxes"] = Money (0), ["Fees"] = new JsonArray (), ["Discounts"] = Money (0), ["GrandTotal"] = Money (subtotal)
             };
         }
 
-        /// <summary>A saved invoice as SmartPlay's order detail reads it: one item a unit (its own id, the product as its variant).</summary>
+        /// <summary>A saved invoice as SmartPlay's order detail reads it.</summary>
         static JsonObject OrderJson (Cart cart)
         {
             var order = CartJson (cart);
             order ["OrderId"] = cart.Id.ToString ();
             order ["TotalTaxes"] = Money (0);
             order ["Status"] = new JsonObject { ["Id"] = 0, ["Name"] = "Invoice" };
-            order ["Items"] = Nodes (cart.Lines.SelectMany (l => Enumerable.Range (1, l.Quantity).Select (n => (JsonNode) new JsonObject {
-                ["Id"] = l.Id + "-" + n, ["VariantId"] = l.Id, ["ProductName"] = l.Name, ["ProductPrice"] = Money (l.Price), ["Quantity"] = 1 })));
             return order;
         }
 
