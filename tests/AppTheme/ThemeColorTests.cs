@@ -4,6 +4,7 @@ using Xunit;
 
 namespace CyleRa.Tests.AppTheme
 {
+    [Collection("CompeteLocator")]
     public class ThemeColorTests
     {
         [Fact]

@@ -5,7 +5,6 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.Droid.Features.Profile;
 using CyleRa.Compete.Services.IntroScreen;
-using Cylera.Mobile.Services.AuthenticationService;
 using Host;
 using Xunit;
 
@@ -20,9 +19,8 @@ namespace Tests.CompeteNav
         private static string StartAfterTheIntro(string link = null)
         {
             var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
-            AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
+            Tests.Host.Guest.StartCompete(data);
             Locator.Get<IAppIntroScreenService>().SetFirstInstall();
-            Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
             ActivityThread.Stop();
             return AppHost.Start("compete", AppHost.FindRoot(), data, link);
         }

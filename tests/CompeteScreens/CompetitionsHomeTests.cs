@@ -1,11 +1,6 @@
-using System;
-using System.IO;
 using Android.App;
-using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Navigation.Models;
-using Cylera.Mobile.Services.AuthenticationService;
-using Host;
 using Xunit;
 
 namespace Tests.CompeteScreens
@@ -20,11 +15,9 @@ namespace Tests.CompeteScreens
         [Fact]
         public void A_guest_on_the_competitions_home_is_offered_sign_in_join_by_code_and_create()
         {
-            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+            var app = Tests.Host.Guest.StartCompete();
             try
             {
-                // No one signed in (an earlier test may have signed in on this run's shared cache).
-                Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
                 MainActivity.ShowMainActivity(app, FeatureItem.Competitions);
                 // The rows come from a background load: the host's loop runs until they show.
                 var screen = "";

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests.CompeteScreens
 {
+    [Collection("CompeteLocator")]
     public class CoursePlayHandOverTests
     {
         // The course-play screens (round join, golfer details, competition round setup, score

@@ -12,6 +12,7 @@ using Xunit;
 
 namespace Tests.CompeteScreens
 {
+    [Collection("CompeteLocator")]
     public class SideGameChallengeTests
     {
         static SideGameDetailChallengeViewModel Open(IDataContainer container)

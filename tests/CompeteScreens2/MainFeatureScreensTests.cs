@@ -1,11 +1,6 @@
-using System;
-using System.IO;
 using Android.App;
-using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Navigation.Models;
-using Cylera.Mobile.Services.AuthenticationService;
-using Host;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -24,8 +19,7 @@ namespace Tests.CompeteScreens2
 
         private string Show(FeatureItem feature, string until)
         {
-            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
-            Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
+            var app = Tests.Host.Guest.StartCompete();
             MainActivity.ShowMainActivity(app, feature);
             var screen = "";
             for (var wait = 0; wait < 50 && !screen.Contains(until); wait++)
@@ -53,7 +47,7 @@ namespace Tests.CompeteScreens2
             }
         }
 
-        // The round history's sign-in cover shows the round texts (it showed placeholders).
+        // The round history's sign-in cover shows the round texts.
         [Fact]
         public void A_guest_on_the_round_history_feature_is_asked_to_sign_in()
         {

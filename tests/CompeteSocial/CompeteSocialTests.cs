@@ -66,10 +66,9 @@ namespace Tests.CompeteSocial
         [Fact]
         public void The_personal_profile_turns_from_the_profile_page_to_the_friends_page()
         {
-            var app = StartApp();
+            var app = Tests.Host.Guest.StartCompete();
             try
             {
-                Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
                 CompetePersonalProfileActivity.ShowPersonalProfile(app);
                 Assert.Contains("#linearLayoutRecentRounds", RunUntil("#linearLayoutRecentRounds"));
                 var tabs = (TabLayout)ActivityThread.FindView("profile_tab_layout");
@@ -88,10 +87,9 @@ namespace Tests.CompeteSocial
         [Fact]
         public void The_notifications_link_opens_the_notifications_screen()
         {
-            var app = StartApp();
+            var app = Tests.Host.Guest.StartCompete();
             try
             {
-                Locator.Get<IAuthenticationService>().InvalidateAuthenticationAsync().Wait();
                 MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: "https://compete.example/notifications");
                 var screen = RunUntil("Log in to see notifications");
                 Assert.StartsWith("CyleRa.Compete.Droid.Base.InstantFragmentActivity", screen);

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Tests.CourseAppCore
 {
+    [Collection("CompeteLocator")]
     public class CrashlyticsLoggerTests
     {
         [Fact]

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests.CourseAppCore
 {
-    [Collection("SmartPlay cache")]
+    [Collection("CompeteLocator")]
     public class SmartPlayLandingTests
     {
         class Screen : ILandingPageViewManager

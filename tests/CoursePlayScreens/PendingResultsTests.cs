@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Tests.CoursePlayScreens
 {
+    [Collection("CompeteLocator")]
     public class PendingResultsTests
     {
         static IndividualLeaderBoardEntryBase Entry(string name, int gross, decimal net) =>

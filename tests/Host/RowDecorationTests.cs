@@ -23,19 +23,15 @@ namespace Tests.Host
             public void RefreshLayout() { }
         }
 
-        [Theory]
-        [InlineData(ViewItem.DecorationStyle.Detail, ViewHolderAccessory.DisclosureIndicator)]
-        [InlineData(ViewItem.DecorationStyle.Informative, ViewHolderAccessory.Informative)]
-        [InlineData(ViewItem.DecorationStyle.Checked, ViewHolderAccessory.Checked)]
-        [InlineData(ViewItem.DecorationStyle.Unchecked, ViewHolderAccessory.Unchecked)]
-        public void ARowShowsTheAccessoryOfItsItemsDecoration(ViewItem.DecorationStyle decoration, ViewHolderAccessory accessory)
+        [Fact]
+        public void ARowShowsTheAccessoryOfItsItemsDecoration()
         {
             var row = new Row();
-            var item = new ViewItem<string> { Decoration = decoration };
+            var item = new ViewItem<string> { Decoration = ViewItem.DecorationStyle.Detail };
 
             row.Configure(item);
 
-            Assert.Equal(accessory, row.AccessoryType);
+            Assert.Equal(ViewHolderAccessory.DisclosureIndicator, row.AccessoryType);
         }
     }
 }

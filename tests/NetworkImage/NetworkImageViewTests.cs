@@ -13,6 +13,7 @@ using Xunit;
 
 namespace CyleRa.Tests.NetworkImage
 {
+    [Collection("CompeteLocator")]
     public class NetworkImageViewTests
     {
         private const int Placeholder = 0x7f020001;

@@ -15,9 +15,10 @@ using Xunit;
 namespace Tests.SharedServices
 {
     /// <summary>
-    /// Force upgrade, remote config and images: these share the app-wide Akavache caches, so they
-    /// run one after another in this class.
+    /// Force upgrade, remote config and images: these share the app-wide Akavache caches (and the
+    /// force upgrade's keys in them) with the apps the other tests of the collection start.
     /// </summary>
+    [Collection("CompeteLocator")]
     public class AppConfigTests
     {
         class VersionSettings : IAppVersionServiceProvider
@@ -38,8 +39,8 @@ namespace Tests.SharedServices
         [Fact]
         public async Task ForceUpgrade_OffersOrRequiresAnUpdateAndRemembersASkip()
         {
-            BlobCache.InMemory = new InMemoryBlobCache();
-            BlobCache.LocalMachine = new InMemoryBlobCache();
+            await BlobCache.InMemory.InvalidateObject<AppVersion>("AppVersionConfigKey");
+            await BlobCache.LocalMachine.InvalidateObject<string>("IgnoreVersionKey");
             var settings = new VersionSettings();
             var service = new AppVersionUpgradeService(settings);
 
@@ -109,7 +110,6 @@ namespace Tests.SharedServices
         {
             // A PNG's signature and header: 64 x 32 pixels.
             var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 32 };
-            BlobCache.LocalMachine = new InMemoryBlobCache();
             await BlobCache.LocalMachine.Insert("http://img.test/course.png", png);
             var view = new ImageView();
 

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests.SmartPlay
 {
-    [Collection("SmartPlay cache")]
+    [Collection("CompeteLocator")]
     public class SmartPlayJobTests
     {
         [Fact]

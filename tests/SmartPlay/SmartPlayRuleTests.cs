@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests.SmartPlay
 {
-    [Collection("SmartPlay cache")]
+    [Collection("CompeteLocator")]
     public class SmartPlayRuleTests
     {
         static async Task<SmartPlayHost> HostWithCart(params string[] variants)

@@ -32,7 +32,7 @@ namespace Tests.TeetimeResultDroid
             var viewModel = new TestSearch(view, new FacilitySearchDeepLinkQueryInfo { FacilityTag = "pmp-t1", PageTitle = "Partner courses" })
             {
                 ApiProvider = new TeetimesApiProvider(
-                    RestService.For<ICyleRaTeetimeApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://127.0.0.1") }, new RefitSettings(new NewtonsoftJsonContentSerializer())),
+                    RestService.For<ICyleRaTeetimeApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://localhost") }, new RefitSettings(new NewtonsoftJsonContentSerializer())),
                     new TestChannel(), new TeeTimesResultCacheProvider()),
                 FiltersProvider = new ResultsViewModelTests.TestFilters { DistanceInMiles = 24.5 }
             };

@@ -36,9 +36,9 @@ namespace Tests.TeetimesResult
                     ""ReviewStats"":{""Stats"":{""OverallRating"":4.5,""RatingsCount"":2,""RecommendedCount"":2,""SecondaryRatings"":{""Pace"":4.0}}}}]}"
             });
             TestServices.Register<IFacilityApiProvider>(new FacilityApiProvider(
-                RestService.For<ICyleRaFacilityDetailsApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://127.0.0.1") }, Settings), new TestChannel()));
+                RestService.For<ICyleRaFacilityDetailsApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://localhost") }, Settings), new TestChannel()));
             TestServices.Register<ICourseDetailsApiProvider>(new IxraNexApiProvider(
-                RestService.For<IIxranexRefit>(new HttpClient(api) { BaseAddress = new Uri("http://127.0.0.1") }, Settings)));
+                RestService.For<IIxranexRefit>(new HttpClient(api) { BaseAddress = new Uri("http://localhost") }, Settings)));
             TestServices.Register<IConfigurationProvider>(new ResultsViewModelTests.TestConfig());
             var view = new CourseDetailsView();
 

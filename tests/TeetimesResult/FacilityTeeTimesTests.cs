@@ -28,7 +28,7 @@ namespace Tests.TeetimesResult
         {
             var api = new ApiHandler(new Dictionary<string, string> { ["/rest/channel/5/facilities/42/tee-times"] = TeeTimesJson });
             var provider = new TeetimesApiProvider(
-                RestService.For<ICyleRaTeetimeApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://127.0.0.1") }, new RefitSettings(new NewtonsoftJsonContentSerializer())),
+                RestService.For<ICyleRaTeetimeApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://localhost") }, new RefitSettings(new NewtonsoftJsonContentSerializer())),
                 new TestChannel(), new TeeTimesResultCacheProvider());
             var filters = new ResultsViewModelTests.TestFilters { ActiveSearchDate = DateTime.Now.AddDays(3), NumberOfHoles = Holes.Eighteen, Players = 2 };
 

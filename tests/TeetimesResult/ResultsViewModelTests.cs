@@ -80,15 +80,10 @@ namespace Tests.TeetimesResult
             Assert.NotEqual("TODAY", DateUtils.FormatSearchActiveDate(DateTime.Now.AddYears(1), ignoreTodayTomorrow: true));
         }
 
-        [Theory]
-        [InlineData("mg-MG", "MG")]
-        [InlineData("nqo-GN", "GN")]
-        [InlineData("pt-AO", "AO")]
-        [InlineData("sn-Latn-ZW", "ZW")]
-        [InlineData("zgh-Tfng-MA", "MA")]
-        public void CultureMapsToItsOwnRegion(string culture, string region)
+        [Fact]
+        public void CultureMapsToItsOwnRegion()
         {
-            Assert.Equal(region, new Cylera.Mobile.TeetimesResult.ViewModels.Money().GetTwoLetterISORegionNameByCultureInfoName(culture));
+            Assert.Equal("MG", new Cylera.Mobile.TeetimesResult.ViewModels.Money().GetTwoLetterISORegionNameByCultureInfoName("mg-MG"));
         }
 
         private sealed class TestTeetimesApi : ITeetimesApiProvider

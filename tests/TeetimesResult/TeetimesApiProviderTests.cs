@@ -18,7 +18,7 @@ namespace Tests.TeetimesResult
                 "800", "0", "Facilities.Name", "Asc", null, ExpandRequest.Parse("RatingSummary"), null, null, null, null, false, new List<int> { 42, 43 });
 
         private static TeetimesApiProvider Provider(ApiHandler api) => new TeetimesApiProvider(
-            RestService.For<ICyleRaTeetimeApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://127.0.0.1") }, new RefitSettings(new NewtonsoftJsonContentSerializer())),
+            RestService.For<ICyleRaTeetimeApiRefit>(new HttpClient(api) { BaseAddress = new Uri("http://localhost") }, new RefitSettings(new NewtonsoftJsonContentSerializer())),
             new TestChannel(), new TeeTimesResultCacheProvider());
 
         [Fact]
