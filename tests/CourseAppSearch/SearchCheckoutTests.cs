@@ -70,9 +70,7 @@ namespace Tests.CourseAppSearch
                 Locator.RegisterInstance(builder.CyleRaTeetimeResultApi);
 
                 app.StartActivity(new Intent(app, typeof(MainActivity)));
-                ActivityThread.RunUntilIdle();
-
-                var screen = ActivityThread.DumpScreen();
+                var screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("TextView #course_name");
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains("TextView #price_range \"$40", screen);
                 Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
