@@ -50,11 +50,6 @@ namespace Tests.CourseAppScreens2
                 AppHost.Execute("type passwordEd longer123");
                 AppHost.Execute("tap continueButton");
                 var screen = WaitFor(AuthenticationModuleResource.InputFieldError(AuthenticationModuleResource.InputEmailAddress));
-                // The busy overlay, a dialog over the error's, closes once the check has ended.
-                for (var until = DateTime.UtcNow.AddSeconds(10); screen.Contains("dialog Dialog\n") && DateTime.UtcNow < until; screen = ActivityThread.DumpScreen())
-                {
-                    ActivityThread.RunUntilIdle();
-                }
 
                 Assert.Contains(AuthenticationModuleResource.InputFieldError(AuthenticationModuleResource.InputEmailAddress), screen);
                 AppHost.Execute("back");
