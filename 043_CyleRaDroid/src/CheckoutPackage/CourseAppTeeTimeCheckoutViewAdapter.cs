@@ -63,14 +63,14 @@ namespace CyleRa.Droid.CheckoutPackage
         }
 
         /// <summary>
-        /// View type ids are handed out in order. PromoCodeType, EligiblePromoCodesCardView and
-        /// InviteToPayViewType all get 0, because only the third assignment increments. The rest
-        /// run from FacilityInfoType = 1 up to OptCouseAppType = 19. Where types share an id, the
-        /// order of the checks in OnBindViewHolder and GetViewHolder decides which branch runs.
+        /// View type ids are handed out in order, after the base's own, so the base types this
+        /// list does not show (estimated savings, VIP, charity) keep ids of their own.
+        /// PromoCodeType, EligiblePromoCodesCardView and InviteToPayViewType share the first,
+        /// because only the third assignment increments.
         /// </summary>
         protected override void SetupViewTypes()
         {
-            var viewType = 0;
+            var viewType = typeCount;
 
             PromoCodeType = viewType;
             EligiblePromoCodesCardView = viewType;

@@ -183,7 +183,7 @@ namespace Backend
                 ["DiscountsApplied"] = q.Discount == 0 ? new JsonArray () : new JsonArray (new JsonObject {
                     ["DiscountName"] = "PromoCode", ["Amount"] = Money (q.Discount), ["DiscountType"] = 1 }),
                 ["PromoCodeResults"] = new JsonArray (), ["PlayerRule"] = q.Slot.PlayerRule, ["HoleCount"] = q.Slot.Holes,
-                ["RateTagCodes"] = Array (q.Slot.Tags), ["PolicyItems"] = new JsonArray (), ["IsHotDeal"] = false,
+                ["RateTagCodes"] = Array (q.Slot.Tags), ["PolicyItems"] = Policies (q), ["IsHotDeal"] = false,
                 ["TermsAndConditions"] = "Cancel up to 24 hours before the tee time.", ["TeeTimeNotes"] = q.PaidAtCourse ? "Pay at the course." : null,
                 ["CurrencyCode"] = Currency, ["DueOnline"] = q.PaidAtCourse ? nothing : charged, ["DueAtCourse"] = q.PaidAtCourse ? charged : nothing.DeepClone (),
                 ["TotalDue"] = charged.DeepClone (), ["Pricing"] = pricing, ["PreDiscountPricing"] = before,
@@ -191,6 +191,16 @@ namespace Backend
                     ["NumberOfPlayers"] = n, ["Pricing"] = new JsonObject { ["GreensFees"] = Money (q.Slot.Price * n) } })),
                 ["Transportation"] = q.Slot.Tags.Contains ("CART") ? "Cart" : "Walking"
             };
+        }
+
+        /// <summary>The invoice's policies: the tee-time and cancellation policies, and the notes of a tee time paid at the course.</summary>
+        static JsonArray Policies (Quote q)
+        {
+            var policies = new JsonArray (new JsonObject { ["Key"] = "TEE_TIME_POLICY", ["Details"] = "Arrive 15 minutes before the tee time." },
+                new JsonObject { ["Key"] = "CANCELLATION_POLICY", ["Details"] = "Cancel up to 24 hours before the tee time." });
+            if (q.PaidAtCourse)
+                policies.Add (new JsonObject { ["Key"] = "TEE_TIME_NOTES", ["Details"] = "Pay at the course." });
+            return policies;
         }
 
         /// <summary>An order billing did not accept (or could not find).</summary>
