@@ -79,6 +79,14 @@ namespace CyleRa.Checkout.Service.Refit
                                                               [AliasAs("cancellationreasonid")] string reasonid);
 
         /// <summary>
+        /// What cancelling the reservation down to the given players would refund
+        /// </summary>
+        [Post("/rest/customers/{customeremail}/reservations/{reservationid}/cancellation-info")]
+        [CustomerTokenHeader]
+        Task<CancellationWorkflow.CancellationDetails> GetCancellationInfo(string customeremail, long reservationid,
+                                                                           [AliasAs("cancellationreasonid")] int reasonid, [Body] CancellationWorkflow.ReservationDetails reservationDetails);
+
+        /// <summary>
         /// Gets a single anonymous reservation review
         /// </summary>
         /// <param name="channelid">the channel id</param>

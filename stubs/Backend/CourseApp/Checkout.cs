@@ -1,7 +1,8 @@
 // The course app stand-in's checkout on api.booking.example: payment types, the tee-time quote
 // (rate, golfers, holes, fee and an eligible promo code), eligible promo codes, charities, email
-// opt-in statuses, staged and final orders. An order whose payments charge nothing (a facility
-// paid at the course) makes a reservation; a charge goes to billing, which answers declined.
+// opt-in statuses, staged and final orders, what cancelling a reservation gives back. An order
+// whose payments charge nothing (a facility paid at the course) makes a reservation; a charge goes
+// to billing, which answers declined.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -110,6 +111,18 @@ namespace Backend
             api.MapGet ("/rest/system/statuses/is-alive", () => Results.Ok ());
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders", async (string email, HttpContext context) => Json (PlaceOrder (Customer (context, email), await Social.Body (context))));
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders/staged", () => Json (Declined ("The staged order was not found.")));
+            api.MapPost ("/rest/customers/{email}/reservations/{id:long}/cancellation-info", async (string email, long id, HttpContext context) => {
+                var keep = (int?) Member (await Social.Body (context), "Players") ?? 0;
+                var r = ReservationOf (id, Customer (context, email));
+                if (r == null)
+                    return Results.NotFound ();
+                // Nothing of a tee time paid at the course was charged, so nothing is refunded; the points of the cancelled players go.
+                return Json (new JsonObject {
+                    ["Cancellable"] = !r.Cancelled && r.Time > DateTime.Now && keep >= 0 && keep < r.Players, ["Refundable"] = false,
+                    ["RefundableDetails"] = new JsonObject { ["Distributions"] = new JsonArray () },
+                    ["LoyaltyRefundableDetail"] = new JsonObject { ["PointsRefundable"] = Math.Max (0, r.Players - keep) * (int) data ["rewardsRule"] ["pointsPerPlayer"] }
+                });
+            });
             api.MapGet ("/rest/customers/{email}/email-opt-in", (string email) => Json (optIns.TryGetValue (email, out var kept) ? kept ["list"].DeepClone () : new JsonArray ()));
             api.MapPost ("/rest/customers/{email}/email-opt-in", async (string email, HttpContext context) => {
                 var body = await Social.Body (context);

@@ -24,10 +24,12 @@ namespace CyleRa.Checkout.Droid.TeeTimeConfirmationView
 {
     /// <summary>
     /// List of one booked tee time, shared by the confirmation and the reservation detail screens:
-    /// confirmation number, facility, date and rate, pay and check-in, invite to play, location,
-    /// pricing, partner ads, the MasterPass offer, notes and policies, and the VIP offer. Each
-    /// section takes rows only when it has something to show; a position past them all maps to
-    /// UndefinedType with the number of positions left over, for subclasses to add rows after.
+    /// pay and check-in, invite to play, location, pricing, partner ads, the MasterPass offer,
+    /// notes and policies, and the VIP offer. The confirmation number, facility, date and rate rows
+    /// are made and bound here, but an app's list places them (with the separators it puts between
+    /// them) before these rows. Each section takes rows only when it has something to show; a
+    /// position past them all maps to UndefinedType with the number of positions left over, for
+    /// subclasses to add rows after.
     /// </summary>
     public class TeeTimeReservationViewAdapter : RecyclerView.Adapter, ITeeTimeConfirmationScreen, IContainedFragmentHandler
     {
@@ -138,8 +140,6 @@ namespace CyleRa.Checkout.Droid.TeeTimeConfirmationView
             get
             {
                 int count = 0;
-                count += Confirmation != null ? 1 : 0;
-                count += RateInfoItemCount;
                 count += ShouldShowPayCheckInBtn ? 1 : 0;
                 count += ShowInviteToPlay ? 2 : 0;
                 count += ShowLocation ? 2 : 0;
@@ -174,20 +174,6 @@ namespace CyleRa.Checkout.Droid.TeeTimeConfirmationView
         /// </summary>
         protected virtual Tuple<int, int> GetTypeIndexOrUndefinedType(int position)
         {
-            if (Confirmation != null)
-            {
-                if (position == 0) return new Tuple<int, int>(ConfirmationType, 0);
-                position--;
-            }
-
-            int rateInfoCount = RateInfoItemCount;
-            if (position < rateInfoCount)
-            {
-                var type = position == 0 ? FacilityInfoType : position == 1 ? TeeTimeDateType : TeeTimeRateType;
-                return new Tuple<int, int>(type, position);
-            }
-            position -= rateInfoCount;
-
             if (ShouldShowPayCheckInBtn)
             {
                 if (position == 0) return new Tuple<int, int>(PayCheckInBtnType, 0);
