@@ -43,11 +43,12 @@ namespace Tests.CourseAppScreens2
                 TestServices.Register(Locator.Get<ReservationHistoryManager>());
 
                 ReservationDetailActivity.StartActivity(main, 555, false);
-                AccountScreensTests.WaitFor("#cancel_button");
+                var detail = AccountScreensTests.WaitFor("#cancel_button");
                 AppHost.Execute("tap cancel_button");
-
                 var workflow = Assert.IsType<CancellationWorkflowActivity>(ActivityThread.CurrentActivity);
                 var fragment = Assert.IsType<CancellationWorkflowFragment>(workflow.SupportFragmentManager.FindFragmentById(CancellationWorkflowActivity.DefaultFragmentContainerId));
+                // The detail lists its reservation number once (the app's list places it, not its base).
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(detail, "\"555\""));
                 Assert.Equal(555, fragment.ReservationId);
             }
             finally

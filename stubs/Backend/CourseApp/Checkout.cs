@@ -1,7 +1,8 @@
 // The course app stand-in's checkout on api.booking.example: payment types, the tee-time quote
 // (rate, golfers, holes, fee and an eligible promo code), eligible promo codes, charities, email
-// opt-in statuses, staged and final orders. An order whose payments charge nothing (a facility
-// paid at the course) makes a reservation; a charge goes to billing, which answers declined.
+// opt-in statuses, staged and final orders, what cancelling a reservation gives back. An order
+// whose payments charge nothing (a facility paid at the course) makes a reservation; a charge goes
+// to billing, which answers declined.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -110,6 +111,18 @@ namespace Backend
             api.MapGet ("/rest/system/statuses/is-alive", () => Results.Ok ());
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders", async (string email, HttpContext context) => Json (PlaceOrder (Customer (context, email), await Social.Body (context))));
             api.MapPost ("/rest/channel/{channel}/customers/{email}/orders/staged", () => Json (Declined ("The staged order was not found.")));
+            api.MapPost ("/rest/customers/{email}/reservations/{id:long}/cancellation-info", async (string email, long id, HttpContext context) => {
+                var keep = (int?) Member (await Social.Body (context), "Players") ?? 0;
+                var r = ReservationOf (id, Customer (context, email));
+                if (r == null)
+                    return Results.NotFound ();
+                // Nothing of a tee time paid at the course was charged, so nothing is refunded; the points of the cancelled players go.
+                return Json (new JsonObject {
+                    ["Cancellable"] = !r.Cancelled && r.Time > DateTime.Now && keep >= 0 && keep < r.Players, ["Refundable"] = false,
+                    ["RefundableDetails"] = new JsonObject { ["Distributions"] = new JsonArray () },
+                    ["LoyaltyRefundableDetail"] = new JsonObject { ["PointsRefundable"] = Math.Max (0, r.Players - keep) * (int) data ["rewardsRule"] ["pointsPerPlayer"] }
+                });
+            });
             api.MapGet ("/rest/customers/{email}/email-opt-in", (string email) => Json (optIns.TryGetValue (email, out var kept) ? kept ["list"].DeepClone () : new JsonArray ()));
             api.MapPost ("/rest/customers/{email}/email-opt-in", async (string email, HttpContext context) => {
                 var body = await Social.Body (context);
@@ -183,7 +196,7 @@ namespace Backend
                 ["DiscountsApplied"] = q.Discount == 0 ? new JsonArray () : new JsonArray (new JsonObject {
                     ["DiscountName"] = "PromoCode", ["Amount"] = Money (q.Discount), ["DiscountType"] = 1 }),
                 ["PromoCodeResults"] = new JsonArray (), ["PlayerRule"] = q.Slot.PlayerRule, ["HoleCount"] = q.Slot.Holes,
-                ["RateTagCodes"] = Array (q.Slot.Tags), ["PolicyItems"] = new JsonArray (), ["IsHotDeal"] = false,
+                ["RateTagCodes"] = Array (q.Slot.Tags), ["PolicyItems"] = Policies (q), ["IsHotDeal"] = false,
                 ["TermsAndConditions"] = "Cancel up to 24 hours before the tee time.", ["TeeTimeNotes"] = q.PaidAtCourse ? "Pay at the course." : null,
                 ["CurrencyCode"] = Currency, ["DueOnline"] = q.PaidAtCourse ? nothing : charged, ["DueAtCourse"] = q.PaidAtCourse ? charged : nothing.DeepClone (),
                 ["TotalDue"] = charged.DeepClone (), ["Pricing"] = pricing, ["PreDiscountPricing"] = before,
@@ -191,6 +204,16 @@ namespace Backend
                     ["NumberOfPlayers"] = n, ["Pricing"] = new JsonObject { ["GreensFees"] = Money (q.Slot.Price * n) } })),
                 ["Transportation"] = q.Slot.Tags.Contains ("CART") ? "Cart" : "Walking"
             };
+        }
+
+        /// <summary>The invoice's policies: the tee-time and cancellation policies, and the notes of a tee time paid at the course.</summary>
+        static JsonArray Policies (Quote q)
+        {
+            var policies = new JsonArray (new JsonObject { ["Key"] = "TEE_TIME_POLICY", ["Details"] = "Arrive 15 minutes before the tee time." },
+                new JsonObject { ["Key"] = "CANCELLATION_POLICY", ["Details"] = "Cancel up to 24 hours before the tee time." });
+            if (q.PaidAtCourse)
+                policies.Add (new JsonObject { ["Key"] = "TEE_TIME_NOTES", ["Details"] = "Pay at the course." });
+            return policies;
         }
 
         /// <summary>An order billing did not accept (or could not find).</summary>
