@@ -121,7 +121,7 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs one typed command (tap ID [N], type ID TEXT (a number picker: its value, as a finger
+        /// Runs one typed command (tap ID [N], tap "TEXT" [N], type ID TEXT (a number picker: its value, as a finger
         /// turns it), swipe ID left|right, location LAT LON, back) and the work it starts; gives the
         /// screen, or what was wrong with the command.
         /// </summary>
@@ -133,6 +133,15 @@ namespace Host
             switch (words [0]) {
             case "back":
                 ActivityThread.Back ();
+                break;
+            case "tap" when words.Length > 1 && words [1].StartsWith ("\"", StringComparison.Ordinal):
+                var quoted = line.Trim ().Substring (3).Trim ();
+                var end = quoted.IndexOf ('"', 1);
+                int nth = 1;
+                if (end < 0 || quoted.Length > end + 1 && (!int.TryParse (quoted.Substring (end + 1), out nth) || nth < 1))
+                    return "usage: tap \"TEXT\" [N]";
+                if (!ActivityThread.TapText (quoted.Substring (1, end - 1), nth))
+                    return "no view showing " + quoted.Substring (0, end + 1) + (nth > 1 ? " " + nth : "") + " on screen";
                 break;
             case "tap":
                 int n = 1;
@@ -167,7 +176,7 @@ namespace Host
                     return "#" + words [1] + " takes no text";
                 break;
             default:
-                return "commands: tap ID [N], type ID TEXT, swipe ID left|right, location LAT LON, back, quit";
+                return "commands: tap ID [N], tap \"TEXT\" [N], type ID TEXT, swipe ID left|right, location LAT LON, back, quit";
             }
             ActivityThread.RunUntilIdle ();
             return ActivityThread.DumpScreen ();

@@ -254,7 +254,21 @@ namespace Android.App
         /// </summary>
         public static bool Tap (string idName, int n = 1)
         {
-            var path = FindPath (idName, n);
+            return Tap (FindPath (idName, n));
+        }
+
+        /// <summary>Taps the Nth shown view showing that text (a button made in code with no id), as Tap does.</summary>
+        public static bool TapText (string shownText, int n = 1)
+        {
+            var path = new List<View> ();
+            foreach (var root in ScreenRoots ())
+                if (Find (root, v => (v as TextView)?.Text == shownText, ref n, path))
+                    return Tap (path);
+            return false;
+        }
+
+        static bool Tap (List<View> path)
+        {
             if (path == null)
                 return false;
             for (int i = path.Count - 1; i >= 0; i--) {
@@ -291,22 +305,22 @@ namespace Android.App
                 return null;
             var path = new List<View> ();
             foreach (var root in ScreenRoots ())
-                if (Find (root, id, ref n, path))
+                if (Find (root, v => v.Id == id, ref n, path))
                     return path;
             return null;
         }
 
-        static bool Find (View view, int id, ref int n, List<View> path)
+        static bool Find (View view, Func<View, bool> match, ref int n, List<View> path)
         {
             if (view.Visibility != ViewStates.Visible)
                 return false;
             path.Add (view);
-            if (view.Id == id && --n == 0)
+            if (match (view) && --n == 0)
                 return true;
             var group = view as ViewGroup;
             if (group != null)
                 foreach (var child in group.ShownChildren ())
-                    if (Find (child, id, ref n, path))
+                    if (Find (child, match, ref n, path))
                         return true;
             path.RemoveAt (path.Count - 1);
             return false;

@@ -73,9 +73,25 @@ namespace AndroidX.Fragment.App
         {
         }
 
-        public virtual bool Cancelable { get; set; } = true;
+        bool cancelable = true;
+        Dialog dialog;
 
-        public Dialog Dialog { get; protected internal set; }
+        /// <summary>Whether back cancels the dialog: passed on to the dialog, now and once it is made, as on Android.</summary>
+        public virtual bool Cancelable {
+            get { return cancelable; }
+            set {
+                cancelable = value;
+                dialog?.SetCancelable (value);
+            }
+        }
+
+        public Dialog Dialog {
+            get { return dialog; }
+            protected internal set {
+                dialog = value;
+                dialog?.SetCancelable (cancelable);
+            }
+        }
 
         public virtual Dialog OnCreateDialog (Bundle savedInstanceState)
         {

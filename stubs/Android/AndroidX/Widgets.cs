@@ -42,27 +42,45 @@ namespace AndroidX.RecyclerView.Widget
 
         Adapter boundAdapter;
         int boundChanges = -1, boundCount = -1;
+        readonly List<ViewHolder> holders = new List<ViewHolder> ();
+        readonly List<int> holderTypes = new List<int> ();
 
         /// <summary>
-        /// The rows on screen: each item of the adapter made and bound through its holder (no
-        /// recycling), again whenever the adapter, its count or its data-changed count has changed.
+        /// The rows on screen: each item of the adapter made and bound through its holder, again
+        /// whenever the adapter, its count or its data-changed count has changed. A data change
+        /// rebinds the holder already made for a position when its view type is the same.
         /// </summary>
         internal override IEnumerable<View> ShownChildren ()
         {
             if (adapter != boundAdapter || (adapter != null && (adapter.DataSetChangedCount != boundChanges || adapter.ItemCount != boundCount))) {
                 RemoveAllViews ();
+                if (adapter != boundAdapter) {
+                    holders.Clear ();
+                    holderTypes.Clear ();
+                }
                 boundAdapter = adapter;
                 if (adapter != null) {
                     boundChanges = adapter.DataSetChangedCount;
                     boundCount = adapter.ItemCount;
                     for (int position = 0; position < boundCount; position++) {
-                        var holder = adapter.OnCreateViewHolder (this, adapter.GetItemViewType (position));
+                        var viewType = adapter.GetItemViewType (position);
+                        if (position == holders.Count) {
+                            holders.Add (null);
+                            holderTypes.Add (viewType);
+                        }
+                        if (holders [position] == null || holderTypes [position] != viewType) {
+                            holders [position] = adapter.OnCreateViewHolder (this, viewType);
+                            holderTypes [position] = viewType;
+                        }
+                        var holder = holders [position];
                         holder.AdapterPosition = position;
                         adapter.OnBindViewHolder (holder, position);
                         holder.ItemView.SetTag (ViewHolderTagKey, holder);
                         if (holder.ItemView.Parent == null)
                             AddView (holder.ItemView);
                     }
+                    holders.RemoveRange (boundCount, holders.Count - boundCount);
+                    holderTypes.RemoveRange (boundCount, holderTypes.Count - boundCount);
                 }
             }
             return base.ShownChildren ();
