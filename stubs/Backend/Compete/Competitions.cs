@@ -269,8 +269,13 @@ namespace Backend
         {
             if (Owned (id, context) is not Competition competition)
                 return Social.Fail ("Only the competition's creator can close or cancel it.", 403);
-            lock (Social.Lock)
+            lock (Social.Lock) {
                 competition.Detail ["CompetitionStatus"] = status;
+                // Closing disqualifies the golfers who have not submitted a finished scorecard.
+                if (status == 2)
+                    foreach (var entry in competition.Entries.Where (e => !e.Withdrawn && ScorecardStatus (e) != 3))
+                        entry.Disqualified = true;
+            }
             return Social.Ok (Detail (competition, Social.Caller (context)));
         }
 

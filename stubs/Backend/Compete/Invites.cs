@@ -74,7 +74,9 @@ namespace Backend
                 var caller = Social.Caller (context);
                 if (Find (id) is not Competition competition || caller == null)
                     return Social.Fail ("No such competition.", 404);
-                if (competition.Creator != caller && !((bool?) competition.Detail ["AllowNonAdminInvites"] == true && competition.Entries.Any (e => e.Person == caller)))
+                // A public competition is shared by anyone; otherwise by its creator, or its golfers where it allows them.
+                if (competition.Creator != caller && (int) competition.Detail ["CompetitionVisibility"] != 1
+                    && !((bool?) competition.Detail ["AllowNonAdminInvites"] == true && competition.Entries.Any (e => e.Person == caller)))
                     return Social.Fail ("Only the competition's creator can invite golfers.", 403);
                 var request = await Social.Body (context);
                 var sent = new List<Invite> ();

@@ -163,12 +163,12 @@ namespace Backend
         {
             var request = viewer != null && viewer != person ? Request (viewer, person) : null;
             var relationship = request == null ? 0 : request.Status == 2 ? 1 : request.Status != 1 ? 0 : Is (request, viewer, person) ? 2 : 3;
-            var isPrivate = Setting (person, 1) == 2;
+            var isPrivate = Setting (person, 8) != 5;
             return new JsonObject {
                 ["ProfileId"] = person.ProfileId, ["ProfileTypeId"] = 1, ["ReferenceId"] = person.ProfileId, ["AvatarUrl"] = person.AvatarUrl, ["Email"] = person.Email,
                 ["Name"] = (person.FirstName + " " + person.LastName).Trim (), ["NickName"] = person.NickName, ["FirstName"] = person.FirstName, ["LastName"] = person.LastName,
-                ["Location"] = new JsonObject { ["City"] = (string) person.Account? ["City"], ["State"] = (string) person.Account? ["State"], ["Zip"] = (string) person.Account? ["PostalCode"] },
-                ["FriendRequestsAccepted"] = Setting (person, 3) == 3, ["IsPrivate"] = isPrivate,
+                ["Location"] = new JsonObject { ["City"] = (string) person.Account? ["Address"]? ["City"], ["State"] = (string) person.Account? ["Address"]? ["StateProvinceCode"], ["Zip"] = (string) person.Account? ["Address"]? ["PostalCode"] },
+                ["FriendRequestsAccepted"] = Setting (person, 6) == 1, ["IsPrivate"] = isPrivate,
                 ["Relationship"] = new JsonObject { ["Data"] = relationship, ["IsException"] = false, ["IsPrivate"] = isPrivate },
                 ["ProfileStatus"] = 1, ["Biography"] = person.Biography, ["FriendCount"] = FriendsOf (person).Count, ["ProfileAttributes"] = person.Attributes.DeepClone (),
             };
@@ -295,7 +295,7 @@ namespace Backend
                     : Everyone ().FirstOrDefault (p => string.Equals (p.Email, invitee, StringComparison.OrdinalIgnoreCase)) ?? (invitee?.Contains ('@') == true ? PersonOf (invitee) : null);
                 if (to == null || to == caller)
                     return Results.NotFound ();
-                if (Setting (to, 3) == 4 && !AreFriends (caller, to))
+                if (Setting (to, 6) == 2 && !AreFriends (caller, to))
                     return Results.Json (new { Message = "This golfer does not accept friend requests." }, statusCode: StatusCodes.Status403Forbidden);
                 return Results.Json (SocialRequest (SendOrAccept (caller, to)));
             });

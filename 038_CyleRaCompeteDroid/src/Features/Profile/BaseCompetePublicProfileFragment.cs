@@ -7,6 +7,7 @@ using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Features.Profile;
 using CyleRa.Social.Services;
+using CyleRa.Social.ViewModels.ProfileScreen.Util;
 using Cylera.Social.Model;
 
 namespace CyleRa.Compete.Droid.Features.Profile
@@ -65,6 +66,8 @@ namespace CyleRa.Compete.Droid.Features.Profile
         public virtual void UpdateProfileData(SocialProfile socialProfile, bool friendRequestPending)
         {
             NameLabel.Text = socialProfile?.Name;
+            // A friend is not offered a friend request (as the social profile's actions hold it).
+            FriendRequestButton.Visibility = friendRequestPending || SocialProfileUtil.GetRelationship(socialProfile) != ProfileRelationshipType.Friend ? ViewStates.Visible : ViewStates.Gone;
             UpdateToolbarData(friendRequestPending);
         }
 
