@@ -69,6 +69,8 @@ namespace Tests.CompeteNav
                 ActivityThread.RunUntilIdle();
                 Assert.IsType<CyleRa.Compete.Droid.Features.ActivityFeed.ActivityFeedActivity>(ActivityThread.CurrentActivity);
                 Assert.Contains("#static_information_view_container", ActivityThread.DumpScreen());
+                // A guest sees the feed's sign-in prompt in place of the feed.
+                Assert.Contains("SwipeRefreshLayout #swipeRefresh gone", Tests.CompeteSocial.CompeteSocialTests.RunUntil("#swipeRefresh gone"));
             }
             finally
             {

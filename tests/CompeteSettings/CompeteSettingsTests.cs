@@ -70,7 +70,7 @@ namespace Tests.CompeteSettings
             }
         }
 
-        // A friend's row opens the friend's public profile.
+        // A friend's row opens the friend's public profile, which offers a friend no friend request.
         [Fact]
         public async Task A_friend_row_opens_the_public_profile()
         {
@@ -78,13 +78,14 @@ namespace Tests.CompeteSettings
             try
             {
                 Api.Replies["/social/profiles/44/friends"] = "{\"Items\":[" + Bob + "],\"TotalRecords\":1,\"TotalPages\":1,\"Page\":1}";
-                Api.Replies["/social/profiles/45"] = Bob;
+                Api.Replies["/social/profiles/45"] = Bob.Replace("}", ",\"Relationship\":{\"Data\":1}}");
                 MainActivity.ShowMainActivity(app, FeatureItem.FriendsList);
                 RunUntil("\"Bob Ray\"");
                 ActivityThread.Tap("NameProfile");
                 var screen = RunUntil("#textViewPublicProfileName \"Bob Ray\"");
                 Assert.StartsWith("CyleRa.Compete.Droid.Features.Profile.CompetePublicProfileActivity", screen);
                 Assert.Contains("#textViewPublicProfileName \"Bob Ray\"", screen);
+                Assert.Contains("#buttonPublicProfileFriendRequest \"Add Friend\" gone", screen);
             }
             finally
             {
