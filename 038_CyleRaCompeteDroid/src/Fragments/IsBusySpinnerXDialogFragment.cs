@@ -26,7 +26,8 @@ namespace CyleRa.Compete.Droid.Fragments
             var shown = fragmentManager.FindFragmentByTag(DialogTag) as IsBusySpinnerXDialogFragment;
             if (isBusy && shown == null)
             {
-                new IsBusySpinnerXDialogFragment { Cancelable = false, Message = message }.Show(fragmentManager, DialogTag);
+                // Shown at once (not on a later commit), so a hide that follows soon finds it by its tag.
+                new IsBusySpinnerXDialogFragment { Cancelable = false, Message = message }.ShowNow(fragmentManager, DialogTag);
             }
             else if (!isBusy)
             {
