@@ -290,6 +290,9 @@ namespace CyleRa.Business
 
                 Locator.Register<CyleRa.Model.IStringLocalizerService, CyleRa.Model.StringLocalizerService>(GetSingletonScope());
 
+                // This app's texts already name its own brand's offers, so they are kept as written.
+                Cylera.Mobile.Services.Common.Resources.ModuleResources.LocalizeLocalBrandFunc = word => word;
+
                 Locator.Register<Business.Geofence.IOnPropertyLocationChecker, Business.Geofence.OnPropertyLocationChecker>(GetSingletonScope());
             }
 
