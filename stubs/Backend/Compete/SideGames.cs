@@ -239,7 +239,7 @@ namespace Backend
             var settled = group.Count > 0 && group.All (r => r.Finalized);
             var owned = ChallengesOf (game.Id, settled);
             json ["Challenges"] = new JsonArray (owned.ToArray ());
-            json ["ChallengeResults"] = new JsonArray (owned.Where (c => settled).Select (c => (JsonNode) ChallengeResult (game, (JsonObject) c)).ToArray ());
+            json ["ChallengeResults"] = new JsonArray (settled ? owned.Select (c => (JsonNode) ChallengeResult (game, (JsonObject) c)).ToArray () : new JsonNode [0]);
             if (!detail) {
                 json ["StageNames"] = StageNames (game.Variant, holes);
                 return json;
