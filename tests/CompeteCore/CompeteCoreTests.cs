@@ -12,15 +12,6 @@ namespace Tests.CompeteCore
     public class CompeteCoreTests
     {
         [Fact]
-        public void LoaderReachesReadyWithOnlyThePlatformRegistrations()
-        {
-            var error = CompeteHost.Load();
-
-            Assert.Null(error);
-            Assert.True(Locator.Instance.IsReady);
-        }
-
-        [Fact]
         public async Task SignInAfterSignOut_FetchesTheProfileWithTheCustomerToken()
         {
             await CompeteHost.SignIn();

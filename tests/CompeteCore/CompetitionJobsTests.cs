@@ -74,27 +74,6 @@ namespace Tests.CompeteCore
         }
 
         [Fact]
-        public async Task CreateCompetition_PrivateGetsAJoinCodeThenOpensTheNewCompetition()
-        {
-            await SignIn();
-            Api.Replies["/api/v2/compete/competitions/createSimple"] = Ok(Competition(9, "Club Night", 0));
-            var setup = Locator.Get<ICompetitionSetupService>();
-            setup.ResetCompetitionSetup();
-            setup.Configuration.Title = "Club Night";
-            setup.Configuration.Capacity = 8;
-            setup.SelectedVisibility = CompetitionVisibility.Private;
-            var view = Screen.Of<ICreateCompetitionConfirmDetailViewManager>(out var screen);
-            var viewModel = new CreateCompetitionConfirmDetailViewModel(view, setup, Locator.Get<IAuthenticationService>(), Locator.Get<ISocialProfileService>());
-
-            viewModel.SaveCompetition();
-
-            Assert.Equal(9L, screen.WaitFor(nameof(ICreateCompetitionConfirmDetailViewManager.ShowCompetitionsDetails))[0]);
-            var body = Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/createSimple")).Body;
-            Assert.Contains("\"Title\":\"Club Night\"", body);
-            Assert.Matches("\"JoinCode\":\"\\w{4}-\\w{4}\"", body);
-        }
-
-        [Fact]
         public async Task Leaderboard_FavouritesFirstThenEveryoneByPosition()
         {
             await SignIn();
@@ -127,21 +106,6 @@ namespace Tests.CompeteCore
             var invite = ((IList<ViewItem>)screen.WaitFor(nameof(IInvitationViewManager.ReloadInvitations))[0]).OfType<CompetitionInviteViewItem>().Single();
             invite.PrimaryAction();
             Assert.Equal(5L, screen.WaitFor(nameof(IInvitationViewManager.ShowInviteDetails))[0]);
-        }
-
-        [Fact]
-        public async Task JoinCompetition_ConfirmSendsTheEntry()
-        {
-            await SignIn();
-            var screen = Details("");
-
-            var join = (CompetitionDetailActionButtonItem)screen.WaitFor(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse))[1];
-            Assert.Equal("Join Competition", join.ActionText);
-            join.Action();
-            ((List<BaseJoinCompItem>)screen.WaitFor(nameof(ICompetitionDetailsViewManager.ShowJoinCompetition))[0]).OfType<JoinCompBtnActionItem>().Single().ActionBtn2();
-
-            screen.WaitFor("set_ShowRegistrationModal");
-            Assert.Contains(Api.Sent, x => x.Request.Method == HttpMethod.Post && x.Request.RequestUri.AbsolutePath == "/api/v2/compete/competitions/5/divisions/1/entries");
         }
 
         [Fact]

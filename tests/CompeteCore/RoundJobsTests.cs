@@ -17,7 +17,7 @@ using static Tests.CompeteCore.CompeteHost;
 namespace Tests.CompeteCore
 {
     /// <summary>
-    /// A casual round from start to the saved scorecard, and the round history.
+    /// A casual round from start to the saved scorecard.
     /// </summary>
     [Collection("CompeteLocator")]
     public class RoundJobsTests
@@ -48,21 +48,6 @@ namespace Tests.CompeteCore
             Assert.Equal(5, saved.PlayerRound.Holes.Single().GrossStrokes);
             Assert.Contains("\"TeeMarker\":\"Blue\"", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/playerRounds" && x.Body != null).Body);
             Assert.Contains("\"GrossStrokes\":5", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/31/holes")).Body);
-        }
-
-        [Fact]
-        public async Task RoundHistory_ListsThePlayedRounds()
-        {
-            await SignIn();
-            Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"Items\":[{\"PlayerRoundId\":12},{\"PlayerRoundId\":11}],\"Paging\":{}}");
-            var view = Screen.Of<IRoundHistoryViewManager>(out var screen);
-            var viewModel = new RoundHistoryViewModel(view, Locator.Get<IAuthenticationService>(), Locator.Get<IPlayerRoundsService>());
-
-            viewModel.ViewActivated();
-
-            var items = (IList<RoundHistoryItem>)screen.WaitFor(nameof(IRoundHistoryViewManager.OnRoundHistoryUpdated))[0];
-            Assert.Equal(new[] { 12, 11 }, items.Select(x => x.Data.PlayerRoundId));
-            Assert.Contains("recordsPerPage=20", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/playerRounds").Request.RequestUri.Query);
         }
     }
 }

@@ -25,8 +25,8 @@ namespace Tests.CompeteHistory
             var round = "{\"PlayerRoundId\":9,\"SharedScorecardId\":9,\"PlayerCustomerId\":\"" + CustomerId + "\",\"IsFinalized\":true,\"TotalGrossStrokes\":42," +
                 "\"TeeTimeUtc\":\"2026-12-01T15:00:00Z\",\"GolfCourse\":{\"CourseName\":\"Platte River Nine\"},\"Holes\":[]}";
             Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"Items\":[" + round + "]}");
-            Api.Replies["/api/v2/scoring/playerRounds/stats/summary"] = Ok("{\"HoleScoreStats\":{\"PercentBirdie\":0.1111,\"PercentPar\":0.3333,\"PercentBogey\":0.3333,\"PercentDoubleBogey\":0.2222}," +
-                "\"RoundLifetimeAverages\":{\"BestTotalGross\":42,\"WorstTotalGross\":42,\"AverageGrossStrokesUnRounded\":42}}");
+            Api.Replies["/api/v2/scoring/playerRounds/stats/summary"] = Ok("{\"HoleScoreStats\":{\"PercentEagle\":0.0556,\"PercentBirdie\":0.0555,\"PercentPar\":0.3333,\"PercentBogey\":0.3333,\"PercentDoubleBogey\":0.2222}," +
+                "\"RoundLifetimeAverages\":{\"BestTotalGross\":42,\"WorstTotalGross\":42,\"AverageGrossStrokesUnRounded\":42.5}}");
             Api.Replies["/api/v2/scoring/sharedScorecards/9"] = Ok("{\"SharedScorecardId\":9,\"PlayerRounds\":[" + round + "]}");
             var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
             try
@@ -41,6 +41,9 @@ namespace Tests.CompeteHistory
                 AppHost.Execute("tap _9Btn");
                 screen = RunUntil("\"Best\"");
                 Assert.Contains("TextView #_valueLabel \"42\"", screen);
+                // The average's half rounds up; eagles count as birdie or better.
+                Assert.Contains("TextView #_valueLabel \"43\"", screen);
+                Assert.Contains("TextView #valueLabel \"11.1%\"", screen);
                 // The rounding leftover goes to the first largest share, which keeps one decimal.
                 Assert.Contains("TextView #valueLabel \"33.4%\"", screen);
 

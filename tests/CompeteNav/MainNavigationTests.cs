@@ -33,6 +33,11 @@ namespace Tests.CompeteNav
                 var screen = StartAfterTheIntro();
                 Assert.Contains("RadioButton #bottomNavigationItem \"Competitions\" checked", screen);
                 Assert.Contains("RecyclerView #competitions_list", screen);
+                // The competitions home offers a guest sign-in, join by code and create.
+                screen = Tests.CompeteSocial.CompeteSocialTests.RunUntil("Create Competitions");
+                Assert.Contains("TextView #competitions_login_btn \"Log In\"", screen);
+                Assert.Contains("TextView #homeRowTitle \"Have a Competition Code?\"", screen);
+                Assert.Contains("TextView #homeRowTitle \"Create Competitions\"", screen);
 
                 screen = AppHost.Execute("tap bottomNavigationItem 4");
                 Assert.Contains("RadioButton #bottomNavigationItem \"Stats\" checked", screen);

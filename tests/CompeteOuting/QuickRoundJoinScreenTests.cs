@@ -37,25 +37,6 @@ namespace Tests.CompeteOuting
             ActivityThread.RunUntilIdle(1000);
         }
 
-        // The join screen hosted full screen by its activity has no bottom sheet to expand.
-        [Fact]
-        public async Task TheJoinActivityShowsTheInvitedRound()
-        {
-            try
-            {
-                await OpenJoin("{\"PlayerRoundId\":31,\"MarkerName\":\"Blue\"}");
-
-                var screen = ActivityThread.DumpScreen();
-                Assert.StartsWith("CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup.QuickRoundJoinActivity", screen);
-                Assert.Contains("\"Join Bob Ray's round\"", screen);
-                Assert.Contains("\"Pines\"", screen);
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
         // The round's handicap row opens the handicap sheet; the handicap typed there is the one
         // the row shows once the sheet closes.
         [Fact]

@@ -60,7 +60,7 @@ namespace Tests.CompetePlay
             return screen;
         }
 
-        // An outing's round invite in the invites inbox opens the join screen of that round.
+        // An outing's round invite in the invites inbox opens the join screen of that round, which shows it.
         [Fact]
         public async Task AnOutingRoundInviteOpensTheJoinScreenOfItsRound()
         {
@@ -89,6 +89,10 @@ namespace Tests.CompetePlay
                 var join = Assert.IsType<QuickRoundJoinActivity>(ActivityThread.CurrentActivity);
                 var fragment = join.SupportFragmentManager.Fragments.OfType<QuickRoundJoinFragment>().Last();
                 Assert.Equal((6, 8, new Guid(CustomerId)), (fragment.OutingID, fragment.OutingRoundID, fragment.InviteeID));
+                // Hosted full screen by its activity, the join screen has no bottom sheet to expand.
+                var shown = ScreenShowing("Join Bob Ray's round");
+                Assert.Contains("\"Join Bob Ray's round\"", shown);
+                Assert.Contains("\"Pines\"", shown);
             }
             finally
             {

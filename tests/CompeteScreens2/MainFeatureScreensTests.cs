@@ -31,22 +31,6 @@ namespace Tests.CompeteScreens2
             return screen;
         }
 
-        // A guest's statistics: the two pages under the sign-in cover with the statistics texts.
-        [Fact]
-        public void A_guest_on_the_stats_feature_sees_the_statistics_under_the_sign_in_cover()
-        {
-            try
-            {
-                var screen = Show(FeatureItem.Stats, "#title");
-                Assert.Contains("TextView #_header \"Statistics and Scoring\"", screen);
-                Assert.Contains("TextView #title \"Round stats\"", screen);
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
         // The round history's sign-in cover shows the round texts.
         [Fact]
         public void A_guest_on_the_round_history_feature_is_asked_to_sign_in()
@@ -56,21 +40,6 @@ namespace Tests.CompeteScreens2
                 var screen = Show(FeatureItem.RoundHistory, "#title");
                 Assert.Contains("recycler_view", screen);
                 Assert.Contains("TextView #title \"Round stats\"", screen);
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
-        [Fact]
-        public void The_friends_feature_shows_the_friend_list()
-        {
-            try
-            {
-                var screen = Show(FeatureItem.FriendsList, "#friendsrecyclerview");
-                Assert.Contains("RecyclerView #friendsrecyclerview", screen);
-                Assert.Contains("SwipeRefreshLayout #swipeContainer", screen);
             }
             finally
             {

@@ -6,6 +6,9 @@ using Android.App;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Navigation.Models;
+using CyleRa.Compete.Services.Analytics.Developer;
+using CyleRa.Compete.Services.Analytics.Interfaces;
+using CyleRa.Compete.Services.Analytics.Models;
 using CyleRa.Compete.Services.ReviewApp;
 using Xunit;
 using static Tests.CompeteCore.CompeteHost;
@@ -52,17 +55,26 @@ namespace Tests.CompeteSettings
             }
         }
 
-        // The Account's more list leads to the analytics logs, where recording is switched on.
+        // The Account's more list leads to the analytics logs, which list the events reported
+        // while recording was on.
         [Fact]
         public void The_more_list_opens_the_analytics_logs()
         {
             var app = StartApp();
             try
             {
+                var logs = Locator.Get<IAnalyticsDebugLogsService>();
+                logs.SetRecording(true);
+                Locator.Get<IAnalyticsService>().ReportEvent(new ScreenEvent("Leaderboard"));
+                logs.SetRecording(false);
+                Locator.Get<IAnalyticsService>().ReportEvent(new ScreenEvent("Scorecard"));
                 MainActivity.ShowMainActivity(app, FeatureItem.Account);
                 Assert.Contains("\"Analytics Logs\" [5]", RunUntil("Analytics Logs"));
                 ActivityThread.Tap("textViewMoreMenuItemTitle", 5);
-                Assert.Contains("Switch #switchTracking", RunUntil("#switchTracking"));
+                var screen = RunUntil("Leaderboard");
+                Assert.Contains("Switch #switchTracking", screen);
+                Assert.Contains("Leaderboard", screen);
+                Assert.DoesNotContain("Scorecard", screen);
             }
             finally
             {

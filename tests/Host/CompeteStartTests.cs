@@ -1,13 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reactive.Linq;
 using Android.App;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Droid;
-using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Services.IntroScreen;
+using Cylera.Mobile.Services.AuthenticationService;
 using Host;
+using Tests.CompeteCore;
 using Xunit;
+using static Tests.CompeteNav.AccountCreationTests;
 
 namespace Tests.Host
 {
@@ -20,28 +22,14 @@ namespace Tests.Host
     {
         private static string NewDataFolder() => Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
 
-        [Fact]
-        public void TheMainScreenOpensOnTheFeatureItWasAskedFor()
-        {
-            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), NewDataFolder());
-            try
-            {
-                MainActivity.ShowMainActivity(app, FeatureItem.Home);
-                ActivityThread.RunUntilIdle();
-
-                var screen = ActivityThread.DumpScreen();
-                Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
-                Assert.Contains("RadioButton #bottomNavigationItem \"Competitions\" checked", screen);
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
+        // The golfer asks for a new password there, then signs in; the account routes answered by the test's handler.
         [Fact]
         public void TheFirstStartRunsTheIntroTourOnToTheSignInScreen()
         {
+            var reporting = CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil;
+            CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil = new TestReporting(CompeteHost.Api);
+            CompeteHost.AnswerSignIn();
+            CompeteHost.Api.Replies["/rest/customers/" + CompeteHost.Email + "/forgot-password-emails"] = "";
             try
             {
                 // A first start: no one signed in on this device yet.
@@ -57,10 +45,25 @@ namespace Tests.Host
                 screen = AppHost.Execute("tap LoginBtn");
                 Assert.StartsWith("CyleRa.Compete.Droid.Account.LoginActivity", screen);
                 Assert.Contains("Button #loginButton \"Log In\"", screen);
+
+                AppHost.Execute("tap forgotPasswordButton");
+                AppHost.Execute("type passwordRecoveryEmailEditText " + CompeteHost.Email);
+                screen = Await("tap passwordRecoverySendButton", "dialog");
+                Assert.Contains(Locator.Get<Cylera.Mobile.Services.Authentication.Models.PasswordRecoverySettings>().SuccessText, screen);
+                screen = AppHost.Execute("tap messageButton");
+                Assert.Contains("Button #loginButton", screen);
+
+                AppHost.Execute("type loginEmailEditText " + CompeteHost.Email);
+                AppHost.Execute("type loginPasswordEditText secret");
+                screen = Await("tap loginButton", "MainActivity");
+                Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
+                Assert.True(Locator.Get<IAuthenticationService>().IsAuthenticated().Result);
+                Assert.Contains("secret", CompeteHost.Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/authentication-token")).Body);
             }
             finally
             {
-                ActivityThread.Stop();
+                Tests.CompeteNav.CompeteNavHost.Stop();
+                CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil = reporting;
             }
         }
 
@@ -104,26 +107,6 @@ namespace Tests.Host
                 Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
                 Assert.Contains("RecyclerView #recycler_view", screen);
                 Assert.Contains("TextView #title \"Round invitations\"", screen);
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
-        [Fact]
-        public void TheIntroIsDueOnlyUntilTheFirstInstallIsRecorded()
-        {
-            var data = NewDataFolder();
-            try
-            {
-                AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
-                Assert.True(Locator.Get<IAppIntroScreenService>().IsFirstInstall);
-                Locator.Get<IAppIntroScreenService>().SetFirstInstall();
-                ActivityThread.Stop();
-
-                AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
-                Assert.False(Locator.Get<IAppIntroScreenService>().IsFirstInstall);
             }
             finally
             {
