@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Auth
 {
     /// <summary>
-    /// The sign-in and account jobs through the view models, the authentication service, its API
+    /// The sign-in and account rules through the view models, the authentication service, its API
     /// provider and the Refit clients, with the test's own server.
     /// </summary>
     public class AuthFlowTests
@@ -20,53 +20,18 @@ namespace Tests.Auth
         const string Customer = "GET /rest/customers/ann@golf.test";
 
         [Fact]
-        public void SignIn_TellsTheScreen()
-        {
-            var stub = new ApiStub().On(Token, "\"tok-1\"").On(Customer, ProfileJson);
-            var screen = new LoginScreen();
-            var viewModel = new LoginViewModel(screen, AuthenticationTests.CreateService(stub));
-
-            viewModel.SignIn("ann@golf.test ", "secret");
-
-            Assert.Equal("OnAuthenticationSuccess", screen.Next());
-            Assert.Contains("secret", stub.Last(Token).Body);
-        }
-
-        [Fact]
-        public void RefusedSignIn_ShowsTheLoginError()
+        public async Task RefusedSignIn_ShowsTheLoginErrorAndLeavesNoSession()
         {
             var stub = new ApiStub().On(Token, "{}", HttpStatusCode.Unauthorized);
+            var service = AuthenticationTests.CreateService(stub);
             var screen = new LoginScreen();
-            var viewModel = new LoginViewModel(screen, AuthenticationTests.CreateService(stub));
+            var viewModel = new LoginViewModel(screen, service);
 
             viewModel.SignIn(Email, "wrong");
 
             Assert.Equal("OnAuthenticationError", screen.Next());
-        }
-
-        [Fact]
-        public void CreateAccount_ThreeStepsMakeTheAccountAndSignIn()
-        {
-            var stub = new ApiStub()
-                .On("GET /rest/lookups/password-policy/regex", "[{\"PolicyDescription\":\"At least 8 characters\",\"PolicyRegularExpression\":\".{8,}\"}]")
-                .On("PUT /rest/customers", "")
-                .On(Token, "\"tok-2\"")
-                .On(Customer, ProfileJson);
-            var service = AuthenticationTests.CreateService(stub);
-            var screen = new SignUpScreen();
-            var viewModel = new AccountCreationViewModel(screen, new AccountValidationApiErrorService(service), new CustomerOptInSettings());
-
-            viewModel.ValidateAccountInfo(Email, "secret12", "annlee");
-            Assert.Equal("ShowPersonalInfoForm", screen.Next());
-            viewModel.ValidatePersonalInfo("Ann", "Lee", "", true);
-            Assert.Equal("ShowLocationInfoForm", screen.Next());
-            viewModel.ValidateLocationInfo("US", "12345", "FL", "Par");
-
-            Assert.Equal("OnUserCreationSuccess", screen.Next());
-            var put = stub.Last("PUT /rest/customers").Body;
-            Assert.Contains("\"UserName\":\"annlee\"", put);
-            Assert.Contains("\"StateProvinceCode\":\"FL\"", put);
-            Assert.Equal("Ann", viewModel.FirstName);
+            Assert.False(await service.IsAuthenticated());
+            Assert.Null(await service.GetUserCredentialsAsync());
         }
 
         [Fact]
@@ -80,7 +45,9 @@ namespace Tests.Auth
             viewModel.RecoverPassword(Email);
 
             Assert.Equal("OnSuccess Check your inbox", screen.Next());
-            Assert.Contains("https://app.test/reset", stub.Last("POST /rest/customers/ann@golf.test/forgot-password-emails").Body);
+            var call = stub.Last("POST /rest/customers/ann@golf.test/forgot-password-emails");
+            Assert.Contains("channelid=21400", call.Request.RequestUri.Query);
+            Assert.Contains("https://app.test/reset", call.Body);
         }
 
         [Fact]

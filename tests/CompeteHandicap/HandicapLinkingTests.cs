@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Features.HandicapLinking;
-using CyleRa.Compete.Features.Settings.ViewModels;
 using CyleRa.Compete.Services.HandicapSync.Models;
-using CyleRa.Compete.Services.Pools;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
@@ -66,24 +64,6 @@ namespace Tests.CompeteHandicap
             Assert.Equal("1234567", ((AccessGolfer)args[0]).GolferId);
             Assert.Equal("12.4", ((GolferDetail)args[1]).HandicapIndexDisplay);
             Assert.Equal(3, ((HandicapHistory)args[3]).HandicapRevisions.Count);
-        }
-
-        // Connected accounts list the linked handicap index (its row opens the linked home) and
-        // the pools account.
-        [Fact]
-        public async Task ConnectedAccounts_ListTheHandicapIndexAndPools()
-        {
-            await SignIn();
-            Api.Replies["/api/v2/gpa/golfers/access"] = Ok(Linked);
-            Api.Replies["/api/v2/customer/wkw"] = Ok("{\"WKWId\":\"0c0ffee0-0000-4000-8000-000000000009\",\"WKWEmailAddress\":\"ann@pools.test\"}");
-            var viewModel = new ConnectedAccountsViewModel(Screen.Of<IConnectedAccountsViewManager>(out var screen), Locator.Get<IWKWPoolsService>());
-
-            viewModel.Initialize();
-
-            var items = (IList<ConnectedAccountsItem>)screen.WaitFor(nameof(IConnectedAccountsViewManager.LoadItems))[0];
-            Assert.Equal(new[] { "1234567", "ann@pools.test" }, items.Select(x => x.Detail));
-            items[0].Click();
-            screen.WaitFor(nameof(IConnectedAccountsViewManager.ShowLinkedHandicapHome));
         }
 
         // A finished round is shown by nine-hole halves and posted with the picked round type.

@@ -18,7 +18,7 @@ namespace Tests.CompeteHandicap
     public class PlayHomeScreenTests
     {
         // Account settings' connected accounts list each linked account by name with what it is
-        // linked to.
+        // linked to; the handicap row opens the linked handicap home.
         [Fact]
         public async System.Threading.Tasks.Task ConnectedAccountsListTheLinkedAccounts()
         {
@@ -37,6 +37,7 @@ namespace Tests.CompeteHandicap
                 Assert.StartsWith("CyleRa.Compete.Droid.Features.Settings.ConnectedAccountsActivity", screen);
                 Assert.Contains("TextView #TitleLabel \"Handicap Index®\"", screen);
                 Assert.Contains("TextView #DetailLabel \"ann@pools.test\"", screen);
+                Assert.StartsWith("CyleRa.Compete.Droid.Features.HandicapLinking.LinkedHandicapHomeActivity", AppHost.Execute("tap TitleLabel"));
             }
             finally
             {

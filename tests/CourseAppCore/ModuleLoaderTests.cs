@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
-using CyleRa.Checkout.Service.Api;
-using CyleRa.Checkout.Service.Refit;
-using Refit;
 using CyleRa.Model;
 using Microsoft.Extensions.Configuration;
 using CyleRa.Business;
 using CyleRa.Business.Common;
-using CyleRa.Business.Services.CoursePlay;
 using IAnalyticsService = CyleRa.Business.Service.IAnalyticsService;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.Services.Common.MessageHandler;
@@ -16,21 +11,12 @@ using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.ViewModels;
 using CyleRa.Business.DeepLinks.Models.Queries;
-using CyleRa.Business.Services.CyleRaApi;
 using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
 using CyleRa.Business.Services.Features;
 using CyleRa.Mobile.Models.DataContracts;
-using CyleRa.Mobile.Rewards.API;
-using CyleRa.Mobile.Rewards.Service;
-using CyleRa.Mobile.Rewards.ViewManagers;
-using CyleRa.Mobile.Rewards.ViewModels;
-using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
-using System.Net;
-using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using Moq;
 using Xunit;
 
@@ -73,14 +59,6 @@ namespace Tests.CourseAppCore
         }
 
         [Fact]
-        public void LoadAllRunsEveryModuleAndTheLocatorIsReady()
-        {
-            Assert.Null(Start.Value);
-            Assert.True(Locator.IsReady);
-            Assert.IsType<ScoringAuthenticationService>(Locator.Get<IAuthenticationService>());
-        }
-
-        [Fact]
         public void FeaturedSummaryReportsOnePmpImpressionOnItsFirstAppearance()
         {
             Assert.Null(Start.Value);
@@ -93,60 +71,6 @@ namespace Tests.CourseAppCore
 
             Analytics.Verify(a => a.OnEvent("pmpImpression", "PMP", "PMP Impression", "Pine Hills | 42"), Times.Once);
             Analytics.Verify(a => a.OnEvent("standardImpression", It.IsAny<string>(), It.IsAny<string>(), It.IsAny<string>()), Times.Never);
-        }
-
-        [Fact]
-        public void CheckoutClientsLeaveTheSharedSettingsAsTheyWere()
-        {
-            var settings = new RefitSettings();
-
-            RefitApiProxy<ICyleRaFacilityApi, ICyleRaFacilityApiRefit>.For(
-                new HttpClient { BaseAddress = new Uri("https://api.teetimes.example") }, settings);
-
-            Assert.False(settings.AllowUnmatchedRouteParameters);
-        }
-
-        class RewardsBackend : HttpMessageHandler
-        {
-            public string Asked;
-
-            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-            {
-                Asked = Uri.UnescapeDataString(request.RequestUri.AbsolutePath);
-                var today = DateTime.Today.ToString("yyyy-MM-dd");
-                return Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK)
-                {
-                    Content = new StringContent("{\"RewardsPoints\":300,\"PointsToNextReward\":200,\"Rewards\":[" +
-                        "{\"RewardCode\":\"A\",\"ExpirationDate\":\"" + today + "\"},{\"RewardCode\":\"B\",\"WasUsed\":true,\"ExpirationDate\":\"" + today + "\"}," +
-                        "{\"RewardCode\":\"C\",\"ExpirationDate\":\"2001-01-01\"},{\"RewardCode\":\"D\"}]}", Encoding.UTF8, "application/json")
-                });
-            }
-        }
-
-        [Fact]
-        public void RewardsDashboardShowsTheSignedInGolfersPointsAndTheRewardsStillToUse()
-        {
-            Assert.Null(Start.Value);
-            var backend = new RewardsBackend();
-            // The rewards API the loader registered, answered here instead of by the server.
-            Locator.RegisterInstance(RestService.For<ICyleRaRewardsApi>(new HttpClient(backend) { BaseAddress = new Uri("https://api.teetimes.example") }, CyleRaApiBuilder.GetRefitSettings()));
-            var auth = new Mock<IAuthenticationService>();
-            auth.Setup(a => a.IsAuthenticated()).ReturnsAsync(true);
-            auth.Setup(a => a.GetUserProfileAsync()).ReturnsAsync(new UserProfile { EmailAddress = "golfer@example.com" });
-            var screen = new Mock<IRewardsDashboardViewManager>();
-            var done = new ManualResetEventSlim();
-            screen.Setup(v => v.IsBusy(false)).Callback(done.Set);
-            var dashboard = new RewardsDashboardViewModel(screen.Object, auth.Object, Locator.Get<IRewardsService>());
-
-            dashboard.Initialize();
-            dashboard.ReloadDashboard();
-
-            Assert.True(done.Wait(5000));
-            Assert.Equal("/rest/customers/golfer@example.com/rewards/profile", backend.Asked);
-            screen.Verify(v => v.OnRewardsProfileReceived(It.IsAny<RewardsProfile>()));
-            screen.Verify(v => v.OnError(It.IsAny<Exception>()), Times.Never);
-            Assert.Equal(0.6f, dashboard.RewardsProgress, 3);
-            Assert.Equal(new[] { "A" }, System.Linq.Enumerable.Select(dashboard.RewardsAvailable, r => r.RewardCode));
         }
 
         [Fact]

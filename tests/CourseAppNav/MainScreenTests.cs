@@ -1,15 +1,10 @@
 using System.Linq;
 using Android.App;
 using Android.Content;
-using AndroidX.ViewPager.Widget;
 using CyleRa.Business;
-using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Droid;
 using Android.Views;
 using CyleRa.Droid.Fragments;
-using CyleRa.Droid.OnlineStore;
-using CyleRa.Droid.OnlineStore.Fragments.GiftCertificates;
-using CyleRa.Droid.OnlineStore.Fragments.Membership;
 using Host;
 using Tests.CourseAppRewards;
 using Xunit;
@@ -18,7 +13,7 @@ namespace Tests.CourseAppNav
 {
     /// <summary>
     /// The main screen as its tab bar's view model drives it: feature activations from links and
-    /// notifications, the store's tabs, and the side menu's account entry.
+    /// notifications and the side menu's account entry.
     /// </summary>
     [Collection("CompeteLocator")]
     public class MainScreenTests
@@ -37,29 +32,6 @@ namespace Tests.CourseAppNav
 
                 main = Assert.IsType<MainActivity>(ActivityThread.CurrentActivity);
                 Assert.IsType<CyleRa.Droid.Fragments.PaymentManagerFragment>(main.SupportFragmentManager.FindFragmentById(main.FragmentContainerId));
-            }
-            finally
-            {
-                ActivityThread.Stop();
-            }
-        }
-
-        [Fact]
-        public void TheStoresTabsListTheLinksCoursesMembershipsAndGiftCertificates()
-        {
-            try
-            {
-                FriendsScreenTests.StartApp();
-
-                Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://www.cylera.example/onlinestore/facility/12,34");
-                ActivityThread.RunUntilIdle();
-
-                var store = Assert.IsType<OnlineStoreActivity>(ActivityThread.CurrentActivity);
-                var tabs = store.FindViewById<ViewPager>(CyleRa.Droid.Resource.Id.pagerOnlineStore).Adapter as AndroidX.Fragment.App.FragmentStatePagerAdapter;
-                var memberships = Assert.IsType<MembershipsFragment>(tabs.GetItem(0));
-                var giftCertificates = Assert.IsType<GiftCertificatesFragment>(tabs.GetItem(1));
-                Assert.Equal(new[] { 12, 34 }, memberships.Arguments.GetIntArray(MembershipsFragment.FacilityIdsKey));
-                Assert.Equal(new[] { 12, 34 }, giftCertificates.Arguments.GetIntArray(GiftCertificatesFragment.FacilityIdsKey));
             }
             finally
             {

@@ -13,7 +13,7 @@ namespace Tests.CourseAppRewards
 {
     /// <summary>
     /// The Rewards tab of a signed-in golfer: points and rewards from the rewards API, and the
-    /// rewards still to use one tap away.
+    /// rewards still to use (neither used nor expired) one tap away.
     /// </summary>
     [Collection("CompeteLocator")]
     public class RewardsTabTests
@@ -27,7 +27,8 @@ namespace Tests.CourseAppRewards
                 var backend = new FriendsScreenTests.Backend();
                 backend.Answers["/rest/customers/pat@golf.test/rewards/profile"] = "{\"RewardsPoints\":40,\"PointsToNextReward\":60,\"Rewards\":["
                     + "{\"RewardName\":\"$10 off a round\",\"RewardCode\":\"TEN-OFF\",\"ExpirationDate\":\"2099-01-01\"},"
-                    + "{\"RewardName\":\"Free range balls\",\"RewardCode\":\"USED\",\"WasUsed\":true,\"ExpirationDate\":\"2099-01-01\"}]}";
+                    + "{\"RewardName\":\"Free range balls\",\"RewardCode\":\"USED\",\"WasUsed\":true,\"ExpirationDate\":\"2099-01-01\"},"
+                    + "{\"RewardName\":\"Free cart\",\"RewardCode\":\"OLD\",\"ExpirationDate\":\"2001-01-01\"}]}";
                 // The rewards API as the loader registers it, answered by the test's backend.
                 Locator.RegisterInstance(RestService.For<ICyleRaRewardsApi>(new HttpClient(backend) { BaseAddress = new Uri("https://api.teetimes.example") }, CyleRaApiBuilder.GetRefitSettings()));
                 Locator.RegisterInstance(FriendsScreenTests.SignedIn().Object);
@@ -43,6 +44,7 @@ namespace Tests.CourseAppRewards
                 Assert.IsType<RewardsAvailableActivity>(ActivityThread.CurrentActivity);
                 Assert.Contains("TextView #rewardsNameLabel \"$10 off a round\"", available);
                 Assert.DoesNotContain("Free range balls", available);
+                Assert.DoesNotContain("Free cart", available);
             }
             finally
             {

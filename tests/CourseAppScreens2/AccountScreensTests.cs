@@ -65,6 +65,39 @@ namespace Tests.CourseAppScreens2
             }
         }
 
+        // A guest logs in from the side menu: the log-in closes on the main screen with the golfer signed in.
+        [Fact]
+        public void AGuestLogsInFromTheSideMenu()
+        {
+            var appAuth = (Cylera.Mobile.Services.AuthenticationService.IAuthenticationService)null;
+            try
+            {
+                StartToTheMainScreen();
+                appAuth = Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>();
+                var stub = new ApiStub()
+                    .On("POST /rest/customers/ann@golf.test/authentication-token", "\"tok-1\"")
+                    .On("GET /rest/customers/ann@golf.test", "{\"CustomerGuid\":\"c-1\",\"EMailAddress\":\"ann@golf.test\",\"FirstName\":\"Ann\",\"Address\":{}}");
+                var auth = AuthenticationTests.CreateService(stub);
+                Locator.RegisterInstance<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>(auth);
+
+                AppHost.Execute("tap home");
+                Assert.StartsWith("CyleRa.Droid.LoginActivity", AppHost.Execute("tap toggle_login_button"));
+                AppHost.Execute("type email_address_ed ann@golf.test");
+                AppHost.Execute("type password_ed secret");
+                AppHost.Execute("tap logInBtn");
+
+                Assert.StartsWith("CyleRa.Droid.MainActivity", WaitFor("CyleRa.Droid.MainActivity"));
+                Assert.True(auth.IsAuthenticated().Result);
+                Assert.Contains("secret", stub.Last("POST /rest/customers/ann@golf.test/authentication-token").Body);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+                if (appAuth != null)
+                    Locator.RegisterInstance(appAuth);
+            }
+        }
+
         /// <summary>Answers after a while, as a network does: the busy overlay the form commits first is on screen before the answer takes it away.</summary>
         sealed class NetworkStub : ApiStub
         {

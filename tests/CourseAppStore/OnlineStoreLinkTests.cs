@@ -6,6 +6,8 @@ using CyleRa.Business;
 using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Droid.OnlineStore;
 using CyleRa.Droid.OnlineStore.Fragments;
+using CyleRa.Droid.OnlineStore.Fragments.GiftCertificates;
+using CyleRa.Droid.OnlineStore.Fragments.Membership;
 using Google.Android.Material.Tabs;
 using Host;
 using Xunit;
@@ -39,6 +41,10 @@ namespace Tests.CourseAppStore
                 Assert.Equal("MEMBERSHIP", tabs.GetTabAt(tabs.SelectedTabPosition).Text);
                 var page = Assert.IsType<OnlineStoreFragment>(store.SupportFragmentManager.FindFragmentById(store.FragmentContainerId));
                 Assert.Equal(new[] { 12, 34 }, page.Arguments.GetIntArray(OnlineStoreFragment.FacilityIdsKey));
+                // Its tabs list the link's courses' memberships and gift certificates.
+                var tabPages = store.FindViewById<AndroidX.ViewPager.Widget.ViewPager>(CyleRa.Droid.Resource.Id.pagerOnlineStore).Adapter as AndroidX.Fragment.App.FragmentStatePagerAdapter;
+                Assert.Equal(new[] { 12, 34 }, Assert.IsType<MembershipsFragment>(tabPages.GetItem(0)).Arguments.GetIntArray(MembershipsFragment.FacilityIdsKey));
+                Assert.Equal(new[] { 12, 34 }, Assert.IsType<GiftCertificatesFragment>(tabPages.GetItem(1)).Arguments.GetIntArray(GiftCertificatesFragment.FacilityIdsKey));
             }
             finally
             {

@@ -35,17 +35,22 @@ namespace Tests.Host
             try
             {
                 AppHost.KeepCaches(data);
-                Assert.StartsWith("CyleRa.Droid.AppEntry.AppEntryActivity", AppHost.Start("course", AppHost.FindRoot(), data));
+                var screen = AppHost.Start("course", AppHost.FindRoot(), data);
+                Assert.StartsWith("CyleRa.Droid.AppEntry.AppEntryActivity", screen);
+                Assert.Contains("\"Find the best courses near you\"", screen);
                 ActivityThread.Stop();
 
                 // Started again, as a new process reads what the device kept.
                 AppHost.KeepCaches(data);
-                Assert.StartsWith("CyleRa.Droid.MainActivity", AppHost.Start("course", AppHost.FindRoot(), data));
+                screen = AppHost.Start("course", AppHost.FindRoot(), data);
+                Assert.StartsWith("CyleRa.Droid.MainActivity", screen);
+                Assert.Contains("TextView #tab_text \"Tee Times\"", screen);
+                Assert.Contains("TextView #tab_text \"Play\"", screen);
 
                 AppHost.Execute("tap tab_text 2");
                 Assert.Contains(ReservationHistoryResource.LoginToSeeReservationsMessage, RunUntilShown(ReservationHistoryResource.LoginToSeeReservationsMessage));
 
-                var screen = AppHost.Execute("tap home");
+                screen = AppHost.Execute("tap home");
                 Assert.Contains("TextView #menu_item_label \"Store\" [1]", screen);
                 // The label takes no clicks: the tap goes to its row.
                 Assert.StartsWith("CyleRa.Droid.OnlineStore.OnlineStoreActivity", AppHost.Execute("tap menu_item_label 1"));

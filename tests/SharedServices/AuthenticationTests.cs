@@ -54,21 +54,6 @@ namespace Tests.SharedServices
         }
 
         [Fact]
-        public async Task RefusedLogIn_LeavesNoSession()
-        {
-            var stub = new ApiStub().On("POST /rest/customers/ann@golf.test/authentication-token", "{}", HttpStatusCode.Unauthorized);
-            var service = CreateService(stub);
-            Exception error = null;
-            service.AuthenticationError += (s, e) => error = e.Exception;
-
-            await service.AuthenticateUserAsync(Email, "wrong");
-
-            Assert.IsType<Refit.ApiException>(error);
-            Assert.False(await service.IsAuthenticated());
-            Assert.Null(await service.GetUserCredentialsAsync());
-        }
-
-        [Fact]
         public async Task CreateAccount_SignsTheNewCustomerIn()
         {
             var stub = new ApiStub()
@@ -86,20 +71,6 @@ namespace Tests.SharedServices
             Assert.Contains("channelid=21400", put.Request.RequestUri.Query);
             Assert.Contains("\"EMailAddress\":\"ann@golf.test\"", put.Body);
             Assert.Contains("\"Handicap1\":\"12.5\"", put.Body);
-        }
-
-        [Fact]
-        public async Task ForgotPassword_SendsTheAppLinks()
-        {
-            var stub = new ApiStub().On("POST /rest/customers/ann@golf.test/forgot-password-emails", "");
-            var service = CreateService(stub);
-
-            var result = await service.SendForgotPasswordRequestAsync(Email, new PasswordRecoverySettings { ResetPasswordUrl = "https://app.test/reset", LoginUrl = "https://app.test/login" });
-
-            Assert.True(result.Success);
-            var call = stub.Last("POST /rest/customers/ann@golf.test/forgot-password-emails");
-            Assert.Contains("channelid=21400", call.Request.RequestUri.Query);
-            Assert.Contains("https://app.test/reset", call.Body);
         }
 
         [Fact]
