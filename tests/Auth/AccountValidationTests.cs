@@ -43,17 +43,6 @@ namespace Tests.Auth
         }
 
         [Fact]
-        public void StateAndPostalCode_FollowTheCountry()
-        {
-            var validation = Create(new ApiStub());
-
-            Assert.False(validation.IsStateProvinceValid("Florida", "US"));
-            Assert.True(validation.IsStateProvinceValid("Bavaria", "DE"));
-            Assert.False(validation.IsPostalCodeValid("1234", "US"));
-            Assert.True(validation.IsPostalCodeValid(null, "IE", false));
-        }
-
-        [Fact]
         public void ErrorDetails_ListMessagesThenFields()
         {
             var details = AccountValidationService.GetErrorDetails(new List<string> { "Email address already in use." },

@@ -31,6 +31,7 @@ namespace Tests.CourseAppCore
             Assert.Equal(ValidationReason.Invalid, validator.ValidateValue("  ", true, "US"));
             Assert.Equal(ValidationReason.Valid, validator.ValidateValue(null, false, "US"));
             Assert.Equal(ValidationReason.Invalid, validator.ValidateValue("Georgia", true, "US"));
+            Assert.Equal(ValidationReason.Valid, validator.ValidateValue("Bavaria", true, "DE"));
         }
 
         [Fact]

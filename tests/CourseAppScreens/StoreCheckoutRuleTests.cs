@@ -47,21 +47,15 @@ namespace Tests.CourseAppScreens
             Name = "Pat Lee", Number = "4111111111111111", ExpirationMonth = "12", ExpirationYear = (expirationYear % 100).ToString("00"), PostalCode = "85001"
         };
 
-        [Fact]
-        public async Task GiftCertificate_BoughtWithoutAcceptingTheTerms_AsksForTheAgreementAndChargesNothing()
+        // Terms not accepted, or a card expired last year.
+        [Theory]
+        [InlineData(false, 2, CheckoutPrecondition.MissingTeeTimePolicyAgreement)]
+        [InlineData(true, -1, CheckoutPrecondition.ExpiredPaymentMethod)]
+        public async Task GiftCertificate_ThatCannotBeBought_ReportsWhyAndChargesNothing(bool agreeToTerms, int yearsToExpiry, CheckoutPrecondition expected)
         {
-            var (precondition, store) = await PurchaseAsync(Card(DateTime.Now.Year + 2), agreeToTerms: false);
+            var (precondition, store) = await PurchaseAsync(Card(DateTime.Now.Year + yearsToExpiry), agreeToTerms);
 
-            Assert.Equal(CheckoutPrecondition.MissingTeeTimePolicyAgreement, precondition);
-            store.Verify(s => s.PurchaseGiftCertificateAsync(It.IsAny<UserData>(), It.IsAny<ProductInvoice>(), It.IsAny<PaymentMethod>()), Times.Never);
-        }
-
-        [Fact]
-        public async Task GiftCertificate_BoughtWithAnExpiredCard_AsksForAnotherPaymentAndChargesNothing()
-        {
-            var (precondition, store) = await PurchaseAsync(Card(DateTime.Now.Year - 1), agreeToTerms: true);
-
-            Assert.Equal(CheckoutPrecondition.ExpiredPaymentMethod, precondition);
+            Assert.Equal(expected, precondition);
             store.Verify(s => s.PurchaseGiftCertificateAsync(It.IsAny<UserData>(), It.IsAny<ProductInvoice>(), It.IsAny<PaymentMethod>()), Times.Never);
         }
     }
