@@ -19,7 +19,7 @@ namespace Tests.CourseAppSearch
 {
     /// <summary>
     /// The Tee Times tab as the app starts it: its search over the app's own API clients, answered
-    /// by this handler.
+    /// by this handler, and a course found opening its tee times.
     /// </summary>
     [Collection("CompeteLocator")]
     public class SearchCheckoutTests
@@ -52,7 +52,7 @@ namespace Tests.CourseAppSearch
         }
 
         [Fact]
-        public void TheTeeTimesTabSearchesNearTheGolferAndListsTheCoursesFound()
+        public void TheTeeTimesTabSearchesNearTheGolferAndACourseFoundOpensItsTeeTimes()
         {
             var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
             try
@@ -68,12 +68,23 @@ namespace Tests.CourseAppSearch
                     ""MinDate"":""2030-05-01T07:30:00"",""MaxDate"":""2030-05-01T08:10:00""}],""ResultCount"":1}";
                 var builder = TestApiBuilder.For(backend);
                 Locator.RegisterInstance(builder.CyleRaTeetimeResultApi);
+                Locator.RegisterInstance(builder.CyleRaFacilitytApi);
 
                 app.StartActivity(new Intent(app, typeof(MainActivity)));
                 var screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("TextView #course_name");
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains("TextView #price_range \"$40", screen);
                 Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
+
+                // A course found opens its tee-times page with the facility's details.
+                backend.Answers[$"GET /rest/channel/{channel}/facilities/1001"] = @"{""ID"":1001,""Name"":""Pine Hills"",""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta""}}";
+                backend.Answers[$"GET /rest/channel/{channel}/facilities/1001/tee-times/sold"] = "[]";
+                AppHost.Execute("tap course_name");
+                screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("\"1 Fairway Dr, Atlanta");
+                Assert.StartsWith("CyleRa.Droid.FacilityTeetimesDetailsActivity", screen);
+                Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
+                Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facilities/1001?expand="));
+                Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facilities/1001/tee-times/sold?date-min="));
             }
             finally
             {
