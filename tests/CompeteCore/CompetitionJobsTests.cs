@@ -58,7 +58,7 @@ namespace Tests.CompeteCore
             await SignIn();
             string Page(params int[] ids) => Ok("{\"Data\":[" + string.Join(",", ids.Select(id => Competition(id, "Cup " + id, 0))) + "],\"Paging\":{\"Page\":1,\"RecordsPerPage\":2}}");
             Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Page(5, 6);
-            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77}");
+            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77,\"CourseName\":\"Pine Hills\"}");
             var view = Screen.Of<ICompetitionSearchViewManager>(out var screen);
             var viewModel = new CompetitionSearchViewModel(view, Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
             viewModel.Initialize();
