@@ -1,21 +1,23 @@
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
-using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using Cylera.Mobile.Services.AuthenticationService;
+using Tests.CompeteCompetitions;
 using Tests.CompeteCore;
 using Xunit;
 using static Tests.CompeteCore.CompeteHost;
+using static Tests.CompeteNav.AccountCreationTests;
 
 namespace Tests.CompeteScreens
 {
     /// <summary>
     /// Setting up a competition on the one-screen setup, its rows filled as the screen's cards
-    /// fill them.
+    /// fill them, and the setup opened from the Play home.
     /// </summary>
     [Collection("CompeteLocator")]
     public class SetupCompetitionTests
@@ -65,25 +67,23 @@ namespace Tests.CompeteScreens
             Assert.Matches("\"JoinCode\":\"\\w{4}-\\w{4}\"", body);
         }
 
-        // An entry fee switched on needs an amount: the setup names each missing entry in one
-        // alert and sends nothing.
+        // Opened from the Play home's competition card: an entry fee switched on (paid in cash)
+        // needs an amount; the setup names each missing entry in one alert and sends nothing.
         [Fact]
-        public async Task A_setup_missing_entries_is_refused_with_each_one_named()
+        public void A_setup_from_the_play_home_missing_entries_is_refused_with_each_one_named()
         {
-            await SignIn();
-            var viewModel = Open(out var screen);
-            Row<CompSetupEntryFeeItem>(viewModel).Click();
-            Assert.Equal("Cash", Row<CompSetupPayoutItem>(viewModel).ValueText);
-            var sent = Api.Sent.Count;
-            Alerts.Clear();
+            CompetitionJoinTests.StartSignedIn(() =>
+            {
+                Await("tap bottomNavigationItem 3", "cardViewComp");
+                Assert.StartsWith("CyleRa.Compete.Droid.Features.Competitions.Create.SetupCompetitionActivity", Await("tap cardViewComp", "SetupCompetitionActivity"));
+                Assert.Contains("TextView #DetailLabel \"Cash\"", Await("tap entryFeeSwitch", "\"Cash\""));
+                bool Created(HttpRequestMessage x) => x.RequestUri.AbsolutePath.EndsWith("/createSimple");
+                var created = Api.Sent.Count(x => Created(x.Request));
 
-            viewModel.PerformPrimaryAction();
-
-            screen.WaitFor(nameof(ISetupCompetitionViewManager.ActivatePrimaryBtn));
-            var alert = (Alert)Alerts.WaitFor("PresentAlertAsync")[0];
-            Assert.Equal(new[] { "• Please enter a valid competition title.", "• The number of golfers must be between 2 and 110.",
-                "• Please enter a valid entry fee.", "• Please enter the competition rules and information." }, alert.Message.Split('\n'));
-            Assert.Equal(sent, Api.Sent.Count);
+                Assert.Contains("#messageDescriptionTextView \"• Please enter a valid competition title.\\n• The number of golfers must be between 2 and 110.\\n" +
+                    "• Please enter a valid entry fee.\\n• Please enter the competition rules and information.\"", Await("tap action_btn", "dialog"));
+                Assert.Equal(created, Api.Sent.Count(x => Created(x.Request)));
+            });
         }
     }
 }
