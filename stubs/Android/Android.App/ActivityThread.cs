@@ -196,6 +196,14 @@ namespace Android.App
             dialogs.Add (dialog);
         }
 
+        /// <summary>Whether the view is in a shown dialog (an activity's fragments are placed in its own views only).</summary>
+        internal static bool InDialog (View view)
+        {
+            while (view.Parent is View parent)
+                view = parent;
+            return dialogs.Any (d => d.ContentView == view);
+        }
+
         internal static void Dismissed (Dialog dialog)
         {
             dialogs.Remove (dialog);

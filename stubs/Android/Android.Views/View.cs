@@ -172,7 +172,7 @@ namespace Android.Views
 
         public virtual bool PostDelayed (Action action, long delayMillis)
         {
-            return Handler.PostDelayed (action, delayMillis);
+            return Detached || Handler.PostDelayed (action, delayMillis);
         }
 
         public virtual bool RemoveCallbacks (Action action)
@@ -263,7 +263,7 @@ namespace Android.Views
             foreach (var child in children.ToArray ())
                 yield return child;
             var activity = Context as AndroidX.Fragment.App.FragmentActivity;
-            if (activity == null || Id == 0 || Id == -1)
+            if (activity == null || Id == 0 || Id == -1 || Android.App.ActivityThread.InDialog (this))
                 yield break;
             foreach (var fragment in activity.SupportFragmentManager.Fragments)
                 if (fragment.ContainerId == Id && fragment.View != null && fragment.View.Parent == null)

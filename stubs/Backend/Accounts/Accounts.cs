@@ -48,7 +48,7 @@ namespace Backend
             });
             booking.MapPost ("/rest/customers/{email}/guest-token", (string email, HttpContext context) => {
                 // A guest token is refused for an address that has an account, unless asked not to.
-                if (customers.ContainsKey (email) && context.Request.Query ["error-if-exists"] != "false")
+                if (customers.ContainsKey (email) && !string.Equals (context.Request.Query ["error-if-exists"], "false", StringComparison.OrdinalIgnoreCase))
                     return Results.Json (new { Message = "An account exists for this email address." }, statusCode: StatusCodes.Status409Conflict);
                 return Results.Text (NewToken (email));
             });

@@ -283,6 +283,7 @@ namespace AndroidX.Fragment.App
             fragment.started = fragment.resumed = false;
             if (fragment.View != null) {
                 fragment.OnDestroyView ();
+                fragment.View.destroyed = true;
                 fragment.View = null;
             }
             fragment.AfterDestroyView ();

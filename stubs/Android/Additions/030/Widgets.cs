@@ -15,10 +15,26 @@ namespace Android.Views
 {
     public partial class View
     {
-        /// <summary>Posts the action to the main looper.</summary>
+        /// <summary>
+        /// Posts the action to the main looper. A device keeps what is posted to a view that is not
+        /// attached until the view is attached again: for a destroyed fragment's views, never.
+        /// </summary>
         public virtual bool Post (Action action)
         {
-            return new Android.OS.Handler (Android.OS.Looper.MainLooper).Post (action);
+            return Detached || new Android.OS.Handler (Android.OS.Looper.MainLooper).Post (action);
+        }
+
+        /// <summary>Set on the view of a fragment whose view was destroyed.</summary>
+        internal bool destroyed;
+
+        /// <summary>Whether the view is in a destroyed fragment's view.</summary>
+        internal bool Detached {
+            get {
+                var view = this;
+                while (view.Parent is View parent)
+                    view = parent;
+                return view.destroyed;
+            }
         }
 
         public virtual bool Clickable { get; set; }
