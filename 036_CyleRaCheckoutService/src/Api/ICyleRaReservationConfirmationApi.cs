@@ -37,14 +37,14 @@ namespace CyleRa.Checkout.Service.Api
         Task<ReservationDetailChange> UpdateReservationDetail(string customeremail, long reservationid, [Body]ReservationDetail reservationDetail, string reasonid = null);
 
         /// <summary>
-        /// take=1 is fixed in the route, so at most one review is asked for.
-        /// </summary>
-        /// <summary>
         /// What cancelling the reservation down to the given players would refund.
         /// </summary>
         [Post("/api/v{api-version}/checkouts/users/{customeremail}/reservations/{reservationid}/cancellation-info?reasonid={reasonid}")]
         Task<CancellationWorkflow.CancellationDetails> GetCancellationInfo(string customeremail, long reservationid, int reasonid, [Body] CancellationWorkflow.ReservationDetails reservationDetails);
 
+        /// <summary>
+        /// take=1 is fixed in the route, so at most one review is asked for.
+        /// </summary>
         [Get("/api/v{api-version}/checkouts/reviews?channelid={channelid}&facilityid={facilityid}&take=1")]
         Task<ReviewCollection> TakeOneReview(string channelid, int facilityid);
     }

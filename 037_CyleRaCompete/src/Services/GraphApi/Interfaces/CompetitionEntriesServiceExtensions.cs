@@ -18,9 +18,6 @@ namespace CyleRa.Compete.Services.GraphApi.Interfaces
         }
 
         /// <summary>
-        /// Reads entries already loaded on the detail and makes no service call.
-        /// </summary>
-        /// <summary>
         /// Every entry of the division, withdrawn and disqualified ones included, in one page.
         /// </summary>
         public static Task<Golf.Abstractions.Paging.PagingResult<CompetitionDivisionEntry>> GetAllCompetitionEntriesAsync(this ICompetitionEntriesService entriesService, int competitionId, int divisionId)
@@ -28,6 +25,9 @@ namespace CyleRa.Compete.Services.GraphApi.Interfaces
             return entriesService.GetAllCompetitionEntriesAsync(competitionId, divisionId, 1, int.MaxValue);
         }
 
+        /// <summary>
+        /// Reads entries already loaded on the detail and makes no service call.
+        /// </summary>
         public static Task<CompetitionDivisionEntry> GetMyCompetitionEntryAsync(this ICompetitionEntriesService _, CompetitionDetail competitionDetail, int divisionId)
         {
             var entries = competitionDetail?.UserEntries;

@@ -10,11 +10,11 @@ namespace CyleRa.Mobile.Rewards.ViewManagers
     /// </summary>
     public interface IRewardsDashboardViewManager : IBaseViewManager
     {
+        void OnInitialized();
         /// <summary>
         /// Exactly one of the two authentication callbacks is expected to tell the view which state
         /// to show.
         /// </summary>
-        void OnInitialized();
         void OnNotAuthenticated();
         void OnIsAuthenticated();
         void OnRewardsProfileReceived(RewardsProfile rewardsProfile);
