@@ -18,12 +18,9 @@ namespace CyleRa.CoursePlay.Service.Refit
 	}
 
 	/// <summary>
-	/// Marks a Refit method or interface so that its requests carry the marker header the handler
-	/// looks for.
-	/// </summary>
-	/// <summary>
-	/// Marks an API whose requests the scoring handler signs. Refit's HeadersAttribute is sealed,
-	/// so the marker header itself goes in each API's Headers list (ScoringSignatureHeader).
+	/// Marks a Refit method or interface whose requests the scoring handler signs. Refit's
+	/// HeadersAttribute is sealed, so the marker header the handler looks for goes in each API's
+	/// Headers list (ScoringSignatureHeader).
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Interface)]
 	public class ScoringSignatureHeaderAttribute: Attribute
