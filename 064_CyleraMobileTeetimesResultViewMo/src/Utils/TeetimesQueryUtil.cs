@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Cylera.Mobile.Services.Common.Models;
-//using Cylera.Mobile.TeetimesResult.Extensions;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Models.Api;
 using Cylera.Mobile.TeetimesResult.Models.FacilitySummaryResult;
