@@ -286,7 +286,6 @@ namespace CyleRa.Checkout.Droid {
         }
 
         public override void OnDestroyView() {
-            GetPayPalManager().OnTokenizationSuccessful -= Service_OnTokenizationSuccessful;
             UnsubscribeViewAdapter(viewAdapter);
             base.OnDestroyView();
         }
