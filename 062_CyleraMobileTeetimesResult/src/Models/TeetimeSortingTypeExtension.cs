@@ -127,9 +127,9 @@ namespace Cylera.Mobile.TeetimesResult.Models
 			SortDirection ascOrDesc;
 			switch (v)
 			{
-				case TeetimeSortingType.ByRating:
 				case TeetimeSortingType.Rating:
-				case TeetimeSortingType.FacilityRating: 
+				case TeetimeSortingType.FacilityRating:
+				case TeetimeSortingType.ByRating: 
 				ascOrDesc = SortDirection.Desc;
 				break;
 
