@@ -48,6 +48,7 @@ namespace Tests.CourseAppGps
                 GpsRoundActivity.Start(main);
                 ActivityThread.RunUntilIdle();
                 Assert.Contains("\"Hole 1\"", ActivityThread.DumpScreen());
+                Assert.Contains("#score_view \"-\"", ActivityThread.DumpScreen());
                 Assert.True(ActivityThread.Tap("name_view"));
                 ActivityThread.RunUntilIdle();
                 Assert.True(ActivityThread.Tap("doneBtn"));

@@ -6,7 +6,7 @@ namespace CyleRa.CoursePlay.Service.Views
 {
     /// <summary>
     /// Fills a golfer row of the hole scoring page: name, handicap (only when handicaps count),
-    /// strokes on the hole and the score to par of the round so far.
+    /// strokes on the hole (the not-played text while it has none: the round gives -1) and the score to par of the round so far.
     /// </summary>
     public static class GolferSummaryViewUtil
     {
@@ -16,7 +16,7 @@ namespace CyleRa.CoursePlay.Service.Views
             view.GolferHandicap = isHandicapScoring ? CoursePlayModuleResource.HandicapLabel(player.Handicap) : null;
 
             var strokes = round.GetPlayerScores(holeNumber, player.Id)?.Item1;
-            view.StrokesText = strokes.HasValue ? strokes.Value.ToString(CultureInfo.CurrentCulture) : GpsScoringResource.StrokeNotPlayedValue;
+            view.StrokesText = strokes > 0 ? strokes.Value.ToString(CultureInfo.CurrentCulture) : GpsScoringResource.StrokeNotPlayedValue;
             view.ToParText = ToParText(round.GetToPar(player.Id));
         }
 
