@@ -10,6 +10,7 @@ using CyleRa.CoursePlay.Scoring.Score;
 using CyleRa.CoursePlay.Service;
 using CyleRa.Droid.CoursePlayM;
 using Refit;
+using Host;
 using Tests.CoursePlay;
 using Xunit;
 
@@ -17,7 +18,7 @@ namespace Tests.CourseAppGps
 {
     /// <summary>
     /// The GPS round: the course list the Play tab asks for, and a round kept on the device scored
-    /// hole by hole up to its scorecard.
+    /// hole by hole up to its scorecard; the Play tab's scorecard history.
     /// </summary>
     [Collection("CompeteLocator")]
     public class GpsRoundJobTests
@@ -44,6 +45,15 @@ namespace Tests.CourseAppGps
                 var game = new StrokePlayGame();
                 game.Initialize(RoundGameTests.NineHoles(), new List<IPlayer> { RoundGameTests.P(1, 9) }, RoundGameTests.Slope(), new StatTracking(), false, null);
                 Locator.Get<ICoursePlayCache>().SaveRoundAsync(game).Wait();
+
+                // The Play tab's Scorecards row (below the kept round's and the search rows) opens the history.
+                main.SelectTab(3);
+                ActivityThread.RunUntilIdle();
+                AppHost.Execute("tap clickableView 4");
+                ActivityThread.RunUntilIdle();
+                Assert.IsType<ScorecardHistoryActivity>(ActivityThread.CurrentActivity);
+                Assert.Contains("ViewSwitcher #viewSwitcher", ActivityThread.DumpScreen());
+                AppHost.Execute("back");
 
                 GpsRoundActivity.Start(main);
                 ActivityThread.RunUntilIdle();
