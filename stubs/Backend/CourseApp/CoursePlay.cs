@@ -22,6 +22,14 @@ namespace Backend
         static IEnumerable<(JsonNode Facility, JsonNode Course)> Courses =>
             Facilities.SelectMany (f => f ["courses"].AsArray ().Select (c => (f, c)));
 
+        /// <summary>Whether the round is of the user that the query's filter names ("userId:eq:ID"); all are, with no filter.</summary>
+        static bool Owned (JsonObject round, HttpContext context)
+        {
+            const string prefix = "userId:eq:";
+            var filter = (string) context.Request.Query ["filter"];
+            return filter == null || !filter.StartsWith (prefix) || round ["userId"]?.ToString () == filter.Substring (prefix.Length);
+        }
+
         static void MapCoursePlay (WebApplication app)
         {
             var api = Hosts.For (app, Hosts.Booking);
@@ -76,7 +84,7 @@ namespace Backend
             });
             scoring.MapGet ("/v1.1/rounds", (HttpContext context) => {
                 lock (gate) {
-                    var list = rounds.AsEnumerable ().Reverse ().ToList ();
+                    var list = rounds.AsEnumerable ().Reverse ().Where (r => Owned (r, context)).ToList ();
                     var page = list.Skip (IntQuery (context, "offset") ?? 0).Take (IntQuery (context, "limit") is int l && l > 0 ? l : list.Count);
                     return Json (new JsonObject { ["data"] = Nodes (page.Select (r => r.DeepClone ())), ["total"] = list.Count });
                 }

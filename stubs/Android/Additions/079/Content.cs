@@ -421,10 +421,11 @@ namespace AndroidX.RecyclerView.Widget
             Animator = animator;
         }
 
-        /// <summary>Sets the adapter in place of the current one.</summary>
+        /// <summary>Sets the adapter in place of the current one; its rows are all bound again, as for a changed data set.</summary>
         public virtual void SwapAdapter (Adapter adapter, bool removeAndRecycleExistingViews)
         {
             SetAdapter (adapter);
+            adapter?.NotifyDataSetChanged ();
         }
 
         [Register ("androidx/recyclerview/widget/RecyclerView$ItemAnimator", DoNotGenerateAcw = true)]
