@@ -49,6 +49,8 @@ namespace Tests.CourseAppGps
                 // The Play tab's Scorecards row (below the kept round's and the search rows) opens the history.
                 main.SelectTab(3);
                 ActivityThread.RunUntilIdle();
+                Assert.Contains(main.SupportFragmentManager.Fragments, f => f is CyleRa.Droid.Fragments.GpsLandingFragment);
+                Assert.Contains("TextView #text1 \"Stroke Play\"", ActivityThread.DumpScreen());
                 AppHost.Execute("tap clickableView 4");
                 ActivityThread.RunUntilIdle();
                 Assert.IsType<ScorecardHistoryActivity>(ActivityThread.CurrentActivity);
