@@ -271,6 +271,7 @@ namespace Backend
                 var rank = score == null ? i + 1 : rows.FindIndex (r => r.score == score) + 1;
                 var name = RoundJson (round);
                 var json = new JsonObject {
+                    ["__type"] = (points ? "IndividualPointsLeaderBoardEntry" : "IndividualStrokeLeaderBoardEntry") + ":#CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard",
                     ["Rank"] = new JsonObject { ["Rank"] = rank, ["Tied"] = score != null && rows.Count (r => r.score == score) > 1, ["TiedWith"] = new JsonArray (), ["DidNotFinish"] = false },
                     ["DisplayOrder"] = i + 1, ["PlayerProfile"] = Social.Customer (round.Player, caller), ["DisplayName"] = (string) name ["PlayerDisplayName"],
                     ["GivenName"] = (string) name ["FirstName"], ["FamilyName"] = (string) name ["LastName"], ["GrossTotalStrokes"] = scored.Sum (round.Gross), ["NetTotalStrokes"] = scored.Sum (round.Net),

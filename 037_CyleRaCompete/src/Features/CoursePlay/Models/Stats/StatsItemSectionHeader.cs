@@ -16,6 +16,7 @@ namespace CyleRa.Compete.Features.CoursePlay.Models.Stats
 		public StatsItemSectionHeader(String title, String actionTitle = null, Action action = null) : base(title)
 		{
 			this.Click = action;
+			this.Clickable = action != null;
 			this.ActionTitle = actionTitle;
 		}
 	}
