@@ -109,6 +109,13 @@ namespace CyleRa.Compete.Droid
         /// </summary>
         public void ShowFeature(FeatureItem featureItem)
         {
+            // The personal profile edits its sections on a profile screen of its own
+            // (BaseProfileScreenFragment.ShowView pushes them there).
+            if (featureItem == FeatureItem.Profile)
+            {
+                StartActivity(new Intent(this, typeof(Features.Profile.PersonalProfileActivity)));
+                return;
+            }
             featureItem = MainFeature(featureItem);
             FeatureItem = featureItem;
             var transaction = SupportFragmentManager.BeginTransaction()
@@ -169,7 +176,6 @@ namespace CyleRa.Compete.Droid
                 case FeatureItem.Stats: return CoursePlayStatsFragment.NewInstance();
                 case FeatureItem.RoundHistory: return new RoundHistoryFragment();
                 case FeatureItem.FriendsList: return FriendListViewFragment.NewInstance();
-                case FeatureItem.Profile: return Features.Profile.PersonalProfileFragment.NewInstance();
                 case FeatureItem.Settings: return new Features.Settings.CompetePrivacySettingsFragment();
                 case FeatureItem.DebugLogs: return new Features.DebugAnalytics.AnalyticsLogsFragment();
             }
