@@ -121,7 +121,7 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs one typed command (tap ID [N], tap "TEXT" [N], type ID TEXT (a number picker: its value, as a finger
+        /// Runs one typed command (tap ID [N], tap "TEXT" [N], type ID [N] TEXT (a number picker: its value, as a finger
         /// turns it), swipe ID left|right, location LAT LON, back) and the work it starts; gives the
         /// screen, or what was wrong with the command.
         /// </summary>
@@ -164,10 +164,17 @@ namespace Host
                 break;
             case "type":
                 if (words.Length < 3)
-                    return "usage: type ID TEXT";
-                var view = ActivityThread.FindView (words [1]);
+                    return "usage: type ID [N] TEXT";
+                // "type ID N TEXT" types into the Nth shown view with the id, as tap ID N taps it.
+                var which = 1;
+                var numbered = words [2].Split (new [] { ' ' }, 2);
+                if (numbered.Length == 2 && int.TryParse (numbered [0], out which) && which > 0)
+                    words [2] = numbered [1];
+                else
+                    which = 1;
+                var view = ActivityThread.FindView (words [1], which);
                 if (view == null)
-                    return "no view #" + words [1] + " on screen";
+                    return "no view #" + words [1] + (which > 1 ? " " + which : "") + " on screen";
                 if (view is TextView)
                     ((TextView) view).Text = words [2];
                 else if (view is NumberPicker picker && int.TryParse (words [2], out var chosen))
@@ -176,7 +183,7 @@ namespace Host
                     return "#" + words [1] + " takes no text";
                 break;
             default:
-                return "commands: tap ID [N], tap \"TEXT\" [N], type ID TEXT, swipe ID left|right, location LAT LON, back, quit";
+                return "commands: tap ID [N], tap \"TEXT\" [N], type ID [N] TEXT, swipe ID left|right, location LAT LON, back, quit";
             }
             ActivityThread.RunUntilIdle ();
             return ActivityThread.DumpScreen ();
