@@ -1,7 +1,7 @@
 // The course app stand-in's store on api.booking.example: memberships, gift certificates and
 // the membership products (VIP) of the data file, product prices and invoices computed from
-// them, the customer's memberships and subscriptions (none: nothing can be bought), and
-// purchases, which are billing: unpaid.
+// them, the membership offered at a tee-time checkout, the customer's memberships and
+// subscriptions (none: nothing can be bought), and purchases, which are billing: unpaid.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -45,6 +45,7 @@ namespace Backend
                     ["OriginalPrice"] = total, ["DiscountedPrice"] = total.DeepClone ()
                 });
             });
+            api.MapPost ("/rest/channel/{channel}/customers/product-offers", async System.Threading.Tasks.Task<IResult> (HttpContext context) => Json (ProductOffer (await Social.Body (context))));
             api.MapPost ("/rest/customers/{email}/channel/{channel}/subscription/{price:int}/wallet/{wallet:int}/subscribe", () => Unpaid ());
             api.MapGet ("/rest/channel/{channel}/customers/{email}/subscriptions", () => Json (new JsonArray ()));
             api.MapPost ("/rest/channel/{channel}/subscription/{id}/autorenewal/{renew}/set", () => Results.NotFound ());
@@ -52,6 +53,31 @@ namespace Backend
                 ["ProductCancellationReasons"] = Nodes (data ["subscriptionCancellationReasons"].AsArray ()
                     .Select (r => (JsonNode) new JsonObject { ["CancellationReasonId"] = (int) r ["id"], ["Description"] = (string) r ["text"] }))
             }));
+        }
+
+        /// <summary>
+        /// The membership offered at a checkout: of the products of the type asked (all for none), the one that saves most on
+        /// the tee-time invoice sent (a product that waives fees saves the invoice's transaction fees), then the cheapest.
+        /// </summary>
+        static JsonObject ProductOffer (JsonNode request)
+        {
+            var type = (int?) Member (request, "ProductTypeId") ?? 0;
+            var fees = (Member (Member (Member (request, "TeeTimeInvoice"), "TotalDue"), "Items")?.AsArray () ?? new JsonArray ())
+                .Where (i => (string) Member (i, "Key") == "TRNFEE").Sum (i => (decimal?) Member (i, "Total") ?? 0);
+            var offer = data ["vipProducts"].AsArray ().Where (p => type == 0 || (int) p ["productTypeId"] == type)
+                .Select (p => (Product: p, Price: p ["prices"] [0], Savings: (bool?) p ["waivesFees"] == true ? fees : 0))
+                .OrderByDescending (o => o.Savings).ThenBy (o => (decimal) o.Price ["price"]).First ();
+            var amount = (decimal) offer.Price ["price"];
+            var culture = CultureInfo.GetCultureInfo ("en-US");
+            return new JsonObject {
+                ["productId"] = (int) offer.Product ["productId"], ["productPriceId"] = (int) offer.Price ["productPriceId"],
+                ["productName"] = (string) offer.Product ["name"], ["instantSavings"] = offer.Savings, ["instantSavingsRounded"] = Math.Round (offer.Savings),
+                ["productPrice"] = new JsonObject {
+                    ["culture"] = culture.Name, ["currencyCode"] = Currency, ["value"] = amount, ["formattedValue"] = amount.ToString ("C", culture),
+                    ["currencySymbol"] = culture.NumberFormat.CurrencySymbol
+                },
+                ["sideCartPromoCodes"] = new JsonArray ()
+            };
         }
 
         /// <summary>Billing's answer to any charge: the stand-in never takes money.</summary>
