@@ -48,6 +48,8 @@ namespace Tests.Checkout
                     EmailAddress = CheckoutHost.Email, FirstName = "Pat", LastName = "Lee", Address = new UserProfileAddress { Country = "US" }
                 });
                 var account = backend.SignedInAccountAsync().Result;
+                // The wallet refresh after the order answers once the confirmation has replaced the checkout.
+                backend.Delays["GET /rest/customers/" + CheckoutHost.Email + "/wallet"] = 1000;
                 Locator.RegisterInstance(backend.Auth.Object);
                 Locator.RegisterInstance(backend.Api);
                 Locator.RegisterInstance<IAccountManager>(account);
