@@ -55,9 +55,6 @@ namespace Tests.Checkout
             });
         }
 
-        /// <summary>"METHOD path" answered after this many milliseconds, as a network answers after a while.</summary>
-        public Dictionary<string, int> Delays { get; } = new Dictionary<string, int>();
-
         public string ChannelId => "5";
 
         public CyleRaApiService Api { get; }
@@ -123,11 +120,6 @@ namespace Tests.Checkout
                 {
                     json = queue.Count > 1 ? queue.Dequeue() : queue.Peek();
                 }
-            }
-
-            if (Delays.TryGetValue(key, out var delay))
-            {
-                await Task.Delay(delay);
             }
 
             return new HttpResponseMessage(json == null ? HttpStatusCode.NotFound : HttpStatusCode.OK)
