@@ -166,7 +166,7 @@ namespace Host
                 if (words.Length < 3)
                     return "usage: type ID [N] TEXT";
                 // "type ID N TEXT" types into the Nth shown view with the id, as tap ID N taps it.
-                var which = 1;
+                int which;
                 var numbered = words [2].Split (new [] { ' ' }, 2);
                 if (numbered.Length == 2 && int.TryParse (numbered [0], out which) && which > 0)
                     words [2] = numbered [1];

@@ -199,9 +199,7 @@ namespace Android.App
         /// <summary>Whether the view is in a shown dialog (an activity's fragments are placed in its own views only).</summary>
         internal static bool InDialog (View view)
         {
-            while (view.Parent is View parent)
-                view = parent;
-            return dialogs.Any (d => d.ContentView == view);
+            return dialogs.Any (d => d.ContentView == view.Root);
         }
 
         internal static void Dismissed (Dialog dialog)

@@ -28,12 +28,15 @@ namespace Android.Views
         internal bool destroyed;
 
         /// <summary>Whether the view is in a destroyed fragment's view.</summary>
-        internal bool Detached {
+        internal bool Detached => Root.destroyed;
+
+        /// <summary>The outermost view holding this one.</summary>
+        internal View Root {
             get {
                 var view = this;
                 while (view.Parent is View parent)
                     view = parent;
-                return view.destroyed;
+                return view;
             }
         }
 
