@@ -1,8 +1,8 @@
 // The example host program: dotnet run --project host -- compete (or course) [LINK] [--location
 // LAT,LON]. It starts the app as a device would (opening the link, if given, with the device at the
 // position, if given, and the app's caches kept in its data folder), prints the screen, and reads
-// commands from stdin (tap ID [N], tap "TEXT" [N], type ID TEXT, swipe ID left|right, location LAT
-// LON, back, quit), printing the screen after each; the app's main looper runs between commands.
+// commands from stdin (tap ID [N], tap "TEXT" [N], type ID [N] TEXT, swipe ID left|right, location
+// LAT LON, back, quit), printing the screen after each; the app's main looper runs between commands.
 using System;
 using System.Collections.Concurrent;
 using System.IO;

@@ -263,10 +263,10 @@ namespace Android.Views
             foreach (var child in children.ToArray ())
                 yield return child;
             var activity = Context as AndroidX.Fragment.App.FragmentActivity;
-            if (activity == null || Id == 0 || Id == -1 || Android.App.ActivityThread.InDialog (this))
+            if (activity == null || Id == 0 || Id == -1)
                 yield break;
             foreach (var fragment in activity.SupportFragmentManager.Fragments)
-                if (fragment.ContainerId == Id && fragment.View != null && fragment.View.Parent == null)
+                if (fragment.ContainerId == Id && fragment.View != null && fragment.View.Parent == null && !Android.App.ActivityThread.InDialog (this))
                     yield return fragment.View;
         }
 

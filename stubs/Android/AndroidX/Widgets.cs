@@ -43,7 +43,6 @@ namespace AndroidX.RecyclerView.Widget
         Adapter boundAdapter;
         int boundChanges = -1, boundCount = -1;
         readonly List<ViewHolder> holders = new List<ViewHolder> ();
-        readonly List<int> holderTypes = new List<int> ();
 
         /// <summary>
         /// The rows on screen: each item of the adapter made and bound through its holder, again
@@ -54,23 +53,21 @@ namespace AndroidX.RecyclerView.Widget
         {
             if (adapter != boundAdapter || (adapter != null && (adapter.DataSetChangedCount != boundChanges || adapter.ItemCount != boundCount))) {
                 RemoveAllViews ();
-                if (adapter != boundAdapter) {
+                if (adapter != boundAdapter)
                     holders.Clear ();
-                    holderTypes.Clear ();
-                }
                 boundAdapter = adapter;
                 if (adapter != null) {
                     boundChanges = adapter.DataSetChangedCount;
                     boundCount = adapter.ItemCount;
                     for (int position = 0; position < boundCount; position++) {
                         var viewType = adapter.GetItemViewType (position);
-                        if (position == holders.Count) {
-                            holders.Add (null);
-                            holderTypes.Add (viewType);
-                        }
-                        if (holders [position] == null || holderTypes [position] != viewType) {
-                            holders [position] = adapter.OnCreateViewHolder (this, viewType);
-                            holderTypes [position] = viewType;
+                        if (position == holders.Count || holders [position].ItemViewType != viewType) {
+                            var made = adapter.OnCreateViewHolder (this, viewType);
+                            made.ItemViewType = viewType;
+                            if (position == holders.Count)
+                                holders.Add (made);
+                            else
+                                holders [position] = made;
                         }
                         var holder = holders [position];
                         holder.AdapterPosition = position;
@@ -80,7 +77,6 @@ namespace AndroidX.RecyclerView.Widget
                             AddView (holder.ItemView);
                     }
                     holders.RemoveRange (boundCount, holders.Count - boundCount);
-                    holderTypes.RemoveRange (boundCount, holderTypes.Count - boundCount);
                 }
             }
             return base.ShownChildren ();

@@ -149,6 +149,9 @@ namespace AndroidX.RecyclerView.Widget
         {
             /// <summary>The position the holder was last bound at (set by the list when it binds).</summary>
             public int AdapterPosition { get; set; } = NoPosition;
+
+            /// <summary>The view type the holder was made for (set by the list when it makes it).</summary>
+            public int ItemViewType { get; internal set; }
         }
     }
 }
