@@ -76,6 +76,7 @@ namespace Java.Lang
 
         public static explicit operator bool (Object value) { return ((Boolean) value).BooleanValue (); }
         public static explicit operator int (Object value) { return ((Integer) value).IntValue (); }
+        public static explicit operator int? (Object value) { return value == null ? null : (int) value; }
         public static explicit operator long (Object value) { return ((Long) value).LongValue (); }
         public static explicit operator double (Object value) { return ((Double) value).DoubleValue (); }
         public static explicit operator float (Object value) { return ((Float) value).FloatValue (); }
