@@ -79,7 +79,8 @@ namespace AndroidX.ViewPager2.Adapter
             }
             var frame = (FrameLayout) holder.ItemView;
             frame.RemoveAllViews ();
-            if (fragment.View != null && fragment.View.Parent == null)
+            (fragment.View?.Parent as ViewGroup)?.RemoveView (fragment.View);
+            if (fragment.View != null)
                 frame.AddView (fragment.View);
         }
 
