@@ -19,7 +19,7 @@ namespace Tests.CourseAppInbox
     public class InboxLinkTests
     {
         [Fact]
-        public void APromotionsLinkOpensTheInboxOnItsPromotionsTab()
+        public void APromotionsLinkOpensTheInboxOnItsPromotionsTabAndATapChoosesNotifications()
         {
             var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
             try
@@ -38,6 +38,10 @@ namespace Tests.CourseAppInbox
                 Assert.Equal("Promotions", tabs.GetTabAt(tabs.SelectedTabPosition).Text);
                 var page = (InboxFragment)inbox.SupportFragmentManager.FindFragmentById(inbox.FragmentContainerId);
                 Assert.IsType<PromotionsFragment>(page.ChildFragmentManager.FindFragmentById(CyleRa.Resource.Id.inbox_tab_container));
+
+                // The other tab, shown by its text, is chosen by a tap.
+                AppHost.Execute("tap \"Notifications\"");
+                Assert.IsType<NotificationsFragment>(page.ChildFragmentManager.FindFragmentById(CyleRa.Resource.Id.inbox_tab_container));
             }
             finally
             {

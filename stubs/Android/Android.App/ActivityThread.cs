@@ -400,6 +400,8 @@ namespace Android.App
             var checkable = view.GetType ().GetProperty ("Checked", typeof (bool));
             if (checkable != null && (bool) checkable.GetValue (view))
                 text.Append (" checked");
+            if (view.Selected)
+                text.Append (" selected");
             if (!view.Enabled)
                 text.Append (" disabled");
             if (view.Visibility != ViewStates.Visible) {

@@ -1,9 +1,9 @@
-// Stands in for more of the device's part (the host's): a tab's view that is tapped selects its
-// tab, the toolbar's navigation button (android.R.id.home on screen) is the Home menu item when the
-// toolbar is the action bar, a swipe turns a view pager a page, the device's position goes to the
-// fused location client, a view intent for a web address opens a plain browser that shows the
-// address, and a tapped spinner shows its selected item's view and opens its drop-down list, whose
-// row tapped is selected. Only what the host's commands reach.
+// Stands in for more of the device's part (the host's): a tab's view (its custom view, or its
+// text) that is tapped selects its tab, the toolbar's navigation button (android.R.id.home on
+// screen) is the Home menu item when the toolbar is the action bar, a swipe turns a view pager a
+// page, the device's position goes to the fused location client, a view intent for a web address
+// opens a plain browser that shows the address, and a tapped spinner shows its selected item's
+// view and opens its drop-down list, whose row tapped is selected. Only what the host's commands reach.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -96,9 +96,29 @@ namespace Google.Android.Material.Tabs
         /// <summary>A tab's view takes the tap: its tab is selected.</summary>
         internal override bool TapChild (View child)
         {
-            var tab = tabs.Find (t => t.CustomView == child);
+            var tab = tabs.Find (t => t.CustomView == child || t.textView == child);
             tab?.Select ();
             return tab != null;
+        }
+
+        /// <summary>A view a tab: its custom view, or else its text (under android.R.id.text1, as the tab's own text view); the layout's TabItems became tabs.</summary>
+        internal override IEnumerable<View> ShownChildren ()
+        {
+            foreach (var tab in tabs)
+                yield return tab.CustomView ?? tab.TextView ();
+        }
+
+        public partial class Tab
+        {
+            internal TextView textView;
+
+            internal TextView TextView ()
+            {
+                textView = textView ?? new TextView (parent.Context) { Id = global::Android.Resource.Id.Text1 };
+                textView.Text = Text;
+                textView.Selected = parent.SelectedTabPosition == Position;
+                return textView;
+            }
         }
     }
 }
