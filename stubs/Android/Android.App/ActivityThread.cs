@@ -397,6 +397,9 @@ namespace Android.App
                 text.Append (" hint \"").Append (textView.Hint).Append ('"');
             else if (view is NumberPicker picker)
                 text.Append (" \"").Append (picker.DisplayedValue).Append ('"');
+            var error = textView?.Error ?? (view as Google.Android.Material.TextField.TextInputLayout)?.Error;
+            if (!string.IsNullOrEmpty (error))
+                text.Append (" error \"").Append (error.Replace ("\n", "\\n")).Append ('"');
             var checkable = view.GetType ().GetProperty ("Checked", typeof (bool));
             if (checkable != null && (bool) checkable.GetValue (view))
                 text.Append (" checked");
