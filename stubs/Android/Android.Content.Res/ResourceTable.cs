@@ -1,7 +1,8 @@
 // Stand-in for the app's packaged resources (what aapt puts in an APK): the ids come from the
 // app's generated Resource class, the layouts and values from its Resources/ folders. Values
 // (strings, colours, dimensions, integers, booleans, arrays, drawables) go into Resources.System
-// under their ids; layouts are found by id for LayoutInflater (the framework's spinner items too).
+// under their ids; layouts are found by id for LayoutInflater (the framework's spinner items too),
+// menus for MenuInflater.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -61,7 +62,7 @@ namespace Android.Content.Res
                         int id;
                         if (kind == "values")
                             values.AddRange (XDocument.Load (file).Root.Elements ());
-                        else if (kind == "layout" && Table ("Layout").TryGetValue (name, out id) && !layouts.ContainsKey (id))
+                        else if ((kind == "layout" || kind == "menu") && Table (kind == "layout" ? "Layout" : "Menu").TryGetValue (name, out id) && !layouts.ContainsKey (id))
                             layouts [id] = file;
                         else if ((kind == "drawable" || kind == "mipmap") && Table (kind == "drawable" ? "Drawable" : "Mipmap").TryGetValue (name, out id))
                             Resources.System.Put (id, Path.GetFileName (file));
@@ -193,7 +194,7 @@ namespace Android.Content.Res
             return idNames.TryGetValue (id, out name) ? name : null;
         }
 
-        /// <summary>The root element of the layout under the id, null when the app has no such layout.</summary>
+        /// <summary>The root element of the layout (or menu) under the id, null when the app has no such layout.</summary>
         internal static XElement Layout (int id)
         {
             lock (parsed) {

@@ -1,6 +1,7 @@
 // Stands in for the Android menus, the AppCompat popup menu, image tints and the gradient drawable
-// that the course-play and SmartPlay screens use. A menu holds the items its resource names once
-// the host's inflater fills it; a popup menu keeps its listener so the host can pick an item.
+// that the course-play and SmartPlay screens use. A menu holds the items its resource names (their
+// ids and titles); a popup menu shown lists its items as a dialog, and the item a tap picks goes to
+// its listener.
 // Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
@@ -51,7 +52,12 @@ namespace Android.Views
             return item;
         }
 
-        public IMenuItem Add (int groupId, int itemId, int order, string title) => Add (itemId);
+        public IMenuItem Add (int groupId, int itemId, int order, string title)
+        {
+            var item = (HostMenuItem) Add (itemId);
+            item.Title = title;
+            return item;
+        }
 
         public IMenuItem FindItem (int id) => items.Find (i => i.ItemId == id);
 
@@ -67,6 +73,8 @@ namespace Android.Views
 
         public int ItemId { get; private set; }
 
+        public string Title { get; set; }
+
         public bool IsVisible { get; private set; } = true;
 
         public IMenuItem SetVisible (bool visible)
@@ -76,11 +84,11 @@ namespace Android.Views
         }
     }
 
-    /// <summary>Fills a menu from a menu resource through Fill, which the host sets.</summary>
+    /// <summary>Fills a menu from a menu resource: an item a resource's item element, with its id and title (plain or @string/).</summary>
     [Register ("android/view/MenuInflater", DoNotGenerateAcw = true)]
     public partial class MenuInflater : Java.Lang.Object
     {
-        public static Action<int, IMenu> Fill { get; set; }
+        const string AndroidNs = "{http://schemas.android.com/apk/res/android}";
 
         public MenuInflater (Context context)
         {
@@ -88,7 +96,38 @@ namespace Android.Views
 
         public virtual void Inflate (int menuRes, IMenu menu)
         {
-            Fill?.Invoke (menuRes, menu);
+            var root = Android.Content.Res.ResourceTable.Layout (menuRes);
+            foreach (var element in root?.Descendants ("item") ?? new System.Xml.Linq.XElement [0]) {
+                var id = ((string) element.Attribute (AndroidNs + "id"))?.Split ('/') [1];
+                var title = (string) element.Attribute (AndroidNs + "title");
+                if (title != null && title.StartsWith ("@string/", StringComparison.Ordinal))
+                    title = Android.Content.Res.Resources.System.GetString (Android.Content.Res.ResourceTable.Identifier ("string", title.Substring (8)));
+                Android.Content.Res.ResourceTable.TryGetId (id ?? "", out var itemId);
+                menu.Add (0, itemId, 0, title);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A shown popup menu, as the dialog the host reads: a row a visible item, its title under
+    /// android.R.id.text1 (as a spinner's list); a row tapped closes the menu and picks its item.
+    /// </summary>
+    internal sealed class MenuPopup : Android.App.Dialog
+    {
+        internal MenuPopup (View anchor, IMenu menu, Action<IMenuItem> pick) : base (anchor.Context)
+        {
+            var list = new Android.Widget.LinearLayout (anchor.Context) { Orientation = Android.Widget.Orientation.Vertical };
+            for (int i = 0; i < menu.Size (); i++) {
+                var item = menu.GetItem (i);
+                var row = new Android.Widget.TextView (anchor.Context) { Id = Android.Resource.Id.Text1, Text = (item as HostMenuItem)?.Title };
+                row.Click += (s, e) => {
+                    Dismiss ();
+                    pick (item);
+                };
+                if (item.IsVisible)
+                    list.AddView (row);
+            }
+            SetContentView (list);
         }
     }
 }
@@ -122,6 +161,7 @@ namespace AndroidX.AppCompat.Widget
         public virtual void Show ()
         {
             IsShowing = true;
+            new MenuPopup (Anchor, Menu, item => PerformItemClick (item)).Show ();
         }
 
         /// <summary>The user picks an item: the listener hears it and the popup closes.</summary>

@@ -1,5 +1,5 @@
-// Stands in for Mono.Android's Android.Widget.PopupMenu:
-// the popup keeps its menu and tells its listeners which item the host picked.
+// Stands in for Mono.Android's Android.Widget.PopupMenu: the popup keeps its menu, shows its items
+// as a dialog and tells its listeners which item a tap picked.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -20,15 +20,26 @@ namespace Android.Widget
 
         public View Anchor { get; }
 
-        public IMenu Menu { get; } = new PopupMenuItems ();
+        public IMenu Menu { get; } = new HostMenu ();
 
         public MenuInflater MenuInflater { get; }
 
         public bool IsShowing { get; private set; }
 
-        public virtual void Show () => IsShowing = true;
+        MenuPopup popup;
 
-        public virtual void Dismiss () => IsShowing = false;
+        public virtual void Show ()
+        {
+            IsShowing = true;
+            popup = new MenuPopup (Anchor, Menu, PerformItemClick);
+            popup.Show ();
+        }
+
+        public virtual void Dismiss ()
+        {
+            IsShowing = false;
+            popup?.Dismiss ();
+        }
 
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
 
@@ -43,41 +54,6 @@ namespace Android.Widget
         {
             public MenuItemClickEventArgs (IMenuItem item) { Item = item; }
             public IMenuItem Item { get; }
-        }
-
-        sealed class PopupMenuItems : Java.Lang.Object, IMenu
-        {
-            readonly List<IMenuItem> items = new List<IMenuItem> ();
-            public IMenuItem FindItem (int id) => items.Find (i => i.ItemId == id);
-            public void Clear () => items.Clear ();
-            public int Size () => items.Count;
-            public IMenuItem GetItem (int index) => items[index];
-
-            public IMenuItem Add (int groupId, int itemId, int order, string title)
-            {
-                var item = new PopupMenuItem (itemId, title);
-                items.Add (item);
-                return item;
-            }
-        }
-
-        sealed class PopupMenuItem : Java.Lang.Object, IMenuItem
-        {
-            public PopupMenuItem (int itemId, string title)
-            {
-                ItemId = itemId;
-                Title = title;
-            }
-
-            public int ItemId { get; }
-            public string Title { get; }
-            public bool IsVisible { get; private set; } = true;
-
-            public IMenuItem SetVisible (bool visible)
-            {
-                IsVisible = visible;
-                return this;
-            }
         }
     }
 }
