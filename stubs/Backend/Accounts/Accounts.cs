@@ -47,8 +47,8 @@ namespace Backend
                 return Results.Json (emailByToken.TryGetValue (token, out var owner) && string.Equals (owner, email, StringComparison.OrdinalIgnoreCase));
             });
             booking.MapPost ("/rest/customers/{email}/guest-token", (string email, HttpContext context) => {
-                // A guest token is refused for an address that has an account, unless asked not to.
-                if (customers.ContainsKey (email) && !string.Equals (context.Request.Query ["error-if-exists"], "false", StringComparison.OrdinalIgnoreCase))
+                // A guest token is refused for an address that has an account, unless asked not to or asked by that customer (holding its own token).
+                if (customers.ContainsKey (email) && !string.Equals (context.Request.Query ["error-if-exists"], "false", StringComparison.OrdinalIgnoreCase) && !IsCustomer (context, email))
                     return Results.Json (new { Message = "An account exists for this email address." }, statusCode: StatusCodes.Status409Conflict);
                 return Results.Text (NewToken (email));
             });

@@ -24,6 +24,7 @@ namespace Backend
             MapCompetitions (booking);
             MapInvites (booking);
             MapSideGames (booking);
+            MapOutings (booking);
 
             booking.MapGet ("/api/v2/gpa/golfers/access", (HttpContext context) => {
                 var caller = Social.Caller (context);

@@ -469,6 +469,8 @@ namespace Backend
                 var tied = rows.Where (r => r.entry != entry && !r.out_ && !out_ && r.score != null && r.score == score).Select (r => (JsonNode) r.entry.Person.CustomerId.ToString ()).ToArray ();
                 var rank = score == null || out_ ? i + 1 : rows.FindIndex (r => !r.out_ && r.score == score) + 1;
                 var customer = Social.Customer (entry.Person, caller);
+                // An entrant with no round yet has the course's holes, none started (the app reads no hole as finished).
+                var shown = round ?? (competition.CourseId is int courseId ? new Round { CourseId = courseId } : null);
                 var row = new JsonObject {
                     ["__type"] = (competition.Points ? "IndividualPointsLeaderBoardEntry" : "IndividualStrokeLeaderBoardEntry") + ":#CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard",
                     ["Rank"] = new JsonObject { ["Rank"] = rank, ["Tied"] = tied.Length > 0, ["TiedWith"] = new JsonArray (tied), ["DidNotFinish"] = round != null && round.Finalized && scored.Count < round.Holes.Count },
@@ -477,7 +479,7 @@ namespace Backend
                     ["GivenName"] = entry.Person.FirstName, ["FamilyName"] = entry.Person.LastName,
                     ["Disqualified"] = entry.Disqualified, ["Withdrawn"] = entry.Withdrawn, ["DisqualificationType"] = entry.Disqualified ? 2 : 0,
                     ["GrossTotalStrokes"] = round == null ? 0 : scored.Sum (round.Gross), ["NetTotalStrokes"] = round == null ? 0 : scored.Sum (round.Net),
-                    ["Holes"] = new JsonArray ((round?.Holes ?? new List<JsonObject> ()).Select (h => (JsonNode) HoleJson (round, h)).ToArray ()),
+                    ["Holes"] = new JsonArray ((shown?.Holes ?? new List<JsonObject> ()).Select (h => (JsonNode) HoleJson (shown, h)).ToArray ()),
                 };
                 if (round != null) {
                     row ["GrossToPar"] = scored.Count == 0 ? null : scored.Sum (h => round.Gross (h) - (int) h ["Par"]);

@@ -47,6 +47,10 @@ namespace Backend
                 json ["CompetitionSummary"] = Detail (competition, viewer);
                 json ["ExpiresOnDateTimeUtc"] = competition.Detail ["EntryCutoffComputedUtc"]?.DeepClone ();
             }
+            if (invite.Type == 3) {
+                json ["GolfOutingDetail"] = OutingJson (invite.ReferenceId);
+                json ["ExpiresOnDateTimeUtc"] = json ["GolfOutingDetail"] ["RoundSummariesPaginated"] ["Items"] [0] ["TeeTimeUtc"].DeepClone ();
+            }
             if (invite.Type == 2) {
                 var group = Group (invite.ReferenceId);
                 var mine = group.FirstOrDefault (r => r.Player == viewer);
@@ -137,12 +141,13 @@ namespace Backend
                     .Where (i => context.Request.Query ["includeExpired"] == "true" || i.Type != 1 || Find (i.ReferenceId)?.Status == 0);
                 return Social.Ok (Social.Page (found.Select (i => (JsonNode) InviteJson (i, caller)), Social.Query (context, "page", 1), Social.Query (context, "recordsPerPage", 20)));
             });
-            booking.MapGet ("/api/v2/invite/received/type/{type:int}/{referenceId:int}", (int type, int referenceId, HttpContext context) => {
+            booking.MapGet ("/api/v2/invite/received/type/{type}/{referenceId:int}", (string type, int referenceId, HttpContext context) => {
                 var caller = Social.Caller (context);
-                var invite = InvitesFor (type, referenceId, caller).LastOrDefault ();
+                var invite = InvitesFor (TypeOf (type), referenceId, caller).LastOrDefault ();
                 return invite == null ? Social.Fail ("No invite.", 404) : Social.Ok (InviteJson (invite, caller));
             });
-            booking.MapGet ("/api/v2/invite/type/{type:int}/{referenceId:int}/invites", (int type, int referenceId, HttpContext context) => {
+            booking.MapGet ("/api/v2/invite/type/{typeName}/{referenceId:int}/invites", (string typeName, int referenceId, HttpContext context) => {
+                var type = TypeOf (typeName);
                 var caller = Social.Caller (context);
                 var statuses = Ints (context, "statusFilter");
                 List<Invite> found;
@@ -150,13 +155,17 @@ namespace Backend
                     found = invites.Where (i => i.Type == type && i.ReferenceId == referenceId && !i.Revoked && (statuses.Count == 0 || statuses.Contains (i.Status))).ToList ();
                 return Social.Ok (Social.Page (found.Select (i => (JsonNode) InviteJson (i, caller)), Social.Query (context, "page", 1), Social.Query (context, "recordsPerPage", 20)));
             });
-            booking.MapPatch ("/api/v2/invite/received/type/{type:int}/{referenceId:int}/ignore", (int type, int referenceId, HttpContext context) => Answer (type, referenceId, context, i => i.Ignored = true));
-            booking.MapPatch ("/api/v2/invite/received/type/{type:int}/{referenceId:int}/decline", (int type, int referenceId, HttpContext context) => Answer (type, referenceId, context, i => i.Status = 2));
-            booking.MapDelete ("/api/v2/invite/sent/type/{type:int}/customer/{customerId}", (int type, string customerId, HttpContext context) =>
-                Revoke (type, Social.Query (context, "referenceId", 0), context, i => string.Equals (i.Invitee?.CustomerId.ToString (), customerId, StringComparison.OrdinalIgnoreCase)));
-            booking.MapDelete ("/api/v2/invite/sent/type/{type:int}/email/{email}", (int type, string email, HttpContext context) =>
-                Revoke (type, Social.Query (context, "referenceId", 0), context, i => string.Equals (i.Email ?? i.Invitee?.Email, email, StringComparison.OrdinalIgnoreCase)));
+            booking.MapPatch ("/api/v2/invite/received/type/{type}/{referenceId:int}/ignore", (string type, int referenceId, HttpContext context) => Answer (TypeOf (type), referenceId, context, i => i.Ignored = true));
+            booking.MapPatch ("/api/v2/invite/received/type/{type}/{referenceId:int}/decline", (string type, int referenceId, HttpContext context) => Answer (TypeOf (type), referenceId, context, i => i.Status = 2));
+            booking.MapDelete ("/api/v2/invite/sent/type/{type}/customer/{customerId}", (string type, string customerId, HttpContext context) =>
+                Revoke (TypeOf (type), Social.Query (context, "referenceId", 0), context, i => string.Equals (i.Invitee?.CustomerId.ToString (), customerId, StringComparison.OrdinalIgnoreCase)));
+            booking.MapDelete ("/api/v2/invite/sent/type/{type}/email/{email}", (string type, string email, HttpContext context) =>
+                Revoke (TypeOf (type), Social.Query (context, "referenceId", 0), context, i => string.Equals (i.Email ?? i.Invitee?.Email, email, StringComparison.OrdinalIgnoreCase)));
         }
+
+        /// <summary>An invite type as the route names it: its number, or its name in the app's InviteType (with its aliases).</summary>
+        static int TypeOf (string type) => int.TryParse (type, out var number) ? number
+            : type.Contains ("Outing") ? 3 : type.Contains ("Group") || type.Contains ("Scorecard") ? 2 : type.Contains ("Competition") ? 1 : 0;
 
         /// <summary>The invites a person has received (competition invites and the shared scorecards others put them on), not ignored.</summary>
         static List<Invite> Received (Social.Person person, List<int> types)
@@ -164,7 +173,8 @@ namespace Backend
             if (person == null)
                 return new List<Invite> ();
             lock (Social.Lock) {
-                foreach (var round in rounds.Where (r => r.Player == person && r.Creator != person && !r.Deleted && r.SharedScorecardId != null))
+                InviteToOutings (person);
+                foreach (var round in rounds.Where (r => r.Player == person && r.Creator != person && !r.Deleted && r.SharedScorecardId != null && r.OutingId == null))
                     if (!invites.Any (i => i.Type == 2 && i.ReferenceId == round.SharedScorecardId && i.Invitee == person))
                         invites.Add (new Invite { Id = nextInviteId++, Type = 2, ReferenceId = round.SharedScorecardId.Value, Invitee = person, Sender = round.Creator, Created = round.Created });
                 foreach (var invite in invites.Where (i => i.Type == 2 && i.Invitee == person))

@@ -17,7 +17,7 @@ namespace Backend
         public class Round
         {
             public int Id, CourseId, HandicapPercentage = 100, RoundType, StartingHole = 1, Gender = 1;
-            public int? ParentId, SharedScorecardId, TeeGroupId;
+            public int? ParentId, SharedScorecardId, TeeGroupId, OutingId;
             public Social.Person Creator, Player;
             public string DisplayName, Email, TeeMarker, Notes;
             public float? Handicap;
@@ -45,13 +45,17 @@ namespace Backend
                 }
             }
 
-            /// <summary>The handicap strokes a hole gets: the playing handicap spread by the holes' handicap order.</summary>
+            /// <summary>
+            /// The handicap strokes a hole gets: the playing handicap spread by the holes' handicap order, hardest first;
+            /// a plus handicap gives strokes back (negative), easiest holes first.
+            /// </summary>
             public int Strokes (JsonObject hole)
             {
                 var holes = Holes;
                 var rank = holes.Count (h => (int) h ["Handicap"] < (int) hole ["Handicap"] || ((int) h ["Handicap"] == (int) hole ["Handicap"] && (int) h ["HoleNumber"] < (int) hole ["HoleNumber"])) + 1;
                 var playing = PlayingHandicap;
-                return playing / holes.Count + (rank <= playing % holes.Count ? 1 : 0);
+                var spread = Math.Abs (playing) % holes.Count;
+                return Math.Sign (playing) * (Math.Abs (playing) / holes.Count + ((playing > 0 ? rank <= spread : rank > holes.Count - spread) ? 1 : 0));
             }
 
             public List<JsonObject> Scored => Holes.Where (h => Gross (h) > 0).ToList ();
@@ -145,6 +149,8 @@ namespace Backend
                 if (round.Scored.Count == 0)
                     return Social.Fail ("Score at least one hole before finalizing the round.");
                 round.Finalized = true;
+                if (round.Player != null)
+                    Social.ScoreActivity (round.Player, "compete:" + round.Id, (string) round.Course ["FacilityName"], round.Scored.Sum (round.Gross));
                 return Social.Ok (RoundJson (round));
             });
             booking.MapPut (path + "/{id:int}/accept", (int id) => Change (id, r => r.Accepted = true));

@@ -1,9 +1,9 @@
 // Stand-in for the scoring service's side games and challenges (/api/v2/scoring/sideGames,
-// sideGameChallenges) and golf outings: side-game templates come from Data/compete.json; a side
-// game made from one on a shared scorecard has the template's stages, whose status and leaderboards
+// sideGameChallenges): side-game templates come from Data/compete.json; a side game made from
+// one on a shared scorecard has the template's stages, whose status and leaderboards
 // are computed from the scorecard's rounds; challenges and their stakes are kept as sent, and once
 // every round of the scorecard is finalized a game's challenges are settled from the stages'
-// leaderboards (its payouts). No route creates golf outings, so none is found.
+// leaderboards (its payouts).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,11 +114,11 @@ namespace Backend
                     challenge ["ChallengeId"] = ++nextChallengeId;
                     challenges.Add (challenge);
                 }
-                return Social.Ok (challenge);
+                return Social.Ok (ChallengeJson (challenge));
             });
-            booking.MapGet (challengePath + "/{id:int}", (int id) => FindChallenge (c => (int) c ["ChallengeId"] == id) is JsonObject c ? Social.Ok (c) : Social.Fail ("No such challenge.", 404));
+            booking.MapGet (challengePath + "/{id:int}", (int id) => FindChallenge (c => (int) c ["ChallengeId"] == id) is JsonObject c ? Social.Ok (ChallengeJson (c)) : Social.Fail ("No such challenge.", 404));
             booking.MapGet (challengePath + "/type/{type:int}/{referenceId:long}", (int type, long referenceId) =>
-                FindChallenge (c => (int) c ["ChallengeType"] == type && (long) c ["ReferenceId"] == referenceId && (int) c ["Status"] != 2) is JsonObject c ? Social.Ok (c) : Social.Fail ("No challenge.", 404));
+                FindChallenge (c => (int) c ["ChallengeType"] == type && (long) c ["ReferenceId"] == referenceId && (int) c ["Status"] != 2) is JsonObject c ? Social.Ok (ChallengeJson (c)) : Social.Fail ("No challenge.", 404));
             booking.MapDelete (challengePath + "/{id:int}", (int id) => ChangeChallenge (id, c => c ["Status"] = 2));
             booking.MapPost (challengePath + "/{id:int}/stakes", async (int id, HttpContext context) => {
                 var request = await Social.Body (context);
@@ -139,8 +139,18 @@ namespace Backend
             });
             booking.MapPut (challengePath + "/{id:int}/stakes/dismiss", (int id) => ChangeChallenge (id, c => c ["HasPendingChallengeStakes"] = false));
 
-            booking.MapGet ("/api/v2/scoring/golfOutings/{outingId:int}/rounds/{roundId:int}", () => Social.Fail ("No such golf outing.", 404));
-            booking.MapPatch ("/api/v2/scoring/golfOutings/{outingId:int}/invites/accept", () => Social.Fail ("No such golf outing.", 404));
+        }
+
+        /// <summary>A kept challenge as answered: a copy with its totals, what one golfer buys in (every stake) and what has been bought in.</summary>
+        static JsonObject ChallengeJson (JsonObject challenge)
+        {
+            lock (Social.Lock) {
+                var copy = (JsonObject) challenge.DeepClone ();
+                var stakes = copy ["Stakes"].AsArray ();
+                copy ["TotalBuyInAmount"] = new JsonObject { ["CurrencyCode"] = copy ["Currency"]?.DeepClone (), ["Amount"] = stakes.Sum (s => (decimal) s ["BuyInAmount"]) };
+                copy ["TotalBoughtInAmount"] = new JsonObject { ["CurrencyCode"] = copy ["Currency"]?.DeepClone (), ["Amount"] = stakes.Sum (s => (decimal) s ["TotalBoughtInAmount"]) };
+                return copy;
+            }
         }
 
         static JsonObject FindChallenge (Func<JsonObject, bool> which)
@@ -166,7 +176,7 @@ namespace Backend
         {
             lock (Social.Lock)
                 return challenges.Where (c => (long) c ["ReferenceId"] == sideGameId && (int) c ["Status"] != 2).Select (c => {
-                    var copy = c.DeepClone ();
+                    JsonNode copy = ChallengeJson (c);
                     copy ["Status"] = settled ? 3 : 1;
                     return copy;
                 }).ToList ();
@@ -174,7 +184,8 @@ namespace Backend
 
         /// <summary>
         /// A settled challenge's payouts: each stake's pot (what its golfers bought in) goes to the golfers who
-        /// bought in and lead that stage's leaderboard, shared on a tie; a golfer's net total is what they won
+        /// bought in and lead that stage's leaderboard, shared on a tie (a stage nobody scored has no leader, so its
+        /// stakes are given back); a golfer's net total is what they won
         /// less what they bought in, and a golfer who is down owes those who are up, in proportion to their gains.
         /// </summary>
         static JsonObject ChallengeResult (SideGame game, JsonObject challenge)
@@ -188,7 +199,9 @@ namespace Backend
                     continue;
                 var ids = buyers.Select (b => (string) b ["CustomerId"]).ToList ();
                 var board = StageBoard (game, stages [order - 1], null).Where (r => r ["ThruHole"] != null && ids.Contains ((string) r ["PlayerProfile"]? ["CustomerId"])).ToList ();
-                var best = board.Count == 0 ? 0 : board.Min (r => (int) r ["Rank"] ["Rank"]);
+                if (board.Count == 0)
+                    continue;
+                var best = board.Min (r => (int) r ["Rank"] ["Rank"]);
                 var winners = board.Where (r => (int) r ["Rank"] ["Rank"] == best).Select (r => (string) r ["PlayerProfile"] ["CustomerId"]).ToList ();
                 foreach (var buyer in buyers) {
                     var id = (string) buyer ["CustomerId"];

@@ -62,14 +62,16 @@ namespace Backend
             api.MapPut ("/rest/customers/{email}/reservation-details/{id:long}", async (string email, long id, HttpContext context) => {
                 var body = await Social.Body (context);
                 var players = (int?) Member (body, "Players") ?? 0;
+                var r = ReservationOf (id, Customer (context, email));
+                if (r != null && !r.Cancelled && players <= 0) {
+                    lock (gate)
+                        r.Cancelled = true;
+                    ReservationActivity (r, 9);
+                    return Json (new JsonObject { ["Message"] = "Your reservation has been cancelled." });
+                }
                 lock (gate) {
-                    var r = ReservationOf (id, Customer (context, email));
                     if (r == null || r.Cancelled)
                         return Results.NotFound ();
-                    if (players <= 0) {
-                        r.Cancelled = true;
-                        return Json (new JsonObject { ["Message"] = "Your reservation has been cancelled." });
-                    }
                     if (players > r.Players + FacilityFree (r))
                         return Results.BadRequest (new { Message = "Not enough places at this tee time." });
                     r.Discount = Math.Round (r.Discount * players / r.Players, 2);

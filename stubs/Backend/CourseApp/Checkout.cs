@@ -256,6 +256,7 @@ namespace Backend
                 };
                 reservations.Add (reservation);
             }
+            ReservationActivity (reservation, 8);
             return new JsonObject {
                 ["Results"] = new JsonArray (new JsonObject { ["__type"] = TeeTimeResultType, ["IsSuccessful"] = true, ["ReferenceId"] = "teeTimeOrder",
                     ["ReservationConfirmation"] = ReservationJson (reservation) }),

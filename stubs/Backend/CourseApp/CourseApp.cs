@@ -31,6 +31,24 @@ namespace Backend
 
         static JsonNode FacilityOf (long id) => Facilities.FirstOrDefault (f => (long) f ["id"] == id);
 
+        /// <summary>A kept reservation's facility as an activity names it, and its tee time (none for an unknown reservation).</summary>
+        public static (JsonObject Facility, DateTime? PlayDate) ReservationFacility (long reservationId)
+        {
+            Reservation r;
+            lock (gate)
+                r = reservations.FirstOrDefault (x => x.Id == reservationId);
+            return r == null ? (null, null) : (new JsonObject { ["Id"] = r.FacilityId, ["Name"] = (string) FacilityOf (r.FacilityId) ["name"] }, r.Time);
+        }
+
+        /// <summary>A tee time booked (8) or cancelled (9) in its golfer's activity feed.</summary>
+        static void ReservationActivity (Reservation r, int action)
+        {
+            var golfer = Social.PersonOf (r.Email);
+            Social.Record (golfer, action, 3, r.Id, null, "ReservationMetadata", new JsonObject {
+                ["Member"] = Social.Member (golfer), ["Facility"] = ReservationFacility (r.Id).Facility, ["PlayDate"] = r.Time,
+            });
+        }
+
         static string Currency => (string) data ["currency"];
 
         /// <summary>A JSON answer written as the apps' models name their members.</summary>

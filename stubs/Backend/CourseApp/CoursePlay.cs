@@ -103,13 +103,65 @@ namespace Backend
                     rounds.RemoveAll (r => id > 0 && (int) r ["id"] == id);
                     round ["id"] = id > 0 ? id : nextScoringId++;
                     rounds.Add (round);
-                    return Json (round.DeepClone ());
                 }
+                var golfer = Social.ByCustomerId (gpsUsers.Values.FirstOrDefault (u => (int) u ["id"] == (int?) round ["userId"])? ["cyleRaUserId"]?.ToString () ?? "");
+                var own = round ["holeSummaries"]?.AsArray ().Where (h => h ["friendId"] == null).ToList ();
+                if (golfer != null && own?.Count > 0)
+                    Social.ScoreActivity (golfer, "gps:" + round ["id"], null, own.Sum (h => (int?) h ["score"] ?? 0));
+                return Json (round.DeepClone ());
             });
             scoring.MapDelete ("/v1.1/rounds/{id:int}", (int id) => {
                 lock (gate)
                     return rounds.RemoveAll (r => (int) r ["id"] == id) > 0 ? Results.Ok () : Results.NotFound ();
             });
+            // Statistics (/dataAnalysis) over the filter's user's kept rounds of the round type asked (0 eighteen holes, 1 nine);
+            // a saved round carries no date, and the server keeps rounds for its life, so each is counted in this year's entry.
+            scoring.MapGet ("/v1.1/dataAnalysis/", (HttpContext context) => {
+                var rounds = Analysed (context);
+                var holes = rounds.SelectMany (r => r).ToList ();
+                return Json (new JsonObject {
+                    ["overallSummary"] = new JsonObject {
+                        ["scoringSummary"] = new JsonObject {
+                            ["averageScore"] = Average (rounds.Select (r => (double) r.Sum (h => (int) h ["score"]))),
+                            ["eaglePercentage"] = Share (holes, h => ToPar (h) <= -2), ["birdiePercentage"] = Share (holes, h => ToPar (h) == -1), ["parPercentage"] = Share (holes, h => ToPar (h) == 0),
+                            ["bogeyPercentage"] = Share (holes, h => ToPar (h) == 1), ["doubleBogeyPercentage"] = Share (holes, h => ToPar (h) == 2), ["tripleBogeyPercentage"] = Share (holes, h => ToPar (h) >= 3),
+                        },
+                        ["strokeSummary"] = new JsonObject {
+                            ["par3Average"] = Average (holes.Where (h => (int) h ["par"] == 3).Select (h => (double) (int) h ["score"])),
+                            ["par4Average"] = Average (holes.Where (h => (int) h ["par"] == 4).Select (h => (double) (int) h ["score"])),
+                            ["par5Average"] = Average (holes.Where (h => (int) h ["par"] == 5).Select (h => (double) (int) h ["score"])),
+                            ["front9Average"] = Average (rounds.Where (r => r.Any (h => (int) h ["holeNumber"] <= 9)).Select (r => (double) r.Where (h => (int) h ["holeNumber"] <= 9).Sum (h => (int) h ["score"]))),
+                            ["back9Average"] = Average (rounds.Where (r => r.Any (h => (int) h ["holeNumber"] > 9)).Select (r => (double) r.Where (h => (int) h ["holeNumber"] > 9).Sum (h => (int) h ["score"]))),
+                        },
+                    },
+                });
+            });
+            scoring.MapGet ("/v1.1/dataAnalysis/scoring", (HttpContext context) => Json (Yearly (context, (rounds, holes) => new JsonObject {
+                ["average"] = Average (rounds.Select (r => (double) r.Sum (h => (int) h ["score"]))), ["low"] = rounds.Min (r => r.Sum (h => (int) h ["score"])), ["high"] = rounds.Max (r => r.Sum (h => (int) h ["score"])),
+            })));
+            scoring.MapGet ("/v1.1/dataAnalysis/fairwayaccuracy", (HttpContext context) => Json (Yearly (context, (rounds, holes) => {
+                var drives = holes.Where (h => (int) h ["par"] > 3 && h ["fairway"] != null).ToList ();
+                return new JsonObject (new [] { "Short", "Left", "Hit", "Right", "Long" }.Select (f =>
+                    new KeyValuePair<string, JsonNode> (f.ToLowerInvariant () + "Percentage", Share (drives, h => (string) h ["fairway"] == f))));
+            })));
+            scoring.MapGet ("/v1.1/dataAnalysis/green", (HttpContext context) => Json (Yearly (context, (rounds, holes) => {
+                var putted = holes.Where (h => h ["putts"] != null).ToList ();
+                bool regulation (JsonNode h) => (int) h ["score"] - (int) h ["putts"] <= (int) h ["par"] - 2;
+                return new JsonObject {
+                    ["puttingAveragePerRound"] = Average (rounds.Select (r => (double) r.Sum (h => (int?) h ["putts"] ?? 0))), ["puttingAveragePerHole"] = Average (putted.Select (h => (double) (int) h ["putts"])),
+                    ["girAverage"] = Share (putted, regulation), ["numberOfGreensInRegulation"] = putted.Count (regulation),
+                    ["numberOfParSaves"] = putted.Count (h => !regulation (h) && ToPar (h) <= 0), ["numberOfHoleSummaries"] = putted.Count,
+                };
+            })));
+            scoring.MapGet ("/v1.1/dataAnalysis/hazard", (HttpContext context) => Json (Yearly (context, (rounds, holes) => {
+                double penalties (int par) => Average (holes.Where (h => (int) h ["par"] == par).Select (h => (double) ((int?) h ["penalties"] ?? 0)));
+                var bunkered = holes.Where (h => (int?) h ["bunkers"] > 0).ToList ();
+                return new JsonObject {
+                    ["penaltiesAveragePerRound"] = Average (rounds.Select (r => (double) r.Sum (h => (int?) h ["penalties"] ?? 0))), ["penaltiesAveragePar3Holes"] = penalties (3),
+                    ["penaltiesAveragePar4Holes"] = penalties (4), ["penaltiesAveragePar5Holes"] = penalties (5), ["bunkersAverage"] = Average (rounds.Select (r => (double) r.Sum (h => (int?) h ["bunkers"] ?? 0))),
+                    ["numberOfSandSaves"] = bunkered.Count (h => ToPar (h) <= 0), ["numberOfHazardSummaries"] = bunkered.Count,
+                };
+            })));
             scoring.MapGet ("/v1.1/friends", () => {
                 lock (gate)
                     return Json (new JsonObject { ["data"] = Nodes (friends.Select (f => f.DeepClone ())), ["total"] = friends.Count });
@@ -138,6 +190,37 @@ namespace Backend
                     return friends.RemoveAll (f => (int) f ["id"] == id) > 0 ? Results.Ok () : Results.NotFound ();
             });
         }
+
+        /// <summary>
+        /// The user's own scored holes of each kept round that the filter ("userId:eq:ID") and round type ask for
+        /// (0: rounds of more than nine holes, 1: of nine or fewer).
+        /// </summary>
+        static List<List<JsonNode>> Analysed (HttpContext context)
+        {
+            var nine = IntQuery (context, "roundType") == 1;
+            lock (gate)
+                return rounds.Where (r => Owned (r, context)).Select (r => r ["holeSummaries"]?.AsArray ().Where (h => h ["friendId"] == null && (int?) h ["score"] > 0).ToList ())
+                    .Where (h => h?.Count > 0 && h.Count <= 9 == nine).Select (h => h.Select (x => x.DeepClone ()).ToList ()).ToList ();
+        }
+
+        /// <summary>A statistic over the rounds asked (and their holes), as one entry a year; none with no round.</summary>
+        static JsonObject Yearly (HttpContext context, Func<List<List<JsonNode>>, List<JsonNode>, JsonObject> statistic)
+        {
+            var mine = Analysed (context);
+            if (mine.Count == 0)
+                return new JsonObject { ["data"] = new JsonArray () };
+            var entry = statistic (mine, mine.SelectMany (r => r).ToList ());
+            entry ["year"] = DateTime.UtcNow.Year;
+            entry ["numberOfRounds"] = mine.Count;
+            return new JsonObject { ["data"] = new JsonArray (entry) };
+        }
+
+        static int ToPar (JsonNode hole) => (int) hole ["score"] - (int) hole ["par"];
+
+        static double Average (IEnumerable<double> values) => values.Any () ? Math.Round (values.Average (), 2) : 0;
+
+        /// <summary>The percentage of the holes that match.</summary>
+        static double Share (List<JsonNode> holes, Func<JsonNode, bool> which) => holes.Count == 0 ? 0 : Math.Round (100.0 * holes.Count (which) / holes.Count, 1);
 
         /// <summary>A user's statistics over their kept rounds' own holes: putts per round, fairways hit and greens in regulation (percent).</summary>
         static Dictionary<string, JsonNode> Stats (int userId)

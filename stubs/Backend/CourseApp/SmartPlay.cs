@@ -208,19 +208,19 @@ namespace Backend
             return order;
         }
 
-        /// <summary>SmartPlay locations near a position (within the radius asked, meters) or whose fence holds it.</summary>
+        /// <summary>SmartPlay locations near a position (within the radius asked and at the distance answered, both in miles) or whose fence holds it.</summary>
         static JsonObject Locations (HttpContext context, bool fenced)
         {
             var lat = (double?) DecimalQuery (context, "latitude") ?? 0;
             var lon = (double?) DecimalQuery (context, "longitude") ?? 0;
-            var radius = (double?) DecimalQuery (context, "radius") ?? 50000;
+            var radius = (double?) DecimalQuery (context, "radius") ?? 31;
             var found = Facilities.Where (f => f ["smartPlay"] != null).SelectMany (f => f ["smartPlay"] ["locations"].AsArray ().Select (l => {
-                var meters = Miles (lat, lon, (double) l ["latitude"], (double) l ["longitude"]) * 1609.344;
-                return (Meters: meters, Fence: (double) f ["smartPlay"] ["checkInRadiusMeters"], Json: (JsonNode) new JsonObject {
+                var miles = Miles (lat, lon, (double) l ["latitude"], (double) l ["longitude"]);
+                return (Miles: miles, Fence: (double) f ["smartPlay"] ["checkInRadiusMeters"], Json: (JsonNode) new JsonObject {
                     ["Name"] = (string) l ["name"], ["Latitude"] = (double) l ["latitude"], ["Longitude"] = (double) l ["longitude"],
-                    ["RadiusMeters"] = (double) f ["smartPlay"] ["checkInRadiusMeters"], ["FacilityId"] = (int) f ["id"], ["Distance"] = Math.Round (meters)
+                    ["RadiusMeters"] = (double) f ["smartPlay"] ["checkInRadiusMeters"], ["FacilityId"] = (int) f ["id"], ["Distance"] = Math.Round (miles, 2)
                 });
-            })).Where (l => fenced ? l.Meters <= l.Fence : l.Meters <= radius).OrderBy (l => l.Meters).Take (IntQuery (context, "limit") is int n && n > 0 ? n : 50);
+            })).Where (l => fenced ? l.Miles * 1609.344 <= l.Fence : l.Miles <= radius).OrderBy (l => l.Miles).Take (IntQuery (context, "limit") is int n && n > 0 ? n : 50);
             return new JsonObject { ["IsSuccessful"] = true, ["Results"] = Nodes (found.Select (l => l.Json)) };
         }
     }

@@ -102,11 +102,12 @@ namespace Backend
                 if (request != null && (request.Status == 2 || (request.Status == 1 && Is (request, from, to))))
                     return request;
                 if (request != null && request.Status == 1) {
-                    request.Status = 2;
+                    Answered (request, 2);
                     return request;
                 }
                 request = new FriendRequest { Id = nextRequestId++, From = from.Email, To = to.Email, Token = Guid.NewGuid ().ToString ("N") };
                 friendRequests.Add (request);
+                FriendActivity (from, 4, to, request);
                 return request;
             }
         }

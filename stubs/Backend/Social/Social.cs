@@ -1,7 +1,8 @@
 // Stand-in for the social service (profiles, friends, privacy, reservation invites; /social and /api/v1/customer on api.booking.example), the activity feed (activity.example) and device registration (notifications.example), shared by both apps: their routes, kept state and data file.
 // Profiles are the kept accounts; friend suggestions are the other accounts; friend requests are
-// kept as sent and answered; the activity feed lists what the apps post back, newest first (the
-// feed's models carry no likes or comments); Compete's in-app notification count is the invites
+// kept as sent and answered; the activity feed lists what golfers did as the server sees it (friend
+// requests sent and answered, tee times booked and cancelled, reservation invites, rounds scored) and
+// what the apps post, newest first (the feed's models carry no likes or comments); Compete's in-app notification count is the invites
 // and friend requests not yet answered, and its notification feed is empty (nothing here makes
 // notifications); the feedback email is kept and answered sent.
 using System;
@@ -148,7 +149,7 @@ namespace Backend
                 var request = RequestsTo (caller, 1).FirstOrDefault (r => string.Equals (r.From, other.Email, StringComparison.OrdinalIgnoreCase));
                 if (request == null)
                     return Fail ("No friend request from this golfer.", 404);
-                request.Status = status;
+                Answered (request, status);
             }
             return Ok ();
         }
@@ -329,7 +330,7 @@ namespace Backend
                     return Results.NotFound ();
                 if (caller == null || !string.Equals (request.To, caller.Email, StringComparison.OrdinalIgnoreCase))
                     return Results.Unauthorized ();
-                request.Status = status;
+                Answered (request, status);
             }
             return Results.Ok ();
         }
@@ -358,11 +359,14 @@ namespace Backend
                 int id;
                 lock (Lock) {
                     id = nextInviteId++;
-                    foreach (var invitee in invitees.Distinct ())
-                        reservationInvites.Add (new JsonObject {
+                    foreach (var invitee in invitees.Distinct ()) {
+                        var invite = new JsonObject {
                             ["InviteId"] = id, ["InviteDetailId"] = reservationInvites.Count + 1, ["Inviter"] = caller.Email, ["Invitee"] = invitee.Email,
                             ["ReservationId"] = (long?) request ["ReservationId"] ?? 0, ["Status"] = 0, ["Dismissed"] = false, ["Sent"] = DateTime.UtcNow,
-                        });
+                        };
+                        reservationInvites.Add (invite);
+                        InviteActivity (invite, 4);
+                    }
                 }
                 return Results.Json (id);
             });
@@ -377,16 +381,16 @@ namespace Backend
                     invite = reservationInvites.LastOrDefault (i => (long) i ["ReservationId"] == reservationId);
                 return invite == null ? Results.NotFound () : Results.Json (ReservationInvite (invite, Caller (context)));
             });
-            booking.MapPost ("/social/reservation-invites/{inviteId:long}/accept", (long inviteId, HttpContext context) => ChangeInvite (inviteId, context, true, i => i ["Status"] = 1));
-            booking.MapPost ("/social/reservation-invites/{inviteId:long}/reject", (long inviteId, HttpContext context) => ChangeInvite (inviteId, context, true, i => i ["Status"] = 2));
+            booking.MapPost ("/social/reservation-invites/{inviteId:long}/accept", (long inviteId, HttpContext context) => ChangeInvite (inviteId, context, true, i => InviteActivity (i, 1, 1)));
+            booking.MapPost ("/social/reservation-invites/{inviteId:long}/reject", (long inviteId, HttpContext context) => ChangeInvite (inviteId, context, true, i => InviteActivity (i, 2, 2)));
             booking.MapPost ("/social/reservation-invites/{inviteId:long}/dismiss", async (long inviteId, HttpContext context) => {
                 var dismissed = (bool?) (await Body (context)) ["DismissedStatus"] ?? true;
                 return ChangeInvite (inviteId, context, true, i => i ["Dismissed"] = dismissed);
             });
             booking.MapDelete ("/social/reservation-invites/{inviteId:long}/revoke-by-profile/{friendId:long}", (long inviteId, long friendId, HttpContext context) =>
-                ChangeInvite (inviteId, context, false, i => { if ((string) i ["Invitee"] == ByProfileId (friendId)?.Email) i ["Status"] = 3; }));
+                ChangeInvite (inviteId, context, false, i => { if ((string) i ["Invitee"] == ByProfileId (friendId)?.Email) InviteActivity (i, 3, 3); }));
             booking.MapDelete ("/social/reservation-invites/{inviteId:long}/revoke-by-invite-detail/{detailId:long}", (long inviteId, long detailId, HttpContext context) =>
-                ChangeInvite (inviteId, context, false, i => { if ((long) i ["InviteDetailId"] == detailId) i ["Status"] = 3; }));
+                ChangeInvite (inviteId, context, false, i => { if ((long) i ["InviteDetailId"] == detailId) InviteActivity (i, 3, 3); }));
         }
 
         static IResult ReservationInvites (HttpContext context, Func<JsonObject, bool> which)
@@ -489,19 +493,65 @@ namespace Backend
             if (subject == null)
                 return;
             var referenceId = request.FirstOrDefault (f => f.Key.EndsWith ("Id", StringComparison.Ordinal)).Value?.ToString ();
-            JsonObject Member (Person p) => new JsonObject { ["Id"] = p.ProfileId, ["FirstName"] = p.FirstName, ["LastName"] = p.LastName, ["AvatarUrl"] = p.AvatarUrl };
-            var metadata = new JsonObject ();
             if (route == "friend-requests")
-                metadata ["FriendRequestMetadata"] = new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) };
+                Record (subject, action, type, referenceId, target, "FriendRequestMetadata", new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) });
             if (route == "scores")
-                metadata ["ScoreMetadata"] = new JsonObject { ["Member"] = Member (subject), ["Score"] = (int?) request ["Score"] ?? 0 };
+                Record (subject, action, type, referenceId, null, "ScoreMetadata", new JsonObject { ["Member"] = Member (subject), ["Score"] = (int?) request ["Score"] ?? 0 });
+        }
+
+        /// <summary>A golfer as an activity's metadata names them.</summary>
+        public static JsonObject Member (Person p) => new JsonObject { ["Id"] = p.ProfileId, ["FirstName"] = p.FirstName, ["LastName"] = p.LastName, ["AvatarUrl"] = p.AvatarUrl };
+
+        /// <summary>Keeps an activity: who did what (the action) to which object (its type and id), to whom, with the metadata the feed shows.</summary>
+        public static void Record (Person subject, int action, int type, object objectId, Person target, string metadataName, JsonObject metadata)
+        {
             lock (Lock)
                 activities.Add (new JsonObject {
                     ["Id"] = (nextActivityId++).ToString (), ["Subject"] = new JsonObject { ["Id"] = subject.ProfileId.ToString (), ["type"] = 1 }, ["Action"] = action,
-                    ["Object"] = new JsonObject { ["Id"] = referenceId, ["type"] = type },
+                    ["Object"] = new JsonObject { ["Id"] = objectId?.ToString (), ["type"] = type },
                     ["Target"] = target == null ? null : new JsonObject { ["Id"] = target.ProfileId.ToString (), ["type"] = 1 },
-                    ["Time"] = (DateTime?) request ["ActivityTime"] ?? DateTime.UtcNow, ["Metadata"] = metadata,
+                    ["Time"] = DateTime.UtcNow, ["Metadata"] = new JsonObject { [metadataName] = metadata },
                 });
+        }
+
+        /// <summary>A round's score in its golfer's feed (Score 6 on a Scorecard 5): a round saved again replaces its item.</summary>
+        public static void ScoreActivity (Person golfer, string roundId, string facility, int score)
+        {
+            lock (Lock) {
+                activities.RemoveAll (a => (int) a ["Object"] ["type"] == 5 && (string) a ["Object"] ["Id"] == roundId);
+                Record (golfer, 6, 5, roundId, null, "ScoreMetadata", new JsonObject { ["Member"] = Member (golfer), ["Facility"] = new JsonObject { ["Name"] = facility }, ["Score"] = score });
+            }
+        }
+
+        /// <summary>
+        /// A friend request answered (2 accepted, 3 declined) and its activity: the one who answers does it to the sender
+        /// (the feed words it from the viewer's side by the target), as a request sent is the sender's to the recipient.
+        /// </summary>
+        static void Answered (FriendRequest request, int status)
+        {
+            request.Status = status;
+            FriendActivity (PersonOf (request.To), status == 2 ? 1 : 2, PersonOf (request.From), request);
+        }
+
+        static void FriendActivity (Person subject, int action, Person target, FriendRequest request) =>
+            Record (subject, action, 7, request.Id, target, "FriendRequestMetadata", new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) });
+
+        /// <summary>
+        /// A reservation invite's new status and its activity (send 4, accept 1, decline 2, revoke 3): the inviter sends and
+        /// revokes, the invitee answers, with the reservation's facility and tee time.
+        /// </summary>
+        static void InviteActivity (JsonObject invite, int action, int? status = null)
+        {
+            if (status != null)
+                invite ["Status"] = status;
+            var (inviter, invitee) = (PersonOf ((string) invite ["Inviter"]), PersonOf ((string) invite ["Invitee"]));
+            var (subject, target) = action == 1 || action == 2 ? (invitee, inviter) : (inviter, invitee);
+            var reservationId = (long) invite ["ReservationId"];
+            var (facility, playDate) = CourseApp.ReservationFacility (reservationId);
+            Record (subject, action, 6, invite ["InviteId"], target, "ReservationInviteMetadata", new JsonObject {
+                ["Subject"] = Member (subject), ["Target"] = Member (target), ["Facility"] = facility, ["PlayDate"] = playDate,
+                ["HasReservationGroup"] = false, ["ReservationId"] = reservationId,
+            });
         }
     }
 }
