@@ -48,6 +48,7 @@ namespace Backend
                 json ["ExpiresOnDateTimeUtc"] = competition.Detail ["EntryCutoffComputedUtc"]?.DeepClone ();
             }
             if (invite.Type == 3) {
+                json ["SentBy"] [0] ["Customer"] = Organiser (Outings.First (o => (int) o ["GolfOutingId"] == invite.ReferenceId));
                 json ["GolfOutingDetail"] = OutingJson (invite.ReferenceId);
                 json ["ExpiresOnDateTimeUtc"] = json ["GolfOutingDetail"] ["RoundSummariesPaginated"] ["Items"] [0] ["TeeTimeUtc"].DeepClone ();
             }

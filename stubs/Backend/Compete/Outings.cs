@@ -55,12 +55,14 @@ namespace Backend
                     var emails = ((JsonArray) outing ["Invitees"]).Select (e => (string) e).Prepend ((string) outing ["Organiser"] ["Email"]).ToList ();
                     Round first = null;
                     for (var i = 0; i < emails.Count; i++) {
-                        var round = NewRound (Social.PersonOf (emails [0]), Social.PersonOf (emails [i]), new JsonObject {
+                        // The organiser plays without an account, under the name the data file gives.
+                        var round = NewRound (Social.PersonOf (emails [0]), i == 0 ? null : Social.PersonOf (emails [i]), new JsonObject {
                             ["GolfCourseId"] = (int) outing ["CourseId"], ["TeeTimeUtc"] = outing ["TeeTimeUtc"].DeepClone (),
                             ["HandicapPercentage"] = (int) outing ["HandicapPercentage"], ["TeeGroupId"] = i / (int) outing ["GroupSize"] + 1,
                         });
                         first ??= round;
                         round.OutingId = id;
+                        round.Email = emails [i];
                         round.Accepted = round == first;
                         round.SharedScorecardId = first.Id;
                         round.ParentId = round == first ? null : first.Id;
