@@ -2,7 +2,8 @@
 // Profiles are the kept accounts; friend suggestions are the other accounts; friend requests are
 // kept as sent and answered; the activity feed lists what golfers did as the server sees it (friend
 // requests sent and answered, tee times booked and cancelled, reservation invites, rounds scored) and
-// what the apps post, newest first (the feed's models carry no likes or comments); Compete's in-app notification count is the invites
+// what the apps post, each in the feeds of the golfers it names, newest first (the feed's models
+// carry no likes or comments); Compete's in-app notification count is the invites
 // and friend requests not yet answered, and its notification feed is empty (nothing here makes
 // notifications); the feedback email is kept and answered sent.
 using System;
@@ -427,7 +428,10 @@ namespace Backend
             return Results.Ok ();
         }
 
-        /// <summary>The activity feed: what the apps post is kept as activities, each user's feed lists their own and their friends', newest first.</summary>
+        /// <summary>
+        /// The activity feed: each user's feed lists the activities they take part in (as subject or target), newest first,
+        /// as the feed words every item from its viewer's side ("You booked a round at ...").
+        /// </summary>
         static void MapActivityFeed (RouteGroupBuilder activity)
         {
             foreach (var (route, action, type) in new [] { ("friend-requests", 4, 7), ("reservation-invites", 4, 6), ("facility-reviews", 5, 4), ("scores", 6, 5), ("rewards", 7, 8), ("reservations", 8, 3) })
@@ -438,10 +442,9 @@ namespace Backend
                 });
             activity.MapGet ("/{feedType}/{feedId}/feed", (string feedType, string feedId, HttpContext context) => {
                 var person = FeedPerson (feedId);
-                var shown = person == null ? new List<Person> () : FriendsOf (person).Append (person).ToList ();
                 List<JsonObject> feed;
                 lock (Lock)
-                    feed = activities.Where (a => shown.Any (p => (string) a ["Subject"] ["Id"] == p.ProfileId.ToString () || (string) a ["Target"]? ["Id"] == p.ProfileId.ToString ())).Reverse ().ToList ();
+                    feed = activities.Where (a => person != null && ((string) a ["Subject"] ["Id"] == person.ProfileId.ToString () || (string) a ["Target"]? ["Id"] == person.ProfileId.ToString ())).Reverse ().ToList ();
                 var items = feed.Skip (Query (context, "offset", 0)).Take (Query (context, "limit", 20)).Select (a => (JsonNode) a.DeepClone ());
                 return Results.Json (new JsonObject { ["IsSuccessful"] = true, ["Activities"] = new JsonArray (items.ToArray ()) });
             });
