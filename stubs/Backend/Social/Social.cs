@@ -541,7 +541,8 @@ namespace Backend
 
         /// <summary>
         /// A reservation invite's new status and its activity (send 4, accept 1, decline 2, revoke 3): the inviter sends and
-        /// revokes, the invitee answers, with the reservation's facility and tee time.
+        /// revokes, the invitee answers, with the reservation's facility and tee time (an invite to a reservation not kept
+        /// here has neither, so the feed, which needs both, gets no item).
         /// </summary>
         static void InviteActivity (JsonObject invite, int action, int? status = null)
         {
@@ -551,6 +552,8 @@ namespace Backend
             var (subject, target) = action == 1 || action == 2 ? (invitee, inviter) : (inviter, invitee);
             var reservationId = (long) invite ["ReservationId"];
             var (facility, playDate) = CourseApp.ReservationFacility (reservationId);
+            if (facility == null)
+                return;
             Record (subject, action, 6, invite ["InviteId"], target, "ReservationInviteMetadata", new JsonObject {
                 ["Subject"] = Member (subject), ["Target"] = Member (target), ["Facility"] = facility, ["PlayDate"] = playDate,
                 ["HasReservationGroup"] = false, ["ReservationId"] = reservationId,
