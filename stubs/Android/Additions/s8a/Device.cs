@@ -2,8 +2,9 @@
 // text) that is tapped selects its tab, the toolbar's navigation button (android.R.id.home on
 // screen) is the Home menu item when the toolbar is the action bar, a swipe turns a view pager a
 // page, the device's position goes to the fused location client, a view intent for a web address
-// opens a plain browser that shows the address, and a tapped spinner shows its selected item's
-// view and opens its drop-down list, whose row tapped is selected. Only what the host's commands reach.
+// opens a plain browser that shows the address, a send intent a share sheet that shows the text,
+// and a tapped spinner shows its selected item's view and opens its drop-down list, whose row
+// tapped is selected. Only what the host's commands reach.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -233,11 +234,31 @@ namespace Android.App
         }
     }
 
+    /// <summary>
+    /// The device's share sheet: opened by a send intent (or a chooser for one), it keeps the text
+    /// shared and shows it under the chooser's title; back returns to the app.
+    /// </summary>
+    public class ShareSheetActivity : Activity
+    {
+        public string SharedText => ((Intent?.GetParcelableExtra (Android.Content.Intent.ExtraIntent) as Intent) ?? Intent)?.GetStringExtra (Android.Content.Intent.ExtraText);
+
+        protected override void OnCreate (Bundle savedInstanceState)
+        {
+            base.OnCreate (savedInstanceState);
+            var sheet = new LinearLayout (this) { Orientation = Orientation.Vertical };
+            sheet.AddView (new TextView (this) { Text = Intent?.GetStringExtra (Android.Content.Intent.ExtraTitle) });
+            sheet.AddView (new TextView (this) { Text = SharedText });
+            SetContentView (sheet);
+        }
+    }
+
     public static partial class ActivityThread
     {
-        /// <summary>The activity a view intent for a web address opens (the browser), null for other intents.</summary>
+        /// <summary>The activity a view intent for a web address (the browser) or a send intent (the share sheet) opens, null for other intents.</summary>
         static Type Resolve (Intent intent)
         {
+            if (intent.Action == Intent.ActionSend || intent.Action == Intent.ActionChooser)
+                return typeof (ShareSheetActivity);
             var scheme = intent.Action == Intent.ActionView ? intent.DataString?.Split (':') [0].ToLowerInvariant () : null;
             return scheme == "http" || scheme == "https" ? typeof (BrowserActivity) : null;
         }
