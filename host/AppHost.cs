@@ -121,8 +121,8 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs one typed command (tap ID [N], tap "TEXT" [N], type ID [N] TEXT (a number picker: its value, as a finger
-        /// turns it), swipe ID left|right, location LAT LON, back) and the work it starts; gives the
+        /// Runs one typed command (tap ID [N], tap "TEXT" [N], type ID [N] TEXT (a number picker: its value, a date
+        /// picker: its date YYYY-MM-DD, as a finger turns it), swipe ID left|right, location LAT LON, back) and the work it starts; gives the
         /// screen, or what was wrong with the command.
         /// </summary>
         public static string Execute (string line)
@@ -179,6 +179,8 @@ namespace Host
                     ((TextView) view).Text = words [2];
                 else if (view is NumberPicker picker && int.TryParse (words [2], out var chosen))
                     picker.Choose (chosen);
+                else if (view is DatePicker datePicker && DateTime.TryParseExact (words [2], "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date))
+                    datePicker.UpdateDate (date.Year, date.Month - 1, date.Day);
                 else
                     return "#" + words [1] + " takes no text";
                 break;

@@ -52,7 +52,7 @@ namespace Tests.CourseAppSearch
         }
 
         [Fact]
-        public void TheTeeTimesTabSearchesNearTheGolferAndACourseFoundOpensItsTeeTimes()
+        public void TheTeeTimesTabSearchesNearTheGolferOnThePickedDayShowsTheMapAndACourseFoundOpensItsTeeTimes()
         {
             var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
             try
@@ -75,6 +75,18 @@ namespace Tests.CourseAppSearch
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains("TextView #price_range \"$40", screen);
                 Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
+
+                // A day turned on the date picker is searched; the map button opens the results' map.
+                var day = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                AppHost.Execute("tap date_selector");
+                AppHost.Execute("type datePicker " + day);
+                AppHost.Execute("tap button1");
+                Assert.Contains(backend.Asked, r => r.Contains("date-min=" + day));
+                AppHost.Execute("tap fab_map");
+                screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#header_course_name \"Pine Hills\"");
+                Assert.StartsWith("CyleRa.Droid.MapActivity", screen);
+                Assert.Contains("#header_course_name \"Pine Hills\"", screen);
+                AppHost.Execute("back");
 
                 // A course found opens its tee-times page with the facility's details.
                 backend.Answers[$"GET /rest/channel/{channel}/facilities/1001"] = @"{""ID"":1001,""Name"":""Pine Hills"",""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta""}}";

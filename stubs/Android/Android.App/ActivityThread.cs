@@ -397,6 +397,8 @@ namespace Android.App
                 text.Append (" hint \"").Append (textView.Hint).Append ('"');
             else if (view is NumberPicker picker)
                 text.Append (" \"").Append (picker.DisplayedValue).Append ('"');
+            else if (view is DatePicker datePicker)
+                text.Append ($" \"{datePicker.Year:D4}-{datePicker.Month + 1:D2}-{datePicker.DayOfMonth:D2}\"");
             var error = textView?.Error ?? (view as Google.Android.Material.TextField.TextInputLayout)?.Error;
             if (!string.IsNullOrEmpty (error))
                 text.Append (" error \"").Append (error.Replace ("\n", "\\n")).Append ('"');

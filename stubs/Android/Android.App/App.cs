@@ -129,6 +129,17 @@ namespace Android.App
             yield return buttons;
         }
 
+        public void SetView (View view)
+        {
+            View = view;
+        }
+
+        public void SetButton (int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
+        {
+            buttonTexts [-1 - whichButton] = text;
+            buttonHandlers [-1 - whichButton] = handler;
+        }
+
         /// <summary>Taps a button: its listener runs, then the dialog closes.</summary>
         public void PerformButtonClick (DialogButtonType which)
         {

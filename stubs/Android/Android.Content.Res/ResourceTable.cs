@@ -25,7 +25,11 @@ namespace Android.Content.Res
             { "button1", Android.Resource.Id.Button1 }, { "button2", Android.Resource.Id.Button2 },
             { "button3", Android.Resource.Id.Button3 }, { "alertTitle", Android.Resource.Id.AlertTitle },
             { "home", Android.Resource.Id.Home }, { "text1", Android.Resource.Id.Text1 },
+            { "datePicker", 0x01020401 },
         };
+
+        /// <summary>The id a date picker dialog's picker shows under: datePicker (the app's, when it has an id of that name).</summary>
+        internal static int DatePickerId => TryGetId ("datePicker", out var id) ? id : 0;
 
         static readonly Dictionary<string, object> frameworkColors = new Dictionary<string, object> {
             { "white", unchecked ((int) 0xFFFFFFFF) }, { "black", unchecked ((int) 0xFF000000) }, { "transparent", 0 },

@@ -55,22 +55,10 @@ namespace Android.App
     {
         readonly IOnDateSetListener listener;
 
-        public DatePickerDialog (Context context, int themeResId, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base (context)
+        public DatePickerDialog (Context context, int themeResId, IOnDateSetListener listener, int year, int month, int dayOfMonth)
+            : this (context, (EventHandler<DateSetEventArgs>) null, year, month, dayOfMonth)
         {
             this.listener = listener;
-            Year = year;
-            Month = month;
-            DayOfMonth = dayOfMonth;
-        }
-
-        /// <summary>Picks a date and confirms it, as the host does when the user taps OK.</summary>
-        public virtual void PickDate (int year, int month, int dayOfMonth)
-        {
-            Year = year;
-            Month = month;
-            DayOfMonth = dayOfMonth;
-            listener?.OnDateSet (DatePicker, year, month, dayOfMonth);
-            Dismiss ();
         }
 
         public partial interface IOnDateSetListener : IJavaObject, Java.Interop.IJavaPeerable

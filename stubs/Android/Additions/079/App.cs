@@ -35,6 +35,10 @@ namespace Android.App
             Year = year;
             Month = monthOfYear;
             DayOfMonth = dayOfMonth;
+            DatePicker.UpdateDate (year, monthOfYear, dayOfMonth);
+            SetView (DatePicker);
+            SetButton ((int) DialogButtonType.Positive, "OK", (s, e) => SetDate (DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
+            SetButton ((int) DialogButtonType.Negative, "Cancel", null);
         }
 
         public int Year { get; private set; }
@@ -44,14 +48,14 @@ namespace Android.App
 
         public int DayOfMonth { get; private set; }
 
-        /// <summary>Picks a date: the listener gets it (month zero-based) and the dialog closes.</summary>
-        public void UpdateDateAndSet (int year, int month, int dayOfMonth)
+        /// <summary>OK on the picker's date: the listener gets it (month zero-based); the dialog then closes.</summary>
+        void SetDate (int year, int month, int dayOfMonth)
         {
             Year = year;
             Month = month;
             DayOfMonth = dayOfMonth;
             callBack?.Invoke (this, new DateSetEventArgs (year, month, dayOfMonth));
-            Dismiss ();
+            listener?.OnDateSet (DatePicker, year, month, dayOfMonth);
         }
 
         public partial class DateSetEventArgs : EventArgs
