@@ -205,7 +205,8 @@ namespace Akavache.Sqlite3
 
     /// <summary>
     /// Stands in for Akavache's SQLite-backed cache, which the code names to keep it from being
-    /// trimmed; made with no file it keeps its blobs in memory, with a file it also keeps them there.
+    /// trimmed; made with no file it keeps its blobs in memory, with a file it also keeps them there
+    /// (each change written whole, a quit while writing leaving the earlier file).
     /// </summary>
     public class SQLitePersistentBlobCache : InMemoryBlobCache
     {
@@ -234,7 +235,10 @@ namespace Akavache.Sqlite3
                 return;
             }
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(databaseFile)));
-            File.WriteAllText(databaseFile, JsonConvert.SerializeObject(entries));
+            // Written beside it and renamed over it, so that a quit while writing leaves the file
+            // whole, as SQLite's journal does.
+            File.WriteAllText(databaseFile + ".tmp", JsonConvert.SerializeObject(entries));
+            File.Move(databaseFile + ".tmp", databaseFile, true);
         }
     }
 
