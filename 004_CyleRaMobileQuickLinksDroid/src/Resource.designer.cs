@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0270
-			public static int errorContainerView = 2131624560;
+			// aapt resource value: 0x7F0E026E
+			public static int errorContainerView = 2131624558;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int errorImage = 2131624561;
+			// aapt resource value: 0x7F0E026F
+			public static int errorImage = 2131624559;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int fadeInView = 2131624620;
+			// aapt resource value: 0x7F0E02AA
+			public static int fadeInView = 2131624618;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int progressBar = 2131625413;
+			// aapt resource value: 0x7F0E05C3
+			public static int progressBar = 2131625411;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int retryBtn = 2131625524;
+			// aapt resource value: 0x7F0E0632
+			public static int retryBtn = 2131625522;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int subtitleLbl = 2131625727;
+			// aapt resource value: 0x7F0E06FD
+			public static int subtitleLbl = 2131625725;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefreshLayout = 2131625739;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleLbl = 2131625811;
+			// aapt resource value: 0x7F0E0751
+			public static int titleLbl = 2131625809;
+			
+			// aapt resource value: 0x7F0E0809
+			public static int webView = 2131625993;
 			
 			// aapt resource value: 0x7F0E080B
-			public static int webView = 2131625995;
+			public static int webview_custom_toolbar = 2131625995;
 			
-			// aapt resource value: 0x7F0E080D
-			public static int webview_custom_toolbar = 2131625997;
-			
-			// aapt resource value: 0x7F0E080E
-			public static int webview_custom_toolbar_title = 2131625998;
+			// aapt resource value: 0x7F0E080C
+			public static int webview_custom_toolbar_title = 2131625996;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
+			// aapt resource value: 0x7F0E012C
+			public static int btn_finish_round = 2131624236;
+			
 			// aapt resource value: 0x7F0E012E
-			public static int btn_finish_round = 2131624238;
+			public static int btn_next_hole = 2131624238;
 			
 			// aapt resource value: 0x7F0E0130
-			public static int btn_next_hole = 2131624240;
+			public static int btn_prev_hole = 2131624240;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int btn_prev_hole = 2131624242;
+			// aapt resource value: 0x7F0E0134
+			public static int btn_view_scorecard = 2131624244;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int btn_view_scorecard = 2131624246;
+			// aapt resource value: 0x7F0E0446
+			public static int label_current_hole = 2131625030;
+			
+			// aapt resource value: 0x7F0E0447
+			public static int label_distance_unit = 2131625031;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int label_current_hole = 2131625032;
+			public static int label_distance_value = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int label_distance_unit = 2131625033;
+			public static int label_hole_handicap = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int label_distance_value = 2131625034;
+			public static int label_hole_par = 2131625034;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int label_hole_handicap = 2131625035;
-			
-			// aapt resource value: 0x7F0E044C
-			public static int label_hole_par = 2131625036;
-			
-			// aapt resource value: 0x7F0E0618
-			public static int recycler_view = 2131625496;
+			// aapt resource value: 0x7F0E0616
+			public static int recycler_view = 2131625494;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

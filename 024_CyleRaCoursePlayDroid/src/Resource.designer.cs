@@ -148,518 +148,518 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00AF
 			public static int action_edit = 2131624111;
 			
-			// aapt resource value: 0x7F0E00B3
-			public static int action_remove = 2131624115;
+			// aapt resource value: 0x7F0E00B2
+			public static int action_remove = 2131624114;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int address = 2131624135;
+			// aapt resource value: 0x7F0E00C5
+			public static int address = 2131624133;
 			
-			// aapt resource value: 0x7F0E00CD
-			public static int address_view = 2131624141;
+			// aapt resource value: 0x7F0E00CB
+			public static int address_view = 2131624139;
 			
-			// aapt resource value: 0x7F0E00D5
-			public static int amazingChart = 2131624149;
+			// aapt resource value: 0x7F0E00D3
+			public static int amazingChart = 2131624147;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int aveTxt = 2131624183;
+			// aapt resource value: 0x7F0E00F5
+			public static int aveTxt = 2131624181;
 			
-			// aapt resource value: 0x7F0E00FB
-			public static int backBtn = 2131624187;
+			// aapt resource value: 0x7F0E00F9
+			public static int backBtn = 2131624185;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int background = 2131624190;
+			// aapt resource value: 0x7F0E00FC
+			public static int background = 2131624188;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int background_layout = 2131624195;
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
+			
+			// aapt resource value: 0x7F0E0108
+			public static int bestTxt = 2131624200;
+			
+			// aapt resource value: 0x7F0E0109
+			public static int birdieTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int bestTxt = 2131624202;
+			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int birdieTxt = 2131624203;
+			// aapt resource value: 0x7F0E010E
+			public static int bogeyTxt = 2131624206;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int blocker = 2131624204;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_sheet = 2131624216;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bogeyTxt = 2131624208;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_space = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int bottom_sheet = 2131624218;
+			public static int bottom_view = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int bottom_space = 2131624219;
+			public static int btExpandedWithService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int bottom_view = 2131624220;
+			public static int btExpandedWithoutService = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btExpandedWithService = 2131624221;
+			public static int btInCourseOrders = 2131624221;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btExpandedWithoutService = 2131624222;
+			public static int btInCourseOrdersImage = 2131624222;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btInCourseOrders = 2131624223;
+			// aapt resource value: 0x7F0E0135
+			public static int bunkeerNp = 2131624245;
 			
-			// aapt resource value: 0x7F0E0120
-			public static int btInCourseOrdersImage = 2131624224;
+			// aapt resource value: 0x7F0E0141
+			public static int cancelBtn = 2131624257;
 			
-			// aapt resource value: 0x7F0E0137
-			public static int bunkeerNp = 2131624247;
+			// aapt resource value: 0x7F0E015E
+			public static int check_image = 2131624286;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int cancelBtn = 2131624259;
+			// aapt resource value: 0x7F0E017B
+			public static int clickableView = 2131624315;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int check_image = 2131624288;
-			
-			// aapt resource value: 0x7F0E017D
-			public static int clickableView = 2131624317;
+			// aapt resource value: 0x7F0E01B1
+			public static int content_inner_frame = 2131624369;
 			
 			// aapt resource value: 0x7F0E01B3
-			public static int content_inner_frame = 2131624371;
+			public static int content_map_frame = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int content_map_frame = 2131624373;
+			// aapt resource value: 0x7F0E01BC
+			public static int continue_action = 2131624380;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int continue_action = 2131624382;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseAddress = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int courseAddress = 2131624394;
+			// aapt resource value: 0x7F0E01CE
+			public static int courseName = 2131624398;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int courseName = 2131624400;
+			// aapt resource value: 0x7F0E0205
+			public static int date_view = 2131624453;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int date_view = 2131624455;
+			public static int day_name_view = 2131624455;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int day_name_view = 2131624457;
+			// aapt resource value: 0x7F0E0208
+			public static int day_number_view = 2131624456;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int day_number_view = 2131624458;
+			// aapt resource value: 0x7F0E020C
+			public static int decrease_value = 2131624460;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int decrease_value = 2131624462;
+			// aapt resource value: 0x7F0E020D
+			public static int decrease_value_image = 2131624461;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int decrease_value_image = 2131624463;
+			// aapt resource value: 0x7F0E023C
+			public static int doneBtn = 2131624508;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int doneBtn = 2131624510;
+			// aapt resource value: 0x7F0E023F
+			public static int doubleTxt = 2131624511;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int doubleTxt = 2131624513;
+			// aapt resource value: 0x7F0E0249
+			public static int eagleTxt = 2131624521;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int eagleTxt = 2131624523;
+			// aapt resource value: 0x7F0E025F
+			public static int email_input = 2131624543;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int email_input = 2131624545;
+			public static int endRoundBtn = 2131624545;
+			
+			// aapt resource value: 0x7F0E0262
+			public static int end_action = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int endRoundBtn = 2131624547;
+			public static int end_image = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int end_action = 2131624548;
+			public static int end_image_frame = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int end_image = 2131624549;
-			
-			// aapt resource value: 0x7F0E0266
-			public static int end_image_frame = 2131624550;
+			public static int end_switch = 2131624549;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int end_switch = 2131624551;
+			public static int end_view = 2131624551;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int end_view = 2131624553;
+			// aapt resource value: 0x7F0E0271
+			public static int errorLabel = 2131624561;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int errorLabel = 2131624563;
+			// aapt resource value: 0x7F0E0280
+			public static int evreVex_sponsor_img = 2131624576;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int evreVex_sponsor_img = 2131624578;
+			// aapt resource value: 0x7F0E0297
+			public static int fab_gps_distances = 2131624599;
+			
+			// aapt resource value: 0x7F0E0298
+			public static int fab_gps_map = 2131624600;
 			
 			// aapt resource value: 0x7F0E0299
-			public static int fab_gps_distances = 2131624601;
-			
-			// aapt resource value: 0x7F0E029A
-			public static int fab_gps_map = 2131624602;
+			public static int fab_gps_scoring = 2131624601;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int fab_gps_scoring = 2131624603;
+			public static int fab_scorecard = 2131624603;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int fab_scorecard = 2131624605;
+			// aapt resource value: 0x7F0E02AC
+			public static int fairwayGreenTitleLabel = 2131624620;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int fairwayGreenTitleLabel = 2131624622;
+			// aapt resource value: 0x7F0E02AD
+			public static int fairwayNp = 2131624621;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int fairwayNp = 2131624623;
+			// aapt resource value: 0x7F0E02B0
+			public static int favorite = 2131624624;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int favorite = 2131624626;
+			// aapt resource value: 0x7F0E02F6
+			public static int fragment_container = 2131624694;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int fragment_container = 2131624696;
+			// aapt resource value: 0x7F0E0318
+			public static int gender_control = 2131624728;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int gender_control = 2131624730;
+			// aapt resource value: 0x7F0E0319
+			public static int gender_header = 2131624729;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int gender_header = 2131624731;
+			// aapt resource value: 0x7F0E0345
+			public static int golfer_image = 2131624773;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int golfer_image = 2131624775;
+			// aapt resource value: 0x7F0E0352
+			public static int gridLayout = 2131624786;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int gridLayout = 2131624788;
+			// aapt resource value: 0x7F0E0378
+			public static int handicap_header = 2131624824;
+			
+			// aapt resource value: 0x7F0E0379
+			public static int handicap_info = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int handicap_header = 2131624826;
+			public static int handicap_info_image = 2131624826;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int handicap_info = 2131624827;
+			// aapt resource value: 0x7F0E037D
+			public static int handicap_message = 2131624829;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int handicap_info_image = 2131624828;
+			// aapt resource value: 0x7F0E037E
+			public static int handicap_title = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int handicap_message = 2131624831;
-			
-			// aapt resource value: 0x7F0E0380
-			public static int handicap_title = 2131624832;
+			public static int handicap_value = 2131624831;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int handicap_value = 2131624833;
+			public static int handicap_view = 2131624833;
+			
+			// aapt resource value: 0x7F0E0382
+			public static int hcpLabel = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int handicap_view = 2131624835;
-			
-			// aapt resource value: 0x7F0E0384
-			public static int hcpLabel = 2131624836;
+			public static int hcpNumber = 2131624835;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hcpNumber = 2131624837;
+			public static int header = 2131624837;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int header = 2131624839;
+			// aapt resource value: 0x7F0E038D
+			public static int hole1 = 2131624845;
+			
+			// aapt resource value: 0x7F0E038E
+			public static int hole10 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole1 = 2131624847;
+			public static int hole11 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole10 = 2131624848;
+			public static int hole12 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole11 = 2131624849;
+			public static int hole13 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole12 = 2131624850;
+			public static int hole14 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole13 = 2131624851;
+			public static int hole15 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole14 = 2131624852;
+			public static int hole16 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole15 = 2131624853;
+			public static int hole17 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole16 = 2131624854;
+			public static int hole18 = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int hole17 = 2131624855;
+			public static int hole2 = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int hole18 = 2131624856;
+			public static int hole3 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int hole2 = 2131624857;
+			public static int hole4 = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole3 = 2131624858;
+			public static int hole5 = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int hole4 = 2131624859;
+			public static int hole6 = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int hole5 = 2131624860;
+			public static int hole7 = 2131624860;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int hole6 = 2131624861;
+			public static int hole8 = 2131624861;
 			
 			// aapt resource value: 0x7F0E039E
-			public static int hole7 = 2131624862;
+			public static int hole9 = 2131624862;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int hole8 = 2131624863;
+			public static int holeNumber = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int hole9 = 2131624864;
+			public static int holeNumberSubText = 2131624864;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int holeNumber = 2131624865;
+			public static int hole_attribute_container = 2131624865;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int holeNumberSubText = 2131624866;
+			// aapt resource value: 0x7F0E03A6
+			public static int hole_selector = 2131624870;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int hole_attribute_container = 2131624867;
+			// aapt resource value: 0x7F0E03A9
+			public static int holes18 = 2131624873;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int hole_selector = 2131624872;
+			// aapt resource value: 0x7F0E03AA
+			public static int holes9 = 2131624874;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int holes18 = 2131624875;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int holes9 = 2131624876;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03E8
+			public static int increase_value = 2131624936;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			// aapt resource value: 0x7F0E03E9
+			public static int increase_value_image = 2131624937;
 			
-			// aapt resource value: 0x7F0E03EA
-			public static int increase_value = 2131624938;
+			// aapt resource value: 0x7F0E03F4
+			public static int information_container = 2131624948;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int increase_value_image = 2131624939;
+			// aapt resource value: 0x7F0E03F5
+			public static int information_header = 2131624949;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int information_container = 2131624950;
+			public static int information_name = 2131624950;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int information_header = 2131624951;
+			// aapt resource value: 0x7F0E03FD
+			public static int input = 2131624957;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int information_name = 2131624952;
+			// aapt resource value: 0x7F0E0400
+			public static int invisibleLayer = 2131624960;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int input = 2131624959;
+			// aapt resource value: 0x7F0E0439
+			public static int label = 2131625017;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int invisibleLayer = 2131624962;
+			// aapt resource value: 0x7F0E0440
+			public static int labelDown = 2131625024;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int label = 2131625019;
+			// aapt resource value: 0x7F0E0444
+			public static int labelUp = 2131625028;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int labelDown = 2131625026;
+			// aapt resource value: 0x7F0E0468
+			public static int linearLayout_tm = 2131625064;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int labelUp = 2131625030;
+			// aapt resource value: 0x7F0E046D
+			public static int list = 2131625069;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int linearLayout_tm = 2131625066;
+			// aapt resource value: 0x7F0E0478
+			public static int loading_indicator = 2131625080;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int list = 2131625071;
+			// aapt resource value: 0x7F0E0493
+			public static int main_action = 2131625107;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int loading_indicator = 2131625082;
+			// aapt resource value: 0x7F0E0498
+			public static int main_view = 2131625112;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int main_action = 2131625109;
+			// aapt resource value: 0x7F0E049C
+			public static int map_view = 2131625116;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int main_view = 2131625114;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int map_view = 2131625118;
+			// aapt resource value: 0x7F0E04BC
+			public static int middle_action = 2131625148;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04D1
+			public static int month_name_view = 2131625169;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int middle_action = 2131625150;
-			
-			// aapt resource value: 0x7F0E04D3
-			public static int month_name_view = 2131625171;
+			// aapt resource value: 0x7F0E04DD
+			public static int name_input = 2131625181;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int name_input = 2131625183;
+			public static int name_view = 2131625183;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int name_view = 2131625185;
+			// aapt resource value: 0x7F0E04E4
+			public static int nearby_card_image = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int nearby_card_image = 2131625190;
+			// aapt resource value: 0x7F0E04E5
+			public static int nearby_card_image_shadow = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int nearby_card_image_shadow = 2131625191;
+			// aapt resource value: 0x7F0E04EF
+			public static int nextBtn = 2131625199;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int nextBtn = 2131625201;
+			// aapt resource value: 0x7F0E04F0
+			public static int next_image = 2131625200;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int next_image = 2131625202;
+			// aapt resource value: 0x7F0E0509
+			public static int order_header_icon = 2131625225;
+			
+			// aapt resource value: 0x7F0E050A
+			public static int order_header_text = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int order_header_icon = 2131625227;
+			public static int order_header_text_status = 2131625227;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int order_header_text = 2131625228;
+			// aapt resource value: 0x7F0E050E
+			public static int orders_caption_status_layout = 2131625230;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int order_header_text_status = 2131625229;
-			
-			// aapt resource value: 0x7F0E0510
-			public static int orders_caption_status_layout = 2131625232;
+			// aapt resource value: 0x7F0E0512
+			public static int oval_id = 2131625234;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int oval_id = 2131625236;
+			public static int overflow_action = 2131625236;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int overflow_action = 2131625238;
+			// aapt resource value: 0x7F0E051B
+			public static int parLabel = 2131625243;
+			
+			// aapt resource value: 0x7F0E051C
+			public static int parNumber = 2131625244;
 			
 			// aapt resource value: 0x7F0E051D
-			public static int parLabel = 2131625245;
+			public static int parTxt = 2131625245;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int parNumber = 2131625246;
+			// aapt resource value: 0x7F0E0554
+			public static int penaltiesNp = 2131625300;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int parTxt = 2131625247;
+			// aapt resource value: 0x7F0E055B
+			public static int phone = 2131625307;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int penaltiesNp = 2131625302;
+			// aapt resource value: 0x7F0E0572
+			public static int playerName = 2131625330;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int phone = 2131625309;
+			// aapt resource value: 0x7F0E0576
+			public static int player_list = 2131625334;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int playerName = 2131625332;
+			// aapt resource value: 0x7F0E057D
+			public static int plus_handicap_radio = 2131625341;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int player_list = 2131625336;
+			// aapt resource value: 0x7F0E057E
+			public static int plus_handicap_symbol = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int plus_handicap_radio = 2131625343;
+			public static int plus_handicap_title = 2131625343;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int plus_handicap_symbol = 2131625344;
+			// aapt resource value: 0x7F0E05C3
+			public static int progressBar = 2131625411;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int plus_handicap_title = 2131625345;
+			// aapt resource value: 0x7F0E05E7
+			public static int puttsNp = 2131625447;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int progressBar = 2131625413;
+			// aapt resource value: 0x7F0E0611
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int puttsNp = 2131625449;
-			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0616
+			public static int recycler_view = 2131625494;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int recycler_view = 2131625496;
+			public static int recyclerview = 2131625496;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int recyclerview = 2131625498;
+			// aapt resource value: 0x7F0E0631
+			public static int resumeRoundBtn = 2131625521;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int resumeRoundBtn = 2131625523;
+			// aapt resource value: 0x7F0E066B
+			public static int save = 2131625579;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int save = 2131625581;
+			// aapt resource value: 0x7F0E066C
+			public static int saveBtn = 2131625580;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int saveBtn = 2131625582;
+			// aapt resource value: 0x7F0E0671
+			public static int scoreDecoration = 2131625585;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int scoreDecoration = 2131625587;
+			// aapt resource value: 0x7F0E0672
+			public static int scoreNp = 2131625586;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int scoreNp = 2131625588;
+			// aapt resource value: 0x7F0E0676
+			public static int score_view = 2131625590;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int score_view = 2131625592;
+			// aapt resource value: 0x7F0E0684
+			public static int scoring_type_view = 2131625604;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int scoring_type_view = 2131625606;
+			// aapt resource value: 0x7F0E0687
+			public static int searchCoursesBtn = 2131625607;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int searchCoursesBtn = 2131625609;
+			// aapt resource value: 0x7F0E0699
+			public static int select = 2131625625;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int select = 2131625627;
+			// aapt resource value: 0x7F0E069A
+			public static int select_golfers = 2131625626;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int select_golfers = 2131625628;
+			// aapt resource value: 0x7F0E06BD
+			public static int slider = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int slider = 2131625663;
+			// aapt resource value: 0x7F0E06E2
+			public static int startRoundBtn = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int startRoundBtn = 2131625700;
+			// aapt resource value: 0x7F0E06E3
+			public static int start_action = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int start_action = 2131625701;
+			public static int start_view = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int start_view = 2131625703;
+			// aapt resource value: 0x7F0E06EE
+			public static int static_information_view_container = 2131625710;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
+			// aapt resource value: 0x7F0E06F4
+			public static int subTitle = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subTitle = 2131625718;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtext_bottom = 2131625720;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int subtext_bottom = 2131625722;
+			// aapt resource value: 0x7F0E06F9
+			public static int subtext_end = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int subtext_end = 2131625723;
+			// aapt resource value: 0x7F0E070D
+			public static int swipe_refresh = 2131625741;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			public static int swiperefresh = 2131625743;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int swiperefresh = 2131625745;
+			// aapt resource value: 0x7F0E074C
+			public static int time_header_text = 2131625804;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int time_header_text = 2131625806;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0757
+			public static int title_view = 2131625815;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int title_view = 2131625817;
+			// aapt resource value: 0x7F0E075C
+			public static int to_par_view = 2131625820;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int to_par_view = 2131625822;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			// aapt resource value: 0x7F0E0782
+			public static int tripleTxt = 2131625858;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int tripleTxt = 2131625860;
+			// aapt resource value: 0x7F0E07E4
+			public static int value = 2131625956;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int value = 2131625958;
+			// aapt resource value: 0x7F0E07E8
+			public static int value_view = 2131625960;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int value_view = 2131625962;
+			// aapt resource value: 0x7F0E07F8
+			public static int view_switcher = 2131625976;
+			
+			// aapt resource value: 0x7F0E07F9
+			public static int view_tester23 = 2131625977;
 			
 			// aapt resource value: 0x7F0E07FA
-			public static int view_switcher = 2131625978;
+			public static int viewpager = 2131625978;
 			
-			// aapt resource value: 0x7F0E07FB
-			public static int view_tester23 = 2131625979;
-			
-			// aapt resource value: 0x7F0E07FC
-			public static int viewpager = 2131625980;
-			
-			// aapt resource value: 0x7F0E0815
-			public static int worstTxt = 2131626005;
+			// aapt resource value: 0x7F0E0813
+			public static int worstTxt = 2131626003;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -51,59 +51,59 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00BA
-			public static int actionsContainerView = 2131624122;
+			// aapt resource value: 0x7F0E00B8
+			public static int actionsContainerView = 2131624120;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bodyLabel = 2131624206;
+			// aapt resource value: 0x7F0E010C
+			public static int bodyLabel = 2131624204;
 			
-			// aapt resource value: 0x7F0E011B
-			public static int bottom_space = 2131624219;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_space = 2131624217;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int dateLabel = 2131624447;
+			// aapt resource value: 0x7F0E01FD
+			public static int dateLabel = 2131624445;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int loadingAnimationView = 2131625078;
+			// aapt resource value: 0x7F0E0474
+			public static int loadingAnimationView = 2131625076;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int main_action = 2131625109;
+			// aapt resource value: 0x7F0E0493
+			public static int main_action = 2131625107;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int overflowMenu = 2131625237;
+			// aapt resource value: 0x7F0E0513
+			public static int overflowMenu = 2131625235;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0611
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
+			// aapt resource value: 0x7F0E06EE
+			public static int static_information_view_container = 2131625710;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E070A
+			public static int swipeRefresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			// aapt resource value: 0x7F0E0732
+			public static int textCircleView = 2131625778;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int textLabel = 2131625781;
+			// aapt resource value: 0x7F0E0733
+			public static int textLabel = 2131625779;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E0750
+			public static int titleLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			// aapt resource value: 0x7F0E07F5
+			public static int viewSwitcher = 2131625973;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

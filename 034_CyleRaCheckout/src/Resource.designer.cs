@@ -319,851 +319,845 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00AF
 			public static int action_edit = 2131624111;
 			
-			// aapt resource value: 0x7F0E00B2
-			public static int action_next = 2131624114;
+			// aapt resource value: 0x7F0E00B3
+			public static int action_set_primary = 2131624115;
 			
 			// aapt resource value: 0x7F0E00B4
-			public static int action_save = 2131624116;
+			public static int action_share = 2131624116;
 			
-			// aapt resource value: 0x7F0E00B5
-			public static int action_set_primary = 2131624117;
+			// aapt resource value: 0x7F0E00C0
+			public static int ad_web_view_container = 2131624128;
 			
-			// aapt resource value: 0x7F0E00B6
-			public static int action_share = 2131624118;
+			// aapt resource value: 0x7F0E00C4
+			public static int add_gift_card = 2131624132;
 			
-			// aapt resource value: 0x7F0E00C2
-			public static int ad_web_view_container = 2131624130;
+			// aapt resource value: 0x7F0E00C5
+			public static int address = 2131624133;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int add_gift_card = 2131624134;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLineTextField = 2131624136;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int address = 2131624135;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLineTextFieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E00CA
-			public static int addressLineTextField = 2131624138;
+			// aapt resource value: 0x7F0E00CE
+			public static int agree_switch = 2131624142;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int addressLineTextFieldLayout = 2131624139;
+			// aapt resource value: 0x7F0E00CF
+			public static int agreement = 2131624143;
 			
 			// aapt resource value: 0x7F0E00D0
-			public static int agree_switch = 2131624144;
+			public static int alternate_offer_banner = 2131624144;
 			
 			// aapt resource value: 0x7F0E00D1
-			public static int agreement = 2131624145;
+			public static int alternate_offer_banner_spacer = 2131624145;
 			
-			// aapt resource value: 0x7F0E00D2
-			public static int alternate_offer_banner = 2131624146;
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int alternate_offer_banner_spacer = 2131624147;
+			// aapt resource value: 0x7F0E00D5
+			public static int amountLabel = 2131624149;
 			
-			// aapt resource value: 0x7F0E00D6
-			public static int amount = 2131624150;
+			// aapt resource value: 0x7F0E00E8
+			public static int applyButton = 2131624168;
 			
-			// aapt resource value: 0x7F0E00D7
-			public static int amountLabel = 2131624151;
+			// aapt resource value: 0x7F0E00E9
+			public static int applyTextView = 2131624169;
 			
 			// aapt resource value: 0x7F0E00EA
-			public static int applyButton = 2131624170;
+			public static int apply_balance_switch = 2131624170;
 			
 			// aapt resource value: 0x7F0E00EB
-			public static int applyTextView = 2131624171;
+			public static int apply_balance_text = 2131624171;
 			
 			// aapt resource value: 0x7F0E00EC
-			public static int apply_balance_switch = 2131624172;
+			public static int apply_container = 2131624172;
 			
 			// aapt resource value: 0x7F0E00ED
-			public static int apply_balance_text = 2131624173;
+			public static int apply_limit = 2131624173;
 			
-			// aapt resource value: 0x7F0E00EE
-			public static int apply_container = 2131624174;
+			// aapt resource value: 0x7F0E0105
+			public static int balance_header = 2131624197;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int apply_limit = 2131624175;
+			// aapt resource value: 0x7F0E010B
+			public static int body = 2131624203;
 			
-			// aapt resource value: 0x7F0E0107
-			public static int balance_header = 2131624199;
+			// aapt resource value: 0x7F0E010F
+			public static int booking_grand_total = 2131624207;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int body = 2131624205;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_ad = 2131624215;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int booking_grand_total = 2131624209;
+			// aapt resource value: 0x7F0E013B
+			public static int button_keep_benefits = 2131624251;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_ad = 2131624217;
-			
-			// aapt resource value: 0x7F0E013D
-			public static int button_keep_benefits = 2131624253;
+			// aapt resource value: 0x7F0E013E
+			public static int button_turn_off_auto_renewal = 2131624254;
 			
 			// aapt resource value: 0x7F0E0140
-			public static int button_turn_off_auto_renewal = 2131624256;
+			public static int cancel = 2131624256;
 			
-			// aapt resource value: 0x7F0E0142
-			public static int cancel = 2131624258;
+			// aapt resource value: 0x7F0E0144
+			public static int cancel_button = 2131624260;
+			
+			// aapt resource value: 0x7F0E0145
+			public static int cancel_modify_text = 2131624261;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cancel_button = 2131624262;
+			public static int cancellationStatusToast = 2131624262;
 			
 			// aapt resource value: 0x7F0E0147
-			public static int cancel_modify_text = 2131624263;
+			public static int cancelled = 2131624263;
 			
-			// aapt resource value: 0x7F0E0148
-			public static int cancellationStatusToast = 2131624264;
+			// aapt resource value: 0x7F0E0151
+			public static int cardViewText = 2131624273;
 			
-			// aapt resource value: 0x7F0E0149
-			public static int cancelled = 2131624265;
+			// aapt resource value: 0x7F0E0160
+			public static int checkoutLoadingView = 2131624288;
 			
-			// aapt resource value: 0x7F0E0153
-			public static int cardViewText = 2131624275;
+			// aapt resource value: 0x7F0E0161
+			public static int checkoutRecyclerView = 2131624289;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int checkoutLoadingView = 2131624290;
+			// aapt resource value: 0x7F0E0165
+			public static int checkout_sheet_close = 2131624293;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int checkoutRecyclerView = 2131624291;
+			// aapt resource value: 0x7F0E0166
+			public static int checkout_sheet_container = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int checkout_sheet_close = 2131624295;
+			public static int checkout_sheet_progress = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int checkout_sheet_container = 2131624296;
+			public static int checkout_sheet_title = 2131624296;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int checkout_sheet_progress = 2131624297;
+			// aapt resource value: 0x7F0E0177
+			public static int cityTextField = 2131624311;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int checkout_sheet_title = 2131624298;
+			// aapt resource value: 0x7F0E0178
+			public static int cityTextFieldLayout = 2131624312;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int cityTextField = 2131624313;
+			// aapt resource value: 0x7F0E019D
+			public static int confirmationRecyclerView = 2131624349;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int cityTextFieldLayout = 2131624314;
+			// aapt resource value: 0x7F0E01A0
+			public static int confirmation_number = 2131624352;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int confirmationRecyclerView = 2131624351;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_container = 2131624366;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int confirmation_number = 2131624354;
+			// aapt resource value: 0x7F0E01B6
+			public static int content_switcher = 2131624374;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int content_container = 2131624368;
+			// aapt resource value: 0x7F0E01B7
+			public static int context_menu = 2131624375;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int content_switcher = 2131624376;
+			// aapt resource value: 0x7F0E01BC
+			public static int continue_action = 2131624380;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int context_menu = 2131624377;
+			// aapt resource value: 0x7F0E01C2
+			public static int country = 2131624386;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int continue_action = 2131624382;
+			// aapt resource value: 0x7F0E01C6
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int country = 2131624388;
+			// aapt resource value: 0x7F0E01C7
+			public static int country_select = 2131624391;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int countrySpinner = 2131624392;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_address = 2131624408;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int country_select = 2131624393;
-			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_address = 2131624410;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_image = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int course_image = 2131624421;
+			public static int course_name = 2131624421;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int course_name = 2131624423;
+			// aapt resource value: 0x7F0E01EE
+			public static int creditCardAddressNextFab = 2131624430;
+			
+			// aapt resource value: 0x7F0E01EF
+			public static int creditCardExpirationLabel = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int creditCardAddressNextFab = 2131624432;
+			public static int creditCardInformationNextFab = 2131624432;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int creditCardExpirationLabel = 2131624433;
+			public static int creditCardLastFourLabel = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int creditCardInformationNextFab = 2131624434;
+			public static int creditCardTypeLabel = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int creditCardLastFourLabel = 2131624435;
+			public static int credit_card_image = 2131624435;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int creditCardTypeLabel = 2131624436;
+			public static int credit_card_number = 2131624436;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int credit_card_image = 2131624437;
+			// aapt resource value: 0x7F0E01F7
+			public static int currency_balance_segmented_group = 2131624439;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int credit_card_number = 2131624438;
+			// aapt resource value: 0x7F0E01F8
+			public static int current_balance_amount = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int currency_balance_segmented_group = 2131624441;
+			public static int current_balance_text = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int current_balance_amount = 2131624442;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int current_balance_text = 2131624443;
+			// aapt resource value: 0x7F0E0218
+			public static int description = 2131624472;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int date = 2131624446;
+			// aapt resource value: 0x7F0E0219
+			public static int descriptionLabel = 2131624473;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int description = 2131624474;
+			// aapt resource value: 0x7F0E022A
+			public static int detailsContainer = 2131624490;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int descriptionLabel = 2131624475;
-			
-			// aapt resource value: 0x7F0E022C
-			public static int detailsContainer = 2131624492;
+			// aapt resource value: 0x7F0E022B
+			public static int detailsTextView = 2131624491;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int detailsTextView = 2131624493;
+			public static int details_header = 2131624493;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int details_header = 2131624495;
+			// aapt resource value: 0x7F0E022E
+			public static int details_list = 2131624494;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int details_list = 2131624496;
+			// aapt resource value: 0x7F0E023B
+			public static int dividing_line_view = 2131624507;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int dividing_line_view = 2131624509;
+			// aapt resource value: 0x7F0E0245
+			public static int dropdownLabel = 2131624517;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int dropdownLabel = 2131624519;
+			// aapt resource value: 0x7F0E0246
+			public static int dropdownLayout = 2131624518;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int dropdownLayout = 2131624520;
+			// aapt resource value: 0x7F0E0252
+			public static int eight_golfers_option = 2131624530;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int eight_golfers_option = 2131624532;
+			// aapt resource value: 0x7F0E0255
+			public static int email = 2131624533;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int email = 2131624535;
+			// aapt resource value: 0x7F0E0263
+			public static int end_image = 2131624547;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int end_image = 2131624549;
+			// aapt resource value: 0x7F0E0266
+			public static int end_text = 2131624550;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int end_text = 2131624552;
+			// aapt resource value: 0x7F0E0277
+			public static int error_view = 2131624567;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int error_view = 2131624569;
+			// aapt resource value: 0x7F0E027A
+			public static int estimated_savings_info_imageview = 2131624570;
+			
+			// aapt resource value: 0x7F0E027B
+			public static int estimated_savings_linearlayout = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int estimated_savings_info_imageview = 2131624572;
+			public static int estimated_savings_product_textview = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int estimated_savings_linearlayout = 2131624573;
+			public static int estimated_savings_value_textview = 2131624573;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int estimated_savings_product_textview = 2131624574;
-			
-			// aapt resource value: 0x7F0E027F
-			public static int estimated_savings_value_textview = 2131624575;
+			// aapt resource value: 0x7F0E0291
+			public static int expiration = 2131624593;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int expiration = 2131624595;
+			public static int expiration_input = 2131624595;
 			
-			// aapt resource value: 0x7F0E0295
-			public static int expiration_input = 2131624597;
+			// aapt resource value: 0x7F0E0294
+			public static int expired = 2131624596;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int expired = 2131624598;
+			// aapt resource value: 0x7F0E02D5
+			public static int firstNameTextField = 2131624661;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int firstNameTextField = 2131624663;
+			// aapt resource value: 0x7F0E02D6
+			public static int firstNameTextFieldLayout = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int firstNameTextFieldLayout = 2131624664;
+			public static int five_golfer_option = 2131624664;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int five_golfer_option = 2131624666;
+			// aapt resource value: 0x7F0E02E7
+			public static int four_golfers_option = 2131624679;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int four_golfers_option = 2131624681;
+			// aapt resource value: 0x7F0E02F6
+			public static int fragment_container = 2131624694;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int fragment_container = 2131624696;
+			// aapt resource value: 0x7F0E0328
+			public static int gift_card_number = 2131624744;
+			
+			// aapt resource value: 0x7F0E0329
+			public static int gift_card_number_label = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int gift_card_number = 2131624746;
+			public static int gift_card_pin_label = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int gift_card_number_label = 2131624747;
+			public static int gift_card_pin_number = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int gift_card_pin_label = 2131624748;
+			public static int gift_card_terms = 2131624748;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int gift_card_pin_number = 2131624749;
+			// aapt resource value: 0x7F0E033A
+			public static int golferCountSubtext = 2131624762;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int gift_card_terms = 2131624750;
+			// aapt resource value: 0x7F0E033D
+			public static int golfer_count_group = 2131624765;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int golferCountSubtext = 2131624764;
+			// aapt resource value: 0x7F0E03BE
+			public static int iconImageView = 2131624894;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int golfer_count_group = 2131624767;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int iconImageView = 2131624896;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03CF
+			public static int imageView_benefits = 2131624911;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			// aapt resource value: 0x7F0E03F2
+			public static int info_view_includes = 2131624946;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int imageView_benefits = 2131624913;
+			// aapt resource value: 0x7F0E03FD
+			public static int input = 2131624957;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int info_view_includes = 2131624948;
+			// aapt resource value: 0x7F0E040D
+			public static int invite_to_play_container = 2131624973;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int input = 2131624959;
+			// aapt resource value: 0x7F0E0414
+			public static int itemDetailAccessory = 2131624980;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int invite_to_play_container = 2131624975;
+			// aapt resource value: 0x7F0E0417
+			public static int itemLabel = 2131624983;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int itemDetailAccessory = 2131624982;
+			// aapt resource value: 0x7F0E0418
+			public static int itemPrice = 2131624984;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int itemLabel = 2131624985;
+			public static int itemRelativeLayout = 2131624985;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int itemPrice = 2131624986;
+			// aapt resource value: 0x7F0E0434
+			public static int joinNowButton = 2131625012;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int itemRelativeLayout = 2131624987;
+			// aapt resource value: 0x7F0E0439
+			public static int label = 2131625017;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int joinNowButton = 2131625014;
+			// aapt resource value: 0x7F0E0442
+			public static int labelTextView = 2131625026;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int label = 2131625019;
+			// aapt resource value: 0x7F0E044B
+			public static int label_lose_benefits = 2131625035;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int labelTextView = 2131625028;
+			// aapt resource value: 0x7F0E0454
+			public static int lanreDorLogoImage = 2131625044;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int label_lose_benefits = 2131625037;
+			// aapt resource value: 0x7F0E0459
+			public static int lastNameTextField = 2131625049;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int lanreDorLogoImage = 2131625046;
+			// aapt resource value: 0x7F0E045A
+			public static int lastNameTextFieldLayout = 2131625050;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int lastNameTextField = 2131625051;
+			// aapt resource value: 0x7F0E045F
+			public static int learnMoreContainer = 2131625055;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int lastNameTextFieldLayout = 2131625052;
+			// aapt resource value: 0x7F0E0460
+			public static int leftFieldLabel = 2131625056;
 			
 			// aapt resource value: 0x7F0E0461
-			public static int learnMoreContainer = 2131625057;
-			
-			// aapt resource value: 0x7F0E0462
-			public static int leftFieldLabel = 2131625058;
+			public static int leftValueLabel = 2131625057;
 			
 			// aapt resource value: 0x7F0E0463
-			public static int leftValueLabel = 2131625059;
+			public static int line_item_header_label = 2131625059;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int line_item_header_label = 2131625061;
+			// aapt resource value: 0x7F0E0464
+			public static int line_item_linearLayout = 2131625060;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int line_item_linearLayout = 2131625062;
+			// aapt resource value: 0x7F0E046A
+			public static int linkLabel = 2131625066;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int linkLabel = 2131625068;
+			// aapt resource value: 0x7F0E046D
+			public static int list = 2131625069;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int list = 2131625071;
+			// aapt resource value: 0x7F0E0478
+			public static int loading_indicator = 2131625080;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int loading_indicator = 2131625082;
+			// aapt resource value: 0x7F0E0485
+			public static int loyalty_background = 2131625093;
+			
+			// aapt resource value: 0x7F0E0486
+			public static int loyalty_description_textView = 2131625094;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int loyalty_background = 2131625095;
+			public static int loyalty_earn_textView = 2131625095;
 			
 			// aapt resource value: 0x7F0E0488
-			public static int loyalty_description_textView = 2131625096;
+			public static int loyalty_points_textView = 2131625096;
 			
 			// aapt resource value: 0x7F0E0489
-			public static int loyalty_earn_textView = 2131625097;
+			public static int loyalty_promotional_points_textView = 2131625097;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int loyalty_points_textView = 2131625098;
-			
-			// aapt resource value: 0x7F0E048B
-			public static int loyalty_promotional_points_textView = 2131625099;
+			// aapt resource value: 0x7F0E048F
+			public static int main = 2131625103;
 			
 			// aapt resource value: 0x7F0E0491
-			public static int main = 2131625105;
+			public static int mainLabel = 2131625105;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int mainLabel = 2131625107;
+			public static int main_action = 2131625107;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int main_action = 2131625109;
+			// aapt resource value: 0x7F0E049C
+			public static int map_view = 2131625116;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int map_view = 2131625118;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04BD
+			public static int modifyReservationNumberOfPlayersGroup = 2131625149;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int modifyReservationNumberOfPlayersGroup = 2131625151;
+			// aapt resource value: 0x7F0E04D2
+			public static int moreInfoAction = 2131625170;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int moreInfoAction = 2131625172;
+			// aapt resource value: 0x7F0E04D7
+			public static int name = 2131625175;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int name = 2131625177;
+			// aapt resource value: 0x7F0E04FD
+			public static int one_golfer_option = 2131625213;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int one_golfer_option = 2131625215;
+			// aapt resource value: 0x7F0E0502
+			public static int optin_switch = 2131625218;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int optin_switch = 2131625220;
+			// aapt resource value: 0x7F0E0503
+			public static int optin_title = 2131625219;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int optin_title = 2131625221;
+			// aapt resource value: 0x7F0E0524
+			public static int password = 2131625252;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int password = 2131625254;
+			// aapt resource value: 0x7F0E052C
+			public static int payCheckInBtn = 2131625260;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int payCheckInBtn = 2131625262;
+			public static int pay_image = 2131625262;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int pay_image = 2131625264;
+			// aapt resource value: 0x7F0E052F
+			public static int payment = 2131625263;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int payment = 2131625265;
+			// aapt resource value: 0x7F0E055F
+			public static int phoneNumberTextField = 2131625311;
+			
+			// aapt resource value: 0x7F0E0560
+			public static int phoneNumberTextFieldLayout = 2131625312;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int phoneNumberTextField = 2131625313;
+			public static int phone_number = 2131625313;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int phoneNumberTextFieldLayout = 2131625314;
-			
-			// aapt resource value: 0x7F0E0563
-			public static int phone_number = 2131625315;
+			// aapt resource value: 0x7F0E0584
+			public static int pointsTextView = 2131625348;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int pointsTextView = 2131625350;
+			public static int policy = 2131625350;
+			
+			// aapt resource value: 0x7F0E0587
+			public static int policyAgreementSwitch = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int policy = 2131625352;
+			public static int policyConstraintLayout = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int policyAgreementSwitch = 2131625353;
+			public static int policyTextView = 2131625353;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int policyConstraintLayout = 2131625354;
+			// aapt resource value: 0x7F0E0597
+			public static int postalCodeTextField = 2131625367;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int policyTextView = 2131625355;
+			// aapt resource value: 0x7F0E0598
+			public static int postalCodeTextFieldLayout = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int postalCodeTextField = 2131625369;
+			public static int postal_code = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int postalCodeTextFieldLayout = 2131625370;
+			public static int price = 2131625370;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int postal_code = 2131625371;
+			// aapt resource value: 0x7F0E05A3
+			public static int primaryActionButton = 2131625379;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int price = 2131625372;
+			// aapt resource value: 0x7F0E05A8
+			public static int primary_action = 2131625384;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int primaryActionButton = 2131625381;
+			// aapt resource value: 0x7F0E05C5
+			public static int promo_bubble_imgview = 2131625413;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int primary_action = 2131625386;
+			// aapt resource value: 0x7F0E05C6
+			public static int promo_card_view = 2131625414;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int promo_bubble_imgview = 2131625415;
+			public static int promo_card_view_body_TextView = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int promo_card_view = 2131625416;
+			public static int promo_card_view_button_TextView = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int promo_card_view_body_TextView = 2131625417;
+			public static int promo_card_view_title_TextView = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int promo_card_view_button_TextView = 2131625418;
+			public static int promo_code = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int promo_card_view_title_TextView = 2131625419;
+			public static int promo_code_tv = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int promo_code = 2131625420;
+			public static int promo_description_tv = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int promo_code_tv = 2131625421;
+			public static int promo_disabled_whitewash = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int promo_description_tv = 2131625422;
+			public static int promo_expiration_tv = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int promo_disabled_whitewash = 2131625423;
+			public static int promo_layout = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int promo_expiration_tv = 2131625424;
+			public static int promo_selector_discount_amount = 2131625424;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int promo_layout = 2131625425;
+			public static int promo_selector_due_now_amount = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int promo_selector_discount_amount = 2131625426;
+			public static int promo_selector_recyclerview = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int promo_selector_due_now_amount = 2131625427;
+			public static int promo_selector_remove_all_btn = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int promo_selector_recyclerview = 2131625428;
+			public static int promo_selector_retuen_button = 2131625428;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int promo_selector_remove_all_btn = 2131625429;
+			public static int promo_stckable_tv = 2131625429;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int promo_selector_retuen_button = 2131625430;
-			
-			// aapt resource value: 0x7F0E05D7
-			public static int promo_stckable_tv = 2131625431;
+			// aapt resource value: 0x7F0E05E3
+			public static int purchase_date = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int purchase_date = 2131625445;
+			public static int purchase_text = 2131625445;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int purchase_text = 2131625447;
+			// aapt resource value: 0x7F0E05FA
+			public static int rate_tags_container = 2131625466;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int rate_tags_container = 2131625468;
+			// aapt resource value: 0x7F0E05FB
+			public static int rate_type = 2131625467;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int rate_type = 2131625469;
+			// aapt resource value: 0x7F0E0600
+			public static int rating_bar = 2131625472;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int rating_bar = 2131625474;
+			// aapt resource value: 0x7F0E0601
+			public static int rating_container = 2131625473;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int rating_container = 2131625475;
+			public static int rating_text = 2131625475;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int rating_text = 2131625477;
+			// aapt resource value: 0x7F0E0611
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0617
+			public static int recycler_view_cancel = 2131625495;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int recycler_view_cancel = 2131625497;
+			// aapt resource value: 0x7F0E061F
+			public static int refundAmount = 2131625503;
+			
+			// aapt resource value: 0x7F0E0620
+			public static int refundDescription = 2131625504;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int refundAmount = 2131625505;
+			public static int refundTitle = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int refundDescription = 2131625506;
-			
-			// aapt resource value: 0x7F0E0623
-			public static int refundTitle = 2131625507;
+			public static int refundable = 2131625506;
 			
 			// aapt resource value: 0x7F0E0624
-			public static int refundable = 2131625508;
+			public static int reject_action = 2131625508;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int reject_action = 2131625510;
+			// aapt resource value: 0x7F0E0625
+			public static int reject_button = 2131625509;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int reject_button = 2131625511;
+			public static int remove_promo = 2131625511;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int remove_promo = 2131625513;
+			// aapt resource value: 0x7F0E062A
+			public static int reservationDetailRecyclerView = 2131625514;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int reservationDetailRecyclerView = 2131625516;
+			// aapt resource value: 0x7F0E0630
+			public static int restricted_message = 2131625520;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int restricted_message = 2131625522;
+			// aapt resource value: 0x7F0E0657
+			public static int rightFieldLabel = 2131625559;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int rightFieldLabel = 2131625561;
+			public static int rightValueLabel = 2131625561;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int rightValueLabel = 2131625563;
+			public static int rootToolbar = 2131625563;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int rootToolbar = 2131625565;
+			// aapt resource value: 0x7F0E0693
+			public static int secondary_totals = 2131625619;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int secondary_totals = 2131625621;
+			// aapt resource value: 0x7F0E0696
+			public static int section_header_checkout_image_view = 2131625622;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int section_header_checkout_image_view = 2131625624;
+			// aapt resource value: 0x7F0E0697
+			public static int section_header_checkout_text_view = 2131625623;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int section_header_checkout_text_view = 2131625625;
+			// aapt resource value: 0x7F0E069D
+			public static int select_month = 2131625629;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int select_month = 2131625631;
+			// aapt resource value: 0x7F0E069E
+			public static int select_month_label = 2131625630;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int select_month_label = 2131625632;
+			public static int select_year = 2131625632;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int select_year = 2131625634;
+			// aapt resource value: 0x7F0E06A1
+			public static int select_year_label = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int select_year_label = 2131625635;
+			// aapt resource value: 0x7F0E06A4
+			public static int selectedLabel = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int selectedLabel = 2131625638;
+			// aapt resource value: 0x7F0E06A5
+			public static int selected_indicator = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int selected_indicator = 2131625639;
+			// aapt resource value: 0x7F0E06AA
+			public static int settingsRecyclerView = 2131625642;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int settingsRecyclerView = 2131625644;
+			// aapt resource value: 0x7F0E06B1
+			public static int seven_golfers_option = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int seven_golfers_option = 2131625651;
+			// aapt resource value: 0x7F0E06B2
+			public static int share = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int share = 2131625652;
+			public static int sidecart_webView = 2131625652;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int sidecart_webView = 2131625654;
+			// aapt resource value: 0x7F0E06B7
+			public static int six_golfers_option = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int six_golfers_option = 2131625657;
+			// aapt resource value: 0x7F0E06D8
+			public static int spinner_cancellation_reason = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int spinner_cancellation_reason = 2131625690;
+			// aapt resource value: 0x7F0E06DB
+			public static int splitPaymentSwitch = 2131625691;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int splitPaymentSwitch = 2131625693;
+			// aapt resource value: 0x7F0E06E4
+			public static int start_text = 2131625700;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int start_text = 2131625702;
+			// aapt resource value: 0x7F0E06E8
+			public static int stateProvinceSpinner = 2131625704;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			// aapt resource value: 0x7F0E06EB
+			public static int state_select = 2131625707;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int state_select = 2131625709;
+			// aapt resource value: 0x7F0E06F2
+			public static int stepIndicator = 2131625714;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int stepIndicator = 2131625716;
+			// aapt resource value: 0x7F0E06F7
+			public static int subtext = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int subtext = 2131625721;
+			// aapt resource value: 0x7F0E06F8
+			public static int subtext_bottom = 2131625720;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int subtext_bottom = 2131625722;
+			public static int subtext_top = 2131625722;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int subtext_top = 2131625724;
+			// aapt resource value: 0x7F0E06FB
+			public static int subtitle = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			// aapt resource value: 0x7F0E06FF
+			public static int subtitleTextView = 2131625727;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E070A
+			public static int swipeRefresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E070D
+			public static int swipe_refresh = 2131625741;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			// aapt resource value: 0x7F0E0710
+			public static int switchControl = 2131625744;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int switchControl = 2131625746;
+			// aapt resource value: 0x7F0E0728
+			public static int tee_time_agreement_label = 2131625768;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int tee_time_agreement_switch = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int tee_time_agreement_label = 2131625770;
-			
-			// aapt resource value: 0x7F0E072B
-			public static int tee_time_agreement_switch = 2131625771;
+			public static int tee_time_confirmation_primary_action_btn = 2131625770;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int tee_time_confirmation_primary_action_btn = 2131625772;
+			public static int terms = 2131625772;
+			
+			// aapt resource value: 0x7F0E072D
+			public static int terms_and_conditions = 2131625773;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int terms = 2131625774;
+			public static int terms_cond_string = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int terms_and_conditions = 2131625775;
+			public static int terms_summary = 2131625775;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int terms_cond_string = 2131625776;
+			// aapt resource value: 0x7F0E073E
+			public static int thank_you = 2131625790;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int terms_summary = 2131625777;
+			// aapt resource value: 0x7F0E0745
+			public static int three_golfers_option = 2131625797;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int thank_you = 2131625792;
+			// aapt resource value: 0x7F0E0748
+			public static int time = 2131625800;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int three_golfers_option = 2131625799;
+			// aapt resource value: 0x7F0E074B
+			public static int time_and_golfers = 2131625803;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int time_and_golfers = 2131625805;
+			// aapt resource value: 0x7F0E0750
+			public static int titleLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0754
+			public static int titleTextView = 2131625812;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E075D
+			public static int toastHeaderText = 2131625821;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E075E
+			public static int toastIcon = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int toastHeaderText = 2131625823;
+			public static int toastLinkLabel = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int toastIcon = 2131625824;
+			public static int toastSubheaderText = 2131625824;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int toastLinkLabel = 2131625825;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int toastSubheaderText = 2131625826;
+			// aapt resource value: 0x7F0E077B
+			public static int transaction_amount_tv = 2131625851;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			// aapt resource value: 0x7F0E077C
+			public static int transaction_created_date_tv = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int transaction_amount_tv = 2131625853;
+			public static int transaction_description_tv = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int transaction_created_date_tv = 2131625854;
+			public static int transaction_expiration_tv = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int transaction_description_tv = 2131625855;
+			public static int transaction_icon_fl = 2131625855;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int transaction_expiration_tv = 2131625856;
+			public static int transaction_icon_iv = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int transaction_icon_fl = 2131625857;
-			
-			// aapt resource value: 0x7F0E0782
-			public static int transaction_icon_iv = 2131625858;
+			public static int transaction_reservation_tv = 2131625857;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int transaction_reservation_tv = 2131625859;
+			public static int ttp_add_protection_linearlayout = 2131625859;
+			
+			// aapt resource value: 0x7F0E0784
+			public static int ttp_add_protection_radiobutton = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int ttp_add_protection_linearlayout = 2131625861;
+			public static int ttp_add_protection_title_textview = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int ttp_add_protection_radiobutton = 2131625862;
+			public static int ttp_add_protection_value_textview = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int ttp_add_protection_title_textview = 2131625863;
+			public static int ttp_description_textview = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int ttp_add_protection_value_textview = 2131625864;
+			public static int ttp_non_refundable_linearlayout = 2131625864;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int ttp_description_textview = 2131625865;
+			public static int ttp_non_refundable_radiobutton = 2131625865;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int ttp_non_refundable_linearlayout = 2131625866;
+			public static int ttp_non_refundable_title_textview = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int ttp_non_refundable_radiobutton = 2131625867;
+			public static int ttp_non_refundable_value_textview = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int ttp_non_refundable_title_textview = 2131625868;
+			public static int ttp_policy_textview = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int ttp_non_refundable_value_textview = 2131625869;
+			public static int ttp_title_textview = 2131625869;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int ttp_policy_textview = 2131625870;
+			// aapt resource value: 0x7F0E07B9
+			public static int two_golfers_option = 2131625913;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int ttp_title_textview = 2131625871;
+			// aapt resource value: 0x7F0E07CC
+			public static int upsaleHeaderText = 2131625932;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int two_golfers_option = 2131625915;
+			// aapt resource value: 0x7F0E07CD
+			public static int upsaleSubheaderText = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int upsaleHeaderText = 2131625934;
+			public static int use_add_header = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int upsaleSubheaderText = 2131625935;
+			public static int use_header = 2131625935;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int use_add_header = 2131625936;
+			// aapt resource value: 0x7F0E07E6
+			public static int valueTextView = 2131625958;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int use_header = 2131625937;
+			// aapt resource value: 0x7F0E07F2
+			public static int viewBlocker = 2131625970;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int valueTextView = 2131625960;
+			// aapt resource value: 0x7F0E07F5
+			public static int viewSwitcher = 2131625973;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int viewBlocker = 2131625972;
+			// aapt resource value: 0x7F0E07FB
+			public static int vipContinueButton = 2131625979;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			// aapt resource value: 0x7F0E07FC
+			public static int vipWebView = 2131625980;
 			
 			// aapt resource value: 0x7F0E07FD
-			public static int vipContinueButton = 2131625981;
+			public static int vip_button_label = 2131625981;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int vipWebView = 2131625982;
+			public static int vip_rewards_action = 2131625982;
 			
 			// aapt resource value: 0x7F0E07FF
-			public static int vip_button_label = 2131625983;
+			public static int vip_rewards_label = 2131625983;
 			
 			// aapt resource value: 0x7F0E0800
-			public static int vip_rewards_action = 2131625984;
+			public static int vip_rewards_title = 2131625984;
 			
 			// aapt resource value: 0x7F0E0801
-			public static int vip_rewards_label = 2131625985;
+			public static int vip_text = 2131625985;
 			
 			// aapt resource value: 0x7F0E0802
-			public static int vip_rewards_title = 2131625986;
+			public static int vip_web_view = 2131625986;
 			
 			// aapt resource value: 0x7F0E0803
-			public static int vip_text = 2131625987;
+			public static int vip_web_view_done = 2131625987;
 			
 			// aapt resource value: 0x7F0E0804
-			public static int vip_web_view = 2131625988;
+			public static int vox_toggle = 2131625988;
 			
-			// aapt resource value: 0x7F0E0805
-			public static int vip_web_view_done = 2131625989;
-			
-			// aapt resource value: 0x7F0E0806
-			public static int vox_toggle = 2131625990;
+			// aapt resource value: 0x7F0E0808
+			public static int walletImageView = 2131625992;
 			
 			// aapt resource value: 0x7F0E080A
-			public static int walletImageView = 2131625994;
+			public static int web_view = 2131625994;
 			
-			// aapt resource value: 0x7F0E080C
-			public static int web_view = 2131625996;
+			// aapt resource value: 0x7F0E080D
+			public static int weekday_details = 2131625997;
 			
-			// aapt resource value: 0x7F0E080F
-			public static int weekday_details = 2131625999;
-			
-			// aapt resource value: 0x7F0E0816
-			public static int write_course_review = 2131626006;
+			// aapt resource value: 0x7F0E0814
+			public static int write_course_review = 2131626004;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

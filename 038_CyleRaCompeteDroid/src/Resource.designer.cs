@@ -1191,2576 +1191,2576 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E00AD
 			public static int action_button = 2131624109;
 			
+			// aapt resource value: 0x7F0E00B5
+			public static int action_view = 2131624117;
+			
+			// aapt resource value: 0x7F0E00B6
+			public static int action_view_values = 2131624118;
+			
 			// aapt resource value: 0x7F0E00B7
-			public static int action_view = 2131624119;
+			public static int action_view_welteren_policy = 2131624119;
 			
 			// aapt resource value: 0x7F0E00B8
-			public static int action_view_values = 2131624120;
+			public static int actionsContainerView = 2131624120;
 			
-			// aapt resource value: 0x7F0E00B9
-			public static int action_view_welteren_policy = 2131624121;
-			
-			// aapt resource value: 0x7F0E00BA
-			public static int actionsContainerView = 2131624122;
+			// aapt resource value: 0x7F0E00BD
+			public static int activity_wrapper_container = 2131624125;
 			
 			// aapt resource value: 0x7F0E00BF
-			public static int activity_wrapper_container = 2131624127;
+			public static int ad_container = 2131624127;
 			
-			// aapt resource value: 0x7F0E00C1
-			public static int ad_container = 2131624129;
+			// aapt resource value: 0x7F0E00C2
+			public static int addChallengeButton = 2131624130;
 			
-			// aapt resource value: 0x7F0E00C4
-			public static int addChallengeButton = 2131624132;
+			// aapt resource value: 0x7F0E00C3
+			public static int add_btn = 2131624131;
 			
-			// aapt resource value: 0x7F0E00C5
-			public static int add_btn = 2131624133;
+			// aapt resource value: 0x7F0E00C6
+			public static int addressLine1Field = 2131624134;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			// aapt resource value: 0x7F0E00C7
+			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			// aapt resource value: 0x7F0E00CA
+			public static int addressText = 2131624138;
 			
-			// aapt resource value: 0x7F0E00CC
-			public static int addressText = 2131624140;
+			// aapt resource value: 0x7F0E00CD
+			public static int age_switch = 2131624141;
 			
-			// aapt resource value: 0x7F0E00CF
-			public static int age_switch = 2131624143;
+			// aapt resource value: 0x7F0E00D2
+			public static int altitude_value_label = 2131624146;
 			
-			// aapt resource value: 0x7F0E00D4
-			public static int altitude_value_label = 2131624148;
+			// aapt resource value: 0x7F0E00D6
+			public static int amountSectionTitle = 2131624150;
+			
+			// aapt resource value: 0x7F0E00D7
+			public static int amount_value = 2131624151;
 			
 			// aapt resource value: 0x7F0E00D8
-			public static int amountSectionTitle = 2131624152;
+			public static int animationContainer = 2131624152;
 			
-			// aapt resource value: 0x7F0E00D9
-			public static int amount_value = 2131624153;
+			// aapt resource value: 0x7F0E00DE
+			public static int appBayLayout = 2131624158;
 			
-			// aapt resource value: 0x7F0E00DA
-			public static int animationContainer = 2131624154;
+			// aapt resource value: 0x7F0E00DF
+			public static int app_bar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E0
-			public static int appBayLayout = 2131624160;
+			// aapt resource value: 0x7F0E00EF
+			public static int arrowTag = 2131624175;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int app_bar = 2131624161;
+			// aapt resource value: 0x7F0E00F6
+			public static int averageScoreField = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F1
-			public static int arrowTag = 2131624177;
+			// aapt resource value: 0x7F0E00F7
+			public static int averageScoreFieldLayout = 2131624183;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreField = 2131624184;
-			
-			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreFieldLayout = 2131624185;
+			public static int averageScoreLabel = 2131624184;
 			
 			// aapt resource value: 0x7F0E00FA
-			public static int averageScoreLabel = 2131624186;
+			public static int backButton = 2131624186;
+			
+			// aapt resource value: 0x7F0E00FB
+			public static int backValueTextView = 2131624187;
 			
 			// aapt resource value: 0x7F0E00FC
-			public static int backButton = 2131624188;
+			public static int background = 2131624188;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int backValueTextView = 2131624189;
+			// aapt resource value: 0x7F0E00FF
+			public static int background_image = 2131624191;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int background = 2131624190;
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int background_image = 2131624193;
+			// aapt resource value: 0x7F0E0106
+			public static int bestRoundScoredContainerView = 2131624198;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int badgeView = 2131624197;
+			// aapt resource value: 0x7F0E0107
+			public static int bestRoundScoredLabel = 2131624199;
 			
-			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredContainerView = 2131624200;
+			// aapt resource value: 0x7F0E010A
+			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bestRoundScoredLabel = 2131624201;
+			// aapt resource value: 0x7F0E010B
+			public static int body = 2131624203;
 			
 			// aapt resource value: 0x7F0E010C
-			public static int blocker = 2131624204;
+			public static int bodyLabel = 2131624204;
 			
 			// aapt resource value: 0x7F0E010D
-			public static int body = 2131624205;
+			public static int body_text_view = 2131624205;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bodyLabel = 2131624206;
+			// aapt resource value: 0x7F0E0110
+			public static int bottomBar = 2131624208;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int body_text_view = 2131624207;
-			
-			// aapt resource value: 0x7F0E0112
-			public static int bottomBar = 2131624210;
+			// aapt resource value: 0x7F0E0111
+			public static int bottomBarEmailBtn = 2131624209;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int bottomBarEmailBtn = 2131624211;
+			public static int bottomNavigation = 2131624211;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int bottomNavigation = 2131624213;
+			// aapt resource value: 0x7F0E0114
+			public static int bottomNavigationItem = 2131624212;
 			
 			// aapt resource value: 0x7F0E0116
-			public static int bottomNavigationItem = 2131624214;
+			public static int bottomSheetLayout = 2131624214;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottomSheetLayout = 2131624216;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_space = 2131624217;
 			
-			// aapt resource value: 0x7F0E011B
-			public static int bottom_space = 2131624219;
+			// aapt resource value: 0x7F0E011F
+			public static int btnAccept = 2131624223;
+			
+			// aapt resource value: 0x7F0E0120
+			public static int btnAction = 2131624224;
 			
 			// aapt resource value: 0x7F0E0121
-			public static int btnAccept = 2131624225;
+			public static int btnCancel = 2131624225;
 			
 			// aapt resource value: 0x7F0E0122
-			public static int btnAction = 2131624226;
-			
-			// aapt resource value: 0x7F0E0123
-			public static int btnCancel = 2131624227;
+			public static int btnClear = 2131624226;
 			
 			// aapt resource value: 0x7F0E0124
-			public static int btnClear = 2131624228;
+			public static int btnEndRound = 2131624228;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btnEndRound = 2131624230;
+			// aapt resource value: 0x7F0E0125
+			public static int btnFindFriends = 2131624229;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btnFindFriends = 2131624231;
+			public static int btnShare = 2131624231;
+			
+			// aapt resource value: 0x7F0E0128
+			public static int btn_close = 2131624232;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btnShare = 2131624233;
+			public static int btn_editPhoto = 2131624233;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_close = 2131624234;
-			
-			// aapt resource value: 0x7F0E012B
-			public static int btn_editPhoto = 2131624235;
+			// aapt resource value: 0x7F0E012C
+			public static int btn_finish_round = 2131624236;
 			
 			// aapt resource value: 0x7F0E012E
-			public static int btn_finish_round = 2131624238;
+			public static int btn_next_hole = 2131624238;
 			
 			// aapt resource value: 0x7F0E0130
-			public static int btn_next_hole = 2131624240;
+			public static int btn_prev_hole = 2131624240;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int btn_prev_hole = 2131624242;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_primary_action = 2131624241;
 			
 			// aapt resource value: 0x7F0E0133
-			public static int btn_primary_action = 2131624243;
+			public static int btn_view_reservation = 2131624243;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int btn_view_reservation = 2131624245;
+			// aapt resource value: 0x7F0E0134
+			public static int btn_view_scorecard = 2131624244;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int btn_view_scorecard = 2131624246;
+			// aapt resource value: 0x7F0E0137
+			public static int buttonNegate = 2131624247;
 			
 			// aapt resource value: 0x7F0E0139
-			public static int buttonNegate = 2131624249;
+			public static int buttonPublicProfileFriendRequest = 2131624249;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int buttonPublicProfileFriendRequest = 2131624251;
+			// aapt resource value: 0x7F0E0140
+			public static int cancel = 2131624256;
+			
+			// aapt resource value: 0x7F0E0141
+			public static int cancelBtn = 2131624257;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancel = 2131624258;
+			public static int cancelButton = 2131624258;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancelBtn = 2131624259;
+			public static int cancel_btn = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancelButton = 2131624260;
+			public static int cancel_button = 2131624260;
 			
-			// aapt resource value: 0x7F0E0145
-			public static int cancel_btn = 2131624261;
+			// aapt resource value: 0x7F0E0148
+			public static int cardTitle = 2131624264;
 			
-			// aapt resource value: 0x7F0E0146
-			public static int cancel_button = 2131624262;
+			// aapt resource value: 0x7F0E014D
+			public static int cardViewAd = 2131624269;
 			
-			// aapt resource value: 0x7F0E014A
-			public static int cardTitle = 2131624266;
+			// aapt resource value: 0x7F0E014E
+			public static int cardViewComp = 2131624270;
 			
 			// aapt resource value: 0x7F0E014F
-			public static int cardViewAd = 2131624271;
+			public static int cardViewProfileUser = 2131624271;
 			
 			// aapt resource value: 0x7F0E0150
-			public static int cardViewComp = 2131624272;
+			public static int cardViewRound = 2131624272;
 			
-			// aapt resource value: 0x7F0E0151
-			public static int cardViewProfileUser = 2131624273;
+			// aapt resource value: 0x7F0E0157
+			public static int cds_close_btn = 2131624279;
 			
-			// aapt resource value: 0x7F0E0152
-			public static int cardViewRound = 2131624274;
+			// aapt resource value: 0x7F0E0158
+			public static int challengeAmountDescription = 2131624280;
 			
 			// aapt resource value: 0x7F0E0159
-			public static int cds_close_btn = 2131624281;
+			public static int challengeIconImageView = 2131624281;
 			
 			// aapt resource value: 0x7F0E015A
-			public static int challengeAmountDescription = 2131624282;
+			public static int challengeNameTextView = 2131624282;
 			
 			// aapt resource value: 0x7F0E015B
-			public static int challengeIconImageView = 2131624283;
+			public static int challenge_description_txt = 2131624283;
 			
 			// aapt resource value: 0x7F0E015C
-			public static int challengeNameTextView = 2131624284;
+			public static int challenge_title_txt = 2131624284;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int challenge_description_txt = 2131624285;
+			public static int checkMailIcon = 2131624285;
 			
-			// aapt resource value: 0x7F0E015E
-			public static int challenge_title_txt = 2131624286;
+			// aapt resource value: 0x7F0E0174
+			public static int cityEd = 2131624308;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int checkMailIcon = 2131624287;
+			// aapt resource value: 0x7F0E0175
+			public static int cityField = 2131624309;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int cityEd = 2131624310;
+			public static int cityFieldLayout = 2131624310;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int cityField = 2131624311;
+			// aapt resource value: 0x7F0E0179
+			public static int clearNetworkBtn = 2131624313;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int cityFieldLayout = 2131624312;
+			// aapt resource value: 0x7F0E017D
+			public static int closeBtn = 2131624317;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int clearNetworkBtn = 2131624315;
+			// aapt resource value: 0x7F0E017E
+			public static int closeButton = 2131624318;
 			
 			// aapt resource value: 0x7F0E017F
-			public static int closeBtn = 2131624319;
+			public static int closeImage = 2131624319;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int closeButton = 2131624320;
-			
-			// aapt resource value: 0x7F0E0181
-			public static int closeImage = 2131624321;
+			// aapt resource value: 0x7F0E0182
+			public static int collapsingToolbar = 2131624322;
 			
 			// aapt resource value: 0x7F0E0184
-			public static int collapsingToolbar = 2131624324;
+			public static int comingText = 2131624324;
 			
 			// aapt resource value: 0x7F0E0186
-			public static int comingText = 2131624326;
+			public static int compCount = 2131624326;
+			
+			// aapt resource value: 0x7F0E0187
+			public static int compDescription = 2131624327;
 			
 			// aapt resource value: 0x7F0E0188
-			public static int compCount = 2131624328;
+			public static int compImageLogo = 2131624328;
 			
 			// aapt resource value: 0x7F0E0189
-			public static int compDescription = 2131624329;
-			
-			// aapt resource value: 0x7F0E018A
-			public static int compImageLogo = 2131624330;
+			public static int compTitle = 2131624329;
 			
 			// aapt resource value: 0x7F0E018B
-			public static int compTitle = 2131624331;
+			public static int compete_personal_profile_container = 2131624331;
+			
+			// aapt resource value: 0x7F0E018C
+			public static int competitionNameText = 2131624332;
 			
 			// aapt resource value: 0x7F0E018D
-			public static int compete_personal_profile_container = 2131624333;
+			public static int competition_detail_action_btn = 2131624333;
 			
 			// aapt resource value: 0x7F0E018E
-			public static int competitionNameText = 2131624334;
+			public static int competition_detail_list = 2131624334;
 			
 			// aapt resource value: 0x7F0E018F
-			public static int competition_detail_action_btn = 2131624335;
+			public static int competition_format_img = 2131624335;
 			
 			// aapt resource value: 0x7F0E0190
-			public static int competition_detail_list = 2131624336;
+			public static int competition_format_text = 2131624336;
 			
 			// aapt resource value: 0x7F0E0191
-			public static int competition_format_img = 2131624337;
+			public static int competition_name_text = 2131624337;
 			
 			// aapt resource value: 0x7F0E0192
-			public static int competition_format_text = 2131624338;
+			public static int competition_search_filters = 2131624338;
 			
 			// aapt resource value: 0x7F0E0193
-			public static int competition_name_text = 2131624339;
+			public static int competition_search_list = 2131624339;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int competition_search_filters = 2131624340;
+			public static int competitions_invites_btn = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int competition_search_list = 2131624341;
+			public static int competitions_list = 2131624341;
 			
 			// aapt resource value: 0x7F0E0196
-			public static int competitions_invites_btn = 2131624342;
+			public static int competitions_login_btn = 2131624342;
 			
 			// aapt resource value: 0x7F0E0197
-			public static int competitions_list = 2131624343;
+			public static int competitions_user_name = 2131624343;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int competitions_login_btn = 2131624344;
+			// aapt resource value: 0x7F0E019A
+			public static int confirmationLayout = 2131624346;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int competitions_user_name = 2131624345;
+			// aapt resource value: 0x7F0E019B
+			public static int confirmationLogo = 2131624347;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int confirmationLayout = 2131624348;
+			// aapt resource value: 0x7F0E019E
+			public static int confirmationTitle = 2131624350;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int confirmationLogo = 2131624349;
+			// aapt resource value: 0x7F0E01A1
+			public static int confirmation_tabLayout = 2131624353;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int confirmationTitle = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int confirmation_viewPager = 2131624354;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int confirmation_tabLayout = 2131624355;
+			public static int container = 2131624355;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int confirmation_viewPager = 2131624356;
+			public static int containerActionLayout = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container = 2131624357;
+			public static int containerBtnLayout = 2131624357;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int containerActionLayout = 2131624358;
+			public static int containerCancelActionLayout = 2131624358;
 			
 			// aapt resource value: 0x7F0E01A7
-			public static int containerBtnLayout = 2131624359;
+			public static int containerView = 2131624359;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int containerCancelActionLayout = 2131624360;
+			public static int container_error = 2131624360;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int containerView = 2131624361;
-			
-			// aapt resource value: 0x7F0E01AA
-			public static int container_error = 2131624362;
+			public static int container_loading = 2131624361;
 			
 			// aapt resource value: 0x7F0E01AB
-			public static int container_loading = 2131624363;
+			public static int content = 2131624363;
+			
+			// aapt resource value: 0x7F0E01AC
+			public static int contentContainer = 2131624364;
 			
 			// aapt resource value: 0x7F0E01AD
-			public static int content = 2131624365;
-			
-			// aapt resource value: 0x7F0E01AE
-			public static int contentContainer = 2131624366;
+			public static int contentView = 2131624365;
 			
 			// aapt resource value: 0x7F0E01AF
-			public static int contentView = 2131624367;
+			public static int content_container_view = 2131624367;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int content_container_view = 2131624369;
+			// aapt resource value: 0x7F0E01B2
+			public static int content_main_frame_layout = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int content_main_frame_layout = 2131624372;
+			// aapt resource value: 0x7F0E01B5
+			public static int content_scrollview = 2131624373;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int content_scrollview = 2131624375;
+			// aapt resource value: 0x7F0E01B8
+			public static int continueAsGuest = 2131624376;
+			
+			// aapt resource value: 0x7F0E01B9
+			public static int continueBtn = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int continueAsGuest = 2131624378;
+			public static int continueButton = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int continueBtn = 2131624379;
+			// aapt resource value: 0x7F0E01C0
+			public static int copyBtn = 2131624384;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int continueButton = 2131624380;
+			// aapt resource value: 0x7F0E01C3
+			public static int countryField = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int copyBtn = 2131624386;
+			// aapt resource value: 0x7F0E01C4
+			public static int countryFieldLayout = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int countryField = 2131624389;
+			public static int countrySelectionButton = 2131624389;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int countryFieldLayout = 2131624390;
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int countrySelectionButton = 2131624391;
+			// aapt resource value: 0x7F0E01CC
+			public static int courseImage = 2131624396;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int countrySpinner = 2131624392;
-			
-			// aapt resource value: 0x7F0E01CE
-			public static int courseImage = 2131624398;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseImageView = 2131624397;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int courseImageView = 2131624399;
+			public static int courseNameText = 2131624399;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int courseNameText = 2131624401;
+			// aapt resource value: 0x7F0E01D0
+			public static int courseNameTextView = 2131624400;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int courseNameTextView = 2131624402;
+			public static int coursePlaySwipeRefreshLayout = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D4
-			public static int coursePlaySwipeRefreshLayout = 2131624404;
+			public static int courseSearchRecyclerView = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int courseSearchRecyclerView = 2131624406;
+			// aapt resource value: 0x7F0E01D5
+			public static int courseSearchSearchView = 2131624405;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int courseSearchSearchView = 2131624407;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_details_gender_icon_image_view = 2131624411;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int course_details_gender_icon_image_view = 2131624413;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_details_tees_type_label = 2131624412;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int course_details_tees_type_label = 2131624414;
+			// aapt resource value: 0x7F0E01E6
+			public static int course_name_textview = 2131624422;
+			
+			// aapt resource value: 0x7F0E01E7
+			public static int cp_stats_detail_content = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int course_name_textview = 2131624424;
+			public static int createAccountBtn = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int cp_stats_detail_content = 2131624425;
+			public static int createAccountButton = 2131624425;
 			
 			// aapt resource value: 0x7F0E01EA
-			public static int createAccountBtn = 2131624426;
+			public static int create_competition_container = 2131624426;
 			
 			// aapt resource value: 0x7F0E01EB
-			public static int createAccountButton = 2131624427;
+			public static int create_competition_list = 2131624427;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int create_competition_container = 2131624428;
+			public static int create_competition_recyclerview = 2131624428;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int create_competition_list = 2131624429;
+			// aapt resource value: 0x7F0E01F5
+			public static int crownIconImageView = 2131624437;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int create_competition_recyclerview = 2131624430;
+			// aapt resource value: 0x7F0E01F6
+			public static int crownImageView = 2131624438;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int crownIconImageView = 2131624439;
+			// aapt resource value: 0x7F0E01FA
+			public static int customer_profile_image = 2131624442;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int crownImageView = 2131624440;
+			// aapt resource value: 0x7F0E01FB
+			public static int customer_profile_view = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int customer_profile_image = 2131624444;
+			public static int date = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int customer_profile_view = 2131624445;
+			public static int dateLabel = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int date = 2131624446;
+			public static int dateOfBirthField = 2131624446;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int dateLabel = 2131624447;
-			
-			// aapt resource value: 0x7F0E0200
-			public static int dateOfBirthField = 2131624448;
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int dateOfBirthFieldLayout = 2131624449;
+			public static int dateTimeTitleLabel = 2131624449;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int dateTimeTitleLabel = 2131624451;
+			// aapt resource value: 0x7F0E0206
+			public static int datesText = 2131624454;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int datesText = 2131624456;
+			// aapt resource value: 0x7F0E020A
+			public static int declineBtn = 2131624458;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int declineBtn = 2131624460;
+			// aapt resource value: 0x7F0E020B
+			public static int decorationImage = 2131624459;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int decorationImage = 2131624461;
+			// aapt resource value: 0x7F0E0218
+			public static int description = 2131624472;
+			
+			// aapt resource value: 0x7F0E0219
+			public static int descriptionLabel = 2131624473;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int description = 2131624474;
+			public static int description_1 = 2131624474;
 			
 			// aapt resource value: 0x7F0E021B
-			public static int descriptionLabel = 2131624475;
+			public static int description_2 = 2131624475;
 			
 			// aapt resource value: 0x7F0E021C
-			public static int description_1 = 2131624476;
+			public static int description_label = 2131624476;
 			
 			// aapt resource value: 0x7F0E021D
-			public static int description_2 = 2131624477;
-			
-			// aapt resource value: 0x7F0E021E
-			public static int description_label = 2131624478;
+			public static int description_text = 2131624477;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int description_text = 2131624479;
+			public static int detail = 2131624479;
+			
+			// aapt resource value: 0x7F0E0220
+			public static int detailButton = 2131624480;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int detail = 2131624481;
+			public static int detailLabel = 2131624481;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int detailButton = 2131624482;
+			public static int detailRowAction = 2131624482;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int detailLabel = 2131624483;
+			public static int detailRowButton = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int detailRowAction = 2131624484;
+			public static int detailRowButtons = 2131624484;
 			
 			// aapt resource value: 0x7F0E0225
-			public static int detailRowButton = 2131624485;
+			public static int detailRowDetail = 2131624485;
 			
 			// aapt resource value: 0x7F0E0226
-			public static int detailRowButtons = 2131624486;
+			public static int detailRowTitle = 2131624486;
 			
 			// aapt resource value: 0x7F0E0227
-			public static int detailRowDetail = 2131624487;
+			public static int detailText = 2131624487;
 			
 			// aapt resource value: 0x7F0E0228
-			public static int detailRowTitle = 2131624488;
+			public static int detailTxt = 2131624488;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int detailText = 2131624489;
+			// aapt resource value: 0x7F0E0230
+			public static int dialogFriendProfileTitle = 2131624496;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int detailTxt = 2131624490;
-			
-			// aapt resource value: 0x7F0E0232
-			public static int dialogFriendProfileTitle = 2131624498;
+			// aapt resource value: 0x7F0E0231
+			public static int distance_back_label = 2131624497;
 			
 			// aapt resource value: 0x7F0E0233
-			public static int distance_back_label = 2131624499;
+			public static int distance_extras_indicator_view = 2131624499;
+			
+			// aapt resource value: 0x7F0E0234
+			public static int distance_extras_table_view = 2131624500;
 			
 			// aapt resource value: 0x7F0E0235
-			public static int distance_extras_indicator_view = 2131624501;
-			
-			// aapt resource value: 0x7F0E0236
-			public static int distance_extras_table_view = 2131624502;
+			public static int distance_front_label = 2131624501;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int distance_front_label = 2131624503;
+			public static int distances_view = 2131624503;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int distances_view = 2131624505;
+			// aapt resource value: 0x7F0E023A
+			public static int divider_view = 2131624506;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int divider_view = 2131624508;
+			// aapt resource value: 0x7F0E023D
+			public static int dotLineView = 2131624509;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int dotLineView = 2131624511;
+			// aapt resource value: 0x7F0E023E
+			public static int dotsImageView = 2131624510;
 			
 			// aapt resource value: 0x7F0E0240
-			public static int dotsImageView = 2131624512;
+			public static int driving_accuracy_container = 2131624512;
+			
+			// aapt resource value: 0x7F0E0241
+			public static int driving_accuracy_hit_button = 2131624513;
 			
 			// aapt resource value: 0x7F0E0242
-			public static int driving_accuracy_container = 2131624514;
+			public static int driving_accuracy_left_button = 2131624514;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int driving_accuracy_hit_button = 2131624515;
+			public static int driving_accuracy_right_button = 2131624515;
 			
 			// aapt resource value: 0x7F0E0244
-			public static int driving_accuracy_left_button = 2131624516;
+			public static int dropDownItem = 2131624516;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int driving_accuracy_right_button = 2131624517;
+			// aapt resource value: 0x7F0E024A
+			public static int earningsTextView = 2131624522;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int dropDownItem = 2131624518;
+			// aapt resource value: 0x7F0E024B
+			public static int editTextField = 2131624523;
 			
 			// aapt resource value: 0x7F0E024C
-			public static int earningsTextView = 2131624524;
+			public static int editTextView = 2131624524;
 			
 			// aapt resource value: 0x7F0E024D
-			public static int editTextField = 2131624525;
+			public static int editUserPhotoButton = 2131624525;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int editTextView = 2131624526;
+			public static int editUserPhotoProgressbar = 2131624526;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int editUserPhotoButton = 2131624527;
+			public static int edit_competition_list = 2131624527;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int editUserPhotoProgressbar = 2131624528;
+			public static int edit_competition_save_btn = 2131624528;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int edit_competition_list = 2131624529;
+			public static int editing_fragment_handicap_container = 2131624529;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int edit_competition_save_btn = 2131624530;
+			// aapt resource value: 0x7F0E0256
+			public static int emailAddressField = 2131624534;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int editing_fragment_handicap_container = 2131624531;
+			// aapt resource value: 0x7F0E0257
+			public static int emailAddressFieldLayout = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int emailAddressField = 2131624536;
+			public static int emailBar = 2131624536;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int emailAddressFieldLayout = 2131624537;
+			public static int emailEd = 2131624537;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int emailBar = 2131624538;
+			public static int emailEditText = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int emailEd = 2131624539;
+			public static int emailErrorMessage = 2131624539;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int emailEditText = 2131624540;
+			public static int emailTextInputLayout = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int emailErrorMessage = 2131624541;
+			public static int email_address_ed = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int emailTextInputLayout = 2131624542;
-			
-			// aapt resource value: 0x7F0E025F
-			public static int email_address_ed = 2131624543;
+			public static int email_address_il = 2131624542;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int email_address_il = 2131624544;
+			public static int email_label = 2131624544;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int email_label = 2131624546;
+			// aapt resource value: 0x7F0E0268
+			public static int entryFeeContainer = 2131624552;
+			
+			// aapt resource value: 0x7F0E0269
+			public static int entryFeeCurrencyLabel = 2131624553;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int entryFeeContainer = 2131624554;
+			public static int entryFeeSwitch = 2131624554;
 			
 			// aapt resource value: 0x7F0E026B
-			public static int entryFeeCurrencyLabel = 2131624555;
+			public static int entryFeeText = 2131624555;
 			
 			// aapt resource value: 0x7F0E026C
-			public static int entryFeeSwitch = 2131624556;
+			public static int entryFeeTitleLabel = 2131624556;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int entryFeeText = 2131624557;
+			public static int entryFeeValue = 2131624557;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int entryFeeTitleLabel = 2131624558;
-			
-			// aapt resource value: 0x7F0E026F
-			public static int entryFeeValue = 2131624559;
+			// aapt resource value: 0x7F0E0271
+			public static int errorLabel = 2131624561;
 			
 			// aapt resource value: 0x7F0E0273
-			public static int errorLabel = 2131624563;
+			public static int errorTitle = 2131624563;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int errorTitle = 2131624565;
+			public static int error_message = 2131624565;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int error_message = 2131624567;
+			// aapt resource value: 0x7F0E0276
+			public static int error_messages = 2131624566;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int error_messages = 2131624568;
+			// aapt resource value: 0x7F0E029D
+			public static int facilityImage = 2131624605;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int facilityImage = 2131624607;
+			// aapt resource value: 0x7F0E02A5
+			public static int facilityName = 2131624613;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int facilityName = 2131624615;
+			// aapt resource value: 0x7F0E02AE
+			public static int fav_container = 2131624622;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int fav_container = 2131624624;
+			// aapt resource value: 0x7F0E02AF
+			public static int fav_img = 2131624623;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int fav_img = 2131624625;
+			// aapt resource value: 0x7F0E02B4
+			public static int field1NameLabel = 2131624628;
+			
+			// aapt resource value: 0x7F0E02B5
+			public static int field1ValueLabel = 2131624629;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int field1NameLabel = 2131624630;
+			public static int field2NameLabel = 2131624630;
 			
 			// aapt resource value: 0x7F0E02B7
-			public static int field1ValueLabel = 2131624631;
+			public static int field2ValueLabel = 2131624631;
 			
 			// aapt resource value: 0x7F0E02B8
-			public static int field2NameLabel = 2131624632;
+			public static int field3NameLabel = 2131624632;
 			
 			// aapt resource value: 0x7F0E02B9
-			public static int field2ValueLabel = 2131624633;
+			public static int field3ValueLabel = 2131624633;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int field3NameLabel = 2131624634;
+			// aapt resource value: 0x7F0E02BE
+			public static int finalResults_bgGradient = 2131624638;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int field3ValueLabel = 2131624635;
+			// aapt resource value: 0x7F0E02BF
+			public static int finalResults_closeBtn = 2131624639;
 			
 			// aapt resource value: 0x7F0E02C0
-			public static int finalResults_bgGradient = 2131624640;
+			public static int finalResults_firstPodiumImg = 2131624640;
 			
 			// aapt resource value: 0x7F0E02C1
-			public static int finalResults_closeBtn = 2131624641;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624641;
 			
 			// aapt resource value: 0x7F0E02C2
-			public static int finalResults_firstPodiumImg = 2131624642;
+			public static int finalResults_firstPodiumNameLbl = 2131624642;
 			
 			// aapt resource value: 0x7F0E02C3
-			public static int finalResults_firstPodiumInitialsCircle = 2131624643;
+			public static int finalResults_firstPodiumView = 2131624643;
 			
 			// aapt resource value: 0x7F0E02C4
-			public static int finalResults_firstPodiumNameLbl = 2131624644;
+			public static int finalResults_headerLbl = 2131624644;
 			
 			// aapt resource value: 0x7F0E02C5
-			public static int finalResults_firstPodiumView = 2131624645;
+			public static int finalResults_resultsRecyclerView = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int finalResults_headerLbl = 2131624646;
+			public static int finalResults_secondPodiumImg = 2131624646;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int finalResults_resultsRecyclerView = 2131624647;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624647;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int finalResults_secondPodiumImg = 2131624648;
+			public static int finalResults_secondPodiumNameLbl = 2131624648;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int finalResults_secondPodiumInitialsCircle = 2131624649;
+			public static int finalResults_secondPodiumView = 2131624649;
 			
 			// aapt resource value: 0x7F0E02CA
-			public static int finalResults_secondPodiumNameLbl = 2131624650;
+			public static int finalResults_thirdPodiumImg = 2131624650;
 			
 			// aapt resource value: 0x7F0E02CB
-			public static int finalResults_secondPodiumView = 2131624651;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624651;
 			
 			// aapt resource value: 0x7F0E02CC
-			public static int finalResults_thirdPodiumImg = 2131624652;
+			public static int finalResults_thirdPodiumNameLbl = 2131624652;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624653;
+			public static int finalResults_thirdPodiumView = 2131624653;
 			
 			// aapt resource value: 0x7F0E02CE
-			public static int finalResults_thirdPodiumNameLbl = 2131624654;
+			public static int firstEarnings = 2131624654;
 			
 			// aapt resource value: 0x7F0E02CF
-			public static int finalResults_thirdPodiumView = 2131624655;
+			public static int firstImageView = 2131624655;
 			
 			// aapt resource value: 0x7F0E02D0
-			public static int firstEarnings = 2131624656;
+			public static int firstInitialsTCV = 2131624656;
 			
 			// aapt resource value: 0x7F0E02D1
-			public static int firstImageView = 2131624657;
+			public static int firstNameEd = 2131624657;
 			
 			// aapt resource value: 0x7F0E02D2
-			public static int firstInitialsTCV = 2131624658;
+			public static int firstNameEditText = 2131624658;
 			
 			// aapt resource value: 0x7F0E02D3
-			public static int firstNameEd = 2131624659;
+			public static int firstNameField = 2131624659;
 			
 			// aapt resource value: 0x7F0E02D4
-			public static int firstNameEditText = 2131624660;
+			public static int firstNameFieldLayout = 2131624660;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int firstNameField = 2131624661;
-			
-			// aapt resource value: 0x7F0E02D6
-			public static int firstNameFieldLayout = 2131624662;
+			// aapt resource value: 0x7F0E02D7
+			public static int firstView = 2131624663;
 			
 			// aapt resource value: 0x7F0E02D9
-			public static int firstView = 2131624665;
+			public static int fl_toast = 2131624665;
+			
+			// aapt resource value: 0x7F0E02DA
+			public static int footerContainerView = 2131624666;
 			
 			// aapt resource value: 0x7F0E02DB
-			public static int fl_toast = 2131624667;
+			public static int footerLabel = 2131624667;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int footerContainerView = 2131624668;
+			public static int footerTitle = 2131624668;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int footerLabel = 2131624669;
+			public static int footerView = 2131624669;
 			
 			// aapt resource value: 0x7F0E02DE
-			public static int footerTitle = 2131624670;
+			public static int forgotPasswordButton = 2131624670;
 			
 			// aapt resource value: 0x7F0E02DF
-			public static int footerView = 2131624671;
+			public static int formLayout = 2131624671;
 			
 			// aapt resource value: 0x7F0E02E0
-			public static int forgotPasswordButton = 2131624672;
+			public static int formProviderLogo = 2131624672;
 			
 			// aapt resource value: 0x7F0E02E1
-			public static int formLayout = 2131624673;
+			public static int formScrollView = 2131624673;
 			
 			// aapt resource value: 0x7F0E02E2
-			public static int formProviderLogo = 2131624674;
+			public static int formSubmitBtn = 2131624674;
 			
 			// aapt resource value: 0x7F0E02E3
-			public static int formScrollView = 2131624675;
+			public static int formSubtitle = 2131624675;
 			
 			// aapt resource value: 0x7F0E02E4
-			public static int formSubmitBtn = 2131624676;
+			public static int formTitle = 2131624676;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int formSubtitle = 2131624677;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragFeed = 2131624680;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int formTitle = 2131624678;
+			// aapt resource value: 0x7F0E02E9
+			public static int frag_container = 2131624681;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int fragFeed = 2131624682;
+			// aapt resource value: 0x7F0E02FD
+			public static int frame_card_overlay = 2131624701;
 			
-			// aapt resource value: 0x7F0E02EB
-			public static int frag_container = 2131624683;
+			// aapt resource value: 0x7F0E02FE
+			public static int frame_image_overlay = 2131624702;
 			
 			// aapt resource value: 0x7F0E02FF
-			public static int frame_card_overlay = 2131624703;
+			public static int frame_layout_manage_golfers_layout = 2131624703;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int frame_image_overlay = 2131624704;
+			public static int friendAddEmailMessage = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int frame_layout_manage_golfers_layout = 2131624705;
+			public static int friendCountLabel = 2131624705;
 			
 			// aapt resource value: 0x7F0E0302
-			public static int friendAddEmailMessage = 2131624706;
+			public static int friend_list = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int friendCountLabel = 2131624707;
+			public static int friend_list_refresh = 2131624707;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int friend_list = 2131624708;
+			public static int friend_list_save = 2131624708;
 			
 			// aapt resource value: 0x7F0E0305
-			public static int friend_list_refresh = 2131624709;
+			public static int friendsAdapterRecyclerView = 2131624709;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int friend_list_save = 2131624710;
+			public static int friendsAddFriendTitle = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int friendsAdapterRecyclerView = 2131624711;
+			public static int friendsCacheTournaments = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int friendsAddFriendTitle = 2131624712;
+			public static int friendsrecyclerview = 2131624712;
 			
 			// aapt resource value: 0x7F0E0309
-			public static int friendsCacheTournaments = 2131624713;
-			
-			// aapt resource value: 0x7F0E030A
-			public static int friendsrecyclerview = 2131624714;
+			public static int frontValueTextView = 2131624713;
 			
 			// aapt resource value: 0x7F0E030B
-			public static int frontValueTextView = 2131624715;
+			public static int fullSelectionBackground = 2131624715;
+			
+			// aapt resource value: 0x7F0E030C
+			public static int full_name_label = 2131624716;
 			
 			// aapt resource value: 0x7F0E030D
-			public static int fullSelectionBackground = 2131624717;
+			public static int gameContainer = 2131624717;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int full_name_label = 2131624718;
+			public static int gameImage = 2131624718;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int gameContainer = 2131624719;
+			public static int gameName = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int gameImage = 2131624720;
+			public static int gameSectionTitle = 2131624720;
 			
 			// aapt resource value: 0x7F0E0311
-			public static int gameName = 2131624721;
+			public static int game_amount_text_view = 2131624721;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int gameSectionTitle = 2131624722;
+			public static int game_name_text_view = 2131624722;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int game_amount_text_view = 2131624723;
+			public static int genderField = 2131624723;
 			
 			// aapt resource value: 0x7F0E0314
-			public static int game_name_text_view = 2131624724;
+			public static int genderFieldLayout = 2131624724;
 			
 			// aapt resource value: 0x7F0E0315
-			public static int genderField = 2131624725;
+			public static int genderInput = 2131624725;
 			
 			// aapt resource value: 0x7F0E0316
-			public static int genderFieldLayout = 2131624726;
+			public static int genderSelectionButton = 2131624726;
 			
 			// aapt resource value: 0x7F0E0317
-			public static int genderInput = 2131624727;
+			public static int genderSpinner = 2131624727;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int genderSelectionButton = 2131624728;
+			// aapt resource value: 0x7F0E031A
+			public static int gender_label = 2131624730;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int genderSpinner = 2131624729;
+			// aapt resource value: 0x7F0E0332
+			public static int gnImage = 2131624754;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int gender_label = 2131624732;
+			// aapt resource value: 0x7F0E0335
+			public static int golfFrequencyContainerView = 2131624757;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int gnImage = 2131624756;
+			// aapt resource value: 0x7F0E0336
+			public static int golfFrequencyField = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfFrequencyContainerView = 2131624759;
+			public static int golfFrequencyFieldLayout = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int golfFrequencyField = 2131624760;
+			public static int golfFrequencyLabel = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int golfFrequencyFieldLayout = 2131624761;
-			
-			// aapt resource value: 0x7F0E033A
-			public static int golfFrequencyLabel = 2131624762;
+			public static int golfFrequencySpinner = 2131624761;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int golfFrequencySpinner = 2131624763;
+			public static int golferUserRecyclerView = 2131624763;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int golferUserRecyclerView = 2131624765;
+			// aapt resource value: 0x7F0E0347
+			public static int golfersContainer = 2131624775;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int golfersContainer = 2131624777;
+			public static int googlePlacesAttribution = 2131624777;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int googlePlacesAttribution = 2131624779;
+			// aapt resource value: 0x7F0E0353
+			public static int grossValueTextView = 2131624787;
+			
+			// aapt resource value: 0x7F0E0354
+			public static int gross_container = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int grossValueTextView = 2131624789;
+			public static int gross_image = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int gross_container = 2131624790;
+			public static int gross_label = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int gross_image = 2131624791;
+			public static int gross_to_par_label = 2131624791;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int gross_label = 2131624792;
+			// aapt resource value: 0x7F0E035B
+			public static int guestEmailField = 2131624795;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int gross_to_par_label = 2131624793;
+			// aapt resource value: 0x7F0E035C
+			public static int guest_description = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int guestEmailField = 2131624797;
+			public static int guest_description_label = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int guest_description = 2131624798;
+			public static int guest_email_edittext = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int guest_description_label = 2131624799;
+			public static int guest_gender_edittext = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int guest_email_edittext = 2131624800;
+			public static int guest_last_name_edittext = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int guest_gender_edittext = 2131624801;
+			public static int guest_link = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int guest_last_name_edittext = 2131624802;
+			public static int guest_name_edittext = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int guest_link = 2131624803;
+			public static int guest_view = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int guest_name_edittext = 2131624804;
+			public static int handicapContainer = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int guest_view = 2131624805;
+			public static int handicapContainerView = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicapContainer = 2131624806;
+			public static int handicapDecreaseValueImage = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicapContainerView = 2131624807;
+			public static int handicapDecreaseValueView = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicapDecreaseValueImage = 2131624808;
+			public static int handicapEditText = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicapDecreaseValueView = 2131624809;
+			public static int handicapField = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int handicapEditText = 2131624810;
+			public static int handicapFieldLayout = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicapField = 2131624811;
+			public static int handicapIncreaseValueImage = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicapFieldLayout = 2131624812;
+			public static int handicapIncreaseValueView = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicapIncreaseValueImage = 2131624813;
+			public static int handicapInput = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicapIncreaseValueView = 2131624814;
+			public static int handicapLabel = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int handicapInput = 2131624815;
+			public static int handicapPercentLabel = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int handicapLabel = 2131624816;
+			public static int handicapSeekBar = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicapPercentLabel = 2131624817;
+			public static int handicapSlider = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicapSeekBar = 2131624818;
+			public static int handicapStaticLabel = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int handicapSlider = 2131624819;
+			public static int handicapSwitch = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int handicapStaticLabel = 2131624820;
+			public static int handicapTitleLabel = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int handicapSwitch = 2131624821;
+			public static int handicapValueLabel = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int handicapTitleLabel = 2131624822;
+			public static int handicapView = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int handicapValueLabel = 2131624823;
+			public static int handicap_container = 2131624823;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int handicapView = 2131624824;
+			// aapt resource value: 0x7F0E037B
+			public static int handicap_layout = 2131624827;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int handicap_container = 2131624825;
+			// aapt resource value: 0x7F0E037C
+			public static int handicap_linked_value = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int handicap_layout = 2131624829;
+			public static int handicap_message = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int handicap_linked_value = 2131624830;
+			public static int handicap_title = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int handicap_message = 2131624831;
+			public static int handicap_value = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int handicap_title = 2131624832;
+			public static int handicap_value_container = 2131624832;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int handicap_value = 2131624833;
+			// aapt resource value: 0x7F0E0384
+			public static int hcp_label = 2131624836;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int handicap_value_container = 2131624834;
+			// aapt resource value: 0x7F0E0385
+			public static int header = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hcp_label = 2131624838;
-			
-			// aapt resource value: 0x7F0E0387
-			public static int header = 2131624839;
+			public static int headerText = 2131624838;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int headerText = 2131624840;
+			public static int headerTitle = 2131624840;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int headerTitle = 2131624842;
+			public static int header_scrollview = 2131624842;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int header_scrollview = 2131624844;
+			// aapt resource value: 0x7F0E038B
+			public static int header_text_view = 2131624843;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int header_text_view = 2131624845;
+			// aapt resource value: 0x7F0E03A2
+			public static int hole_hcp = 2131624866;
+			
+			// aapt resource value: 0x7F0E03A3
+			public static int hole_info_label = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int hole_hcp = 2131624868;
+			public static int hole_number = 2131624868;
 			
 			// aapt resource value: 0x7F0E03A5
-			public static int hole_info_label = 2131624869;
-			
-			// aapt resource value: 0x7F0E03A6
-			public static int hole_number = 2131624870;
+			public static int hole_par = 2131624869;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int hole_par = 2131624871;
+			public static int hole_separator = 2131624871;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int hole_separator = 2131624873;
+			// aapt resource value: 0x7F0E03AD
+			public static int homeRowAction = 2131624877;
+			
+			// aapt resource value: 0x7F0E03AE
+			public static int homeRowCode = 2131624878;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int homeRowAction = 2131624879;
+			public static int homeRowDetail = 2131624879;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int homeRowCode = 2131624880;
+			public static int homeRowList = 2131624880;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int homeRowDetail = 2131624881;
+			public static int homeRowTitle = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int homeRowList = 2131624882;
+			// aapt resource value: 0x7F0E03B6
+			public static int hostingContainer = 2131624886;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int homeRowTitle = 2131624883;
+			// aapt resource value: 0x7F0E03B7
+			public static int hostingText = 2131624887;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int hostingContainer = 2131624888;
-			
-			// aapt resource value: 0x7F0E03B9
-			public static int hostingText = 2131624889;
+			// aapt resource value: 0x7F0E03BD
+			public static int i_imageview = 2131624893;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int i_imageview = 2131624895;
+			public static int iconImgView = 2131624895;
+			
+			// aapt resource value: 0x7F0E03C0
+			public static int icon_image = 2131624896;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int iconImgView = 2131624897;
+			public static int image = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C2
-			public static int icon_image = 2131624898;
+			public static int imageBackground = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			public static int imageContainer = 2131624899;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int imageBackground = 2131624900;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imageContainer = 2131624901;
+			// aapt resource value: 0x7F0E03CA
+			public static int imageViewCount = 2131624906;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			// aapt resource value: 0x7F0E03CB
+			public static int imageViewPhoto = 2131624907;
 			
 			// aapt resource value: 0x7F0E03CC
-			public static int imageViewCount = 2131624908;
+			public static int imageViewRoundType = 2131624908;
 			
 			// aapt resource value: 0x7F0E03CD
-			public static int imageViewPhoto = 2131624909;
+			public static int imageViewStep = 2131624909;
 			
 			// aapt resource value: 0x7F0E03CE
-			public static int imageViewRoundType = 2131624910;
+			public static int imageViewWhyUseCaddie = 2131624910;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int imageViewStep = 2131624911;
+			// aapt resource value: 0x7F0E03D1
+			public static int image_guest = 2131624913;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int imageViewWhyUseCaddie = 2131624912;
+			// aapt resource value: 0x7F0E03D2
+			public static int imgCheck = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int image_guest = 2131624915;
+			public static int imgClose = 2131624915;
 			
 			// aapt resource value: 0x7F0E03D4
-			public static int imgCheck = 2131624916;
-			
-			// aapt resource value: 0x7F0E03D5
-			public static int imgClose = 2131624917;
+			public static int imgProfile = 2131624916;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int imgProfile = 2131624918;
+			public static int imgStatus = 2131624918;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int imgStatus = 2131624920;
+			// aapt resource value: 0x7F0E03E3
+			public static int inactive_session_cover_view = 2131624931;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int inactive_session_cover_view = 2131624933;
+			// aapt resource value: 0x7F0E03EA
+			public static int indexIDEditText = 2131624938;
+			
+			// aapt resource value: 0x7F0E03EB
+			public static int indexIDTextInputLayout = 2131624939;
 			
 			// aapt resource value: 0x7F0E03EC
-			public static int indexIDEditText = 2131624940;
+			public static int indicatorView = 2131624940;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int indexIDTextInputLayout = 2131624941;
+			// aapt resource value: 0x7F0E03EF
+			public static int infoText = 2131624943;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int indicatorView = 2131624942;
+			// aapt resource value: 0x7F0E03F0
+			public static int infoTitleLabel = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int infoText = 2131624945;
+			public static int infoValueText = 2131624945;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int infoTitleLabel = 2131624946;
+			// aapt resource value: 0x7F0E03F7
+			public static int initials = 2131624951;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int infoValueText = 2131624947;
+			// aapt resource value: 0x7F0E03F8
+			public static int initialsView = 2131624952;
 			
 			// aapt resource value: 0x7F0E03F9
-			public static int initials = 2131624953;
+			public static int initials_view = 2131624953;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int initialsView = 2131624954;
+			// aapt resource value: 0x7F0E03FE
+			public static int introScreenImg = 2131624958;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int initials_view = 2131624955;
-			
-			// aapt resource value: 0x7F0E0400
-			public static int introScreenImg = 2131624960;
+			// aapt resource value: 0x7F0E03FF
+			public static int introScreenStartBg = 2131624959;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int introScreenStartBg = 2131624961;
+			public static int invitationLabel = 2131624961;
+			
+			// aapt resource value: 0x7F0E0402
+			public static int inviteAddress = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int invitationLabel = 2131624963;
+			public static int inviteDescriptionTextView = 2131624963;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int inviteAddress = 2131624964;
+			public static int inviteGolfers = 2131624964;
 			
 			// aapt resource value: 0x7F0E0405
-			public static int inviteDescriptionTextView = 2131624965;
+			public static int inviteImage = 2131624965;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int inviteGolfers = 2131624966;
+			public static int inviteInitials = 2131624966;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int inviteImage = 2131624967;
+			public static int inviteLayout = 2131624967;
 			
 			// aapt resource value: 0x7F0E0408
-			public static int inviteInitials = 2131624968;
+			public static int inviteTextView = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int inviteLayout = 2131624969;
+			public static int inviteTime = 2131624969;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int inviteTextView = 2131624970;
+			// aapt resource value: 0x7F0E040E
+			public static int inviteeListContainer = 2131624974;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int inviteTime = 2131624971;
+			// aapt resource value: 0x7F0E040F
+			public static int inviterLayout = 2131624975;
 			
 			// aapt resource value: 0x7F0E0410
-			public static int inviteeListContainer = 2131624976;
+			public static int invitesContainer = 2131624976;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int inviterLayout = 2131624977;
-			
-			// aapt resource value: 0x7F0E0412
-			public static int invitesContainer = 2131624978;
+			// aapt resource value: 0x7F0E0413
+			public static int is_accepted_sw = 2131624979;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int is_accepted_sw = 2131624981;
+			public static int itemIcon = 2131624981;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int itemIcon = 2131624983;
+			// aapt resource value: 0x7F0E041A
+			public static int itemText = 2131624986;
 			
 			// aapt resource value: 0x7F0E041C
-			public static int itemText = 2131624988;
+			public static int item_image = 2131624988;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int item_image = 2131624990;
+			// aapt resource value: 0x7F0E0428
+			public static int itemsContainer = 2131625000;
+			
+			// aapt resource value: 0x7F0E0429
+			public static int items_container = 2131625001;
 			
 			// aapt resource value: 0x7F0E042A
-			public static int itemsContainer = 2131625002;
+			public static int items_container_view = 2131625002;
 			
 			// aapt resource value: 0x7F0E042B
-			public static int items_container = 2131625003;
+			public static int iv_game_icon = 2131625003;
 			
 			// aapt resource value: 0x7F0E042C
-			public static int items_container_view = 2131625004;
+			public static int iv_more_info_icon = 2131625004;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int iv_game_icon = 2131625005;
+			// aapt resource value: 0x7F0E042F
+			public static int iv_player_Status = 2131625007;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int iv_more_info_icon = 2131625006;
+			// aapt resource value: 0x7F0E0430
+			public static int iv_player_image = 2131625008;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int iv_player_Status = 2131625009;
-			
-			// aapt resource value: 0x7F0E0432
-			public static int iv_player_image = 2131625010;
+			public static int iv_restaurantimage = 2131625009;
 			
 			// aapt resource value: 0x7F0E0433
-			public static int iv_restaurantimage = 2131625011;
+			public static int iv_userPhoto = 2131625011;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int iv_userPhoto = 2131625013;
+			public static int join_round_btn = 2131625013;
+			
+			// aapt resource value: 0x7F0E0436
+			public static int join_round_layout = 2131625014;
 			
 			// aapt resource value: 0x7F0E0437
-			public static int join_round_btn = 2131625015;
+			public static int keyIcon = 2131625015;
 			
 			// aapt resource value: 0x7F0E0438
-			public static int join_round_layout = 2131625016;
-			
-			// aapt resource value: 0x7F0E0439
-			public static int keyIcon = 2131625017;
+			public static int keyText = 2131625016;
 			
 			// aapt resource value: 0x7F0E043A
-			public static int keyText = 2131625018;
+			public static int label1 = 2131625018;
+			
+			// aapt resource value: 0x7F0E043B
+			public static int label2 = 2131625019;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int label1 = 2131625020;
+			public static int label3 = 2131625020;
 			
 			// aapt resource value: 0x7F0E043D
-			public static int label2 = 2131625021;
+			public static int label4 = 2131625021;
 			
 			// aapt resource value: 0x7F0E043E
-			public static int label3 = 2131625022;
+			public static int labelDescription = 2131625022;
 			
 			// aapt resource value: 0x7F0E043F
-			public static int label4 = 2131625023;
-			
-			// aapt resource value: 0x7F0E0440
-			public static int labelDescription = 2131625024;
+			public static int labelDetail = 2131625023;
 			
 			// aapt resource value: 0x7F0E0441
-			public static int labelDetail = 2131625025;
+			public static int labelPoweredBy = 2131625025;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int labelPoweredBy = 2131625027;
+			public static int labelTitle = 2131625027;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int labelTitle = 2131625029;
+			public static int label_action_info = 2131625029;
+			
+			// aapt resource value: 0x7F0E0446
+			public static int label_current_hole = 2131625030;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int label_action_info = 2131625031;
+			public static int label_distance_unit = 2131625031;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int label_current_hole = 2131625032;
+			public static int label_distance_value = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int label_distance_unit = 2131625033;
+			public static int label_hole_handicap = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int label_distance_value = 2131625034;
-			
-			// aapt resource value: 0x7F0E044B
-			public static int label_hole_handicap = 2131625035;
+			public static int label_hole_par = 2131625034;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int label_hole_par = 2131625036;
+			public static int label_out = 2131625036;
+			
+			// aapt resource value: 0x7F0E044D
+			public static int label_subtitle = 2131625037;
 			
 			// aapt resource value: 0x7F0E044E
-			public static int label_out = 2131625038;
+			public static int label_title = 2131625038;
 			
 			// aapt resource value: 0x7F0E044F
-			public static int label_subtitle = 2131625039;
+			public static int label_value1 = 2131625039;
 			
 			// aapt resource value: 0x7F0E0450
-			public static int label_title = 2131625040;
+			public static int label_value2 = 2131625040;
 			
 			// aapt resource value: 0x7F0E0451
-			public static int label_value1 = 2131625041;
+			public static int label_value3 = 2131625041;
 			
 			// aapt resource value: 0x7F0E0452
-			public static int label_value2 = 2131625042;
+			public static int label_value4 = 2131625042;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int label_value3 = 2131625043;
+			// aapt resource value: 0x7F0E0455
+			public static int lastNameEd = 2131625045;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int label_value4 = 2131625044;
+			// aapt resource value: 0x7F0E0456
+			public static int lastNameEditText = 2131625046;
 			
 			// aapt resource value: 0x7F0E0457
-			public static int lastNameEd = 2131625047;
+			public static int lastNameField = 2131625047;
 			
 			// aapt resource value: 0x7F0E0458
-			public static int lastNameEditText = 2131625048;
+			public static int lastNameFieldLayout = 2131625048;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int lastNameField = 2131625049;
-			
-			// aapt resource value: 0x7F0E045A
-			public static int lastNameFieldLayout = 2131625050;
+			// aapt resource value: 0x7F0E045B
+			public static int last_name_label = 2131625051;
 			
 			// aapt resource value: 0x7F0E045D
-			public static int last_name_label = 2131625053;
+			public static int leaderboard_button = 2131625053;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int leaderboard_button = 2131625055;
+			// aapt resource value: 0x7F0E045E
+			public static int leaderboard_view = 2131625054;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int leaderboard_view = 2131625056;
+			// aapt resource value: 0x7F0E0465
+			public static int linearLayout = 2131625061;
+			
+			// aapt resource value: 0x7F0E0466
+			public static int linearLayoutRecentRounds = 2131625062;
 			
 			// aapt resource value: 0x7F0E0467
-			public static int linearLayout = 2131625063;
-			
-			// aapt resource value: 0x7F0E0468
-			public static int linearLayoutRecentRounds = 2131625064;
+			public static int linearLayoutUserPhotoContainer = 2131625063;
 			
 			// aapt resource value: 0x7F0E0469
-			public static int linearLayoutUserPhotoContainer = 2131625065;
+			public static int link = 2131625065;
 			
 			// aapt resource value: 0x7F0E046B
-			public static int link = 2131625067;
+			public static int linked_handicap_layout = 2131625067;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int linked_handicap_layout = 2131625069;
+			// aapt resource value: 0x7F0E046C
+			public static int linked_handicap_text = 2131625068;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int linked_handicap_text = 2131625070;
+			// aapt resource value: 0x7F0E0471
+			public static int ll_star_container = 2131625073;
 			
 			// aapt resource value: 0x7F0E0473
-			public static int ll_star_container = 2131625075;
+			public static int loading = 2131625075;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int loading = 2131625077;
+			// aapt resource value: 0x7F0E0474
+			public static int loadingAnimationView = 2131625076;
 			
 			// aapt resource value: 0x7F0E0476
-			public static int loadingAnimationView = 2131625078;
+			public static int loadingFullScreen = 2131625078;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int loadingFullScreen = 2131625080;
+			// aapt resource value: 0x7F0E047A
+			public static int locationLabel = 2131625082;
+			
+			// aapt resource value: 0x7F0E047B
+			public static int locationProfile = 2131625083;
 			
 			// aapt resource value: 0x7F0E047C
-			public static int locationLabel = 2131625084;
+			public static int logInBtn = 2131625084;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int locationProfile = 2131625085;
+			public static int loginBenefitsLabel = 2131625085;
 			
 			// aapt resource value: 0x7F0E047E
-			public static int logInBtn = 2131625086;
+			public static int loginButton = 2131625086;
 			
 			// aapt resource value: 0x7F0E047F
-			public static int loginBenefitsLabel = 2131625087;
+			public static int loginEmailEditText = 2131625087;
 			
 			// aapt resource value: 0x7F0E0480
-			public static int loginButton = 2131625088;
+			public static int loginPasswordEditText = 2131625088;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int loginEmailEditText = 2131625089;
+			public static int loginTitleTextView = 2131625089;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int loginPasswordEditText = 2131625090;
+			public static int login_btn = 2131625090;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int loginTitleTextView = 2131625091;
+			public static int logsRecyclerView = 2131625091;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int login_btn = 2131625092;
+			// aapt resource value: 0x7F0E048B
+			public static int m_round_review_elrelix = 2131625099;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int logsRecyclerView = 2131625093;
+			// aapt resource value: 0x7F0E048C
+			public static int m_select_side_game_bottom_text_view = 2131625100;
 			
 			// aapt resource value: 0x7F0E048D
-			public static int m_round_review_elrelix = 2131625101;
+			public static int m_select_side_game_bottom_text_view2 = 2131625101;
 			
 			// aapt resource value: 0x7F0E048E
-			public static int m_select_side_game_bottom_text_view = 2131625102;
+			public static int mailTextView = 2131625102;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int m_select_side_game_bottom_text_view2 = 2131625103;
+			// aapt resource value: 0x7F0E0493
+			public static int main_action = 2131625107;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int mailTextView = 2131625104;
+			// aapt resource value: 0x7F0E0494
+			public static int main_content = 2131625108;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int main_action = 2131625109;
+			public static int main_layout = 2131625109;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int main_content = 2131625110;
+			// aapt resource value: 0x7F0E049A
+			public static int map_container = 2131625114;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int main_layout = 2131625111;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int map_container = 2131625116;
+			// aapt resource value: 0x7F0E04B6
+			public static int messageButton = 2131625142;
 			
 			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
-			
-			// aapt resource value: 0x7F0E04B8
-			public static int messageButton = 2131625144;
+			public static int messageDescriptionTextView = 2131625143;
 			
 			// aapt resource value: 0x7F0E04B9
-			public static int messageDescriptionTextView = 2131625145;
+			public static int messageTitleTextView = 2131625145;
 			
 			// aapt resource value: 0x7F0E04BB
-			public static int messageTitleTextView = 2131625147;
+			public static int message_error_label = 2131625147;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int message_error_label = 2131625149;
+			// aapt resource value: 0x7F0E04BE
+			public static int modifyRound_addGamesBtn = 2131625150;
+			
+			// aapt resource value: 0x7F0E04BF
+			public static int modifyRound_confirmBtn = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int modifyRound_addGamesBtn = 2131625152;
+			public static int modifyRound_gamesChallengesBtn = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int modifyRound_confirmBtn = 2131625153;
+			public static int modifyRound_golfersBtn = 2131625153;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int modifyRound_gamesChallengesBtn = 2131625154;
+			public static int modifyRound_privateCheckbox = 2131625154;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int modifyRound_golfersBtn = 2131625155;
+			public static int modifyRound_privateContainer = 2131625155;
 			
 			// aapt resource value: 0x7F0E04C4
-			public static int modifyRound_privateCheckbox = 2131625156;
+			public static int modifyRound_privateDescription = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int modifyRound_privateContainer = 2131625157;
+			public static int modifyRound_privateLockImage = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int modifyRound_privateDescription = 2131625158;
+			public static int modifyRound_privateTitle = 2131625158;
 			
 			// aapt resource value: 0x7F0E04C7
-			public static int modifyRound_privateLockImage = 2131625159;
+			public static int modifyRound_publicCheckbox = 2131625159;
 			
 			// aapt resource value: 0x7F0E04C8
-			public static int modifyRound_privateTitle = 2131625160;
+			public static int modifyRound_publicContainer = 2131625160;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int modifyRound_publicCheckbox = 2131625161;
+			public static int modifyRound_publicDescription = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int modifyRound_publicContainer = 2131625162;
+			public static int modifyRound_publicLockImage = 2131625162;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int modifyRound_publicDescription = 2131625163;
+			public static int modifyRound_publicTitle = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int modifyRound_publicLockImage = 2131625164;
+			public static int modifyRound_toggleGroup = 2131625164;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int modifyRound_publicTitle = 2131625165;
+			public static int modifyRound_viewPager = 2131625165;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int modifyRound_toggleGroup = 2131625166;
+			// aapt resource value: 0x7F0E04D3
+			public static int moreMenuRecyclerView = 2131625171;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int modifyRound_viewPager = 2131625167;
-			
-			// aapt resource value: 0x7F0E04D5
-			public static int moreMenuRecyclerView = 2131625173;
+			// aapt resource value: 0x7F0E04D4
+			public static int myCompLabel = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int myCompLabel = 2131625174;
+			public static int my_competitions_list = 2131625174;
+			
+			// aapt resource value: 0x7F0E04D7
+			public static int name = 2131625175;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int my_competitions_list = 2131625176;
+			public static int nameLabel = 2131625176;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int name = 2131625177;
+			public static int nameProfile = 2131625177;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int nameLabel = 2131625178;
+			public static int nameText = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DB
-			public static int nameProfile = 2131625179;
+			public static int nameTextLabel = 2131625179;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int nameText = 2131625180;
-			
-			// aapt resource value: 0x7F0E04DD
-			public static int nameTextLabel = 2131625181;
+			// aapt resource value: 0x7F0E04DE
+			public static int name_label = 2131625182;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int name_label = 2131625184;
+			public static int navigation_bar = 2131625184;
+			
+			// aapt resource value: 0x7F0E04E1
+			public static int navigation_bar_left_button = 2131625185;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int navigation_bar = 2131625186;
+			public static int navigation_bar_right_button = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int navigation_bar_left_button = 2131625187;
+			public static int navigation_bar_title_button = 2131625187;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int navigation_bar_right_button = 2131625188;
+			// aapt resource value: 0x7F0E04E6
+			public static int netValueTextView = 2131625190;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int navigation_bar_title_button = 2131625189;
+			// aapt resource value: 0x7F0E04E7
+			public static int net_container = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int netValueTextView = 2131625192;
+			public static int net_image = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int net_container = 2131625193;
+			public static int net_label = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int net_image = 2131625194;
+			public static int net_to_par_container_view = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int net_label = 2131625195;
+			public static int net_to_par_label = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int net_to_par_container_view = 2131625196;
+			public static int network_image_view_current_url = 2131625196;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int net_to_par_label = 2131625197;
+			public static int network_image_view_loading_url = 2131625197;
 			
 			// aapt resource value: 0x7F0E04EE
-			public static int network_image_view_current_url = 2131625198;
+			public static int newBadge = 2131625198;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int network_image_view_loading_url = 2131625199;
+			// aapt resource value: 0x7F0E04F5
+			public static int notice_text_view = 2131625205;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int newBadge = 2131625200;
+			// aapt resource value: 0x7F0E04FE
+			public static int openHomepageBtn = 2131625214;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int notice_text_view = 2131625207;
+			// aapt resource value: 0x7F0E04FF
+			public static int optin_desc = 2131625215;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int openHomepageBtn = 2131625216;
+			public static int optin_header = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int optin_desc = 2131625217;
+			public static int optin_sub_header = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int optin_header = 2131625218;
-			
-			// aapt resource value: 0x7F0E0503
-			public static int optin_sub_header = 2131625219;
+			public static int optin_switch = 2131625218;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int optin_switch = 2131625220;
+			public static int option1 = 2131625220;
+			
+			// aapt resource value: 0x7F0E0505
+			public static int option2 = 2131625221;
 			
 			// aapt resource value: 0x7F0E0506
-			public static int option1 = 2131625222;
+			public static int option3 = 2131625222;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int option2 = 2131625223;
+			// aapt resource value: 0x7F0E050C
+			public static int order_img = 2131625228;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int option3 = 2131625224;
-			
-			// aapt resource value: 0x7F0E050E
-			public static int order_img = 2131625230;
+			// aapt resource value: 0x7F0E0511
+			public static int outerCardView = 2131625233;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int outerCardView = 2131625235;
+			public static int overflowMenu = 2131625235;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int overflowMenu = 2131625237;
+			// aapt resource value: 0x7F0E051E
+			public static int parentFrameLayout = 2131625246;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int parentFrameLayout = 2131625248;
+			// aapt resource value: 0x7F0E0525
+			public static int passwordEd = 2131625253;
+			
+			// aapt resource value: 0x7F0E0526
+			public static int passwordEditText = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int passwordEd = 2131625255;
+			public static int passwordRecoveryEmailEditText = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int passwordEditText = 2131625256;
+			public static int passwordRecoverySendButton = 2131625256;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int passwordRecoveryEmailEditText = 2131625257;
+			public static int passwordRecoverySubTitleTextView = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int passwordRecoverySendButton = 2131625258;
+			public static int passwordRecoveryTitleTextView = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int passwordRecoverySubTitleTextView = 2131625259;
+			public static int password_ed = 2131625259;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int passwordRecoveryTitleTextView = 2131625260;
+			// aapt resource value: 0x7F0E053F
+			public static int payoutAmountTextView = 2131625279;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int password_ed = 2131625261;
+			// aapt resource value: 0x7F0E0540
+			public static int payoutEmptyTextView = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int payoutAmountTextView = 2131625281;
+			public static int payoutHeaderTextView = 2131625281;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int payoutEmptyTextView = 2131625282;
+			public static int payoutNameTextView = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int payoutHeaderTextView = 2131625283;
+			public static int payoutPendingBodyTextView = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int payoutNameTextView = 2131625284;
+			public static int payoutPendingHeaderTextView = 2131625284;
 			
 			// aapt resource value: 0x7F0E0545
-			public static int payoutPendingBodyTextView = 2131625285;
+			public static int payout_description_label = 2131625285;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int payoutPendingHeaderTextView = 2131625286;
+			public static int payouts_recyclerView = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int payout_description_label = 2131625287;
+			public static int pb_editPhoto = 2131625287;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int payouts_recyclerView = 2131625288;
+			// aapt resource value: 0x7F0E0555
+			public static int penalties_picker = 2131625301;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int pb_editPhoto = 2131625289;
+			// aapt resource value: 0x7F0E0556
+			public static int pendingLayout = 2131625302;
 			
 			// aapt resource value: 0x7F0E0557
-			public static int penalties_picker = 2131625303;
+			public static int pendingTag = 2131625303;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int pendingLayout = 2131625304;
+			public static int pendingTextView = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int pendingTag = 2131625305;
+			public static int pending_layout = 2131625305;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int pendingTextView = 2131625306;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberEd = 2131625308;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int pending_layout = 2131625307;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberField = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int phoneNumberEd = 2131625310;
+			public static int phoneNumberFieldLayout = 2131625310;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int phoneNumberField = 2131625311;
+			// aapt resource value: 0x7F0E0562
+			public static int phone_number_ed = 2131625314;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int phoneNumberFieldLayout = 2131625312;
+			// aapt resource value: 0x7F0E0563
+			public static int phone_number_il = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int phone_number_ed = 2131625316;
+			public static int photo_description = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int phone_number_il = 2131625317;
+			public static int photo_subTitle = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int photo_description = 2131625318;
+			public static int photo_subtitle = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int photo_subTitle = 2131625319;
+			public static int photo_title = 2131625319;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int photo_subtitle = 2131625320;
+			// aapt resource value: 0x7F0E056C
+			public static int placeholderImageView = 2131625324;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int photo_title = 2131625321;
+			// aapt resource value: 0x7F0E056D
+			public static int playStyleContainerView = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int placeholderImageView = 2131625326;
+			public static int playStyleOptionTextView = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int playStyleContainerView = 2131625327;
+			public static int playStyleOptionsView = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int playStyleOptionTextView = 2131625328;
+			public static int playerImage = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int playStyleOptionsView = 2131625329;
-			
-			// aapt resource value: 0x7F0E0572
-			public static int playerImage = 2131625330;
+			public static int playerImageView = 2131625329;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int playerImageView = 2131625331;
+			public static int playerNameLabel = 2131625331;
+			
+			// aapt resource value: 0x7F0E0574
+			public static int playerNameTextView = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int playerNameLabel = 2131625333;
+			public static int player_header_label = 2131625333;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int playerNameTextView = 2131625334;
+			// aapt resource value: 0x7F0E0578
+			public static int playersText = 2131625336;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int player_header_label = 2131625335;
+			// aapt resource value: 0x7F0E0579
+			public static int players_container_view = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int playersText = 2131625338;
+			public static int players_scrollview = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int players_container_view = 2131625339;
+			public static int playingWithFavorite = 2131625339;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int players_scrollview = 2131625340;
+			public static int plusSwitch = 2131625340;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int playingWithFavorite = 2131625341;
+			public static int plus_handicap_radio = 2131625341;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int plusSwitch = 2131625342;
+			public static int plus_handicap_symbol = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int plus_handicap_radio = 2131625343;
+			public static int plus_handicap_title = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int plus_handicap_symbol = 2131625344;
+			public static int png_defaultProfile = 2131625344;
 			
 			// aapt resource value: 0x7F0E0581
-			public static int plus_handicap_title = 2131625345;
+			public static int point_container = 2131625345;
 			
 			// aapt resource value: 0x7F0E0582
-			public static int png_defaultProfile = 2131625346;
+			public static int point_image = 2131625346;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int point_container = 2131625347;
+			public static int point_label = 2131625347;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int point_image = 2131625348;
+			// aapt resource value: 0x7F0E058D
+			public static int popupSubtitleLabel = 2131625357;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int point_label = 2131625349;
+			// aapt resource value: 0x7F0E058E
+			public static int pos_header_label = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int popupSubtitleLabel = 2131625359;
+			public static int positionTextView = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int pos_header_label = 2131625360;
+			public static int position_container = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int positionTextView = 2131625361;
+			public static int position_label = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int position_container = 2131625362;
+			public static int positioningView = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int position_label = 2131625363;
+			public static int postBtn = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int positioningView = 2131625364;
+			public static int postalCodeEditText = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int postBtn = 2131625365;
+			public static int postalCodeField = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int postalCodeEditText = 2131625366;
+			public static int postalCodeFieldLayout = 2131625366;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int postalCodeField = 2131625367;
+			// aapt resource value: 0x7F0E05A3
+			public static int primaryActionButton = 2131625379;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int postalCodeFieldLayout = 2131625368;
-			
-			// aapt resource value: 0x7F0E05A5
-			public static int primaryActionButton = 2131625381;
+			// aapt resource value: 0x7F0E05A4
+			public static int primaryBtn = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int primaryBtn = 2131625382;
+			public static int primaryImage = 2131625382;
 			
-			// aapt resource value: 0x7F0E05A8
-			public static int primaryImage = 2131625384;
+			// aapt resource value: 0x7F0E05A7
+			public static int primaryImg = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int primaryImg = 2131625385;
+			public static int primary_action_button = 2131625385;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int primary_action_button = 2131625387;
+			// aapt resource value: 0x7F0E05AA
+			public static int primary_btn = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int primary_btn = 2131625388;
+			public static int privacy_green_check = 2131625388;
+			
+			// aapt resource value: 0x7F0E05AD
+			public static int privacy_loading = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int privacy_green_check = 2131625390;
+			public static int privacy_settings_description = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int privacy_loading = 2131625391;
+			public static int privacy_settings_recyclerView = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int privacy_settings_description = 2131625392;
+			public static int privacy_settings_value = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int privacy_settings_recyclerView = 2131625393;
+			public static int privacy_settings_value_description = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int privacy_settings_value = 2131625394;
+			public static int privacy_settings_values_recycler_view = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int privacy_settings_value_description = 2131625395;
+			public static int privacy_toolbar = 2131625395;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int privacy_settings_values_recycler_view = 2131625396;
+			// aapt resource value: 0x7F0E05B6
+			public static int profileActionButton = 2131625398;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int privacy_toolbar = 2131625397;
+			// aapt resource value: 0x7F0E05B7
+			public static int profileCard = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int profileActionButton = 2131625400;
+			public static int profileEmailTextView = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int profileCard = 2131625401;
+			public static int profileNameTextView = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int profileEmailTextView = 2131625402;
+			public static int profile_badge_container = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int profileNameTextView = 2131625403;
+			public static int profile_badge_image = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int profile_badge_container = 2131625404;
+			public static int profile_badge_number_text = 2131625404;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int profile_badge_image = 2131625405;
+			public static int profile_firstname_lastname = 2131625405;
 			
 			// aapt resource value: 0x7F0E05BE
-			public static int profile_badge_number_text = 2131625406;
+			public static int profile_image = 2131625406;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int profile_firstname_lastname = 2131625407;
+			public static int profile_img = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int profile_image = 2131625408;
+			public static int profile_initials_view = 2131625408;
 			
 			// aapt resource value: 0x7F0E05C1
-			public static int profile_img = 2131625409;
+			public static int profile_tab_layout = 2131625409;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int profile_initials_view = 2131625410;
+			public static int profile_view_pager = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int profile_tab_layout = 2131625411;
+			public static int progressBar = 2131625411;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int profile_view_pager = 2131625412;
+			// aapt resource value: 0x7F0E05DD
+			public static int promptLayout = 2131625437;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int progressBar = 2131625413;
+			// aapt resource value: 0x7F0E05DE
+			public static int promptText = 2131625438;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int promptLayout = 2131625439;
+			public static int providerLogo = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int promptText = 2131625440;
-			
-			// aapt resource value: 0x7F0E05E1
-			public static int providerLogo = 2131625441;
+			public static int publicBtn = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int publicBtn = 2131625442;
+			public static int purchaseHandicapIndexImage = 2131625442;
 			
 			// aapt resource value: 0x7F0E05E4
-			public static int purchaseHandicapIndexImage = 2131625444;
+			public static int purchase_handicap_index = 2131625444;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int purchase_handicap_index = 2131625446;
+			// aapt resource value: 0x7F0E05E8
+			public static int putts_picker = 2131625448;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int putts_picker = 2131625450;
+			// aapt resource value: 0x7F0E05EB
+			public static int quick_back = 2131625451;
+			
+			// aapt resource value: 0x7F0E05EC
+			public static int quick_done = 2131625452;
 			
 			// aapt resource value: 0x7F0E05ED
-			public static int quick_back = 2131625453;
+			public static int quick_next = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int quick_done = 2131625454;
+			public static int quick_num_0_btn = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int quick_next = 2131625455;
+			public static int quick_num_1_btn = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int quick_num_0_btn = 2131625456;
+			public static int quick_num_2_btn = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int quick_num_1_btn = 2131625457;
+			public static int quick_num_3_btn = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int quick_num_2_btn = 2131625458;
+			public static int quick_num_4_btn = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int quick_num_3_btn = 2131625459;
+			public static int quick_num_5_btn = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F4
-			public static int quick_num_4_btn = 2131625460;
+			public static int quick_num_6_btn = 2131625460;
 			
 			// aapt resource value: 0x7F0E05F5
-			public static int quick_num_5_btn = 2131625461;
+			public static int quick_num_7_btn = 2131625461;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int quick_num_6_btn = 2131625462;
+			public static int quick_num_8_btn = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int quick_num_7_btn = 2131625463;
+			public static int quick_num_9_btn = 2131625463;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int quick_num_8_btn = 2131625464;
+			public static int rangeText = 2131625464;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int quick_num_9_btn = 2131625465;
+			// aapt resource value: 0x7F0E05FE
+			public static int ratingBar = 2131625470;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int rangeText = 2131625466;
+			// aapt resource value: 0x7F0E0604
+			public static int rb_star = 2131625476;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int ratingBar = 2131625472;
+			// aapt resource value: 0x7F0E0610
+			public static int recycler = 2131625488;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int rb_star = 2131625478;
-			
-			// aapt resource value: 0x7F0E0612
-			public static int recycler = 2131625490;
+			// aapt resource value: 0x7F0E0611
+			public static int recyclerView = 2131625489;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			public static int recyclerView_challenges = 2131625491;
+			
+			// aapt resource value: 0x7F0E0614
+			public static int recyclerView_scores = 2131625492;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int recyclerView_challenges = 2131625493;
+			public static int recyclerView_side_games = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int recyclerView_scores = 2131625494;
-			
-			// aapt resource value: 0x7F0E0617
-			public static int recyclerView_side_games = 2131625495;
+			public static int recycler_view = 2131625494;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int recycler_view = 2131625496;
+			public static int recyclerview = 2131625496;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int recyclerview = 2131625498;
+			// aapt resource value: 0x7F0E0623
+			public static int regionHeader = 2131625507;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int regionHeader = 2131625509;
+			// aapt resource value: 0x7F0E0628
+			public static int requestTag = 2131625512;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int requestTag = 2131625514;
+			// aapt resource value: 0x7F0E062D
+			public static int resetPassword = 2131625517;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int resetPassword = 2131625519;
+			public static int reset_map_button = 2131625519;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int reset_map_button = 2131625521;
+			// aapt resource value: 0x7F0E0635
+			public static int review_app_close = 2131625525;
+			
+			// aapt resource value: 0x7F0E0636
+			public static int review_app_feedback_btn = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int review_app_close = 2131625527;
+			public static int review_app_home_btn = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int review_app_feedback_btn = 2131625528;
+			public static int review_app_message = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int review_app_home_btn = 2131625529;
+			public static int review_app_message_count = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int review_app_message = 2131625530;
+			public static int review_app_rate_btn = 2131625530;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int review_app_message_count = 2131625531;
+			public static int review_app_send_btn = 2131625531;
 			
 			// aapt resource value: 0x7F0E063C
-			public static int review_app_rate_btn = 2131625532;
+			public static int review_challenges_rv = 2131625532;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int review_app_send_btn = 2131625533;
+			public static int review_invite_layout = 2131625533;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int review_challenges_rv = 2131625534;
-			
-			// aapt resource value: 0x7F0E063F
-			public static int review_invite_layout = 2131625535;
+			// aapt resource value: 0x7F0E065A
+			public static int right_overlay_view = 2131625562;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int right_overlay_view = 2131625564;
+			public static int root_view = 2131625564;
+			
+			// aapt resource value: 0x7F0E065D
+			public static int roundDescription = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int root_view = 2131625566;
+			public static int roundDetail = 2131625566;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int roundDescription = 2131625567;
+			public static int roundPlayCountLabel = 2131625567;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int roundDetail = 2131625568;
+			public static int roundTitle = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int roundPlayCountLabel = 2131625569;
+			public static int roundTypeClickView = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int roundTitle = 2131625570;
+			public static int roundTypeEditText = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int roundTypeClickView = 2131625571;
+			public static int roundTypeInfo = 2131625571;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int roundTypeEditText = 2131625572;
+			public static int roundTypeLayout = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int roundTypeInfo = 2131625573;
+			public static int round_invitation_text_view = 2131625573;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int roundTypeLayout = 2131625574;
+			public static int round_invite_contents = 2131625574;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int round_invitation_text_view = 2131625575;
+			public static int round_invite_usga_icon = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int round_invite_contents = 2131625576;
+			public static int round_invite_verified_icon = 2131625576;
 			
 			// aapt resource value: 0x7F0E0669
-			public static int round_invite_usga_icon = 2131625577;
+			public static int rvSelected = 2131625577;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int round_invite_verified_icon = 2131625578;
+			public static int rv_settingsValues = 2131625578;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int rvSelected = 2131625579;
-			
-			// aapt resource value: 0x7F0E066C
-			public static int rv_settingsValues = 2131625580;
+			public static int save = 2131625579;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int save = 2131625581;
+			public static int saveButton = 2131625581;
 			
 			// aapt resource value: 0x7F0E066F
-			public static int saveButton = 2131625583;
+			public static int save_button = 2131625583;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int save_button = 2131625585;
+			// aapt resource value: 0x7F0E0670
+			public static int scoreChart = 2131625584;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int scoreChart = 2131625586;
+			// aapt resource value: 0x7F0E0673
+			public static int score_mode_btn = 2131625587;
+			
+			// aapt resource value: 0x7F0E0674
+			public static int score_mode_container = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int score_mode_btn = 2131625589;
+			public static int score_stats_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int score_mode_container = 2131625590;
+			// aapt resource value: 0x7F0E067A
+			public static int scorecard_stroke_adjust_container = 2131625594;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int score_stats_view = 2131625591;
+			// aapt resource value: 0x7F0E067B
+			public static int scoresGames_acceptBtn = 2131625595;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int scorecard_stroke_adjust_container = 2131625596;
+			public static int scoresGames_deleteBtn = 2131625596;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int scoresGames_acceptBtn = 2131625597;
+			public static int scoresGames_gamesBtn = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int scoresGames_deleteBtn = 2131625598;
+			public static int scoresGames_pastActions = 2131625598;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int scoresGames_gamesBtn = 2131625599;
+			public static int scoresGames_scorecardBtn = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int scoresGames_pastActions = 2131625600;
+			public static int scoresGames_toggleGroup = 2131625600;
 			
 			// aapt resource value: 0x7F0E0681
-			public static int scoresGames_scorecardBtn = 2131625601;
+			public static int scoresGames_viewPager = 2131625601;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int scoresGames_toggleGroup = 2131625602;
+			public static int scoring_summary_container = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int scoresGames_viewPager = 2131625603;
-			
-			// aapt resource value: 0x7F0E0684
-			public static int scoring_summary_container = 2131625604;
+			public static int scoring_text_view = 2131625603;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int scoring_text_view = 2131625605;
+			public static int scrollView = 2131625605;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int scrollView = 2131625607;
+			// aapt resource value: 0x7F0E0686
+			public static int searchBar = 2131625606;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int searchBar = 2131625608;
+			public static int searchView = 2131625608;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int searchView = 2131625610;
+			// aapt resource value: 0x7F0E068B
+			public static int secondEarnings = 2131625611;
+			
+			// aapt resource value: 0x7F0E068C
+			public static int secondImageView = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int secondEarnings = 2131625613;
+			public static int secondInitialsTCV = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int secondImageView = 2131625614;
+			public static int secondView = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int secondInitialsTCV = 2131625615;
+			public static int secondaryActionButton = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int secondView = 2131625616;
+			public static int secondary_action_button = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int secondaryActionButton = 2131625617;
+			public static int secondary_btn = 2131625617;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int secondary_action_button = 2131625618;
+			// aapt resource value: 0x7F0E0695
+			public static int sectionTitleTxt = 2131625621;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int secondary_btn = 2131625619;
+			// aapt resource value: 0x7F0E069B
+			public static int select_location_list = 2131625627;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int sectionTitleTxt = 2131625623;
+			// aapt resource value: 0x7F0E069C
+			public static int select_location_search = 2131625628;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int select_location_list = 2131625629;
+			// aapt resource value: 0x7F0E06A2
+			public static int selectable = 2131625634;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int select_location_search = 2131625630;
+			// aapt resource value: 0x7F0E06A3
+			public static int selectedChallengesContainer = 2131625635;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
+			// aapt resource value: 0x7F0E06A6
+			public static int sendButton = 2131625638;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int selectedChallengesContainer = 2131625637;
+			// aapt resource value: 0x7F0E06A7
+			public static int sendInvitationBtn = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int sendButton = 2131625640;
+			public static int separator = 2131625640;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int sendInvitationBtn = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int separator = 2131625642;
+			// aapt resource value: 0x7F0E06B3
+			public static int shareButton = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int shareButton = 2131625653;
+			public static int signUpButton = 2131625653;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int signUpButton = 2131625655;
+			// aapt resource value: 0x7F0E06B8
+			public static int skillLevelContainerView = 2131625656;
+			
+			// aapt resource value: 0x7F0E06B9
+			public static int skillLevelField = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelContainerView = 2131625658;
+			public static int skillLevelFieldLayout = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelField = 2131625659;
+			public static int skillLevelLabel = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int skillLevelFieldLayout = 2131625660;
+			public static int skillLevelSpinner = 2131625660;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int skillLevelLabel = 2131625661;
+			// aapt resource value: 0x7F0E06C5
+			public static int solvitro_confirm = 2131625669;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int skillLevelSpinner = 2131625662;
+			// aapt resource value: 0x7F0E06C6
+			public static int solvitro_item_description = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_confirm = 2131625671;
+			public static int solvitro_item_status = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_description = 2131625672;
+			public static int solvitro_item_switch = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_item_status = 2131625673;
+			public static int solvitro_item_title = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int solvitro_item_switch = 2131625674;
+			public static int solvitro_list = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int solvitro_item_title = 2131625675;
+			// aapt resource value: 0x7F0E06D4
+			public static int space = 2131625684;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int solvitro_list = 2131625676;
+			// aapt resource value: 0x7F0E06D9
+			public static int spinner_country = 2131625689;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int space = 2131625686;
+			// aapt resource value: 0x7F0E06DA
+			public static int spinner_state = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int spinner_country = 2131625691;
+			// aapt resource value: 0x7F0E06DE
+			public static int stageNameTextView = 2131625694;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int spinner_state = 2131625692;
+			// aapt resource value: 0x7F0E06DF
+			public static int stage_details_label = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int stageNameTextView = 2131625696;
+			public static int startBtn = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int stage_details_label = 2131625697;
+			// aapt resource value: 0x7F0E06E6
+			public static int stateField = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int startBtn = 2131625698;
+			// aapt resource value: 0x7F0E06E7
+			public static int stateFieldLayout = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int stateField = 2131625704;
+			public static int stateProvinceSpinner = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int stateFieldLayout = 2131625705;
+			public static int stateSelectionButton = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			public static int state_label = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int stateSelectionButton = 2131625707;
+			// aapt resource value: 0x7F0E06ED
+			public static int staticPlaceholderContainer = 2131625709;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int state_label = 2131625708;
-			
-			// aapt resource value: 0x7F0E06EF
-			public static int staticPlaceholderContainer = 2131625711;
+			// aapt resource value: 0x7F0E06EE
+			public static int static_information_view_container = 2131625710;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
+			public static int status = 2131625712;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			// aapt resource value: 0x7F0E06F1
+			public static int statusText = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int statusText = 2131625715;
+			public static int strokes_picker = 2131625715;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int strokes_picker = 2131625717;
+			// aapt resource value: 0x7F0E06F6
+			public static int subTitleTextView = 2131625718;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int subTitleTextView = 2131625720;
+			// aapt resource value: 0x7F0E06FB
+			public static int subtitle = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			// aapt resource value: 0x7F0E06FC
+			public static int subtitleLabel = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int subtitleLabel = 2131625726;
+			public static int subtitleTextLabel = 2131625726;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int subtitleTextLabel = 2131625728;
+			public static int subtitle_label = 2131625728;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int subtitle_label = 2131625730;
+			// aapt resource value: 0x7F0E0708
+			public static int swipeContainer = 2131625736;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int swipeContainer = 2131625738;
+			public static int swipeRefresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefreshLayout = 2131625739;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			public static int swipe_refresh = 2131625741;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			// aapt resource value: 0x7F0E070E
+			public static int swipe_refresh_layout = 2131625742;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int swipe_refresh_layout = 2131625744;
+			// aapt resource value: 0x7F0E0711
+			public static int switchTracking = 2131625745;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int switchTracking = 2131625747;
+			// aapt resource value: 0x7F0E0712
+			public static int switch_handicap = 2131625746;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int switch_handicap = 2131625748;
+			public static int switch_side_game_item_is_enabled = 2131625748;
+			
+			// aapt resource value: 0x7F0E0715
+			public static int tabBarLy = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int switch_side_game_item_is_enabled = 2131625750;
+			public static int tabContainerLy = 2131625750;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tabBarLy = 2131625751;
+			// aapt resource value: 0x7F0E0723
+			public static int teeInfoTextView = 2131625763;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int tabContainerLy = 2131625752;
+			// aapt resource value: 0x7F0E0730
+			public static int text1 = 2131625776;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int teeInfoTextView = 2131625765;
+			// aapt resource value: 0x7F0E0731
+			public static int text2 = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int text1 = 2131625778;
+			public static int textCircleView = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int text2 = 2131625779;
+			public static int textLabel = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			public static int textView = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int textLabel = 2131625781;
+			public static int textView2 = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textView = 2131625782;
+			public static int textView3 = 2131625782;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			public static int textView5 = 2131625783;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
+			public static int textViewMoreMenuItemTitle = 2131625784;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int textView5 = 2131625785;
-			
-			// aapt resource value: 0x7F0E073A
-			public static int textViewMoreMenuItemTitle = 2131625786;
+			public static int textViewPublicProfileName = 2131625785;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int textViewPublicProfileName = 2131625787;
+			public static int textViewTitle = 2131625787;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int textViewTitle = 2131625789;
+			// aapt resource value: 0x7F0E073C
+			public static int text_circle_view_guest = 2131625788;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int text_circle_view_guest = 2131625790;
+			// aapt resource value: 0x7F0E073F
+			public static int thirdEarnings = 2131625791;
+			
+			// aapt resource value: 0x7F0E0740
+			public static int thirdImageView = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int thirdEarnings = 2131625793;
+			public static int thirdInitialsTCV = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int thirdImageView = 2131625794;
+			public static int thirdView = 2131625794;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int thirdInitialsTCV = 2131625795;
+			// aapt resource value: 0x7F0E0746
+			public static int thru_header_label = 2131625798;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int thirdView = 2131625796;
-			
-			// aapt resource value: 0x7F0E0748
-			public static int thru_header_label = 2131625800;
+			// aapt resource value: 0x7F0E0747
+			public static int thru_label = 2131625799;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int thru_label = 2131625801;
+			public static int timeLabel = 2131625801;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int timeLabel = 2131625803;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0750
+			public static int titleLabel = 2131625808;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			public static int titleText = 2131625810;
+			
+			// aapt resource value: 0x7F0E0753
+			public static int titleTextLabel = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int titleText = 2131625812;
-			
-			// aapt resource value: 0x7F0E0755
-			public static int titleTextLabel = 2131625813;
+			public static int titleTextView = 2131625812;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			public static int title_label = 2131625814;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int title_label = 2131625816;
+			public static int toParHeaderTextView = 2131625816;
+			
+			// aapt resource value: 0x7F0E0759
+			public static int toParTextView = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int toParHeaderTextView = 2131625818;
+			public static int to_par_header_label = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int toParTextView = 2131625819;
+			public static int to_par_label = 2131625819;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int to_par_header_label = 2131625820;
+			// aapt resource value: 0x7F0E0761
+			public static int toast_alert = 2131625825;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int to_par_label = 2131625821;
+			// aapt resource value: 0x7F0E0762
+			public static int toast_header = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int toast_alert = 2131625827;
-			
-			// aapt resource value: 0x7F0E0764
-			public static int toast_header = 2131625828;
+			public static int toast_screen = 2131625827;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int toast_screen = 2131625829;
+			public static int toolbar = 2131625829;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int toolbarTitle = 2131625831;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int toolbarTitle = 2131625833;
+			// aapt resource value: 0x7F0E0768
+			public static int toolbar_layout = 2131625832;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int toolbar_layout = 2131625834;
+			// aapt resource value: 0x7F0E076C
+			public static int topMargin = 2131625836;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int topMargin = 2131625838;
+			// aapt resource value: 0x7F0E0772
+			public static int totalValueTextView = 2131625842;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int totalValueTextView = 2131625844;
+			// aapt resource value: 0x7F0E0778
+			public static int total_wager_text_view = 2131625848;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int totals_container_view = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int total_wager_text_view = 2131625850;
+			public static int totals_scrollview = 2131625850;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int totals_container_view = 2131625851;
+			// aapt resource value: 0x7F0E0790
+			public static int tv_account_settings = 2131625872;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int totals_scrollview = 2131625852;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_averageScoreLabel = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int tv_account_settings = 2131625874;
-			
-			// aapt resource value: 0x7F0E0793
-			public static int tv_averageScoreLabel = 2131625875;
+			public static int tv_course_address = 2131625874;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int tv_course_address = 2131625876;
+			public static int tv_course_title = 2131625876;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_course_title = 2131625878;
+			// aapt resource value: 0x7F0E0799
+			public static int tv_friendCountLabel = 2131625881;
+			
+			// aapt resource value: 0x7F0E079A
+			public static int tv_game_amount = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int tv_friendCountLabel = 2131625883;
+			public static int tv_game_description = 2131625883;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int tv_game_amount = 2131625884;
+			public static int tv_game_title = 2131625884;
 			
 			// aapt resource value: 0x7F0E079D
-			public static int tv_game_description = 2131625885;
+			public static int tv_golfers_header = 2131625885;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int tv_game_title = 2131625886;
+			// aapt resource value: 0x7F0E07A6
+			public static int tv_player_SendInvites = 2131625894;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int tv_golfers_header = 2131625887;
+			// aapt resource value: 0x7F0E07A7
+			public static int tv_player_address = 2131625895;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int tv_player_SendInvites = 2131625896;
+			public static int tv_player_initials = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int tv_player_address = 2131625897;
+			public static int tv_player_name = 2131625897;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int tv_player_initials = 2131625898;
+			// aapt resource value: 0x7F0E07AC
+			public static int tv_privacySettingDescription = 2131625900;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int tv_player_name = 2131625899;
+			// aapt resource value: 0x7F0E07AD
+			public static int tv_reviewcount = 2131625901;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int tv_privacySettingDescription = 2131625902;
+			// aapt resource value: 0x7F0E07B0
+			public static int tv_roundPlayCountLabel = 2131625904;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int tv_reviewcount = 2131625903;
+			// aapt resource value: 0x7F0E07BD
+			public static int txtViewAmount = 2131625917;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int tv_roundPlayCountLabel = 2131625906;
+			// aapt resource value: 0x7F0E07BE
+			public static int txtViewDesc = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int txtViewAmount = 2131625919;
+			public static int txtViewHandicap = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int txtViewDesc = 2131625920;
+			public static int txtViewStatus = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int txtViewHandicap = 2131625921;
-			
-			// aapt resource value: 0x7F0E07C2
-			public static int txtViewStatus = 2131625922;
+			public static int txtViewTitle = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int txtViewTitle = 2131625923;
+			public static int txt_handicap = 2131625923;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int txt_handicap_index = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int txt_handicap = 2131625925;
+			public static int txt_handicap_subtitle = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int txt_handicap_index = 2131625926;
+			// aapt resource value: 0x7F0E07C9
+			public static int upArrow = 2131625929;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int txt_handicap_subtitle = 2131625927;
+			// aapt resource value: 0x7F0E07CA
+			public static int updateProfileButton = 2131625930;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int upArrow = 2131625931;
+			public static int update_handicap_text = 2131625931;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int updateProfileButton = 2131625932;
+			// aapt resource value: 0x7F0E07D0
+			public static int userHour = 2131625936;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int update_handicap_text = 2131625933;
+			// aapt resource value: 0x7F0E07D1
+			public static int userImage = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int userHour = 2131625938;
+			public static int userImageView = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int userImage = 2131625939;
+			public static int userInitialsTextView = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int userImageView = 2131625940;
+			public static int userInitialsView = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int userInitialsTextView = 2131625941;
+			public static int userNameTextView = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int userInitialsView = 2131625942;
+			public static int userPhotoImageView = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int userNameTextView = 2131625943;
+			public static int userPhotoInitialsView = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int userPhotoImageView = 2131625944;
+			public static int userPhotoView = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int userPhotoInitialsView = 2131625945;
+			public static int user_circle_photo = 2131625945;
 			
 			// aapt resource value: 0x7F0E07DA
-			public static int userPhotoView = 2131625946;
-			
-			// aapt resource value: 0x7F0E07DB
-			public static int user_circle_photo = 2131625947;
+			public static int user_circle_text = 2131625946;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int user_circle_text = 2131625948;
+			public static int user_name_text = 2131625948;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int username = 2131625949;
 			
 			// aapt resource value: 0x7F0E07DE
-			public static int user_name_text = 2131625950;
+			public static int usernameEd = 2131625950;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int username = 2131625951;
+			public static int usernameEditText = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int usernameEd = 2131625952;
+			public static int usernameField = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int usernameEditText = 2131625953;
+			public static int usernameFieldLayout = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			public static int usernameLabel = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
-			
-			// aapt resource value: 0x7F0E07E4
-			public static int usernameLabel = 2131625956;
+			public static int v_menu_action = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int v_menu_action = 2131625957;
+			public static int valueLabel = 2131625957;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int valueLabel = 2131625959;
+			// aapt resource value: 0x7F0E07EB
+			public static int verifiedIcon = 2131625963;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int verifiedIcon = 2131625965;
+			// aapt resource value: 0x7F0E07EC
+			public static int verifiedTextView = 2131625964;
 			
 			// aapt resource value: 0x7F0E07EE
-			public static int verifiedTextView = 2131625966;
+			public static int vertical_scrollview = 2131625966;
 			
-			// aapt resource value: 0x7F0E07F0
-			public static int vertical_scrollview = 2131625968;
+			// aapt resource value: 0x7F0E07EF
+			public static int view = 2131625967;
 			
 			// aapt resource value: 0x7F0E07F1
-			public static int view = 2131625969;
+			public static int viewAnimator = 2131625969;
 			
 			// aapt resource value: 0x7F0E07F3
-			public static int viewAnimator = 2131625971;
+			public static int viewDone = 2131625971;
+			
+			// aapt resource value: 0x7F0E07F4
+			public static int viewPager = 2131625972;
 			
 			// aapt resource value: 0x7F0E07F5
-			public static int viewDone = 2131625973;
+			public static int viewSwitcher = 2131625973;
 			
-			// aapt resource value: 0x7F0E07F6
-			public static int viewPager = 2131625974;
+			// aapt resource value: 0x7F0E0805
+			public static int wager_profile_image = 2131625989;
 			
-			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			// aapt resource value: 0x7F0E0806
+			public static int wager_profile_image_cv = 2131625990;
 			
 			// aapt resource value: 0x7F0E0807
-			public static int wager_profile_image = 2131625991;
+			public static int wagers_info_layout = 2131625991;
 			
-			// aapt resource value: 0x7F0E0808
-			public static int wager_profile_image_cv = 2131625992;
-			
-			// aapt resource value: 0x7F0E0809
-			public static int wagers_info_layout = 2131625993;
+			// aapt resource value: 0x7F0E080E
+			public static int welteren_privacy_policy_description = 2131625998;
 			
 			// aapt resource value: 0x7F0E0810
-			public static int welteren_privacy_policy_description = 2131626000;
+			public static int wind_arrow_view = 2131626000;
+			
+			// aapt resource value: 0x7F0E0811
+			public static int wind_direction_label = 2131626001;
 			
 			// aapt resource value: 0x7F0E0812
-			public static int wind_arrow_view = 2131626002;
+			public static int wind_speed_label = 2131626002;
 			
-			// aapt resource value: 0x7F0E0813
-			public static int wind_direction_label = 2131626003;
+			// aapt resource value: 0x7F0E0816
+			public static int xBtn = 2131626006;
 			
-			// aapt resource value: 0x7F0E0814
-			public static int wind_speed_label = 2131626004;
-			
-			// aapt resource value: 0x7F0E0818
-			public static int xBtn = 2131626008;
+			// aapt resource value: 0x7F0E0817
+			public static int xact_content = 2131626007;
 			
 			// aapt resource value: 0x7F0E0819
-			public static int xact_content = 2131626009;
+			public static int zipcodeEd = 2131626009;
 			
-			// aapt resource value: 0x7F0E081B
-			public static int zipcodeEd = 2131626011;
-			
-			// aapt resource value: 0x7F0E081C
-			public static int zipcodeEdLayout = 2131626012;
+			// aapt resource value: 0x7F0E081A
+			public static int zipcodeEdLayout = 2131626010;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

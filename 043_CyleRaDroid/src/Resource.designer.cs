@@ -1007,3934 +1007,3928 @@ namespace CyleRa.Droid {
 			public static int action_fav_fill = 2131624113;
 			
 			// aapt resource value: 0x7F0E00B2
-			public static int action_next = 2131624114;
+			public static int action_remove = 2131624114;
 			
 			// aapt resource value: 0x7F0E00B3
-			public static int action_remove = 2131624115;
+			public static int action_set_primary = 2131624115;
 			
 			// aapt resource value: 0x7F0E00B4
-			public static int action_save = 2131624116;
+			public static int action_share = 2131624116;
 			
 			// aapt resource value: 0x7F0E00B5
-			public static int action_set_primary = 2131624117;
+			public static int action_view = 2131624117;
 			
 			// aapt resource value: 0x7F0E00B6
-			public static int action_share = 2131624118;
+			public static int action_view_values = 2131624118;
 			
 			// aapt resource value: 0x7F0E00B7
-			public static int action_view = 2131624119;
+			public static int action_view_welteren_policy = 2131624119;
 			
 			// aapt resource value: 0x7F0E00B8
-			public static int action_view_values = 2131624120;
+			public static int actionsContainerView = 2131624120;
 			
 			// aapt resource value: 0x7F0E00B9
-			public static int action_view_welteren_policy = 2131624121;
+			public static int activityFacilitySearchCourseApp_Toolbar = 2131624121;
 			
 			// aapt resource value: 0x7F0E00BA
-			public static int actionsContainerView = 2131624122;
+			public static int activityFacilitySearchCourseApp_frameLayout = 2131624122;
 			
 			// aapt resource value: 0x7F0E00BB
-			public static int activityFacilitySearchCourseApp_Toolbar = 2131624123;
+			public static int activityRoot = 2131624123;
 			
 			// aapt resource value: 0x7F0E00BC
-			public static int activityFacilitySearchCourseApp_frameLayout = 2131624124;
-			
-			// aapt resource value: 0x7F0E00BD
-			public static int activityRoot = 2131624125;
+			public static int activity_feed_items_list_view = 2131624124;
 			
 			// aapt resource value: 0x7F0E00BE
-			public static int activity_feed_items_list_view = 2131624126;
+			public static int adFrame = 2131624126;
 			
 			// aapt resource value: 0x7F0E00C0
-			public static int adFrame = 2131624128;
+			public static int ad_web_view_container = 2131624128;
 			
-			// aapt resource value: 0x7F0E00C2
-			public static int ad_web_view_container = 2131624130;
+			// aapt resource value: 0x7F0E00C1
+			public static int add = 2131624129;
 			
-			// aapt resource value: 0x7F0E00C3
-			public static int add = 2131624131;
+			// aapt resource value: 0x7F0E00C4
+			public static int add_gift_card = 2131624132;
+			
+			// aapt resource value: 0x7F0E00C5
+			public static int address = 2131624133;
 			
 			// aapt resource value: 0x7F0E00C6
-			public static int add_gift_card = 2131624134;
+			public static int addressLine1Field = 2131624134;
 			
 			// aapt resource value: 0x7F0E00C7
-			public static int address = 2131624135;
+			public static int addressLine1FieldLayout = 2131624135;
 			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			public static int addressLineTextField = 2131624136;
 			
 			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			public static int addressLineTextFieldLayout = 2131624137;
 			
 			// aapt resource value: 0x7F0E00CA
-			public static int addressLineTextField = 2131624138;
+			public static int addressText = 2131624138;
 			
 			// aapt resource value: 0x7F0E00CB
-			public static int addressLineTextFieldLayout = 2131624139;
+			public static int address_view = 2131624139;
 			
 			// aapt resource value: 0x7F0E00CC
-			public static int addressText = 2131624140;
+			public static int advance_filterContainer = 2131624140;
 			
 			// aapt resource value: 0x7F0E00CD
-			public static int address_view = 2131624141;
+			public static int age_switch = 2131624141;
 			
 			// aapt resource value: 0x7F0E00CE
-			public static int advance_filterContainer = 2131624142;
+			public static int agree_switch = 2131624142;
 			
 			// aapt resource value: 0x7F0E00CF
-			public static int age_switch = 2131624143;
+			public static int agreement = 2131624143;
 			
 			// aapt resource value: 0x7F0E00D0
-			public static int agree_switch = 2131624144;
+			public static int alternate_offer_banner = 2131624144;
 			
 			// aapt resource value: 0x7F0E00D1
-			public static int agreement = 2131624145;
-			
-			// aapt resource value: 0x7F0E00D2
-			public static int alternate_offer_banner = 2131624146;
+			public static int alternate_offer_banner_spacer = 2131624145;
 			
 			// aapt resource value: 0x7F0E00D3
-			public static int alternate_offer_banner_spacer = 2131624147;
+			public static int amazingChart = 2131624147;
+			
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
 			// aapt resource value: 0x7F0E00D5
-			public static int amazingChart = 2131624149;
+			public static int amountLabel = 2131624149;
 			
-			// aapt resource value: 0x7F0E00D6
-			public static int amount = 2131624150;
+			// aapt resource value: 0x7F0E00D9
+			public static int announcement_webview = 2131624153;
 			
-			// aapt resource value: 0x7F0E00D7
-			public static int amountLabel = 2131624151;
+			// aapt resource value: 0x7F0E00DA
+			public static int anyHoles = 2131624154;
 			
 			// aapt resource value: 0x7F0E00DB
-			public static int announcement_webview = 2131624155;
+			public static int anyPlayers = 2131624155;
 			
 			// aapt resource value: 0x7F0E00DC
-			public static int anyHoles = 2131624156;
+			public static int any_golfer = 2131624156;
 			
 			// aapt resource value: 0x7F0E00DD
-			public static int anyPlayers = 2131624157;
+			public static int any_hole = 2131624157;
 			
 			// aapt resource value: 0x7F0E00DE
-			public static int any_golfer = 2131624158;
+			public static int appBayLayout = 2131624158;
 			
 			// aapt resource value: 0x7F0E00DF
-			public static int any_hole = 2131624159;
+			public static int app_bar = 2131624159;
 			
 			// aapt resource value: 0x7F0E00E0
-			public static int appBayLayout = 2131624160;
+			public static int app_bar_image = 2131624160;
 			
 			// aapt resource value: 0x7F0E00E1
-			public static int app_bar = 2131624161;
+			public static int app_entry_body = 2131624161;
 			
 			// aapt resource value: 0x7F0E00E2
-			public static int app_bar_image = 2131624162;
+			public static int app_entry_header = 2131624162;
 			
 			// aapt resource value: 0x7F0E00E3
-			public static int app_entry_body = 2131624163;
+			public static int app_entry_pager = 2131624163;
 			
 			// aapt resource value: 0x7F0E00E4
-			public static int app_entry_header = 2131624164;
+			public static int app_entry_primary_button = 2131624164;
 			
 			// aapt resource value: 0x7F0E00E5
-			public static int app_entry_pager = 2131624165;
+			public static int app_entry_secondary_button = 2131624165;
 			
 			// aapt resource value: 0x7F0E00E6
-			public static int app_entry_primary_button = 2131624166;
+			public static int app_entry_skip_button = 2131624166;
 			
 			// aapt resource value: 0x7F0E00E7
-			public static int app_entry_secondary_button = 2131624167;
+			public static int appbar = 2131624167;
 			
 			// aapt resource value: 0x7F0E00E8
-			public static int app_entry_skip_button = 2131624168;
+			public static int applyButton = 2131624168;
 			
 			// aapt resource value: 0x7F0E00E9
-			public static int appbar = 2131624169;
+			public static int applyTextView = 2131624169;
 			
 			// aapt resource value: 0x7F0E00EA
-			public static int applyButton = 2131624170;
+			public static int apply_balance_switch = 2131624170;
 			
 			// aapt resource value: 0x7F0E00EB
-			public static int applyTextView = 2131624171;
+			public static int apply_balance_text = 2131624171;
 			
 			// aapt resource value: 0x7F0E00EC
-			public static int apply_balance_switch = 2131624172;
+			public static int apply_container = 2131624172;
 			
 			// aapt resource value: 0x7F0E00ED
-			public static int apply_balance_text = 2131624173;
+			public static int apply_limit = 2131624173;
 			
 			// aapt resource value: 0x7F0E00EE
-			public static int apply_container = 2131624174;
+			public static int arrow = 2131624174;
 			
 			// aapt resource value: 0x7F0E00EF
-			public static int apply_limit = 2131624175;
+			public static int arrowTag = 2131624175;
 			
 			// aapt resource value: 0x7F0E00F0
-			public static int arrow = 2131624176;
+			public static int arrow_up_card = 2131624176;
 			
 			// aapt resource value: 0x7F0E00F1
-			public static int arrowTag = 2131624177;
+			public static int availableLabel = 2131624177;
 			
 			// aapt resource value: 0x7F0E00F2
-			public static int arrow_up_card = 2131624178;
+			public static int availableStaticLabel = 2131624178;
 			
 			// aapt resource value: 0x7F0E00F3
-			public static int availableLabel = 2131624179;
+			public static int avaliable_promoted_campaign_relativelayout = 2131624179;
 			
 			// aapt resource value: 0x7F0E00F4
-			public static int availableStaticLabel = 2131624180;
+			public static int avaliable_promoted_campaign_title_textview = 2131624180;
 			
 			// aapt resource value: 0x7F0E00F5
-			public static int avaliable_promoted_campaign_relativelayout = 2131624181;
+			public static int aveTxt = 2131624181;
 			
 			// aapt resource value: 0x7F0E00F6
-			public static int avaliable_promoted_campaign_title_textview = 2131624182;
+			public static int averageScoreField = 2131624182;
 			
 			// aapt resource value: 0x7F0E00F7
-			public static int aveTxt = 2131624183;
+			public static int averageScoreFieldLayout = 2131624183;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreField = 2131624184;
+			public static int averageScoreLabel = 2131624184;
 			
 			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreFieldLayout = 2131624185;
+			public static int backBtn = 2131624185;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int averageScoreLabel = 2131624186;
+			// aapt resource value: 0x7F0E00FC
+			public static int background = 2131624188;
 			
-			// aapt resource value: 0x7F0E00FB
-			public static int backBtn = 2131624187;
+			// aapt resource value: 0x7F0E00FD
+			public static int backgroundEffect = 2131624189;
 			
 			// aapt resource value: 0x7F0E00FE
-			public static int background = 2131624190;
-			
-			// aapt resource value: 0x7F0E00FF
-			public static int backgroundEffect = 2131624191;
+			public static int backgroundImageView = 2131624190;
 			
 			// aapt resource value: 0x7F0E0100
-			public static int backgroundImageView = 2131624192;
+			public static int background_imageView = 2131624192;
+			
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
 			
 			// aapt resource value: 0x7F0E0102
-			public static int background_imageView = 2131624194;
+			public static int badge = 2131624194;
 			
 			// aapt resource value: 0x7F0E0103
-			public static int background_layout = 2131624195;
+			public static int badgeView = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int badge = 2131624196;
+			public static int badge_image = 2131624196;
 			
 			// aapt resource value: 0x7F0E0105
-			public static int badgeView = 2131624197;
+			public static int balance_header = 2131624197;
 			
 			// aapt resource value: 0x7F0E0106
-			public static int badge_image = 2131624198;
+			public static int bestRoundScoredContainerView = 2131624198;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int balance_header = 2131624199;
+			public static int bestRoundScoredLabel = 2131624199;
 			
 			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredContainerView = 2131624200;
+			public static int bestTxt = 2131624200;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int bestRoundScoredLabel = 2131624201;
+			public static int birdieTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int bestTxt = 2131624202;
+			public static int blocker = 2131624202;
 			
 			// aapt resource value: 0x7F0E010B
-			public static int birdieTxt = 2131624203;
+			public static int body = 2131624203;
 			
 			// aapt resource value: 0x7F0E010C
-			public static int blocker = 2131624204;
-			
-			// aapt resource value: 0x7F0E010D
-			public static int body = 2131624205;
+			public static int bodyLabel = 2131624204;
 			
 			// aapt resource value: 0x7F0E010E
-			public static int bodyLabel = 2131624206;
+			public static int bogeyTxt = 2131624206;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bogeyTxt = 2131624208;
+			// aapt resource value: 0x7F0E010F
+			public static int booking_grand_total = 2131624207;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int booking_grand_total = 2131624209;
+			// aapt resource value: 0x7F0E0112
+			public static int bottomFringeImage = 2131624210;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomFringeImage = 2131624212;
+			// aapt resource value: 0x7F0E0115
+			public static int bottomSeparator = 2131624213;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottomSeparator = 2131624215;
+			public static int bottom_ad = 2131624215;
+			
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_sheet = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int bottom_ad = 2131624217;
+			public static int bottom_space = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int bottom_sheet = 2131624218;
+			public static int bottom_view = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int bottom_space = 2131624219;
+			public static int btExpandedWithService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int bottom_view = 2131624220;
+			public static int btExpandedWithoutService = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btExpandedWithService = 2131624221;
+			public static int btInCourseOrders = 2131624221;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btExpandedWithoutService = 2131624222;
+			public static int btInCourseOrdersImage = 2131624222;
 			
 			// aapt resource value: 0x7F0E011F
-			public static int btInCourseOrders = 2131624223;
-			
-			// aapt resource value: 0x7F0E0120
-			public static int btInCourseOrdersImage = 2131624224;
+			public static int btnAccept = 2131624223;
 			
 			// aapt resource value: 0x7F0E0121
-			public static int btnAccept = 2131624225;
+			public static int btnCancel = 2131624225;
 			
 			// aapt resource value: 0x7F0E0123
-			public static int btnCancel = 2131624227;
+			public static int btnContinueToPurchase = 2131624227;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btnContinueToPurchase = 2131624229;
+			// aapt resource value: 0x7F0E0126
+			public static int btnModifyOrCancel = 2131624230;
 			
 			// aapt resource value: 0x7F0E0128
-			public static int btnModifyOrCancel = 2131624232;
+			public static int btn_close = 2131624232;
+			
+			// aapt resource value: 0x7F0E0129
+			public static int btn_editPhoto = 2131624233;
 			
 			// aapt resource value: 0x7F0E012A
-			public static int btn_close = 2131624234;
+			public static int btn_filter = 2131624234;
 			
 			// aapt resource value: 0x7F0E012B
-			public static int btn_editPhoto = 2131624235;
+			public static int btn_filter_now = 2131624235;
 			
 			// aapt resource value: 0x7F0E012C
-			public static int btn_filter = 2131624236;
+			public static int btn_finish_round = 2131624236;
 			
 			// aapt resource value: 0x7F0E012D
-			public static int btn_filter_now = 2131624237;
+			public static int btn_manage_confirmation = 2131624237;
 			
 			// aapt resource value: 0x7F0E012E
-			public static int btn_finish_round = 2131624238;
+			public static int btn_next_hole = 2131624238;
 			
 			// aapt resource value: 0x7F0E012F
-			public static int btn_manage_confirmation = 2131624239;
+			public static int btn_place_order = 2131624239;
 			
 			// aapt resource value: 0x7F0E0130
-			public static int btn_next_hole = 2131624240;
-			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_place_order = 2131624241;
+			public static int btn_prev_hole = 2131624240;
 			
 			// aapt resource value: 0x7F0E0132
-			public static int btn_prev_hole = 2131624242;
+			public static int btn_reset_filter = 2131624242;
+			
+			// aapt resource value: 0x7F0E0133
+			public static int btn_view_reservation = 2131624243;
 			
 			// aapt resource value: 0x7F0E0134
-			public static int btn_reset_filter = 2131624244;
+			public static int btn_view_scorecard = 2131624244;
 			
 			// aapt resource value: 0x7F0E0135
-			public static int btn_view_reservation = 2131624245;
+			public static int bunkeerNp = 2131624245;
 			
 			// aapt resource value: 0x7F0E0136
-			public static int btn_view_scorecard = 2131624246;
-			
-			// aapt resource value: 0x7F0E0137
-			public static int bunkeerNp = 2131624247;
+			public static int button = 2131624246;
 			
 			// aapt resource value: 0x7F0E0138
-			public static int button = 2131624248;
+			public static int buttonNotNow = 2131624248;
 			
 			// aapt resource value: 0x7F0E013A
-			public static int buttonNotNow = 2131624250;
+			public static int buttonSure = 2131624250;
+			
+			// aapt resource value: 0x7F0E013B
+			public static int button_keep_benefits = 2131624251;
 			
 			// aapt resource value: 0x7F0E013C
-			public static int buttonSure = 2131624252;
+			public static int button_next_day = 2131624252;
 			
 			// aapt resource value: 0x7F0E013D
-			public static int button_keep_benefits = 2131624253;
+			public static int button_review = 2131624253;
 			
 			// aapt resource value: 0x7F0E013E
-			public static int button_next_day = 2131624254;
+			public static int button_turn_off_auto_renewal = 2131624254;
 			
 			// aapt resource value: 0x7F0E013F
-			public static int button_review = 2131624255;
+			public static int call_us = 2131624255;
 			
 			// aapt resource value: 0x7F0E0140
-			public static int button_turn_off_auto_renewal = 2131624256;
+			public static int cancel = 2131624256;
 			
 			// aapt resource value: 0x7F0E0141
-			public static int call_us = 2131624257;
+			public static int cancelBtn = 2131624257;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancel = 2131624258;
-			
-			// aapt resource value: 0x7F0E0143
-			public static int cancelBtn = 2131624259;
+			public static int cancelButton = 2131624258;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancelButton = 2131624260;
+			public static int cancel_button = 2131624260;
+			
+			// aapt resource value: 0x7F0E0145
+			public static int cancel_modify_text = 2131624261;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cancel_button = 2131624262;
+			public static int cancellationStatusToast = 2131624262;
 			
 			// aapt resource value: 0x7F0E0147
-			public static int cancel_modify_text = 2131624263;
-			
-			// aapt resource value: 0x7F0E0148
-			public static int cancellationStatusToast = 2131624264;
+			public static int cancelled = 2131624263;
 			
 			// aapt resource value: 0x7F0E0149
-			public static int cancelled = 2131624265;
+			public static int cardView = 2131624265;
+			
+			// aapt resource value: 0x7F0E014A
+			public static int cardView2 = 2131624266;
 			
 			// aapt resource value: 0x7F0E014B
-			public static int cardView = 2131624267;
+			public static int cardView5 = 2131624267;
 			
 			// aapt resource value: 0x7F0E014C
-			public static int cardView2 = 2131624268;
+			public static int cardView6 = 2131624268;
 			
-			// aapt resource value: 0x7F0E014D
-			public static int cardView5 = 2131624269;
+			// aapt resource value: 0x7F0E0151
+			public static int cardViewText = 2131624273;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int cardView6 = 2131624270;
+			// aapt resource value: 0x7F0E0152
+			public static int card_container = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cardViewText = 2131624275;
+			public static int cart_action = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int card_container = 2131624276;
+			public static int cart_badge = 2131624276;
 			
 			// aapt resource value: 0x7F0E0155
-			public static int cart_action = 2131624277;
+			public static int cart_quantity = 2131624277;
 			
 			// aapt resource value: 0x7F0E0156
-			public static int cart_badge = 2131624278;
+			public static int cart_view_animator = 2131624278;
 			
-			// aapt resource value: 0x7F0E0157
-			public static int cart_quantity = 2131624279;
+			// aapt resource value: 0x7F0E015E
+			public static int check_image = 2131624286;
 			
-			// aapt resource value: 0x7F0E0158
-			public static int cart_view_animator = 2131624280;
+			// aapt resource value: 0x7F0E015F
+			public static int check_in_instructions_text = 2131624287;
 			
 			// aapt resource value: 0x7F0E0160
-			public static int check_image = 2131624288;
+			public static int checkoutLoadingView = 2131624288;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int check_in_instructions_text = 2131624289;
+			public static int checkoutRecyclerView = 2131624289;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkoutLoadingView = 2131624290;
+			public static int checkout_button = 2131624290;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int checkoutRecyclerView = 2131624291;
+			public static int checkout_course = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int checkout_button = 2131624292;
+			public static int checkout_course_address = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int checkout_course = 2131624293;
+			public static int checkout_sheet_close = 2131624293;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int checkout_course_address = 2131624294;
+			public static int checkout_sheet_container = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int checkout_sheet_close = 2131624295;
+			public static int checkout_sheet_progress = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int checkout_sheet_container = 2131624296;
+			public static int checkout_sheet_title = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int checkout_sheet_progress = 2131624297;
+			public static int chevronImageView = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int checkout_sheet_title = 2131624298;
+			public static int chip_distance = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chevronImageView = 2131624299;
+			public static int chip_golfers = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_distance = 2131624300;
+			public static int chip_holes = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_golfers = 2131624301;
+			public static int chip_hotdeal = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_holes = 2131624302;
+			public static int chip_media = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_hotdeal = 2131624303;
+			public static int chip_price = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chip_media = 2131624304;
+			public static int chip_privateCourses = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int chip_price = 2131624305;
+			public static int chip_sort = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int chip_privateCourses = 2131624306;
+			public static int chip_time = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int chip_sort = 2131624307;
+			public static int chips_scroll = 2131624307;
 			
 			// aapt resource value: 0x7F0E0174
-			public static int chip_time = 2131624308;
+			public static int cityEd = 2131624308;
 			
 			// aapt resource value: 0x7F0E0175
-			public static int chips_scroll = 2131624309;
+			public static int cityField = 2131624309;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int cityEd = 2131624310;
+			public static int cityFieldLayout = 2131624310;
 			
 			// aapt resource value: 0x7F0E0177
-			public static int cityField = 2131624311;
+			public static int cityTextField = 2131624311;
 			
 			// aapt resource value: 0x7F0E0178
-			public static int cityFieldLayout = 2131624312;
-			
-			// aapt resource value: 0x7F0E0179
-			public static int cityTextField = 2131624313;
+			public static int cityTextFieldLayout = 2131624312;
 			
 			// aapt resource value: 0x7F0E017A
-			public static int cityTextFieldLayout = 2131624314;
+			public static int click_link = 2131624314;
+			
+			// aapt resource value: 0x7F0E017B
+			public static int clickableView = 2131624315;
 			
 			// aapt resource value: 0x7F0E017C
-			public static int click_link = 2131624316;
+			public static int close = 2131624316;
 			
 			// aapt resource value: 0x7F0E017D
-			public static int clickableView = 2131624317;
+			public static int closeBtn = 2131624317;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int close = 2131624318;
+			// aapt resource value: 0x7F0E0180
+			public static int close_btn = 2131624320;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int closeBtn = 2131624319;
+			// aapt resource value: 0x7F0E0181
+			public static int close_card = 2131624321;
 			
 			// aapt resource value: 0x7F0E0182
-			public static int close_btn = 2131624322;
+			public static int collapsingToolbar = 2131624322;
 			
 			// aapt resource value: 0x7F0E0183
-			public static int close_card = 2131624323;
-			
-			// aapt resource value: 0x7F0E0184
-			public static int collapsingToolbar = 2131624324;
+			public static int collapsingToolbarLayout = 2131624323;
 			
 			// aapt resource value: 0x7F0E0185
-			public static int collapsingToolbarLayout = 2131624325;
+			public static int comment = 2131624325;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int comment = 2131624327;
+			// aapt resource value: 0x7F0E018A
+			public static int competeNoteLabel = 2131624330;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int competeNoteLabel = 2131624332;
+			// aapt resource value: 0x7F0E0198
+			public static int confirmationHeaderTextView = 2131624344;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int confirmationHeaderTextView = 2131624346;
+			// aapt resource value: 0x7F0E0199
+			public static int confirmationLabel = 2131624345;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int confirmationLabel = 2131624347;
+			// aapt resource value: 0x7F0E019C
+			public static int confirmationNumberTextView = 2131624348;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int confirmationNumberTextView = 2131624350;
+			// aapt resource value: 0x7F0E019D
+			public static int confirmationRecyclerView = 2131624349;
 			
 			// aapt resource value: 0x7F0E019F
-			public static int confirmationRecyclerView = 2131624351;
+			public static int confirmation_label = 2131624351;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int confirmation_label = 2131624353;
+			// aapt resource value: 0x7F0E01A0
+			public static int confirmation_number = 2131624352;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int confirmation_number = 2131624354;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container = 2131624357;
+			// aapt resource value: 0x7F0E01A8
+			public static int container_error = 2131624360;
+			
+			// aapt resource value: 0x7F0E01A9
+			public static int container_loading = 2131624361;
 			
 			// aapt resource value: 0x7F0E01AA
-			public static int container_error = 2131624362;
+			public static int container_order_list = 2131624362;
 			
 			// aapt resource value: 0x7F0E01AB
-			public static int container_loading = 2131624363;
+			public static int content = 2131624363;
 			
 			// aapt resource value: 0x7F0E01AC
-			public static int container_order_list = 2131624364;
+			public static int contentContainer = 2131624364;
 			
 			// aapt resource value: 0x7F0E01AD
-			public static int content = 2131624365;
+			public static int contentView = 2131624365;
 			
 			// aapt resource value: 0x7F0E01AE
-			public static int contentContainer = 2131624366;
-			
-			// aapt resource value: 0x7F0E01AF
-			public static int contentView = 2131624367;
+			public static int content_container = 2131624366;
 			
 			// aapt resource value: 0x7F0E01B0
-			public static int content_container = 2131624368;
+			public static int content_frame = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int content_frame = 2131624370;
+			// aapt resource value: 0x7F0E01B1
+			public static int content_inner_frame = 2131624369;
 			
 			// aapt resource value: 0x7F0E01B3
-			public static int content_inner_frame = 2131624371;
+			public static int content_map_frame = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int content_map_frame = 2131624373;
+			// aapt resource value: 0x7F0E01B4
+			public static int content_scroll_view = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int content_scroll_view = 2131624374;
+			public static int content_switcher = 2131624374;
+			
+			// aapt resource value: 0x7F0E01B7
+			public static int context_menu = 2131624375;
 			
 			// aapt resource value: 0x7F0E01B8
-			public static int content_switcher = 2131624376;
+			public static int continueAsGuest = 2131624376;
 			
 			// aapt resource value: 0x7F0E01B9
-			public static int context_menu = 2131624377;
+			public static int continueBtn = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int continueAsGuest = 2131624378;
+			public static int continueButton = 2131624378;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int continueBtn = 2131624379;
+			public static int continueToPurchaseButton = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int continueButton = 2131624380;
+			public static int continue_action = 2131624380;
 			
 			// aapt resource value: 0x7F0E01BD
-			public static int continueToPurchaseButton = 2131624381;
+			public static int convenience_fee_title = 2131624381;
 			
 			// aapt resource value: 0x7F0E01BE
-			public static int continue_action = 2131624382;
+			public static int convenience_fee_value = 2131624382;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int convenience_fee_title = 2131624383;
-			
-			// aapt resource value: 0x7F0E01C0
-			public static int convenience_fee_value = 2131624384;
+			public static int coordinator = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int coordinator = 2131624385;
+			public static int counterCardView = 2131624385;
+			
+			// aapt resource value: 0x7F0E01C2
+			public static int country = 2131624386;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int counterCardView = 2131624387;
+			public static int countryField = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int country = 2131624388;
-			
-			// aapt resource value: 0x7F0E01C5
-			public static int countryField = 2131624389;
+			public static int countryFieldLayout = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int countryFieldLayout = 2131624390;
+			public static int countrySpinner = 2131624390;
+			
+			// aapt resource value: 0x7F0E01C7
+			public static int country_select = 2131624391;
 			
 			// aapt resource value: 0x7F0E01C8
-			public static int countrySpinner = 2131624392;
+			public static int courseAddress = 2131624392;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int country_select = 2131624393;
+			public static int courseAddressTextView = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int courseAddress = 2131624394;
+			public static int courseDeliveryButton = 2131624394;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseAddressTextView = 2131624395;
+			public static int courseDeliveryButton_disabled_whitewash = 2131624395;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int courseDeliveryButton = 2131624396;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int courseDeliveryButton_disabled_whitewash = 2131624397;
+			// aapt resource value: 0x7F0E01CE
+			public static int courseName = 2131624398;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int courseName = 2131624400;
+			public static int courseNameTextView = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int courseNameTextView = 2131624402;
+			// aapt resource value: 0x7F0E01D1
+			public static int courseNoteLabel = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int courseNoteLabel = 2131624403;
+			public static int courseRating = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int courseRating = 2131624405;
+			// aapt resource value: 0x7F0E01D6
+			public static int courseTemplate_main_container = 2131624406;
+			
+			// aapt resource value: 0x7F0E01D7
+			public static int course_action = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int courseTemplate_main_container = 2131624408;
+			public static int course_address = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_action = 2131624409;
+			public static int course_cond_rb = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_address = 2131624410;
+			public static int course_container = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_cond_rb = 2131624411;
+			// aapt resource value: 0x7F0E01DD
+			public static int course_distance = 2131624413;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int course_container = 2131624412;
+			// aapt resource value: 0x7F0E01DE
+			public static int course_favorites_action = 2131624414;
 			
 			// aapt resource value: 0x7F0E01DF
-			public static int course_distance = 2131624415;
+			public static int course_favorites_list = 2131624415;
 			
 			// aapt resource value: 0x7F0E01E0
-			public static int course_favorites_action = 2131624416;
+			public static int course_favorites_message = 2131624416;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int course_favorites_list = 2131624417;
+			public static int course_favorites_message_view = 2131624417;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int course_favorites_message = 2131624418;
+			public static int course_favorites_title = 2131624418;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int course_favorites_message_view = 2131624419;
+			public static int course_image = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int course_favorites_title = 2131624420;
+			public static int course_ly_rb = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int course_image = 2131624421;
+			public static int course_name = 2131624421;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int course_ly_rb = 2131624422;
+			// aapt resource value: 0x7F0E01E8
+			public static int createAccountBtn = 2131624424;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int course_name = 2131624423;
+			// aapt resource value: 0x7F0E01ED
+			public static int creditCard = 2131624429;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int createAccountBtn = 2131624426;
+			// aapt resource value: 0x7F0E01EE
+			public static int creditCardAddressNextFab = 2131624430;
 			
 			// aapt resource value: 0x7F0E01EF
-			public static int creditCard = 2131624431;
+			public static int creditCardExpirationLabel = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int creditCardAddressNextFab = 2131624432;
+			public static int creditCardInformationNextFab = 2131624432;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int creditCardExpirationLabel = 2131624433;
+			public static int creditCardLastFourLabel = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int creditCardInformationNextFab = 2131624434;
+			public static int creditCardTypeLabel = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int creditCardLastFourLabel = 2131624435;
+			public static int credit_card_image = 2131624435;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int creditCardTypeLabel = 2131624436;
+			public static int credit_card_number = 2131624436;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int credit_card_image = 2131624437;
+			// aapt resource value: 0x7F0E01F7
+			public static int currency_balance_segmented_group = 2131624439;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int credit_card_number = 2131624438;
+			// aapt resource value: 0x7F0E01F8
+			public static int current_balance_amount = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int currency_balance_segmented_group = 2131624441;
+			public static int current_balance_text = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int current_balance_amount = 2131624442;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int current_balance_text = 2131624443;
+			// aapt resource value: 0x7F0E01FD
+			public static int dateLabel = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int date = 2131624446;
+			public static int dateOfBirthField = 2131624446;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int dateLabel = 2131624447;
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
 			// aapt resource value: 0x7F0E0200
-			public static int dateOfBirthField = 2131624448;
-			
-			// aapt resource value: 0x7F0E0201
-			public static int dateOfBirthFieldLayout = 2131624449;
+			public static int datePicker = 2131624448;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int datePicker = 2131624450;
+			public static int date_action = 2131624450;
+			
+			// aapt resource value: 0x7F0E0203
+			public static int date_selector = 2131624451;
 			
 			// aapt resource value: 0x7F0E0204
-			public static int date_action = 2131624452;
+			public static int date_value = 2131624452;
 			
 			// aapt resource value: 0x7F0E0205
-			public static int date_selector = 2131624453;
-			
-			// aapt resource value: 0x7F0E0206
-			public static int date_value = 2131624454;
+			public static int date_view = 2131624453;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int date_view = 2131624455;
+			public static int day_name_view = 2131624455;
+			
+			// aapt resource value: 0x7F0E0208
+			public static int day_number_view = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int day_name_view = 2131624457;
+			public static int deal_badge = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int day_number_view = 2131624458;
-			
-			// aapt resource value: 0x7F0E020B
-			public static int deal_badge = 2131624459;
+			public static int declineBtn = 2131624458;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int declineBtn = 2131624460;
+			public static int decrease_value = 2131624460;
+			
+			// aapt resource value: 0x7F0E020D
+			public static int decrease_value_image = 2131624461;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int decrease_value = 2131624462;
+			public static int deliveryDateHeaderTextView = 2131624462;
 			
 			// aapt resource value: 0x7F0E020F
-			public static int decrease_value_image = 2131624463;
+			public static int deliveryDateTextView = 2131624463;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int deliveryDateHeaderTextView = 2131624464;
+			public static int deliveryDetailsTitle = 2131624464;
 			
 			// aapt resource value: 0x7F0E0211
-			public static int deliveryDateTextView = 2131624465;
+			public static int deliveryIcon = 2131624465;
 			
 			// aapt resource value: 0x7F0E0212
-			public static int deliveryDetailsTitle = 2131624466;
+			public static int deliveryMessageTextView = 2131624466;
 			
 			// aapt resource value: 0x7F0E0213
-			public static int deliveryIcon = 2131624467;
+			public static int deliveryMethodTextView = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int deliveryMessageTextView = 2131624468;
+			public static int deliveryOptionInfoButton = 2131624468;
 			
 			// aapt resource value: 0x7F0E0215
-			public static int deliveryMethodTextView = 2131624469;
+			public static int deliveryOptionsHeaderTV = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int deliveryOptionInfoButton = 2131624470;
+			public static int delivery_option_info_body = 2131624470;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int deliveryOptionsHeaderTV = 2131624471;
+			public static int delivery_option_info_title = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int delivery_option_info_body = 2131624472;
+			public static int description = 2131624472;
 			
 			// aapt resource value: 0x7F0E0219
-			public static int delivery_option_info_title = 2131624473;
+			public static int descriptionLabel = 2131624473;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int description = 2131624474;
+			public static int description_1 = 2131624474;
 			
 			// aapt resource value: 0x7F0E021B
-			public static int descriptionLabel = 2131624475;
+			public static int description_2 = 2131624475;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int description_1 = 2131624476;
-			
-			// aapt resource value: 0x7F0E021D
-			public static int description_2 = 2131624477;
+			// aapt resource value: 0x7F0E021E
+			public static int design_bottom_sheet = 2131624478;
 			
 			// aapt resource value: 0x7F0E0220
-			public static int design_bottom_sheet = 2131624480;
+			public static int detailButton = 2131624480;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int detailButton = 2131624482;
+			// aapt resource value: 0x7F0E0229
+			public static int details = 2131624489;
+			
+			// aapt resource value: 0x7F0E022A
+			public static int detailsContainer = 2131624490;
 			
 			// aapt resource value: 0x7F0E022B
-			public static int details = 2131624491;
+			public static int detailsTextView = 2131624491;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int detailsContainer = 2131624492;
+			public static int details_grid_layout = 2131624492;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int detailsTextView = 2131624493;
+			public static int details_header = 2131624493;
 			
 			// aapt resource value: 0x7F0E022E
-			public static int details_grid_layout = 2131624494;
+			public static int details_list = 2131624494;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int details_header = 2131624495;
+			public static int details_value = 2131624495;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int details_list = 2131624496;
+			// aapt resource value: 0x7F0E0232
+			public static int distance_bar = 2131624498;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int details_value = 2131624497;
-			
-			// aapt resource value: 0x7F0E0234
-			public static int distance_bar = 2131624500;
+			// aapt resource value: 0x7F0E0236
+			public static int distance_value = 2131624502;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int distance_value = 2131624504;
+			public static int divider1 = 2131624504;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int divider1 = 2131624506;
+			// aapt resource value: 0x7F0E0239
+			public static int divider2 = 2131624505;
 			
 			// aapt resource value: 0x7F0E023B
-			public static int divider2 = 2131624507;
+			public static int dividing_line_view = 2131624507;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int dividing_line_view = 2131624509;
+			// aapt resource value: 0x7F0E023C
+			public static int doneBtn = 2131624508;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int doneBtn = 2131624510;
+			// aapt resource value: 0x7F0E023F
+			public static int doubleTxt = 2131624511;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int doubleTxt = 2131624513;
+			// aapt resource value: 0x7F0E0245
+			public static int dropdownLabel = 2131624517;
+			
+			// aapt resource value: 0x7F0E0246
+			public static int dropdownLayout = 2131624518;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int dropdownLabel = 2131624519;
+			public static int due_at_course_title = 2131624519;
 			
 			// aapt resource value: 0x7F0E0248
-			public static int dropdownLayout = 2131624520;
+			public static int due_at_course_value = 2131624520;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int due_at_course_title = 2131624521;
+			public static int eagleTxt = 2131624521;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int due_at_course_value = 2131624522;
+			// aapt resource value: 0x7F0E024D
+			public static int editUserPhotoButton = 2131624525;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int eagleTxt = 2131624523;
+			// aapt resource value: 0x7F0E024E
+			public static int editUserPhotoProgressbar = 2131624526;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int editUserPhotoButton = 2131624527;
+			// aapt resource value: 0x7F0E0251
+			public static int editing_fragment_handicap_container = 2131624529;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int editUserPhotoProgressbar = 2131624528;
+			// aapt resource value: 0x7F0E0252
+			public static int eight_golfers_option = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int editing_fragment_handicap_container = 2131624531;
+			public static int eighteenHoles = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int eight_golfers_option = 2131624532;
+			public static int eighteen_hole = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int eighteenHoles = 2131624533;
+			public static int email = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int eighteen_hole = 2131624534;
+			public static int emailAddressField = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int email = 2131624535;
-			
-			// aapt resource value: 0x7F0E0258
-			public static int emailAddressField = 2131624536;
+			public static int emailAddressFieldLayout = 2131624535;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int emailAddressFieldLayout = 2131624537;
+			public static int emailEd = 2131624537;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int emailEd = 2131624539;
+			// aapt resource value: 0x7F0E025D
+			public static int email_address_ed = 2131624541;
+			
+			// aapt resource value: 0x7F0E025E
+			public static int email_address_il = 2131624542;
 			
 			// aapt resource value: 0x7F0E025F
-			public static int email_address_ed = 2131624543;
-			
-			// aapt resource value: 0x7F0E0260
-			public static int email_address_il = 2131624544;
+			public static int email_input = 2131624543;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int email_input = 2131624545;
+			public static int endRoundBtn = 2131624545;
+			
+			// aapt resource value: 0x7F0E0262
+			public static int end_action = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int endRoundBtn = 2131624547;
+			public static int end_image = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int end_action = 2131624548;
+			public static int end_image_frame = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int end_image = 2131624549;
+			public static int end_switch = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int end_image_frame = 2131624550;
+			public static int end_text = 2131624550;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int end_switch = 2131624551;
+			public static int end_view = 2131624551;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int end_text = 2131624552;
+			// aapt resource value: 0x7F0E026E
+			public static int errorContainerView = 2131624558;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int end_view = 2131624553;
+			// aapt resource value: 0x7F0E026F
+			public static int errorImage = 2131624559;
 			
 			// aapt resource value: 0x7F0E0270
-			public static int errorContainerView = 2131624560;
+			public static int errorImageView = 2131624560;
 			
 			// aapt resource value: 0x7F0E0271
-			public static int errorImage = 2131624561;
+			public static int errorLabel = 2131624561;
 			
 			// aapt resource value: 0x7F0E0272
-			public static int errorImageView = 2131624562;
+			public static int errorTextView = 2131624562;
 			
 			// aapt resource value: 0x7F0E0273
-			public static int errorLabel = 2131624563;
+			public static int errorTitle = 2131624563;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int errorTextView = 2131624564;
+			public static int error_action = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int errorTitle = 2131624565;
+			public static int error_message = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int error_action = 2131624566;
+			public static int error_messages = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int error_message = 2131624567;
+			public static int error_view = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int error_messages = 2131624568;
+			public static int estimatedTaxesTextView = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int error_view = 2131624569;
+			public static int estimatedTaxesTitleTextView = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int estimatedTaxesTextView = 2131624570;
+			public static int estimated_savings_info_imageview = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int estimatedTaxesTitleTextView = 2131624571;
+			public static int estimated_savings_linearlayout = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int estimated_savings_info_imageview = 2131624572;
+			public static int estimated_savings_product_textview = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int estimated_savings_linearlayout = 2131624573;
+			public static int estimated_savings_value_textview = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int estimated_savings_product_textview = 2131624574;
+			public static int estimated_taxes_title = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int estimated_savings_value_textview = 2131624575;
+			public static int estimated_taxes_value = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int estimated_taxes_title = 2131624576;
+			public static int evreVex_sponsor_img = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int estimated_taxes_value = 2131624577;
+			public static int expand_comment = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int evreVex_sponsor_img = 2131624578;
+			public static int expanded_border_cardView = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expand_comment = 2131624579;
+			public static int expanded_buy_button = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_border_cardView = 2131624580;
+			public static int expanded_cart_imageview = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_buy_button = 2131624581;
+			public static int expanded_deals_only_imageview = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_cart_imageview = 2131624582;
+			public static int expanded_deals_only_linearLayout = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_deals_only_imageview = 2131624583;
+			public static int expanded_deals_only_textview = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_deals_only_linearLayout = 2131624584;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_deals_only_textview = 2131624585;
+			public static int expanded_error_button = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int expanded_elrelix_deal_tag_imageView = 2131624586;
+			public static int expanded_error_textView = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int expanded_error_button = 2131624587;
+			public static int expanded_hole_18_imageview = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int expanded_error_textView = 2131624588;
+			public static int expanded_hole_9_imageview = 2131624588;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int expanded_hole_18_imageview = 2131624589;
+			public static int expanded_multirate_textview = 2131624589;
 			
 			// aapt resource value: 0x7F0E028E
-			public static int expanded_hole_9_imageview = 2131624590;
+			public static int expanded_players_count_textview = 2131624590;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int expanded_multirate_textview = 2131624591;
+			public static int expanded_price_textview = 2131624591;
 			
 			// aapt resource value: 0x7F0E0290
-			public static int expanded_players_count_textview = 2131624592;
+			public static int expanded_time_textview = 2131624592;
 			
 			// aapt resource value: 0x7F0E0291
-			public static int expanded_price_textview = 2131624593;
+			public static int expiration = 2131624593;
 			
 			// aapt resource value: 0x7F0E0292
-			public static int expanded_time_textview = 2131624594;
+			public static int expiration_date = 2131624594;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int expiration = 2131624595;
+			public static int expiration_input = 2131624595;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int expiration_date = 2131624596;
+			public static int expired = 2131624596;
 			
 			// aapt resource value: 0x7F0E0295
-			public static int expiration_input = 2131624597;
+			public static int exploreMenuButton = 2131624597;
 			
 			// aapt resource value: 0x7F0E0296
-			public static int expired = 2131624598;
+			public static int fab_filters = 2131624598;
 			
 			// aapt resource value: 0x7F0E0297
-			public static int exploreMenuButton = 2131624599;
+			public static int fab_gps_distances = 2131624599;
 			
 			// aapt resource value: 0x7F0E0298
-			public static int fab_filters = 2131624600;
+			public static int fab_gps_map = 2131624600;
 			
 			// aapt resource value: 0x7F0E0299
-			public static int fab_gps_distances = 2131624601;
+			public static int fab_gps_scoring = 2131624601;
 			
 			// aapt resource value: 0x7F0E029A
-			public static int fab_gps_map = 2131624602;
+			public static int fab_map = 2131624602;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int fab_gps_scoring = 2131624603;
+			public static int fab_scorecard = 2131624603;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int fab_map = 2131624604;
+			public static int facilityAddress = 2131624604;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int fab_scorecard = 2131624605;
+			public static int facilityImage = 2131624605;
 			
 			// aapt resource value: 0x7F0E029E
-			public static int facilityAddress = 2131624606;
+			public static int facilityImageView = 2131624606;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int facilityImage = 2131624607;
+			public static int facilityItem_distance_text = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int facilityImageView = 2131624608;
+			public static int facilityItem_imageView = 2131624608;
 			
 			// aapt resource value: 0x7F0E02A1
-			public static int facilityItem_distance_text = 2131624609;
+			public static int facilityItem_name_text = 2131624609;
 			
 			// aapt resource value: 0x7F0E02A2
-			public static int facilityItem_imageView = 2131624610;
+			public static int facilityItem_price_text = 2131624610;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int facilityItem_name_text = 2131624611;
+			public static int facilityItem_timeRange_text = 2131624611;
 			
 			// aapt resource value: 0x7F0E02A4
-			public static int facilityItem_price_text = 2131624612;
+			public static int facilityLabel = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int facilityItem_timeRange_text = 2131624613;
+			public static int facilityName = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int facilityLabel = 2131624614;
+			public static int facilityNameTextView = 2131624614;
 			
 			// aapt resource value: 0x7F0E02A7
-			public static int facilityName = 2131624615;
+			public static int facilityTitle = 2131624615;
 			
 			// aapt resource value: 0x7F0E02A8
-			public static int facilityNameTextView = 2131624616;
+			public static int facility_search_close_imageview = 2131624616;
 			
 			// aapt resource value: 0x7F0E02A9
-			public static int facilityTitle = 2131624617;
+			public static int facility_search_title_textview = 2131624617;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int facility_search_close_imageview = 2131624618;
+			public static int fadeInView = 2131624618;
 			
 			// aapt resource value: 0x7F0E02AB
-			public static int facility_search_title_textview = 2131624619;
+			public static int fadeTopView = 2131624619;
 			
 			// aapt resource value: 0x7F0E02AC
-			public static int fadeInView = 2131624620;
+			public static int fairwayGreenTitleLabel = 2131624620;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int fadeTopView = 2131624621;
+			public static int fairwayNp = 2131624621;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int fairwayGreenTitleLabel = 2131624622;
+			// aapt resource value: 0x7F0E02B0
+			public static int favorite = 2131624624;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int fairwayNp = 2131624623;
+			// aapt resource value: 0x7F0E02B1
+			public static int featured_badge = 2131624625;
 			
 			// aapt resource value: 0x7F0E02B2
-			public static int favorite = 2131624626;
+			public static int feePriceTextView = 2131624626;
 			
 			// aapt resource value: 0x7F0E02B3
-			public static int featured_badge = 2131624627;
+			public static int feeTextView = 2131624627;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int feePriceTextView = 2131624628;
+			// aapt resource value: 0x7F0E02BA
+			public static int filter_btn = 2131624634;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int feeTextView = 2131624629;
+			// aapt resource value: 0x7F0E02BB
+			public static int filter_container = 2131624635;
 			
 			// aapt resource value: 0x7F0E02BC
-			public static int filter_btn = 2131624636;
+			public static int filter_price = 2131624636;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int filter_container = 2131624637;
+			public static int filter_time = 2131624637;
 			
-			// aapt resource value: 0x7F0E02BE
-			public static int filter_price = 2131624638;
-			
-			// aapt resource value: 0x7F0E02BF
-			public static int filter_time = 2131624639;
+			// aapt resource value: 0x7F0E02D1
+			public static int firstNameEd = 2131624657;
 			
 			// aapt resource value: 0x7F0E02D3
-			public static int firstNameEd = 2131624659;
+			public static int firstNameField = 2131624659;
+			
+			// aapt resource value: 0x7F0E02D4
+			public static int firstNameFieldLayout = 2131624660;
 			
 			// aapt resource value: 0x7F0E02D5
-			public static int firstNameField = 2131624661;
+			public static int firstNameTextField = 2131624661;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int firstNameFieldLayout = 2131624662;
-			
-			// aapt resource value: 0x7F0E02D7
-			public static int firstNameTextField = 2131624663;
+			public static int firstNameTextFieldLayout = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int firstNameTextFieldLayout = 2131624664;
+			public static int five_golfer_option = 2131624664;
 			
 			// aapt resource value: 0x7F0E02DA
-			public static int five_golfer_option = 2131624666;
+			public static int footerContainerView = 2131624666;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int footerContainerView = 2131624668;
+			// aapt resource value: 0x7F0E02DB
+			public static int footerLabel = 2131624667;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int footerLabel = 2131624669;
+			// aapt resource value: 0x7F0E02E5
+			public static int fourPlayers = 2131624677;
+			
+			// aapt resource value: 0x7F0E02E6
+			public static int four_golfers = 2131624678;
 			
 			// aapt resource value: 0x7F0E02E7
-			public static int fourPlayers = 2131624679;
+			public static int four_golfers_option = 2131624679;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int four_golfers = 2131624680;
+			// aapt resource value: 0x7F0E02EA
+			public static int fragmentContainer = 2131624682;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int four_golfers_option = 2131624681;
+			// aapt resource value: 0x7F0E02EB
+			public static int fragmentCourseAppFacilties_filterBar = 2131624683;
 			
 			// aapt resource value: 0x7F0E02EC
-			public static int fragmentContainer = 2131624684;
+			public static int fragmentCourseAppFacilties_filterBar_FiltersContainer = 2131624684;
 			
 			// aapt resource value: 0x7F0E02ED
-			public static int fragmentCourseAppFacilties_filterBar = 2131624685;
+			public static int fragmentCourseAppFacilties_filterBar_date_text = 2131624685;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int fragmentCourseAppFacilties_filterBar_FiltersContainer = 2131624686;
+			public static int fragmentCourseAppFacilties_filterBar_facilityName_inputText = 2131624686;
 			
 			// aapt resource value: 0x7F0E02EF
-			public static int fragmentCourseAppFacilties_filterBar_date_text = 2131624687;
+			public static int fragmentCourseAppFacilties_filterBar_holes = 2131624687;
 			
 			// aapt resource value: 0x7F0E02F0
-			public static int fragmentCourseAppFacilties_filterBar_facilityName_inputText = 2131624688;
+			public static int fragmentCourseAppFacilties_filterBar_players = 2131624688;
 			
 			// aapt resource value: 0x7F0E02F1
-			public static int fragmentCourseAppFacilties_filterBar_holes = 2131624689;
+			public static int fragmentCourseAppFacilties_filterBar_price = 2131624689;
 			
 			// aapt resource value: 0x7F0E02F2
-			public static int fragmentCourseAppFacilties_filterBar_players = 2131624690;
+			public static int fragmentCourseAppFacilties_filterBar_time = 2131624690;
 			
 			// aapt resource value: 0x7F0E02F3
-			public static int fragmentCourseAppFacilties_filterBar_price = 2131624691;
+			public static int fragmentFacilitySearch_no_items_label = 2131624691;
 			
 			// aapt resource value: 0x7F0E02F4
-			public static int fragmentCourseAppFacilties_filterBar_time = 2131624692;
+			public static int fragmentFacilitySearch_recyclerView = 2131624692;
 			
 			// aapt resource value: 0x7F0E02F5
-			public static int fragmentFacilitySearch_no_items_label = 2131624693;
+			public static int fragment_ad_view = 2131624693;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int fragmentFacilitySearch_recyclerView = 2131624694;
+			public static int fragment_container = 2131624694;
 			
 			// aapt resource value: 0x7F0E02F7
-			public static int fragment_ad_view = 2131624695;
+			public static int fragment_filter_bottom_allfilters = 2131624695;
 			
 			// aapt resource value: 0x7F0E02F8
-			public static int fragment_container = 2131624696;
+			public static int fragment_filter_bottom_content = 2131624696;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int fragment_filter_bottom_allfilters = 2131624697;
+			public static int fragment_filter_bottom_filter = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int fragment_filter_bottom_content = 2131624698;
+			public static int fragment_gift_certificates_checkout_details_container = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int fragment_filter_bottom_filter = 2131624699;
+			public static int fragment_gift_certificates_checkout_toolbar = 2131624699;
 			
 			// aapt resource value: 0x7F0E02FC
-			public static int fragment_gift_certificates_checkout_details_container = 2131624700;
+			public static int fragment_purchase_membership_recycler_view = 2131624700;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int fragment_gift_certificates_checkout_toolbar = 2131624701;
+			// aapt resource value: 0x7F0E0301
+			public static int friendCountLabel = 2131624705;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int fragment_purchase_membership_recycler_view = 2131624702;
+			// aapt resource value: 0x7F0E0302
+			public static int friend_list = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int friendCountLabel = 2131624707;
+			public static int friend_list_refresh = 2131624707;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int friend_list = 2131624708;
+			public static int friend_list_save = 2131624708;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int friend_list_refresh = 2131624709;
+			// aapt resource value: 0x7F0E030A
+			public static int front_frame = 2131624714;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int friend_list_save = 2131624710;
+			// aapt resource value: 0x7F0E0313
+			public static int genderField = 2131624723;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int front_frame = 2131624716;
+			// aapt resource value: 0x7F0E0314
+			public static int genderFieldLayout = 2131624724;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int genderField = 2131624725;
+			// aapt resource value: 0x7F0E0317
+			public static int genderSpinner = 2131624727;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int genderFieldLayout = 2131624726;
+			// aapt resource value: 0x7F0E0318
+			public static int gender_control = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int genderSpinner = 2131624729;
-			
-			// aapt resource value: 0x7F0E031A
-			public static int gender_control = 2131624730;
+			public static int gender_header = 2131624729;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int gender_header = 2131624731;
+			public static int giftCard100 = 2131624731;
+			
+			// aapt resource value: 0x7F0E031C
+			public static int giftCard25 = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int giftCard100 = 2131624733;
+			public static int giftCard50 = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int giftCard25 = 2131624734;
+			public static int giftCardImageView = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int giftCard50 = 2131624735;
+			public static int giftCardNameTextView = 2131624735;
 			
 			// aapt resource value: 0x7F0E0320
-			public static int giftCardImageView = 2131624736;
+			public static int giftCardTileImageView = 2131624736;
 			
 			// aapt resource value: 0x7F0E0321
-			public static int giftCardNameTextView = 2131624737;
+			public static int giftCardValueLabel = 2131624737;
 			
 			// aapt resource value: 0x7F0E0322
-			public static int giftCardTileImageView = 2131624738;
+			public static int giftCertificateHelpTextView = 2131624738;
 			
 			// aapt resource value: 0x7F0E0323
-			public static int giftCardValueLabel = 2131624739;
+			public static int giftDeliverydateLabel = 2131624739;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int giftCertificateHelpTextView = 2131624740;
+			public static int giftMessageLabel = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int giftDeliverydateLabel = 2131624741;
+			public static int giftOtherAmount = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int giftMessageLabel = 2131624742;
+			public static int giftTotal = 2131624742;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int giftOtherAmount = 2131624743;
+			public static int gift_card_name = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int giftTotal = 2131624744;
+			public static int gift_card_number = 2131624744;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int gift_card_name = 2131624745;
+			public static int gift_card_number_label = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int gift_card_number = 2131624746;
+			public static int gift_card_pin_label = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int gift_card_number_label = 2131624747;
+			public static int gift_card_pin_number = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int gift_card_pin_label = 2131624748;
+			public static int gift_card_terms = 2131624748;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int gift_card_pin_number = 2131624749;
+			public static int gift_certificates_delivery_date_title = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int gift_card_terms = 2131624750;
+			public static int gift_certificates_delivery_date_value = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int gift_certificates_delivery_date_title = 2131624751;
+			public static int gift_certificates_gift_message_label = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int gift_certificates_delivery_date_value = 2131624752;
+			public static int gift_certificates_message_value = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int gift_certificates_gift_message_label = 2131624753;
+			public static int gift_certificates_recycler_view = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int gift_certificates_message_value = 2131624754;
+			public static int gnImage = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int gift_certificates_recycler_view = 2131624755;
+			public static int go_back = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int gnImage = 2131624756;
+			public static int go_next = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int go_back = 2131624757;
+			public static int golfFrequencyContainerView = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int go_next = 2131624758;
+			public static int golfFrequencyField = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfFrequencyContainerView = 2131624759;
+			public static int golfFrequencyFieldLayout = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int golfFrequencyField = 2131624760;
+			public static int golfFrequencyLabel = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int golfFrequencyFieldLayout = 2131624761;
+			public static int golfFrequencySpinner = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int golfFrequencyLabel = 2131624762;
-			
-			// aapt resource value: 0x7F0E033B
-			public static int golfFrequencySpinner = 2131624763;
+			public static int golferCountSubtext = 2131624762;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int golferCountSubtext = 2131624764;
+			public static int golfer_count = 2131624764;
+			
+			// aapt resource value: 0x7F0E033D
+			public static int golfer_count_group = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int golfer_count = 2131624766;
+			public static int golfer_count_selection_action = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int golfer_count_group = 2131624767;
+			public static int golfer_count_selection_four = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int golfer_count_selection_action = 2131624768;
+			public static int golfer_count_selection_group = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int golfer_count_selection_four = 2131624769;
+			public static int golfer_count_selection_one = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int golfer_count_selection_group = 2131624770;
+			public static int golfer_count_selection_three = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int golfer_count_selection_one = 2131624771;
+			public static int golfer_count_selection_title = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int golfer_count_selection_three = 2131624772;
+			public static int golfer_count_selection_two = 2131624772;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int golfer_count_selection_title = 2131624773;
+			public static int golfer_image = 2131624773;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int golfer_count_selection_two = 2131624774;
-			
-			// aapt resource value: 0x7F0E0347
-			public static int golfer_image = 2131624775;
+			public static int golfer_value = 2131624774;
 			
 			// aapt resource value: 0x7F0E0348
-			public static int golfer_value = 2131624776;
+			public static int golfersLabel = 2131624776;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int golfersLabel = 2131624778;
+			public static int grandTotalTextView = 2131624778;
+			
+			// aapt resource value: 0x7F0E034B
+			public static int grandTotalTitle = 2131624779;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int grandTotalTextView = 2131624780;
+			public static int grandTotalTitleTextView = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int grandTotalTitle = 2131624781;
+			public static int grandTotalValue = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int grandTotalTitleTextView = 2131624782;
+			public static int grand_total_title = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int grandTotalValue = 2131624783;
+			public static int grand_total_value = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int grand_total_title = 2131624784;
+			public static int greeting_text = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int grand_total_value = 2131624785;
+			public static int greeting_vip_badge = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int greeting_text = 2131624786;
+			public static int gridLayout = 2131624786;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int greeting_vip_badge = 2131624787;
+			// aapt resource value: 0x7F0E0358
+			public static int groupLabel = 2131624792;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int gridLayout = 2131624788;
+			// aapt resource value: 0x7F0E0359
+			public static int groupSegmentedGroup = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int groupLabel = 2131624794;
-			
-			// aapt resource value: 0x7F0E035B
-			public static int groupSegmentedGroup = 2131624795;
+			public static int group_image = 2131624794;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int group_image = 2131624796;
+			public static int guest_description = 2131624796;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int guest_description = 2131624798;
+			// aapt resource value: 0x7F0E0361
+			public static int guest_link = 2131624801;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int guest_link = 2131624803;
+			public static int guest_view = 2131624803;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int guest_view = 2131624805;
+			public static int handicapContainerView = 2131624805;
+			
+			// aapt resource value: 0x7F0E0366
+			public static int handicapDecreaseValueImage = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicapContainerView = 2131624807;
-			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapDecreaseValueImage = 2131624808;
+			public static int handicapDecreaseValueView = 2131624807;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicapDecreaseValueView = 2131624809;
+			public static int handicapField = 2131624809;
+			
+			// aapt resource value: 0x7F0E036A
+			public static int handicapFieldLayout = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicapField = 2131624811;
+			public static int handicapIncreaseValueImage = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicapFieldLayout = 2131624812;
+			public static int handicapIncreaseValueView = 2131624812;
 			
-			// aapt resource value: 0x7F0E036D
-			public static int handicapIncreaseValueImage = 2131624813;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapSlider = 2131624817;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapIncreaseValueView = 2131624814;
+			// aapt resource value: 0x7F0E0372
+			public static int handicapStaticLabel = 2131624818;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int handicapSlider = 2131624819;
+			// aapt resource value: 0x7F0E0375
+			public static int handicapValueLabel = 2131624821;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int handicapStaticLabel = 2131624820;
+			// aapt resource value: 0x7F0E0378
+			public static int handicap_header = 2131624824;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicapValueLabel = 2131624823;
+			// aapt resource value: 0x7F0E0379
+			public static int handicap_info = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int handicap_header = 2131624826;
+			public static int handicap_info_image = 2131624826;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int handicap_info = 2131624827;
+			// aapt resource value: 0x7F0E037D
+			public static int handicap_message = 2131624829;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int handicap_info_image = 2131624828;
+			// aapt resource value: 0x7F0E037E
+			public static int handicap_title = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int handicap_message = 2131624831;
-			
-			// aapt resource value: 0x7F0E0380
-			public static int handicap_title = 2131624832;
+			public static int handicap_value = 2131624831;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int handicap_value = 2131624833;
+			public static int handicap_view = 2131624833;
+			
+			// aapt resource value: 0x7F0E0382
+			public static int hcpLabel = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int handicap_view = 2131624835;
-			
-			// aapt resource value: 0x7F0E0384
-			public static int hcpLabel = 2131624836;
+			public static int hcpNumber = 2131624835;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hcpNumber = 2131624837;
+			public static int header = 2131624837;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int header = 2131624839;
+			public static int headerTextView = 2131624839;
+			
+			// aapt resource value: 0x7F0E0388
+			public static int headerTitle = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int headerTextView = 2131624841;
+			public static int header_course_name = 2131624841;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int headerTitle = 2131624842;
+			// aapt resource value: 0x7F0E038C
+			public static int highestRated = 2131624844;
 			
-			// aapt resource value: 0x7F0E038B
-			public static int header_course_name = 2131624843;
+			// aapt resource value: 0x7F0E038D
+			public static int hole1 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int highestRated = 2131624846;
+			public static int hole10 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole1 = 2131624847;
+			public static int hole11 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole10 = 2131624848;
+			public static int hole12 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole11 = 2131624849;
+			public static int hole13 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hole12 = 2131624850;
+			public static int hole14 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole13 = 2131624851;
+			public static int hole15 = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole14 = 2131624852;
+			public static int hole16 = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hole15 = 2131624853;
+			public static int hole17 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole16 = 2131624854;
+			public static int hole18 = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int hole17 = 2131624855;
+			public static int hole2 = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int hole18 = 2131624856;
+			public static int hole3 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int hole2 = 2131624857;
+			public static int hole4 = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int hole3 = 2131624858;
+			public static int hole5 = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int hole4 = 2131624859;
+			public static int hole6 = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int hole5 = 2131624860;
+			public static int hole7 = 2131624860;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int hole6 = 2131624861;
+			public static int hole8 = 2131624861;
 			
 			// aapt resource value: 0x7F0E039E
-			public static int hole7 = 2131624862;
+			public static int hole9 = 2131624862;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int hole8 = 2131624863;
+			public static int holeNumber = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int hole9 = 2131624864;
+			public static int holeNumberSubText = 2131624864;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int holeNumber = 2131624865;
+			public static int hole_attribute_container = 2131624865;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int holeNumberSubText = 2131624866;
-			
-			// aapt resource value: 0x7F0E03A3
-			public static int hole_attribute_container = 2131624867;
+			// aapt resource value: 0x7F0E03A6
+			public static int hole_selector = 2131624870;
 			
 			// aapt resource value: 0x7F0E03A8
-			public static int hole_selector = 2131624872;
+			public static int holes = 2131624872;
+			
+			// aapt resource value: 0x7F0E03A9
+			public static int holes18 = 2131624873;
 			
 			// aapt resource value: 0x7F0E03AA
-			public static int holes = 2131624874;
+			public static int holes9 = 2131624874;
 			
 			// aapt resource value: 0x7F0E03AB
-			public static int holes18 = 2131624875;
+			public static int holesSegmentedGroup = 2131624875;
 			
 			// aapt resource value: 0x7F0E03AC
-			public static int holes9 = 2131624876;
+			public static int holes_count = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int holesSegmentedGroup = 2131624877;
+			// aapt resource value: 0x7F0E03B2
+			public static int home_section_0 = 2131624882;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int holes_count = 2131624878;
+			// aapt resource value: 0x7F0E03B3
+			public static int home_section_1 = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int home_section_0 = 2131624884;
+			public static int home_section_2 = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int home_section_1 = 2131624885;
+			public static int home_section_3 = 2131624885;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int home_section_2 = 2131624886;
+			// aapt resource value: 0x7F0E03B8
+			public static int hot_label = 2131624888;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int home_section_3 = 2131624887;
+			// aapt resource value: 0x7F0E03B9
+			public static int hotdeal_switch = 2131624889;
 			
 			// aapt resource value: 0x7F0E03BA
-			public static int hot_label = 2131624890;
+			public static int hotdeals_switcher = 2131624890;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int hotdeal_switch = 2131624891;
+			public static int hour_bar = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BC
-			public static int hotdeals_switcher = 2131624892;
-			
-			// aapt resource value: 0x7F0E03BD
-			public static int hour_bar = 2131624893;
+			public static int hour_value = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BE
-			public static int hour_value = 2131624894;
+			public static int iconImageView = 2131624894;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int iconImageView = 2131624896;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03C2
+			public static int imageBackground = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C4
-			public static int imageBackground = 2131624900;
+			public static int imageIcon = 2131624900;
+			
+			// aapt resource value: 0x7F0E03C5
+			public static int imageThumb = 2131624901;
 			
 			// aapt resource value: 0x7F0E03C6
-			public static int imageIcon = 2131624902;
+			public static int imageView = 2131624902;
 			
 			// aapt resource value: 0x7F0E03C7
-			public static int imageThumb = 2131624903;
+			public static int imageView2 = 2131624903;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			public static int imageView4 = 2131624904;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int imageView2 = 2131624905;
+			public static int imageViewContainer = 2131624905;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int imageView4 = 2131624906;
-			
-			// aapt resource value: 0x7F0E03CB
-			public static int imageViewContainer = 2131624907;
+			// aapt resource value: 0x7F0E03CD
+			public static int imageViewStep = 2131624909;
 			
 			// aapt resource value: 0x7F0E03CF
-			public static int imageViewStep = 2131624911;
+			public static int imageView_benefits = 2131624911;
+			
+			// aapt resource value: 0x7F0E03D0
+			public static int image_card = 2131624912;
 			
 			// aapt resource value: 0x7F0E03D1
-			public static int imageView_benefits = 2131624913;
+			public static int image_guest = 2131624913;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int image_card = 2131624914;
+			// aapt resource value: 0x7F0E03D4
+			public static int imgProfile = 2131624916;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int image_guest = 2131624915;
+			// aapt resource value: 0x7F0E03D5
+			public static int imgRemove = 2131624917;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int imgProfile = 2131624918;
+			public static int imgStatus = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int imgRemove = 2131624919;
+			public static int img_gallery = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int imgStatus = 2131624920;
+			public static int img_gp_icon = 2131624920;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int img_gallery = 2131624921;
+			public static int img_gp_join_icon = 2131624921;
 			
 			// aapt resource value: 0x7F0E03DA
-			public static int img_gp_icon = 2131624922;
+			public static int img_second_view_code = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DB
-			public static int img_gp_join_icon = 2131624923;
+			public static int img_view_code = 2131624923;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int img_second_view_code = 2131624924;
+			public static int inAppActionOneButton = 2131624924;
 			
 			// aapt resource value: 0x7F0E03DD
-			public static int img_view_code = 2131624925;
+			public static int inAppActionTwoButton = 2131624925;
 			
 			// aapt resource value: 0x7F0E03DE
-			public static int inAppActionOneButton = 2131624926;
+			public static int inAppBodyTextView = 2131624926;
 			
 			// aapt resource value: 0x7F0E03DF
-			public static int inAppActionTwoButton = 2131624927;
+			public static int inAppDateTextView = 2131624927;
 			
 			// aapt resource value: 0x7F0E03E0
-			public static int inAppBodyTextView = 2131624928;
+			public static int inAppNotificationImage = 2131624928;
 			
 			// aapt resource value: 0x7F0E03E1
-			public static int inAppDateTextView = 2131624929;
+			public static int inAppSubLayout = 2131624929;
 			
 			// aapt resource value: 0x7F0E03E2
-			public static int inAppNotificationImage = 2131624930;
-			
-			// aapt resource value: 0x7F0E03E3
-			public static int inAppSubLayout = 2131624931;
+			public static int inAppSubjectTextView = 2131624930;
 			
 			// aapt resource value: 0x7F0E03E4
-			public static int inAppSubjectTextView = 2131624932;
+			public static int inbox_no_notifications = 2131624932;
+			
+			// aapt resource value: 0x7F0E03E5
+			public static int inbox_recycler = 2131624933;
 			
 			// aapt resource value: 0x7F0E03E6
-			public static int inbox_no_notifications = 2131624934;
+			public static int inbox_tab_container = 2131624934;
 			
 			// aapt resource value: 0x7F0E03E7
-			public static int inbox_recycler = 2131624935;
+			public static int inbox_tabs = 2131624935;
 			
 			// aapt resource value: 0x7F0E03E8
-			public static int inbox_tab_container = 2131624936;
+			public static int increase_value = 2131624936;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int inbox_tabs = 2131624937;
+			public static int increase_value_image = 2131624937;
 			
-			// aapt resource value: 0x7F0E03EA
-			public static int increase_value = 2131624938;
+			// aapt resource value: 0x7F0E03ED
+			public static int indicator_container = 2131624941;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int increase_value_image = 2131624939;
+			// aapt resource value: 0x7F0E03EE
+			public static int individualChart = 2131624942;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int indicator_container = 2131624943;
+			// aapt resource value: 0x7F0E03F2
+			public static int info_view_includes = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int individualChart = 2131624944;
+			// aapt resource value: 0x7F0E03F3
+			public static int information = 2131624947;
 			
 			// aapt resource value: 0x7F0E03F4
-			public static int info_view_includes = 2131624948;
+			public static int information_container = 2131624948;
 			
 			// aapt resource value: 0x7F0E03F5
-			public static int information = 2131624949;
+			public static int information_header = 2131624949;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int information_container = 2131624950;
+			public static int information_name = 2131624950;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int information_header = 2131624951;
+			// aapt resource value: 0x7F0E03FA
+			public static int initiationFeeTitle = 2131624954;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int information_name = 2131624952;
+			// aapt resource value: 0x7F0E03FB
+			public static int initiationFeeValue = 2131624955;
 			
 			// aapt resource value: 0x7F0E03FC
-			public static int initiationFeeTitle = 2131624956;
+			public static int inner_container = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int initiationFeeValue = 2131624957;
+			public static int input = 2131624957;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int inner_container = 2131624958;
+			// aapt resource value: 0x7F0E0400
+			public static int invisibleLayer = 2131624960;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int input = 2131624959;
+			// aapt resource value: 0x7F0E0401
+			public static int invitationLabel = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int invisibleLayer = 2131624962;
+			public static int inviteAddress = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int invitationLabel = 2131624963;
+			public static int inviteDescriptionTextView = 2131624963;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int inviteAddress = 2131624964;
+			public static int inviteGolfers = 2131624964;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int inviteDescriptionTextView = 2131624965;
+			// aapt resource value: 0x7F0E0407
+			public static int inviteLayout = 2131624967;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int inviteGolfers = 2131624966;
+			// aapt resource value: 0x7F0E0408
+			public static int inviteTextView = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int inviteLayout = 2131624969;
+			public static int inviteTime = 2131624969;
 			
 			// aapt resource value: 0x7F0E040A
-			public static int inviteTextView = 2131624970;
+			public static int invite_to_pay_view_details = 2131624970;
 			
 			// aapt resource value: 0x7F0E040B
-			public static int inviteTime = 2131624971;
+			public static int invite_to_pay_view_image = 2131624971;
 			
 			// aapt resource value: 0x7F0E040C
-			public static int invite_to_pay_view_details = 2131624972;
+			public static int invite_to_pay_view_textcircle = 2131624972;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int invite_to_pay_view_image = 2131624973;
-			
-			// aapt resource value: 0x7F0E040E
-			public static int invite_to_pay_view_textcircle = 2131624974;
+			public static int invite_to_play_container = 2131624973;
 			
 			// aapt resource value: 0x7F0E040F
-			public static int invite_to_play_container = 2131624975;
+			public static int inviterLayout = 2131624975;
 			
 			// aapt resource value: 0x7F0E0411
-			public static int inviterLayout = 2131624977;
+			public static int invoiceContainer = 2131624977;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int invoiceContainer = 2131624979;
+			// aapt resource value: 0x7F0E0412
+			public static int invoiceItemLayout = 2131624978;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int invoiceItemLayout = 2131624980;
+			public static int itemDetailAccessory = 2131624980;
 			
 			// aapt resource value: 0x7F0E0416
-			public static int itemDetailAccessory = 2131624982;
+			public static int itemImage = 2131624982;
+			
+			// aapt resource value: 0x7F0E0417
+			public static int itemLabel = 2131624983;
 			
 			// aapt resource value: 0x7F0E0418
-			public static int itemImage = 2131624984;
+			public static int itemPrice = 2131624984;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int itemLabel = 2131624985;
-			
-			// aapt resource value: 0x7F0E041A
-			public static int itemPrice = 2131624986;
+			public static int itemRelativeLayout = 2131624985;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int itemRelativeLayout = 2131624987;
+			public static int item_guest_add_button = 2131624987;
 			
 			// aapt resource value: 0x7F0E041D
-			public static int item_guest_add_button = 2131624989;
+			public static int item_player_name = 2131624989;
+			
+			// aapt resource value: 0x7F0E041E
+			public static int item_player_name_container = 2131624990;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int item_player_name = 2131624991;
+			public static int item_player_search_result_name = 2131624991;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int item_player_name_container = 2131624992;
+			public static int item_player_title = 2131624992;
 			
 			// aapt resource value: 0x7F0E0421
-			public static int item_player_search_result_name = 2131624993;
+			public static int item_players_close_button = 2131624993;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int item_player_title = 2131624994;
+			public static int item_type_add_button = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int item_players_close_button = 2131624995;
+			public static int item_type_add_label = 2131624995;
 			
 			// aapt resource value: 0x7F0E0424
-			public static int item_type_add_button = 2131624996;
+			public static int item_type_amount = 2131624996;
 			
 			// aapt resource value: 0x7F0E0425
-			public static int item_type_add_label = 2131624997;
+			public static int item_type_name = 2131624997;
 			
 			// aapt resource value: 0x7F0E0426
-			public static int item_type_amount = 2131624998;
+			public static int item_type_product_quantity = 2131624998;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int item_type_name = 2131624999;
+			public static int item_type_remove_button = 2131624999;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int item_type_product_quantity = 2131625000;
+			// aapt resource value: 0x7F0E042D
+			public static int iv_partner_icon = 2131625005;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int item_type_remove_button = 2131625001;
+			// aapt resource value: 0x7F0E042E
+			public static int iv_partner_icon_small = 2131625006;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int iv_partner_icon = 2131625007;
+			// aapt resource value: 0x7F0E0431
+			public static int iv_restaurantimage = 2131625009;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int iv_partner_icon_small = 2131625008;
+			// aapt resource value: 0x7F0E0432
+			public static int iv_second_partner_icon_small = 2131625010;
 			
 			// aapt resource value: 0x7F0E0433
-			public static int iv_restaurantimage = 2131625011;
+			public static int iv_userPhoto = 2131625011;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int iv_second_partner_icon_small = 2131625012;
+			public static int joinNowButton = 2131625012;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int iv_userPhoto = 2131625013;
+			// aapt resource value: 0x7F0E0439
+			public static int label = 2131625017;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int joinNowButton = 2131625014;
-			
-			// aapt resource value: 0x7F0E043B
-			public static int label = 2131625019;
+			// aapt resource value: 0x7F0E0440
+			public static int labelDown = 2131625024;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int labelDown = 2131625026;
+			public static int labelTextView = 2131625026;
 			
 			// aapt resource value: 0x7F0E0444
-			public static int labelTextView = 2131625028;
+			public static int labelUp = 2131625028;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int labelUp = 2131625030;
+			public static int label_current_hole = 2131625030;
+			
+			// aapt resource value: 0x7F0E0447
+			public static int label_distance_unit = 2131625031;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int label_current_hole = 2131625032;
+			public static int label_distance_value = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int label_distance_unit = 2131625033;
+			public static int label_hole_handicap = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int label_distance_value = 2131625034;
+			public static int label_hole_par = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int label_hole_handicap = 2131625035;
+			public static int label_lose_benefits = 2131625035;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int label_hole_par = 2131625036;
+			// aapt resource value: 0x7F0E0453
+			public static int landing_page_view_animator = 2131625043;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int label_lose_benefits = 2131625037;
+			// aapt resource value: 0x7F0E0454
+			public static int lanreDorLogoImage = 2131625044;
 			
 			// aapt resource value: 0x7F0E0455
-			public static int landing_page_view_animator = 2131625045;
-			
-			// aapt resource value: 0x7F0E0456
-			public static int lanreDorLogoImage = 2131625046;
+			public static int lastNameEd = 2131625045;
 			
 			// aapt resource value: 0x7F0E0457
-			public static int lastNameEd = 2131625047;
+			public static int lastNameField = 2131625047;
+			
+			// aapt resource value: 0x7F0E0458
+			public static int lastNameFieldLayout = 2131625048;
 			
 			// aapt resource value: 0x7F0E0459
-			public static int lastNameField = 2131625049;
+			public static int lastNameTextField = 2131625049;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int lastNameFieldLayout = 2131625050;
-			
-			// aapt resource value: 0x7F0E045B
-			public static int lastNameTextField = 2131625051;
+			public static int lastNameTextFieldLayout = 2131625050;
 			
 			// aapt resource value: 0x7F0E045C
-			public static int lastNameTextFieldLayout = 2131625052;
+			public static int layout = 2131625052;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int layout = 2131625054;
+			// aapt resource value: 0x7F0E045F
+			public static int learnMoreContainer = 2131625055;
+			
+			// aapt resource value: 0x7F0E0460
+			public static int leftFieldLabel = 2131625056;
 			
 			// aapt resource value: 0x7F0E0461
-			public static int learnMoreContainer = 2131625057;
+			public static int leftValueLabel = 2131625057;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int leftFieldLabel = 2131625058;
+			public static int lineItemLabel = 2131625058;
 			
 			// aapt resource value: 0x7F0E0463
-			public static int leftValueLabel = 2131625059;
+			public static int line_item_header_label = 2131625059;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int lineItemLabel = 2131625060;
+			public static int line_item_linearLayout = 2131625060;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int line_item_header_label = 2131625061;
+			// aapt resource value: 0x7F0E0468
+			public static int linearLayout_tm = 2131625064;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int line_item_linearLayout = 2131625062;
+			// aapt resource value: 0x7F0E0469
+			public static int link = 2131625065;
 			
 			// aapt resource value: 0x7F0E046A
-			public static int linearLayout_tm = 2131625066;
+			public static int linkLabel = 2131625066;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int link = 2131625067;
+			// aapt resource value: 0x7F0E046D
+			public static int list = 2131625069;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int linkLabel = 2131625068;
+			// aapt resource value: 0x7F0E046E
+			public static int ll_expiring_soon = 2131625070;
 			
 			// aapt resource value: 0x7F0E046F
-			public static int list = 2131625071;
+			public static int ll_lanredor_cards = 2131625071;
 			
 			// aapt resource value: 0x7F0E0470
-			public static int ll_expiring_soon = 2131625072;
+			public static int ll_second_expiring_soon = 2131625072;
 			
 			// aapt resource value: 0x7F0E0471
-			public static int ll_lanredor_cards = 2131625073;
+			public static int ll_star_container = 2131625073;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int ll_second_expiring_soon = 2131625074;
-			
-			// aapt resource value: 0x7F0E0473
-			public static int ll_star_container = 2131625075;
+			public static int ll_view_all_partner_benefits = 2131625074;
 			
 			// aapt resource value: 0x7F0E0474
-			public static int ll_view_all_partner_benefits = 2131625076;
+			public static int loadingAnimationView = 2131625076;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int loadingAnimationView = 2131625078;
+			// aapt resource value: 0x7F0E0475
+			public static int loadingContainer = 2131625077;
 			
 			// aapt resource value: 0x7F0E0477
-			public static int loadingContainer = 2131625079;
+			public static int loadingView = 2131625079;
+			
+			// aapt resource value: 0x7F0E0478
+			public static int loading_indicator = 2131625080;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int loadingView = 2131625081;
+			public static int location = 2131625081;
 			
 			// aapt resource value: 0x7F0E047A
-			public static int loading_indicator = 2131625082;
+			public static int locationLabel = 2131625082;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int location = 2131625083;
+			public static int locationProfile = 2131625083;
 			
 			// aapt resource value: 0x7F0E047C
-			public static int locationLabel = 2131625084;
+			public static int logInBtn = 2131625084;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int locationProfile = 2131625085;
+			public static int loginBenefitsLabel = 2131625085;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int logInBtn = 2131625086;
+			// aapt resource value: 0x7F0E0484
+			public static int lowestRated = 2131625092;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int loginBenefitsLabel = 2131625087;
+			// aapt resource value: 0x7F0E0485
+			public static int loyalty_background = 2131625093;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int lowestRated = 2131625094;
+			public static int loyalty_description_textView = 2131625094;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int loyalty_background = 2131625095;
+			public static int loyalty_earn_textView = 2131625095;
 			
 			// aapt resource value: 0x7F0E0488
-			public static int loyalty_description_textView = 2131625096;
+			public static int loyalty_points_textView = 2131625096;
 			
 			// aapt resource value: 0x7F0E0489
-			public static int loyalty_earn_textView = 2131625097;
+			public static int loyalty_promotional_points_textView = 2131625097;
 			
 			// aapt resource value: 0x7F0E048A
-			public static int loyalty_points_textView = 2131625098;
+			public static int loyalty_view = 2131625098;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int loyalty_promotional_points_textView = 2131625099;
+			// aapt resource value: 0x7F0E048F
+			public static int main = 2131625103;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int loyalty_view = 2131625100;
+			// aapt resource value: 0x7F0E0490
+			public static int mainContainer = 2131625104;
 			
 			// aapt resource value: 0x7F0E0491
-			public static int main = 2131625105;
+			public static int mainLabel = 2131625105;
 			
 			// aapt resource value: 0x7F0E0492
-			public static int mainContainer = 2131625106;
+			public static int mainNoteLabel = 2131625106;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int mainLabel = 2131625107;
+			public static int main_action = 2131625107;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int mainNoteLabel = 2131625108;
+			// aapt resource value: 0x7F0E0496
+			public static int main_pager = 2131625110;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int main_action = 2131625109;
+			// aapt resource value: 0x7F0E0497
+			public static int main_tabs = 2131625111;
 			
 			// aapt resource value: 0x7F0E0498
-			public static int main_pager = 2131625112;
+			public static int main_view = 2131625112;
 			
 			// aapt resource value: 0x7F0E0499
-			public static int main_tabs = 2131625113;
-			
-			// aapt resource value: 0x7F0E049A
-			public static int main_view = 2131625114;
+			public static int map = 2131625113;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int map = 2131625115;
+			public static int map_container_address = 2131625115;
+			
+			// aapt resource value: 0x7F0E049C
+			public static int map_view = 2131625116;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int map_container_address = 2131625117;
+			public static int media_switch = 2131625117;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int map_view = 2131625118;
+			public static int memberShipsRecyclerView = 2131625118;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int media_switch = 2131625119;
+			public static int membershipDescriptionTextView = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A0
-			public static int memberShipsRecyclerView = 2131625120;
+			public static int membershipDescriptionTitleTextView = 2131625120;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int membershipDescriptionTextView = 2131625121;
+			public static int membershipHeaderTextView = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int membershipDescriptionTitleTextView = 2131625122;
+			public static int membershipImage = 2131625122;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int membershipHeaderTextView = 2131625123;
+			public static int membershipImageView = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int membershipImage = 2131625124;
+			public static int membershipInfoEndDate = 2131625124;
 			
 			// aapt resource value: 0x7F0E04A5
-			public static int membershipImageView = 2131625125;
+			public static int membershipInfoFacility = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int membershipInfoEndDate = 2131625126;
+			public static int membershipInfoFragment = 2131625126;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int membershipInfoFacility = 2131625127;
+			public static int membershipInfoId = 2131625127;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int membershipInfoFragment = 2131625128;
+			public static int membershipInfoName = 2131625128;
 			
 			// aapt resource value: 0x7F0E04A9
-			public static int membershipInfoId = 2131625129;
+			public static int membershipInfoQRCode = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AA
-			public static int membershipInfoName = 2131625130;
+			public static int membershipInfoSectionTitle = 2131625130;
 			
 			// aapt resource value: 0x7F0E04AB
-			public static int membershipInfoQRCode = 2131625131;
+			public static int membershipInfoStartDate = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int membershipInfoSectionTitle = 2131625132;
+			public static int membershipInfoType = 2131625132;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int membershipInfoStartDate = 2131625133;
+			public static int membershipNameTextView = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int membershipInfoType = 2131625134;
+			public static int membershipPlanNameTextView = 2131625134;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int membershipNameTextView = 2131625135;
+			public static int menu_ad_container = 2131625135;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int membershipPlanNameTextView = 2131625136;
+			public static int menu_create_account_button_view = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int menu_ad_container = 2131625137;
+			public static int menu_item_label = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int menu_create_account_button_view = 2131625138;
+			public static int menu_layout_top_color = 2131625138;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int menu_item_label = 2131625139;
+			public static int menu_list_view = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int menu_layout_top_color = 2131625140;
+			public static int menu_login_button_view = 2131625140;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int menu_list_view = 2131625141;
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int menu_login_button_view = 2131625142;
+			// aapt resource value: 0x7F0E04B8
+			public static int messageTextView = 2131625144;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04B9
+			public static int messageTitleTextView = 2131625145;
 			
 			// aapt resource value: 0x7F0E04BA
-			public static int messageTextView = 2131625146;
-			
-			// aapt resource value: 0x7F0E04BB
-			public static int messageTitleTextView = 2131625147;
+			public static int message_container = 2131625146;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int message_container = 2131625148;
+			public static int middle_action = 2131625148;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int middle_action = 2131625150;
+			// aapt resource value: 0x7F0E04BD
+			public static int modifyReservationNumberOfPlayersGroup = 2131625149;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int modifyReservationNumberOfPlayersGroup = 2131625151;
+			// aapt resource value: 0x7F0E04CE
+			public static int modify_img = 2131625166;
+			
+			// aapt resource value: 0x7F0E04CF
+			public static int modify_text = 2131625167;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int modify_img = 2131625168;
+			public static int money_value = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int modify_text = 2131625169;
+			public static int month_name_view = 2131625169;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int money_value = 2131625170;
+			public static int moreInfoAction = 2131625170;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int month_name_view = 2131625171;
-			
-			// aapt resource value: 0x7F0E04D4
-			public static int moreInfoAction = 2131625172;
+			// aapt resource value: 0x7F0E04D5
+			public static int myTeeTimesProgressBar = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int myTeeTimesProgressBar = 2131625175;
+			public static int name = 2131625175;
+			
+			// aapt resource value: 0x7F0E04D8
+			public static int nameLabel = 2131625176;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int name = 2131625177;
+			public static int nameProfile = 2131625177;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int nameLabel = 2131625178;
-			
-			// aapt resource value: 0x7F0E04DB
-			public static int nameProfile = 2131625179;
+			public static int nameText = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int nameText = 2131625180;
+			public static int nameTextView = 2131625180;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int nameTextView = 2131625182;
+			// aapt resource value: 0x7F0E04DD
+			public static int name_input = 2131625181;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int name_input = 2131625183;
+			public static int name_view = 2131625183;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int name_view = 2131625185;
+			// aapt resource value: 0x7F0E04E4
+			public static int nearby_card_image = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int nearby_card_image = 2131625190;
+			// aapt resource value: 0x7F0E04E5
+			public static int nearby_card_image_shadow = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int nearby_card_image_shadow = 2131625191;
+			// aapt resource value: 0x7F0E04EC
+			public static int network_image_view_current_url = 2131625196;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int network_image_view_current_url = 2131625198;
+			// aapt resource value: 0x7F0E04ED
+			public static int network_image_view_loading_url = 2131625197;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int network_image_view_loading_url = 2131625199;
+			public static int nextBtn = 2131625199;
+			
+			// aapt resource value: 0x7F0E04F0
+			public static int next_image = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int nextBtn = 2131625201;
+			public static int nineHoles = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int next_image = 2131625202;
+			public static int nine_hole = 2131625202;
 			
 			// aapt resource value: 0x7F0E04F3
-			public static int nineHoles = 2131625203;
+			public static int noItemsMessage = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int nine_hole = 2131625204;
-			
-			// aapt resource value: 0x7F0E04F5
-			public static int noItemsMessage = 2131625205;
+			public static int no_items_text_view = 2131625204;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int no_items_text_view = 2131625206;
+			public static int number = 2131625206;
+			
+			// aapt resource value: 0x7F0E04F7
+			public static int number_card = 2131625207;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int number = 2131625208;
+			public static int off_course_rb = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int number_card = 2131625209;
+			public static int onePlayer = 2131625209;
 			
 			// aapt resource value: 0x7F0E04FA
-			public static int off_course_rb = 2131625210;
+			public static int oneTimeInitiationTitleTextView = 2131625210;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int onePlayer = 2131625211;
+			public static int oneTimeInitiationValueTextView = 2131625211;
 			
 			// aapt resource value: 0x7F0E04FC
-			public static int oneTimeInitiationTitleTextView = 2131625212;
+			public static int one_golfer = 2131625212;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int oneTimeInitiationValueTextView = 2131625213;
-			
-			// aapt resource value: 0x7F0E04FE
-			public static int one_golfer = 2131625214;
+			public static int one_golfer_option = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int one_golfer_option = 2131625215;
+			public static int optin_desc = 2131625215;
+			
+			// aapt resource value: 0x7F0E0500
+			public static int optin_header = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int optin_desc = 2131625217;
+			public static int optin_sub_header = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int optin_header = 2131625218;
+			public static int optin_switch = 2131625218;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int optin_sub_header = 2131625219;
+			public static int optin_title = 2131625219;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int optin_switch = 2131625220;
+			// aapt resource value: 0x7F0E0507
+			public static int order = 2131625223;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int optin_title = 2131625221;
+			// aapt resource value: 0x7F0E0508
+			public static int order_delivered = 2131625224;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int order = 2131625225;
+			public static int order_header_icon = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int order_delivered = 2131625226;
+			public static int order_header_text = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int order_header_icon = 2131625227;
-			
-			// aapt resource value: 0x7F0E050C
-			public static int order_header_text = 2131625228;
+			public static int order_header_text_status = 2131625227;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int order_header_text_status = 2131625229;
+			public static int order_number = 2131625229;
+			
+			// aapt resource value: 0x7F0E050E
+			public static int orders_caption_status_layout = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int order_number = 2131625231;
+			public static int orerPlacedTextView = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int orders_caption_status_layout = 2131625232;
-			
-			// aapt resource value: 0x7F0E0511
-			public static int orerPlacedTextView = 2131625233;
+			public static int otherMembershipProgramsTitleTextView = 2131625232;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int otherMembershipProgramsTitleTextView = 2131625234;
+			public static int oval_id = 2131625234;
+			
+			// aapt resource value: 0x7F0E0513
+			public static int overflowMenu = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int oval_id = 2131625236;
+			public static int overflow_action = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int overflowMenu = 2131625237;
+			public static int overlayView = 2131625237;
 			
 			// aapt resource value: 0x7F0E0516
-			public static int overflow_action = 2131625238;
+			public static int overlay_imageView = 2131625238;
 			
 			// aapt resource value: 0x7F0E0517
-			public static int overlayView = 2131625239;
+			public static int pagerOnlineStore = 2131625239;
 			
 			// aapt resource value: 0x7F0E0518
-			public static int overlay_imageView = 2131625240;
+			public static int paid_title = 2131625240;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int pagerOnlineStore = 2131625241;
+			public static int paid_value = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int paid_title = 2131625242;
+			public static int par = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int paid_value = 2131625243;
+			public static int parLabel = 2131625243;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int par = 2131625244;
+			public static int parNumber = 2131625244;
 			
 			// aapt resource value: 0x7F0E051D
-			public static int parLabel = 2131625245;
-			
-			// aapt resource value: 0x7F0E051E
-			public static int parNumber = 2131625246;
+			public static int parTxt = 2131625245;
 			
 			// aapt resource value: 0x7F0E051F
-			public static int parTxt = 2131625247;
+			public static int parent_container = 2131625247;
+			
+			// aapt resource value: 0x7F0E0520
+			public static int parent_selected = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int parent_container = 2131625249;
+			public static int partner_booking_head_column_button = 2131625249;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int parent_selected = 2131625250;
+			public static int partner_booking_head_column_player = 2131625250;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int partner_booking_head_column_button = 2131625251;
+			public static int partner_booking_head_column_reservation = 2131625251;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int partner_booking_head_column_player = 2131625252;
+			public static int password = 2131625252;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int partner_booking_head_column_reservation = 2131625253;
+			public static int passwordEd = 2131625253;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int password = 2131625254;
+			// aapt resource value: 0x7F0E052B
+			public static int password_ed = 2131625259;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int passwordEd = 2131625255;
+			// aapt resource value: 0x7F0E052C
+			public static int payCheckInBtn = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int password_ed = 2131625261;
+			public static int payCheckinHeaderLayout = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int payCheckInBtn = 2131625262;
+			public static int pay_image = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int payCheckinHeaderLayout = 2131625263;
+			public static int payment = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pay_image = 2131625264;
+			public static int paymentAmount = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int payment = 2131625265;
+			public static int paymentAmountTextView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int paymentAmount = 2131625266;
+			public static int paymentFrequencyTextView = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int paymentAmountTextView = 2131625267;
+			public static int paymentFrequencyTitleTextView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int paymentFrequencyTextView = 2131625268;
+			public static int paymentFrequencyValueTextView = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int paymentFrequencyTitleTextView = 2131625269;
+			public static int paymentInfoLabel = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int paymentFrequencyValueTextView = 2131625270;
+			public static int paymentPlanCardView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int paymentInfoLabel = 2131625271;
+			public static int paymentPlanCardsLayout = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int paymentPlanCardView = 2131625272;
+			public static int paymentPlanDescriptionTextView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int paymentPlanCardsLayout = 2131625273;
+			public static int paymentPlanDescriptionTitle = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int paymentPlanDescriptionTextView = 2131625274;
+			public static int paymentPlanHeaderTextView = 2131625274;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int paymentPlanDescriptionTitle = 2131625275;
+			public static int paymentPlanTitleTextView = 2131625275;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int paymentPlanHeaderTextView = 2131625276;
+			public static int paymentTitle = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int paymentPlanTitleTextView = 2131625277;
+			public static int payment_info_title = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int paymentTitle = 2131625278;
+			public static int payment_info_value = 2131625278;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int payment_info_title = 2131625279;
+			// aapt resource value: 0x7F0E0547
+			public static int pb_editPhoto = 2131625287;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int payment_info_value = 2131625280;
+			// aapt resource value: 0x7F0E0548
+			public static int pc_applicable_for_textView = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int pb_editPhoto = 2131625289;
+			public static int pc_blackout_dates_textView = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int pc_applicable_for_textView = 2131625290;
+			public static int pc_description_textview = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int pc_blackout_dates_textView = 2131625291;
+			public static int pc_gp_savings_textView = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int pc_description_textview = 2131625292;
+			public static int pc_icon_imageView = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int pc_gp_savings_textView = 2131625293;
+			public static int pc_linearlayout = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pc_icon_imageView = 2131625294;
+			public static int pc_stackable_message_textView = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pc_linearlayout = 2131625295;
+			public static int pc_title_textview = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int pc_stackable_message_textView = 2131625296;
+			public static int pc_valid_dates_header_textView = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int pc_title_textview = 2131625297;
+			public static int pc_valid_dates_textView = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int pc_valid_dates_header_textView = 2131625298;
+			public static int pc_valid_times_header_textView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int pc_valid_dates_textView = 2131625299;
+			public static int pc_valid_times_textView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int pc_valid_times_header_textView = 2131625300;
+			public static int penaltiesNp = 2131625300;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int pc_valid_times_textView = 2131625301;
+			// aapt resource value: 0x7F0E0557
+			public static int pendingTag = 2131625303;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int penaltiesNp = 2131625302;
+			// aapt resource value: 0x7F0E055A
+			public static int perks_image = 2131625306;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int pendingTag = 2131625305;
+			// aapt resource value: 0x7F0E055B
+			public static int phone = 2131625307;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int perks_image = 2131625308;
+			public static int phoneNumberEd = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int phone = 2131625309;
+			public static int phoneNumberField = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int phoneNumberEd = 2131625310;
+			public static int phoneNumberFieldLayout = 2131625310;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int phoneNumberField = 2131625311;
+			public static int phoneNumberTextField = 2131625311;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int phoneNumberFieldLayout = 2131625312;
+			public static int phoneNumberTextFieldLayout = 2131625312;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int phoneNumberTextField = 2131625313;
+			public static int phone_number = 2131625313;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int phoneNumberTextFieldLayout = 2131625314;
+			public static int phone_number_ed = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int phone_number = 2131625315;
+			public static int phone_number_il = 2131625315;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int phone_number_ed = 2131625316;
+			// aapt resource value: 0x7F0E0568
+			public static int pickUpButn = 2131625320;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int phone_number_il = 2131625317;
+			// aapt resource value: 0x7F0E0569
+			public static int pickUpButn_disabled_whitewash = 2131625321;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int pickUpButn = 2131625322;
+			public static int place_play_rb = 2131625322;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int pickUpButn_disabled_whitewash = 2131625323;
+			public static int place_selector = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int place_play_rb = 2131625324;
+			public static int placeholderImageView = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int place_selector = 2131625325;
+			public static int playStyleContainerView = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int placeholderImageView = 2131625326;
+			public static int playStyleOptionTextView = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int playStyleContainerView = 2131625327;
+			public static int playStyleOptionsView = 2131625327;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int playStyleOptionTextView = 2131625328;
+			// aapt resource value: 0x7F0E0572
+			public static int playerName = 2131625330;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int playStyleOptionsView = 2131625329;
+			// aapt resource value: 0x7F0E0576
+			public static int player_list = 2131625334;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int playerName = 2131625332;
+			// aapt resource value: 0x7F0E0577
+			public static int players = 2131625335;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int player_list = 2131625336;
+			// aapt resource value: 0x7F0E057D
+			public static int plus_handicap_radio = 2131625341;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int players = 2131625337;
+			// aapt resource value: 0x7F0E057E
+			public static int plus_handicap_symbol = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int plus_handicap_radio = 2131625343;
+			public static int plus_handicap_title = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int plus_handicap_symbol = 2131625344;
+			public static int png_defaultProfile = 2131625344;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int plus_handicap_title = 2131625345;
+			// aapt resource value: 0x7F0E0584
+			public static int pointsTextView = 2131625348;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int png_defaultProfile = 2131625346;
+			// aapt resource value: 0x7F0E0585
+			public static int policies = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int pointsTextView = 2131625350;
+			public static int policy = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int policies = 2131625351;
+			public static int policyAgreementSwitch = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int policy = 2131625352;
+			public static int policyConstraintLayout = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int policyAgreementSwitch = 2131625353;
+			public static int policyTextView = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int policyConstraintLayout = 2131625354;
+			public static int policy_terms_message_container = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int policyTextView = 2131625355;
+			public static int policy_terms_switch = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int policy_terms_message_container = 2131625356;
+			public static int policy_terms_text_view_date = 2131625356;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int policy_terms_switch = 2131625357;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeField = 2131625365;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int policy_terms_text_view_date = 2131625358;
+			// aapt resource value: 0x7F0E0596
+			public static int postalCodeFieldLayout = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int postalCodeField = 2131625367;
+			public static int postalCodeTextField = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int postalCodeFieldLayout = 2131625368;
+			public static int postalCodeTextFieldLayout = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int postalCodeTextField = 2131625369;
+			public static int postal_code = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int postalCodeTextFieldLayout = 2131625370;
+			public static int price = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int postal_code = 2131625371;
+			public static int priceLabel = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int price = 2131625372;
+			public static int priceTextView = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int priceLabel = 2131625373;
+			public static int price_bar = 2131625373;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int priceTextView = 2131625374;
+			public static int price_range = 2131625374;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int price_bar = 2131625375;
+			public static int price_slider = 2131625375;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int price_range = 2131625376;
+			public static int price_text = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int price_slider = 2131625377;
+			public static int price_title = 2131625377;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int price_text = 2131625378;
+			public static int price_value = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int price_title = 2131625379;
-			
-			// aapt resource value: 0x7F0E05A4
-			public static int price_value = 2131625380;
+			public static int primaryActionButton = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int primaryActionButton = 2131625381;
+			public static int primaryButton = 2131625381;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int primaryButton = 2131625383;
+			// aapt resource value: 0x7F0E05A8
+			public static int primary_action = 2131625384;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int primary_action = 2131625386;
+			// aapt resource value: 0x7F0E05AB
+			public static int primary_button = 2131625387;
+			
+			// aapt resource value: 0x7F0E05AC
+			public static int privacy_green_check = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int primary_button = 2131625389;
+			public static int privacy_loading = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int privacy_green_check = 2131625390;
+			public static int privacy_settings_description = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int privacy_loading = 2131625391;
+			public static int privacy_settings_recyclerView = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int privacy_settings_description = 2131625392;
+			public static int privacy_settings_value = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int privacy_settings_recyclerView = 2131625393;
+			public static int privacy_settings_value_description = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int privacy_settings_value = 2131625394;
+			public static int privacy_settings_values_recycler_view = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int privacy_settings_value_description = 2131625395;
+			public static int privacy_toolbar = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int privacy_settings_values_recycler_view = 2131625396;
+			public static int privateCourse_switch = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int privacy_toolbar = 2131625397;
+			public static int private_badge = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int privateCourse_switch = 2131625398;
+			public static int profileActionButton = 2131625398;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int private_badge = 2131625399;
+			// aapt resource value: 0x7F0E05C3
+			public static int progressBar = 2131625411;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int profileActionButton = 2131625400;
+			// aapt resource value: 0x7F0E05C4
+			public static int progress_bar_review = 2131625412;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int progressBar = 2131625413;
+			public static int promo_bubble_imgview = 2131625413;
 			
 			// aapt resource value: 0x7F0E05C6
-			public static int progress_bar_review = 2131625414;
+			public static int promo_card_view = 2131625414;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int promo_bubble_imgview = 2131625415;
+			public static int promo_card_view_body_TextView = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int promo_card_view = 2131625416;
+			public static int promo_card_view_button_TextView = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int promo_card_view_body_TextView = 2131625417;
+			public static int promo_card_view_title_TextView = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int promo_card_view_button_TextView = 2131625418;
+			public static int promo_code = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int promo_card_view_title_TextView = 2131625419;
+			public static int promo_code_tv = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int promo_code = 2131625420;
+			public static int promo_description_tv = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int promo_code_tv = 2131625421;
+			public static int promo_disabled_whitewash = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int promo_description_tv = 2131625422;
+			public static int promo_expiration_tv = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int promo_disabled_whitewash = 2131625423;
+			public static int promo_layout = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int promo_expiration_tv = 2131625424;
+			public static int promo_selector_discount_amount = 2131625424;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int promo_layout = 2131625425;
+			public static int promo_selector_due_now_amount = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int promo_selector_discount_amount = 2131625426;
+			public static int promo_selector_recyclerview = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int promo_selector_due_now_amount = 2131625427;
+			public static int promo_selector_remove_all_btn = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int promo_selector_recyclerview = 2131625428;
+			public static int promo_selector_retuen_button = 2131625428;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int promo_selector_remove_all_btn = 2131625429;
+			public static int promo_stckable_tv = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D6
-			public static int promo_selector_retuen_button = 2131625430;
+			public static int promoted_campaign_promos_relativelayout = 2131625430;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int promo_stckable_tv = 2131625431;
+			public static int promoted_campaign_view = 2131625431;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int promoted_campaign_promos_relativelayout = 2131625432;
+			public static int promoted_campaign_view_background = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int promoted_campaign_view = 2131625433;
+			public static int promoted_campaign_view_close_imageview = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int promoted_campaign_view_background = 2131625434;
+			public static int promoted_campaign_view_recyclerview = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int promoted_campaign_view_close_imageview = 2131625435;
+			public static int promoted_campaign_view_title_textview = 2131625435;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int promoted_campaign_view_recyclerview = 2131625436;
+			public static int promotional_webview = 2131625436;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int promoted_campaign_view_title_textview = 2131625437;
-			
-			// aapt resource value: 0x7F0E05DE
-			public static int promotional_webview = 2131625438;
+			// aapt resource value: 0x7F0E05E1
+			public static int purchaseBtn = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int purchaseBtn = 2131625443;
+			public static int purchase_date = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int purchase_date = 2131625445;
+			public static int purchase_text = 2131625445;
+			
+			// aapt resource value: 0x7F0E05E6
+			public static int purchateTotalLabel = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int purchase_text = 2131625447;
-			
-			// aapt resource value: 0x7F0E05E8
-			public static int purchateTotalLabel = 2131625448;
+			public static int puttsNp = 2131625447;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int puttsNp = 2131625449;
+			public static int quantity = 2131625449;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int quantity = 2131625451;
+			// aapt resource value: 0x7F0E05EA
+			public static int quickLinksGridView = 2131625450;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int quickLinksGridView = 2131625452;
+			// aapt resource value: 0x7F0E05F9
+			public static int rate_name_value = 2131625465;
+			
+			// aapt resource value: 0x7F0E05FA
+			public static int rate_tags_container = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int rate_name_value = 2131625467;
+			public static int rate_type = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int rate_tags_container = 2131625468;
+			public static int rating = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int rate_type = 2131625469;
+			public static int ratingAverageRatingBar = 2131625469;
 			
 			// aapt resource value: 0x7F0E05FE
-			public static int rating = 2131625470;
+			public static int ratingBar = 2131625470;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int ratingAverageRatingBar = 2131625471;
+			public static int ratingValue = 2131625471;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int ratingBar = 2131625472;
+			public static int rating_bar = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int ratingValue = 2131625473;
+			public static int rating_container = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int rating_bar = 2131625474;
+			public static int rating_facility_name_reservation = 2131625474;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int rating_container = 2131625475;
+			public static int rating_text = 2131625475;
 			
 			// aapt resource value: 0x7F0E0604
-			public static int rating_facility_name_reservation = 2131625476;
+			public static int rb_star = 2131625476;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int rating_text = 2131625477;
+			public static int recipientEmail = 2131625477;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int rb_star = 2131625478;
+			public static int recipientEmailLabel = 2131625478;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int recipientEmail = 2131625479;
+			public static int recipientHeaderTextView = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int recipientEmailLabel = 2131625480;
+			public static int recipientName = 2131625480;
 			
 			// aapt resource value: 0x7F0E0609
-			public static int recipientHeaderTextView = 2131625481;
+			public static int recipientNameLabel = 2131625481;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int recipientName = 2131625482;
+			public static int recipientTextView = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int recipientNameLabel = 2131625483;
+			public static int recipient_email = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int recipientTextView = 2131625484;
+			public static int recipient_email_label = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int recipient_email = 2131625485;
+			public static int recipient_name = 2131625485;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int recipient_email_label = 2131625486;
+			public static int recipient_name_label = 2131625486;
 			
 			// aapt resource value: 0x7F0E060F
-			public static int recipient_name = 2131625487;
-			
-			// aapt resource value: 0x7F0E0610
-			public static int recipient_name_label = 2131625488;
+			public static int recomended = 2131625487;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int recomended = 2131625489;
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0612
+			public static int recyclerViewMain = 2131625490;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int recyclerViewMain = 2131625492;
+			// aapt resource value: 0x7F0E0616
+			public static int recycler_view = 2131625494;
+			
+			// aapt resource value: 0x7F0E0617
+			public static int recycler_view_cancel = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int recycler_view = 2131625496;
+			public static int recyclerview = 2131625496;
 			
 			// aapt resource value: 0x7F0E0619
-			public static int recycler_view_cancel = 2131625497;
+			public static int recyclerviewGroup = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int recyclerview = 2131625498;
+			public static int recyclerview_course = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int recyclerviewGroup = 2131625499;
+			public static int recyclerview_payment = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int recyclerview_course = 2131625500;
+			public static int recyclerview_product = 2131625500;
 			
 			// aapt resource value: 0x7F0E061D
-			public static int recyclerview_payment = 2131625501;
+			public static int recyclerview_total = 2131625501;
 			
 			// aapt resource value: 0x7F0E061E
-			public static int recyclerview_product = 2131625502;
+			public static int refresh_map_btn = 2131625502;
 			
 			// aapt resource value: 0x7F0E061F
-			public static int recyclerview_total = 2131625503;
+			public static int refundAmount = 2131625503;
 			
 			// aapt resource value: 0x7F0E0620
-			public static int refresh_map_btn = 2131625504;
+			public static int refundDescription = 2131625504;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int refundAmount = 2131625505;
+			public static int refundTitle = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int refundDescription = 2131625506;
-			
-			// aapt resource value: 0x7F0E0623
-			public static int refundTitle = 2131625507;
+			public static int refundable = 2131625506;
 			
 			// aapt resource value: 0x7F0E0624
-			public static int refundable = 2131625508;
+			public static int reject_action = 2131625508;
+			
+			// aapt resource value: 0x7F0E0625
+			public static int reject_button = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int reject_action = 2131625510;
+			public static int remove = 2131625510;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int reject_button = 2131625511;
+			public static int remove_promo = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int remove = 2131625512;
+			public static int requestTag = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int remove_promo = 2131625513;
+			public static int reservationConfirmationCodeNumber = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int requestTag = 2131625514;
+			public static int reservationDetailRecyclerView = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int reservationConfirmationCodeNumber = 2131625515;
+			public static int reservationDetailsLabel = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int reservationDetailRecyclerView = 2131625516;
+			public static int reservation_date_time = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int reservationDetailsLabel = 2131625517;
+			public static int resetPassword = 2131625517;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int reservation_date_time = 2131625518;
-			
-			// aapt resource value: 0x7F0E062F
-			public static int resetPassword = 2131625519;
+			public static int reset_btn = 2131625518;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int reset_btn = 2131625520;
+			public static int restricted_message = 2131625520;
+			
+			// aapt resource value: 0x7F0E0631
+			public static int resumeRoundBtn = 2131625521;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int restricted_message = 2131625522;
+			public static int retryBtn = 2131625522;
 			
 			// aapt resource value: 0x7F0E0633
-			public static int resumeRoundBtn = 2131625523;
+			public static int reviewCount = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int retryBtn = 2131625524;
+			public static int reviewSubmittedView = 2131625524;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int reviewCount = 2131625525;
+			// aapt resource value: 0x7F0E063E
+			public static int review_rb = 2131625534;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int reviewSubmittedView = 2131625526;
+			// aapt resource value: 0x7F0E063F
+			public static int reviewsText = 2131625535;
 			
 			// aapt resource value: 0x7F0E0640
-			public static int review_rb = 2131625536;
+			public static int reviewsWebView = 2131625536;
 			
 			// aapt resource value: 0x7F0E0641
-			public static int reviewsText = 2131625537;
+			public static int reviews_number = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int reviewsWebView = 2131625538;
+			public static int reward_item_action = 2131625538;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int reviews_number = 2131625539;
+			public static int reward_item_detail = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int reward_item_action = 2131625540;
+			public static int reward_item_title = 2131625540;
 			
 			// aapt resource value: 0x7F0E0645
-			public static int reward_item_detail = 2131625541;
+			public static int rewardsAvailableRecyclerView = 2131625541;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int reward_item_title = 2131625542;
+			public static int rewardsAvailableViewHolder = 2131625542;
 			
 			// aapt resource value: 0x7F0E0647
-			public static int rewardsAvailableRecyclerView = 2131625543;
+			public static int rewardsCodeLabel = 2131625543;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int rewardsAvailableViewHolder = 2131625544;
+			public static int rewardsExpirationDateLabel = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int rewardsCodeLabel = 2131625545;
+			public static int rewardsGaugeViewHolder = 2131625545;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int rewardsExpirationDateLabel = 2131625546;
+			public static int rewardsIssueDateLabel = 2131625546;
 			
 			// aapt resource value: 0x7F0E064B
-			public static int rewardsGaugeViewHolder = 2131625547;
+			public static int rewardsLineItemViewHolder = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int rewardsIssueDateLabel = 2131625548;
+			public static int rewardsLogoImageView = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int rewardsLineItemViewHolder = 2131625549;
+			public static int rewardsNameLabel = 2131625549;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int rewardsLogoImageView = 2131625550;
+			public static int rewardsPointsLabel = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int rewardsNameLabel = 2131625551;
+			public static int rewardsSwipeRefreshLayout = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int rewardsPointsLabel = 2131625552;
+			public static int rewardsViewSwitcher = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int rewardsSwipeRefreshLayout = 2131625553;
+			public static int rewards_list = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int rewardsViewSwitcher = 2131625554;
+			public static int rewards_list_refresh = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int rewards_list = 2131625555;
+			public static int rewards_login_button = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int rewards_list_refresh = 2131625556;
+			public static int rewards_login_message = 2131625556;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int rewards_login_button = 2131625557;
+			public static int rewards_login_title = 2131625557;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int rewards_login_message = 2131625558;
+			public static int rewards_login_view = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int rewards_login_title = 2131625559;
+			public static int rightFieldLabel = 2131625559;
 			
 			// aapt resource value: 0x7F0E0658
-			public static int rewards_login_view = 2131625560;
+			public static int rightTitleTextView = 2131625560;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int rightFieldLabel = 2131625561;
-			
-			// aapt resource value: 0x7F0E065A
-			public static int rightTitleTextView = 2131625562;
+			public static int rightValueLabel = 2131625561;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int rightValueLabel = 2131625563;
+			public static int rootToolbar = 2131625563;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int rootToolbar = 2131625565;
+			// aapt resource value: 0x7F0E065F
+			public static int roundPlayCountLabel = 2131625567;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int roundPlayCountLabel = 2131625569;
+			// aapt resource value: 0x7F0E066A
+			public static int rv_settingsValues = 2131625578;
+			
+			// aapt resource value: 0x7F0E066B
+			public static int save = 2131625579;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int rv_settingsValues = 2131625580;
+			public static int saveBtn = 2131625580;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int save = 2131625581;
+			public static int saveButton = 2131625581;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int saveBtn = 2131625582;
+			public static int saveView = 2131625582;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int saveButton = 2131625583;
+			// aapt resource value: 0x7F0E0671
+			public static int scoreDecoration = 2131625585;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int saveView = 2131625584;
+			// aapt resource value: 0x7F0E0672
+			public static int scoreNp = 2131625586;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int scoreDecoration = 2131625587;
+			// aapt resource value: 0x7F0E0676
+			public static int score_view = 2131625590;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int scoreNp = 2131625588;
+			// aapt resource value: 0x7F0E0677
+			public static int scorecardImage = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int score_view = 2131625592;
+			public static int scorecard_item_background = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int scorecardImage = 2131625593;
+			public static int scorecard_item_score_textview = 2131625593;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int scorecard_item_background = 2131625594;
+			// aapt resource value: 0x7F0E0684
+			public static int scoring_type_view = 2131625604;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int scorecard_item_score_textview = 2131625595;
+			// aapt resource value: 0x7F0E0685
+			public static int scrollView = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int scoring_type_view = 2131625606;
+			public static int searchBar = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int scrollView = 2131625607;
-			
-			// aapt resource value: 0x7F0E0688
-			public static int searchBar = 2131625608;
+			public static int searchCoursesBtn = 2131625607;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int searchCoursesBtn = 2131625609;
+			public static int search_editText = 2131625609;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int search_editText = 2131625611;
+			// aapt resource value: 0x7F0E068A
+			public static int search_recyclerview = 2131625610;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int search_recyclerview = 2131625612;
+			// aapt resource value: 0x7F0E0692
+			public static int secondary_button = 2131625618;
+			
+			// aapt resource value: 0x7F0E0693
+			public static int secondary_totals = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int secondary_button = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int secondary_totals = 2131625621;
+			public static int sectionTitleTextView = 2131625620;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int sectionTitleTextView = 2131625622;
+			public static int section_header_checkout_image_view = 2131625622;
+			
+			// aapt resource value: 0x7F0E0697
+			public static int section_header_checkout_text_view = 2131625623;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int section_header_checkout_image_view = 2131625624;
+			public static int seekbar = 2131625624;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int section_header_checkout_text_view = 2131625625;
+			public static int select = 2131625625;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int seekbar = 2131625626;
+			public static int select_golfers = 2131625626;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int select = 2131625627;
+			// aapt resource value: 0x7F0E069D
+			public static int select_month = 2131625629;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int select_golfers = 2131625628;
+			// aapt resource value: 0x7F0E069E
+			public static int select_month_label = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int select_month = 2131625631;
+			public static int select_search_container = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int select_month_label = 2131625632;
+			public static int select_year = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int select_search_container = 2131625633;
+			public static int select_year_label = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int select_year = 2131625634;
-			
-			// aapt resource value: 0x7F0E06A3
-			public static int select_year_label = 2131625635;
+			public static int selectable = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
+			public static int selectedLabel = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int selectedLabel = 2131625638;
+			// aapt resource value: 0x7F0E06A5
+			public static int selected_indicator = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int selected_indicator = 2131625639;
+			// aapt resource value: 0x7F0E06A9
+			public static int server_name = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int settingsRecyclerView = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int server_name = 2131625643;
+			public static int settings_arrow = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int settingsRecyclerView = 2131625644;
+			public static int settings_end_text = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int settings_arrow = 2131625645;
+			public static int settings_image = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int settings_end_text = 2131625646;
+			public static int settings_main_text = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int settings_image = 2131625647;
+			public static int settings_sub_text = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int settings_main_text = 2131625648;
+			public static int settings_switch = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int settings_sub_text = 2131625649;
+			public static int seven_golfers_option = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int settings_switch = 2131625650;
-			
-			// aapt resource value: 0x7F0E06B3
-			public static int seven_golfers_option = 2131625651;
+			public static int share = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int share = 2131625652;
+			public static int sidecart_webView = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int sidecart_webView = 2131625654;
+			public static int simple_ui_message = 2131625654;
+			
+			// aapt resource value: 0x7F0E06B7
+			public static int six_golfers_option = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int simple_ui_message = 2131625656;
+			public static int skillLevelContainerView = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int six_golfers_option = 2131625657;
+			public static int skillLevelField = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelContainerView = 2131625658;
+			public static int skillLevelFieldLayout = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelField = 2131625659;
+			public static int skillLevelLabel = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int skillLevelFieldLayout = 2131625660;
+			public static int skillLevelSpinner = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int skillLevelLabel = 2131625661;
+			public static int slider = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int skillLevelSpinner = 2131625662;
+			public static int slope = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int slider = 2131625663;
+			public static int smMenuViewRight = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int slope = 2131625664;
+			public static int smartPlayCheckInMessage = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int smMenuViewRight = 2131625665;
+			public static int smartPlay_badge = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int smartPlayCheckInMessage = 2131625666;
+			public static int smartplayMenu = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int smartPlay_badge = 2131625667;
+			public static int sml = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int smartplayMenu = 2131625668;
+			public static int solid_option_buttonPrimary = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int sml = 2131625669;
+			public static int solvitro_confirm = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int solid_option_buttonPrimary = 2131625670;
+			public static int solvitro_item_description = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_confirm = 2131625671;
+			public static int solvitro_item_status = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_description = 2131625672;
+			public static int solvitro_item_switch = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_item_status = 2131625673;
+			public static int solvitro_item_title = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int solvitro_item_switch = 2131625674;
+			public static int solvitro_list = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int solvitro_item_title = 2131625675;
+			public static int sort_btn = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int solvitro_list = 2131625676;
+			public static int sort_by = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int sort_btn = 2131625677;
+			public static int sort_distance = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int sort_by = 2131625678;
+			public static int sort_name = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int sort_distance = 2131625679;
+			public static int sort_price = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int sort_name = 2131625680;
+			public static int sort_rating = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int sort_price = 2131625681;
+			public static int sort_relevance = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int sort_rating = 2131625682;
+			public static int sort_time = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int sort_relevance = 2131625683;
-			
-			// aapt resource value: 0x7F0E06D4
-			public static int sort_time = 2131625684;
+			public static int soundswitch = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int soundswitch = 2131625685;
+			public static int space_after_feature = 2131625685;
+			
+			// aapt resource value: 0x7F0E06D6
+			public static int space_after_perks = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int space_after_feature = 2131625687;
+			public static int space_after_private = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int space_after_perks = 2131625688;
+			public static int spinner_cancellation_reason = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int space_after_private = 2131625689;
+			public static int spinner_country = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int spinner_cancellation_reason = 2131625690;
+			public static int spinner_state = 2131625690;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int spinner_country = 2131625691;
+			public static int splitPaymentSwitch = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int spinner_state = 2131625692;
+			public static int sponsorImage = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int splitPaymentSwitch = 2131625693;
+			public static int staff_friend_rb = 2131625693;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int sponsorImage = 2131625694;
+			// aapt resource value: 0x7F0E06E1
+			public static int startOrderButton = 2131625697;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int staff_friend_rb = 2131625695;
+			// aapt resource value: 0x7F0E06E2
+			public static int startRoundBtn = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int startOrderButton = 2131625699;
+			public static int start_action = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int startRoundBtn = 2131625700;
+			public static int start_text = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int start_action = 2131625701;
+			public static int start_view = 2131625701;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int start_text = 2131625702;
+			public static int stateField = 2131625702;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int start_view = 2131625703;
+			public static int stateFieldLayout = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int stateField = 2131625704;
-			
-			// aapt resource value: 0x7F0E06E9
-			public static int stateFieldLayout = 2131625705;
+			public static int stateProvinceSpinner = 2131625704;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			public static int state_label = 2131625706;
+			
+			// aapt resource value: 0x7F0E06EB
+			public static int state_select = 2131625707;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int state_label = 2131625708;
-			
-			// aapt resource value: 0x7F0E06ED
-			public static int state_select = 2131625709;
+			public static int staticInformationViewContainer = 2131625708;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int staticInformationViewContainer = 2131625710;
+			public static int static_information_view_container = 2131625710;
+			
+			// aapt resource value: 0x7F0E06EF
+			public static int stats_container = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int static_information_view_container = 2131625712;
-			
-			// aapt resource value: 0x7F0E06F1
-			public static int stats_container = 2131625713;
+			public static int status = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			public static int stepIndicator = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int stepIndicator = 2131625716;
+			public static int subTitle = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int subTitle = 2131625718;
+			// aapt resource value: 0x7F0E06F5
+			public static int subTitleRightTextView = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int subTitleRightTextView = 2131625719;
+			public static int subtext = 2131625719;
+			
+			// aapt resource value: 0x7F0E06F8
+			public static int subtext_bottom = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int subtext = 2131625721;
+			public static int subtext_end = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int subtext_bottom = 2131625722;
+			public static int subtext_top = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int subtext_end = 2131625723;
-			
-			// aapt resource value: 0x7F0E06FC
-			public static int subtext_top = 2131625724;
+			public static int subtitle = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			public static int subtitleLbl = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int subtitleLbl = 2131625727;
+			public static int subtitleTextView = 2131625727;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			public static int subtotalTitle = 2131625729;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int subtotalTitleTextView = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int subtotalTitle = 2131625731;
+			public static int subtotalValue = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int subtotalTitleTextView = 2131625732;
+			public static int subtotalValueTextView = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int subtotalValue = 2131625733;
+			public static int subtotal_title = 2131625733;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int subtotalValueTextView = 2131625734;
+			public static int subtotal_value = 2131625734;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int subtotal_title = 2131625735;
+			public static int summary_title = 2131625735;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int subtotal_value = 2131625736;
+			public static int swipeContainer = 2131625736;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int summary_title = 2131625737;
+			public static int swipeLayout = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int swipeContainer = 2131625738;
+			public static int swipeRefresh = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int swipeLayout = 2131625739;
+			public static int swipeRefreshLayout = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			public static int swipeToRefresh = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			public static int swipe_refresh = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int swipeToRefresh = 2131625742;
+			public static int swipe_refresh_layout = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int swipe_refresh = 2131625743;
+			public static int swiperefresh = 2131625743;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int swipe_refresh_layout = 2131625744;
+			public static int switchControl = 2131625744;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int swiperefresh = 2131625745;
-			
-			// aapt resource value: 0x7F0E0712
-			public static int switchControl = 2131625746;
+			// aapt resource value: 0x7F0E0713
+			public static int switch_policy_agreement = 2131625747;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int switch_policy_agreement = 2131625749;
+			public static int tabBarLy = 2131625749;
+			
+			// aapt resource value: 0x7F0E0716
+			public static int tabContainerLy = 2131625750;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int tabBarLy = 2131625751;
+			public static int tab_notification_badge = 2131625751;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int tabContainerLy = 2131625752;
+			public static int tab_text = 2131625752;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int tab_notification_badge = 2131625753;
+			public static int tabbarOnlineStore = 2131625753;
 			
 			// aapt resource value: 0x7F0E071A
-			public static int tab_text = 2131625754;
+			public static int tag_holes_value = 2131625754;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int tabbarOnlineStore = 2131625755;
+			public static int tag_more_action = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int tag_holes_value = 2131625756;
+			public static int tag_par_value = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int tag_more_action = 2131625757;
+			public static int tag_yard_value = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int tag_par_value = 2131625758;
+			public static int tax_amount_value = 2131625758;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int tag_yard_value = 2131625759;
+			public static int taxesTitle = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int tax_amount_value = 2131625760;
+			public static int taxesTitleTextView = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int taxesTitle = 2131625761;
+			public static int taxesValue = 2131625761;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int taxesTitleTextView = 2131625762;
-			
-			// aapt resource value: 0x7F0E0723
-			public static int taxesValue = 2131625763;
+			public static int taxesValueTextView = 2131625762;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int taxesValueTextView = 2131625764;
+			public static int teeTimeLineItemPrice = 2131625764;
+			
+			// aapt resource value: 0x7F0E0725
+			public static int teeTimeLineItemSubText = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int teeTimeLineItemPrice = 2131625766;
+			public static int teeTimeLineItemTitle = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int teeTimeLineItemSubText = 2131625767;
+			public static int teeTimeRating = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int teeTimeLineItemTitle = 2131625768;
+			public static int tee_time_agreement_label = 2131625768;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int teeTimeRating = 2131625769;
+			public static int tee_time_agreement_switch = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int tee_time_agreement_label = 2131625770;
+			public static int tee_time_confirmation_primary_action_btn = 2131625770;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int tee_time_agreement_switch = 2131625771;
+			public static int teetimeresult_details_holecount = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int tee_time_confirmation_primary_action_btn = 2131625772;
+			public static int terms = 2131625772;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int teetimeresult_details_holecount = 2131625773;
+			public static int terms_and_conditions = 2131625773;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int terms = 2131625774;
+			public static int terms_cond_string = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int terms_and_conditions = 2131625775;
+			public static int terms_summary = 2131625775;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int terms_cond_string = 2131625776;
+			// aapt resource value: 0x7F0E0732
+			public static int textCircleView = 2131625778;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int terms_summary = 2131625777;
+			// aapt resource value: 0x7F0E0733
+			public static int textLabel = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			public static int textView = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int textLabel = 2131625781;
+			public static int textView2 = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textView = 2131625782;
+			public static int textView3 = 2131625782;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			public static int textView5 = 2131625783;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
-			
-			// aapt resource value: 0x7F0E0739
-			public static int textView5 = 2131625785;
+			// aapt resource value: 0x7F0E073A
+			public static int textViewSure = 2131625786;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int textViewSure = 2131625788;
+			public static int text_circle_view_guest = 2131625788;
+			
+			// aapt resource value: 0x7F0E073D
+			public static int thankYouTextView = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int text_circle_view_guest = 2131625790;
+			public static int thank_you = 2131625790;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int thankYouTextView = 2131625791;
+			// aapt resource value: 0x7F0E0743
+			public static int threePlayers = 2131625795;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int thank_you = 2131625792;
+			// aapt resource value: 0x7F0E0744
+			public static int three_golfers = 2131625796;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int threePlayers = 2131625797;
+			public static int three_golfers_option = 2131625797;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int three_golfers = 2131625798;
-			
-			// aapt resource value: 0x7F0E0747
-			public static int three_golfers_option = 2131625799;
+			// aapt resource value: 0x7F0E0748
+			public static int time = 2131625800;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			public static int timeRangeText = 2131625802;
+			
+			// aapt resource value: 0x7F0E074B
+			public static int time_and_golfers = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int timeRangeText = 2131625804;
+			public static int time_header_text = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int time_and_golfers = 2131625805;
+			public static int time_range = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int time_header_text = 2131625806;
+			public static int time_slider = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int time_range = 2131625807;
+			public static int title = 2131625807;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int time_slider = 2131625808;
+			public static int titleLabel = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			public static int titleLbl = 2131625809;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E0754
+			public static int titleTextView = 2131625812;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int titleLbl = 2131625811;
-			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E0755
+			public static int title_bar = 2131625813;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int title_bar = 2131625815;
+			public static int title_view = 2131625815;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int title_view = 2131625817;
+			// aapt resource value: 0x7F0E075C
+			public static int to_par_view = 2131625820;
+			
+			// aapt resource value: 0x7F0E075D
+			public static int toastHeaderText = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int to_par_view = 2131625822;
+			public static int toastIcon = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int toastHeaderText = 2131625823;
+			public static int toastLinkLabel = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int toastIcon = 2131625824;
+			public static int toastSubheaderText = 2131625824;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int toastLinkLabel = 2131625825;
+			// aapt resource value: 0x7F0E0764
+			public static int toggle_login_button = 2131625828;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int toastSubheaderText = 2131625826;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int toggle_login_button = 2131625830;
+			public static int toolbarPayments = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int toolbarTitle = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int toolbarPayments = 2131625832;
+			public static int toolbar_layout = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int toolbarTitle = 2131625833;
+			public static int topAnnoucement = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int toolbar_layout = 2131625834;
+			public static int topAnnoucementWebview = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int topAnnoucement = 2131625835;
-			
-			// aapt resource value: 0x7F0E076C
-			public static int topAnnoucementWebview = 2131625836;
+			public static int topFringeImage = 2131625835;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int topFringeImage = 2131625837;
+			public static int top_pick_badge = 2131625837;
+			
+			// aapt resource value: 0x7F0E076E
+			public static int top_view = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int top_pick_badge = 2131625839;
+			public static int totalLabel = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int top_view = 2131625840;
+			public static int totalTitleTextView = 2131625840;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int totalLabel = 2131625841;
+			public static int totalValue = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int totalTitleTextView = 2131625842;
+			public static int totalValueTextView = 2131625842;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int totalValue = 2131625843;
+			public static int total_info_title = 2131625843;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int totalValueTextView = 2131625844;
+			public static int total_info_value = 2131625844;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int total_info_title = 2131625845;
+			public static int total_number = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int total_info_value = 2131625846;
+			public static int total_rb = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int total_number = 2131625847;
+			public static int total_review = 2131625847;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int total_rb = 2131625848;
+			// aapt resource value: 0x7F0E077B
+			public static int transaction_amount_tv = 2131625851;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int total_review = 2131625849;
+			// aapt resource value: 0x7F0E077C
+			public static int transaction_created_date_tv = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int transaction_amount_tv = 2131625853;
+			public static int transaction_description_tv = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int transaction_created_date_tv = 2131625854;
+			public static int transaction_expiration_tv = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int transaction_description_tv = 2131625855;
+			public static int transaction_icon_fl = 2131625855;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int transaction_expiration_tv = 2131625856;
+			public static int transaction_icon_iv = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int transaction_icon_fl = 2131625857;
+			public static int transaction_reservation_tv = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int transaction_icon_iv = 2131625858;
+			public static int tripleTxt = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int transaction_reservation_tv = 2131625859;
+			public static int ttp_add_protection_linearlayout = 2131625859;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int tripleTxt = 2131625860;
+			public static int ttp_add_protection_radiobutton = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int ttp_add_protection_linearlayout = 2131625861;
+			public static int ttp_add_protection_title_textview = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int ttp_add_protection_radiobutton = 2131625862;
+			public static int ttp_add_protection_value_textview = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int ttp_add_protection_title_textview = 2131625863;
+			public static int ttp_description_textview = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int ttp_add_protection_value_textview = 2131625864;
+			public static int ttp_non_refundable_linearlayout = 2131625864;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int ttp_description_textview = 2131625865;
+			public static int ttp_non_refundable_radiobutton = 2131625865;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int ttp_non_refundable_linearlayout = 2131625866;
+			public static int ttp_non_refundable_title_textview = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int ttp_non_refundable_radiobutton = 2131625867;
+			public static int ttp_non_refundable_value_textview = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int ttp_non_refundable_title_textview = 2131625868;
+			public static int ttp_policy_textview = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int ttp_non_refundable_value_textview = 2131625869;
+			public static int ttp_title_textview = 2131625869;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int ttp_policy_textview = 2131625870;
+			public static int tvFacilityName = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int ttp_title_textview = 2131625871;
-			
-			// aapt resource value: 0x7F0E0790
-			public static int tvFacilityName = 2131625872;
+			public static int tvNotFestivalTeeTimes = 2131625871;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int tvNotFestivalTeeTimes = 2131625873;
+			public static int tv_averageScoreLabel = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int tv_course_address = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int tv_averageScoreLabel = 2131625875;
+			public static int tv_course_name = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int tv_course_address = 2131625876;
+			public static int tv_course_title = 2131625876;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int tv_course_name = 2131625877;
+			public static int tv_description = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int tv_course_title = 2131625878;
+			public static int tv_expiration_date = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int tv_description = 2131625879;
+			public static int tv_expiring_soon = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int tv_expiration_date = 2131625880;
+			public static int tv_free = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int tv_expiring_soon = 2131625881;
+			public static int tv_friendCountLabel = 2131625881;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int tv_free = 2131625882;
+			// aapt resource value: 0x7F0E079E
+			public static int tv_gp_join = 2131625886;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_friendCountLabel = 2131625883;
+			// aapt resource value: 0x7F0E079F
+			public static int tv_header = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int tv_gp_join = 2131625888;
+			public static int tv_left_card_number = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int tv_header = 2131625889;
+			public static int tv_left_card_text = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int tv_left_card_number = 2131625890;
+			public static int tv_mid_card_number = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int tv_left_card_text = 2131625891;
+			public static int tv_mid_card_text = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int tv_mid_card_number = 2131625892;
+			public static int tv_partner_code = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int tv_mid_card_text = 2131625893;
+			public static int tv_partner_desc = 2131625893;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int tv_partner_code = 2131625894;
+			// aapt resource value: 0x7F0E07AA
+			public static int tv_points = 2131625898;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int tv_partner_desc = 2131625895;
+			// aapt resource value: 0x7F0E07AB
+			public static int tv_points_label = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int tv_points = 2131625900;
+			public static int tv_privacySettingDescription = 2131625900;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int tv_points_label = 2131625901;
+			public static int tv_reviewcount = 2131625901;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int tv_privacySettingDescription = 2131625902;
+			public static int tv_right_card_number = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int tv_reviewcount = 2131625903;
+			public static int tv_right_card_text = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int tv_right_card_number = 2131625904;
+			public static int tv_roundPlayCountLabel = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int tv_right_card_text = 2131625905;
+			public static int tv_savings_amount = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int tv_roundPlayCountLabel = 2131625906;
+			public static int tv_savings_text = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B3
-			public static int tv_savings_amount = 2131625907;
+			public static int tv_second_expiration_date = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int tv_savings_text = 2131625908;
+			public static int tv_second_expiring_soon = 2131625908;
 			
 			// aapt resource value: 0x7F0E07B5
-			public static int tv_second_expiration_date = 2131625909;
+			public static int tv_second_partner_code = 2131625909;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int tv_second_expiring_soon = 2131625910;
+			public static int tv_terms_and_conditions = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int tv_second_partner_code = 2131625911;
+			public static int twoPlayers = 2131625911;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int tv_terms_and_conditions = 2131625912;
+			public static int two_golfers = 2131625912;
 			
 			// aapt resource value: 0x7F0E07B9
-			public static int twoPlayers = 2131625913;
+			public static int two_golfers_option = 2131625913;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int two_golfers = 2131625914;
+			public static int txtProdName = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int two_golfers_option = 2131625915;
+			public static int txtRemove = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int txtProdName = 2131625916;
+			public static int txtUserCyleRaVersion = 2131625916;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int txtRemove = 2131625917;
+			// aapt resource value: 0x7F0E07C2
+			public static int txt_facility_name_reservation = 2131625922;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int txtUserCyleRaVersion = 2131625918;
+			// aapt resource value: 0x7F0E07C6
+			public static int txt_upper_reservation_number = 2131625926;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int txt_facility_name_reservation = 2131625924;
+			// aapt resource value: 0x7F0E07C7
+			public static int unable_to_find_partner_viewblocker = 2131625927;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int txt_upper_reservation_number = 2131625928;
-			
-			// aapt resource value: 0x7F0E07C9
-			public static int unable_to_find_partner_viewblocker = 2131625929;
+			public static int unreadIndicatorView = 2131625928;
 			
 			// aapt resource value: 0x7F0E07CA
-			public static int unreadIndicatorView = 2131625930;
+			public static int updateProfileButton = 2131625930;
 			
 			// aapt resource value: 0x7F0E07CC
-			public static int updateProfileButton = 2131625932;
+			public static int upsaleHeaderText = 2131625932;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int upsaleSubheaderText = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int upsaleHeaderText = 2131625934;
+			public static int use_add_header = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int upsaleSubheaderText = 2131625935;
+			public static int use_header = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int use_add_header = 2131625936;
+			public static int userHour = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int use_header = 2131625937;
+			public static int userImage = 2131625937;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int userHour = 2131625938;
+			// aapt resource value: 0x7F0E07D6
+			public static int userPhotoImageView = 2131625942;
 			
-			// aapt resource value: 0x7F0E07D3
-			public static int userImage = 2131625939;
+			// aapt resource value: 0x7F0E07DB
+			public static int user_greeting_block = 2131625947;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int userPhotoImageView = 2131625944;
-			
-			// aapt resource value: 0x7F0E07DD
-			public static int user_greeting_block = 2131625949;
+			// aapt resource value: 0x7F0E07DE
+			public static int usernameEd = 2131625950;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int usernameEd = 2131625952;
+			public static int usernameField = 2131625952;
+			
+			// aapt resource value: 0x7F0E07E1
+			public static int usernameFieldLayout = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			public static int usernameLabel = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			public static int v_menu_action = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int usernameLabel = 2131625956;
-			
-			// aapt resource value: 0x7F0E07E5
-			public static int v_menu_action = 2131625957;
+			public static int value = 2131625956;
 			
 			// aapt resource value: 0x7F0E07E6
-			public static int value = 2131625958;
+			public static int valueTextView = 2131625958;
+			
+			// aapt resource value: 0x7F0E07E7
+			public static int value_rb = 2131625959;
 			
 			// aapt resource value: 0x7F0E07E8
-			public static int valueTextView = 2131625960;
+			public static int value_view = 2131625960;
 			
 			// aapt resource value: 0x7F0E07E9
-			public static int value_rb = 2131625961;
+			public static int vaultIcon = 2131625961;
 			
 			// aapt resource value: 0x7F0E07EA
-			public static int value_view = 2131625962;
+			public static int verified = 2131625962;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int vaultIcon = 2131625963;
-			
-			// aapt resource value: 0x7F0E07EC
-			public static int verified = 2131625964;
+			// aapt resource value: 0x7F0E07ED
+			public static int vertical_line = 2131625965;
 			
 			// aapt resource value: 0x7F0E07EF
-			public static int vertical_line = 2131625967;
+			public static int view = 2131625967;
+			
+			// aapt resource value: 0x7F0E07F0
+			public static int viewAllBtn = 2131625968;
 			
 			// aapt resource value: 0x7F0E07F1
-			public static int view = 2131625969;
+			public static int viewAnimator = 2131625969;
 			
 			// aapt resource value: 0x7F0E07F2
-			public static int viewAllBtn = 2131625970;
+			public static int viewBlocker = 2131625970;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int viewAnimator = 2131625971;
+			// aapt resource value: 0x7F0E07F5
+			public static int viewSwitcher = 2131625973;
 			
-			// aapt resource value: 0x7F0E07F4
-			public static int viewBlocker = 2131625972;
+			// aapt resource value: 0x7F0E07F6
+			public static int viewToolbar = 2131625974;
 			
 			// aapt resource value: 0x7F0E07F7
-			public static int viewSwitcher = 2131625975;
+			public static int view_pager = 2131625975;
 			
 			// aapt resource value: 0x7F0E07F8
-			public static int viewToolbar = 2131625976;
+			public static int view_switcher = 2131625976;
 			
 			// aapt resource value: 0x7F0E07F9
-			public static int view_pager = 2131625977;
+			public static int view_tester23 = 2131625977;
 			
 			// aapt resource value: 0x7F0E07FA
-			public static int view_switcher = 2131625978;
+			public static int viewpager = 2131625978;
 			
 			// aapt resource value: 0x7F0E07FB
-			public static int view_tester23 = 2131625979;
+			public static int vipContinueButton = 2131625979;
 			
 			// aapt resource value: 0x7F0E07FC
-			public static int viewpager = 2131625980;
+			public static int vipWebView = 2131625980;
 			
 			// aapt resource value: 0x7F0E07FD
-			public static int vipContinueButton = 2131625981;
+			public static int vip_button_label = 2131625981;
 			
 			// aapt resource value: 0x7F0E07FE
-			public static int vipWebView = 2131625982;
+			public static int vip_rewards_action = 2131625982;
 			
 			// aapt resource value: 0x7F0E07FF
-			public static int vip_button_label = 2131625983;
+			public static int vip_rewards_label = 2131625983;
 			
 			// aapt resource value: 0x7F0E0800
-			public static int vip_rewards_action = 2131625984;
+			public static int vip_rewards_title = 2131625984;
 			
 			// aapt resource value: 0x7F0E0801
-			public static int vip_rewards_label = 2131625985;
+			public static int vip_text = 2131625985;
 			
 			// aapt resource value: 0x7F0E0802
-			public static int vip_rewards_title = 2131625986;
+			public static int vip_web_view = 2131625986;
 			
 			// aapt resource value: 0x7F0E0803
-			public static int vip_text = 2131625987;
+			public static int vip_web_view_done = 2131625987;
 			
 			// aapt resource value: 0x7F0E0804
-			public static int vip_web_view = 2131625988;
+			public static int vox_toggle = 2131625988;
 			
-			// aapt resource value: 0x7F0E0805
-			public static int vip_web_view_done = 2131625989;
+			// aapt resource value: 0x7F0E0808
+			public static int walletImageView = 2131625992;
 			
-			// aapt resource value: 0x7F0E0806
-			public static int vox_toggle = 2131625990;
+			// aapt resource value: 0x7F0E0809
+			public static int webView = 2131625993;
 			
 			// aapt resource value: 0x7F0E080A
-			public static int walletImageView = 2131625994;
+			public static int web_view = 2131625994;
 			
 			// aapt resource value: 0x7F0E080B
-			public static int webView = 2131625995;
+			public static int webview_custom_toolbar = 2131625995;
 			
 			// aapt resource value: 0x7F0E080C
-			public static int web_view = 2131625996;
+			public static int webview_custom_toolbar_title = 2131625996;
 			
 			// aapt resource value: 0x7F0E080D
-			public static int webview_custom_toolbar = 2131625997;
+			public static int weekday_details = 2131625997;
 			
 			// aapt resource value: 0x7F0E080E
-			public static int webview_custom_toolbar_title = 2131625998;
+			public static int welteren_privacy_policy_description = 2131625998;
 			
 			// aapt resource value: 0x7F0E080F
-			public static int weekday_details = 2131625999;
+			public static int whatsNextLabel = 2131625999;
 			
-			// aapt resource value: 0x7F0E0810
-			public static int welteren_privacy_policy_description = 2131626000;
+			// aapt resource value: 0x7F0E0813
+			public static int worstTxt = 2131626003;
 			
-			// aapt resource value: 0x7F0E0811
-			public static int whatsNextLabel = 2131626001;
+			// aapt resource value: 0x7F0E0814
+			public static int write_course_review = 2131626004;
 			
 			// aapt resource value: 0x7F0E0815
-			public static int worstTxt = 2131626005;
+			public static int write_reviews_button = 2131626005;
 			
-			// aapt resource value: 0x7F0E0816
-			public static int write_course_review = 2131626006;
+			// aapt resource value: 0x7F0E0818
+			public static int yardage = 2131626008;
 			
-			// aapt resource value: 0x7F0E0817
-			public static int write_reviews_button = 2131626007;
+			// aapt resource value: 0x7F0E0819
+			public static int zipcodeEd = 2131626009;
 			
 			// aapt resource value: 0x7F0E081A
-			public static int yardage = 2131626010;
+			public static int zipcodeEdLayout = 2131626010;
 			
 			// aapt resource value: 0x7F0E081B
-			public static int zipcodeEd = 2131626011;
-			
-			// aapt resource value: 0x7F0E081C
-			public static int zipcodeEdLayout = 2131626012;
-			
-			// aapt resource value: 0x7F0E081D
-			public static int zoomLayout = 2131626013;
+			public static int zoomLayout = 2131626011;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E011B
-			public static int bottom_space = 2131624219;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_space = 2131624217;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int iv_restaurantimage = 2131625011;
+			// aapt resource value: 0x7F0E0431
+			public static int iv_restaurantimage = 2131625009;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int ll_star_container = 2131625075;
+			// aapt resource value: 0x7F0E0471
+			public static int ll_star_container = 2131625073;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int main_action = 2131625109;
+			// aapt resource value: 0x7F0E0493
+			public static int main_action = 2131625107;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int rb_star = 2131625478;
+			// aapt resource value: 0x7F0E0604
+			public static int rb_star = 2131625476;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int tv_course_address = 2131625874;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int tv_course_address = 2131625876;
+			public static int tv_course_title = 2131625876;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int tv_course_title = 2131625878;
+			// aapt resource value: 0x7F0E07AD
+			public static int tv_reviewcount = 2131625901;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int tv_reviewcount = 2131625903;
-			
-			// aapt resource value: 0x7F0E07E5
-			public static int v_menu_action = 2131625957;
+			// aapt resource value: 0x7F0E07E3
+			public static int v_menu_action = 2131625955;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

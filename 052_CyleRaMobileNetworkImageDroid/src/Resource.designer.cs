@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int network_image_view_current_url = 2131625198;
+			// aapt resource value: 0x7F0E04EC
+			public static int network_image_view_current_url = 2131625196;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int network_image_view_loading_url = 2131625199;
+			// aapt resource value: 0x7F0E04ED
+			public static int network_image_view_loading_url = 2131625197;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			// aapt resource value: 0x7F0E00C6
+			public static int addressLine1Field = 2131624134;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			// aapt resource value: 0x7F0E00C7
+			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CF
-			public static int age_switch = 2131624143;
+			// aapt resource value: 0x7F0E00CD
+			public static int age_switch = 2131624141;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int blocker = 2131624204;
+			// aapt resource value: 0x7F0E010A
+			public static int blocker = 2131624202;
+			
+			// aapt resource value: 0x7F0E0174
+			public static int cityEd = 2131624308;
+			
+			// aapt resource value: 0x7F0E0175
+			public static int cityField = 2131624309;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int cityEd = 2131624310;
+			public static int cityFieldLayout = 2131624310;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int cityField = 2131624311;
+			// aapt resource value: 0x7F0E017D
+			public static int closeBtn = 2131624317;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int cityFieldLayout = 2131624312;
+			// aapt resource value: 0x7F0E01B8
+			public static int continueAsGuest = 2131624376;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int closeBtn = 2131624319;
+			// aapt resource value: 0x7F0E01B9
+			public static int continueBtn = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int continueAsGuest = 2131624378;
+			public static int continueButton = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int continueBtn = 2131624379;
+			// aapt resource value: 0x7F0E01C6
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int continueButton = 2131624380;
+			// aapt resource value: 0x7F0E01E8
+			public static int createAccountBtn = 2131624424;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int countrySpinner = 2131624392;
+			// aapt resource value: 0x7F0E01FE
+			public static int dateOfBirthField = 2131624446;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int createAccountBtn = 2131624426;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int dateOfBirthField = 2131624448;
+			// aapt resource value: 0x7F0E0256
+			public static int emailAddressField = 2131624534;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int dateOfBirthFieldLayout = 2131624449;
-			
-			// aapt resource value: 0x7F0E0258
-			public static int emailAddressField = 2131624536;
+			// aapt resource value: 0x7F0E0257
+			public static int emailAddressFieldLayout = 2131624535;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int emailAddressFieldLayout = 2131624537;
+			public static int emailEd = 2131624537;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int emailEd = 2131624539;
+			// aapt resource value: 0x7F0E025D
+			public static int email_address_ed = 2131624541;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int email_address_ed = 2131624543;
+			// aapt resource value: 0x7F0E025E
+			public static int email_address_il = 2131624542;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int email_address_il = 2131624544;
+			// aapt resource value: 0x7F0E02D1
+			public static int firstNameEd = 2131624657;
 			
 			// aapt resource value: 0x7F0E02D3
-			public static int firstNameEd = 2131624659;
+			public static int firstNameField = 2131624659;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int firstNameField = 2131624661;
+			// aapt resource value: 0x7F0E02D4
+			public static int firstNameFieldLayout = 2131624660;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int firstNameFieldLayout = 2131624662;
+			// aapt resource value: 0x7F0E0317
+			public static int genderSpinner = 2131624727;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int genderSpinner = 2131624729;
+			// aapt resource value: 0x7F0E0332
+			public static int gnImage = 2131624754;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int gnImage = 2131624756;
+			// aapt resource value: 0x7F0E0365
+			public static int handicapContainerView = 2131624805;
+			
+			// aapt resource value: 0x7F0E0366
+			public static int handicapDecreaseValueImage = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicapContainerView = 2131624807;
+			public static int handicapDecreaseValueView = 2131624807;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapDecreaseValueImage = 2131624808;
+			// aapt resource value: 0x7F0E036B
+			public static int handicapIncreaseValueImage = 2131624811;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int handicapDecreaseValueView = 2131624809;
+			// aapt resource value: 0x7F0E036C
+			public static int handicapIncreaseValueView = 2131624812;
 			
-			// aapt resource value: 0x7F0E036D
-			public static int handicapIncreaseValueImage = 2131624813;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapSlider = 2131624817;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapIncreaseValueView = 2131624814;
+			// aapt resource value: 0x7F0E0372
+			public static int handicapStaticLabel = 2131624818;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int handicapSlider = 2131624819;
+			// aapt resource value: 0x7F0E0375
+			public static int handicapValueLabel = 2131624821;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int handicapStaticLabel = 2131624820;
+			// aapt resource value: 0x7F0E03CD
+			public static int imageViewStep = 2131624909;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicapValueLabel = 2131624823;
-			
-			// aapt resource value: 0x7F0E03CF
-			public static int imageViewStep = 2131624911;
+			// aapt resource value: 0x7F0E0455
+			public static int lastNameEd = 2131625045;
 			
 			// aapt resource value: 0x7F0E0457
-			public static int lastNameEd = 2131625047;
+			public static int lastNameField = 2131625047;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int lastNameField = 2131625049;
+			// aapt resource value: 0x7F0E0458
+			public static int lastNameFieldLayout = 2131625048;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int lastNameFieldLayout = 2131625050;
+			// aapt resource value: 0x7F0E047C
+			public static int logInBtn = 2131625084;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int logInBtn = 2131625086;
+			// aapt resource value: 0x7F0E047D
+			public static int loginBenefitsLabel = 2131625085;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int loginBenefitsLabel = 2131625087;
+			// aapt resource value: 0x7F0E04FF
+			public static int optin_desc = 2131625215;
+			
+			// aapt resource value: 0x7F0E0500
+			public static int optin_header = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int optin_desc = 2131625217;
+			public static int optin_sub_header = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int optin_header = 2131625218;
+			public static int optin_switch = 2131625218;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int optin_sub_header = 2131625219;
+			// aapt resource value: 0x7F0E0525
+			public static int passwordEd = 2131625253;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int optin_switch = 2131625220;
+			// aapt resource value: 0x7F0E052B
+			public static int password_ed = 2131625259;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int passwordEd = 2131625255;
+			// aapt resource value: 0x7F0E055C
+			public static int phoneNumberEd = 2131625308;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int password_ed = 2131625261;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberField = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int phoneNumberEd = 2131625310;
+			public static int phoneNumberFieldLayout = 2131625310;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int phoneNumberField = 2131625311;
+			// aapt resource value: 0x7F0E0562
+			public static int phone_number_ed = 2131625314;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int phoneNumberFieldLayout = 2131625312;
+			// aapt resource value: 0x7F0E0563
+			public static int phone_number_il = 2131625315;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int phone_number_ed = 2131625316;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeField = 2131625365;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int phone_number_il = 2131625317;
+			// aapt resource value: 0x7F0E0596
+			public static int postalCodeFieldLayout = 2131625366;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int postalCodeField = 2131625367;
+			// aapt resource value: 0x7F0E062D
+			public static int resetPassword = 2131625517;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int postalCodeFieldLayout = 2131625368;
+			// aapt resource value: 0x7F0E06D9
+			public static int spinner_country = 2131625689;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int resetPassword = 2131625519;
+			// aapt resource value: 0x7F0E06DA
+			public static int spinner_state = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int spinner_country = 2131625691;
-			
-			// aapt resource value: 0x7F0E06DC
-			public static int spinner_state = 2131625692;
+			// aapt resource value: 0x7F0E06E8
+			public static int stateProvinceSpinner = 2131625704;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			public static int state_label = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int state_label = 2131625708;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			// aapt resource value: 0x7F0E07CA
+			public static int updateProfileButton = 2131625930;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int updateProfileButton = 2131625932;
+			// aapt resource value: 0x7F0E07DE
+			public static int usernameEd = 2131625950;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int usernameEd = 2131625952;
+			public static int usernameField = 2131625952;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			// aapt resource value: 0x7F0E07E1
+			public static int usernameFieldLayout = 2131625953;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			// aapt resource value: 0x7F0E07F1
+			public static int viewAnimator = 2131625969;
 			
-			// aapt resource value: 0x7F0E07F3
-			public static int viewAnimator = 2131625971;
+			// aapt resource value: 0x7F0E0819
+			public static int zipcodeEd = 2131626009;
 			
-			// aapt resource value: 0x7F0E081B
-			public static int zipcodeEd = 2131626011;
-			
-			// aapt resource value: 0x7F0E081C
-			public static int zipcodeEdLayout = 2131626012;
+			// aapt resource value: 0x7F0E081A
+			public static int zipcodeEdLayout = 2131626010;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

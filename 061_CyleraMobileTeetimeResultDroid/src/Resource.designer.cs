@@ -188,584 +188,584 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00B1
 			public static int action_fav_fill = 2131624113;
 			
-			// aapt resource value: 0x7F0E00B7
-			public static int action_view = 2131624119;
+			// aapt resource value: 0x7F0E00B5
+			public static int action_view = 2131624117;
 			
-			// aapt resource value: 0x7F0E00DB
-			public static int announcement_webview = 2131624155;
+			// aapt resource value: 0x7F0E00D9
+			public static int announcement_webview = 2131624153;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int any_golfer = 2131624158;
+			// aapt resource value: 0x7F0E00DC
+			public static int any_golfer = 2131624156;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int any_hole = 2131624159;
+			// aapt resource value: 0x7F0E00DD
+			public static int any_hole = 2131624157;
 			
-			// aapt resource value: 0x7F0E00E2
-			public static int app_bar_image = 2131624162;
+			// aapt resource value: 0x7F0E00E0
+			public static int app_bar_image = 2131624160;
 			
-			// aapt resource value: 0x7F0E00E9
-			public static int appbar = 2131624169;
+			// aapt resource value: 0x7F0E00E7
+			public static int appbar = 2131624167;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int avaliable_promoted_campaign_relativelayout = 2131624181;
+			// aapt resource value: 0x7F0E00F3
+			public static int avaliable_promoted_campaign_relativelayout = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int avaliable_promoted_campaign_title_textview = 2131624182;
+			// aapt resource value: 0x7F0E00F4
+			public static int avaliable_promoted_campaign_title_textview = 2131624180;
+			
+			// aapt resource value: 0x7F0E0102
+			public static int badge = 2131624194;
+			
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int badge = 2131624196;
+			public static int badge_image = 2131624196;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int badgeView = 2131624197;
+			// aapt resource value: 0x7F0E0115
+			public static int bottomSeparator = 2131624213;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int badge_image = 2131624198;
-			
-			// aapt resource value: 0x7F0E0117
-			public static int bottomSeparator = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_sheet = 2131624216;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int bottom_sheet = 2131624218;
+			public static int bottom_view = 2131624218;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int bottom_view = 2131624220;
+			// aapt resource value: 0x7F0E012A
+			public static int btn_filter = 2131624234;
 			
-			// aapt resource value: 0x7F0E012C
-			public static int btn_filter = 2131624236;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_filter_now = 2131624235;
 			
-			// aapt resource value: 0x7F0E012D
-			public static int btn_filter_now = 2131624237;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_reset_filter = 2131624242;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int btn_reset_filter = 2131624244;
+			// aapt resource value: 0x7F0E013D
+			public static int button_review = 2131624253;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int button_review = 2131624255;
+			// aapt resource value: 0x7F0E016A
+			public static int chip_distance = 2131624298;
+			
+			// aapt resource value: 0x7F0E016B
+			public static int chip_golfers = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_distance = 2131624300;
+			public static int chip_holes = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_golfers = 2131624301;
+			public static int chip_hotdeal = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_holes = 2131624302;
+			public static int chip_media = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_hotdeal = 2131624303;
+			public static int chip_price = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chip_media = 2131624304;
+			public static int chip_privateCourses = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int chip_price = 2131624305;
+			public static int chip_sort = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int chip_privateCourses = 2131624306;
+			public static int chip_time = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int chip_sort = 2131624307;
+			public static int chips_scroll = 2131624307;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int chip_time = 2131624308;
+			// aapt resource value: 0x7F0E0180
+			public static int close_btn = 2131624320;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int chips_scroll = 2131624309;
-			
-			// aapt resource value: 0x7F0E0182
-			public static int close_btn = 2131624322;
+			// aapt resource value: 0x7F0E0183
+			public static int collapsingToolbarLayout = 2131624323;
 			
 			// aapt resource value: 0x7F0E0185
-			public static int collapsingToolbarLayout = 2131624325;
+			public static int comment = 2131624325;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int comment = 2131624327;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container = 2131624357;
+			// aapt resource value: 0x7F0E01BF
+			public static int coordinator = 2131624383;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int coordinator = 2131624385;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_action = 2131624407;
+			
+			// aapt resource value: 0x7F0E01D8
+			public static int course_address = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_action = 2131624409;
+			public static int course_cond_rb = 2131624409;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_address = 2131624410;
+			// aapt resource value: 0x7F0E01DD
+			public static int course_distance = 2131624413;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_cond_rb = 2131624411;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_image = 2131624419;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int course_distance = 2131624415;
+			// aapt resource value: 0x7F0E01E4
+			public static int course_ly_rb = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int course_image = 2131624421;
+			public static int course_name = 2131624421;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int course_ly_rb = 2131624422;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int course_name = 2131624423;
+			// aapt resource value: 0x7F0E0202
+			public static int date_action = 2131624450;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int date = 2131624446;
+			// aapt resource value: 0x7F0E0203
+			public static int date_selector = 2131624451;
 			
 			// aapt resource value: 0x7F0E0204
-			public static int date_action = 2131624452;
+			public static int date_value = 2131624452;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int date_selector = 2131624453;
+			// aapt resource value: 0x7F0E0209
+			public static int deal_badge = 2131624457;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int date_value = 2131624454;
+			// aapt resource value: 0x7F0E0218
+			public static int description = 2131624472;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int deal_badge = 2131624459;
+			// aapt resource value: 0x7F0E0229
+			public static int details = 2131624489;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int description = 2131624474;
+			// aapt resource value: 0x7F0E022F
+			public static int details_value = 2131624495;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int details = 2131624491;
+			// aapt resource value: 0x7F0E0232
+			public static int distance_bar = 2131624498;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int details_value = 2131624497;
+			// aapt resource value: 0x7F0E0236
+			public static int distance_value = 2131624502;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int distance_bar = 2131624500;
+			// aapt resource value: 0x7F0E0254
+			public static int eighteen_hole = 2131624532;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int distance_value = 2131624504;
+			// aapt resource value: 0x7F0E0274
+			public static int error_action = 2131624564;
 			
-			// aapt resource value: 0x7F0E0256
-			public static int eighteen_hole = 2131624534;
+			// aapt resource value: 0x7F0E0281
+			public static int expand_comment = 2131624577;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int error_action = 2131624566;
+			// aapt resource value: 0x7F0E0282
+			public static int expanded_border_cardView = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expand_comment = 2131624579;
+			public static int expanded_buy_button = 2131624579;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expanded_border_cardView = 2131624580;
+			public static int expanded_cart_imageview = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int expanded_buy_button = 2131624581;
+			public static int expanded_deals_only_imageview = 2131624581;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expanded_cart_imageview = 2131624582;
+			public static int expanded_deals_only_linearLayout = 2131624582;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expanded_deals_only_imageview = 2131624583;
+			public static int expanded_deals_only_textview = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int expanded_deals_only_linearLayout = 2131624584;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int expanded_deals_only_textview = 2131624585;
+			public static int expanded_error_button = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int expanded_elrelix_deal_tag_imageView = 2131624586;
+			public static int expanded_error_textView = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int expanded_error_button = 2131624587;
+			public static int expanded_hole_18_imageview = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int expanded_error_textView = 2131624588;
+			public static int expanded_hole_9_imageview = 2131624588;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int expanded_hole_18_imageview = 2131624589;
+			public static int expanded_multirate_textview = 2131624589;
 			
 			// aapt resource value: 0x7F0E028E
-			public static int expanded_hole_9_imageview = 2131624590;
+			public static int expanded_players_count_textview = 2131624590;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int expanded_multirate_textview = 2131624591;
+			public static int expanded_price_textview = 2131624591;
 			
 			// aapt resource value: 0x7F0E0290
-			public static int expanded_players_count_textview = 2131624592;
+			public static int expanded_time_textview = 2131624592;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int expanded_price_textview = 2131624593;
+			// aapt resource value: 0x7F0E0296
+			public static int fab_filters = 2131624598;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int expanded_time_textview = 2131624594;
+			// aapt resource value: 0x7F0E029A
+			public static int fab_map = 2131624602;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int fab_filters = 2131624600;
+			// aapt resource value: 0x7F0E02A8
+			public static int facility_search_close_imageview = 2131624616;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int fab_map = 2131624604;
+			// aapt resource value: 0x7F0E02A9
+			public static int facility_search_title_textview = 2131624617;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int facility_search_close_imageview = 2131624618;
+			// aapt resource value: 0x7F0E02B1
+			public static int featured_badge = 2131624625;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int facility_search_title_textview = 2131624619;
+			// aapt resource value: 0x7F0E02BB
+			public static int filter_container = 2131624635;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int featured_badge = 2131624627;
+			// aapt resource value: 0x7F0E02BC
+			public static int filter_price = 2131624636;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int filter_container = 2131624637;
+			public static int filter_time = 2131624637;
 			
-			// aapt resource value: 0x7F0E02BE
-			public static int filter_price = 2131624638;
+			// aapt resource value: 0x7F0E02E6
+			public static int four_golfers = 2131624678;
 			
-			// aapt resource value: 0x7F0E02BF
-			public static int filter_time = 2131624639;
+			// aapt resource value: 0x7F0E030A
+			public static int front_frame = 2131624714;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int four_golfers = 2131624680;
+			// aapt resource value: 0x7F0E0333
+			public static int go_back = 2131624755;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int front_frame = 2131624716;
+			// aapt resource value: 0x7F0E0334
+			public static int go_next = 2131624756;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int go_back = 2131624757;
+			// aapt resource value: 0x7F0E033C
+			public static int golfer_count = 2131624764;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int go_next = 2131624758;
+			// aapt resource value: 0x7F0E0346
+			public static int golfer_value = 2131624774;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int golfer_count = 2131624766;
+			// aapt resource value: 0x7F0E0385
+			public static int header = 2131624837;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int golfer_value = 2131624776;
+			// aapt resource value: 0x7F0E0389
+			public static int header_course_name = 2131624841;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int header = 2131624839;
+			// aapt resource value: 0x7F0E038C
+			public static int highestRated = 2131624844;
 			
-			// aapt resource value: 0x7F0E038B
-			public static int header_course_name = 2131624843;
+			// aapt resource value: 0x7F0E03A8
+			public static int holes = 2131624872;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int highestRated = 2131624846;
+			// aapt resource value: 0x7F0E03AC
+			public static int holes_count = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int holes = 2131624874;
+			// aapt resource value: 0x7F0E03B8
+			public static int hot_label = 2131624888;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int holes_count = 2131624878;
-			
-			// aapt resource value: 0x7F0E03BA
-			public static int hot_label = 2131624890;
+			// aapt resource value: 0x7F0E03B9
+			public static int hotdeal_switch = 2131624889;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int hotdeal_switch = 2131624891;
+			public static int hour_bar = 2131624891;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int hour_bar = 2131624893;
+			// aapt resource value: 0x7F0E03BC
+			public static int hour_value = 2131624892;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int hour_value = 2131624894;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			// aapt resource value: 0x7F0E03D7
+			public static int img_gallery = 2131624919;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int img_gallery = 2131624921;
+			// aapt resource value: 0x7F0E03ED
+			public static int indicator_container = 2131624941;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int indicator_container = 2131624943;
+			// aapt resource value: 0x7F0E03F3
+			public static int information = 2131624947;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int information = 2131624949;
+			// aapt resource value: 0x7F0E0479
+			public static int location = 2131625081;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int location = 2131625083;
+			// aapt resource value: 0x7F0E0484
+			public static int lowestRated = 2131625092;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int lowestRated = 2131625094;
+			// aapt resource value: 0x7F0E0499
+			public static int map = 2131625113;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int map = 2131625115;
+			public static int map_container_address = 2131625115;
+			
+			// aapt resource value: 0x7F0E049C
+			public static int map_view = 2131625116;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int map_container_address = 2131625117;
+			public static int media_switch = 2131625117;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int map_view = 2131625118;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int media_switch = 2131625119;
+			// aapt resource value: 0x7F0E04D0
+			public static int money_value = 2131625168;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04D7
+			public static int name = 2131625175;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int money_value = 2131625170;
+			// aapt resource value: 0x7F0E04F2
+			public static int nine_hole = 2131625202;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int name = 2131625177;
+			// aapt resource value: 0x7F0E04F8
+			public static int off_course_rb = 2131625208;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int nine_hole = 2131625204;
+			// aapt resource value: 0x7F0E04FC
+			public static int one_golfer = 2131625212;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int off_course_rb = 2131625210;
+			// aapt resource value: 0x7F0E051A
+			public static int par = 2131625242;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int one_golfer = 2131625214;
+			// aapt resource value: 0x7F0E0548
+			public static int pc_applicable_for_textView = 2131625288;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int par = 2131625244;
+			// aapt resource value: 0x7F0E0549
+			public static int pc_blackout_dates_textView = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int pc_applicable_for_textView = 2131625290;
+			public static int pc_description_textview = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int pc_blackout_dates_textView = 2131625291;
+			public static int pc_gp_savings_textView = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int pc_description_textview = 2131625292;
+			public static int pc_icon_imageView = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int pc_gp_savings_textView = 2131625293;
+			public static int pc_linearlayout = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int pc_icon_imageView = 2131625294;
+			public static int pc_stackable_message_textView = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pc_linearlayout = 2131625295;
+			public static int pc_title_textview = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int pc_stackable_message_textView = 2131625296;
+			public static int pc_valid_dates_header_textView = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int pc_title_textview = 2131625297;
+			public static int pc_valid_dates_textView = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int pc_valid_dates_header_textView = 2131625298;
+			public static int pc_valid_times_header_textView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int pc_valid_dates_textView = 2131625299;
+			public static int pc_valid_times_textView = 2131625299;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int pc_valid_times_header_textView = 2131625300;
+			// aapt resource value: 0x7F0E055A
+			public static int perks_image = 2131625306;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int pc_valid_times_textView = 2131625301;
+			// aapt resource value: 0x7F0E056A
+			public static int place_play_rb = 2131625322;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int perks_image = 2131625308;
+			// aapt resource value: 0x7F0E056B
+			public static int place_selector = 2131625323;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int place_play_rb = 2131625324;
+			// aapt resource value: 0x7F0E059A
+			public static int price = 2131625370;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int place_selector = 2131625325;
+			// aapt resource value: 0x7F0E059D
+			public static int price_bar = 2131625373;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int price = 2131625372;
-			
-			// aapt resource value: 0x7F0E059F
-			public static int price_bar = 2131625375;
+			// aapt resource value: 0x7F0E059E
+			public static int price_range = 2131625374;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int price_range = 2131625376;
+			public static int price_text = 2131625376;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int price_text = 2131625378;
+			// aapt resource value: 0x7F0E05B4
+			public static int privateCourse_switch = 2131625396;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int privateCourse_switch = 2131625398;
+			// aapt resource value: 0x7F0E05B5
+			public static int private_badge = 2131625397;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int private_badge = 2131625399;
+			// aapt resource value: 0x7F0E05C4
+			public static int progress_bar_review = 2131625412;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int progress_bar_review = 2131625414;
+			// aapt resource value: 0x7F0E05D6
+			public static int promoted_campaign_promos_relativelayout = 2131625430;
+			
+			// aapt resource value: 0x7F0E05D7
+			public static int promoted_campaign_view = 2131625431;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int promoted_campaign_promos_relativelayout = 2131625432;
+			public static int promoted_campaign_view_background = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int promoted_campaign_view = 2131625433;
+			public static int promoted_campaign_view_close_imageview = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int promoted_campaign_view_background = 2131625434;
+			public static int promoted_campaign_view_recyclerview = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int promoted_campaign_view_close_imageview = 2131625435;
+			public static int promoted_campaign_view_title_textview = 2131625435;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int promoted_campaign_view_recyclerview = 2131625436;
+			// aapt resource value: 0x7F0E05F9
+			public static int rate_name_value = 2131625465;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int promoted_campaign_view_title_textview = 2131625437;
-			
-			// aapt resource value: 0x7F0E05FB
-			public static int rate_name_value = 2131625467;
+			// aapt resource value: 0x7F0E05FC
+			public static int rating = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FE
-			public static int rating = 2131625470;
+			public static int ratingBar = 2131625470;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int ratingBar = 2131625472;
+			public static int rating_bar = 2131625472;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int rating_bar = 2131625474;
+			// aapt resource value: 0x7F0E060F
+			public static int recomended = 2131625487;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int recomended = 2131625489;
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0618
+			public static int recyclerview = 2131625496;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int recyclerview = 2131625498;
+			// aapt resource value: 0x7F0E061E
+			public static int refresh_map_btn = 2131625502;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int refresh_map_btn = 2131625504;
+			// aapt resource value: 0x7F0E0634
+			public static int reviewSubmittedView = 2131625524;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int reviewSubmittedView = 2131625526;
+			// aapt resource value: 0x7F0E063E
+			public static int review_rb = 2131625534;
 			
 			// aapt resource value: 0x7F0E0640
-			public static int review_rb = 2131625536;
+			public static int reviewsWebView = 2131625536;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int reviewsWebView = 2131625538;
+			// aapt resource value: 0x7F0E0641
+			public static int reviews_number = 2131625537;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int reviews_number = 2131625539;
+			// aapt resource value: 0x7F0E066B
+			public static int save = 2131625579;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int save = 2131625581;
+			// aapt resource value: 0x7F0E066E
+			public static int saveView = 2131625582;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int saveView = 2131625584;
+			// aapt resource value: 0x7F0E06A2
+			public static int selectable = 2131625634;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
+			// aapt resource value: 0x7F0E06BE
+			public static int slope = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int slope = 2131625664;
+			// aapt resource value: 0x7F0E06C1
+			public static int smartPlay_badge = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int smartPlay_badge = 2131625667;
+			// aapt resource value: 0x7F0E06CB
+			public static int sort_btn = 2131625675;
+			
+			// aapt resource value: 0x7F0E06CC
+			public static int sort_by = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int sort_btn = 2131625677;
+			public static int sort_distance = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int sort_by = 2131625678;
+			public static int sort_name = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int sort_distance = 2131625679;
+			public static int sort_price = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int sort_name = 2131625680;
+			public static int sort_rating = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int sort_price = 2131625681;
+			public static int sort_relevance = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int sort_rating = 2131625682;
+			public static int sort_time = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int sort_relevance = 2131625683;
+			// aapt resource value: 0x7F0E06D5
+			public static int space_after_feature = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int sort_time = 2131625684;
+			// aapt resource value: 0x7F0E06D6
+			public static int space_after_perks = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int space_after_feature = 2131625687;
+			public static int space_after_private = 2131625687;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int space_after_perks = 2131625688;
+			// aapt resource value: 0x7F0E06DC
+			public static int sponsorImage = 2131625692;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int space_after_private = 2131625689;
+			// aapt resource value: 0x7F0E06DD
+			public static int staff_friend_rb = 2131625693;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int sponsorImage = 2131625694;
+			// aapt resource value: 0x7F0E06EF
+			public static int stats_container = 2131625711;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int staff_friend_rb = 2131625695;
+			// aapt resource value: 0x7F0E070F
+			public static int swiperefresh = 2131625743;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int stats_container = 2131625713;
+			// aapt resource value: 0x7F0E071A
+			public static int tag_holes_value = 2131625754;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int swiperefresh = 2131625745;
+			// aapt resource value: 0x7F0E071B
+			public static int tag_more_action = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int tag_holes_value = 2131625756;
+			public static int tag_par_value = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int tag_more_action = 2131625757;
+			public static int tag_yard_value = 2131625757;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tag_par_value = 2131625758;
+			// aapt resource value: 0x7F0E0744
+			public static int three_golfers = 2131625796;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int tag_yard_value = 2131625759;
+			// aapt resource value: 0x7F0E0748
+			public static int time = 2131625800;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int three_golfers = 2131625798;
-			
-			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			// aapt resource value: 0x7F0E074D
+			public static int time_range = 2131625805;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int time_range = 2131625807;
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0755
+			public static int title_bar = 2131625813;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int title_bar = 2131625815;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			// aapt resource value: 0x7F0E0769
+			public static int topAnnoucement = 2131625833;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int topAnnoucement = 2131625835;
+			// aapt resource value: 0x7F0E076A
+			public static int topAnnoucementWebview = 2131625834;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int topAnnoucementWebview = 2131625836;
+			// aapt resource value: 0x7F0E076D
+			public static int top_pick_badge = 2131625837;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int top_pick_badge = 2131625839;
+			// aapt resource value: 0x7F0E076E
+			public static int top_view = 2131625838;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int top_view = 2131625840;
+			// aapt resource value: 0x7F0E0775
+			public static int total_number = 2131625845;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int total_rb = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int total_number = 2131625847;
+			public static int total_review = 2131625847;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int total_rb = 2131625848;
+			// aapt resource value: 0x7F0E07B8
+			public static int two_golfers = 2131625912;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int total_review = 2131625849;
+			// aapt resource value: 0x7F0E07E7
+			public static int value_rb = 2131625959;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int two_golfers = 2131625914;
+			// aapt resource value: 0x7F0E07EA
+			public static int verified = 2131625962;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int value_rb = 2131625961;
+			// aapt resource value: 0x7F0E07F0
+			public static int viewAllBtn = 2131625968;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int verified = 2131625964;
+			// aapt resource value: 0x7F0E07F7
+			public static int view_pager = 2131625975;
 			
-			// aapt resource value: 0x7F0E07F2
-			public static int viewAllBtn = 2131625970;
+			// aapt resource value: 0x7F0E0809
+			public static int webView = 2131625993;
 			
-			// aapt resource value: 0x7F0E07F9
-			public static int view_pager = 2131625977;
+			// aapt resource value: 0x7F0E0815
+			public static int write_reviews_button = 2131626005;
 			
-			// aapt resource value: 0x7F0E080B
-			public static int webView = 2131625995;
-			
-			// aapt resource value: 0x7F0E0817
-			public static int write_reviews_button = 2131626007;
-			
-			// aapt resource value: 0x7F0E081A
-			public static int yardage = 2131626010;
+			// aapt resource value: 0x7F0E0818
+			public static int yardage = 2131626008;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

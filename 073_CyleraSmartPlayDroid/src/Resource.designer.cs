@@ -169,458 +169,458 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00AD
 			public static int action_button = 2131624109;
 			
-			// aapt resource value: 0x7F0E00BD
-			public static int activityRoot = 2131624125;
+			// aapt resource value: 0x7F0E00BB
+			public static int activityRoot = 2131624123;
 			
-			// aapt resource value: 0x7F0E00C3
-			public static int add = 2131624131;
+			// aapt resource value: 0x7F0E00C1
+			public static int add = 2131624129;
 			
-			// aapt resource value: 0x7F0E00D6
-			public static int amount = 2131624150;
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
-			// aapt resource value: 0x7F0E00D7
-			public static int amountLabel = 2131624151;
+			// aapt resource value: 0x7F0E00D5
+			public static int amountLabel = 2131624149;
+			
+			// aapt resource value: 0x7F0E00EE
+			public static int arrow = 2131624174;
 			
 			// aapt resource value: 0x7F0E00F0
-			public static int arrow = 2131624176;
+			public static int arrow_up_card = 2131624176;
 			
-			// aapt resource value: 0x7F0E00F2
-			public static int arrow_up_card = 2131624178;
+			// aapt resource value: 0x7F0E00FD
+			public static int backgroundEffect = 2131624189;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int backgroundEffect = 2131624191;
+			// aapt resource value: 0x7F0E0100
+			public static int background_imageView = 2131624192;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int background_imageView = 2131624194;
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int background_layout = 2131624195;
+			// aapt resource value: 0x7F0E0112
+			public static int bottomFringeImage = 2131624210;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomFringeImage = 2131624212;
+			// aapt resource value: 0x7F0E011B
+			public static int btExpandedWithService = 2131624219;
+			
+			// aapt resource value: 0x7F0E011C
+			public static int btExpandedWithoutService = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btExpandedWithService = 2131624221;
+			public static int btInCourseOrders = 2131624221;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btExpandedWithoutService = 2131624222;
+			public static int btInCourseOrdersImage = 2131624222;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btInCourseOrders = 2131624223;
+			// aapt resource value: 0x7F0E012F
+			public static int btn_place_order = 2131624239;
 			
-			// aapt resource value: 0x7F0E0120
-			public static int btInCourseOrdersImage = 2131624224;
+			// aapt resource value: 0x7F0E0136
+			public static int button = 2131624246;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_place_order = 2131624241;
+			// aapt resource value: 0x7F0E013F
+			public static int call_us = 2131624255;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int button = 2131624248;
+			// aapt resource value: 0x7F0E0152
+			public static int card_container = 2131624274;
 			
-			// aapt resource value: 0x7F0E0141
-			public static int call_us = 2131624257;
+			// aapt resource value: 0x7F0E0153
+			public static int cart_action = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int card_container = 2131624276;
+			public static int cart_badge = 2131624276;
 			
 			// aapt resource value: 0x7F0E0155
-			public static int cart_action = 2131624277;
+			public static int cart_quantity = 2131624277;
 			
 			// aapt resource value: 0x7F0E0156
-			public static int cart_badge = 2131624278;
+			public static int cart_view_animator = 2131624278;
 			
-			// aapt resource value: 0x7F0E0157
-			public static int cart_quantity = 2131624279;
+			// aapt resource value: 0x7F0E0162
+			public static int checkout_button = 2131624290;
 			
-			// aapt resource value: 0x7F0E0158
-			public static int cart_view_animator = 2131624280;
+			// aapt resource value: 0x7F0E0169
+			public static int chevronImageView = 2131624297;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int checkout_button = 2131624292;
+			// aapt resource value: 0x7F0E017C
+			public static int close = 2131624316;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int chevronImageView = 2131624299;
+			// aapt resource value: 0x7F0E0181
+			public static int close_card = 2131624321;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int close = 2131624318;
+			// aapt resource value: 0x7F0E018A
+			public static int competeNoteLabel = 2131624330;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int close_card = 2131624323;
+			// aapt resource value: 0x7F0E0199
+			public static int confirmationLabel = 2131624345;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int competeNoteLabel = 2131624332;
+			// aapt resource value: 0x7F0E01A9
+			public static int container_loading = 2131624361;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int confirmationLabel = 2131624347;
+			// aapt resource value: 0x7F0E01AA
+			public static int container_order_list = 2131624362;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int container_loading = 2131624363;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseAddressTextView = 2131624393;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int container_order_list = 2131624364;
+			// aapt resource value: 0x7F0E01CA
+			public static int courseDeliveryButton = 2131624394;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseAddressTextView = 2131624395;
+			public static int courseDeliveryButton_disabled_whitewash = 2131624395;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int courseDeliveryButton = 2131624396;
+			// aapt resource value: 0x7F0E01D0
+			public static int courseNameTextView = 2131624400;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int courseDeliveryButton_disabled_whitewash = 2131624397;
+			// aapt resource value: 0x7F0E01D1
+			public static int courseNoteLabel = 2131624401;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int courseNameTextView = 2131624402;
-			
-			// aapt resource value: 0x7F0E01D3
-			public static int courseNoteLabel = 2131624403;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_address = 2131624408;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_address = 2131624410;
+			public static int course_container = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int course_container = 2131624412;
+			// aapt resource value: 0x7F0E01E3
+			public static int course_image = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int course_image = 2131624421;
+			public static int course_name = 2131624421;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int course_name = 2131624423;
+			// aapt resource value: 0x7F0E01FC
+			public static int date = 2131624444;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int date = 2131624446;
+			// aapt resource value: 0x7F0E0211
+			public static int deliveryIcon = 2131624465;
+			
+			// aapt resource value: 0x7F0E0212
+			public static int deliveryMessageTextView = 2131624466;
 			
 			// aapt resource value: 0x7F0E0213
-			public static int deliveryIcon = 2131624467;
+			public static int deliveryMethodTextView = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int deliveryMessageTextView = 2131624468;
+			public static int deliveryOptionInfoButton = 2131624468;
 			
 			// aapt resource value: 0x7F0E0215
-			public static int deliveryMethodTextView = 2131624469;
+			public static int deliveryOptionsHeaderTV = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int deliveryOptionInfoButton = 2131624470;
+			public static int delivery_option_info_body = 2131624470;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int deliveryOptionsHeaderTV = 2131624471;
+			public static int delivery_option_info_title = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int delivery_option_info_body = 2131624472;
+			public static int description = 2131624472;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int delivery_option_info_title = 2131624473;
+			// aapt resource value: 0x7F0E0252
+			public static int eight_golfers_option = 2131624530;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int description = 2131624474;
+			// aapt resource value: 0x7F0E0295
+			public static int exploreMenuButton = 2131624597;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int eight_golfers_option = 2131624532;
+			// aapt resource value: 0x7F0E029E
+			public static int facilityImageView = 2131624606;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int exploreMenuButton = 2131624599;
-			
-			// aapt resource value: 0x7F0E02A0
-			public static int facilityImageView = 2131624608;
+			// aapt resource value: 0x7F0E02A4
+			public static int facilityLabel = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int facilityLabel = 2131624614;
+			public static int facilityNameTextView = 2131624614;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int facilityNameTextView = 2131624616;
+			// aapt resource value: 0x7F0E02D8
+			public static int five_golfer_option = 2131624664;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int five_golfer_option = 2131624666;
+			// aapt resource value: 0x7F0E02E7
+			public static int four_golfers_option = 2131624679;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int four_golfers_option = 2131624681;
+			// aapt resource value: 0x7F0E02F5
+			public static int fragment_ad_view = 2131624693;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int fragment_ad_view = 2131624695;
+			// aapt resource value: 0x7F0E033E
+			public static int golfer_count_selection_action = 2131624766;
+			
+			// aapt resource value: 0x7F0E033F
+			public static int golfer_count_selection_four = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int golfer_count_selection_action = 2131624768;
+			public static int golfer_count_selection_group = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int golfer_count_selection_four = 2131624769;
+			public static int golfer_count_selection_one = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int golfer_count_selection_group = 2131624770;
+			public static int golfer_count_selection_three = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int golfer_count_selection_one = 2131624771;
+			public static int golfer_count_selection_title = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int golfer_count_selection_three = 2131624772;
+			public static int golfer_count_selection_two = 2131624772;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int golfer_count_selection_title = 2131624773;
+			// aapt resource value: 0x7F0E0348
+			public static int golfersLabel = 2131624776;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int golfer_count_selection_two = 2131624774;
+			// aapt resource value: 0x7F0E035A
+			public static int group_image = 2131624794;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int golfersLabel = 2131624778;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int group_image = 2131624796;
-			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03C2
+			public static int imageBackground = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C4
-			public static int imageBackground = 2131624900;
+			public static int imageIcon = 2131624900;
 			
 			// aapt resource value: 0x7F0E03C6
-			public static int imageIcon = 2131624902;
+			public static int imageView = 2131624902;
+			
+			// aapt resource value: 0x7F0E03C7
+			public static int imageView2 = 2131624903;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			public static int imageView4 = 2131624904;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int imageView2 = 2131624905;
+			public static int imageViewContainer = 2131624905;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int imageView4 = 2131624906;
+			// aapt resource value: 0x7F0E03D0
+			public static int image_card = 2131624912;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int imageViewContainer = 2131624907;
+			// aapt resource value: 0x7F0E03D5
+			public static int imgRemove = 2131624917;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int image_card = 2131624914;
+			// aapt resource value: 0x7F0E03FC
+			public static int inner_container = 2131624956;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int imgRemove = 2131624919;
+			// aapt resource value: 0x7F0E0412
+			public static int invoiceItemLayout = 2131624978;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int inner_container = 2131624958;
+			// aapt resource value: 0x7F0E0453
+			public static int landing_page_view_animator = 2131625043;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int invoiceItemLayout = 2131624980;
+			// aapt resource value: 0x7F0E0475
+			public static int loadingContainer = 2131625077;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int landing_page_view_animator = 2131625045;
+			// aapt resource value: 0x7F0E0492
+			public static int mainNoteLabel = 2131625106;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int loadingContainer = 2131625079;
+			// aapt resource value: 0x7F0E04B5
+			public static int message = 2131625141;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int mainNoteLabel = 2131625108;
+			// aapt resource value: 0x7F0E04BA
+			public static int message_container = 2131625146;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int message = 2131625143;
+			// aapt resource value: 0x7F0E04CE
+			public static int modify_img = 2131625166;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int message_container = 2131625148;
+			// aapt resource value: 0x7F0E04CF
+			public static int modify_text = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int modify_img = 2131625168;
+			// aapt resource value: 0x7F0E04D7
+			public static int name = 2131625175;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int modify_text = 2131625169;
+			// aapt resource value: 0x7F0E04E4
+			public static int nearby_card_image = 2131625188;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int name = 2131625177;
+			// aapt resource value: 0x7F0E04E5
+			public static int nearby_card_image_shadow = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int nearby_card_image = 2131625190;
+			// aapt resource value: 0x7F0E04F6
+			public static int number = 2131625206;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int nearby_card_image_shadow = 2131625191;
+			// aapt resource value: 0x7F0E04F7
+			public static int number_card = 2131625207;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int number = 2131625208;
+			// aapt resource value: 0x7F0E04FD
+			public static int one_golfer_option = 2131625213;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int number_card = 2131625209;
+			// aapt resource value: 0x7F0E0507
+			public static int order = 2131625223;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int one_golfer_option = 2131625215;
+			// aapt resource value: 0x7F0E0508
+			public static int order_delivered = 2131625224;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int order = 2131625225;
+			public static int order_header_icon = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int order_delivered = 2131625226;
+			public static int order_header_text = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int order_header_icon = 2131625227;
-			
-			// aapt resource value: 0x7F0E050C
-			public static int order_header_text = 2131625228;
+			public static int order_header_text_status = 2131625227;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int order_header_text_status = 2131625229;
+			public static int order_number = 2131625229;
+			
+			// aapt resource value: 0x7F0E050E
+			public static int orders_caption_status_layout = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int order_number = 2131625231;
+			public static int orerPlacedTextView = 2131625231;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int orders_caption_status_layout = 2131625232;
+			// aapt resource value: 0x7F0E0516
+			public static int overlay_imageView = 2131625238;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int orerPlacedTextView = 2131625233;
+			// aapt resource value: 0x7F0E051F
+			public static int parent_container = 2131625247;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int overlay_imageView = 2131625240;
+			// aapt resource value: 0x7F0E0520
+			public static int parent_selected = 2131625248;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int parent_container = 2131625249;
+			// aapt resource value: 0x7F0E052D
+			public static int payCheckinHeaderLayout = 2131625261;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int parent_selected = 2131625250;
+			// aapt resource value: 0x7F0E0535
+			public static int paymentInfoLabel = 2131625269;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int payCheckinHeaderLayout = 2131625263;
+			// aapt resource value: 0x7F0E0561
+			public static int phone_number = 2131625313;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int paymentInfoLabel = 2131625271;
+			// aapt resource value: 0x7F0E0568
+			public static int pickUpButn = 2131625320;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int phone_number = 2131625315;
+			// aapt resource value: 0x7F0E0569
+			public static int pickUpButn_disabled_whitewash = 2131625321;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int pickUpButn = 2131625322;
+			// aapt resource value: 0x7F0E059A
+			public static int price = 2131625370;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int pickUpButn_disabled_whitewash = 2131625323;
+			// aapt resource value: 0x7F0E05E1
+			public static int purchaseBtn = 2131625441;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int price = 2131625372;
+			// aapt resource value: 0x7F0E05E6
+			public static int purchateTotalLabel = 2131625446;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int purchaseBtn = 2131625443;
+			// aapt resource value: 0x7F0E05E9
+			public static int quantity = 2131625449;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int purchateTotalLabel = 2131625448;
+			// aapt resource value: 0x7F0E0611
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int quantity = 2131625451;
+			// aapt resource value: 0x7F0E0618
+			public static int recyclerview = 2131625496;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0619
+			public static int recyclerviewGroup = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int recyclerview = 2131625498;
+			public static int recyclerview_course = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int recyclerviewGroup = 2131625499;
+			public static int recyclerview_payment = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int recyclerview_course = 2131625500;
+			public static int recyclerview_product = 2131625500;
 			
 			// aapt resource value: 0x7F0E061D
-			public static int recyclerview_payment = 2131625501;
+			public static int recyclerview_total = 2131625501;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int recyclerview_product = 2131625502;
+			// aapt resource value: 0x7F0E0626
+			public static int remove = 2131625510;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int recyclerview_total = 2131625503;
+			// aapt resource value: 0x7F0E062B
+			public static int reservationDetailsLabel = 2131625515;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int remove = 2131625512;
+			// aapt resource value: 0x7F0E0658
+			public static int rightTitleTextView = 2131625560;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int reservationDetailsLabel = 2131625517;
+			// aapt resource value: 0x7F0E0685
+			public static int scrollView = 2131625605;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int rightTitleTextView = 2131625562;
+			// aapt resource value: 0x7F0E06A9
+			public static int server_name = 2131625641;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int scrollView = 2131625607;
+			// aapt resource value: 0x7F0E06B1
+			public static int seven_golfers_option = 2131625649;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int server_name = 2131625643;
+			// aapt resource value: 0x7F0E06B7
+			public static int six_golfers_option = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int seven_golfers_option = 2131625651;
+			// aapt resource value: 0x7F0E06BF
+			public static int smMenuViewRight = 2131625663;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int six_golfers_option = 2131625657;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int smMenuViewRight = 2131625665;
+			// aapt resource value: 0x7F0E06C0
+			public static int smartPlayCheckInMessage = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int smartPlayCheckInMessage = 2131625666;
+			public static int smartplayMenu = 2131625666;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int smartplayMenu = 2131625668;
+			// aapt resource value: 0x7F0E06C3
+			public static int sml = 2131625667;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int sml = 2131625669;
+			// aapt resource value: 0x7F0E06E1
+			public static int startOrderButton = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int startOrderButton = 2131625699;
+			// aapt resource value: 0x7F0E06F0
+			public static int status = 2131625712;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			// aapt resource value: 0x7F0E06F5
+			public static int subTitleRightTextView = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int subTitleRightTextView = 2131625719;
+			// aapt resource value: 0x7F0E06FF
+			public static int subtitleTextView = 2131625727;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E070C
+			public static int swipeToRefresh = 2131625740;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int swipeToRefresh = 2131625742;
+			// aapt resource value: 0x7F0E0727
+			public static int teeTimeRating = 2131625767;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int teeTimeRating = 2131625769;
+			// aapt resource value: 0x7F0E0735
+			public static int textView2 = 2131625781;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			// aapt resource value: 0x7F0E0736
+			public static int textView3 = 2131625782;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
+			// aapt resource value: 0x7F0E0745
+			public static int three_golfers_option = 2131625797;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int three_golfers_option = 2131625799;
+			// aapt resource value: 0x7F0E0748
+			public static int time = 2131625800;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int time = 2131625802;
+			// aapt resource value: 0x7F0E074C
+			public static int time_header_text = 2131625804;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int time_header_text = 2131625806;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
+			// aapt resource value: 0x7F0E0754
+			public static int titleTextView = 2131625812;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			// aapt resource value: 0x7F0E076B
+			public static int topFringeImage = 2131625835;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int topFringeImage = 2131625837;
+			// aapt resource value: 0x7F0E076F
+			public static int totalLabel = 2131625839;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int totalLabel = 2131625841;
+			// aapt resource value: 0x7F0E0773
+			public static int total_info_title = 2131625843;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int total_info_title = 2131625845;
+			// aapt resource value: 0x7F0E0774
+			public static int total_info_value = 2131625844;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int total_info_value = 2131625846;
+			// aapt resource value: 0x7F0E07B9
+			public static int two_golfers_option = 2131625913;
+			
+			// aapt resource value: 0x7F0E07BA
+			public static int txtProdName = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int two_golfers_option = 2131625915;
+			public static int txtRemove = 2131625915;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int txtProdName = 2131625916;
+			// aapt resource value: 0x7F0E07E9
+			public static int vaultIcon = 2131625961;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int txtRemove = 2131625917;
+			// aapt resource value: 0x7F0E07ED
+			public static int vertical_line = 2131625965;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int vaultIcon = 2131625963;
-			
-			// aapt resource value: 0x7F0E07EF
-			public static int vertical_line = 2131625967;
-			
-			// aapt resource value: 0x7F0E0811
-			public static int whatsNextLabel = 2131626001;
+			// aapt resource value: 0x7F0E080F
+			public static int whatsNextLabel = 2131625999;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -162,551 +162,551 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00AD
 			public static int action_button = 2131624109;
 			
+			// aapt resource value: 0x7F0E00B5
+			public static int action_view = 2131624117;
+			
+			// aapt resource value: 0x7F0E00B6
+			public static int action_view_values = 2131624118;
+			
 			// aapt resource value: 0x7F0E00B7
-			public static int action_view = 2131624119;
+			public static int action_view_welteren_policy = 2131624119;
 			
-			// aapt resource value: 0x7F0E00B8
-			public static int action_view_values = 2131624120;
+			// aapt resource value: 0x7F0E00C6
+			public static int addressLine1Field = 2131624134;
 			
-			// aapt resource value: 0x7F0E00B9
-			public static int action_view_welteren_policy = 2131624121;
+			// aapt resource value: 0x7F0E00C7
+			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			// aapt resource value: 0x7F0E00CA
+			public static int addressText = 2131624138;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			// aapt resource value: 0x7F0E00DE
+			public static int appBayLayout = 2131624158;
 			
-			// aapt resource value: 0x7F0E00CC
-			public static int addressText = 2131624140;
+			// aapt resource value: 0x7F0E00DF
+			public static int app_bar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E0
-			public static int appBayLayout = 2131624160;
+			// aapt resource value: 0x7F0E00EF
+			public static int arrowTag = 2131624175;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int app_bar = 2131624161;
+			// aapt resource value: 0x7F0E00F6
+			public static int averageScoreField = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F1
-			public static int arrowTag = 2131624177;
+			// aapt resource value: 0x7F0E00F7
+			public static int averageScoreFieldLayout = 2131624183;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreField = 2131624184;
+			public static int averageScoreLabel = 2131624184;
 			
-			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreFieldLayout = 2131624185;
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int averageScoreLabel = 2131624186;
+			// aapt resource value: 0x7F0E0106
+			public static int bestRoundScoredContainerView = 2131624198;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int badgeView = 2131624197;
+			// aapt resource value: 0x7F0E0107
+			public static int bestRoundScoredLabel = 2131624199;
 			
-			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredContainerView = 2131624200;
-			
-			// aapt resource value: 0x7F0E0109
-			public static int bestRoundScoredLabel = 2131624201;
+			// aapt resource value: 0x7F0E011F
+			public static int btnAccept = 2131624223;
 			
 			// aapt resource value: 0x7F0E0121
-			public static int btnAccept = 2131624225;
+			public static int btnCancel = 2131624225;
 			
-			// aapt resource value: 0x7F0E0123
-			public static int btnCancel = 2131624227;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_close = 2131624232;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_close = 2131624234;
+			// aapt resource value: 0x7F0E0129
+			public static int btn_editPhoto = 2131624233;
 			
-			// aapt resource value: 0x7F0E012B
-			public static int btn_editPhoto = 2131624235;
+			// aapt resource value: 0x7F0E0133
+			public static int btn_view_reservation = 2131624243;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int btn_view_reservation = 2131624245;
+			// aapt resource value: 0x7F0E0140
+			public static int cancel = 2131624256;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancel = 2131624258;
+			public static int cancelButton = 2131624258;
 			
-			// aapt resource value: 0x7F0E0144
-			public static int cancelButton = 2131624260;
+			// aapt resource value: 0x7F0E0175
+			public static int cityField = 2131624309;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int cityField = 2131624311;
+			// aapt resource value: 0x7F0E0176
+			public static int cityFieldLayout = 2131624310;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int cityFieldLayout = 2131624312;
+			// aapt resource value: 0x7F0E0182
+			public static int collapsingToolbar = 2131624322;
 			
-			// aapt resource value: 0x7F0E0184
-			public static int collapsingToolbar = 2131624324;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container = 2131624357;
+			// aapt resource value: 0x7F0E01A8
+			public static int container_error = 2131624360;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int container_error = 2131624362;
+			// aapt resource value: 0x7F0E01A9
+			public static int container_loading = 2131624361;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int container_loading = 2131624363;
+			// aapt resource value: 0x7F0E01AC
+			public static int contentContainer = 2131624364;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int contentContainer = 2131624366;
+			// aapt resource value: 0x7F0E01AD
+			public static int contentView = 2131624365;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int contentView = 2131624367;
+			// aapt resource value: 0x7F0E01C3
+			public static int countryField = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int countryField = 2131624389;
+			// aapt resource value: 0x7F0E01C4
+			public static int countryFieldLayout = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int countryFieldLayout = 2131624390;
+			public static int countrySpinner = 2131624390;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int countrySpinner = 2131624392;
+			// aapt resource value: 0x7F0E01FE
+			public static int dateOfBirthField = 2131624446;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int dateOfBirthField = 2131624448;
+			// aapt resource value: 0x7F0E01FF
+			public static int dateOfBirthFieldLayout = 2131624447;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int dateOfBirthFieldLayout = 2131624449;
+			// aapt resource value: 0x7F0E020A
+			public static int declineBtn = 2131624458;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int declineBtn = 2131624460;
+			// aapt resource value: 0x7F0E021A
+			public static int description_1 = 2131624474;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int description_1 = 2131624476;
+			// aapt resource value: 0x7F0E021B
+			public static int description_2 = 2131624475;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int description_2 = 2131624477;
+			// aapt resource value: 0x7F0E0220
+			public static int detailButton = 2131624480;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int detailButton = 2131624482;
+			// aapt resource value: 0x7F0E024D
+			public static int editUserPhotoButton = 2131624525;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int editUserPhotoButton = 2131624527;
+			// aapt resource value: 0x7F0E024E
+			public static int editUserPhotoProgressbar = 2131624526;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int editUserPhotoProgressbar = 2131624528;
+			// aapt resource value: 0x7F0E0251
+			public static int editing_fragment_handicap_container = 2131624529;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int editing_fragment_handicap_container = 2131624531;
+			// aapt resource value: 0x7F0E0256
+			public static int emailAddressField = 2131624534;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int emailAddressField = 2131624536;
+			// aapt resource value: 0x7F0E0257
+			public static int emailAddressFieldLayout = 2131624535;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int emailAddressFieldLayout = 2131624537;
+			// aapt resource value: 0x7F0E0273
+			public static int errorTitle = 2131624563;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int errorTitle = 2131624565;
+			public static int error_message = 2131624565;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int error_message = 2131624567;
+			// aapt resource value: 0x7F0E0276
+			public static int error_messages = 2131624566;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int error_messages = 2131624568;
+			// aapt resource value: 0x7F0E029D
+			public static int facilityImage = 2131624605;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int facilityImage = 2131624607;
+			// aapt resource value: 0x7F0E02A5
+			public static int facilityName = 2131624613;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int facilityName = 2131624615;
+			// aapt resource value: 0x7F0E02D3
+			public static int firstNameField = 2131624659;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int firstNameField = 2131624661;
+			// aapt resource value: 0x7F0E02D4
+			public static int firstNameFieldLayout = 2131624660;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int firstNameFieldLayout = 2131624662;
+			// aapt resource value: 0x7F0E02DA
+			public static int footerContainerView = 2131624666;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int footerContainerView = 2131624668;
+			// aapt resource value: 0x7F0E02DB
+			public static int footerLabel = 2131624667;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int footerLabel = 2131624669;
+			// aapt resource value: 0x7F0E0301
+			public static int friendCountLabel = 2131624705;
+			
+			// aapt resource value: 0x7F0E0302
+			public static int friend_list = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int friendCountLabel = 2131624707;
+			public static int friend_list_refresh = 2131624707;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int friend_list = 2131624708;
+			public static int friend_list_save = 2131624708;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int friend_list_refresh = 2131624709;
+			// aapt resource value: 0x7F0E0313
+			public static int genderField = 2131624723;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int friend_list_save = 2131624710;
+			// aapt resource value: 0x7F0E0314
+			public static int genderFieldLayout = 2131624724;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int genderField = 2131624725;
+			// aapt resource value: 0x7F0E0317
+			public static int genderSpinner = 2131624727;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int genderFieldLayout = 2131624726;
+			// aapt resource value: 0x7F0E0335
+			public static int golfFrequencyContainerView = 2131624757;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int genderSpinner = 2131624729;
+			// aapt resource value: 0x7F0E0336
+			public static int golfFrequencyField = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfFrequencyContainerView = 2131624759;
+			public static int golfFrequencyFieldLayout = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int golfFrequencyField = 2131624760;
+			public static int golfFrequencyLabel = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int golfFrequencyFieldLayout = 2131624761;
+			public static int golfFrequencySpinner = 2131624761;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int golfFrequencyLabel = 2131624762;
+			// aapt resource value: 0x7F0E035C
+			public static int guest_description = 2131624796;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int golfFrequencySpinner = 2131624763;
-			
-			// aapt resource value: 0x7F0E035E
-			public static int guest_description = 2131624798;
+			// aapt resource value: 0x7F0E0361
+			public static int guest_link = 2131624801;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int guest_link = 2131624803;
+			public static int guest_view = 2131624803;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int guest_view = 2131624805;
+			public static int handicapContainerView = 2131624805;
+			
+			// aapt resource value: 0x7F0E0366
+			public static int handicapDecreaseValueImage = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicapContainerView = 2131624807;
-			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapDecreaseValueImage = 2131624808;
+			public static int handicapDecreaseValueView = 2131624807;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicapDecreaseValueView = 2131624809;
+			public static int handicapField = 2131624809;
+			
+			// aapt resource value: 0x7F0E036A
+			public static int handicapFieldLayout = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicapField = 2131624811;
+			public static int handicapIncreaseValueImage = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicapFieldLayout = 2131624812;
+			public static int handicapIncreaseValueView = 2131624812;
 			
-			// aapt resource value: 0x7F0E036D
-			public static int handicapIncreaseValueImage = 2131624813;
+			// aapt resource value: 0x7F0E0371
+			public static int handicapSlider = 2131624817;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicapIncreaseValueView = 2131624814;
+			// aapt resource value: 0x7F0E0372
+			public static int handicapStaticLabel = 2131624818;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int handicapSlider = 2131624819;
+			// aapt resource value: 0x7F0E0375
+			public static int handicapValueLabel = 2131624821;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int handicapStaticLabel = 2131624820;
+			// aapt resource value: 0x7F0E037D
+			public static int handicap_message = 2131624829;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int handicapValueLabel = 2131624823;
+			// aapt resource value: 0x7F0E037E
+			public static int handicap_title = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int handicap_message = 2131624831;
+			public static int handicap_value = 2131624831;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int handicap_title = 2131624832;
+			// aapt resource value: 0x7F0E0388
+			public static int headerTitle = 2131624840;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int handicap_value = 2131624833;
+			// aapt resource value: 0x7F0E03C1
+			public static int image = 2131624897;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int headerTitle = 2131624842;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int image = 2131624899;
+			// aapt resource value: 0x7F0E03D1
+			public static int image_guest = 2131624913;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
-			
-			// aapt resource value: 0x7F0E03D3
-			public static int image_guest = 2131624915;
+			// aapt resource value: 0x7F0E03D4
+			public static int imgProfile = 2131624916;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int imgProfile = 2131624918;
+			public static int imgStatus = 2131624918;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int imgStatus = 2131624920;
+			// aapt resource value: 0x7F0E0401
+			public static int invitationLabel = 2131624961;
+			
+			// aapt resource value: 0x7F0E0402
+			public static int inviteAddress = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int invitationLabel = 2131624963;
+			public static int inviteDescriptionTextView = 2131624963;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int inviteAddress = 2131624964;
+			public static int inviteGolfers = 2131624964;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int inviteDescriptionTextView = 2131624965;
+			// aapt resource value: 0x7F0E0407
+			public static int inviteLayout = 2131624967;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int inviteGolfers = 2131624966;
+			// aapt resource value: 0x7F0E0408
+			public static int inviteTextView = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int inviteLayout = 2131624969;
+			public static int inviteTime = 2131624969;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int inviteTextView = 2131624970;
+			// aapt resource value: 0x7F0E040F
+			public static int inviterLayout = 2131624975;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int inviteTime = 2131624971;
+			// aapt resource value: 0x7F0E0433
+			public static int iv_userPhoto = 2131625011;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int inviterLayout = 2131624977;
+			// aapt resource value: 0x7F0E0457
+			public static int lastNameField = 2131625047;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int iv_userPhoto = 2131625013;
+			// aapt resource value: 0x7F0E0458
+			public static int lastNameFieldLayout = 2131625048;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int lastNameField = 2131625049;
+			// aapt resource value: 0x7F0E0469
+			public static int link = 2131625065;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int lastNameFieldLayout = 2131625050;
+			// aapt resource value: 0x7F0E047A
+			public static int locationLabel = 2131625082;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int link = 2131625067;
+			// aapt resource value: 0x7F0E047B
+			public static int locationProfile = 2131625083;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int locationLabel = 2131625084;
+			// aapt resource value: 0x7F0E04D7
+			public static int name = 2131625175;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int locationProfile = 2131625085;
+			// aapt resource value: 0x7F0E04D8
+			public static int nameLabel = 2131625176;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int name = 2131625177;
+			public static int nameProfile = 2131625177;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int nameLabel = 2131625178;
+			public static int nameText = 2131625178;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int nameProfile = 2131625179;
+			// aapt resource value: 0x7F0E0547
+			public static int pb_editPhoto = 2131625287;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int nameText = 2131625180;
+			// aapt resource value: 0x7F0E0557
+			public static int pendingTag = 2131625303;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int pb_editPhoto = 2131625289;
+			// aapt resource value: 0x7F0E055D
+			public static int phoneNumberField = 2131625309;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int pendingTag = 2131625305;
+			// aapt resource value: 0x7F0E055E
+			public static int phoneNumberFieldLayout = 2131625310;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int phoneNumberField = 2131625311;
+			// aapt resource value: 0x7F0E056C
+			public static int placeholderImageView = 2131625324;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int phoneNumberFieldLayout = 2131625312;
+			// aapt resource value: 0x7F0E056D
+			public static int playStyleContainerView = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int placeholderImageView = 2131625326;
+			public static int playStyleOptionTextView = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int playStyleContainerView = 2131625327;
+			public static int playStyleOptionsView = 2131625327;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int playStyleOptionTextView = 2131625328;
+			// aapt resource value: 0x7F0E057D
+			public static int plus_handicap_radio = 2131625341;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int playStyleOptionsView = 2131625329;
+			// aapt resource value: 0x7F0E057E
+			public static int plus_handicap_symbol = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int plus_handicap_radio = 2131625343;
+			public static int plus_handicap_title = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int plus_handicap_symbol = 2131625344;
+			public static int png_defaultProfile = 2131625344;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int plus_handicap_title = 2131625345;
+			// aapt resource value: 0x7F0E0595
+			public static int postalCodeField = 2131625365;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int png_defaultProfile = 2131625346;
+			// aapt resource value: 0x7F0E0596
+			public static int postalCodeFieldLayout = 2131625366;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int postalCodeField = 2131625367;
+			// aapt resource value: 0x7F0E05AC
+			public static int privacy_green_check = 2131625388;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int postalCodeFieldLayout = 2131625368;
+			// aapt resource value: 0x7F0E05AD
+			public static int privacy_loading = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int privacy_green_check = 2131625390;
+			public static int privacy_settings_description = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int privacy_loading = 2131625391;
+			public static int privacy_settings_recyclerView = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int privacy_settings_description = 2131625392;
+			public static int privacy_settings_value = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int privacy_settings_recyclerView = 2131625393;
+			public static int privacy_settings_value_description = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int privacy_settings_value = 2131625394;
+			public static int privacy_settings_values_recycler_view = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int privacy_settings_value_description = 2131625395;
+			public static int privacy_toolbar = 2131625395;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int privacy_settings_values_recycler_view = 2131625396;
+			// aapt resource value: 0x7F0E05B6
+			public static int profileActionButton = 2131625398;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int privacy_toolbar = 2131625397;
+			// aapt resource value: 0x7F0E05FE
+			public static int ratingBar = 2131625470;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int profileActionButton = 2131625400;
+			// aapt resource value: 0x7F0E0611
+			public static int recyclerView = 2131625489;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int ratingBar = 2131625472;
+			// aapt resource value: 0x7F0E0618
+			public static int recyclerview = 2131625496;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int recyclerView = 2131625491;
+			// aapt resource value: 0x7F0E0628
+			public static int requestTag = 2131625512;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int recyclerview = 2131625498;
+			// aapt resource value: 0x7F0E065F
+			public static int roundPlayCountLabel = 2131625567;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int requestTag = 2131625514;
+			// aapt resource value: 0x7F0E066A
+			public static int rv_settingsValues = 2131625578;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int roundPlayCountLabel = 2131625569;
-			
-			// aapt resource value: 0x7F0E066C
-			public static int rv_settingsValues = 2131625580;
+			// aapt resource value: 0x7F0E066B
+			public static int save = 2131625579;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int save = 2131625581;
+			public static int saveButton = 2131625581;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int saveButton = 2131625583;
+			// aapt resource value: 0x7F0E0685
+			public static int scrollView = 2131625605;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int scrollView = 2131625607;
+			// aapt resource value: 0x7F0E0686
+			public static int searchBar = 2131625606;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int searchBar = 2131625608;
+			// aapt resource value: 0x7F0E06A2
+			public static int selectable = 2131625634;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int selectable = 2131625636;
+			// aapt resource value: 0x7F0E06B8
+			public static int skillLevelContainerView = 2131625656;
+			
+			// aapt resource value: 0x7F0E06B9
+			public static int skillLevelField = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int skillLevelContainerView = 2131625658;
+			public static int skillLevelFieldLayout = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int skillLevelField = 2131625659;
+			public static int skillLevelLabel = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int skillLevelFieldLayout = 2131625660;
+			public static int skillLevelSpinner = 2131625660;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int skillLevelLabel = 2131625661;
+			// aapt resource value: 0x7F0E06C5
+			public static int solvitro_confirm = 2131625669;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int skillLevelSpinner = 2131625662;
+			// aapt resource value: 0x7F0E06C6
+			public static int solvitro_item_description = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int solvitro_confirm = 2131625671;
+			public static int solvitro_item_status = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int solvitro_item_description = 2131625672;
+			public static int solvitro_item_switch = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int solvitro_item_status = 2131625673;
+			public static int solvitro_item_title = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int solvitro_item_switch = 2131625674;
+			public static int solvitro_list = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int solvitro_item_title = 2131625675;
+			// aapt resource value: 0x7F0E06E6
+			public static int stateField = 2131625702;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int solvitro_list = 2131625676;
+			// aapt resource value: 0x7F0E06E7
+			public static int stateFieldLayout = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int stateField = 2131625704;
+			public static int stateProvinceSpinner = 2131625704;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int stateFieldLayout = 2131625705;
+			// aapt resource value: 0x7F0E06F0
+			public static int status = 2131625712;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int stateProvinceSpinner = 2131625706;
+			// aapt resource value: 0x7F0E06FB
+			public static int subtitle = 2131625723;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int status = 2131625714;
+			// aapt resource value: 0x7F0E070A
+			public static int swipeRefresh = 2131625738;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int subtitle = 2131625725;
+			// aapt resource value: 0x7F0E070B
+			public static int swipeRefreshLayout = 2131625739;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int swipeRefresh = 2131625740;
+			// aapt resource value: 0x7F0E0715
+			public static int tabBarLy = 2131625749;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int swipeRefreshLayout = 2131625741;
+			// aapt resource value: 0x7F0E0716
+			public static int tabContainerLy = 2131625750;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tabBarLy = 2131625751;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int tabContainerLy = 2131625752;
+			// aapt resource value: 0x7F0E0732
+			public static int textCircleView = 2131625778;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int textCircleView = 2131625780;
+			public static int textView = 2131625780;
+			
+			// aapt resource value: 0x7F0E0735
+			public static int textView2 = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int textView = 2131625782;
+			public static int textView3 = 2131625782;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int textView2 = 2131625783;
+			public static int textView5 = 2131625783;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int textView3 = 2131625784;
+			// aapt resource value: 0x7F0E073C
+			public static int text_circle_view_guest = 2131625788;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int textView5 = 2131625785;
+			// aapt resource value: 0x7F0E074F
+			public static int title = 2131625807;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int text_circle_view_guest = 2131625790;
+			// aapt resource value: 0x7F0E0750
+			public static int titleLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int title = 2131625809;
-			
-			// aapt resource value: 0x7F0E0752
-			public static int titleLabel = 2131625810;
+			// aapt resource value: 0x7F0E0765
+			public static int toolbar = 2131625829;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int toolbar = 2131625831;
+			public static int toolbarTitle = 2131625831;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int toolbarTitle = 2131625833;
+			// aapt resource value: 0x7F0E0768
+			public static int toolbar_layout = 2131625832;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int toolbar_layout = 2131625834;
+			// aapt resource value: 0x7F0E0791
+			public static int tv_averageScoreLabel = 2131625873;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int tv_averageScoreLabel = 2131625875;
+			// aapt resource value: 0x7F0E0799
+			public static int tv_friendCountLabel = 2131625881;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int tv_friendCountLabel = 2131625883;
+			// aapt resource value: 0x7F0E07AC
+			public static int tv_privacySettingDescription = 2131625900;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int tv_privacySettingDescription = 2131625902;
+			// aapt resource value: 0x7F0E07B0
+			public static int tv_roundPlayCountLabel = 2131625904;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int tv_roundPlayCountLabel = 2131625906;
+			// aapt resource value: 0x7F0E07D0
+			public static int userHour = 2131625936;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int userHour = 2131625938;
+			// aapt resource value: 0x7F0E07D1
+			public static int userImage = 2131625937;
 			
-			// aapt resource value: 0x7F0E07D3
-			public static int userImage = 2131625939;
+			// aapt resource value: 0x7F0E07D6
+			public static int userPhotoImageView = 2131625942;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int userPhotoImageView = 2131625944;
+			// aapt resource value: 0x7F0E07E0
+			public static int usernameField = 2131625952;
+			
+			// aapt resource value: 0x7F0E07E1
+			public static int usernameFieldLayout = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int usernameField = 2131625954;
+			public static int usernameLabel = 2131625954;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int usernameFieldLayout = 2131625955;
+			// aapt resource value: 0x7F0E07EF
+			public static int view = 2131625967;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int usernameLabel = 2131625956;
-			
-			// aapt resource value: 0x7F0E07F1
-			public static int view = 2131625969;
-			
-			// aapt resource value: 0x7F0E0810
-			public static int welteren_privacy_policy_description = 2131626000;
+			// aapt resource value: 0x7F0E080E
+			public static int welteren_privacy_policy_description = 2131625998;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0100
-			public static int backgroundImageView = 2131624192;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundImageView = 2131624190;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container = 2131624357;
+			// aapt resource value: 0x7F0E01A3
+			public static int container = 2131624355;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int imageView = 2131624904;
+			// aapt resource value: 0x7F0E03C6
+			public static int imageView = 2131624902;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int overlayView = 2131625239;
+			// aapt resource value: 0x7F0E0515
+			public static int overlayView = 2131625237;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int quickLinksGridView = 2131625452;
+			// aapt resource value: 0x7F0E05EA
+			public static int quickLinksGridView = 2131625450;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int subtitleTextView = 2131625729;
+			// aapt resource value: 0x7F0E06FF
+			public static int subtitleTextView = 2131625727;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int titleTextView = 2131625814;
+			// aapt resource value: 0x7F0E0754
+			public static int titleTextView = 2131625812;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -66,7 +66,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
             AddressView = view.FindViewById<EditText>(Resource.Id.address);
             PostalCodeView = view.FindViewById<EditText>(Resource.Id.postal_code);
             CountrySpinner = view.FindViewById<Spinner>(Resource.Id.country);
-            SaveAction = view.FindViewById<View>(Resource.Id.action_save);
+            SaveAction = view.FindViewById<View>(Resource.Id.creditCardAddressNextFab);
             ContainerView.Click += DismissKeyboard;
             SwipeRefreshUtil.SetSwipeRefreshColors(LoadingIndicator);
             LoadingIndicator.Enabled = false;

@@ -56,7 +56,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
             CreditCardImageView = view.FindViewById<ImageView>(CyleRa.Checkout.Droid.Resource.Id.credit_card_image);
             NumberView = view.FindViewById<CreditCardInput>(CyleRa.Checkout.Droid.Resource.Id.credit_card_number);
             DateView = view.FindViewById<EditText>(CyleRa.Checkout.Droid.Resource.Id.expiration_input);
-            NextAction = view.FindViewById(CyleRa.Checkout.Droid.Resource.Id.action_next);
+            NextAction = view.FindViewById(CyleRa.Checkout.Droid.Resource.Id.creditCardInformationNextFab);
             ContainerView.Click += DismissKeyboard;
             SetCreditCardInput();
             ManageCreditCardUiUtil.SetInformationHintUi(this);
