@@ -78,11 +78,11 @@ namespace Cylera.Mobile.Force.Upgrade.Provider
                 }
                 else if (upgradeNeeded) //show optional upgrade
                 {                    
-					// The optional message reuses the forced-upgrade text and button titles, with
-					// the cancel title for the skip button.
+					// The optional message has its own title and text and reuses the forced-upgrade
+					// button titles, with the cancel title for the skip button.
 					message = new UpgradeMessage(
 					    cached.UpgradeMessageTitle,
-                        cached.ForcedUpgradeMessage,
+                        cached.UpgradeMessage,
                         cached.ForcedUpgradeAcceptButtonTitle,
                         cached.AppStoreUrl,
 						cached.DirectAppStoreUrl,
