@@ -47,6 +47,9 @@ namespace CyleRa.Droid.Inbox.Fragments
             RecyclerView.SetAdapter(CreateAdapter());
             ViewModel.Notifications.CollectionChanged += NotificationsChanged;
             ViewModel.InitNotificationsReload();
+            // The list reads the cache, which the start's download left empty for a golfer who
+            // signed in later: a signed-in golfer's messages are fetched as the inbox opens.
+            System.Threading.Tasks.Task.Run(Locator.Get<IInAppNotificationsService>().TryDownloadAllNotificationsAsync);
             return view;
         }
 
