@@ -168,8 +168,14 @@ namespace CyleRa.Business.Util
 
             var accountManager = Locator.Get<IAccountManager>();
             // The account refresh is fire-and-forget: it is not awaited and its exceptions are not
-            // observed here.
-            _ = Task.Run(accountManager.QueryUpdatedAccountAsync);
+            // observed here. Once the account is known, the membership is offered to a golfer who
+            // is no member yet and lives in a country it is offered in.
+            _ = Task.Run(async () =>
+            {
+                await accountManager.QueryUpdatedAccountAsync();
+                checkoutData.VipProduct.IsEligibleUser = !accountManager.IsVip()
+                    && checkoutData.VipProduct.IsCountryCodeEligible(accountManager.AddressCountryCode);
+            });
 
             var rateTagService = Locator.Get<CyleRaRateTagService>();
             var facilityService = Locator.Get<ICyleRaFacilityService>();

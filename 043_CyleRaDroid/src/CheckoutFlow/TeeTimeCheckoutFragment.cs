@@ -396,7 +396,7 @@ namespace CyleRa.Droid.CheckoutFlow
 
         protected override void OnPurchaseTeeTime(bool policyAgreement)
         {
-            if (!this.IsUserActionAllowed())
+            if (!this.IsUserActionAllowed() || ShowVipPopup())
             {
                 return;
             }
