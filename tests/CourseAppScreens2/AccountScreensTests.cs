@@ -80,8 +80,10 @@ namespace Tests.CourseAppScreens2
                 var auth = AuthenticationTests.CreateService(stub);
                 Locator.RegisterInstance<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>(auth);
 
-                AppHost.Execute("tap home");
-                Assert.StartsWith("CyleRa.Droid.LoginActivity", AppHost.Execute("tap toggle_login_button"));
+                Assert.Contains("Button #menu_create_account_button_view \"Create Account\"", AppHost.Execute("tap home"));
+                var login = AppHost.Execute("tap toggle_login_button");
+                Assert.StartsWith("CyleRa.Droid.LoginActivity", login);
+                Assert.Contains("Button #logInBtn \"Log In\"", login);
                 AppHost.Execute("type email_address_ed ann@golf.test");
                 AppHost.Execute("type password_ed secret");
                 AppHost.Execute("tap logInBtn");
