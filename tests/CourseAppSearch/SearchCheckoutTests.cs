@@ -87,6 +87,12 @@ namespace Tests.CourseAppSearch
                 Assert.StartsWith("CyleRa.Droid.MapActivity", screen);
                 Assert.Contains("#header_course_name \"Pine Hills\"", screen);
                 AppHost.Execute("back");
+                // Two golfers chosen in the filters search again for two.
+                AppHost.Execute("tap fab_filters");
+                AppHost.Execute("tap two_golfers");
+                Assert.Contains("TextView #chip_golfers \"2 GOLFERS\"", AppHost.Execute("tap btn_filter_now"));
+                for (var i = 0; i < 100 && !backend.Asked.ToList().Exists(r => r.Contains("&players=2&")); i++) Thread.Sleep(50);
+                Assert.Contains(backend.Asked.ToList(), r => r.Contains("&players=2&"));
 
                 // A course found opens its tee-times page with the facility's details.
                 backend.Answers[$"GET /rest/channel/{channel}/facilities/1001"] = @"{""ID"":1001,""Name"":""Pine Hills"",""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta""}}";
