@@ -82,11 +82,6 @@ namespace Tests.CourseAppSearch
                 AppHost.Execute("type datePicker " + day);
                 AppHost.Execute("tap button1");
                 Assert.Contains(backend.Asked, r => r.Contains("date-min=" + day));
-                AppHost.Execute("tap fab_map");
-                screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#header_course_name \"Pine Hills\"");
-                Assert.StartsWith("CyleRa.Droid.MapActivity", screen);
-                Assert.Contains("#header_course_name \"Pine Hills\"", screen);
-                AppHost.Execute("back");
                 // Two golfers chosen in the filters search again for two.
                 AppHost.Execute("tap fab_filters");
                 AppHost.Execute("tap two_golfers");
@@ -94,6 +89,11 @@ namespace Tests.CourseAppSearch
                 for (var i = 0; i < 100 && !backend.Asked.ToList().Exists(r => r.Contains("&players=2&")); i++) Thread.Sleep(50);
                 Assert.Contains(backend.Asked.ToList(), r => r.Contains("&players=2&"));
 
+                AppHost.Execute("tap fab_map");
+                screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#header_course_name \"Pine Hills\"");
+                Assert.StartsWith("CyleRa.Droid.MapActivity", screen);
+                Assert.Contains("#header_course_name \"Pine Hills\"", screen);
+                AppHost.Execute("back");
                 // A course found opens its tee-times page with the facility's details.
                 backend.Answers[$"GET /rest/channel/{channel}/facilities/1001"] = @"{""ID"":1001,""Name"":""Pine Hills"",""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta""}}";
                 backend.Answers[$"GET /rest/channel/{channel}/facilities/1001/tee-times/sold"] = "[]";
