@@ -112,9 +112,9 @@ namespace Android.Widget
         {
         }
 
-        public virtual Android.Graphics.Drawables.Drawable TrackDrawable { get; set; }
+        public virtual Android.Graphics.Drawables.Drawable TrackDrawable { get; set; } = new Android.Graphics.Drawables.ColorDrawable (Android.Graphics.Color.Black);
 
-        public virtual Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; }
+        public virtual Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; } = new Android.Graphics.Drawables.ColorDrawable (Android.Graphics.Color.White);
     }
 
     /// <summary>Keeps one of its radio buttons checked: CheckedRadioButtonId is its id (-1 for none).</summary>
