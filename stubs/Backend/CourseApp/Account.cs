@@ -182,6 +182,7 @@ namespace Backend
                 lock (gate)
                     return Json (new JsonObject {
                         ["items"] = Nodes (all.Skip (offset).Take (limit).Select (n => (JsonNode) Notice (n, app, seen.Contains ((int) n ["id"])))),
+                        ["Pagination"] = new JsonObject { ["Offset"] = offset, ["Limit"] = limit, ["Total"] = all.Count },
                         ["paging"] = new JsonObject { ["Offset"] = offset, ["page"] = offset / limit + 1, ["recordsPerPage"] = limit },
                         ["totalPages"] = (all.Count + limit - 1) / limit, ["totalRecords"] = all.Count
                     });
