@@ -49,9 +49,13 @@ namespace InputMask
 				var value = _members.StaticFields.GetObjectValue(id);
 				// TransferLocalRef hands the local reference from the field read to the wrapper,
 				// so it is not deleted separately here.
-				return Java.Lang.Object.GetObject<CompanionObject>(value.Handle, JniHandleOwnership.TransferLocalRef);
+				// With no Java library behind it (the host's stand-in), a companion with no Java side.
+				return Java.Lang.Object.GetObject<CompanionObject>(value.Handle, JniHandleOwnership.TransferLocalRef) ?? new CompanionObject(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
 			}
 		}
+
+		/// <summary>The stand-in mask installed when no Java listener exists (stubs/InputMask).</summary>
+		InputMaskStandIn.MaskedField keptMask;
 
 		internal static IntPtr class_ref
 		{
@@ -821,7 +825,7 @@ namespace InputMask
 		public unsafe string Placeholder()
 		{
 			var result = _members.InstanceMethods.InvokeNonvirtualObjectMethod("placeholder.()Ljava/lang/String;", this, null);
-			return JNIEnv.GetString(result.Handle, JniHandleOwnership.TransferLocalRef);
+			return JNIEnv.GetString(result.Handle, JniHandleOwnership.TransferLocalRef) ?? keptMask?.Placeholder();
 		}
 
 		static Delegate GetSetText_Ljava_lang_String_Landroid_widget_EditText_Ljava_lang_Boolean_Handler()
@@ -1028,7 +1032,8 @@ namespace InputMask
 				}
 				GC.KeepAlive(editText);
 				GC.KeepAlive(valueListener);
-				return result;
+				// With no Java library (the host's stand-in), the stand-in mask formats the field.
+				return result ?? new MaskedTextChangedListener(IntPtr.Zero, JniHandleOwnership.DoNotTransfer) { keptMask = new InputMaskStandIn.MaskedField(editText, primaryFormat, valueListener.OnTextChanged) };
 			}
 
 			[Register("installOn", "(Landroid/widget/EditText;Ljava/lang/String;Ljava/util/List;Lcom/redmadrobot/inputmask/helper/AffinityCalculationStrategy;Lcom/redmadrobot/inputmask/MaskedTextChangedListener$ValueListener;)Lcom/redmadrobot/inputmask/MaskedTextChangedListener;", "")]
