@@ -152,7 +152,12 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
                 return;
             }
 
-            ViewManager.OpenRoundManageGolfers(golferItem);
+            // The golfer's page lists the tees of the round's course, from the course's details.
+            ExecuteLoadingTask(async () =>
+            {
+                golferItem.GolfCourse ??= await Locator.Get<Services.GraphApi.Interfaces.IGolfCoursesService>().GetGolfCourseDetailAsync(golferItem.PlayerRound.GolfCourseId);
+                RunOnUiThread(() => ViewManager.OpenRoundManageGolfers(golferItem));
+            });
         }
 
         public void SetGolfers(long groupId, IList<RecentSocialInteractionProfileEntryBase> golferProfiles)
