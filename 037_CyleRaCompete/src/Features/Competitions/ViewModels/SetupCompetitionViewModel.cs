@@ -333,7 +333,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 TitleText = "Rules & Information",
                 PlaceholderText = "Enter the competition rules and information",
                 Data = configuration.Notes,
-                Click = () => configuration.Notes = rulesItem.Data,
+                Click = () => configuration.Rules = configuration.Notes = rulesItem.Data,
             };
             rulesCard.CompSetupItems.Add(rulesItem);
 

@@ -158,12 +158,14 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
                                 Name = entry.GetShortName(),
                                 PlayerInitials = entry.GetInitials(),
                                 ProfileImageUri = entry.PlayerProfile?.AvatarUri,
-                                GrossStrokes = entry.GrossTotalStrokes,
-                                NetStrokes = entry.NetTotalStrokes,
                                 IsFinalized = true
                             };
                             cards.Add(key, card);
                         }
+
+                        // The card's totals are the round's: those of the stage over the most holes.
+                        card.GrossStrokes = Math.Max(card.GrossStrokes, entry.GrossTotalStrokes);
+                        card.NetStrokes = Math.Max(card.NetStrokes, entry.NetTotalStrokes);
 
                         var challenge = card.ChallengeResults.FirstOrDefault(x => x.ChallengeName == game.Name);
                         if (challenge == null)
@@ -179,7 +181,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
 
                         challenge.StageResults.Add(new PlayerStageResult
                         {
-                            StageName = stage.Name,
+                            StageName = stage.Description,
                             Position = entry.GetPositionLabel(),
                             ToParValue = entry.GetScoreLabel()
                         });
