@@ -41,6 +41,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
             if (QuickScoreModeEnabled == false)
             {
+                RunOnUiThread(QuickInputViewManager.CloseQuickScoreInputView);
                 ProcessPendingScoreChanges();
                 return;
             }

@@ -202,7 +202,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         protected void OnRoundUpdated(object sender, EventArgs e)
         {
-            ReloadView(true);
+            // Not refused while busy: the score update that raises this is itself a loading task.
+            ExecuteLoadingTask(() => ReloadAsync(true), false);
         }
 
         /// <summary>
@@ -305,6 +306,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 if (saveRound == true)
                 {
                     playerRounds = await RoundScoringService.EndPlayerRound(true);
+                    // The confirmation shows the finalized rounds, not the grid's scorecard of before.
+                    RoundScorecard = await RoundScorecardProviderFactory.Create(playerRounds, RoundGame?.Competition).GetRoundScorecard();
                 }
                 else
                 {

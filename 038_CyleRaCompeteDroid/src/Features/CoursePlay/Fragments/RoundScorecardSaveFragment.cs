@@ -172,7 +172,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         /// </summary>
         public void ShowQuickScoreInputView(HoleScoreChange scoreChangeContext, HoleScoreChangedHandler scoreChangedCallback)
         {
-            if (this.Activity?.SupportFragmentManager == null) return;
+            // The open sheet serves the next hole chosen too (its keys send to the view model's hole).
+            if (this.Activity?.SupportFragmentManager == null || this.quickScoreInputDialog?.IsAdded == true) return;
             this.quickScoreInputDialog = BaseBottomSheetDialogFragment.GetInstance();
             this.quickScoreInputDialog.ShowTitleSection = false;
 
