@@ -208,9 +208,15 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         {
         }
 
+        /// <summary>
+        /// "Add games" opens the side-game choice first (Modify Round's games page), as the
+        /// ready-to-play summary's games row does; the games chosen are kept for the round's start.
+        /// </summary>
         public void ContinueToNextSetupView()
         {
-            SelectChallengesActivity.StartActivity(Activity);
+            var intent = new Android.Content.Intent(Activity, typeof(ModifyRoundActivity));
+            intent.PutExtra(ModifyRound.ModifyRoundFragment.OPEN_TO_SIDE_GAMES_KEY, true);
+            StartActivity(intent);
         }
 
         public void ContinueToActiveRoundView()
