@@ -64,6 +64,7 @@ namespace Tests.CompeteScreens
             Assert.Contains("\"Title\":\"Club Night\"", body);
             Assert.Contains("\"Capacity\":8,", body);
             Assert.Contains("\"Notes\":\"Best net score wins\"", body);
+            Assert.Contains("\"Rules\":\"Best net score wins\"", body);
             Assert.Matches("\"JoinCode\":\"\\w{4}-\\w{4}\"", body);
         }
 

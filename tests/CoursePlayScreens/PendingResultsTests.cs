@@ -28,8 +28,8 @@ namespace Tests.CoursePlayScreens
                         Name = "Skins",
                         GameStages = new List<GameStage>
                         {
-                            new GameStage { Name = "Front", ChallengeStatus = ChallengeStatus.Completed, LeaderBoardEntries = new List<IndividualLeaderBoardEntryBase> { Entry("Ann", 80, 74), Entry("Bob", 78, 71) } },
-                            new GameStage { Name = "Back", ChallengeStatus = secondStage, LeaderBoardEntries = new List<IndividualLeaderBoardEntryBase> { Entry("Bob", 78, 71) } }
+                            new GameStage { Name = "Skins", Description = "Front", ChallengeStatus = ChallengeStatus.Completed, LeaderBoardEntries = new List<IndividualLeaderBoardEntryBase> { Entry("Ann", 80, 74), Entry("Bob", 39, 36) } },
+                            new GameStage { Name = "Skins", Description = "Overall", ChallengeStatus = secondStage, LeaderBoardEntries = new List<IndividualLeaderBoardEntryBase> { Entry("Bob", 78, 71) } }
                         }
                     }
                 }
@@ -40,7 +40,8 @@ namespace Tests.CoursePlayScreens
             return viewModel;
         }
 
-        // A golfer's card ranks by net total and holds a row per stage played; while a challenge on
+        // A golfer's card ranks by net total (the round's: its stage over the most holes) and holds
+        // a row per stage played, named as the stage; while a challenge on
         // one of the golfer's stages is open the results are pending and no podium is shown, and
         // the side games carry no earnings, so none are shown.
         [Fact]
@@ -50,7 +51,8 @@ namespace Tests.CoursePlayScreens
 
             var pending = Open(ChallengeStatus.Open, out _);
             Assert.Equal(new[] { "Bob", "Ann" }, pending.PlayerCards.Select(x => x.Name));
-            Assert.Equal(new[] { "Front", "Back" }, pending.PlayerCards[0].ChallengeResults.Single().StageResults.Select(x => x.StageName));
+            Assert.Equal(new[] { "Front", "Overall" }, pending.PlayerCards[0].ChallengeResults.Single().StageResults.Select(x => x.StageName));
+            Assert.Equal((78, 71m), (pending.PlayerCards[0].GrossStrokes, pending.PlayerCards[0].NetStrokes));
             Assert.False(pending.PlayerCards[0].IsFinalized);
             Assert.True(pending.PlayerCards[1].IsFinalized);
             Assert.True(pending.IsPending);
