@@ -1,9 +1,10 @@
-// Stands in for more of the device's part (the host's): a tab's view that is tapped selects its
-// tab, the toolbar's navigation button (android.R.id.home on screen) is the Home menu item when the
-// toolbar is the action bar, a swipe turns a view pager a page, the device's position goes to the
-// fused location client, a view intent for a web address opens a plain browser that shows the
-// address, and a tapped spinner shows its selected item's view and opens its drop-down list, whose
-// row tapped is selected. Only what the host's commands reach.
+// Stands in for more of the device's part (the host's): a tab's view (its custom view, or its
+// text) that is tapped selects its tab, the toolbar's navigation button (android.R.id.home on
+// screen) is the Home menu item when the toolbar is the action bar, a swipe turns a view pager a
+// page, the device's position goes to the fused location client, a view intent for a web address
+// opens a plain browser that shows the address, a send intent a share sheet that shows the text,
+// and a tapped spinner shows its selected item's view and opens its drop-down list, whose row
+// tapped is selected. Only what the host's commands reach.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -96,9 +97,29 @@ namespace Google.Android.Material.Tabs
         /// <summary>A tab's view takes the tap: its tab is selected.</summary>
         internal override bool TapChild (View child)
         {
-            var tab = tabs.Find (t => t.CustomView == child);
+            var tab = tabs.Find (t => t.CustomView == child || t.textView == child);
             tab?.Select ();
             return tab != null;
+        }
+
+        /// <summary>A view a tab: its custom view, or else its text (under android.R.id.text1, as the tab's own text view); the layout's TabItems became tabs.</summary>
+        internal override IEnumerable<View> ShownChildren ()
+        {
+            foreach (var tab in tabs)
+                yield return tab.CustomView ?? tab.TextView ();
+        }
+
+        public partial class Tab
+        {
+            internal TextView textView;
+
+            internal TextView TextView ()
+            {
+                textView = textView ?? new TextView (parent.Context) { Id = global::Android.Resource.Id.Text1 };
+                textView.Text = Text;
+                textView.Selected = parent.SelectedTabPosition == Position;
+                return textView;
+            }
         }
     }
 }
@@ -213,11 +234,31 @@ namespace Android.App
         }
     }
 
+    /// <summary>
+    /// The device's share sheet: opened by a send intent (or a chooser for one), it keeps the text
+    /// shared and shows it under the chooser's title; back returns to the app.
+    /// </summary>
+    public class ShareSheetActivity : Activity
+    {
+        public string SharedText => ((Intent?.GetParcelableExtra (Android.Content.Intent.ExtraIntent) as Intent) ?? Intent)?.GetStringExtra (Android.Content.Intent.ExtraText);
+
+        protected override void OnCreate (Bundle savedInstanceState)
+        {
+            base.OnCreate (savedInstanceState);
+            var sheet = new LinearLayout (this) { Orientation = Orientation.Vertical };
+            sheet.AddView (new TextView (this) { Text = Intent?.GetStringExtra (Android.Content.Intent.ExtraTitle) });
+            sheet.AddView (new TextView (this) { Text = SharedText });
+            SetContentView (sheet);
+        }
+    }
+
     public static partial class ActivityThread
     {
-        /// <summary>The activity a view intent for a web address opens (the browser), null for other intents.</summary>
+        /// <summary>The activity a view intent for a web address (the browser) or a send intent (the share sheet) opens, null for other intents.</summary>
         static Type Resolve (Intent intent)
         {
+            if (intent.Action == Intent.ActionSend || intent.Action == Intent.ActionChooser)
+                return typeof (ShareSheetActivity);
             var scheme = intent.Action == Intent.ActionView ? intent.DataString?.Split (':') [0].ToLowerInvariant () : null;
             return scheme == "http" || scheme == "https" ? typeof (BrowserActivity) : null;
         }
