@@ -125,7 +125,7 @@ namespace Android.App
 
         /// <summary>Takes the activity's fragments with it: up to started (1) or resumed (2), down to paused (1) or stopped (0).</summary>
         internal virtual void MoveFragments (int level, bool up) { }
-        internal void PerformDestroy () { OnDestroy (); state = State.Destroyed; Dispatch (c => c.OnActivityDestroyed (this)); }
+        internal void PerformDestroy () { MoveFragments (-1, false); OnDestroy (); state = State.Destroyed; Dispatch (c => c.OnActivityDestroyed (this)); }
 
         void Dispatch (Action<Application.IActivityLifecycleCallbacks> step)
         {

@@ -241,8 +241,9 @@ namespace AndroidX.Fragment.App
 
         /// <summary>
         /// Brings the fragments (and theirs) up to started (1) or resumed (2) with the activity, or
-        /// down to paused (1) or stopped (0); each step runs once per fragment. Then the waiting
-        /// transactions run, as a device runs them when the activity starts or resumes.
+        /// down to paused (1), stopped (0) or destroyed (-1, as the activity is destroyed); each step
+        /// runs once per fragment. Then the waiting transactions run, as a device runs them when the
+        /// activity starts or resumes.
         /// </summary>
         internal void MoveTo (int level, bool up)
         {
@@ -268,8 +269,11 @@ namespace AndroidX.Fragment.App
                 }
                 if (up)
                     fragment.childFragmentManager?.MoveTo (level, up);
+                if (level < 0)
+                    Detach (fragment);
             }
-            ExecutePendingTransactions ();
+            if (level >= 0)
+                ExecutePendingTransactions ();
         }
 
         internal void Detach (Fragment fragment)
