@@ -83,6 +83,22 @@ namespace AndroidX.RecyclerView.Widget
         }
         public virtual Adapter GetAdapter () { return adapter; }
 
+        /// <summary>
+        /// As on a device, a lookup sees only the rows already made: they are made in the layout
+        /// pass (here the host reading the screen), after the fragment holding the list has resumed.
+        /// </summary>
+        public override View FindViewById (int id)
+        {
+            if (Id == id)
+                return this;
+            for (int i = 0; i < ChildCount; i++) {
+                var found = GetChildAt (i).FindViewById (id);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         public virtual void SetLayoutManager (LayoutManager layout)
         {
             layoutManager = layout;
