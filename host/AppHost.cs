@@ -168,7 +168,7 @@ namespace Host
                 // "type ID N TEXT" types into the Nth shown view with the id, as tap ID N taps it.
                 int which;
                 var numbered = words [2].Split (new [] { ' ' }, 2);
-                if (numbered.Length == 2 && int.TryParse (numbered [0], out which) && which > 0)
+                if (numbered.Length == 2 && int.TryParse (numbered [0], out which) && which > 0 && !(ActivityThread.FindView (words [1], 1) is IO.Taltenix.Widget.MultiSlider))
                     words [2] = numbered [1];
                 else
                     which = 1;
@@ -179,6 +179,10 @@ namespace Host
                     ((TextView) view).Text = words [2];
                 else if (view is NumberPicker picker && int.TryParse (words [2], out var chosen))
                     picker.Choose (chosen);
+                else if (view is IO.Taltenix.Widget.MultiSlider slider && numbered.Length == 2 && int.TryParse (numbered [0], out var low) && int.TryParse (numbered [1], out var high)) {
+                    slider.GetThumb (0).SetValue (low);
+                    slider.GetThumb (1).SetValue (high);
+                }
                 else if (view is DatePicker datePicker && DateTime.TryParseExact (words [2], "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date))
                     datePicker.UpdateDate (date.Year, date.Month - 1, date.Day);
                 else

@@ -180,24 +180,36 @@ namespace IO.Taltenix.Widget
 				thumb = global::Java.Lang.Object.GetObject<global::IO.Taltenix.Widget.MultiSlider.Thumb> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThumb", "(I)Lio/taltenix/widget/MultiSlider$Thumb;"), __args), JniHandleOwnership.TransferLocalRef);
 			// With no Java slider behind it (the host's stand-in), the slider keeps one thumb per index.
 			if (thumb == null && p0 >= 0)
-				thumb = thumbs.TryGetValue (p0, out var kept) ? kept : thumbs [p0] = new KeptThumb (this);
+				thumb = thumbs.TryGetValue (p0, out var kept) ? kept : thumbs [p0] = new KeptThumb (this, p0);
 			return thumb;
 		}
 
-		/// <summary>A thumb with no Java side: keeps its value, drawable and range as set.</summary>
+		/// <summary>A thumb with no Java side: keeps its value, drawable and range as set; a new value tells the slider's listeners.</summary>
 		sealed class KeptThumb : Thumb {
 			int value;
+			readonly MultiSlider slider;
+			readonly int index;
 			global::Android.Graphics.Drawables.Drawable drawable = new global::Android.Graphics.Drawables.ColorDrawable (global::Android.Graphics.Color.Transparent), range;
 
-			public KeptThumb (MultiSlider slider) : base (slider) { }
+			public KeptThumb (MultiSlider slider, int index) : base (slider) { this.slider = slider; this.index = index; }
 
 			public override int Value { get { return value; } }
 			public override global::Android.Graphics.Drawables.Drawable Range { get { return range; } }
 			public override global::Android.Graphics.Drawables.Drawable GetThumb () { return drawable; }
 			public override Thumb SetThumb (global::Android.Graphics.Drawables.Drawable p0) { drawable = p0; return this; }
 			public override Thumb SetRange (global::Android.Graphics.Drawables.Drawable p0) { range = p0; return this; }
-			public override Thumb SetValue (int p0) { value = p0; return this; }
+			public override Thumb SetValue (int p0)
+			{
+				value = p0;
+				slider.valueListener?.OnValueChanged (slider, this, index, p0);
+				slider.posListener?.OnPositionChanged (this, p0);
+				return this;
+			}
 		}
+
+		// The listeners as set, told by a thumb with no Java side when it moves.
+		IOnThumbValueChangeListener valueListener;
+		IOnThumbPosChangeListener posListener;
 
 		readonly global::System.Collections.Generic.Dictionary<int, global::IO.Taltenix.Widget.MultiSlider.Thumb> thumbs = new global::System.Collections.Generic.Dictionary<int, global::IO.Taltenix.Widget.MultiSlider.Thumb> ();
 
@@ -317,6 +329,7 @@ namespace IO.Taltenix.Widget
 				JNIEnv.CallVoidMethod (Handle, id_setOnThumbValueChangeListener_Lio_taltenix_widget_MultiSlider_OnThumbValueChangeListener_, __args);
 			else
 				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnThumbValueChangeListener", "(Lio/taltenix/widget/MultiSlider$OnThumbValueChangeListener;)V"), __args);
+			valueListener = p0;
 		}
 
 
@@ -365,6 +378,7 @@ namespace IO.Taltenix.Widget
 				JNIEnv.CallVoidMethod (Handle, id_setmOnThumbPosChangeListener_Lio_taltenix_widget_MultiSlider_OnThumbPosChangeListener_, __args);
 			else
 				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setmOnThumbPosChangeListener", "(Lio/taltenix/widget/MultiSlider$OnThumbPosChangeListener;)V"), __args);
+			posListener = p0;
 		}
 
 

@@ -82,12 +82,13 @@ namespace Tests.CourseAppSearch
                 AppHost.Execute("type datePicker " + day);
                 AppHost.Execute("tap button1");
                 Assert.Contains(backend.Asked, r => r.Contains("date-min=" + day));
-                // Two golfers chosen in the filters search again for two.
+                // Two golfers and a price range chosen in the filters search again for them.
                 AppHost.Execute("tap fab_filters");
                 AppHost.Execute("tap two_golfers");
+                AppHost.Execute("type price_bar 20 60");
                 Assert.Contains("TextView #chip_golfers \"2 GOLFERS\"", AppHost.Execute("tap btn_filter_now"));
                 for (var i = 0; i < 100 && !backend.Asked.ToList().Exists(r => r.Contains("&players=2&")); i++) Thread.Sleep(50);
-                Assert.Contains(backend.Asked.ToList(), r => r.Contains("&players=2&"));
+                Assert.Contains(backend.Asked.ToList(), r => r.Contains("&players=2&") && r.Contains("&price-min=20&price-max=60&"));
 
                 AppHost.Execute("tap fab_map");
                 screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#header_course_name \"Pine Hills\"");
