@@ -122,7 +122,7 @@ namespace Backend
                 return Json (new JsonObject {
                     ["overallSummary"] = new JsonObject {
                         ["scoringSummary"] = new JsonObject {
-                            ["averageScore"] = Average (rounds.Select (r => (double) r.Sum (h => (int) h ["score"]))),
+                            ["averageScore"] = Average (rounds.Select (r => (double) Total (r))),
                             ["eaglePercentage"] = Share (holes, h => ToPar (h) <= -2), ["birdiePercentage"] = Share (holes, h => ToPar (h) == -1), ["parPercentage"] = Share (holes, h => ToPar (h) == 0),
                             ["bogeyPercentage"] = Share (holes, h => ToPar (h) == 1), ["doubleBogeyPercentage"] = Share (holes, h => ToPar (h) == 2), ["tripleBogeyPercentage"] = Share (holes, h => ToPar (h) >= 3),
                         },
@@ -130,14 +130,14 @@ namespace Backend
                             ["par3Average"] = Average (holes.Where (h => (int) h ["par"] == 3).Select (h => (double) (int) h ["score"])),
                             ["par4Average"] = Average (holes.Where (h => (int) h ["par"] == 4).Select (h => (double) (int) h ["score"])),
                             ["par5Average"] = Average (holes.Where (h => (int) h ["par"] == 5).Select (h => (double) (int) h ["score"])),
-                            ["front9Average"] = Average (rounds.Where (r => r.Any (h => (int) h ["holeNumber"] <= 9)).Select (r => (double) r.Where (h => (int) h ["holeNumber"] <= 9).Sum (h => (int) h ["score"]))),
-                            ["back9Average"] = Average (rounds.Where (r => r.Any (h => (int) h ["holeNumber"] > 9)).Select (r => (double) r.Where (h => (int) h ["holeNumber"] > 9).Sum (h => (int) h ["score"]))),
+                            ["front9Average"] = NineAverage (rounds, true),
+                            ["back9Average"] = NineAverage (rounds, false),
                         },
                     },
                 });
             });
             scoring.MapGet ("/v1.1/dataAnalysis/scoring", (HttpContext context) => Json (Yearly (context, (rounds, holes) => new JsonObject {
-                ["average"] = Average (rounds.Select (r => (double) r.Sum (h => (int) h ["score"]))), ["low"] = rounds.Min (r => r.Sum (h => (int) h ["score"])), ["high"] = rounds.Max (r => r.Sum (h => (int) h ["score"])),
+                ["average"] = Average (rounds.Select (r => (double) Total (r))), ["low"] = rounds.Min (Total), ["high"] = rounds.Max (Total),
             })));
             scoring.MapGet ("/v1.1/dataAnalysis/fairwayaccuracy", (HttpContext context) => Json (Yearly (context, (rounds, holes) => {
                 var drives = holes.Where (h => (int) h ["par"] > 3 && h ["fairway"] != null).ToList ();
@@ -214,6 +214,13 @@ namespace Backend
             entry ["numberOfRounds"] = mine.Count;
             return new JsonObject { ["data"] = new JsonArray (entry) };
         }
+
+        /// <summary>A round's strokes.</summary>
+        static int Total (List<JsonNode> round) => round.Sum (h => (int) h ["score"]);
+
+        /// <summary>The average strokes over the front (or back) nine, of the rounds that played it.</summary>
+        static double NineAverage (List<List<JsonNode>> rounds, bool front) =>
+            Average (rounds.Select (r => r.Where (h => (int) h ["holeNumber"] <= 9 == front).ToList ()).Where (n => n.Count > 0).Select (n => (double) Total (n)));
 
         static int ToPar (JsonNode hole) => (int) hole ["score"] - (int) hole ["par"];
 
