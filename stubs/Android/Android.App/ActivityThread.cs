@@ -306,12 +306,9 @@ namespace Android.App
         /// <summary>The shown views from a screen root down to the Nth under the id name, null when none.</summary>
         static List<View> FindPath (string idName, int n)
         {
-            int id;
-            if (!ResourceTable.TryGetId (idName, out id))
-                return null;
             var path = new List<View> ();
             foreach (var root in ScreenRoots ())
-                if (Find (root, v => v.Id == id, ref n, path))
+                if (Find (root, v => v.Id != 0 && ResourceTable.IdName (v.Id) == idName, ref n, path))
                     return path;
             return null;
         }
@@ -332,10 +329,10 @@ namespace Android.App
             return false;
         }
 
-        /// <summary>Each shown view whose id other shown views share, with its number in FindView's order.</summary>
+        /// <summary>Each shown view whose id name (as the dump shows it) other shown views share, with its number in FindView's order.</summary>
         static Dictionary<View, int> Numbered (IEnumerable<View> roots)
         {
-            var byId = new Dictionary<int, List<View>> ();
+            var byId = new Dictionary<string, List<View>> ();
             foreach (var root in roots)
                 Collect (root, byId);
             var numbers = new Dictionary<View, int> ();
@@ -346,15 +343,16 @@ namespace Android.App
             return numbers;
         }
 
-        static void Collect (View view, Dictionary<int, List<View>> byId)
+        static void Collect (View view, Dictionary<string, List<View>> byId)
         {
             if (view.Visibility != ViewStates.Visible)
                 return;
             List<View> views;
-            if (view.Id != 0 && view.Id != -1 && !byId.TryGetValue (view.Id, out views))
-                byId [view.Id] = views = new List<View> ();
-            if (view.Id != 0 && view.Id != -1)
-                byId [view.Id].Add (view);
+            var idName = view.Id != 0 ? ResourceTable.IdName (view.Id) : null;
+            if (idName != null && !byId.TryGetValue (idName, out views))
+                byId [idName] = views = new List<View> ();
+            if (idName != null)
+                byId [idName].Add (view);
             var group = view as ViewGroup;
             if (group != null)
                 foreach (var child in group.ShownChildren ())

@@ -254,27 +254,33 @@ namespace Android.Widget
             }
         }
 
-        /// <summary>Selects the item; the listeners hear of a change of position.</summary>
+        int toldPosition = InvalidPosition;
+
+        /// <summary>Selects the item; on the next layout (posted) the listeners hear of a position other than the one they last heard.</summary>
         public virtual void SetSelection (int position)
         {
             var adapter = RawAdapter;
-            if (adapter == null || position < 0 || position >= adapter.Count) {
-                SelectedItemPosition = InvalidPosition;
-                return;
-            }
-            if (position == SelectedItemPosition)
-                return;
-            SelectedItemPosition = position;
-            ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, SelectedView, position, adapter.GetItemId (position)));
+            SelectedItemPosition = adapter == null || position < 0 || position >= adapter.Count ? InvalidPosition : position;
+            Post (() => {
+                if (SelectedItemPosition == toldPosition)
+                    return;
+                toldPosition = SelectedItemPosition;
+                if (toldPosition >= 0)
+                    ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, SelectedView, toldPosition, RawAdapter.GetItemId (toldPosition)));
+            });
         }
 
-        /// <summary>A new adapter selects its first item, as Android does on the next layout.</summary>
+        /// <summary>A new adapter selects its first item, as Android does; the listeners hear of it even when it was selected before.</summary>
         protected void OnAdapterSet ()
         {
-            SelectedItemPosition = InvalidPosition;
-            var adapter = RawAdapter;
-            if (adapter != null && adapter.Count > 0)
-                SetSelection (0);
+            toldPosition = InvalidPosition;
+            SetSelection (0);
+        }
+
+        /// <summary>The adapter's items changed: the selection stays within them, the first item when none was selected, as Android's next layout does.</summary>
+        protected void OnDataSetChanged (object sender, EventArgs e)
+        {
+            SetSelection (Math.Max (0, Math.Min (SelectedItemPosition, RawAdapter.Count - 1)));
         }
 
         public partial class ItemSelectedEventArgs : EventArgs
@@ -318,7 +324,11 @@ namespace Android.Widget
         public virtual ISpinnerAdapter Adapter {
             get { return adapter; }
             set {
+                if (adapter is BaseAdapter old)
+                    old.DataSetChanged -= OnDataSetChanged;
                 adapter = value;
+                if (adapter is BaseAdapter items)
+                    items.DataSetChanged += OnDataSetChanged;
                 OnAdapterSet ();
             }
         }
