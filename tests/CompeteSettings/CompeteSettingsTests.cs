@@ -105,6 +105,31 @@ namespace Tests.CompeteSettings
             }
         }
 
+        // The social profile editor saves the skill level the golfer picked once from its spinner.
+        [Fact]
+        public async Task The_social_profile_editor_saves_the_picked_skill_level()
+        {
+            var app = await SignedInApp();
+            try
+            {
+                MainActivity.ShowMainActivity(app, FeatureItem.Account);
+                RunUntil("\"Profile\" [1]");
+                ActivityThread.Tap("textViewMoreMenuItemTitle", 1);
+                RunUntil("#detailButton \"Edit\" [3]");
+                ActivityThread.Tap("detailButton", 3);
+                RunUntil("\"Beginner\"");
+                global::Host.AppHost.Execute("tap skillLevelSpinner");
+                global::Host.AppHost.Execute("tap text1 3");
+                global::Host.AppHost.Execute("tap saveButton 2");
+                var put = Api.Sent.Last(x => x.Request.Method.Method == "PUT" && x.Request.RequestUri.AbsolutePath == "/social/profiles/44");
+                Assert.Contains("{\"Description\":\"SkillLevel\",\"Value\":\"3\"}", put.Body);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
         // A friend request waiting for the golfer shows on the notifications screen with its time.
         [Fact]
         public async Task The_notifications_show_a_pending_friend_request()
