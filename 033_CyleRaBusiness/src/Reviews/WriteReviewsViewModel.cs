@@ -38,7 +38,8 @@ namespace CyleRa.Business.Reviews
             UserProfile user = await AuthenticationService.GetUserProfileAsync();
             string email = user.EmailAddress;
 
-            var guestToken = await AuthenticationService.GetGuestTokenAsync(email);
+            // The signed-in golfer's address always has an account, so the token is asked with force.
+            var guestToken = await AuthenticationService.GetGuestTokenAsync(email, true);
             guestToken.ThrowException();
 
             // Strips surrounding double quotes, so "\"abc\"" becomes abc.

@@ -399,6 +399,8 @@ namespace Android.App
                 text.Append (" \"").Append (picker.DisplayedValue).Append ('"');
             else if (view is DatePicker datePicker)
                 text.Append ($" \"{datePicker.Year:D4}-{datePicker.Month + 1:D2}-{datePicker.DayOfMonth:D2}\"");
+            else if (view is Android.Webkit.WebView web && web.Url != null)
+                text.Append (" \"").Append (web.Url).Append ('"');
             var error = textView?.Error ?? (view as Google.Android.Material.TextField.TextInputLayout)?.Error;
             if (!string.IsNullOrEmpty (error))
                 text.Append (" error \"").Append (error.Replace ("\n", "\\n")).Append ('"');
