@@ -497,23 +497,23 @@ namespace Backend
                 return;
             var referenceId = request.FirstOrDefault (f => f.Key.EndsWith ("Id", StringComparison.Ordinal)).Value?.ToString ();
             if (route == "friend-requests")
-                Record (subject, action, type, referenceId, target, "FriendRequestMetadata", new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) });
+                Record (subject, action, type, referenceId, target, "FriendRequestMetadata", new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) }, (DateTime?) request ["ActivityTime"]);
             if (route == "scores")
-                Record (subject, action, type, referenceId, null, "ScoreMetadata", new JsonObject { ["Member"] = Member (subject), ["Score"] = (int?) request ["Score"] ?? 0 });
+                Record (subject, action, type, referenceId, null, "ScoreMetadata", new JsonObject { ["Member"] = Member (subject), ["Score"] = (int?) request ["Score"] ?? 0 }, (DateTime?) request ["ActivityTime"]);
         }
 
         /// <summary>A golfer as an activity's metadata names them.</summary>
         public static JsonObject Member (Person p) => new JsonObject { ["Id"] = p.ProfileId, ["FirstName"] = p.FirstName, ["LastName"] = p.LastName, ["AvatarUrl"] = p.AvatarUrl };
 
-        /// <summary>Keeps an activity: who did what (the action) to which object (its type and id), to whom, with the metadata the feed shows.</summary>
-        public static void Record (Person subject, int action, int type, object objectId, Person target, string metadataName, JsonObject metadata)
+        /// <summary>Keeps an activity: who did what (the action) to which object (its type and id), to whom, with the metadata the feed shows, at the time posted or now.</summary>
+        public static void Record (Person subject, int action, int type, object objectId, Person target, string metadataName, JsonObject metadata, DateTime? time = null)
         {
             lock (Lock)
                 activities.Add (new JsonObject {
                     ["Id"] = (nextActivityId++).ToString (), ["Subject"] = new JsonObject { ["Id"] = subject.ProfileId.ToString (), ["type"] = 1 }, ["Action"] = action,
                     ["Object"] = new JsonObject { ["Id"] = objectId?.ToString (), ["type"] = type },
                     ["Target"] = target == null ? null : new JsonObject { ["Id"] = target.ProfileId.ToString (), ["type"] = 1 },
-                    ["Time"] = DateTime.UtcNow, ["Metadata"] = new JsonObject { [metadataName] = metadata },
+                    ["Time"] = time ?? DateTime.UtcNow, ["Metadata"] = new JsonObject { [metadataName] = metadata },
                 });
         }
 
