@@ -444,7 +444,7 @@ namespace Backend
                 var person = FeedPerson (feedId);
                 List<JsonObject> feed;
                 lock (Lock)
-                    feed = activities.Where (a => person != null && ((string) a ["Subject"] ["Id"] == person.ProfileId.ToString () || (string) a ["Target"]? ["Id"] == person.ProfileId.ToString ())).Reverse ().ToList ();
+                    feed = activities.Where (a => person != null && ((string) a ["Subject"] ["Id"] == person.ProfileId.ToString () || (string) a ["Target"]? ["Id"] == person.ProfileId.ToString ())).Reverse ().OrderByDescending (a => (DateTime) a ["Time"]).ToList ();
                 var items = feed.Skip (Query (context, "offset", 0)).Take (Query (context, "limit", 20)).Select (a => (JsonNode) a.DeepClone ());
                 return Results.Json (new JsonObject { ["IsSuccessful"] = true, ["Activities"] = new JsonArray (items.ToArray ()) });
             });
