@@ -377,7 +377,7 @@ namespace CyleRa.Checkout.Service
         }
         public static void BindManagePaymentUi(IPaymentMethodView view, CyleRa.Checkout.Model.PayOption.PaymentOptionBase SelectedPaymentOption, bool showPaymentMethodLabel = false)
         {
-            string ActionText = CheckoutActionKey.SelectPayment;
+            string ActionText = TeeTimeCheckoutFlowResource.SelectPaymentMethod;
             view.ActionKey = CheckoutActionKey.SelectPayment;
             // Selection is required when nothing is chosen or, for credit cards, when the card is
             // expired.

@@ -37,7 +37,9 @@ namespace Tests.Checkout
                 Assert.Equal(TeeTimeCheckoutFlowResource.GolferCountSelectionText, golferRow.TextView.Text);
                 Assert.True(((RadioButton)golferRow.GolferCountSegmentControl.GetChildAt(1)).Checked);
                 // The payment header, then the payment method.
-                Assert.IsType<PaymentMethodViewHolderV2>(checkout.OnCreateViewHolder(parent, checkout.GetItemViewType(1)));
+                var payment = Assert.IsType<PaymentMethodViewHolderV2>(checkout.OnCreateViewHolder(parent, checkout.GetItemViewType(1)));
+                checkout.OnBindViewHolder(payment, 1);
+                Assert.Equal(TeeTimeCheckoutFlowResource.SelectPaymentMethod, payment.ItemView.FindViewById<TextView>(CyleRa.Droid.Resource.Id.title).Text);
             }
             finally
             {
