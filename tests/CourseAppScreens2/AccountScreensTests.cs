@@ -100,6 +100,30 @@ namespace Tests.CourseAppScreens2
             }
         }
 
+        // The log-in's guest form (guest checkout): a valid email and phone close the log-in.
+        [Fact]
+        public void TheGuestFormTakesAnEmailAndPhoneAndClosesTheLogIn()
+        {
+            try
+            {
+                var main = StartToTheMainScreen();
+                var intent = new Android.Content.Intent(main, typeof(LoginActivity));
+                intent.PutExtra(Cylera.Mobile.Services.Authentication.Droid.Views.Login.LoginView.GuestModeKey, true);
+                main.StartActivityForResult(intent, 423);
+                ActivityThread.RunUntilIdle();
+
+                Assert.Contains("TextInputLayout #phone_number_il [1]", AppHost.Execute("tap continueAsGuest"));
+                AppHost.Execute("type email_address_ed guest@golf.test");
+                AppHost.Execute("type phone_number_ed 3035550142");
+                AppHost.Execute("tap button1");
+                Assert.Same(main, ActivityThread.CurrentActivity);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
         /// <summary>Answers after a while, as a network does: the busy overlay the form commits first is on screen before the answer takes it away.</summary>
         sealed class NetworkStub : ApiStub
         {
