@@ -100,7 +100,7 @@ namespace Tests.CourseAppScreens2
             }
         }
 
-        // The log-in's guest form (guest checkout): a valid email and phone close the log-in.
+        // The log-in's guest form (guest checkout): an invalid one stays open with its errors, a valid email and phone close the log-in.
         [Fact]
         public void TheGuestFormTakesAnEmailAndPhoneAndClosesTheLogIn()
         {
@@ -113,6 +113,9 @@ namespace Tests.CourseAppScreens2
                 ActivityThread.RunUntilIdle();
 
                 Assert.Contains("TextInputLayout #phone_number_il [1]", AppHost.Execute("tap continueAsGuest"));
+                // An invalid form stays open and tells what is wrong.
+                AppHost.Execute("type email_address_ed guest");
+                Assert.Contains("TextInputLayout #email_address_il error \"Enter a valid email address.\"", AppHost.Execute("tap button1"));
                 AppHost.Execute("type email_address_ed guest@golf.test");
                 AppHost.Execute("type phone_number_ed 3035550142");
                 AppHost.Execute("tap button1");

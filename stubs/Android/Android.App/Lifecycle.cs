@@ -131,7 +131,14 @@ namespace Android.App
         {
             ActivityThread.Application?.Dispatch (step);
         }
-        internal void PerformActivityResult (int requestCode, Result resultCode, Intent data) { OnActivityResult (requestCode, resultCode, data); }
+        internal static readonly System.Collections.Generic.Dictionary<(Activity, int), AndroidX.Fragment.App.Fragment> ResultFragments = new ();
+        internal void PerformActivityResult (int requestCode, Result resultCode, Intent data)
+        {
+            if (ResultFragments.Remove ((this, requestCode), out var fragment))
+                fragment.OnActivityResult (requestCode, (int) resultCode, data);
+            else
+                OnActivityResult (requestCode, resultCode, data);
+        }
 
         public virtual void SetContentView (int layoutResID)
         {

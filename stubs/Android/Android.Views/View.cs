@@ -129,15 +129,22 @@ namespace Android.Views
 
         IOnClickListener onClickListener;
 
+        /// <summary>A listener set replaces the Click handlers, and a Click handler added replaces the listener: the view has one click listener, as in the bindings.</summary>
         public virtual void SetOnClickListener (IOnClickListener l)
         {
             onClickListener = l;
+            click = null;
         }
 
-        public event EventHandler Click;
+        EventHandler click;
+
+        public event EventHandler Click {
+            add { onClickListener = null; click += value; }
+            remove { click -= value; }
+        }
 
         /// <summary>Whether a click listener or Click handler is set.</summary>
-        public bool HasOnClickListeners { get { return onClickListener != null || Click != null; } }
+        public bool HasOnClickListeners { get { return onClickListener != null || click != null; } }
 
         public virtual bool PerformClick ()
         {
@@ -148,8 +155,8 @@ namespace Android.Views
                 onClickListener.OnClick (this);
                 handled = true;
             }
-            if (Click != null) {
-                Click (this, EventArgs.Empty);
+            if (click != null) {
+                click (this, EventArgs.Empty);
                 handled = true;
             }
             return handled;

@@ -189,6 +189,8 @@ namespace AndroidX.Fragment.App
         /// <summary>Hands the intent to the host activity, which receives the result.</summary>
         public virtual void StartActivityForResult (Intent intent, int requestCode)
         {
+            if (Activity != null)
+                Android.App.Activity.ResultFragments [(Activity, requestCode)] = this;
             Activity?.StartActivityForResult (intent, requestCode);
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the Android app pieces that the account screens use and that the other parts'
-// stand-ins do not hold: an alert dialog's buttons (the code may add click handlers to them),
+// stand-ins do not hold: an alert dialog's buttons (the code may put its own click handlers on them),
 // the window's soft input mode, the framework's slide animation ids, and fragment commits that
 // finish at once. Only the members that the project's files call.
 using System;
@@ -47,9 +47,19 @@ namespace Android.App
             var index = -1 - whichButton;
             if (buttons [index] == null) {
                 buttons [index] = new Android.Widget.Button (Context) { Id = Android.Resource.Id.Button1 + index, Text = GetButtonText (which) };
-                buttons [index].Click += (s, e) => PerformButtonClick (which);
+                buttons [index].SetOnClickListener (new ButtonListener (() => PerformButtonClick (which)));
             }
             return buttons [index];
+        }
+
+        /// <summary>The dialog's own listener on a button, which a Click handler that the app adds replaces (the dialog then stays open).</summary>
+        sealed class ButtonListener : Java.Lang.Object, Android.Views.View.IOnClickListener
+        {
+            readonly Action click;
+
+            public ButtonListener (Action click) => this.click = click;
+
+            public void OnClick (Android.Views.View v) => click ();
         }
     }
 }
