@@ -41,6 +41,11 @@ namespace Tests.CompeteCore
 
             await scoring.StartPlayerRound(setup);
             Assert.True(await scoring.IsScoringRound());
+            // A tee saved in Modify Round: the round game still holds the rounds that the golfers page reloads as the tee page closes.
+            var game = await scoring.GetRoundGame();
+            Api.Replies["/api/v2/scoring/playerRounds/31"] = Round(0);
+            await scoring.UpdatePlayerRound(new UpdatePlayerRound { PlayerRoundId = 31, Request = new EditPlayerRoundRequest { TeeMarker = "White" } });
+            Assert.Equal(31, game.PlayerRounds?.PlayerRound.PlayerRoundId);
             await scoring.UpdateRoundScore(new HoleScoreRequests { [31] = new SetHoleScoreRequest { HoleScores = new List<SetPlayerRoundHole> { new SetPlayerRoundHole { HoleNumber = 1, GrossStrokes = 5 } } } });
             var saved = await scoring.EndPlayerRound(true);
 

@@ -78,7 +78,17 @@ namespace Tests.CompeteOuting
             new ManageRoundGolfersViewModel(golfers).Initialize();
             var items = (IList<ViewItem>)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.UpdateUi))[0];
             ((SetupManageGolfersItem)items[0]).GolferItems[0].Click();
-            Assert.Equal(31, ((RoundGolferItem)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.OpenChangeGroup))[3]).PlayerRound.PlayerRoundId);
+            var golfer = (RoundGolferItem)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.OpenChangeGroup))[3];
+            Assert.Equal(31, golfer.PlayerRound.PlayerRoundId);
+            // Moved to group 2 (the scorecard is refreshed at most every 3 seconds), the golfer is listed there once the round is refreshed.
+            Api.Replies["/api/v2/scoring/playerRounds/31/teeGroup"] = "{\"ResultMetadata\":{\"ResponseType\":0}}";
+            Api.Replies["/api/v2/scoring/sharedScorecards/44"] = Ok("{\"SharedScorecardId\":44,\"PlayerRounds\":[" + Round31.Replace("\"SharedScorecardId\"", "\"TeeGroupId\":2,\"SharedScorecardId\"") + "]}");
+            await Task.Delay(3100);
+            golfersScreen.Clear();
+            new RoundUpdateGolferViewModel(Screen.Of<IRoundUpdateGolferViewManager>(out _), Locator.Get<IRoundGameManager>(), scoring)
+                .ChangeGroupGroupClicked(new GolfOutingRoundTeeGroup { TeeGroupId = 2 }, golfer, new List<GolfOutingRoundTeeGroup>());
+            items = (IList<ViewItem>)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.UpdateUi))[0];
+            Assert.Equal((byte)2, ((SetupManageGolfersItem)items[0]).GolferItems.Cast<RoundGolferItem>().Single().PlayerRound.TeeGroupId);
             await scoring.EndPlayerRound(false);
         }
 

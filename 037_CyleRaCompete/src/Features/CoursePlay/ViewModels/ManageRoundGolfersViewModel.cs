@@ -68,10 +68,23 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
             PhotoRepository = Locator.Get<IBitmapPhotoRepository>();
         }
 
+        /// <summary>
+        /// The list is rebuilt whenever the round game is refreshed, as after a golfer is moved to
+        /// another group, until the view model is disposed.
+        /// </summary>
         public void Initialize()
         {
+            RoundGameManager.RoundGameUpdated += OnRoundGameUpdated;
             ReloadData(true);
         }
+
+        public override void Dispose()
+        {
+            RoundGameManager.RoundGameUpdated -= OnRoundGameUpdated;
+            base.Dispose();
+        }
+
+        protected void OnRoundGameUpdated(object sender, EventArgs e) => ReloadData(false);
 
         public void ReloadData(bool forceUpdate)
         {

@@ -514,9 +514,9 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 
             if (RoundGame != null)
             {
-                // The cache is now the source of truth. Nulling this section makes the next
-                // GetRoundGame reload it, because GetRoundGame only fills sections that are null.
-                RoundGame.PlayerRounds = null;
+                // The section takes the rounds just cached, so a screen that reads the round
+                // game before the next GetRoundGame still finds them.
+                RoundGame.PlayerRounds = playerRounds;
             }
         }
 
@@ -526,7 +526,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 
             if (RoundGame != null)
             {
-                // Cleared for the same reason as in SetPlayerRounds, so GetRoundGame reloads the
+                // Cleared so GetRoundGame, which only fills sections that are null, reloads the
                 // competition from the cache.
                 RoundGame.Competition = null;
             }

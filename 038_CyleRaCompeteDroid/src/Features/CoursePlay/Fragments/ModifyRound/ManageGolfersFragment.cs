@@ -56,6 +56,12 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
             return new ManageRoundGolfersViewModel(this);
         }
 
+        public override void OnDestroy()
+        {
+            base.OnDestroy();
+            ViewModel?.Dispose();
+        }
+
         public virtual void SetUpdatePlayerCountAction(Action<int> updatePlayerCountAction)
         {
             UpdatePlayerCountAction = updatePlayerCountAction;
