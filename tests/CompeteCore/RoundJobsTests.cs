@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Features.CoursePlay.ViewModels;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
@@ -39,8 +41,14 @@ namespace Tests.CompeteCore
             Api.Replies["/api/v2/scoring/playerRounds/31/holes"] = Round(5);
             Api.Replies["/api/v2/scoring/playerRounds/31/finalize"] = Round(5);
 
+            var golfers = Screen.Of<IManageRoundGolfersViewManager>(out var golfersScreen);
+            new ManageRoundGolfersViewModel(golfers).Initialize();
+            golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.UpdateUi));
+
             await scoring.StartPlayerRound(setup);
             Assert.True(await scoring.IsScoringRound());
+            // The golfers page shown as the round starts (Ready to play) lists the golfer once the round game is loaded.
+            Assert.IsType<SetupManageGolfersItem>(((IList<ViewItem>)golfersScreen.WaitFor(nameof(IManageRoundGolfersViewManager.UpdateUi))[0])[0]);
             // A tee saved in Modify Round: the round game still holds the rounds that the golfers page reloads as the tee page closes.
             var game = await scoring.GetRoundGame();
             Api.Replies["/api/v2/scoring/playerRounds/31"] = Round(0);

@@ -69,17 +69,19 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
         }
 
         /// <summary>
-        /// The list is rebuilt whenever the round game is refreshed, as after a golfer is moved to
-        /// another group, until the view model is disposed.
+        /// The list is rebuilt whenever the round game is loaded (a round just started) or refreshed
+        /// (a golfer moved to another group), until the view model is disposed.
         /// </summary>
         public void Initialize()
         {
+            RoundGameManager.RoundGameLoaded += OnRoundGameUpdated;
             RoundGameManager.RoundGameUpdated += OnRoundGameUpdated;
             ReloadData(true);
         }
 
         public override void Dispose()
         {
+            RoundGameManager.RoundGameLoaded -= OnRoundGameUpdated;
             RoundGameManager.RoundGameUpdated -= OnRoundGameUpdated;
             base.Dispose();
         }
