@@ -68,10 +68,25 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
             PhotoRepository = Locator.Get<IBitmapPhotoRepository>();
         }
 
+        /// <summary>
+        /// The list is rebuilt whenever the round game is loaded (a round just started) or refreshed
+        /// (a golfer moved to another group), until the view model is disposed.
+        /// </summary>
         public void Initialize()
         {
+            RoundGameManager.RoundGameLoaded += OnRoundGameUpdated;
+            RoundGameManager.RoundGameUpdated += OnRoundGameUpdated;
             ReloadData(true);
         }
+
+        public override void Dispose()
+        {
+            RoundGameManager.RoundGameLoaded -= OnRoundGameUpdated;
+            RoundGameManager.RoundGameUpdated -= OnRoundGameUpdated;
+            base.Dispose();
+        }
+
+        protected void OnRoundGameUpdated(object sender, EventArgs e) => ReloadData(false);
 
         public void ReloadData(bool forceUpdate)
         {
