@@ -131,10 +131,11 @@ namespace Android.App
         {
             ActivityThread.Application?.Dispatch (step);
         }
-        internal static readonly System.Collections.Generic.Dictionary<(Activity, int), AndroidX.Fragment.App.Fragment> ResultFragments = new ();
+        /// <summary>The fragments waiting for a result, by request code.</summary>
+        internal readonly System.Collections.Generic.Dictionary<int, AndroidX.Fragment.App.Fragment> ResultFragments = new ();
         internal void PerformActivityResult (int requestCode, Result resultCode, Intent data)
         {
-            if (ResultFragments.Remove ((this, requestCode), out var fragment))
+            if (ResultFragments.Remove (requestCode, out var fragment))
                 fragment.OnActivityResult (requestCode, (int) resultCode, data);
             else
                 OnActivityResult (requestCode, resultCode, data);

@@ -186,11 +186,11 @@ namespace AndroidX.Fragment.App
 {
     public partial class Fragment
     {
-        /// <summary>Hands the intent to the host activity, which receives the result.</summary>
+        /// <summary>Hands the intent to the host activity; the result comes back to this fragment.</summary>
         public virtual void StartActivityForResult (Intent intent, int requestCode)
         {
             if (Activity != null)
-                Android.App.Activity.ResultFragments [(Activity, requestCode)] = this;
+                Activity.ResultFragments [requestCode] = this;
             Activity?.StartActivityForResult (intent, requestCode);
         }
     }
