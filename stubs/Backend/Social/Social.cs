@@ -496,10 +496,11 @@ namespace Backend
             if (subject == null)
                 return;
             var referenceId = request.FirstOrDefault (f => f.Key.EndsWith ("Id", StringComparison.Ordinal)).Value?.ToString ();
+            var time = (DateTime?) request ["ActivityTime"];
             if (route == "friend-requests")
-                Record (subject, action, type, referenceId, target, "FriendRequestMetadata", new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) }, (DateTime?) request ["ActivityTime"]);
+                Record (subject, action, type, referenceId, target, "FriendRequestMetadata", new JsonObject { ["Subject"] = Member (subject), ["Target"] = Member (target) }, time);
             if (route == "scores")
-                Record (subject, action, type, referenceId, null, "ScoreMetadata", new JsonObject { ["Member"] = Member (subject), ["Score"] = (int?) request ["Score"] ?? 0 }, (DateTime?) request ["ActivityTime"]);
+                Record (subject, action, type, referenceId, null, "ScoreMetadata", new JsonObject { ["Member"] = Member (subject), ["Score"] = (int?) request ["Score"] ?? 0 }, time);
         }
 
         /// <summary>A golfer as an activity's metadata names them.</summary>
