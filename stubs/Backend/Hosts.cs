@@ -17,6 +17,7 @@ namespace Backend
         public const string SmartPlayDevices = "devices.smartplay.example";
         public const string ReviewsCdn = "reviews-cdn.example";
         public const string AppConfigs = "apps.teetimes.example";
+        public const string AppPages = "apps.teebooking.example";
         public const string Weather = "api.openweathermap.org";
 
         /// <summary>The routes of one host.</summary>

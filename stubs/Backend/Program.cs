@@ -1,6 +1,7 @@
 // Stand-in for the servers the two golf apps call (api.booking.example, activity.example,
 // notifications.example, geo.example, scoring.example, course-gps.example,
-// devices.smartplay.example, reviews-cdn.example, apps.teetimes.example and the weather service),
+// devices.smartplay.example, reviews-cdn.example, apps.teetimes.example, apps.teebooking.example
+// and the weather service),
 // which cannot be had here. One small server on this machine (its port in appsettings.json)
 // answers each host's routes: the host program sends the apps' requests here with the original
 // host in the Host header. State lives in memory for the server's life; the invented data it

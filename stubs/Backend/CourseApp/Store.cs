@@ -1,10 +1,13 @@
 // The course app stand-in's store on api.booking.example: memberships, gift certificates and
 // the membership products (VIP) of the data file, product prices and invoices computed from
-// them, the membership offered at a tee-time checkout, the customer's memberships and
-// subscriptions (none: nothing can be bought), and purchases, which are billing: unpaid.
+// them, the membership offered at a tee-time checkout and its interstitial page on
+// apps.teebooking.example (the template of the data folder that the app fills with the offer),
+// the customer's memberships and subscriptions (none: nothing can be bought), and purchases,
+// which are billing: unpaid.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
@@ -46,6 +49,10 @@ namespace Backend
                 });
             });
             api.MapPost ("/rest/channel/{channel}/customers/product-offers", async System.Threading.Tasks.Task<IResult> (HttpContext context) => Json (ProductOffer (await Social.Body (context))));
+            Hosts.For (app, Hosts.AppPages).MapGet ("/gn3/app_webview/interstitial-v3/gn-us/{version}.html", (string version) => {
+                var page = Path.Combine (AppContext.BaseDirectory, "Data", "interstitial-" + version + ".html");
+                return File.Exists (page) ? Results.Content (File.ReadAllText (page), "text/html") : Results.NotFound ();
+            });
             api.MapPost ("/rest/customers/{email}/channel/{channel}/subscription/{price:int}/wallet/{wallet:int}/subscribe", () => Unpaid ());
             api.MapGet ("/rest/channel/{channel}/customers/{email}/subscriptions", () => Json (new JsonArray ()));
             api.MapPost ("/rest/channel/{channel}/subscription/{id}/autorenewal/{renew}/set", () => Results.NotFound ());
@@ -57,7 +64,8 @@ namespace Backend
 
         /// <summary>
         /// The membership offered at a checkout: of the products of the type asked (all for none), the one that saves most on
-        /// the tee-time invoice sent (a product that waives fees saves the invoice's transaction fees), then the cheapest.
+        /// the tee-time invoice sent (a product that waives fees saves the invoice's transaction fees), then the cheapest; with the version
+        /// of the interstitial page that shows it.
         /// </summary>
         static JsonObject ProductOffer (JsonNode request)
         {
@@ -71,7 +79,7 @@ namespace Backend
             var culture = CultureInfo.GetCultureInfo ("en-US");
             return new JsonObject {
                 ["productId"] = (int) offer.Product ["productId"], ["productPriceId"] = (int) offer.Price ["productPriceId"],
-                ["productName"] = (string) offer.Product ["name"], ["instantSavings"] = offer.Savings, ["instantSavingsRounded"] = Math.Round (offer.Savings),
+                ["productName"] = (string) offer.Product ["name"], ["interstitialVersion"] = (string) data ["vipInterstitialVersion"], ["instantSavings"] = offer.Savings, ["instantSavingsRounded"] = Math.Round (offer.Savings),
                 ["productPrice"] = new JsonObject {
                     ["culture"] = culture.Name, ["currencyCode"] = Currency, ["value"] = amount, ["formattedValue"] = amount.ToString ("C", culture),
                     ["currencySymbol"] = culture.NumberFormat.CurrencySymbol
