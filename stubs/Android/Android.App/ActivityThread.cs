@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Android.Content;
 using Android.Content.Res;
@@ -381,6 +382,15 @@ namespace Android.App
             return text.ToString ();
         }
 
+        /// <summary>The title of an HTML page, or its first text where it has none, as a person sees it first.</summary>
+        static string PageText (string html)
+        {
+            var title = Regex.Match (html, "<title[^>]*>(.*?)</title>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            var body = Regex.Replace (html, "<(head|script|style)\\b.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            var text = title.Success ? title.Groups [1].Value : Regex.Split (body, "<[^>]*>").FirstOrDefault (t => t.Trim ().Length > 0) ?? "";
+            return Regex.Replace (System.Net.WebUtility.HtmlDecode (text), "\\s+", " ").Trim ();
+        }
+
         static void Dump (View view, int depth, StringBuilder text, Dictionary<View, int> numbers)
         {
             text.Append (' ', depth * 2).Append (view.GetType ().Name);
@@ -397,8 +407,11 @@ namespace Android.App
                 text.Append (" \"").Append (picker.DisplayedValue).Append ('"');
             else if (view is DatePicker datePicker)
                 text.Append ($" \"{datePicker.Year:D4}-{datePicker.Month + 1:D2}-{datePicker.DayOfMonth:D2}\"");
-            else if (view is Android.Webkit.WebView web && web.Url != null)
+            else if (view is Android.Webkit.WebView web && web.Url != null) {
                 text.Append (" \"").Append (web.Url).Append ('"');
+                if (web.Data != null && !web.Url.StartsWith ("data:"))
+                    text.Append (" page \"").Append (PageText (web.Data)).Append ('"');
+            }
             var error = textView?.Error ?? (view as Google.Android.Material.TextField.TextInputLayout)?.Error;
             if (!string.IsNullOrEmpty (error))
                 text.Append (" error \"").Append (error.Replace ("\n", "\\n")).Append ('"');

@@ -33,7 +33,7 @@ namespace Android.Webkit
         public virtual void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl)
         {
             LoadData (data, mimeType, encoding);
-            Url = baseUrl;
+            Url = baseUrl ?? "about:blank";
         }
     }
 }

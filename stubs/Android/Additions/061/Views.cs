@@ -357,6 +357,7 @@ namespace Android.Webkit
         {
             Url = url;
             PostData = null;
+            Data = null;
             WebViewClient?.OnPageStarted (this, url, null);
             WebViewClient?.OnPageFinished (this, url);
         }
