@@ -21,7 +21,7 @@ namespace Tests.CourseAppVip
 {
     /// <summary>
     /// The membership pop-up of a tee-time checkout shows the page of the offer's interstitial version
-    /// (the backend stand-in's template) filled with the offer's name and price.
+    /// (the backend stand-in's template) filled with the offer's name and price, and keeps its savings for the checkout.
     /// </summary>
     [Collection("CompeteLocator")]
     public class VipInterstitialTests
@@ -60,13 +60,16 @@ namespace Tests.CourseAppVip
                 products.Setup(p => p.FetchProductAndProductPriceAsync(It.IsAny<VipProductType>()))
                     .ReturnsAsync((new VipProduct { ProductId = 37, ProductPriceId = 65, ProductTypeId = 9 }, new ProductInformationPrice { ProductPriceId = 65, Price = 99.99m }));
                 Locator.RegisterInstance(products.Object);
-                ((NorsaNexGeneralProvider)Locator.Get<INorsaNexGeneralProvider>()).ProductOffer = JsonConvert.DeserializeObject<CustomerProductOffer>(Offer);
+                var provider = (NorsaNexGeneralProvider)Locator.Get<INorsaNexGeneralProvider>();
+                provider.ProductOffer = JsonConvert.DeserializeObject<CustomerProductOffer>(Offer);
 
                 Locator.Get<IMembershipPopUpService>().PresentVipPopUp();
                 var screen = AccountScreensTests.WaitFor(" page \"");
 
                 Assert.Equal("/gn3/app_webview/interstitial-v3/gn-us/1.html", asked);
                 Assert.Contains("GnWebView #webView \"" + address + "/gn3/app_webview/interstitial-v3/gn-us\" page \"Membership Plus $99.99\"", screen);
+                // The offer's savings are kept for the checkout's side cart.
+                Assert.Equal(3, provider.InstantSavingsValue);
             }
             finally
             {

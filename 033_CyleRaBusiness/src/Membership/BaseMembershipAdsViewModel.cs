@@ -129,13 +129,13 @@ namespace CyleRa.Business.Membership
 
         public virtual void SaveSideCartPromoCode(string promoCode)
         {
-            var norsaNexGeneralProvider = Locator.Get<NorsaNexGeneralProvider>();
+            var norsaNexGeneralProvider = (NorsaNexGeneralProvider)Locator.Get<INorsaNexGeneralProvider>();
             norsaNexGeneralProvider.SideCartPromoCode = promoCode;
         }
 
         public virtual void SaveInstantSavingsValue(string instantSavingsString, int instantSavingsValue)
         {
-            var norsaNexGeneralProvider = Locator.Get<NorsaNexGeneralProvider>();
+            var norsaNexGeneralProvider = (NorsaNexGeneralProvider)Locator.Get<INorsaNexGeneralProvider>();
             norsaNexGeneralProvider.InstantSavingsValue = instantSavingsValue;
             norsaNexGeneralProvider.InstantSavingsString = instantSavingsString;
         }
