@@ -4,7 +4,7 @@
 // committed transaction waits for the main looper (or for the activity to start or resume, or for
 // CommitNow / ExecutePendingTransactions); when it runs, its fragments are created with their views
 // and started and resumed as far as their activity (or parent fragment) is. The back stack keeps
-// the replaced fragments. Only the members that the project's files call.
+// the fragments it took away created, their views destroyed. Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -129,6 +129,7 @@ namespace AndroidX.Fragment.App
     public partial class FragmentManager : Java.Lang.Object
     {
         internal readonly List<Fragment> added = new List<Fragment> ();
+        readonly List<Fragment> kept = new List<Fragment> ();
         internal readonly Stack<List<Action>> backStack = new Stack<List<Action>> ();
         readonly List<Action> pending = new List<Action> ();
         internal int backStackIndex;
@@ -217,9 +218,11 @@ namespace AndroidX.Fragment.App
             if (tag != null)
                 fragment.Tag = tag;
             added.Add (fragment);
-            fragment.Activity = Activity;
-            fragment.OnAttach (Activity);
-            fragment.OnCreate (null);
+            if (!kept.Remove (fragment)) {
+                fragment.Activity = Activity;
+                fragment.OnAttach (Activity);
+                fragment.OnCreate (null);
+            }
             fragment.BeforeCreateView ();
             var inflater = Activity != null ? Activity.LayoutInflater : null;
             var view = fragment.OnCreateView (inflater, null, null);
@@ -248,6 +251,10 @@ namespace AndroidX.Fragment.App
         internal void MoveTo (int level, bool up)
         {
             this.level = level;
+            if (level < 0) {
+                added.AddRange (kept);
+                kept.Clear ();
+            }
             foreach (var fragment in added.ToArray ()) {
                 if (!up)
                     fragment.childFragmentManager?.MoveTo (level, up);
@@ -276,7 +283,12 @@ namespace AndroidX.Fragment.App
                 ExecutePendingTransactions ();
         }
 
-        internal void Detach (Fragment fragment)
+        /// <summary>
+        /// Takes the fragment away. One a transaction on the back stack takes away is kept created
+        /// (attached, its OnCreate's state kept) as on a device: only its view goes, and a pop makes
+        /// only its view again; it is destroyed with its activity.
+        /// </summary>
+        internal void Detach (Fragment fragment, bool keep = false)
         {
             if (!added.Remove (fragment))
                 return;
@@ -291,6 +303,10 @@ namespace AndroidX.Fragment.App
                 fragment.View = null;
             }
             fragment.AfterDestroyView ();
+            if (keep) {
+                kept.Add (fragment);
+                return;
+            }
             fragment.OnDestroy ();
             fragment.FragmentManager = null;
         }
@@ -354,7 +370,7 @@ namespace AndroidX.Fragment.App
         {
             steps.Add (undo => {
                 foreach (var old in manager.added.FindAll (f => f.ContainerId == containerViewId && containerViewId != 0)) {
-                    manager.Detach (old);
+                    manager.Detach (old, addToBackStack);
                     undo.Add (() => manager.Attach (old, containerViewId, old.Tag));
                 }
                 manager.Attach (fragment, containerViewId, tag);
@@ -367,7 +383,7 @@ namespace AndroidX.Fragment.App
         {
             steps.Add (undo => {
                 var containerId = fragment.ContainerId;
-                manager.Detach (fragment);
+                manager.Detach (fragment, addToBackStack);
                 undo.Add (() => manager.Attach (fragment, containerId, fragment.Tag));
             });
             return this;
