@@ -309,6 +309,8 @@ namespace AndroidX.Fragment.App
             }
             fragment.OnDestroy ();
             fragment.FragmentManager = null;
+            // Then it is detached, as on a device: its Activity (and Context) read null.
+            fragment.Activity = null;
         }
     }
 
