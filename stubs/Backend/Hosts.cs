@@ -29,7 +29,10 @@ namespace Backend
         /// <summary>A data file of Data/, read once at the server's start.</summary>
         public static JsonNode Data (string file)
         {
-            return JsonNode.Parse (File.ReadAllText (Path.Combine (System.AppContext.BaseDirectory, "Data", file)));
+            return JsonNode.Parse (File.ReadAllText (DataPath (file)));
         }
+
+        /// <summary>Where a file of Data/ lies beside the server.</summary>
+        public static string DataPath (string file) => Path.Combine (System.AppContext.BaseDirectory, "Data", file);
     }
 }

@@ -50,7 +50,7 @@ namespace Backend
             });
             api.MapPost ("/rest/channel/{channel}/customers/product-offers", async System.Threading.Tasks.Task<IResult> (HttpContext context) => Json (ProductOffer (await Social.Body (context))));
             Hosts.For (app, Hosts.AppPages).MapGet ("/gn3/app_webview/interstitial-v3/gn-us/{version}.html", (string version) => {
-                var page = Path.Combine (AppContext.BaseDirectory, "Data", "interstitial-" + version + ".html");
+                var page = Hosts.DataPath ("interstitial-" + version + ".html");
                 return File.Exists (page) ? Results.Content (File.ReadAllText (page), "text/html") : Results.NotFound ();
             });
             api.MapPost ("/rest/customers/{email}/channel/{channel}/subscription/{price:int}/wallet/{wallet:int}/subscribe", () => Unpaid ());
