@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -56,6 +57,18 @@ namespace Tests.CompeteCore
         /// Runs the app's loader once for the test run; the error it reported, if any.
         /// </summary>
         public static Exception Load() => load.Value;
+
+        /// <summary>
+        /// Starts the Android side of Compete on a data folder of its own, with every part's resources.
+        /// The test's host part has loaded the app already, so the test's platform services stay registered.
+        /// </summary>
+        public static Android.App.Application StartAndroid()
+        {
+            var root = global::Host.AppHost.FindRoot();
+            Android.App.ActivityThread.DataDirectory = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            return Android.App.ActivityThread.Start(null, typeof(CyleRa.Compete.Droid.Resource), new[] { Path.Combine(root, "038_CyleRaCompeteDroid", "Resources") }
+                .Concat(Directory.GetDirectories(root).OrderBy(d => d, StringComparer.Ordinal).Select(d => Path.Combine(d, "Resources")).Where(Directory.Exists)));
+        }
 
         public const string Email = "ann@golf.test";
 

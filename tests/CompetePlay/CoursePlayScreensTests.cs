@@ -40,10 +40,7 @@ namespace Tests.CompetePlay
     {
         static Application StartAndroid()
         {
-            var root = AppHost.FindRoot();
-            ActivityThread.DataDirectory = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
-            var app = ActivityThread.Start(null, typeof(CyleRa.Compete.Droid.Resource), new[] { Path.Combine(root, "038_CyleRaCompeteDroid", "Resources") }
-                .Concat(Directory.GetDirectories(root).OrderBy(d => d, StringComparer.Ordinal).Select(d => Path.Combine(d, "Resources")).Where(Directory.Exists)));
+            var app = Tests.CompeteCore.CompeteHost.StartAndroid();
             Locator.RegisterType<IRoundStartController, RoundStartController>(LifetimeManagers.SingletonTypeManager);
             Plugin.CurrentActivity.CrossCurrentActivity.Current.Init(app);
             return app;
@@ -60,7 +57,7 @@ namespace Tests.CompetePlay
             return screen;
         }
 
-        // An outing's round invite in the invites inbox opens the join screen of that round, which shows it.
+        // An outing's round invite in the invites inbox shows its round's course and date, and opens the join screen of that round, which shows it.
         [Fact]
         public async Task AnOutingRoundInviteOpensTheJoinScreenOfItsRound()
         {
@@ -68,7 +65,8 @@ namespace Tests.CompetePlay
             var scoring = Locator.Get<IRoundScoringService>();
             if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
             Api.Replies["/api/v2/invite/received"] = Ok("{\"Items\":[{\"InviteId\":4,\"InviteType\":3,\"InviteeCustomer\":{\"CustomerId\":\"" + CustomerId +
-                "\"},\"GolfOutingDetail\":{\"GolfOutingId\":6,\"RoundSummariesPaginated\":{\"Items\":[{\"GolfOutingRoundId\":8}]}}}],\"Paging\":{}}");
+                "\"},\"GolfOutingDetail\":{\"GolfOutingId\":6,\"RoundSummariesPaginated\":{\"Items\":[{\"GolfOutingRoundId\":8,\"TeeTimeUtc\":\"2027-05-15T15:00:00Z\"," +
+                "\"GolfCourseSummary\":{\"CourseName\":\"Pines Links\",\"Address\":{\"Municipality\":\"Denver\",\"StateProvince\":\"CO\"}}}]}}}],\"Paging\":{}}");
             Api.Replies["/api/v1/customer/friends/requests/received"] = Ok("{\"Items\":[],\"Paging\":{}}");
             Api.Replies["/api/v2/scoring/golfOutings/6/rounds/8"] = Ok("{\"GolfOutingRoundId\":8,\"CreatedBy\":{\"FirstName\":\"Bob\",\"LastName\":\"Ray\"}," +
                 "\"GolfCourseSummary\":{\"CourseName\":\"Pines\"},\"PlayerRounds\":[{\"PlayerRoundId\":32,\"MarkerName\":\"Blue\"}]}");
@@ -76,7 +74,11 @@ namespace Tests.CompetePlay
             {
                 // The invites inbox is in front, as on the main screen's Invites.
                 MainActivity.ShowMainActivity(StartAndroid(), FeatureItem.Invites);
-                ActivityThread.RunUntilIdle(200);
+                // Its row shows the course and tee date of the outing's round.
+                var inbox = ScreenShowing("\"Accept\"");
+                Assert.Contains("TextView #photo_title \"Pines Links\"", inbox);
+                Assert.Contains("TextView #photo_subtitle \"Denver, CO\"", inbox);
+                Assert.Contains("TextView #date \"" + new DateTime(2027, 5, 15, 15, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString("MM/dd/yy") + "\"", inbox);
                 var view = Screen.Of<IInvitationViewManager>(out var screen);
                 var viewModel = new InvitationViewModel(view, Locator.Get<ICompeteInvitationService>(), Locator.Get<IBitmapPhotoRepository>(), Locator.Get<IAuthenticationService>());
                 viewModel.Load(true);
