@@ -1,6 +1,7 @@
 // Stand-in for the Android host's main loop (the framework's ActivityThread): it creates the app's
 // Application, creates activities from intents and runs their lifecycle (start: OnCreate, OnStart,
-// OnResume; finish or back: OnPause, OnStop, OnDestroy and the one below comes back), runs posted
+// OnResume; finish or back: OnPause and the one below comes back, then OnStop and OnDestroy once
+// the main looper is idle, as on a device), runs posted
 // work on the main looper, and reads the current screen as text (view tree: type, id name, text,
 // state). Nothing is drawn.
 using System;
@@ -30,6 +31,7 @@ namespace Android.App
 
         static readonly List<Record> stack = new List<Record> ();
         static readonly List<Dialog> dialogs = new List<Dialog> ();
+        static readonly List<Activity> finished = new List<Activity> ();
         static SynchronizationContext previousContext;
 
         /// <summary>The running app's Application object.</summary>
@@ -73,6 +75,7 @@ namespace Android.App
                 stack.RemoveAt (stack.Count - 1);
                 Close (record.Activity);
             }
+            CloseFinished ();
             dialogs.Clear ();
             Application = null;
             SharedPreferences.CloseAll ();
@@ -159,7 +162,18 @@ namespace Android.App
                 if (below.state != Activity.State.Resumed && !below.IsFinishing)
                     below.PerformResume ();
             }
-            Close (activity);
+            // As on a device, a finished activity is stopped and destroyed once the main thread is
+            // idle, so the work it posted before still finds it.
+            finished.Add (activity);
+            Looper.MainLooper.WhenIdle (CloseFinished);
+        }
+
+        static void CloseFinished ()
+        {
+            var closing = finished.ToArray ();
+            finished.Clear ();
+            foreach (var activity in closing)
+                Close (activity);
         }
 
         static void Close (Activity activity)

@@ -119,7 +119,8 @@ namespace Android.OS
 {
     /// <summary>
     /// A thread's queue of posted work. The host runs the main looper's work on its loop; work
-    /// posted with a delay waits until it is due.
+    /// posted with a delay waits until it is due; work that waits for the looper to be idle runs
+    /// once no posted work is due.
     /// </summary>
     [Register ("android/os/Looper", DoNotGenerateAcw = true)]
     public sealed partial class Looper : Java.Lang.Object
@@ -142,6 +143,15 @@ namespace Android.OS
                 queue.Insert (i, new KeyValuePair<DateTime, Action> (due, action));
                 System.Threading.Monitor.PulseAll (queue);
             }
+        }
+
+        readonly List<Action> idle = new List<Action> ();
+
+        /// <summary>Runs the action once, the next time no posted work is due (as a device's idle handler).</summary>
+        internal void WhenIdle (Action action)
+        {
+            lock (queue)
+                idle.Add (action);
         }
 
         internal void Remove (Action action)
@@ -172,17 +182,21 @@ namespace Android.OS
             }
         }
 
-        /// <summary>Runs the work due so far (and what it posts in turn); gives how much ran.</summary>
+        /// <summary>Runs the work due so far (and what it posts in turn), then what waits for idle; gives how much ran.</summary>
         public int RunPending ()
         {
             int count = 0;
             while (true) {
                 Action next;
                 lock (queue) {
-                    if (queue.Count == 0 || queue [0].Key > DateTime.UtcNow)
+                    var due = queue.Count > 0 && queue [0].Key <= DateTime.UtcNow;
+                    if (!due && idle.Count == 0)
                         return count;
-                    next = queue [0].Value;
-                    queue.RemoveAt (0);
+                    next = due ? queue [0].Value : idle [0];
+                    if (due)
+                        queue.RemoveAt (0);
+                    else
+                        idle.RemoveAt (0);
                 }
                 next ();
                 count++;
