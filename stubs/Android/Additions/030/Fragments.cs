@@ -3,8 +3,9 @@
 // (Android.Support.V4.App.Fragment, an AndroidX fragment under its old name). As on a device, a
 // committed transaction waits for the main looper (or for the activity to start or resume, or for
 // CommitNow / ExecutePendingTransactions); when it runs, its fragments are created with their views
-// and started and resumed as far as their activity (or parent fragment) is. The back stack keeps
-// the fragments it took away created, their views destroyed. Only the members that the project's files call.
+// and started and resumed as far as their activity (or parent fragment) is. A fragment the back
+// stack took away, or one an entry still on it added, is kept created when taken away, its view
+// destroyed. Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -284,13 +285,14 @@ namespace AndroidX.Fragment.App
         }
 
         /// <summary>
-        /// Takes the fragment away. One a transaction on the back stack takes away is kept created
-        /// (attached, its OnCreate's state kept) as on a device: only its view goes, and a pop makes
-        /// only its view again; it is destroyed with its activity.
+        /// Takes the fragment away. One a transaction on the back stack takes away, or one an entry
+        /// still on the back stack added, is kept created (attached, its OnCreate's state kept) as
+        /// on a device: only its view goes, and a pop makes only its view again; it is destroyed
+        /// with its activity, or when no entry holds it any more.
         /// </summary>
         internal void Detach (Fragment fragment, bool keep = false)
         {
-            if (!added.Remove (fragment))
+            if (!added.Remove (fragment) && !kept.Remove (fragment))
                 return;
             if (fragment.resumed)
                 fragment.OnPause ();
@@ -303,7 +305,7 @@ namespace AndroidX.Fragment.App
                 fragment.View = null;
             }
             fragment.AfterDestroyView ();
-            if (keep) {
+            if (keep || level >= 0 && fragment.backStackNesting > 0) {
                 kept.Add (fragment);
                 return;
             }
@@ -319,6 +321,9 @@ namespace AndroidX.Fragment.App
         internal int ContainerId { get; set; }
 
         internal bool started, resumed;
+
+        /// <summary>How many entries on the back stack added the fragment (a device's FragmentManager counts them too).</summary>
+        internal int backStackNesting;
 
         internal virtual void BeforeCreateView ()
         {
@@ -363,7 +368,8 @@ namespace AndroidX.Fragment.App
         {
             steps.Add (undo => {
                 manager.Attach (fragment, containerViewId, tag);
-                undo.Add (() => manager.Detach (fragment));
+                fragment.backStackNesting += addToBackStack ? 1 : 0;
+                undo.Add (() => { fragment.backStackNesting--; manager.Detach (fragment); });
             });
             return this;
         }
@@ -375,10 +381,8 @@ namespace AndroidX.Fragment.App
                     manager.Detach (old, addToBackStack);
                     undo.Add (() => manager.Attach (old, containerViewId, old.Tag));
                 }
-                manager.Attach (fragment, containerViewId, tag);
-                undo.Add (() => manager.Detach (fragment));
             });
-            return this;
+            return Add (containerViewId, fragment, tag);
         }
 
         public virtual FragmentTransaction Remove (Fragment fragment)
