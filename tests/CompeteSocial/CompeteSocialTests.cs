@@ -62,20 +62,34 @@ namespace Tests.CompeteSocial
             Assert.DoesNotContain(screen.Calls, x => x.Name == nameof(ICreateCompetitionViewManager.ShowCompetitionSelectLocationView));
         }
 
-        // The personal profile's pages sit under the Profile, Activity and Friends tabs.
+        // The personal profile's pages sit under the Profile, Activity and Friends tabs. A golfer who saw her friend
+        // on More's Friends and then went to Competitions finds the friend on the Friends page once the app is quiet:
+        // the earlier list, which the back stack keeps and which still listens, does not hold it up.
         [Fact]
-        public void The_personal_profile_turns_from_the_profile_page_to_the_friends_page()
+        public async Task The_personal_profile_turns_from_the_profile_page_to_the_friends_page()
         {
-            var app = Tests.Host.Guest.StartCompete();
+            const string iris = "{\"ProfileId\":46,\"Name\":\"Iris Marsh\",\"FirstName\":\"Iris\",\"LastName\":\"Marsh\"}";
+            Api.Replies["/social/profiles/by/type/customer/" + CustomerId] = Api.Replies["/social/profiles/44"] = "{\"ProfileId\":44,\"Name\":\"Ann Lee\"}";
+            Api.Replies["/social/profiles/44/friends"] = "{\"Items\":[" + iris + "],\"TotalRecords\":1,\"TotalPages\":1,\"Page\":1}";
+            await SignIn();
+            var app = StartApp();
             try
             {
-                CompetePersonalProfileActivity.ShowPersonalProfile(app);
+                MainActivity.ShowMainActivity(app, FeatureItem.Account);
+                RunUntil("\"Friends\" [2]");
+                ActivityThread.Tap("textViewMoreMenuItemTitle", 2);
+                Assert.Contains("#NameProfile \"Iris Marsh\"", RunUntil("Iris Marsh"));
+                ActivityThread.Tap("bottomNavigationItem", 1);
+                CompetePersonalProfileActivity.ShowPersonalProfile(ActivityThread.CurrentActivity);
                 Assert.Contains("#linearLayoutRecentRounds", RunUntil("#linearLayoutRecentRounds"));
                 var tabs = (TabLayout)ActivityThread.FindView("profile_tab_layout");
                 Assert.Equal(new[] { "Profile", "Activity", "Friends" }, Enumerable.Range(0, tabs.TabCount).Select(x => tabs.GetTabAt(x).Text));
 
                 tabs.GetTabAt(2).Select();
-                Assert.Contains("RecyclerView #friendsrecyclerview", RunUntil("#friendsrecyclerview"));
+                ActivityThread.RunUntilIdle();
+                var screen = ActivityThread.DumpScreen();
+                Assert.Contains("RecyclerView #friendsrecyclerview", screen);
+                Assert.Contains("TextView #NameProfile \"Iris Marsh\"", screen);
             }
             finally
             {
