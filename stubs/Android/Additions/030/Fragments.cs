@@ -3,8 +3,8 @@
 // (Android.Support.V4.App.Fragment, an AndroidX fragment under its old name). As on a device, a
 // committed transaction waits for the main looper (or for the activity to start or resume, or for
 // CommitNow / ExecutePendingTransactions); when it runs, its fragments are created with their views
-// and started and resumed as far as their activity (or parent fragment) is. A fragment the back
-// stack took away, or one an entry still on it added, is kept created when taken away, its view
+// and started and resumed as far as their activity (or parent fragment) is. A fragment that an
+// entry still on the back stack added or took away is kept created when taken away, its view
 // destroyed. Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
@@ -285,12 +285,12 @@ namespace AndroidX.Fragment.App
         }
 
         /// <summary>
-        /// Takes the fragment away. One a transaction on the back stack takes away, or one an entry
-        /// still on the back stack added, is kept created (attached, its OnCreate's state kept) as
-        /// on a device: only its view goes, and a pop makes only its view again; it is destroyed
-        /// with its activity, or when no entry holds it any more.
+        /// Takes the fragment away. One an entry still on the back stack holds (it added or took
+        /// away the fragment) is kept created (attached, its OnCreate's state kept) as on a device:
+        /// only its view goes, and a pop makes only its view again; it is destroyed with its
+        /// activity, or when no entry holds it any more.
         /// </summary>
-        internal void Detach (Fragment fragment, bool keep = false)
+        internal void Detach (Fragment fragment)
         {
             if (!added.Remove (fragment) && !kept.Remove (fragment))
                 return;
@@ -305,7 +305,7 @@ namespace AndroidX.Fragment.App
                 fragment.View = null;
             }
             fragment.AfterDestroyView ();
-            if (keep || level >= 0 && fragment.backStackNesting > 0) {
+            if (level >= 0 && fragment.backStackNesting > 0) {
                 kept.Add (fragment);
                 return;
             }
@@ -322,7 +322,7 @@ namespace AndroidX.Fragment.App
 
         internal bool started, resumed;
 
-        /// <summary>How many entries on the back stack added the fragment (a device's FragmentManager counts them too).</summary>
+        /// <summary>How many entries on the back stack added or took away the fragment (a device's FragmentManager counts them too).</summary>
         internal int backStackNesting;
 
         internal virtual void BeforeCreateView ()
@@ -377,22 +377,25 @@ namespace AndroidX.Fragment.App
         public virtual FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag = null)
         {
             steps.Add (undo => {
-                foreach (var old in manager.added.FindAll (f => f.ContainerId == containerViewId && containerViewId != 0)) {
-                    manager.Detach (old, addToBackStack);
-                    undo.Add (() => manager.Attach (old, containerViewId, old.Tag));
-                }
+                foreach (var old in manager.added.FindAll (f => f.ContainerId == containerViewId && containerViewId != 0))
+                    TakeAway (old, undo);
             });
             return Add (containerViewId, fragment, tag);
         }
 
         public virtual FragmentTransaction Remove (Fragment fragment)
         {
-            steps.Add (undo => {
-                var containerId = fragment.ContainerId;
-                manager.Detach (fragment, addToBackStack);
-                undo.Add (() => manager.Attach (fragment, containerId, fragment.Tag));
-            });
+            steps.Add (undo => TakeAway (fragment, undo));
             return this;
+        }
+
+        /// <summary>Takes the fragment away (held by this entry when it goes on the back stack); a pop puts it back.</summary>
+        void TakeAway (Fragment fragment, List<Action> undo)
+        {
+            var containerId = fragment.ContainerId;
+            fragment.backStackNesting += addToBackStack ? 1 : 0;
+            manager.Detach (fragment);
+            undo.Add (() => { fragment.backStackNesting--; manager.Attach (fragment, containerId, fragment.Tag); });
         }
 
         public virtual FragmentTransaction AddToBackStack (string name)
