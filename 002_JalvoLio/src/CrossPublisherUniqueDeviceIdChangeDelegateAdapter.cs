@@ -10,6 +10,7 @@ namespace JalvoLio
 	sealed class CrossPublisherUniqueDeviceIdChangeDelegateAdapter : Java.Lang.Object, ICrossPublisherUniqueDeviceIdChangeListener {
 		readonly object _sender;
 		readonly WeakReference<EventHandler<CrossPublisherUniqueDeviceIdChangedEventArgs>> _handlerRef;
+		readonly EventHandler<CrossPublisherUniqueDeviceIdChangedEventArgs> _handler;
 
 		public WeakReference<EventHandler<CrossPublisherUniqueDeviceIdChangedEventArgs>> HandlerRef {
 			get { return _handlerRef; }
@@ -18,6 +19,7 @@ namespace JalvoLio
 		CrossPublisherUniqueDeviceIdChangeDelegateAdapter (object sender, EventHandler<CrossPublisherUniqueDeviceIdChangedEventArgs> handler)
 		{
 			_sender = sender;
+			_handler = handler;
 			_handlerRef = new WeakReference<EventHandler<CrossPublisherUniqueDeviceIdChangedEventArgs>> (handler);
 		}
 
