@@ -4,14 +4,15 @@ using Android.Runtime;
 namespace JalvoLio
 {
 	/// <summary>
-	/// Holds the handler weakly: the adapter never keeps the delegate alive, and once it is
-	/// collected, results are silently dropped.
+	/// Holds the handler strongly so the delegate stays alive until the result is delivered.
 	/// </summary>
 	sealed class PublisherUniqueDeviceIdDelegateAdapter: Java.Lang.Object, global::JalvoLio.IPublisherUniqueDeviceIdListener {
 		readonly WeakReference<Action<string, string>> _handlerRef;
+		readonly Action<string, string> _handler;
 
 		PublisherUniqueDeviceIdDelegateAdapter (Action<string, string> handler)
 		{
+			_handler = handler;
 			_handlerRef = new WeakReference<Action<string, string>> (handler);
 		}
 
