@@ -297,15 +297,15 @@ namespace JalvoLio.Streaming {
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalvolio.streaming']/class[@name='StreamingAnalytics']/method[@name='setMetadata' and count(parameter)=1 and parameter[1][@type='com.jalvolio.streaming.StreamingAssetMetadata']]"
-		[Register ("setMetadata", "(Lcom/jalvolio/streaming/AssetMetadata;)V", "")]
+		[Register ("setMetadata", "(Lcom/jalvolio/streaming/StreamingAssetMetadata;)V", "")]
 		unsafe void SetMetadataNative (global::JalvoLio.Streaming.StreamingAssetMetadata p0)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-				// The signature names AssetMetadata while the parameter type is
-				// StreamingAssetMetadata; the string has to match the Java declaration exactly.
-				_members.InstanceMethods.InvokeNonvirtualVoidMethod ("setMetadata.(Lcom/jalvolio/streaming/AssetMetadata;)V", this, __args);
+				// The signature names StreamingAssetMetadata, as the Java declaration does; the
+				// string has to match the Java declaration exactly.
+				_members.InstanceMethods.InvokeNonvirtualVoidMethod ("setMetadata.(Lcom/jalvolio/streaming/StreamingAssetMetadata;)V", this, __args);
 			} finally {
 				GC.KeepAlive (p0);
 			}
