@@ -47,7 +47,7 @@ namespace Java.Interop {
 			string type = TypeManager.LookupTypeMapping (mappings, javaType);
 			// A nested type is written with a slash in the tables, e.g. "Crashlytics/Builder", and
 			// is turned into a name Type.GetType can load.
-			return type == null ? null : global::System.Type.GetType(type);
+			return type == null ? null : global::System.Type.GetType(type.Replace ('/', '+'));
 		}
 		
 		static global::System.Type lookup_com_crashlytics_android_package (string klass)
