@@ -60,6 +60,10 @@ namespace CyleRa.Mobile.QuickLinks.Droid
         public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
         {
             Debug.WriteLine("OnReceivedError");
+            if (request?.IsForMainFrame == false)
+            {
+                return;
+            }
             string errorDescription = null;
             // WebResourceError.Description is available only from API 23, so older devices report
             // a null description.
@@ -74,7 +78,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid
         {
             Debug.WriteLine("OnReceivedHttpError");
             // HTTP errors are reported here for any request, including subresources, just like
-            // network errors above, so a failed image also counts as a failed navigation.
+            // network errors above, so only main-frame errors count as a failed navigation.
+            if (request?.IsForMainFrame == false)
+            {
+                return;
+            }
             OnNavigationFailed(GetPath(request?.Url), errorResponse?.ReasonPhrase);
         }
 

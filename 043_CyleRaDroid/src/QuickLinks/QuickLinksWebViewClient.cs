@@ -62,6 +62,7 @@ namespace CyleRa.Droid.QuickLinks
         /// <param name="error">The error.</param>
         public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
         {
+            if (request?.IsForMainFrame == false) return;
             string description = Build.VERSION.SdkInt >= BuildVersionCodes.M ? error?.Description : null;
             OnNavigationFailed(GetPath(request?.Url), description);
         }
@@ -74,6 +75,7 @@ namespace CyleRa.Droid.QuickLinks
         /// <param name="errorResponse">The error response.</param>
         public override void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse)
         {
+            if (request?.IsForMainFrame == false) return;
             OnNavigationFailed(GetPath(request?.Url), errorResponse?.ReasonPhrase);
         }
 
