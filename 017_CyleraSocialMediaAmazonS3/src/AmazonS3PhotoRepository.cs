@@ -118,6 +118,7 @@ namespace Cylera.Social.Media.AmazonS3
                     BlobCache.LocalMachine
                           .LoadImageFromUrl(photoUrl, fetchAlways: false, desiredWidth: width, desiredHeight: height, absoluteExpiration: absoluteExpiration)
                           .Subscribe(b => OnCompleted(b, tcs, photoFilename), ex => OnError(ex, tcs, photoFilename), cancellationToken);
+                    cancellationToken.Register(() => tcs.TrySetCanceled());
                 }
                 else
                 {
@@ -133,8 +134,8 @@ namespace Cylera.Social.Media.AmazonS3
                 tcs.TrySetException(ex);
             }
 
-            // The task completes only from OnCompleted or OnError, which are virtual and may be
-            // overridden.
+            // The task completes from OnCompleted or OnError, which are virtual and may be
+            // overridden, or is cancelled when the token is cancelled.
             return tcs.Task;
         }
 
