@@ -36,6 +36,7 @@ namespace CyleRa.CoursePlay.Droid
 
 			_locationCallback = new FusedLocationProviderCallback();
 			_locationCallback.NewLocationEvent += OnNewLocation;
+			_locationCallback.LocationExceptionErrorEvent += (sender, args) => OnLocationErrorEvent?.Invoke(this, args);
 		}
 
 		protected virtual void OnNewLocation(object sender, EventArgs args)
