@@ -422,12 +422,12 @@ namespace CyleRa.CoursePlay.Droid.DataAnalysis
             ApplyStyle(birdieText, string.Format(labelHint, birdieLabel, birdie), birdieLabel, birdieColor, textColor, 4);
             ApplyStyle(eagleText, string.Format(labelHint, eagleLabel, eagle), eagleLabel, eagleColor, textColor, 5);
 
-            int sum = (int)(triple + duble + bogey + par + birdie + eagle);
+            int sum = (int)Math.Round(triple + duble + bogey + par + birdie + eagle);
 
             AmazinChartValues chartValues = null;
-            // The ring shows the real split only when the six values, truncated to int, total
+            // The ring shows the real split only when the six values, rounded to int, total
             // exactly 100; any other total falls back to a full bogey ring. For example, 33.3 +
-            // 33.3 + 33.4 gives 100 and is drawn, but 99.9 truncates to 99 and shows the fallback.
+            // 33.3 + 33.4 gives 100 and is drawn, and 99.9 rounds to 100 and is drawn too.
             if(sum == 0)
             {
                 chartValues = new AmazinChartValues(0f,0f,100f,0f,0f,0f,-270, 0);
