@@ -71,7 +71,7 @@ namespace CyleRa.CoursePlay.Droid
             if (savedInstanceState == null)
             {
                 //this page should be the realm of updating the golfer in ScoringFriendService
-                ScoringFriendService.GolferHandicapCache = null;
+                ScoringFriendService.GolferHandicapCache = InitialGolferInEdit?.Handicap;
                 ScoringFriendService.GolferInEditCache = InitialGolferInEdit;
             }
         }
@@ -171,9 +171,8 @@ namespace CyleRa.CoursePlay.Droid
 				if (GolferInEdit.Gender == ScoringGender.Female)
 					isMale = false;
 				
-				// May be null for a golfer without a handicap; the label then shows the unset
-				// text.
-				_golferHandicap = GolferInEdit?.Handicap;
+				// The cached handicap is seeded in OnCreate and may be null for a golfer without a
+				// handicap; the label then shows the unset text.
 				OnUiThreadUpdateHandicapLabel();
 			}
 
