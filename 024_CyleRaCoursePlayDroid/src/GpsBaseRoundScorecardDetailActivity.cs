@@ -26,7 +26,7 @@ namespace CyleRa.CoursePlay.Droid {
 		protected override void OnCreate (Bundle savedInstanceState) {
 			base.OnCreate (savedInstanceState);
 
-			if (savedInstanceState != null && Scorecard == null) {
+			if (savedInstanceState != null && !savedInstanceState.ContainsKey (ScorecardKey)) {
 				//ok so the OS killed us. There's not much sensible that we can do. Let's
 				//finish since we're broken anyway.
 				Finish ();
@@ -79,7 +79,7 @@ namespace CyleRa.CoursePlay.Droid {
 		}
 
 		protected override void OnSaveInstanceState (Bundle outState) {
-			outState = GetScorecardBundle (Scorecard);
+			outState.PutAll (GetScorecardBundle (Scorecard));
 			base.OnSaveInstanceState (outState);
 		}
 
