@@ -534,7 +534,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
         {
             bool ret = false;
 
-            if (!IsHoleNumbersHidden)
+            if (bottomSheetBehavior != null && !IsHoleNumbersHidden)
             {
                 DismissHoleNumbersView();
                 ret = true;
