@@ -60,7 +60,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
 
             // The map fragment is created once in OnCreate and put back into the frame every time
             // the view is created.
-            var tx = base.FragmentManager.BeginTransaction();
+            var tx = ChildFragmentManager.BeginTransaction();
             tx.SetCustomAnimations(Resource.Animator.card_flip_left_in, Resource.Animator.card_flip_left_out, Resource.Animator.card_flip_right_in, Resource.Animator.card_flip_right_out);
             tx.Replace(Resource.Id.content_map_frame, gpsMapFragment);
             tx.Commit();
@@ -129,7 +129,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
             base.OnResume();
             // Round is null when the target fragment is missing or does not implement IGpsRound;
             // the activity is finished then and nothing is drawn.
-            if (!CheckRoundExists())
+            if (!CheckRoundExists() || Round.HoleFeatureCoordinates == null)
             {
                 return;
             }
@@ -211,7 +211,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
             Cylera.Mobile.Services.Common.Droid.Util.ActivityUtil.RunActionOnUiThread(Activity, () =>
             {
                 // A null coordinate is a failed fix; the last drawn distance stays on screen.
-                if (latLng != null)
+                if (latLng != null && Round.HoleFeatureCoordinates != null)
                 {
                     DrawDistanceIcon();
                     gpsMap.OnUserLocationUpdate();
