@@ -260,8 +260,8 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
 
         protected virtual void OpenMaps()
         {
-            // This assumes course information has loaded. If the address is tapped before that, it
-            // throws a null reference.
+            // Nothing happens if the address is tapped before course information has loaded.
+            if (_courseInformation == null) return;
             var geoCoordinate = _courseInformation.GeoCoordinate;
             // Implicitly allow the user to select a maps application (via Intent.ACTION_VIEW)
             var geoUri = Uri.Parse($"geo:0,0?q={geoCoordinate.Lat},{geoCoordinate.Lon} ({_courseInformation.Name})");
@@ -276,7 +276,7 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
 
         protected virtual void CallPhoneNumber()
         {
-            var numberString = _courseInformation.PhoneNumber;
+            var numberString = _courseInformation?.PhoneNumber;
             var numberUri = Uri.Parse("tel:" + numberString);
             // ActionDial opens the dialer with the number filled in and does not place the call,
             // so no call permission is needed. A null phone number gives a bare "tel:" URI.
