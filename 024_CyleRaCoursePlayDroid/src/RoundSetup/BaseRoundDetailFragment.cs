@@ -302,7 +302,9 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
             swipeRefresh.Post(() => { swipeRefresh.Refreshing = RoundSetupManager.IsLoadingRoundDetail(); });
             continueView.Enabled = !RoundSetupManager.IsLoadingRoundDetail();
             // Continue is hidden when there is no signed-in user.
-            continueView.Visibility = RoundSetupManager.CyleRaUser != null ? ViewStates.Visible : ViewStates.Gone;
+            continueView.Visibility = RoundSetupManager.CyleRaUser != null && recyclerView.Visibility == ViewStates.Visible
+                ? ViewStates.Visible
+                : ViewStates.Gone;
         }
 
         protected virtual void OnUiThreadOnRoundDetail(IMinimalCourseInformation information,
@@ -336,6 +338,7 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
         {
             continueView.Visibility = RoundSetupManager?.CyleRaUser != null ? ViewStates.Visible : ViewStates.Gone;
             recyclerView.Visibility = ViewStates.Visible;
+            errorTextView.Visibility = ViewStates.Gone;
         }
 
         protected virtual void ShowStaticView(string title, string message, string action, int imageResId = 0)
