@@ -67,13 +67,14 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
             // enable display. Note view colors must be stateful for this to work.
             if (holeNumber == _selected)
             {
-                // Disabling the selected hole stops it being clicked again; recycled views are not
-                // re-enabled here.
+                // Disabling the selected hole stops it being clicked again; recycled views are
+                // re-enabled below.
                 view.Enabled = false;
                 TextViewStyles.SetSelectedHoleStyle(singleHolder.ItemView as TextView);
             }
             else
             {
+                view.Enabled = true;
                 TextViewStyles.SetUnSelectedHoleStyle(singleHolder.ItemView as TextView);
             }
 
