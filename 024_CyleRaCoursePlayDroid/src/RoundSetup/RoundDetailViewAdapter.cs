@@ -347,10 +347,13 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
                 else if (viewType == TeeBoxType)
                 {
                     actionTag = CoursePlayModuleAction.SelectTeeBox;
-                    // Relies on TeeDetail being non-null, which ItemCount only ensures through a
-                    // non-null TeeDetails list.
-                    startText = TeeDetail.Name;
-                    endText = RoundSetupResource.RoundDetailTeeLength(TeeDetail.YardageTotal);
+                    // TeeDetail stays null when the TeeDetails list is empty, so the row then
+                    // shows no tee text.
+                    if (TeeDetail != null)
+                    {
+                        startText = TeeDetail.Name;
+                        endText = RoundSetupResource.RoundDetailTeeLength(TeeDetail.YardageTotal);
+                    }
                 }
                 else if (viewType == AddGolferType)
                 {
