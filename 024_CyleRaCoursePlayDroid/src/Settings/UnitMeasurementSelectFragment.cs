@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
+using Android.OS;
 using Android.Views;
 using Android.Widget;
 using CyleRa.CoursePlay.Droid.Util;
@@ -21,10 +22,19 @@ namespace CyleRa.CoursePlay.Droid.Settings
     {
         protected IUnitMeasurementSelectListener listener;
 
+        public UnitMeasurementSelectFragment()
+        {
+        }
+
         public UnitMeasurementSelectFragment(string selected)
         {
             this._selected = selected;
+            var args = new Bundle();
+            args.PutString(SelectedKey, selected);
+            Arguments = args;
         }
+
+        private const string SelectedKey = "selected";
 
         public override void OnAttach(Context context)
         {
@@ -59,6 +69,7 @@ namespace CyleRa.CoursePlay.Droid.Settings
         protected override void OnViewInflated(View view, TextView header, RecyclerView recyclerView)
         {
             header.Text = CoursePlayModuleResource.UnitOfMeasure;
+            _selected = _selected ?? Arguments?.GetString(SelectedKey);
 
             recyclerView.SetLayoutManager(new LinearLayoutManager(recyclerView.Context));
             var adapter = new UnitMeasurementViewAdapter
