@@ -253,7 +253,8 @@ namespace XFormsRenderer.Droid
         }
 
         /// <summary>
-        /// Scales the current zoom by how much of the top screen edge the tee-to-hole line covers.
+        /// Adjusts the current zoom by the base-2 log of how much of the top screen edge the
+        /// tee-to-hole line covers.
         /// </summary>
         float GetCameraZoom()
         {
@@ -275,13 +276,13 @@ namespace XFormsRenderer.Droid
             );
 
             // For example, a 200 m hole under a 400 m top edge gives 0.5; at zoom 16 the result is
-            // 16 × 0.5 + 0.25 = 8.25, which then falls below MinTargetZoom.
+            // 16 - log2(0.5) = 17, since each zoom level halves the visible distance.
             var lineScreenDistanceRatio = (float)lineDistance / (float)screenFarToFartDistance;
 
             float currentCameraZoom = NativeMap.CameraPosition.Zoom;
 
 
-            float result = currentCameraZoom * lineScreenDistanceRatio + lineScreenDistanceRatio / 2;
+            float result = currentCameraZoom - (float)Math.Log(lineScreenDistanceRatio, 2);
 
             return result;
         }
