@@ -22,8 +22,11 @@ namespace XFormsRenderer.Droid
 
             var vectorImage = e.NewElement as VectorImage;
 
-            // This assumes the new element is a VectorImage; any other Image leaves vectorImage
+            // Only a VectorImage is handled here; a null element or any other Image leaves vectorImage
             // null.
+            if (vectorImage == null)
+                return;
+
             var resId = ImageResources.GetResource(vectorImage.Image);
 
             Control.SetImageResource(resId);
