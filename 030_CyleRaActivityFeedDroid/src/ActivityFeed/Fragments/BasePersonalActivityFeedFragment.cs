@@ -139,7 +139,7 @@ namespace CyleRa.ActivityFeed.Droid.ActivityFeed.Fragments
 
 		protected virtual void CreateAdapterIfNeeded()
 		{
-			if (Adapter == null)
+			if (Adapter == null || RecyclerView.GetAdapter() != Adapter)
 			{
 				Adapter = new PersonalActivityFeedAdapter(this.RecyclerView, this.ViewModel);
 				RecyclerView.SetAdapter(Adapter);
