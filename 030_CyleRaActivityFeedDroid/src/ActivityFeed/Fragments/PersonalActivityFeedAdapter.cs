@@ -163,6 +163,10 @@ namespace CyleRa.ActivityFeed.Droid.ActivityFeed.Fragments
 		protected virtual void OnItemClicked(int position)
 		{
 			int index = position;
+			if (index < 0)
+			{
+				return;
+			}
 			if (index < viewModel.ItemsCount)
 			{
 				viewModel.Items[index].OnClick?.Invoke();
@@ -179,7 +183,7 @@ namespace CyleRa.ActivityFeed.Droid.ActivityFeed.Fragments
 		protected virtual void OnItemDelete(int position)
 		{
 			int index = position;
-			if (index < viewModel.ItemsCount)
+			if (index >= 0 && index < viewModel.ItemsCount)
 			{
 				PromptToRemove(viewModel.Items[index]);
 			}
