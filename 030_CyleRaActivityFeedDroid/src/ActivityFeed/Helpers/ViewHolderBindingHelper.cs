@@ -53,12 +53,12 @@ namespace CyleRa.ActivityFeed.Droid.ActivityFeed.Helpers
 		}
 
 		/// <summary>
-		/// Returns null when there is no text or no attribute list, which leaves the body label
-		/// empty.
+		/// Returns null when there is no text, which leaves the body label empty; text without an
+		/// attribute list is shown unstyled.
 		/// </summary>
 		private static SpannableString GetSpannableString(string text, System.Collections.Generic.IList<TextAttribute> textAttributes, Action<string> onUrlClicked)
 		{
-			if (string.IsNullOrEmpty(text) || textAttributes== null)
+			if (string.IsNullOrEmpty(text))
 			{
 				return null;
 			}
