@@ -49,6 +49,7 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.DataWrappers
             get
             {
                 var bodyText = WebUtility.HtmlEncode(BodyText);
+                var links = new List<string>();
 
                 foreach (var bodyTextAttribute in BodyTextAttributes ?? new List<TextAttribute>())
                 {
@@ -65,11 +66,15 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.DataWrappers
 
                         var link = $"<a href=\"{WebUtility.HtmlEncode(attribute.DestinationUrl)}\">{text}</a>";
 
-                        // Replaces every occurrence of the encoded text, including ones inside
-                        // anchors added by earlier attributes.
-                        bodyText = bodyText.Replace(text, link);
+                        // Replaces every occurrence of the encoded text with a marker made only of
+                        // characters that encoded text never contains, so earlier anchors stay intact.
+                        links.Add(link);
+                        bodyText = bodyText.Replace(text, "<" + new string('>', links.Count) + "<");
                     }
                 }
+
+                for (var i = 0; i < links.Count; i++)
+                    bodyText = bodyText.Replace("<" + new string('>', i + 1) + "<", links[i]);
 
                 return bodyText;
             }
