@@ -46,6 +46,7 @@ namespace Cylera.AmazingViews.Droid
         {
             // Starts all six shares at zero and the rotation at -270, so an empty ring is drawn
             // until SetValues is called.
+            base.Initialize();
             Values = new AmazinChartValues(0, 0, 0, 0, 0, 0, -270, 0);
         }
 

@@ -51,6 +51,7 @@ namespace Cylera.AmazingViews.Droid
 
         protected override void Initialize()
         {
+            base.Initialize();
             // Runs before the fields are set, so any draw it causes uses the same defaults that
             // follow.
             base.Invalidate();
