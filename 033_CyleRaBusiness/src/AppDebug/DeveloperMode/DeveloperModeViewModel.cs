@@ -85,7 +85,7 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
 
         /// <summary>
         /// Every UI action is routed through the view manager. Failures are reported back to the
-        /// view through this same path.
+        /// view through the view manager once, without routing them through this method again.
         /// </summary>
         protected virtual void ExecuteActionOnUiThread(Action action)
         {
@@ -95,7 +95,14 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
             }
             catch (Exception ex)
             {
-                ExecuteActionOnUiThread(() => viewManager.OnError(ex));
+                var manager = viewManager;
+                try
+                {
+                    manager?.ExecuteActionOnUiThread(() => manager.OnError(ex));
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
