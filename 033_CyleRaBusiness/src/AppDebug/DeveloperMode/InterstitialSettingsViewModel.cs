@@ -66,13 +66,13 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
         {
             if (enabled)
             {
-                // A parse failure leaves the value at 0, so non-numeric text is saved as 0 hours
-                // rather than rejected.
+                // A parse failure leaves the value at 0, so non-numeric text is rejected by the
+                // check below.
                 int.TryParse(shortReminderHoursText, NumberStyles.Any, CultureInfo.InvariantCulture, result: out var shortHours);
                 int.TryParse(longReminderHoursText, NumberStyles.Any, CultureInfo.InvariantCulture, result: out var longHours);
-                // Zero is accepted even though the error text says the value must be greater than
+                // Zero is rejected, as the error text says the value must be greater than
                 // 0.
-                if (shortHours >= 0 && longHours >= 0)
+                if (shortHours > 0 && longHours > 0)
                 {
                     Config.SilentPopupShortHours = shortHours;
                     Config.SilentPopupLongHours = longHours;
