@@ -16,7 +16,7 @@ namespace CyleRa.Business.Application.Shared.Models
         public ExecutableTask(Func<Task> taskFunc, string taskName)
         {
             TaskFunc = taskFunc ?? throw new ArgumentNullException(nameof(taskFunc));
-            TaskName = taskName ?? throw new ArgumentNullException(nameof(taskName));
+            TaskName = taskName ?? string.Empty;
         }
 
         /// <summary>
