@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using CyleRa.Business.Application.Shared.Interfaces;
 using System.Collections.Concurrent;
@@ -28,6 +29,8 @@ namespace CyleRa.Business.Application.Shared.Services
 
         private readonly ConcurrentQueue<Action> _deferredActions = new();
         private StateContext _currentState = StateContext.Default;
+        private StateContext _pendingState = StateContext.Default;
+        private readonly object _deferLock = new();
         private bool _deferStateChanges = false;
         public StateManager()
         {
@@ -54,37 +57,55 @@ namespace CyleRa.Business.Application.Shared.Services
         /// </summary>
         protected virtual void ProcessDeferredActions(Task task)
         {
-            while (_deferredActions.TryDequeue(out var action))
+            List<Exception>? errors = null;
+            while (true)
             {
-                action();
+                while (_deferredActions.TryDequeue(out var action))
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception ex)
+                    {
+                        (errors ??= new List<Exception>()).Add(ex);
+                    }
+                }
+
+                lock (_deferLock)
+                {
+                    if (_deferredActions.IsEmpty)
+                    {
+                        _deferStateChanges = false;
+                        break;
+                    }
+                }
             }
 
-            if (!_deferredActions.IsEmpty)
+            if (errors != null)
             {
-                throw new InvalidOperationException();
+                throw new AggregateException(errors);
             }
-
-            _deferStateChanges = false;
         }
 
         public void SetAppState(AppState newAppState)
         {
             // Equal values return early, so no event is raised.
-            if (_currentState.AppState == newAppState)
+            if (_pendingState.AppState == newAppState)
             {
                 return;
             }
-            var newState = new StateContext(newAppState, _currentState.AppFlags, _currentState.UserState);
+            var newState = new StateContext(newAppState, _pendingState.AppFlags, _pendingState.UserState);
             UpdateStateContext(newState);
         }
 
         public void SetAppFlags(AppFlags newAppFlags)
         {
-            if (_currentState.AppFlags == newAppFlags)
+            if (_pendingState.AppFlags == newAppFlags)
             {
                 return;
             }
-            var newState = new StateContext(_currentState.AppState, newAppFlags, _currentState.UserState);
+            var newState = new StateContext(_pendingState.AppState, newAppFlags, _pendingState.UserState);
             UpdateStateContext(newState);
         }
 
@@ -92,12 +113,12 @@ namespace CyleRa.Business.Application.Shared.Services
         {
             // No-op when every requested flag is already set. With current flags 0b0110, adding
             // 0b0010 changes nothing, and adding 0b0011 gives 0b0111.
-            if ((_currentState.AppFlags & newAppFlags) == newAppFlags)
+            if ((_pendingState.AppFlags & newAppFlags) == newAppFlags)
             {
                 return;
             }
-            var combinedFlags = _currentState.AppFlags | newAppFlags;
-            var newState = new StateContext(_currentState.AppState, combinedFlags, _currentState.UserState);
+            var combinedFlags = _pendingState.AppFlags | newAppFlags;
+            var newState = new StateContext(_pendingState.AppState, combinedFlags, _pendingState.UserState);
             UpdateStateContext(newState);
         }
 
@@ -105,22 +126,22 @@ namespace CyleRa.Business.Application.Shared.Services
         {
             // No-op only when none of the flags are set. With current flags 0b0110, removing
             // 0b0011 leaves 0b0100.
-            if ((_currentState.AppFlags & appFlagsToRemove) == 0)
+            if ((_pendingState.AppFlags & appFlagsToRemove) == 0)
             {
                 return;
             }
-            var combinedFlags = _currentState.AppFlags & ~appFlagsToRemove;
-            var newState = new StateContext(_currentState.AppState, combinedFlags, _currentState.UserState);
+            var combinedFlags = _pendingState.AppFlags & ~appFlagsToRemove;
+            var newState = new StateContext(_pendingState.AppState, combinedFlags, _pendingState.UserState);
             UpdateStateContext(newState);
         }
 
         public void SetUserState(UserState newUserState)
         {
-            if (_currentState.UserState == newUserState)
+            if (_pendingState.UserState == newUserState)
             {
                 return;
             }
-            var newState = new StateContext(_currentState.AppState, _currentState.AppFlags, newUserState);
+            var newState = new StateContext(_pendingState.AppState, _pendingState.AppFlags, newUserState);
             UpdateStateContext(newState);
         }
 
@@ -154,14 +175,16 @@ namespace CyleRa.Business.Application.Shared.Services
                 StateChanged?.Invoke(this, new StateChangedEventArgs(newState, previousState));
             }
 
-            if (_deferStateChanges)
+            lock (_deferLock)
             {
-                _deferredActions.Enqueue(UpdateState);
+                _pendingState = newState;
+                if (_deferStateChanges)
+                {
+                    _deferredActions.Enqueue(UpdateState);
+                    return;
+                }
             }
-            else
-            {
-                UpdateState();
-            }
+            UpdateState();
 
 
         }
