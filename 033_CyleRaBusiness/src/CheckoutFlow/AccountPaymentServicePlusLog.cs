@@ -149,7 +149,7 @@ namespace CyleRa.Business.CheckoutFlow
 					
 					// The cached session goes with the request only when it has a non-blank token.
 					var authDataCache = await _beAuthDataCache.GetAsync();
-					if (!string.IsNullOrWhiteSpace(authDataCache.SessionToken))
+					if (!string.IsNullOrWhiteSpace(authDataCache?.SessionToken))
 					{
 						optProfile.BeAuthData = authDataCache;
 					}
