@@ -393,8 +393,9 @@ namespace CyleRa.Business.CheckoutFlow
         private static IEnumerable<Discount> CalculateExplicitDiscounts(TeeTimeInvoice invoice, TeeTimeInvoice guestInvoice, TeeTimeInvoice alternateInvoice, TeeTimeInvoice[] partnersInvoices)
         {
             var allDiscounts = (invoice.DiscountsApplied ?? Enumerable.Empty<Discount>())
+                .Concat(guestInvoice?.DiscountsApplied ?? Enumerable.Empty<Discount>())
                 .Concat(alternateInvoice?.DiscountsApplied ?? Enumerable.Empty<Discount>())
-                .Concat(partnersInvoices.SelectMany(inv => inv.DiscountsApplied) ?? Enumerable.Empty<Discount>());
+                .Concat(partnersInvoices.SelectMany(inv => inv.DiscountsApplied ?? Enumerable.Empty<Discount>()));
 
             var explicitDiscounts = allDiscounts.Where(d => d.IsExplicitDiscount());
             return explicitDiscounts;
