@@ -22,6 +22,7 @@ namespace CyleRa.Business.Common.Commands
         protected bool WaitForExecutionToFinish { get; set; }
 
         private readonly List<IDisposable> _disposables = new List<IDisposable>();
+        private bool _isExecuting;
 
         public void RaiseCanExecuteChanged()
         {
@@ -29,9 +30,9 @@ namespace CyleRa.Business.Common.Commands
         }
 
         /// <summary>
-        /// Only CanExecuteConcurrently is checked here, and the parameter is unused.
+        /// Only CanExecuteConcurrently and the running state are checked here, and the parameter is unused.
         /// </summary>
-        protected bool CanExecuteCore(object parameter) => CanExecuteConcurrently;
+        protected bool CanExecuteCore(object parameter) => CanExecuteConcurrently || !_isExecuting;
 
         protected async Task ExecuteCore(object parameter)
         {
@@ -41,6 +42,8 @@ namespace CyleRa.Business.Common.Commands
                 throw new InvalidOperationException($"Command '{GetType()}' not in a state to execute");
             }
 
+            _isExecuting = true;
+            RaiseCanExecuteChanged();
             try
             {
                 // The background option moves even the synchronous start of OnExecuteAsync off the
@@ -48,12 +51,17 @@ namespace CyleRa.Business.Common.Commands
                 var task = ExecuteAsBackgroundTask
                     ? Task.Run(() => OnExecuteAsync(parameter))
                     : OnExecuteAsync(parameter);
-                await task;
+                await task.ConfigureAwait(!WaitForExecutionToFinish);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
                 throw;
+            }
+            finally
+            {
+                _isExecuting = false;
+                RaiseCanExecuteChanged();
             }
         }
 
