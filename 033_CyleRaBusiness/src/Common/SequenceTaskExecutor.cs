@@ -28,7 +28,10 @@ namespace CyleRa.Business.Common
         /// </summary>
         public virtual void Execute(params Func<Task>[] funcTasks)
         {
-            queue = queue ?? new ConcurrentQueue<Func<Task>>();
+            lock (this)
+            {
+                queue = queue ?? new ConcurrentQueue<Func<Task>>();
+            }
             foreach (var funcTask in funcTasks)
             {
                 queue.Enqueue(funcTask);
@@ -36,9 +39,15 @@ namespace CyleRa.Business.Common
             
             OnTaskQueued(DateTimeOffset.Now);
 
-            if (!IsRunning)
+            bool start;
+            lock (this)
             {
-                IsRunning = true;
+                start = !isRunning;
+                isRunning = true;
+            }
+
+            if (start)
+            {
                 OnExecutorStarted(DateTimeOffset.Now);
                 TaskProcessor();
             }
@@ -54,7 +63,15 @@ namespace CyleRa.Business.Common
             // again.
             if (queue?.Count > 0 && queue.TryDequeue(out var workItem))
             {
-                var task = workItem?.Invoke();
+                Task task;
+                try
+                {
+                    task = workItem?.Invoke();
+                }
+                catch (Exception ex)
+                {
+                    task = Task.FromException(ex);
+                }
 
                 if (task != null)
                 {
@@ -85,11 +102,31 @@ namespace CyleRa.Business.Common
                     // Continues with the next item as a new Task.Run, whose task is not awaited.
                     TaskProcessor();
                 }
+                else
+                {
+                    TaskProcessor();
+                }
             }
             else
             {
-                IsRunning = false;
-                OnExecutorStoped(DateTimeOffset.Now);
+                bool stop;
+                lock (this)
+                {
+                    stop = queue == null || queue.IsEmpty;
+                    if (stop)
+                    {
+                        isRunning = false;
+                    }
+                }
+
+                if (stop)
+                {
+                    OnExecutorStoped(DateTimeOffset.Now);
+                }
+                else
+                {
+                    TaskProcessor();
+                }
             }
         }
 
