@@ -34,7 +34,7 @@ namespace CyleRa.Business.DeepLinks.Models.Queries
 
                 referredByName = parts[parts.Length - 2].Insert(parts[parts.Length - 2].Length - 1, " ");
             }
-            catch (IndexOutOfRangeException e)
+            catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
             {
                 Console.WriteLine("Exception in JoinLanreDorReferralQueryParser \n\turiString=" + uriString + " \n\tExceptionMessage=" + e.Message );
                 return null;
