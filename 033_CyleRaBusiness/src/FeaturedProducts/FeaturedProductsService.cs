@@ -148,6 +148,8 @@ namespace CyleRa.Business.FeaturedProducts
                     var errorMessage = apiEx.GetContentAs<ErrorMessage>();
                     throw new OnlineStoreApiException(errorMessage.ErrorCode, errorMessage.Message);
                 }
+
+                throw new Exception(apiEx.Message);
             }
             catch (Exception e)
             {
@@ -201,6 +203,8 @@ namespace CyleRa.Business.FeaturedProducts
                     var errorMessage = apiEx.GetContentAs<ErrorMessage>();
                     throw new OnlineStoreApiException(errorMessage.ErrorCode, errorMessage.Message);
                 }
+
+                throw new Exception(apiEx.Message);
             }
             catch (Exception e)
             {
