@@ -25,6 +25,11 @@ namespace CyleRa.Business.Inbox.ViewModels
         /// </summary>
         private Pagination pagination;
 
+        /// <summary>
+        /// This is the offset of the last block read. A reload from the start reads several blocks at once.
+        /// </summary>
+        private int lastBlockOffset;
+
         private readonly IInAppNotificationsService _notificationsService;
         private readonly IOnPropertyLocationChecker _onPropertyLocationChecker;
 
@@ -74,7 +79,7 @@ namespace CyleRa.Business.Inbox.ViewModels
 
             // The list reloads from the start, sized to cover what is already shown. If the last
             // page read was at offset 40 with BlockSize 20, this reads offset 0 with limit 60.
-            int limit = pagination == null ? _notificationsService.BlockSize : (pagination.Offset.GetValueOrDefault() + _notificationsService.BlockSize);
+            int limit = pagination == null ? _notificationsService.BlockSize : (lastBlockOffset + _notificationsService.BlockSize);
             Task.Run(() => ReloadNotificationsAsync(limit, append: false));
         }
 
@@ -90,7 +95,7 @@ namespace CyleRa.Business.Inbox.ViewModels
 
             // This is the offset just past the last page read. Last offset 20 with BlockSize 20
             // gives 40. Appending stops once this reaches Total.
-            var offset = loadFromStart ? 0 : (pagination.Offset.GetValueOrDefault() + _notificationsService.BlockSize);
+            var offset = loadFromStart ? 0 : (lastBlockOffset + _notificationsService.BlockSize);
             var hasMore = loadFromStart || offset < pagination.Total;
             if (_isNotificationsLoading || !hasMore)
             {
@@ -105,6 +110,7 @@ namespace CyleRa.Business.Inbox.ViewModels
                 var notifications = await _notificationsService.GetFromCacheAsync(GetZoneType(), offset, limit).ConfigureAwait(continueOnCapturedContext: false);
 
                 pagination = notifications.Pagination;
+                lastBlockOffset = offset + Math.Max(limit - _notificationsService.BlockSize, 0);
 
                 var notificationsViewModels = FilterAndMap(notifications);
 
