@@ -30,12 +30,12 @@ namespace CyleRa.Business.Inbox.ViewModels
 
         private static ICommand GetNavigateToUrlCommand(string urlToNavigate, string title = null)
         {
-            // This check and new Uri run while mapping. A blank, relative or malformed URL
-            // therefore throws during FilterAndMap and fails the whole page load.
-            if (string.IsNullOrWhiteSpace(urlToNavigate)) throw new ArgumentNullException(nameof(urlToNavigate));
+            // This check runs while mapping. A blank, relative or malformed URL
+            // therefore yields a command that can never execute.
+            if (!Uri.TryCreate(urlToNavigate, UriKind.Absolute, out var uri)) return new Command((object o) => { }, (object o) => false);
 
             // The arguments are built once and reused on every tap.
-            var commandArgs = new OpenInWebViewCommandArgs(new Uri(urlToNavigate), title);
+            var commandArgs = new OpenInWebViewCommandArgs(uri, title);
             var command = Locator.Get<OpenInWebViewCommand>();
             return new Command((object o) =>
             {
