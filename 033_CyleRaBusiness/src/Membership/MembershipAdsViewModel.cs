@@ -40,6 +40,8 @@ namespace CyleRa.Business.Membership
         public override string GetProductUrl()
         {
             var productPresentationUrl = string.Empty;
+            if (Config == null)
+                return productPresentationUrl;
             switch (productType)
             {
                 case VipProductType.LanreDorMonthly:
@@ -61,7 +63,7 @@ namespace CyleRa.Business.Membership
 
         public override string GetInterstitialBaseUrl()
         {
-            return UrlConfig.BaseInterstitialUrl;
+            return UrlConfig?.BaseInterstitialUrl ?? string.Empty;
         }
 
         /// <summary>
@@ -71,6 +73,8 @@ namespace CyleRa.Business.Membership
         public override string GetProductBackgroundColor()
         {
             string backgroundColor = string.Empty;
+            if (Config == null)
+                return backgroundColor;
             switch (productType)
             {
                 case VipProductType.LanreDorMonthly:
