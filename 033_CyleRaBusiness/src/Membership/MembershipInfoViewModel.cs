@@ -1,3 +1,4 @@
+using System;
 using CyleRa.Business.Common.Collections;
 using CyleRa.Business.Membership.Model;
 using CyleRa.Business.Services.CourseAppsApi.ApiModels.Membership;
@@ -26,29 +27,36 @@ namespace CyleRa.Business.Membership
 
         public virtual async void Load()
         {
-            var facilityMemberships = await MembershipsStoreService.GetUserMembershipsFromCacheOrLoadAsync();
-            var user = await AuthenticationService.GetUserProfileAsync(false);
-            // Null concatenates as empty, so a missing profile gives " " and a missing last name
-            // gives "Ann ".
-            var customerName = user?.FirstName + " " + user?.LastName;
             var memberships = new ExtendedObservableCollection<MembershipInformation>();
-            // Rows are created per membership, not per facility. A facility with three memberships
-            // gives three rows sharing its CustomerId and FacilityName.
-            foreach (var facilityMembership in facilityMemberships)
+            try
             {
-                foreach (var membership in facilityMembership.Memberships)
+                var facilityMemberships = await MembershipsStoreService.GetUserMembershipsFromCacheOrLoadAsync();
+                var user = await AuthenticationService.GetUserProfileAsync(false);
+                // Null concatenates as empty, so a missing profile gives " " and a missing last name
+                // gives "Ann ".
+                var customerName = user?.FirstName + " " + user?.LastName;
+                // Rows are created per membership, not per facility. A facility with three memberships
+                // gives three rows sharing its CustomerId and FacilityName.
+                foreach (var facilityMembership in facilityMemberships)
                 {
-                    memberships.Add(new MembershipInformation()
+                    foreach (var membership in facilityMembership.Memberships)
                     {
-                        CustomerId = facilityMembership.CustomerId.ToString(),
-                        MembershipId = membership.Id.ToString(),
-                        MemberName = customerName,
-                        MembershipName = membership.Name,
-                        StartDate = membership.StartDate,
-                        EndDate = membership.ExpirationDate,
-                        FacilityName = facilityMembership.FacilityName
-                    });
+                        memberships.Add(new MembershipInformation()
+                        {
+                            CustomerId = facilityMembership.CustomerId.ToString(),
+                            MembershipId = membership.Id.ToString(),
+                            MemberName = customerName,
+                            MembershipName = membership.Name,
+                            StartDate = membership.StartDate,
+                            EndDate = membership.ExpirationDate,
+                            FacilityName = facilityMembership.FacilityName
+                        });
+                    }
                 }
+            }
+            catch (Exception)
+            {
+                // Loading failed; the view is still given the rows gathered so far.
             }
 
             // This is called even when the list is empty, so the view always receives a
