@@ -10,7 +10,7 @@ namespace CyleRa.Business.Membership.Service
         /// </summary>
         public VipConfig Config => AppConfigService.Configs?.Vip;
 
-        public string PrimaryActionText => Config.VipLandingPagePrimaryActionText;
-        public string PrimaryActionHexColor => Config.VipLandingPagePrimaryActionHexColor;
+        public string PrimaryActionText => Config?.VipLandingPagePrimaryActionText;
+        public string PrimaryActionHexColor => Config?.VipLandingPagePrimaryActionHexColor;
     }
 }
