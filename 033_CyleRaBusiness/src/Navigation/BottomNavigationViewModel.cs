@@ -98,12 +98,22 @@ namespace CyleRa.Business.Navigation
             // attached twice, since Initialize has already subscribed once. Events raised while
             // the tabs rebuild are not handled.
             UnsubscribeEvents();
-            IEnumerable<GnFeatureItemBase> list = await CyleraFeaturesConstant
-                .GetActiveFeatures(CyleraFeaturesConstant.BottomNavigationFeatures);
+            try
+            {
+                IEnumerable<GnFeatureItemBase> list = await CyleraFeaturesConstant
+                    .GetActiveFeatures(CyleraFeaturesConstant.BottomNavigationFeatures);
 
-            RefreshTabs(list);
-            RefreshNotificationCountIfNeeded();
-            SubscribeEvents();
+                RefreshTabs(list);
+                RefreshNotificationCountIfNeeded();
+            }
+            catch (Exception ex)
+            {
+                ExceptionService.LogException(ex, nameof(BottomNavigationViewModel), nameof(RefreshContentAsync));
+            }
+            finally
+            {
+                SubscribeEvents();
+            }
             // Only an explicit true enables the reminder. A missing Configs or Reviews section
             // counts as off.
             if (AppConfigService.Configs?.Reviews?.EnableReviewReminder == true)
