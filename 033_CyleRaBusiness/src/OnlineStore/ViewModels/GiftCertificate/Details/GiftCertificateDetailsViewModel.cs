@@ -138,6 +138,10 @@ namespace CyleRa.Business.OnlineStore.ViewModels.GiftCertificate.Details
             catch
             {
             }
+            finally
+            {
+                IsBusy(false);
+            }
         }
 
         public void SetSearchDate(DateTime date)
