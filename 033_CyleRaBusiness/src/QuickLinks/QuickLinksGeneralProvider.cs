@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
@@ -155,7 +156,7 @@ namespace CyleRa.Business.QuickLinks
                     // Convert.ToDecimal can't read also returns null.
                     if (attribute.AttributeName.Equals("LanreDor_SavingsActual", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        return Convert.ToDecimal(attribute.AttributeValue);
+                        return Convert.ToDecimal(attribute.AttributeValue, CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -201,9 +202,10 @@ namespace CyleRa.Business.QuickLinks
                         FutureCheckDate.Add(rt);
                     }
                 }
-                // Both picks take the last entry of their list in the order returned.
+                // The past pick takes the last entry of its list and the next pick takes the first,
+                // in the order returned.
                 var lastReservation = ReservationCheckDate?.LastOrDefault();
-                var NextReservation = FutureCheckDate?.LastOrDefault();
+                var NextReservation = FutureCheckDate?.FirstOrDefault();
 
                 data.LastReservationDate = lastReservation?.Invoice?.Time;
                 data.NextReservationDate = NextReservation?.Invoice?.Time;
