@@ -19,10 +19,10 @@ namespace CyleRa.Business.QuickLinks
 
             int? height = quickLinkLocation switch
             {
-                QuickLinkLocations.MoreMenu => quicklinkConfig.MoreMenuAdSectionHeight,
-                QuickLinkLocations.CourseDetails=> quicklinkConfig.CourseDetailsAdSectionHeight,
-                QuickLinkLocations.CourseFilters => quicklinkConfig.CourseFiltersAdSectionHeight,
-                QuickLinkLocations.GeoSearchAndMapFilters => quicklinkConfig.GeoMapFiltersAdSectionHeight,
+                QuickLinkLocations.MoreMenu => quicklinkConfig?.MoreMenuAdSectionHeight,
+                QuickLinkLocations.CourseDetails=> quicklinkConfig?.CourseDetailsAdSectionHeight,
+                QuickLinkLocations.CourseFilters => quicklinkConfig?.CourseFiltersAdSectionHeight,
+                QuickLinkLocations.GeoSearchAndMapFilters => quicklinkConfig?.GeoMapFiltersAdSectionHeight,
                 _ => 180
             };
 
