@@ -179,7 +179,7 @@ namespace CyleRa.Business.Resources
         public static string GiftCertificateCheckoutTotalLabel = "Grand Total";
 
         // Policy Text format string
-        public static string GiftCertificatePolicy = "{0}, {1}, and {3}";
+        public static string GiftCertificatePolicy = "{0}, {1}, and {2}";
 
         public static string FeaturedProductsTitle = "Frequently bought together";
         public static string FeaturedProductsPurchaseFailed = "Product Purchase Failed";
