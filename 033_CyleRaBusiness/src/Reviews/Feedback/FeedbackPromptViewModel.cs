@@ -48,10 +48,10 @@ namespace CyleRa.Business.Reviews.Feedback
         {
             // A close request is honoured for any location, and any location that is not SmartPlay
             // also ends up closing.
-            var promptItem = new FeedbackPromptItem();
+            FeedbackPromptItem promptItem = null;
             if (feedbackStep == FeedbackStep.ClosePrompt)
             {
-                promptItem.FeedbackStep = FeedbackStep.ClosePrompt;
+                promptItem = new FeedbackPromptItem { FeedbackStep = FeedbackStep.ClosePrompt };
             }
             else if (feedbackLocation.ToString().Contains(FeedbackLocation.SmartPlay.ToString()))
             {
@@ -125,7 +125,14 @@ namespace CyleRa.Business.Reviews.Feedback
         /// </summary>
         public virtual async void SendFeedbackEmail(string body, string providedEmail)
         {
-            await SendFeedbackEmailAsyncResponse(body, providedEmail);
+            try
+            {
+                await SendFeedbackEmailAsyncResponse(body, providedEmail);
+            }
+            catch (Exception)
+            {
+                return;
+            }
             GoToFeedbackPrompt(feedbackLocation, FeedbackStep.FeedbackSuccess);
         }
 
@@ -145,8 +152,8 @@ namespace CyleRa.Business.Reviews.Feedback
                 body = $"{emailBody}{body}";
                 dynamic feedbackData = new JObject();
                 feedbackData.feedbackData = body;
-                // If no facility id is cached this throws and the catch below ends the send
-                // without an email.
+                // If no facility id is cached this throws, so no email is sent and no success
+                // screen is shown.
                 var storedFacilityId = await BlobCache.LocalMachine.GetObject<int>(FeedbackService.STORED_FACILITY_ID_KEY);
                 // Without a feedback config, recipients and the reply-to address end up null.
                 var recipients = FeedbackConfigs?.FeedbackEmail.Select(x => new Recipient { Address = new Address { Email = x } }).ToArray();
@@ -187,8 +194,12 @@ namespace CyleRa.Business.Reviews.Feedback
                     // earlier flag unchanged.
                     await BlobCache.LocalMachine.InsertObject(FeedbackService.IS_USER_FEEDBACK_NEEDED_KEY, false);
                 }
+                else
+                {
+                    throw new InvalidOperationException("Feedback email was not sent.");
+                }
             }
-            catch (Exception){}
+            catch (Exception){ throw; }
         }
     }
 }
