@@ -52,7 +52,7 @@ namespace CyleRa.Business.Reviews.Feedback
             await BlobCache.LocalMachine.GetCreatedAt(STORED_FACILITY_ID_KEY);
             await BlobCache.LocalMachine.GetCreatedAt(LAST_TIME_ANY_PROMPT_WAS_SHOWN_KEY);
 
-            var isUserFeedbackNeeded = await BlobCache.LocalMachine.GetObject<bool>(IS_USER_FEEDBACK_NEEDED_KEY);
+            var isUserFeedbackNeeded = await BlobCache.LocalMachine.GetOrCreateObject(IS_USER_FEEDBACK_NEEDED_KEY, () => false);
 
             if (isUserFeedbackNeeded)
             {
@@ -158,7 +158,7 @@ namespace CyleRa.Business.Reviews.Feedback
                     return false;
 
                 var promptClosedWithNoFeedbackShowAgainDelayHours = await BlobCache.LocalMachine.GetObject<DateTimeOffset>(PROMPT_CLOSED_WITH_NO_FEEDBACK_GIVEN_KEY);
-                var lastTimeAnyPromptWasShown = await BlobCache.LocalMachine.GetObject<DateTimeOffset>(LAST_TIME_ANY_PROMPT_WAS_SHOWN_KEY);
+                var lastTimeAnyPromptWasShown = await BlobCache.LocalMachine.GetOrCreateObject(LAST_TIME_ANY_PROMPT_WAS_SHOWN_KEY, () => DateTimeOffset.MinValue);
                 var now = DateTimeOffset.Now;
                 
                 // The default quiet period is 168 hours. For example, if a prompt was closed 200
