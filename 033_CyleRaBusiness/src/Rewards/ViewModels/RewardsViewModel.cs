@@ -558,7 +558,7 @@ namespace CyleRa.Business.Rewards.ViewModels
 		protected virtual List<RewardItemBase> CheckCountOfList(List<RewardItemBase> platformSpecificRewards,string noItemsString)
 		{
 			var listOfItems = new List<RewardItemBase>();
-			if (platformSpecificRewards.Count > 0)
+			if (platformSpecificRewards?.Count > 0)
 			{
 				// At most the first 3 items are shown. An empty list shows a single placeholder
 				// line instead.
