@@ -203,8 +203,11 @@ namespace CyleRa.Business.Security
             var plainTextBytes = new byte[cipherTextBytes.Length];
 
             // Start decrypting.
-            var decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, 
-                plainTextBytes.Length);
+            var decryptedByteCount = 0;
+            int bytesRead;
+            while ((bytesRead = cryptoStream.Read(plainTextBytes, decryptedByteCount, 
+                plainTextBytes.Length - decryptedByteCount)) > 0)
+                decryptedByteCount += bytesRead;
 
             // Close both streams.
             memoryStream.Close();
