@@ -86,7 +86,8 @@ namespace CyleRa.Business.Services.AboutPage.ViewModels
                     {
                         // If the preference center cannot be used, the item opens like an ordinary
                         // entry.
-                        if (Locator.Get<ISolviTroService>().DidInitializeSuccessfully())
+                        var solviTroService = Locator.Get<ISolviTroService>();
+                        if (solviTroService != null && solviTroService.DidInitializeSuccessfully())
                         {
                             viewManager.ShowSolviTroPreferenceCenter();
                         }
