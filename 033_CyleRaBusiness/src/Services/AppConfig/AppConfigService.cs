@@ -49,9 +49,10 @@ namespace CyleRa.Business.Services.AppConfig
         {
             // Cancels the previous load's task, so callers still waiting on it see a cancellation.
             _loadTaskCompletionSource?.TrySetCanceled();
+            var loadTaskCompletionSource = new TaskCompletionSource<object>();
             lock (_loadTaskLock)
             {
-                _loadTaskCompletionSource = new TaskCompletionSource<object>();
+                _loadTaskCompletionSource = loadTaskCompletionSource;
             }
 
             await base.LoadConfigAsync(force).ConfigureAwait(false);
@@ -60,7 +61,7 @@ namespace CyleRa.Business.Services.AppConfig
 
             // Completed last, so waiters resume only after SetConfigValues has run. An exception
             // above leaves this task pending.
-            _loadTaskCompletionSource.TrySetResult(null);
+            loadTaskCompletionSource.TrySetResult(null);
         }
 
         protected override async Task<CyleRaConfig> GetReduceRemoteConfigAsync()
