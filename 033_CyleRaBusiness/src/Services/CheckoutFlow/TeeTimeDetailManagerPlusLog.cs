@@ -43,18 +43,25 @@ namespace CyleRa.Business.Services.CheckoutFlow
 
         /// <summary>
         /// Runs on a thread-pool task that nobody awaits, so the base handler runs on a background
-        /// thread after eligibility is known, and exceptions inside it are not observed by the
-        /// caller.
+        /// thread after eligibility is known, and exceptions inside it are logged through
+        /// OnNonUiException.
         /// </summary>
         protected override void OnAuthenticateSelect(object sender, AuthenticateSelectionEventArgs args)
         {
             Task.Run(async () =>
             {
-                // Eligibility is stored before the base handler runs so the handler sees the
-                // updated value.
-                CheckoutData.IsMemberPriceRateEligible = await IsMemberPricingRateEligible(CheckoutData?.TeeTimeInvoice);
+                try
+                {
+                    // Eligibility is stored before the base handler runs so the handler sees the
+                    // updated value.
+                    CheckoutData.IsMemberPriceRateEligible = await IsMemberPricingRateEligible(CheckoutData?.TeeTimeInvoice);
 
-                base.OnAuthenticateSelect(sender, args);
+                    base.OnAuthenticateSelect(sender, args);
+                }
+                catch (Exception ex)
+                {
+                    OnNonUiException(ex);
+                }
             });
         }
     }
