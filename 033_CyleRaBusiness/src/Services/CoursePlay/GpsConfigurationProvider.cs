@@ -37,9 +37,16 @@ namespace CyleRa.Business.Services.CoursePlay
         /// </summary>
         public async Task<string> GetCourseId(int facilityId)
         {
-            return await Cache.GetOrFetchObject(
-                $"{CourseIdByFacilityIdCacheKey}-{facilityId}",
+            var key = $"{CourseIdByFacilityIdCacheKey}-{facilityId}";
+            var courseId = await Cache.GetOrFetchObject(
+                key,
                 () => FetchCourseId(facilityId));
+            if (string.IsNullOrEmpty(courseId))
+            {
+                await Cache.Invalidate(key);
+            }
+
+            return courseId;
         }
 
         protected async Task<string> FetchCourseId(int facilityId)
@@ -59,8 +66,8 @@ namespace CyleRa.Business.Services.CoursePlay
             }
             catch (Exception)
             {
-                // Any failure yields an empty string instead of throwing. GetOrFetchObject caches
-                // that value too, so later calls for the facility return it without refetching.
+                // Any failure yields an empty string instead of throwing. GetCourseId removes
+                // that value from the cache, so later calls for the facility fetch again.
                 return string.Empty;
             }
         }
