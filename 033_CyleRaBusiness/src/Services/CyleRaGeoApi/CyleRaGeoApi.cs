@@ -10,9 +10,9 @@ using System.Net.Http;
 namespace CyleRa.Business.Services.CyleRaGeoAPI
 {
     /// <summary>
-    /// This static header is sent along with the X-API-Key default header set on the HttpClient.
+    /// This static header carries no value, so the X-API-Key default header set on the HttpClient is used.
     /// </summary>
-    [Headers("X-API-Key:YOUR_API_KEY")]
+    [Headers("X-API-Key")]
     public interface ICyleRaGeoApi
     {
 		/// <summary>
