@@ -104,12 +104,12 @@ namespace CyleRa.Business.Services.DeepLinks
             }
 
             /// <summary>
-            /// originalString must not be null, because Replace is called on it directly. Only the
+            /// A null originalString is returned as null. Only the
             /// literal %20 is replaced; any other escape stays as it is.
             /// </summary>
             protected virtual string  FormatDisplayString(string originalString)
             {
-                var result = originalString.Replace("%20", " ");
+                var result = originalString?.Replace("%20", " ");
 
                 return result;
             }
