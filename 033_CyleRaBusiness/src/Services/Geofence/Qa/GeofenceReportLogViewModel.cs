@@ -19,12 +19,12 @@ namespace CyleRa.Business.Services.Geofence.Qa
         }
 
         /// <summary>
-        /// Sets busy on the calling thread, then loads on the thread pool; results, errors and the
+        /// Sets busy on the main thread, then loads on the thread pool; results, errors and the
         /// busy reset come back through InvokeOnMainTread.
         /// </summary>
         public void Load()
         {
-            viewManager.IsBusy(true);
+            viewManager.InvokeOnMainTread(() => viewManager.IsBusy(true));
             Task.Run(this.LoadAsync);
         }
 
