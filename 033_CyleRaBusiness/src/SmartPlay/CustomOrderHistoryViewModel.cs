@@ -118,14 +118,14 @@ namespace CyleRa.Business.SmartPlay
                         bool isGiftOrder = orderNotes?.StartsWith(GiftNotes) ?? false;
                         if (isGiftOrder)
                         {
-                            ViewManager.ShowGiftCertificateOrder(orderId, facilityId);
+                            InvokeActionOnMainThread(() => ViewManager.ShowGiftCertificateOrder(orderId, facilityId));
                             return;
                         }
 
                         bool isMembershipOrder = orderNotes?.StartsWith(MembershipNotes) ?? false;
                         if (isMembershipOrder)
                         {
-                            ViewManager.ShowMembershipOrder(orderId, facilityId);
+                            InvokeActionOnMainThread(() => ViewManager.ShowMembershipOrder(orderId, facilityId));
                         }
                     });
                 }
