@@ -46,6 +46,8 @@ namespace CyleRa.Business.Store
                     ErrorMessage errorMessage = apiEx.GetContentAs<ErrorMessage>();
                     throw new OnlineStoreApiException(errorMessage.ErrorCode, errorMessage.Message);
                 }
+
+                throw;
             }
             catch (Exception e)
             {
