@@ -43,8 +43,8 @@ namespace CyleRa.Business.Util
         public virtual async Task ClearAppVersionCacheAsync(string currentVersion)
         {
             await Cache.InvalidateObject<string>(AppCurrentVersionNameCacheKey);
-            // Stores this instance's Version, so the next GetCachedAppVersionAsync returns it.
-            await Cache.InsertObject(AppCurrentVersionNameCacheKey, Version);
+            // Stores the passed version (or this instance's Version when none is passed), so the next GetCachedAppVersionAsync returns it.
+            await Cache.InsertObject(AppCurrentVersionNameCacheKey, currentVersion ?? Version);
         }
     }
 }
