@@ -89,8 +89,18 @@ namespace CyleRa.Business.ViewModels
         protected async Task UpdateMenu()
         {
             viewManager.IsBusy(true);
-            await LoadMenu().ConfigureAwait(false);
-            viewManager.IsBusy(false);
+            try
+            {
+                await LoadMenu().ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
+            finally
+            {
+                viewManager.IsBusy(false);
+            }
         }
 
         protected async Task LoadMenu()
