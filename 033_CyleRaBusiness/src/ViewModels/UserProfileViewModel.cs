@@ -18,6 +18,9 @@ namespace CyleRa.Business.ViewModels
         
         private volatile bool isInitialized = false;
         private volatile bool isRefreshing = false;
+        private readonly object refreshLock = new object();
+        private bool refreshPending = false;
+        private bool pendingForce = false;
         
         public UserProfile UserProfile { get; private set; }
         public bool IsAuthenticated => UserProfile != null;
@@ -65,9 +68,22 @@ namespace CyleRa.Business.ViewModels
         public void Refresh(bool force = false)
         {
             // wait to start another refresh until done
-            if (!isRefreshing)
+            bool start;
+            lock (refreshLock)
             {
-                isRefreshing = true;
+                start = !isRefreshing;
+                if (start)
+                {
+                    isRefreshing = true;
+                }
+                else
+                {
+                    refreshPending = true;
+                    pendingForce |= force;
+                }
+            }
+            if (start)
+            {
                 Task.Run(async () =>
                 {
                     try
@@ -96,7 +112,20 @@ namespace CyleRa.Business.ViewModels
                         ResetUserProfile();
                     }
 
-                    isRefreshing = false;
+                    bool again;
+                    bool againForce;
+                    lock (refreshLock)
+                    {
+                        isRefreshing = false;
+                        again = refreshPending;
+                        againForce = pendingForce;
+                        refreshPending = false;
+                        pendingForce = false;
+                    }
+                    if (again)
+                    {
+                        Refresh(againForce);
+                    }
                 });
             }
         }
