@@ -97,6 +97,11 @@ namespace CyleRa.Checkout.Droid
                 }
             }
 
+            if (SupportFragmentManager.BackStackEntryCount == 0)
+            {
+                EndCheckoutFlow();
+            }
+
             base.OnBackPressed();
         }
 
