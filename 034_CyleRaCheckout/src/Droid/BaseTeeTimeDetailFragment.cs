@@ -55,8 +55,8 @@ namespace CyleRa.Checkout.Droid
                 // The player count is written back into the arguments only when the golfer count
                 // selector exists; otherwise the parceled count is kept unchanged.
                 arguments.PlayerCount = GetPlayerCount();
-                BaseTeeTimeCheckoutFlowActivity.PutCheckoutData(Arguments, arguments);
             }
+            BaseTeeTimeCheckoutFlowActivity.PutCheckoutData(Arguments, arguments);
             base.ShowCheckoutFlowFragment(fragment, Arguments);
         }
 
@@ -341,9 +341,9 @@ namespace CyleRa.Checkout.Droid
         {
             SegmentedGroup segmentGroup = GetGolferCountSegmentGroup();
             // An Android RadioGroup with nothing checked reports -1, so the initial count is used
-            // only when there is no group or the id is 0.
+            // when there is no group, the id is 0 or nothing is checked.
             int selectedId = segmentGroup?.CheckedRadioButtonId ?? 0;
-            return selectedId == 0
+            return selectedId == 0 || selectedId == View.NoId
                 ? InitialPlayerCount
                 : TeeTimeCheckoutUtil.GetGolferCountFromOptionId(selectedId);
         }

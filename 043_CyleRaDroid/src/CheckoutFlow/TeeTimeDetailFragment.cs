@@ -333,13 +333,12 @@ namespace CyleRa.Droid.CheckoutFlow
             intentData.GuestEmailAddress = CheckoutData.GuestEmailAddress;
             intentData.GuestPhoneNumber = CheckoutData.GuestPhoneNumber;
 
-            // The player count is taken from the current selection, and the arguments are
-            // rewritten, only when the group-size control exists. Otherwise the parceled count is
-            // kept.
+            // The player count is taken from the current selection only when the group-size
+            // control exists. Otherwise the parceled count is kept.
             if (viewAdapter?.GolferCountSegmentGroup != null) {
                 intentData.PlayerCount = GetPlayerCount();
-                BaseTeeTimeCheckoutFlowActivity.PutCheckoutData(Arguments, intentData);
             }
+            BaseTeeTimeCheckoutFlowActivity.PutCheckoutData(Arguments, intentData);
 
             if (Arguments != null) 
                 fragment.Arguments = Arguments;

@@ -237,10 +237,9 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn
         private void OnGolferCountChanged(object sender, Android.Widget.RadioGroup.CheckedChangeEventArgs checkedChangeEventArgs)
         {
             
-            // A missing group gives 0. An unchecked RadioGroup reports -1, not 0, so that value is
-            // passed to the option-id lookup.
+            // A missing group gives 0 and an unchecked RadioGroup -1; both keep the selected count.
             var checkedRadioButtonId = GolferCountSegmentGroup?.CheckedRadioButtonId ?? 0;
-            var selectedGolferCount = checkedRadioButtonId == 0 ? _selectedGolferCount : TeeTimeCheckoutUtil.GetGolferCountFromOptionId(checkedRadioButtonId);
+            var selectedGolferCount = checkedRadioButtonId == 0 || checkedRadioButtonId == View.NoId ? _selectedGolferCount : TeeTimeCheckoutUtil.GetGolferCountFromOptionId(checkedRadioButtonId);
             OnGolferCountChangeEvent?.Invoke(sender, selectedGolferCount);
         }
     }

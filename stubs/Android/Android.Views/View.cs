@@ -27,6 +27,8 @@ namespace Android.Views
     [Register ("android/view/View", DoNotGenerateAcw = true)]
     public partial class View : Java.Lang.Object
     {
+        public const int NoId = -1;
+
         [Register ("android/view/View$OnClickListener", "", "Android.Views.View/IOnClickListenerInvoker")]
         public partial interface IOnClickListener : IJavaObject, Java.Interop.IJavaPeerable
         {
