@@ -135,6 +135,9 @@ namespace CyleRa.Checkout.Droid.PaymentView.AccountBalanceTransactionHistory {
 						// control colour.
 						var colorResource = segmentButton.Checked ? Resource.Color.primary_text_white : Resource.Color.control_normal;
 						segmentButton.SetTextColor(ContextCompat.GetColorStateList(Context, colorResource));
+						for(int j = i; j < currencySegmentedGroup.ChildCount - 1; j++) {
+							currencySegmentedGroup.GetChildAt(j).Visibility = ViewStates.Gone;
+						}
 						// Skips the rest of the loop; every remaining child was already handled by
 						// hiding or by the extras button.
 						i = currencySegmentedGroup.ChildCount;
