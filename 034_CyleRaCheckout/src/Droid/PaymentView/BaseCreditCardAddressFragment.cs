@@ -360,7 +360,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
                 // The cached spinner index is reapplied only if it still points at the same
                 // country code, so a reordered or changed list can't pick the wrong country.
                 int selectedIndex = cache?.CountryIndex ?? -1;
-                if (selectedIndex > -1)
+                if (selectedIndex > -1 && selectedIndex < countries.Count)
                 {
                     if (countries[selectedIndex].CountryCode == CountryCode)
                     {
