@@ -245,7 +245,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
             }
 
             // Display loading until the error occurs
-            _contentSwitcher.DisplayedChild = !showError && !IsLoading() ? 1 : 0;
+            _contentSwitcher.DisplayedChild = !IsErrorEncountered && !IsLoading() ? 1 : 0;
             if (_contentSwitcher.DisplayedChild == 0)
             {
                 // When user rotates the screen, updating this right after the swipe refresh
@@ -253,7 +253,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
                 // handle the content transitions, have the fail display updates last.
 
                 UpdateLoadingUi();
-                _errorView.Visibility = showError ? ViewStates.Visible : ViewStates.Invisible;
+                _errorView.Visibility = IsErrorEncountered ? ViewStates.Visible : ViewStates.Invisible;
             }
         }
 
