@@ -55,18 +55,20 @@ namespace CyleRa.Checkout.Droid.PromoSelector
       RemoveAllButton.Text = promoSelectorModal.RemoveAllButtonTitle;
       ReturnToCheckoutButton.Text = promoSelectorModal.ApplyButtonTitle;
 
-      // The null checks mean each click handler is attached once, even if SetButtons runs again.
+      // Removing before adding means each click handler is attached once, even if SetButtons runs again.
       if (returnToCheckoutClicked == null)
       {
         returnToCheckoutClicked = (s, e) => promoSelectorModal.ApplyButtonItemClick();
-        ReturnToCheckoutButton.Click += returnToCheckoutClicked;
       }
+      ReturnToCheckoutButton.Click -= returnToCheckoutClicked;
+      ReturnToCheckoutButton.Click += returnToCheckoutClicked;
 
       if (removeAllClicked == null)
       {
         removeAllClicked = (s, e) => promoSelectorModal.RemoveAllButtonItemClick();
-        RemoveAllButton.Click += removeAllClicked;
       }
+      RemoveAllButton.Click -= removeAllClicked;
+      RemoveAllButton.Click += removeAllClicked;
     }
 
     protected virtual void SetRecyclerAdapter()
