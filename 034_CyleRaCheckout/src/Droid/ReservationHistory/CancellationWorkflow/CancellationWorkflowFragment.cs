@@ -37,6 +37,8 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow
             // Items must exist before the adapter is built, because the adapter keeps this same
             // list and OnRefresh changes it in place.
             Items = new List<BaseCancellationWorkflowViewItem>();
+            if (Arguments != null && Arguments.ContainsKey(ReservationIdKey))
+                ReservationId = Arguments.GetLong(ReservationIdKey);
             ViewModel = CreateViewModel();
             base.OnCreate(savedInstanceState);
         }
@@ -75,8 +77,8 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow
         
         protected virtual CancellationWorkflowViewModel CreateViewModel()
         {
-            // ReservationId is set by CreateNewInstance before OnCreate runs, so the view model is
-            // built with the real id.
+            // ReservationId is set by CreateNewInstance, or read back from the arguments in
+            // OnCreate, so the view model is built with the real id.
             return new CancellationWorkflowViewModel(this, ReservationId);
         }
         
@@ -136,11 +138,17 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow
 
         public static CancellationWorkflowFragment CreateNewInstance(long reservationId)
         {
-            return new CancellationWorkflowFragment()
+            var fragment = new CancellationWorkflowFragment()
                    {
                        ReservationId = reservationId
                    };
+            var args = new Bundle();
+            args.PutLong(ReservationIdKey, reservationId);
+            fragment.Arguments = args;
+            return fragment;
         }
+
+        private const string ReservationIdKey = "ReservationId";
         
         public long ReservationId { get; set; }
         
