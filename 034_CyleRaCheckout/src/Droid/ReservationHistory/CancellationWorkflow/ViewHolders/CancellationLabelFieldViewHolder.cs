@@ -28,9 +28,14 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.ViewHold
             SetLeftField();
             SetLeftValue();
             
-            // For a single-field item the right labels are not touched, so they keep whatever the
+            // For a single-field item the right labels are cleared, so they do not keep whatever the
             // layout or an earlier bind left in them.
-            if (!(ViewItem is CancellationDoubleLabelFieldViewItem doubleLabelViewItem)) return;
+            if (!(ViewItem is CancellationDoubleLabelFieldViewItem doubleLabelViewItem))
+            {
+                if (RightFieldLabel != null) RightFieldLabel.Text = null;
+                if (RightValueLabel != null) RightValueLabel.Text = null;
+                return;
+            }
             SetRightField(doubleLabelViewItem);
             SetRightValue(doubleLabelViewItem);
         }
