@@ -245,8 +245,8 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
                 // The handler is detached while the text is rewritten so the assignments below do
                 // not re-enter it.
                 CustomAmountEditText.TextChanged -= CustomAmountEditText_TextChanged;
-                // int.Parse throws on more digits than an int holds, about ten.
-                if (!string.IsNullOrWhiteSpace(formattedInput) && int.Parse(formattedInput, NumberStyles.Any, CultureInfo.InvariantCulture) > 0) {
+                // decimal.TryParse fails on more digits than a decimal holds, and the field is then cleared.
+                if (!string.IsNullOrWhiteSpace(formattedInput) && decimal.TryParse(formattedInput, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal typedDigits) && typedDigits > 0) {
                     Java.Lang.StringBuilder builder = GetTextFormated(formattedInput);
                     input = builder.ToString();
                     CustomAmountEditText.Text = input;
