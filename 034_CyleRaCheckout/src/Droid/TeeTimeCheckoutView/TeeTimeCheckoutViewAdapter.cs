@@ -929,10 +929,10 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 				var holderView = holder as LoyaltyViewHolder;
 				var loyaltySaving = TeeTimeCheckoutFlowResource.LoayltySavingText;
 				var loyaltyValueText =  string.Format(loyaltySaving, FormatMoneyUtil.Format(CurrencyCode, (LoyaltyRedemptionDetail?.RedemptionAmountApplied ?? 0)));
-				// Loyalty.Value is read directly; this row exists only when HasEarnalbleLoyalty is
+				// Base points fall back to 0; this row exists only when HasEarnalbleLoyalty is
 				// true, but that can hold through the discount amount alone while base points are
 				// null.
-				holderView.SetLoyaltyValue(activity, Loyalty.Value, LoyaltyInfo.TotalPromotionalEarnablePoints ?? 0, loyaltyValueText, false);
+				holderView.SetLoyaltyValue(activity, Loyalty ?? 0, LoyaltyInfo.TotalPromotionalEarnablePoints ?? 0, loyaltyValueText, false);
 			}
 			else if (type == LoyaltyPointType)
 			{
@@ -981,8 +981,8 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 				.ToList();
 
 
-			// Any mismatch in id sets adds a fresh config for every incoming charity, appended
-			// after the kept ones.
+			// Any mismatch in id sets adds a fresh config for every incoming charity not already
+			// kept, appended after the kept ones.
 			var existingIds = new HashSet<int>(charities.Select(x => x.Id));
 			var currentIds = CharityConfigs.Select(x => x.Charity.Id);
 			if (existingIds.SetEquals(currentIds))
@@ -992,6 +992,8 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 
 			foreach (var item in charities)
 			{
+				if (CharityConfigs.Any(x => x.Charity.Id == item.Id))
+					continue;
 				var currentDonation = currentDonations?.FirstOrDefault(x => x.CharityId == item.Id);
 				var config = new CharityConfig(item, money, ApplyCharity)
 				{
