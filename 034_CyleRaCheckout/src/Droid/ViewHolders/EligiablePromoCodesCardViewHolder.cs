@@ -36,13 +36,13 @@ namespace CyleRa.Checkout.Droid.ViewHolders
             Body.TextFormatted = HtmlUtil.CreateHtmlSpan(checkoutEligiablePromoCodesCardView.Body);
             Button.Text = checkoutEligiablePromoCodesCardView.ButtonTitle;
 
-            // The click handler is attached only once and captures the first model it was given,
-            // so later binds keep calling that first model's ItemClick.
-            if (this.cardViewClicked == null)
+            // The click handler is replaced on every bind so it calls the current model's ItemClick.
+            if (this.cardViewClicked != null)
             {
-                this.cardViewClicked = new EventHandler((object s, EventArgs e) => checkoutEligiablePromoCodesCardView.ItemClick());
-                CardView.Click += cardViewClicked;
+                CardView.Click -= cardViewClicked;
             }
+            this.cardViewClicked = new EventHandler((object s, EventArgs e) => checkoutEligiablePromoCodesCardView.ItemClick());
+            CardView.Click += cardViewClicked;
         }
     }
 }
