@@ -105,7 +105,10 @@ namespace CyleRa.Checkout.Droid.ViewHolders
             LinearLayout.Clickable = true;
             LinearLayout.Click += (sender, e) =>
             {
-                invoiceUiItems.OnPriceDetailsExpanded?.Invoke();
+                if (this.invoiceUiItems?.IsCollapsableCell == true)
+                {
+                    this.invoiceUiItems.OnPriceDetailsExpanded?.Invoke();
+                }
             };
         }
 
@@ -190,8 +193,9 @@ namespace CyleRa.Checkout.Droid.ViewHolders
         protected virtual void SetExpandingCell(PriceDetailsInvoiceUiItems invoiceUiItems)
         {
             PriceView.SetCompoundDrawablesWithIntrinsicBounds(0, 0, 0, 0);
-            // The click handler is attached only once per holder; it uses the item from the first
-            // bind, so later binds do not change what the click invokes.
+            LinearLayout.Clickable = invoiceUiItems?.IsCollapsableCell == true;
+            // The click handler is attached only once per holder; it uses the item from the latest
+            // bind, so the click follows whichever row the holder currently shows.
             if (invoiceUiItems?.IsCollapsableCell == true)
             {
                 if (!isInitalized)
