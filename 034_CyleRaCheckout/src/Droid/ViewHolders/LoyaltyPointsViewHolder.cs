@@ -65,6 +65,7 @@ namespace CyleRa.Checkout.Droid.ViewHolders
         {
             PointsTextView.Text = pointsAvailable;
             ApplyButton.Text = saveText;
+            ApplyButton.Visibility = ViewStates.Visible;
             // Replacing the paint flags clears the underline set in applied mode.
             ApplyButton.PaintFlags = PaintFlags.SubpixelText;
             SetColors(ApplyButton, addBorder: true);
