@@ -49,10 +49,10 @@ namespace CyleRa.Checkout.VIP.Droid
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             WebView = view.FindViewById<WebView>(Checkout.Droid.Resource.Id.vipWebView);
-            // The landing page relies on JavaScript. Mixed content is allowed so that http
-            // resources load inside an https page.
+            // The landing page relies on JavaScript. Mixed content is blocked so that http
+            // resources do not load inside an https page.
             WebView.Settings.JavaScriptEnabled = true;
-            WebView.Settings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            WebView.Settings.MixedContentMode = MixedContentHandling.NeverAllow;
             // The client ties page loading to the busy indicator through IsBusy.
             WebView.SetWebViewClient(new VipLandingWebClient(this));
 
