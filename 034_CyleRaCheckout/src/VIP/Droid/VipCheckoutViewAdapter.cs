@@ -292,6 +292,11 @@ namespace CyleRa.Checkout.VIP.Droid
         public override void OnBindItemViewHolder(AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder holder, int section, int row)
         {
             Section sectionEnum = (Section)section;
+            if (holder is VipLineItemViewHolder recycledLineItemHolder)
+            {
+                ResetLineItemHolder(recycledLineItemHolder);
+            }
+
             switch (sectionEnum)
             {
                 case Section.ProductInformation:
@@ -531,6 +536,15 @@ namespace CyleRa.Checkout.VIP.Droid
             viewModel.ToggleLoyaltyRewardsApplied();
         }
 
+        private static void ResetLineItemHolder(VipLineItemViewHolder lineItemholder)
+        {
+            lineItemholder.Value.Text = null;
+            lineItemholder.Details.Visibility = ViewStates.Gone;
+            lineItemholder.ImageView.Visibility = ViewStates.Gone;
+            lineItemholder.SetDefaultDecoration();
+            lineItemholder.OnClick = null;
+        }
+
         public override void OnItemClicked(int itemPosition)
         {
             // get actual indexpath since row does not fully represent raw data for items included in adapter
@@ -554,7 +568,7 @@ namespace CyleRa.Checkout.VIP.Droid
                     viewModel.ShowAccountCredit();
                 }
             }
-            else if (section == Section.Payment && row == 2 && viewModel.IsAccountCreditAvailable)
+            else if (section == Section.Payment && row == 2 && viewModel.IsAccountCreditAvailable && viewModel.InvoiceItems.IsGiftCardTypeEnabled)
             {
                 viewModel.ShowAccountCredit();
             }
@@ -636,7 +650,11 @@ namespace CyleRa.Checkout.VIP.Droid
             {
                 // The position is taken from the spinner's current selection, so the adapter data
                 // must already hold that index.
-                OnCountryChanged(countryAdapter.Data[position]);
+                var country = countryAdapter.Data[position];
+                if (country?.Code != viewModel?.UserProfile?.Address?.Country)
+                {
+                    OnCountryChanged(country);
+                }
             }
             else if (spinner.Adapter == stateProvinceAdapter)
             {
