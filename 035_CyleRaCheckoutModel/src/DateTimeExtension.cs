@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace CyleRa.Checkout.Model
 {
@@ -8,7 +9,7 @@ namespace CyleRa.Checkout.Model
         {
             // Sortable format with no offset or fraction, so a UTC time and a local time with the
             // same clock reading give the same string.
-            return date.ToString("yyyy-MM-ddTHH:mm:ss");
+            return date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
         }
     }
 }
