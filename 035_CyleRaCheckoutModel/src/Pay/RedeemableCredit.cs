@@ -32,7 +32,7 @@ namespace CyleRa.Checkout.Model.Pay
         /// </summary>
         public override int GetHashCode()
         {
-            int result = Number.GetHashCode();
+            int result = Number != null ? Number.GetHashCode() : 0;
             return result;
         }
     }
