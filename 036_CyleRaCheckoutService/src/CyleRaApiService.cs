@@ -68,9 +68,9 @@ namespace CyleRa.Checkout.Service
         public ICyleRaCustomerOptInCreateApi CustomerOptInCreateApi { get; set; }
 
         /// <summary>
-        /// The cache is keyed only by facility ID. An entry first loaded without ratings is later
-        /// returned even when expandRatings is true, until ClearFacilityCache swaps in a new
-        /// dictionary.
+        /// The cache is keyed only by facility ID. Only entries loaded with ratings are stored, so a
+        /// cached entry serves requests with or without ratings, until ClearFacilityCache swaps in a
+        /// new dictionary.
         /// </summary>
         IDictionary<int, FacilityDetail> facilityCache = new ConcurrentDictionary<int, FacilityDetail>();
         public void ClearFacilityCache()
@@ -85,12 +85,15 @@ namespace CyleRa.Checkout.Service
         {
             FacilityDetail facilityDetail;
             // Two concurrent misses may both fetch the facility. The last write wins, and a null
-            // result is cached too.
+            // result is not cached.
             if (!facilityCache.TryGetValue(facilityId, out facilityDetail)) // cache miss
             {
                 var expansion = expandRatings ? ExpandRequest.Parse("RatingSummary") : null;
                 facilityDetail = await FacilityApi.GetFacility(ChannelId, facilityId, expansion);
-                facilityCache[facilityId] = facilityDetail;
+                if (expandRatings && facilityDetail != null)
+                {
+                    facilityCache[facilityId] = facilityDetail;
+                }
             }
 
             return facilityDetail;
