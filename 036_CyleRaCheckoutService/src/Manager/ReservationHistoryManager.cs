@@ -537,9 +537,9 @@ namespace CyleRa.Checkout.Service.Manager
             // are cached yet; otherwise the cache is left as is.
             if (current == null || queryMore && current.TotalReservations > current.Reservations.Length)
             {
-                // The number already cached is the offset of the next page, e.g. 20 cached with a
-                // page size of 10 asks for items 21 to 30.
-                var cacheCount = current?.Reservations.Length ?? 0;
+                // The number of non-sanitized reservations already cached is the offset of the next
+                // page, e.g. 20 cached with a page size of 10 asks for items 21 to 30.
+                var cacheCount = current?.Reservations.Count(r => !r.IsSanitized) ?? 0;
 
                 // PageLoadCount values below 10 are raised to 10, so a page never asks for fewer
                 // than 10 items.
