@@ -252,7 +252,8 @@ namespace CyleRa.Checkout.Service.Manager
             }
             finally
             {
-                IsQueryingInvoice = false;
+                if (!token.IsCancellationRequested)
+                    IsQueryingInvoice = false;
             }
 
             PostProcessCheckoutInvoiceResult(passFail, isPurchaseVip, promoCodes);

@@ -615,7 +615,8 @@ namespace CyleRa.Checkout.Service.Manager
 
                 (initialInvoice, exception) = ProcessQueryResult(initialInvoice, exception, cancelToken);
 
-                IsQueryingInvoice = false;
+                if (!cancelToken.IsCancellationRequested)
+                    IsQueryingInvoice = false;
 
                 if (exception != null)
                 {
