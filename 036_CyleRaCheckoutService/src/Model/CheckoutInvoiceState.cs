@@ -1,5 +1,6 @@
 using CyleRa.Checkout.Model.Invoice;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CyleRa.Checkout.Service.Model
 {
@@ -43,7 +44,7 @@ namespace CyleRa.Checkout.Service.Model
 
             var target = obj as CheckoutInvoiceState;
             return this.PlayerCount == target.PlayerCount
-                && this.AppliedPromos == target.AppliedPromos
+                && this.AppliedPromos.SequenceEqual(target.AppliedPromos)
                 && this.IsPurchaseVip == target.IsPurchaseVip
                 && this.IsCustomer == target.IsCustomer
                 && this.IsGuest == target.IsGuest
@@ -60,7 +61,7 @@ namespace CyleRa.Checkout.Service.Model
         public override int GetHashCode()
         {
             var hashCode = this.PlayerCount;
-            hashCode = hashCode * 31 + (AppliedPromos != null ? AppliedPromos.GetHashCode() : 0);
+            hashCode = hashCode * 31 + (AppliedPromos != null ? AppliedPromos.Aggregate(0, (h, p) => h * 31 + (p != null ? p.GetHashCode() : 0)) : 0);
             hashCode = hashCode * 31 + (IsPurchaseVip ? 1 : 0);
             hashCode = hashCode * 31 + (IsCustomer ? 1 : 0);
             hashCode = hashCode * 31 + (IsGuest ? 1 : 0);
