@@ -292,7 +292,7 @@ namespace CyleRa.Checkout.Service.Model
         {
             var allowedPlayerRule = selectedPlayerRule;
             var displayInvoice = GetDisplayInvoice();
-            if (IsAlternateTeeTime)
+            if (IsAlternateTeeTime && displayInvoice != null)
             {
                 // An alternate tee time fixes the rule to its actual player count, overriding the
                 // selection.
