@@ -28,7 +28,7 @@ namespace CyleRa.Checkout.Service.Util
         {
             // Without checkout data, the default currency is used for both the total and the apply
             // amount.
-            var currencyCode = checkoutData?.GetDisplayInvoice().CurrencyCode ??
+            var currencyCode = checkoutData?.GetDisplayInvoice()?.CurrencyCode ??
                 TeeTimeCheckoutFlowResource.DefaultCurrencyCode;
             var giftTotal = DueOnlineCalculator.GetGiftCardTotal(currencyCode, wallet, guestWallet);
             ui.CurrentBalanceAmountText = FormatMoneyUtil.Format(currencyCode, giftTotal);
