@@ -19,7 +19,7 @@ namespace CyleRa.Checkout.Service.Util
             // A null invoice counts as not a hot deal.
             isHotDeal = invoice?.IsHotDeal ?? false;
             // Policies are never bypassed here, so only checkout policy keys become sections.
-            return BuildHtmlPolicyFunc(invoice.ProcessPolicies(), false, golfRange);
+            return BuildHtmlPolicyFunc(invoice?.ProcessPolicies(), false, golfRange);
         }
 
         /// <summary>'TM' small string with sup html tags.</summary>
