@@ -26,7 +26,7 @@ namespace CyleRa.Checkout.Service.Util
             }
 
             var s = await rateTagService.MapRateTagsAsync(rateTagCodes);
-            var rateTags = s?.ToList();
+            var rateTags = s?.ToList() ?? new List<RateTag>();
             var codes = new[]{"ci", "wr"};
             // Matching trims the tag code and ignores case, so " CI " is removed too.
             rateTags?.RemoveAll(tag => codes.Any(c => c?.Equals(tag?.Code?.Trim(), StringComparison.OrdinalIgnoreCase) == true));
@@ -34,8 +34,7 @@ namespace CyleRa.Checkout.Service.Util
             var title = transportation?.GetText();
             if (!string.IsNullOrWhiteSpace(title))
             {
-                // This line and the loop below assume the mapping service returned a list; a null
-                // result is not guarded past the RemoveAll.
+                // A null result from the mapping service is treated as an empty list.
                 rateTags.Add(new RateTag {Title = title});
             }
 
