@@ -47,9 +47,12 @@ namespace CyleRa.Checkout.Service.Util
                 var promoCodes = vipData?.PromoCodes;
                 
                 productInvoice = await service.CreateProductInvoiceAsync(emailAddress, productPriceId, promoCodes);
-                // The invoice is cached before the null check, so a null result is stored and
-                // later calls throw without retrying.
-                vipData.Invoices[productPriceId] = productInvoice;
+                // The invoice is cached only when one was returned, so a null result is not
+                // stored and later calls try again.
+                if (productInvoice != null)
+                {
+                    vipData.Invoices[productPriceId] = productInvoice;
+                }
                 cancelToken.ThrowIfCancellationRequested();
             }
 
