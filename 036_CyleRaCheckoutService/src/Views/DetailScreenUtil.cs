@@ -30,7 +30,7 @@ namespace CyleRa.Checkout.Service.Views
                 screen.TeeTimeDateTime = invoice.Time;
             }
 
-            if ((!invoice?.IsRateRestricted ?? true) && ! string.IsNullOrEmpty(invoice?.RestrictedRateMessage))
+            if ((invoice?.IsRateRestricted ?? false) && ! string.IsNullOrEmpty(invoice?.RestrictedRateMessage))
                 screen.RestrictedRateMessage = invoice.RestrictedRateMessage;
 
             screen.TeeTimeRateName = invoice?.RateName;
