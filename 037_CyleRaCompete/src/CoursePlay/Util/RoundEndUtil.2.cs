@@ -92,7 +92,20 @@ namespace CyleRa.Compete.CoursePlay.Util
 
                 // The busy indicator covers only the state lookup and is hidden before any
                 // callback or alert.
-                var state = await GetEndRoundState();
+                EndRoundContext state;
+                try
+                {
+                    state = await GetEndRoundState();
+                }
+                catch (Exception ex)
+                {
+                    viewManager.InvokeIsBusy(false);
+                    if (!ErrorUtil.TryHandleError(ex, null))
+                    {
+                        Errors.ErrorUtil.HandleError(ex);
+                    }
+                    return;
+                }
 
                 viewManager.InvokeIsBusy(false);
 
