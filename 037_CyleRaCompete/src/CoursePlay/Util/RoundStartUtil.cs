@@ -71,9 +71,15 @@ namespace CyleRa.Compete.CoursePlay.Util
                         divisionEntry = await EntriesService.GetMyCompetitionEntryAsync(savedCompetition, divisionId);
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // ignored
+                        // The saved round is kept; the error is reported and nothing else is shown.
+                        viewManager.InvokeIsBusy(false);
+                        if (!ErrorUtil.TryHandleError(ex))
+                        {
+                            Errors.ErrorUtil.HandleError(ex);
+                        }
+                        return;
                     }
                 }
 
