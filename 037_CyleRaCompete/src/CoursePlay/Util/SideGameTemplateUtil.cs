@@ -12,7 +12,7 @@ namespace CyleRa.Compete.CoursePlay.Util
             // for key 1 first, one "• " line each.
             var stages = sideGameVariant?.StageNames?.Keys.ToList().OrderBy(x => x).Select(x => $"• {sideGameVariant.StageNames[x]}")
                 .ToList();
-            return string.Join("\n", stages);
+            return stages == null ? string.Empty : string.Join("\n", stages);
         }
 
         /// <summary>
