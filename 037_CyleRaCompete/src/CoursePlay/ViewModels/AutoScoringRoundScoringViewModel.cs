@@ -28,6 +28,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         protected AutoScoringAgent AutoScoringAgent { get; }
 
+        private bool autoScoringActive;
+
         protected bool AutoScoringEnabled => RoundSettings?.AutoScoringEnabled ?? false;
 
         /// <summary>
@@ -183,6 +185,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 AutoScoringAgent.StartTrackingScores();
 
                 DeviceDataService.StartUpdatingData();
+                autoScoringActive = true;
             }
         }
 
@@ -191,7 +194,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         /// </summary>
         protected void TryDeactivateAutoScoring()
         {
-            if (AutoScoringEnabled)
+            if (autoScoringActive)
             {
                 // Unsubscribing first means no further activity reaches this view model while
                 // tracking stops.
@@ -199,6 +202,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 AutoScoringAgent.StopTrackingScores();
 
                 DeviceDataService.StopUpdatingData();
+                autoScoringActive = false;
             }
         }
 
