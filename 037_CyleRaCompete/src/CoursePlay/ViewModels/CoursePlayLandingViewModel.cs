@@ -590,8 +590,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
     public void OnAuthChangeEventPosted(object sender, EventArgs e)
     {
-      // An auth change reloads without forcing, so cached values are reused where present.
-      ReloadView();
+      // An auth change may switch the user, so every fetch is forced.
+      ReloadView(forceFetch: true);
     }
 
     public void OnAccountCreateEventPosted(object sender, EventArgs e)
