@@ -21,6 +21,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
     public class CourseSearchViewModel : BaseViewModel
     {
         private const int MinSearchCharacterCount = 3;
+        private readonly object searchLock = new object();
 
         protected ICourseSearchViewManager ViewManager { get; }
         protected IDeviceLocationManager LocationManager { get; }
@@ -78,42 +79,50 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             if (searchQuery.Length < MinSearchCharacterCount)
                 return;
 
-            if (ActiveSearchTask == null)
+            Task<IList<CourseItem>> searchTask;
+            lock (searchLock)
             {
-                IsLoading = true;
-                ActiveSearchTask = SearchCourses(searchQuery);
-            }
-            else
-            {
-                // A search already in flight is not cancelled. The new one is chained after it, so
-                // requests run one at a time in typed order, and a faulted earlier search still
-                // lets the next one run.
-                ActiveSearchTask = ActiveSearchTask.ContinueWith(t => SearchCourses(searchQuery)).Unwrap();
-            }
-
-            ActiveSearchTask?.ContinueWith(t =>
-            {
-                // This reads the property, not the task it was attached to. If a newer search was
-                // chained in the meantime, the property points to an unfinished task and nothing
-                // is published, so only the last query's results reach the view.
-                if (ActiveSearchTask.IsCompleted)    
+                if (ActiveSearchTask == null)
                 {
-                    LastSearchQuery = searchQuery;
+                    IsLoading = true;
+                    searchTask = SearchCourses(searchQuery);
+                }
+                else
+                {
+                    // A search already in flight is not cancelled. The new one is chained after it, so
+                    // requests run one at a time in typed order, and a faulted earlier search still
+                    // lets the next one run.
+                    searchTask = ActiveSearchTask.ContinueWith(t => SearchCourses(searchQuery)).Unwrap();
+                }
+                ActiveSearchTask = searchTask;
+            }
 
-                    if (ActiveSearchTask.IsFaulted)
+            searchTask.ContinueWith(t =>
+            {
+                lock (searchLock)
+                {
+                    // This compares the property with the task it was attached to. If a newer search was
+                    // chained in the meantime, the property points to another task and nothing
+                    // is published, so only the last query's results reach the view.
+                    if (ActiveSearchTask == searchTask)
                     {
-                        HandleError(ActiveSearchTask.Exception);
-                    }
-                    else
-                    {
-                        SearchResults = ActiveSearchTask.Result;
-                        NotifySearchResultsChanged();
-                    }
+                        LastSearchQuery = searchQuery;
 
-                    IsLoading = false;
-                    // Clearing this makes the next query start a fresh chain and turn IsLoading
-                    // back on.
-                    ActiveSearchTask = null;
+                        if (searchTask.IsFaulted)
+                        {
+                            HandleError(searchTask.Exception);
+                        }
+                        else
+                        {
+                            SearchResults = searchTask.Result;
+                            NotifySearchResultsChanged();
+                        }
+
+                        IsLoading = false;
+                        // Clearing this makes the next query start a fresh chain and turn IsLoading
+                        // back on.
+                        ActiveSearchTask = null;
+                    }
                 }
             });
         }
