@@ -215,7 +215,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 {
                     await CheckUserAuthentication();
 
-                    var queryItems = await QueryRoundData(0, itemsToFetch);
+                    var queryItems = await QueryRoundData(1, itemsToFetch);
                     var queryRoundDataList = queryItems;
 
                     var oldItems = ArrayUtil.ListOrEmpty(Items);
