@@ -485,7 +485,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 			}
 
 			// The text is only ever switched to the scorecard label here and is never set back.
-			if (PlayerRound.IsFinalized)
+			if (PlayerRound?.IsFinalized == true)
 			{
 				PrimaryActionText = TextResource.ViewScorecard;
 			}
