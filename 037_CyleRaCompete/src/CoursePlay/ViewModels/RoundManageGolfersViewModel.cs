@@ -252,6 +252,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
                 IsBusy(false);
                 isLoading = false;
+                ReloadView();
             });
         }
 
