@@ -466,8 +466,18 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             // request.
             Task.Run(async () => {
                 IsLoading = true;
-                await ViewManager.ScorecardProvider.UpdatePlayerRoundAsync(playerRoundId , request);
-                IsLoading = false;
+                try
+                {
+                    await ViewManager.ScorecardProvider.UpdatePlayerRoundAsync(playerRoundId , request);
+                }
+                catch (Exception e)
+                {
+                    HandleError(e);
+                }
+                finally
+                {
+                    IsLoading = false;
+                }
             });
 
         }
