@@ -34,6 +34,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
 		public bool SelectedSideGamesEmpty => (SelectedSideGameItems?.Count ?? 0 ) < 1;
 
+		private bool selectedItemsLoaded;
+
 		/// <summary>
 		/// Set when the games of a round already being played are changed (the modify-round
 		/// screen): the primary action then adds the chosen games to that round.
@@ -256,7 +258,14 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 		{
 			var comparer = new SideGameTemplateVariantComparer();
 
-			var selectedTemplates = RoundSetupService.SideGameTemplates ?? new List<SideGameTemplateVariantSummary>();
+			IEnumerable<SideGameTemplateVariantSummary> selectedTemplates = RoundSetupService.SideGameTemplates ?? new List<SideGameTemplateVariantSummary>();
+
+			if (selectedItemsLoaded)
+			{
+				selectedTemplates = SelectedSideGameItems.Select(x => x.Data).ToList();
+			}
+
+			selectedItemsLoaded = true;
 
 			var selectedItems = SideGameGroups?
 				.SelectMany(x => x.Items ?? new List<SideGameTemplateItem>())
@@ -272,7 +281,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 				})
 				.ToList();
 
-			// The list is cleared first so reloading mirrors the saved choices instead of adding
+			// The list is cleared first so reloading mirrors the chosen items instead of adding
 			// duplicates.
 			SelectedSideGameItems.Clear();
 
