@@ -44,6 +44,7 @@ namespace CyleRa.Compete.DataRecording.ViewModels
             base.Dispose();
 
             StopRecording();
+            MovementManager.StopUpdatingMovement();
         }
 
         public void Initialize()
