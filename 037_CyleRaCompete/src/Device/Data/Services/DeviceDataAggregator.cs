@@ -59,7 +59,7 @@ namespace CyleRa.Compete.Device.Data.Services
 
                 try
                 {
-                    return dataRecords;
+                    return new List<DeviceData>(dataRecords);
                 }
                 finally
                 {
