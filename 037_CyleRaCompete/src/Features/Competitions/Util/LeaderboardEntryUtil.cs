@@ -14,7 +14,7 @@ namespace CyleRa.Compete.Features.Competitions.Util
             if (!(leaderboardEntry is IndividualLeaderBoardEntryBase individualLeaderboardEntry)) return string.Empty;
             var rank = leaderboardEntry.Rank;
             var competitionCompleted = false;
-            if(competition != null) competitionCompleted = competition.CompetitionStatus != CompetitionStatus.Completed;
+            if(competition != null) competitionCompleted = competition.CompetitionStatus == CompetitionStatus.Completed;
             // Disqualified always shows "DQ". A tied rank 3 can show as "T3"; otherwise the plain
             // rank number is shown.
             var postionLabel = individualLeaderboardEntry.Disqualified
