@@ -446,6 +446,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 catch (Exception e)
                 {
                     HandleError(e);
+                    RunOnUiThread(() => ViewManager.IsBusy(false));
                 }
             }
             else if (!string.IsNullOrWhiteSpace(invite.InviteeEmail))
@@ -458,6 +459,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 catch (Exception e)
                 {
                     HandleError(e);
+                    RunOnUiThread(() => ViewManager.IsBusy(false));
                 }
             }
             else
