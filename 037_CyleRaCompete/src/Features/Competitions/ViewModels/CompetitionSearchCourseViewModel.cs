@@ -129,13 +129,29 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     RecordsPerPage = 5
                 };
 
-                CourseSearchResult nearbyCourseResult = await CoursesService.SearchGolfCoursesAsync(nearbyCourseSearch);
+                CourseSearchResult nearbyCourseResult = null;
+
+                try
+                {
+                    nearbyCourseResult = await CoursesService.SearchGolfCoursesAsync(nearbyCourseSearch);
+                }
+                catch (OperationCanceledException)
+                {
+                    // Just swallow for now
+                }
+                catch (Exception ex)
+                {
+                    HandleError(ex);
+                }
 
                 var nearByCourseList = nearbyCourseResult?.GetGolfCourseResults();
 
                 var locationItems = GetLocationItems(nearByCourseList);
 
-                result.AddRange(locationItems);
+                if (locationItems != null)
+                {
+                    result.AddRange(locationItems);
+                }
             }
 
             // The current selection is sent with the results so the view can show which course is
@@ -161,6 +177,11 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             // up to 50 courses.
             if (searchQuery.Length >= 3)
             {
+                searchCleared = false;
+
+                // Cancel current search task, if any
+                CoursesService.CancelCourseSearch();
+
                 Task.Run(async () =>
                 {
                     IsBusy(true);
@@ -215,9 +236,10 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     // Reached after every outcome, because all exceptions are caught above.
                     IsBusy(false);
                 });
+                return;
             }
 
-            // Any non-empty query cancels the running course search and posts an empty result list
+            // A shorter non-empty query cancels the running course search and posts an empty result list
             // together with the current selection.
             if (!String.IsNullOrEmpty(searchQuery))
             {
