@@ -184,9 +184,15 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                         HandleError(exception);
                     }
                 }
-            });
+            }).ContinueWith(task =>
+            {
+                if (task.Exception != null)
+                {
+                    HandleError(task.Exception.GetBaseException());
+                }
 
-            RunOnUiThread(() => ViewManager.IsBusy(false));
+                RunOnUiThread(() => ViewManager.IsBusy(false));
+            });
         }
 
         /// <summary>
