@@ -52,7 +52,18 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         {
             // LoadAsync runs on a thread-pool thread, so all view calls inside it go through
             // RunOnUiThread.
-            Task.Run(LoadAsync);
+            Task.Run(async () =>
+            {
+                try
+                {
+                    await LoadAsync();
+                }
+                catch (System.Exception e)
+                {
+                    IsLoading = false;
+                    HandleError(e);
+                }
+            });
         }
 
         protected async virtual Task LoadAsync()
