@@ -375,25 +375,30 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         }
 
         /// <summary>
-        /// Both branches check Contains first. Adding an item already present, or removing one that
-        /// is absent, therefore changes nothing.
+        /// Both branches check for a matching item first; friends match by CustomerId. Adding an
+        /// item already present, or removing one that is absent, therefore changes nothing.
         /// </summary>
         protected virtual void AddOrRemoveInvite(InviteItem invite)
         {
             if(invite.IsOnInviteList)
             {
-                if(!fullInvites.Contains(invite))
+                if(!fullInvites.Any(x => IsSameInvite(x, invite)))
                 {
                     fullInvites.Add(invite);
                 }
             }
             else
             {
-                if (fullInvites.Contains(invite))
+                if (fullInvites.Any(x => IsSameInvite(x, invite)))
                 {
-                    fullInvites.Remove(invite);
+                    fullInvites.RemoveAll(x => IsSameInvite(x, invite));
                 }
             }
+        }
+
+        private static bool IsSameInvite(InviteItem x, InviteItem invite)
+        {
+            return x == invite || (x is InviteFriendItem a && invite is InviteFriendItem b && a.CustomerId == b.CustomerId);
         }
 
         public void SendInvites()
