@@ -48,8 +48,8 @@ namespace CyleRa.Compete.Features.Profile
         /// </summary>
         public void Load()
         {
-            // Busy is shown before the background load starts. LoadAsync clears it once both
-            // requests have returned.
+            // Busy is shown before the background load starts. LoadAsync clears it once the
+            // load has finished or failed.
             RunOnUiThread(() => ViewManager.IsBusy(true));
             Task.Run(LoadAsync);
         }
@@ -60,13 +60,23 @@ namespace CyleRa.Compete.Features.Profile
         /// </summary>
         protected async Task LoadAsync()
         {
-            SocialProfile = await SocialProfileService.GetSocialProfileById(ViewManager.ProfileId);
-            FriendRequest = await FriendRequestService.GetPendingFriendRequest(ViewManager.ProfileId);
+            try
+            {
+                SocialProfile = await SocialProfileService.GetSocialProfileById(ViewManager.ProfileId);
+                FriendRequest = await FriendRequestService.GetPendingFriendRequest(ViewManager.ProfileId);
 
-            // No request at all (null) counts as not pending.
-            bool pending = FriendRequest?.Status == FriendRequestStatus.Pending;
-            RunOnUiThread(() => ViewManager.UpdateProfileData(SocialProfile, pending));
-            RunOnUiThread(() => ViewManager.IsBusy(false));
+                // No request at all (null) counts as not pending.
+                bool pending = FriendRequest?.Status == FriendRequestStatus.Pending;
+                RunOnUiThread(() => ViewManager.UpdateProfileData(SocialProfile, pending));
+            }
+            catch (Exception)
+            {
+                // The load failed; the card is left without profile data.
+            }
+            finally
+            {
+                RunOnUiThread(() => ViewManager.IsBusy(false));
+            }
         }
 
         /// <summary>
