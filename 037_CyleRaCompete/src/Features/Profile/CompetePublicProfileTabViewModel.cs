@@ -61,7 +61,14 @@ namespace CyleRa.Compete.Features.Profile
 
         protected async Task LoadAsync()
         {
-            SocialProfile = await SocialProfileService.GetSocialProfileById(ViewManager.ProfileId);
+            try
+            {
+                SocialProfile = await SocialProfileService.GetSocialProfileById(ViewManager.ProfileId);
+            }
+            catch (Exception)
+            {
+                SocialProfile = null;
+            }
 
             // A null profile shows an error instead of data. Busy is cleared in both cases.
             if (SocialProfile != null)
