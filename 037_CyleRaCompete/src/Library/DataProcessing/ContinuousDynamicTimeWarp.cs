@@ -89,10 +89,10 @@ namespace CyleRa.Compete.Library.DataProcessing
 
         /// <summary>
         /// Example: a window of 80 is compared every 10 samples. Templates averaging fewer than 8
-        /// samples make this 0, and ProcessSample then throws DivideByZeroException once the buffer
+        /// samples make this 1, so ProcessSample compares on every sample once the buffer
         /// fills.
         /// </summary>
-        protected int InputOverlap => InputBuffer.Size / 8;
+        protected int InputOverlap => Math.Max(1, InputBuffer.Size / 8);
 
         protected int TemplateCount => Templates?.Length ?? 0;
 
