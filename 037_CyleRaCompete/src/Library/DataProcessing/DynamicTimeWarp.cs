@@ -127,7 +127,7 @@ namespace CyleRa.Compete.Library.DataProcessing
 
         public static double ComputeDistance(TimeSeries tsI, TimeSeries tsJ, IDistance<Vector> distanceFunc)
         {
-            return ComputeDtwOutput(tsI, tsJ, distanceFunc).MinimumDistance;
+            return ComputeDtwOutput(tsI, tsJ, distanceFunc)?.MinimumDistance ?? double.NaN;
         }
 
         /// <summary>
