@@ -71,8 +71,8 @@ namespace CyleRa.Compete.Library
       }
 
       /// <summary>
-      /// Waits 250 ms before searching. Both cancellation checks read whichever token source is
-      /// current at that moment, not one captured when this call began.
+      /// Waits 250 ms before searching. Both cancellation checks read the token captured when this
+      /// call reset the token source.
       /// </summary>
       public async Task<TResult> SearchAsync( TQuery query, Func<Task<TResult>> searchFunc )
       {
@@ -82,13 +82,14 @@ namespace CyleRa.Compete.Library
 
          // Reset the cancellation token to any pending search operations...
          ResetCancellationToken();
+         CancellationToken token = CancellationToken;
 
          // Introduce a bit of a delay to prevent a massive amount of excess
          // search traffic on low bandwidth networks
          await Task.Delay( 250 );
 
          // Throw exception is async operation is canceled...
-         CancellationToken.ThrowIfCancellationRequested();
+         token.ThrowIfCancellationRequested();
 
          // An invalid query returns null without calling searchFunc.
          TResult result = default;
@@ -108,7 +109,7 @@ namespace CyleRa.Compete.Library
          }
 
          // Throw exception is async operation is canceled...
-         CancellationToken.ThrowIfCancellationRequested();
+         token.ThrowIfCancellationRequested();
 
          return result;
       }
