@@ -29,7 +29,10 @@ namespace CyleRa.Compete.Library
                   return CheckSegment( polygon[i], point, polygon[next] );
                }
 
-               count++;
+               // A vertex on the ray is counted for only one of its two edges (half-open rule).
+               if ( (polygon[i].Y > point.Y) != (polygon[next].Y > point.Y) ) {
+                  count++;
+               }
             }
 
             i = next;
