@@ -62,9 +62,13 @@ namespace CyleRa.Compete.Library
                             return t;
                         }).Unwrap();
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // no-op
+                        // the exception is stored in a faulted task
+                        var failed = new TaskCompletionSource<TResult>();
+                        failed.SetException(ex);
+                        LastRun = DateTime.UtcNow;
+                        Task = failed.Task;
                         // it is up to the caller to check for failure by inspecting the 
                         // SingleTask result (Task.Result or Task.IsFaulted)
                     }
