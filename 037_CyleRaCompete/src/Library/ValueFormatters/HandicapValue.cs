@@ -22,6 +22,7 @@ namespace CyleRa.Compete.Library.ValueFormatters
         public HandicapValue(INumberFormatter numberFormatter)
             : base(numberFormatter)
         {
+            FractionDigits = 1;
         }
 
         /// <summary>
@@ -49,7 +50,8 @@ namespace CyleRa.Compete.Library.ValueFormatters
             {
                 // This always shows one decimal with the current culture's separator, whatever
                 // FractionDigits holds. The base constructor overwrites the defaults above with 2
-                // and 6, so typed digits "123" become 1.23 and display as "1.2". A value of 7
+                // and 6, and the HandicapValue constructor then sets one fraction digit again, so
+                // typed digits "123" become 12.3 and display as "12.3". A value of 7
                 // displays as "7.0".
                 return $"{value:0.0}";
             }
