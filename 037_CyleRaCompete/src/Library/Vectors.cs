@@ -40,7 +40,7 @@ namespace CyleRa.Compete.Library
       /// </summary>
       public static double GetCrossProduct2D( Vector v0, Vector v1 )
       {
-         if ((v0.Dimensions != 2) && (v1.Dimensions != 2)) {
+         if ((v0.Dimensions != 2) || (v1.Dimensions != 2)) {
             throw new ArgumentException( "`v0` and `v1` must be 2D vectors" );
          }
 
@@ -52,7 +52,7 @@ namespace CyleRa.Compete.Library
       /// </summary>
       public static Vector GetCrossProduct3D( Vector v0, Vector v1 )
       {
-         if ((v0.Dimensions != 3) && (v1.Dimensions != 3)) {
+         if ((v0.Dimensions != 3) || (v1.Dimensions != 3)) {
             throw new ArgumentException( "`v0` and `v1` must be 3D vectors" );
          }
 
