@@ -41,6 +41,8 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
         protected AreaTracker GreensAreaTracker { get; }
         protected AreaTracker PolygonAreaTracker { get; }
 
+        private readonly object updateLock = new object();
+
         #endregion
 
         #region Public Properties
@@ -72,18 +74,25 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
             TeesAreaTracker.TrackingStateChanged = OnTeesAreaStateChanged;
             GreensAreaTracker.TrackingStateChanged = OnGreensAreaStateChanged;
             PolygonAreaTracker.TrackingStateChanged = OnPolygonAreaStateChanged;
+
+            TeesAreaTracker.SyncRoot = updateLock;
+            GreensAreaTracker.SyncRoot = updateLock;
+            PolygonAreaTracker.SyncRoot = updateLock;
         }
 
         public void Dispose() => StopMonitoringActivity();
 
         public void NotifyCourseContextChanged(CourseContext courseContext)
         {
-            CourseContext = courseContext;
-            // Trackers are reset with the context, since their CurrentHole refers to a hole of the
-            // previous course.
-            TeesAreaTracker.Reset();
-            GreensAreaTracker.Reset();
-            PolygonAreaTracker.Reset();
+            lock (updateLock)
+            {
+                CourseContext = courseContext;
+                // Trackers are reset with the context, since their CurrentHole refers to a hole of the
+                // previous course.
+                TeesAreaTracker.Reset();
+                GreensAreaTracker.Reset();
+                PolygonAreaTracker.Reset();
+            }
         }
 
         public void StartMonitoringActivity()
@@ -118,15 +127,18 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
 
         protected void Update()
         {
-            CourseContext?.EnumerateHoleFeatures((key, value) =>
+            lock (updateLock)
             {
-                ProcessTeesProximity(value);
-                ProcessGreensProximity(value);
-                ProcessHolePolygons(value);
-            });
-            // Events queued by any tracker during this pass are delivered together after all holes
-            // are processed.
-            DispatchEventsIfNeeded();
+                CourseContext?.EnumerateHoleFeatures((key, value) =>
+                {
+                    ProcessTeesProximity(value);
+                    ProcessGreensProximity(value);
+                    ProcessHolePolygons(value);
+                });
+                // Events queued by any tracker during this pass are delivered together after all holes
+                // are processed.
+                DispatchEventsIfNeeded();
+            }
         }
 
         protected void ProcessTeesProximity(HoleContext context)
@@ -346,6 +358,8 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
 
             public int? CurrentHole { get; set; }
 
+            public object SyncRoot { get; set; } = new object();
+
             protected Timer TimeoutTimer { get; set; }
 
             public AreaTracker(double proximityTimeoutInterval)
@@ -411,7 +425,13 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
             /// Runs on the timer's thread. Events it queues wait for the next Update to be
             /// dispatched.
             /// </summary>
-            protected void OnTimeoutTimerElapsed(object sender, EventArgs e) => StateMachine.Fire(AreaTrackingTrigger.TimedOut);
+            protected void OnTimeoutTimerElapsed(object sender, EventArgs e)
+            {
+                lock (SyncRoot)
+                {
+                    StateMachine.Fire(AreaTrackingTrigger.TimedOut);
+                }
+            }
 
             #endregion
         }
