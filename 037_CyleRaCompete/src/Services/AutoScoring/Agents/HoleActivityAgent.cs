@@ -127,19 +127,22 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
         }
 
         /// <summary>
-        /// Scans in creation order and returns the first tracker that is either free or already
-        /// bound to holeNumber.
+        /// Scans in creation order and returns the tracker already bound to holeNumber, or else
+        /// the first free tracker.
         /// </summary>
         protected HoleTracker GetAvailableHoleTracker(int holeNumber)
         {
             foreach (var holeTracker in HoleTrackers)
             {
-                if (holeTracker.CurrentHole == null)
+                if (holeTracker.CurrentHole == holeNumber)
                 {
                     return holeTracker;
                 }
+            }
 
-                if (holeTracker.CurrentHole.Value == holeNumber)
+            foreach (var holeTracker in HoleTrackers)
+            {
+                if (holeTracker.CurrentHole == null)
                 {
                     return holeTracker;
                 }
