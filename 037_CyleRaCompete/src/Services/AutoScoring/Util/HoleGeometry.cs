@@ -64,7 +64,7 @@ namespace CyleRa.Compete.Services.AutoScoring.Util
             // This is the angle at the fairway between tee and green. It is 180 for a straight
             // hole and smaller as the dogleg sharpens. When tee and green coincide, the vectors
             // have zero length and the angle is NaN.
-            double angle = Units.RadiansToDegrees(Math.Acos(dotproduct));
+            double angle = Units.RadiansToDegrees(Math.Acos(Math.Max(-1.0, Math.Min(1.0, dotproduct))));
             double angleoverallows = 90;
 
             // Get the sign of the of ABC
