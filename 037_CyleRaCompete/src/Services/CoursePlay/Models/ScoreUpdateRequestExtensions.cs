@@ -37,14 +37,14 @@ namespace CyleRa.Compete.Services.CoursePlay.Models
         public static SetPlayerRoundHole GetPlayerRoundHole(this HoleScoreChange holeScoreChange)
         {
             var holeNumber = holeScoreChange.HoleNumber;
-            // Missing putts, penalties and strokes all become 0 here.
+            // Missing putts and penalties become 0 here; missing strokes stay null.
             var putts = holeScoreChange.Putts.GetValueOrDefault();
             var penalties = holeScoreChange.Penalties.GetValueOrDefault();
-            var strokes = holeScoreChange.Strokes.GetValueOrDefault();
+            var strokes = holeScoreChange.Strokes;
             var fairwayhit = holeScoreChange.Fairway ?? FairwayHit.None;
             // Green in regulation means reaching the green in par minus two strokes. For example,
             // par 4 with 2 putts is true for 4 strokes and false for 5.
-            var greenInRegulation = strokes <= holeScoreChange.HolePar + putts - 2;
+            var greenInRegulation = strokes.HasValue && strokes.Value <= holeScoreChange.HolePar + putts - 2;
 
             return new SetPlayerRoundHole
             {
