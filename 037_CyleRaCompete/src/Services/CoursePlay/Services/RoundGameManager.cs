@@ -216,10 +216,14 @@ namespace CyleRa.Compete.Services.CoursePlay.Services
             // rather than the fields.
             Task.Run(async () =>
             {
-                RoundGame = await GetRoundGameAsync();
+                var roundGame = await GetRoundGameAsync();
 
                 int selectedHole = await GetSelectedHoleAsync();
-                SelectedHole = selectedHole;
+                this.RunOnUiThread(() =>
+                {
+                    RoundGame = roundGame;
+                    SelectedHole = selectedHole;
+                });
             });
         }
 
