@@ -128,7 +128,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
             // The course's hole count takes precedence over the round's own count.
             var totalHoleCount = playerRound.GolfCourse?.NumberOfHoles ?? playerRound.NumberOfHoles;
             // 18 holes split into 9 out and 9 in. A 9-hole course gives 9 out and 0 in, so the in
-            // nine always reports complete.
+            // nine never reports complete.
             var outNineCount = Math.Min((int)totalHoleCount, 9);
             var inNineCount = totalHoleCount - outNineCount;
             var outNineCompleted = 0;
@@ -150,7 +150,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
 
             // This is an exact match, so duplicate scored entries for the same nine make it false.
             var outScoresComplete = outNineCompleted == outNineCount;
-            var inScoresComplete = inNineCompleted == inNineCount;
+            var inScoresComplete = inNineCount > 0 && inNineCompleted == inNineCount;
             return (outScoresComplete, inScoresComplete);
         }
 
