@@ -178,8 +178,8 @@ namespace CyleRa.Compete.Services.GraphApi.Services
             {
                 // Only the date part is sent, so the time of day is dropped. A range ending at
                 // 18:00 UTC is sent as just that day.
-                var dateStart = dateRangeStartUtc.ToString("yyyy-MM-dd");
-                var dateEnd = dateRangeEndUtc.ToString("yyyy-MM-dd");
+                var dateStart = dateRangeStartUtc.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                var dateEnd = dateRangeEndUtc.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 // A null status array stays null rather than becoming an empty array. Statuses are
                 // sent as their integer values.
                 var statuses = competitionStatuses?.Select(x => (int)x)?.ToArray();
