@@ -155,6 +155,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             // PlayerRounds is cached, so this flag is what keeps GetRoundGame returning null until
             // every section is written.
             IsStartingRound = true;
+            var roundStarted = false;
 
             try
             {
@@ -193,6 +194,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 // The setup is reset only after the round is cached and started.
                 roundSetupService.ResetRoundSetup();
                 RoundStarted?.Invoke(this, new EventArgs());
+                roundStarted = true;
             }
             catch (RoundScoringException e)
             {
@@ -209,8 +211,14 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 OnStartPlayerRoundException(e);
                 throw new RoundScoringException(RoundScoringError.StartPlayerRoundFailed, e);
             }
-
-            IsStartingRound = false;
+            finally
+            {
+                IsStartingRound = false;
+                if (!roundStarted)
+                {
+                    await ClearRoundScoringCache();
+                }
+            }
         }
 
         public virtual async Task ResumePlayerRound(int playerRoundId, int? competitionId = null)
@@ -222,6 +230,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             }
 
             IsStartingRound = true;
+            var roundStarted = false;
 
             try
             {
@@ -246,6 +255,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 
                 await PlayerRoundDidStart(null);
                 RoundStarted?.Invoke(this, new EventArgs());
+                roundStarted = true;
             }
             catch (RoundScoringException e)
             {
@@ -262,8 +272,14 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 OnStartPlayerRoundException(e);
                 throw new RoundScoringException(RoundScoringError.StartPlayerRoundFailed, e);
             }
-
-            IsStartingRound = false;
+            finally
+            {
+                IsStartingRound = false;
+                if (!roundStarted)
+                {
+                    await ClearRoundScoringCache();
+                }
+            }
         }
 
         public virtual async Task<PlayerRounds> EndPlayerRound(bool saveRound)
@@ -642,6 +658,13 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             // was.
             if (refreshedPlayerRounds != null)
             {
+                // Skip the write when the round was ended or replaced while the server was called.
+                var currentPlayerRounds = await RoundScoringCache.GetPlayerRounds();
+                if (currentPlayerRounds?.PlayerRound?.PlayerRoundId != playerRound.PlayerRoundId)
+                {
+                    return;
+                }
+
                 // The set is rebuilt from the main round plus what the server returned, not merged
                 // into the old set, so rounds no longer on the scorecard are dropped.
                 playerRounds = new PlayerRounds(playerRound);
