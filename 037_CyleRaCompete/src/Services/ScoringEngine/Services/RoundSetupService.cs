@@ -76,6 +76,8 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             HandicapPercentage = default;
             GuestGolfers = null;
             SideGameTemplates = null;
+            SideGameTemplateItems = null;
+            SideGameChallenges = null;
         }
 
         protected virtual bool IsRoundSetupValid()
