@@ -388,7 +388,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                         playerRounds.InsertOrUpdate(guestRounds.ToList());
                         // The shared scorecard id is taken from the first guest round. With no
                         // guests, it stays as the created round returned it.
-                        playerRound.SharedScorecardId = guestRounds.FirstOrDefault()?.SharedScorecardId;
+                        playerRound.SharedScorecardId = guestRounds.FirstOrDefault()?.SharedScorecardId ?? playerRound.SharedScorecardId;
                     }
                 }
 
