@@ -496,6 +496,9 @@ namespace CyleRa.Compete.WatchApp.Core.Services
                     response.RoundGame = new WatchRoundGame(roundGame);
                     response.Success = true;
                 }
+                catch (Exception)
+                {
+                }
                 finally
                 {
                     // Reattaches the handler in finally, so the automatic pushes resume even when
