@@ -134,20 +134,28 @@ namespace CyleRa.Compete.WatchApp.Core.Services
 			var objectType = typeof(T);
 			var typeKey = GetTypePrefixedKey(key, objectType);
 			// An expired entry is removed from memory only and stays on disk until the next save.
-			if (WatchCache.TryGetValue(typeKey, out var entry))
+			await CacheLock.WaitAsync();
+			try
 			{
-				var didEntryExpire = entry.IsExpired;
-				var didKeyMatch = string.Equals(key, entry.Key);
-				var didTypeMatch = string.Equals(objectType.FullName, entry.TypeName);
-
-				if (didKeyMatch && didTypeMatch && !didEntryExpire)
+				if (WatchCache.TryGetValue(typeKey, out var entry))
 				{
-					return Deserialize<T>(entry.Value);
-				}
+					var didEntryExpire = entry.IsExpired;
+					var didKeyMatch = string.Equals(key, entry.Key);
+					var didTypeMatch = string.Equals(objectType.FullName, entry.TypeName);
 
-				// Key or Type mismatch, remove from cache and return default
-				WatchCache.Remove(typeKey);
-				return default;
+					if (didKeyMatch && didTypeMatch && !didEntryExpire)
+					{
+						return Deserialize<T>(entry.Value);
+					}
+
+					// Key or Type mismatch, remove from cache and return default
+					WatchCache.Remove(typeKey);
+					return default;
+				}
+			}
+			finally
+			{
+				CacheLock.Release();
 			}
 
 			// Thrown for a key that was never stored. Callers rely on this being different from
@@ -179,7 +187,15 @@ namespace CyleRa.Compete.WatchApp.Core.Services
 				ExpiresAt = expiration.HasValue ? (DateTime?)DateTime.UtcNow.Add(expiration.Value) : null
 			};
 			// Throws if the typed key already exists; callers must invalidate first.
-			WatchCache.Add(typeKey, entry);
+			await CacheLock.WaitAsync();
+			try
+			{
+				WatchCache.Add(typeKey, entry);
+			}
+			finally
+			{
+				CacheLock.Release();
+			}
 
 			await SaveCacheToStorage();
 		}
@@ -194,9 +210,17 @@ namespace CyleRa.Compete.WatchApp.Core.Services
 			await LoadCacheIfNeeded();
 
 			var typeKey = GetTypePrefixedKey(key, typeof(T));
-			if (WatchCache.ContainsKey(typeKey))
+			await CacheLock.WaitAsync();
+			try
 			{
-				WatchCache.Remove(typeKey);
+				if (WatchCache.ContainsKey(typeKey))
+				{
+					WatchCache.Remove(typeKey);
+				}
+			}
+			finally
+			{
+				CacheLock.Release();
 			}
 
 			await SaveCacheToStorage();
