@@ -218,13 +218,15 @@ namespace CyleRa.Compete.WatchApp.CoursePlay
             {
                 IsBusy(true);
 
+                bool roundEnded = false;
+
                 try
                 {
                     // saveToBackend is passed through unchanged. This view model only calls it
                     // with false.
                     await RoundService.EndRoundGame(saveToBackend);
 
-                    ReloadView();
+                    roundEnded = true;
                 }
                 catch (Exception ex)
                 {
@@ -234,6 +236,11 @@ namespace CyleRa.Compete.WatchApp.CoursePlay
                 IsBusy(false);
 
                 isLoading = false;
+
+                if (roundEnded)
+                {
+                    ReloadView();
+                }
             });
         }
 
