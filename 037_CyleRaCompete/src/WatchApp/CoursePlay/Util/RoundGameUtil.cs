@@ -160,6 +160,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.Util
                 }
                 catch (Exception ex)
                 {
+                    ThreadingUtil.RunOnUiThread(() => viewManager.IsBusy(false));
                     ex.HandleError();
                 }
             });
@@ -267,6 +268,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.Util
                 }
                 catch (Exception ex)
                 {
+                    ThreadingUtil.RunOnUiThread(() => viewManager.IsBusy(false));
                     ex.HandleError();
                 }
             });
