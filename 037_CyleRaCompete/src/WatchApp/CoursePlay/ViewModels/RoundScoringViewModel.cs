@@ -112,6 +112,10 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
         {
             base.ViewActivated ();
 
+            // Removing before adding keeps repeated activations from subscribing twice.
+            UnregisterEvents ();
+            RegisterEvents ();
+
             PresentOverlayIfNeeded ();
 
             ReloadView ();
@@ -130,6 +134,8 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
 
             LocationManager.StopUpdatingLocation ();
             LocationManager.LocationUpdated -= OnLocationUpdated;
+
+            UnregisterEvents ();
         }
 
         #endregion
