@@ -156,7 +156,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
             }
             else
             {
-                RunOnUiThread(() => { this.ViewManager.OnTeeItemSelected(); });
+                RunOnUiThread(() => { this.ViewManager.OnTeeItemsUpdated(); });
             }
         }
 
