@@ -36,6 +36,9 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
         protected Button CancelBtn { get; set; }
         protected Button SaveBtn { get; set; }
 
+        private EventHandler saveClickHandler;
+        private EventHandler cancelClickHandler;
+
         #endregion
 
         #region Constructor
@@ -61,8 +64,8 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
         #region Public Methods
 
         /// <summary>
-        /// Each call adds new Save and Cancel handlers without removing earlier ones, so binding
-        /// the same holder again makes one tap invoke the actions of every item bound before it.
+        /// Each call replaces the Save and Cancel handlers of the previous bind, so one tap only
+        /// invokes the actions of the item bound last.
         /// </summary>
         public virtual void SetUI(EditGolferItem item)
         {
@@ -74,7 +77,9 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
             // Male, so the first tap keeps the label Female.
             genderEditText.Text = SelectedGender == Gender.Male ? TextResource.Male : TextResource.Female;
 
-            SaveBtn.Click += (s, e) =>
+            if (saveClickHandler != null)
+                SaveBtn.Click -= saveClickHandler;
+            saveClickHandler = (s, e) =>
             {
                 item.UpdateGolferAction.Invoke(
                     nameEditText.Text,
@@ -82,8 +87,12 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
                     emailEditText.Text,
                     SelectedGender);
             };
+            SaveBtn.Click += saveClickHandler;
 
-            CancelBtn.Click += (s, e) => item.CancelAction.Invoke();
+            if (cancelClickHandler != null)
+                CancelBtn.Click -= cancelClickHandler;
+            cancelClickHandler = (s, e) => item.CancelAction.Invoke();
+            CancelBtn.Click += cancelClickHandler;
         }
 
         #endregion
