@@ -399,9 +399,9 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
         {
             view.OnClick = item.Click;
 
-            // Net, gross and points map to Score1, Score2 and Score3 hidden flags in that order.
-            view.NetContainer.Visibility = viewModel.Score1Hidden ? ViewStates.Gone : ViewStates.Visible;
-            view.GrossContainer.Visibility = viewModel.Score2Hidden ? ViewStates.Gone : ViewStates.Visible;
+            // Gross, net and points map to Score1, Score2 and Score3 hidden flags in that order.
+            view.NetContainer.Visibility = viewModel.Score2Hidden ? ViewStates.Gone : ViewStates.Visible;
+            view.GrossContainer.Visibility = viewModel.Score1Hidden ? ViewStates.Gone : ViewStates.Visible;
             view.PointContainer.Visibility = viewModel.Score3Hidden ? ViewStates.Gone : ViewStates.Visible;
 
             // Track score updates (Gross, Net, Stableford)
