@@ -93,6 +93,9 @@ namespace CyleRa.Compete.Droid.Common.Views
                 canvas.Rotate(-90);
             }
 
+            Paint.Color = new Color(CurrentTextColor);
+            Paint.DrawableState = GetDrawableState();
+
             canvas.Translate(CompoundPaddingLeft, ExtendedPaddingTop);
 
             // Draws the text layout directly instead of calling base.OnDraw, which would draw it

@@ -70,6 +70,8 @@ namespace Android.Text
         public TextPaint ()
         {
         }
+
+        public int[] DrawableState { get; set; }
     }
 
     public partial class Html

@@ -2,7 +2,8 @@
 // a recycler view's child positions, the over-scroller's fling (nothing scrolls: a fling ends at
 // once), tagged children and z order, a view's property animator (Start sets the end values at once
 // and tells the listener), theme attributes (the host theme resolves none, so callers keep their
-// own look), the view foreground, paint's fake bold and skew, AppCompat's text view and Material's
+// own look), the view foreground, a view's drawable state (empty: the host keeps no pressed or
+// focused state) and text paint's, paint's fake bold and skew, AppCompat's text view and Material's
 // range slider (its values kept as set). Only the members the project's files call.
 using System;
 using System.Collections.Generic;
@@ -69,6 +70,9 @@ namespace Android.Views
         public virtual void SetZ (float z) => Z = z;
 
         public virtual Drawable Foreground { get; set; }
+
+        /// <summary>The host keeps no pressed or focused states: an empty state set.</summary>
+        public int[] GetDrawableState () => new int[0];
 
         public virtual ViewPropertyAnimator Animate () => animator ??= new ViewPropertyAnimator (this);
 
