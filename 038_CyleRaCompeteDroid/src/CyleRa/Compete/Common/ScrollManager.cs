@@ -78,6 +78,7 @@ namespace CyleRa.Compete.Common
             }
             catch (ObjectDisposedException)
             {
+                isSyncing = false;
             }
         }
     }
