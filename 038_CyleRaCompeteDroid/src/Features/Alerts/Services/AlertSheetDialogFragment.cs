@@ -1,3 +1,4 @@
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -26,7 +27,8 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
         public IList<AlertAction> Actions { get; set; }
 
         /// <summary>
-        /// Completed with the tapped action; any caller awaiting it waits until a button is tapped.
+        /// Completed with the tapped action, or with the last Cancel-styled action (or null) when the
+        /// sheet is cancelled without a tap.
         /// </summary>
         public TaskCompletionSource<AlertAction> Tcs { get; set; }
 
@@ -60,6 +62,12 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
             base.OnCreate(savedInstanceState);
             // Applies the sheet theme; it must run in OnCreate, before the dialog is created.
             SetStyle(DialogFragment.StyleNormal, Resource.Style.ActionSheetDialogStyle);
+        }
+
+        public override void OnCancel(IDialogInterface dialog)
+        {
+            base.OnCancel(dialog);
+            Tcs?.TrySetResult(Actions?.LastOrDefault(x => x.Style == AlertActionStyle.Cancel));
         }
 
         /// <summary>
@@ -112,6 +120,12 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (Actions == null)
+            {
+                DismissAllowingStateLoss();
+                return null;
+            }
+
             var view = inflater.Inflate(Resource.Layout.dialog_action_sheet_layout, container, false);
             var containerCancelActionLayout = view.FindViewById<LinearLayout>(Resource.Id.containerCancelActionLayout);
             var containerActionLayout = view.FindViewById<LinearLayout>(Resource.Id.containerActionLayout);
