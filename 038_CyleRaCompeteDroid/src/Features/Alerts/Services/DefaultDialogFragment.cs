@@ -1,3 +1,4 @@
+using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -25,7 +26,7 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
         public IList<AlertAction> Actions { get; set; }
 
         /// <summary>
-        /// Completed with the tapped action; must be set before any button is tapped.
+        /// Completed with the tapped action, or with null when the dialog is cancelled; must be set before any button is tapped.
         /// </summary>
         public TaskCompletionSource<AlertAction> Tcs { get; set; }
 
@@ -42,6 +43,16 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Actions == null)
+            {
+                DismissAllowingStateLoss();
+            }
+        }
+
+        public override void OnCancel(IDialogInterface dialog)
+        {
+            base.OnCancel(dialog);
+            Tcs?.TrySetResult(null);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -67,8 +78,8 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
             }
             else
             {
-                // Unlike the check above, this throws if Actions is null.
-                foreach (var item in Actions)
+                // A null Actions yields no buttons; the dialog is dismissed in OnCreate.
+                foreach (var item in Actions ?? new List<AlertAction>())
                 {
                     var viewBtn = inflater.Inflate(Resource.Layout.dialog_default_vertical_btn_layout, null, false);
                     var messageButton = viewBtn.FindViewById<TextView>(Resource.Id.messageButton);
