@@ -1,6 +1,7 @@
 namespace CyleRa.Compete.Droid.Features.Competitions
 {
     using System;
+    using System.Threading.Tasks;
     using Android.Views;
     using Android.Widget;
     using AndroidX.CardView.Widget;
@@ -54,15 +55,27 @@ namespace CyleRa.Compete.Droid.Features.Competitions
                 {
                     return;
                 }
-                // Runs on the calling thread during bind. On failure the key is not stored, so the
+                // Downloads off the UI thread and applies the bitmap back on it. On failure the key is not stored, so the
                 // next bind tries again, while the tile is still made visible.
-                var bitmap = UrlUtil.GetImageBitmapFromUrl(item.HostCompTileConfig.Url);
-                if (bitmap != null) 
-                { 
-                    CardImage.SetImageBitmap(bitmap);
-                    CardImage.Invalidate();
-                    LastLoadedURL = item.HostCompTileConfig.Url;
-                }
+                var url = item.HostCompTileConfig.Url;
+                var image = CardImage;
+                Task.Run(() =>
+                {
+                    var bitmap = UrlUtil.GetImageBitmapFromUrl(url);
+                    if (bitmap != null)
+                    {
+                        image.Post(() =>
+                        {
+                            if (this.item?.HostCompTileConfig?.Url != url)
+                            {
+                                return;
+                            }
+                            image.SetImageBitmap(bitmap);
+                            image.Invalidate();
+                            LastLoadedURL = url;
+                        });
+                    }
+                });
 
                 AdView.Visibility = ViewStates.Visible;
                 CardImage.Visibility = ViewStates.Visible;

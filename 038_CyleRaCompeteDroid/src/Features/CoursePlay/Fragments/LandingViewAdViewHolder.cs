@@ -25,6 +25,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 		public ImageView CardImage => ItemView.FindViewById<ImageView>(Resource.Id.imageViewWhyUseCaddie);
 		public System.Action Action { get; set; }
 
+		object boundItem;
+
 		public LandingViewAdViewHolder(View itemView) : base(itemView)
 		{
 			// Only the image takes taps; the card starts hidden until SetUI fills it.
@@ -45,14 +47,27 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 			CardImage.Visibility = ViewStates.Gone;
 
 			Action = item.Click;
+			boundItem = item;
 
-			// If no bitmap comes back, the image view keeps whatever a recycled holder showed
-			// before.
-			var adImage = UrlUtil.GetImageBitmapFromUrl(item.AdConfig.Url);
-			if (adImage != null)
+			// Downloads off the UI thread and sets the bitmap back on it, unless the holder was
+			// bound to another item meanwhile. If no bitmap comes back, the image view keeps
+			// whatever a recycled holder showed before.
+			var url = item.AdConfig.Url;
+			var image = CardImage;
+			System.Threading.Tasks.Task.Run(() =>
 			{
-				CardImage.SetImageBitmap(adImage);
-			}
+				var adImage = UrlUtil.GetImageBitmapFromUrl(url);
+				if (adImage != null)
+				{
+					image.Post(() =>
+					{
+						if (boundItem == item)
+						{
+							image.SetImageBitmap(adImage);
+						}
+					});
+				}
+			});
 
 			AdView.Visibility = ViewStates.Visible;
 			CardImage.Visibility = ViewStates.Visible;
@@ -64,6 +79,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 			AdView.Visibility = ViewStates.Gone;
 			CardImage.Visibility = ViewStates.Gone;
 
+			boundItem = item;
 			CardImage.SetImageResource(Resource.Drawable.SetupYourRound);
 			// Caps the promo image at 180 dp, converted to pixels for the device density.
 			var maxheight = GraphicsUtil.DipToPx(180);
