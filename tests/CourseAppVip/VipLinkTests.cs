@@ -75,5 +75,21 @@ namespace Tests.CourseAppVip
                 ActivityThread.Stop();
             }
         }
+
+        [Fact]
+        public void AMembershipOverviewLinkWithoutTitlesOpensTheLandingPage()
+        {
+            try
+            {
+                FriendsScreenTests.StartApp();
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink("https://www.cylera.example/membership/overview/92943294365");
+                ActivityThread.RunUntilIdle();
+                Assert.IsType<VipLandingActivity>(ActivityThread.CurrentActivity);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
     }
 }
