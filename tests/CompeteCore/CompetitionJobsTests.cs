@@ -93,6 +93,23 @@ namespace Tests.CompeteCore
         }
 
         [Fact]
+        public async Task Leaderboard_ATieInACompletedCompetitionShowsTPrefix()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/5"] = Ok(Competition(5, "Spring Cup", 0, ",\"CompetitionStatus\":2"));
+            string Entry(int order) => "{\"DisplayOrder\":" + order + ",\"ThruHole\":18,\"Rank\":{\"Rank\":1,\"Tied\":true},\"Holes\":[{\"Status\":2}],\"PlayerProfile\":{\"FirstName\":\"P" + order + "\",\"LastName\":\"Lee\"}}";
+            Api.Replies["/api/v2/compete/competitions/5/divisions/1/rounds/2/leaderBoard"] = Ok("{\"Items\":[" + Entry(1) + "," + Entry(2) + "],\"Paging\":{}}");
+            var view = Screen.Of<ILiveLeaderboardViewManager>(out var screen);
+            screen.Answers["get_CompetitionId"] = 5L;
+            var viewModel = new LiveLeaderboardViewModel(view, Locator.Get<ICompetitionsService>(), Locator.Get<ICompetitionLeaderboardsService>(), Locator.Get<IBitmapPhotoRepository>());
+
+            viewModel.Load();
+
+            var items = (List<BaseLeaderboardItem>)screen.WaitFor(nameof(ILiveLeaderboardViewManager.LeaderboardResponse))[1];
+            Assert.Equal(new[] { "T1", "T1" }, items.OfType<LeaderboardItem>().Select(x => x.PositionLabel));
+        }
+
+        [Fact]
         public async Task Invitations_ListsTheCompetitionInviteWhichOpensTheCompetition()
         {
             await SignIn();
