@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Checkout.Service.Presenter;
 using CyleRa.Checkout.Service.Util;
+using CyleRa.Checkout.Service.Views;
 using CyleRa.Mobile.Service.TeeTimeRateTag;
+using Moq;
 using Xunit;
 
 namespace Tests.Checkout
@@ -72,6 +75,19 @@ namespace Tests.Checkout
 
             Assert.Equal(expected.ToString(), Wait.For(screen.Failed));
             Assert.DoesNotContain(host.Requests, r => r.Request.Contains("/orders"));
+        }
+
+        [Fact]
+        public void TheTeeTimeDetailShowsTheMessageOfARestrictedRate()
+        {
+            var data = new TeeTimeCheckoutData(101, 7, 9001, 2, false, false, false, 0, 0, null, null, false) { IsAuthenticated = () => false };
+            data.TeeTimeInvoice = Newtonsoft.Json.JsonConvert.DeserializeObject<TeeTimeInvoice>(
+                "{\"IsRateRestricted\":true,\"RestrictedRateMessage\":\"Residents only\",\"TotalDue\":{\"Items\":[{\"Key\":\"GRNFEE\",\"Original\":40}]}}");
+            var screen = new Mock<ITeeTimeDetailScreen>().SetupAllProperties().Object;
+
+            DetailScreenUtil.SetData(screen, data);
+
+            Assert.Equal("Residents only", screen.RestrictedRateMessage);
         }
 
         [Theory]
