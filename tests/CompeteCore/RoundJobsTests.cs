@@ -11,7 +11,9 @@ using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
+using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
 using Cylera.Mobile.Services.AuthenticationService;
 using Xunit;
 using static Tests.CompeteCore.CompeteHost;
@@ -61,6 +63,29 @@ namespace Tests.CompeteCore
             Assert.Equal(5, saved.PlayerRound.Holes.Single().GrossStrokes);
             Assert.Contains("\"TeeMarker\":\"Blue\"", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/playerRounds" && x.Body != null).Body);
             Assert.Contains("\"GrossStrokes\":5", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/31/holes")).Body);
+        }
+
+        [Fact]
+        public async Task Round_AloneStillCreatesTheChosenSideGame()
+        {
+            await SignIn();
+            var setup = Locator.Get<IRoundSetupService>();
+            var scoring = Locator.Get<IRoundScoringService>();
+            if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
+            setup.ResetRoundSetup();
+            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = 18 };
+            setup.SelectedMarker = new TeeMarker { Name = "Blue" };
+            // No golfers were added on the golfers page, so the list is empty.
+            setup.GuestGolfers = new List<CustomerBase>();
+            setup.SideGameTemplates = new List<SideGameTemplateVariantSummary> { new SideGameTemplateVariantSummary { SideGameTemplateVariantId = 12 } };
+            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
+            Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"PlayerRoundId\":33,\"GolfCourseId\":77,\"NumberOfHoles\":18,\"SharedScorecardId\":33}");
+            Api.Replies["/api/v2/scoring/sideGames"] = Ok("{\"CasualPlaySideGameId\":501,\"SharedScorecardId\":33,\"SideGameTemplateVariantId\":12,\"Stages\":[]}");
+
+            await scoring.StartPlayerRound(setup);
+            await scoring.EndPlayerRound(false);
+
+            Assert.Contains("\"SharedScorecardId\":33", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/sideGames").Body);
         }
     }
 }
