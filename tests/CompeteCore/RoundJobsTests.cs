@@ -66,6 +66,30 @@ namespace Tests.CompeteCore
         }
 
         [Fact]
+        public async Task NineHoleRound_SavedPartlyScoredKeepsItsScores()
+        {
+            await SignIn();
+            var setup = Locator.Get<IRoundSetupService>();
+            var scoring = Locator.Get<IRoundScoringService>();
+            if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
+            setup.ResetRoundSetup();
+            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = 9 };
+            setup.SelectedMarker = new TeeMarker { Name = "Blue" };
+            string Round(int status) => Ok("{\"PlayerRoundId\":34,\"GolfCourseId\":77,\"NumberOfHoles\":9,\"Holes\":[{\"HoleNumber\":1,\"GrossStrokes\":5,\"Status\":" + status + "}]}");
+            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
+            Api.Replies["/api/v2/scoring/playerRounds"] = Round(1);
+            Api.Replies["/api/v2/scoring/playerRounds/34/holes"] = Round(2);
+            Api.Replies["/api/v2/scoring/playerRounds/34/finalize"] = Round(2);
+
+            await scoring.StartPlayerRound(setup);
+            await scoring.UpdateRoundScore(new HoleScoreRequests { [34] = new SetHoleScoreRequest { HoleScores = new List<SetPlayerRoundHole> { new SetPlayerRoundHole { HoleNumber = 1, GrossStrokes = 5 } } } });
+            await scoring.EndPlayerRound(true);
+
+            // The nine holes of a nine-hole course are the out nine: there is no in nine whose scores would stand.
+            Assert.DoesNotContain(Api.Sent, x => x.Request.RequestUri.AbsolutePath.EndsWith("/34/holes/resetScore"));
+        }
+
+        [Fact]
         public async Task Round_AloneStillCreatesTheChosenSideGame()
         {
             await SignIn();
