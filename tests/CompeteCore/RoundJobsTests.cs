@@ -26,19 +26,26 @@ namespace Tests.CompeteCore
     [Collection("CompeteLocator")]
     public class RoundJobsTests
     {
-        [Fact]
-        public async Task Round_StartsScoresAHoleAndIsFinalized()
+        /// <summary>Signs in and sets up a new round on course 77 (no hole features), ending any round still running.</summary>
+        static async Task<(IRoundSetupService, IRoundScoringService)> NewRound(byte holes)
         {
             await SignIn();
             var setup = Locator.Get<IRoundSetupService>();
             var scoring = Locator.Get<IRoundScoringService>();
             if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
             setup.ResetRoundSetup();
-            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = 18 };
+            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = holes };
             setup.SelectedMarker = new TeeMarker { Name = "Blue" };
+            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
+            return (setup, scoring);
+        }
+
+        [Fact]
+        public async Task Round_StartsScoresAHoleAndIsFinalized()
+        {
+            var (setup, scoring) = await NewRound(18);
             setup.HandicapPercentage = 100;
             string Round(int strokes) => Ok("{\"PlayerRoundId\":31,\"GolfCourseId\":77,\"NumberOfHoles\":18,\"Holes\":[{\"HoleNumber\":1,\"GrossStrokes\":" + strokes + ",\"Status\":2}]}");
-            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
             Api.Replies["/api/v2/scoring/playerRounds"] = Round(0);
             Api.Replies["/api/v2/scoring/playerRounds/31/holes"] = Round(5);
             Api.Replies["/api/v2/scoring/playerRounds/31/finalize"] = Round(5);
@@ -68,15 +75,8 @@ namespace Tests.CompeteCore
         [Fact]
         public async Task NineHoleRound_SavedPartlyScoredKeepsItsScores()
         {
-            await SignIn();
-            var setup = Locator.Get<IRoundSetupService>();
-            var scoring = Locator.Get<IRoundScoringService>();
-            if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
-            setup.ResetRoundSetup();
-            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = 9 };
-            setup.SelectedMarker = new TeeMarker { Name = "Blue" };
+            var (setup, scoring) = await NewRound(9);
             string Round(int status) => Ok("{\"PlayerRoundId\":34,\"GolfCourseId\":77,\"NumberOfHoles\":9,\"Holes\":[{\"HoleNumber\":1,\"GrossStrokes\":5,\"Status\":" + status + "}]}");
-            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
             Api.Replies["/api/v2/scoring/playerRounds"] = Round(1);
             Api.Replies["/api/v2/scoring/playerRounds/34/holes"] = Round(2);
             Api.Replies["/api/v2/scoring/playerRounds/34/finalize"] = Round(2);
@@ -92,17 +92,10 @@ namespace Tests.CompeteCore
         [Fact]
         public async Task Round_AloneStillCreatesTheChosenSideGame()
         {
-            await SignIn();
-            var setup = Locator.Get<IRoundSetupService>();
-            var scoring = Locator.Get<IRoundScoringService>();
-            if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
-            setup.ResetRoundSetup();
-            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = 18 };
-            setup.SelectedMarker = new TeeMarker { Name = "Blue" };
+            var (setup, scoring) = await NewRound(18);
             // No golfers were added on the golfers page, so the list is empty.
             setup.GuestGolfers = new List<CustomerBase>();
             setup.SideGameTemplates = new List<SideGameTemplateVariantSummary> { new SideGameTemplateVariantSummary { SideGameTemplateVariantId = 12 } };
-            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
             Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"PlayerRoundId\":33,\"GolfCourseId\":77,\"NumberOfHoles\":18,\"SharedScorecardId\":33}");
             Api.Replies["/api/v2/scoring/sideGames"] = Ok("{\"CasualPlaySideGameId\":501,\"SharedScorecardId\":33,\"SideGameTemplateVariantId\":12,\"Stages\":[]}");
 
