@@ -7,13 +7,11 @@ namespace JalvoLio
 	/// Holds the handler strongly so the delegate stays alive until the result is delivered.
 	/// </summary>
 	sealed class PublisherUniqueDeviceIdDelegateAdapter: Java.Lang.Object, global::JalvoLio.IPublisherUniqueDeviceIdListener {
-		readonly WeakReference<Action<string, string>> _handlerRef;
 		readonly Action<string, string> _handler;
 
 		PublisherUniqueDeviceIdDelegateAdapter (Action<string, string> handler)
 		{
 			_handler = handler;
-			_handlerRef = new WeakReference<Action<string, string>> (handler);
 		}
 
 		public static PublisherUniqueDeviceIdDelegateAdapter CreateFromHandler (Action<string, string> handler) =>
@@ -21,8 +19,7 @@ namespace JalvoLio
 
 		public void OnPublisherUniqueDeviceIdAvailable (string deviceId, string publisherId)
 		{
-			if (_handlerRef != null && _handlerRef.TryGetTarget (out var handler) && handler != null)
-				handler (deviceId, publisherId);
+			_handler?.Invoke (deviceId, publisherId);
 		}
 	}
 }
