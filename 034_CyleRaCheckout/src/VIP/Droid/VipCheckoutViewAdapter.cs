@@ -294,7 +294,8 @@ namespace CyleRa.Checkout.VIP.Droid
             Section sectionEnum = (Section)section;
             if (holder is VipLineItemViewHolder recycledLineItemHolder)
             {
-                ResetLineItemHolder(recycledLineItemHolder);
+                recycledLineItemHolder.PrepareForReuse();
+                recycledLineItemHolder.OnClick = null;
             }
 
             switch (sectionEnum)
@@ -534,15 +535,6 @@ namespace CyleRa.Checkout.VIP.Droid
         private void ToggleLoyaltyPoints(bool enabled)
         {
             viewModel.ToggleLoyaltyRewardsApplied();
-        }
-
-        private static void ResetLineItemHolder(VipLineItemViewHolder lineItemholder)
-        {
-            lineItemholder.Value.Text = null;
-            lineItemholder.Details.Visibility = ViewStates.Gone;
-            lineItemholder.ImageView.Visibility = ViewStates.Gone;
-            lineItemholder.SetDefaultDecoration();
-            lineItemholder.OnClick = null;
         }
 
         public override void OnItemClicked(int itemPosition)
