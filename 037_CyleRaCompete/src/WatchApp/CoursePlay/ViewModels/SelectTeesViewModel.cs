@@ -150,14 +150,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
 
         protected void NotifyResultsChanged()
         {
-            if (this.HasTeeItems)
-            {
-                RunOnUiThread(() => { this.ViewManager.OnTeeItemsUpdated(); });
-            }
-            else
-            {
-                RunOnUiThread(() => { this.ViewManager.OnTeeItemsUpdated(); });
-            }
+            RunOnUiThread(() => { this.ViewManager.OnTeeItemsUpdated(); });
         }
 
         protected void OnRoundGameUpdated(object sender, WatchRoundGame roundGame)
