@@ -50,9 +50,11 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 					editFieldVH.EditText.InputType = global::Android.Text.InputTypes.ClassText;
 					editFieldVH.EditText.Hint = "Competition Title";
 					// UpdateData reads the EditText directly, so it picks up the current text even
-					// if no TextChanged event has fired yet.
+					// if no TextChanged event has fired yet, while the holder still shows this item.
 					titleItem.UpdateData = () => {
-						titleItem.Title = editFieldVH.EditText.Text;
+						var pos = editFieldVH.AdapterPosition;
+						if (pos >= 0 && pos < Items.Count && ReferenceEquals(Items[pos], titleItem))
+							titleItem.Title = editFieldVH.EditText.Text;
 					};
 					editFieldVH.UpdateDataText = (value) => { 
 						titleItem.Title = value;
@@ -68,6 +70,10 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 					editFieldVH.EditText.Hint = $"{Services.Competitions.Util.CompetitionDefaults.MinimumGolferCapacity} - {Services.Competitions.Util.CompetitionDefaults.MaximumGolferCapacity}";
 					editFieldVH.EditText.ImeOptions = global::Android.Views.InputMethods.ImeAction.Done;
 					golfersItem.UpdateData = () => {
+						// Like the title, the field is read only while the holder still shows this item.
+						var pos = editFieldVH.AdapterPosition;
+						if (pos < 0 || pos >= Items.Count || !ReferenceEquals(Items[pos], golfersItem))
+							return;
 						// Text that does not parse, including an empty field, sets the count to 0.
 						// Nothing here clamps the count to the hint range.
 						int.TryParse(editFieldVH.EditText.Text, out var number);
