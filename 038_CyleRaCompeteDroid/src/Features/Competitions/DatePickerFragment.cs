@@ -9,6 +9,10 @@ namespace CyleRa.Compete.Droid.Features.Competitions
     /// </summary>
     public class DatePickerFragment : DatePickerXFragment
     {
+        public DatePickerFragment()
+        {
+        }
+
         public DatePickerFragment(Action<DateTime> onDateSelected, DateTime date, DateTime? minDate)
             : base(onDateSelected, date, minDate)
         {

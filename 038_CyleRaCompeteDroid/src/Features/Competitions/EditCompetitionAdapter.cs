@@ -273,6 +273,9 @@ namespace CyleRa.Compete.Droid.Features.Competitions
         /// Defaults to a no-op handler so OnTimeSet has something to call.
         /// </summary>
         readonly Action<int, int> TimeSelectedHandler = (a, b) => { };
+        public TimePickerFragment()
+        {
+        }
         public TimePickerFragment(Action<int, int> onTimeSelected, DateTime date, DateTime? minDate)
         {
             TimeSelectedHandler = onTimeSelected;

@@ -19,6 +19,10 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
         private DateTime? minDate;
         private Action<DateTime> DateSelectedHandler = delegate { };
 
+        public DatePickerXFragment()
+        {
+        }
+
         public DatePickerXFragment(Action<DateTime> onDateSelected, DateTime date, DateTime? minDate)
         {
             DateSelectedHandler = onDateSelected;
@@ -26,8 +30,26 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
             this.minDate = minDate;
         }
 
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            base.OnSaveInstanceState(outState);
+            outState.PutLong("date", date.ToBinary());
+            if (minDate.HasValue)
+            {
+                outState.PutLong("minDate", minDate.Value.ToBinary());
+            }
+        }
+
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            if (savedInstanceState != null && savedInstanceState.ContainsKey("date"))
+            {
+                date = DateTime.FromBinary(savedInstanceState.GetLong("date"));
+                if (savedInstanceState.ContainsKey("minDate"))
+                {
+                    minDate = DateTime.FromBinary(savedInstanceState.GetLong("minDate"));
+                }
+            }
             // Android months are zero-based, so a DateTime month of 3 (March) is passed as 2.
             DatePickerDialog dialog = new DatePickerDialog(new ContextThemeWrapper(Activity, Resource.Style.AppThemeDarkDialog), this, date.Year, date.Month - 1, date.Day);
 

@@ -15,9 +15,13 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
     {
         public static readonly string TAG = "X:" + typeof(TimePickerFragment).Name.ToUpper();
 
-        private readonly DateTime date;
+        private DateTime date;
         private readonly DateTime? minDate;
         private readonly Action<int, int> TimeSelectedHandler = delegate { };
+
+        public TimePickerXFragment()
+        {
+        }
 
         public TimePickerXFragment(Action<int, int> onTimeSelected, DateTime date, DateTime? minDate)
         {
@@ -26,8 +30,18 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
             this.minDate = minDate;
         }
 
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            base.OnSaveInstanceState(outState);
+            outState.PutLong("date", date.ToBinary());
+        }
+
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            if (savedInstanceState != null && savedInstanceState.ContainsKey("date"))
+            {
+                date = DateTime.FromBinary(savedInstanceState.GetLong("date"));
+            }
             // The last argument false requests a 12-hour clock with AM/PM. minDate is stored but
             // never applied here, so any time can be picked.
             return new TimePickerDialog(new ContextThemeWrapper(Activity, Resource.Style.AppThemeDarkDialog), this, date.Hour, date.Minute, false);
