@@ -34,6 +34,12 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
                 return;
             }
 
+            // On recreation the fragment manager restores the existing fragment and its state.
+            if (savedInstanceState != null)
+            {
+                return;
+            }
+
            SetupCompetitionFragment fragment = SetupCompetitionFragment.NewInstance();
             // Intent extras are forwarded so the fragment receives whatever the caller put on the
             // intent.
