@@ -11,7 +11,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
     /// Shows a date picker, optionally bounded below by minDate, and reports the chosen day through
     /// the callback.
     /// </summary>
-    public class DatePickerXFragment : DialogFragment, DatePickerDialog.IOnDateSetListener
+    public class DatePickerXFragment : AndroidX.Fragment.App.DialogFragment, DatePickerDialog.IOnDateSetListener
     {
         public static readonly string TAG = "X:" + typeof(DatePickerFragment).Name.ToUpper();
 

@@ -11,7 +11,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
     /// Shows a time picker and reports the chosen hour and minute through the callback given to the
     /// constructor.
     /// </summary>
-    public class TimePickerXFragment : DialogFragment, TimePickerDialog.IOnTimeSetListener
+    public class TimePickerXFragment : AndroidX.Fragment.App.DialogFragment, TimePickerDialog.IOnTimeSetListener
     {
         public static readonly string TAG = "X:" + typeof(TimePickerFragment).Name.ToUpper();
 
