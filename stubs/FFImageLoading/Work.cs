@@ -57,6 +57,7 @@ namespace FFImageLoading.Work
 
         public IScheduledWork Into(ImageView imageView)
         {
+            service.Begin(imageView, this);
             return new ScheduledWork(LoadIntoAsync(imageView));
         }
 
@@ -81,6 +82,8 @@ namespace FFImageLoading.Work
 
             Post(looper, () =>
             {
+                if (!service.IsCurrent(imageView, this))
+                    return;
                 imageView.SetImageDrawable(new BitmapDrawable(bitmap));
                 onSuccess?.Invoke(new ImageInformation { Path = Path, OriginalWidth = bitmap.Width, OriginalHeight = bitmap.Height }, LoadingResult.Internet);
             });

@@ -60,13 +60,18 @@ namespace CyleRa.Compete.Droid.Features.Competitions
             CompEntryFee.Text = item.EntryFee;
             CompPlayers.Text = item.Friends;
 
-            // With no URL the course image is left as is, so a recycled row can still show the
+            // With no URL the course image is cleared, so a recycled row does not show the
             // previous item's picture.
             if (!string.IsNullOrWhiteSpace(item.CourseImageUrl))
             {
                 ImageService.Instance
                     .LoadUrl(item.CourseImageUrl)
                     .Into(CourseImage);
+            }
+            else
+            {
+                ImageService.Instance.CancelWorkForView(CourseImage);
+                CourseImage.SetImageDrawable(null);
             }
 
             // The logo is hidden rather than left blank so the layout collapses its space.

@@ -73,11 +73,16 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Leaderboard
                 leaderboardItemViewHolder.FavImg.SetImageResource(item.Favorite ? Resource.Drawable.control_star_gold : Resource.Drawable.control_star_gray);
                 leaderboardItemViewHolder.PositionLabel.Text = item.PositionLabel;
                 leaderboardItemViewHolder.Initials.SetValue(item.Initials);
-                // With no URL no load is started, so a recycled holder keeps the picture from its
-                // previous player.
+                // With no URL no load is started, so the picture from a recycled holder's previous
+                // player is cleared instead.
                 if (!string.IsNullOrWhiteSpace(item.ImageUrl))
                 {
                     ImageService.Instance.LoadUrl(item.ImageUrl).Transform(new CircleTransformation()).Into(leaderboardItemViewHolder.ProfileImg);
+                }
+                else
+                {
+                    ImageService.Instance.CancelWorkForView(leaderboardItemViewHolder.ProfileImg);
+                    leaderboardItemViewHolder.ProfileImg.SetImageDrawable(null);
                 }
 
                 leaderboardItemViewHolder.FullNameLabel.Text = item.ShortName;
