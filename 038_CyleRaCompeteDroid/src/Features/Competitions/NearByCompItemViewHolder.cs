@@ -88,8 +88,8 @@ namespace CyleRa.Compete.Droid.Features.Competitions
                 .Into(CompImageLogo);
             }
 
-            // With no invites the container keeps its previous visibility and children, so a
-            // recycled row may still show another item's invites.
+            // With no invites the container is emptied and hidden, so a recycled row does not
+            // show another item's invites.
             if (item.Invites?.Count > 0)
             {
                 InvitesContainer.Visibility = ViewStates.Visible;
@@ -129,6 +129,11 @@ namespace CyleRa.Compete.Droid.Features.Competitions
 
                     InvitesContainer.AddView(view);
                 }
+            }
+            else
+            {
+                InvitesContainer.RemoveAllViews();
+                InvitesContainer.Visibility = ViewStates.Gone;
             }
         }
     }
