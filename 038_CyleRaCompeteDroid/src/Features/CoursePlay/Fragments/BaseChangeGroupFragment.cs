@@ -61,7 +61,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             base.Dispose(disposing);
             // ViewModel is only assigned in OnCreateView, so it is null here if no view was ever
             // created.
-            ViewModel.Dispose();
+            ViewModel?.Dispose();
         }
 
         public override void OnResume()

@@ -78,7 +78,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             }
             catch { }
             
-            ViewModel.Dispose();
+            ViewModel?.Dispose();
         }
         
         public override void OnResume()
