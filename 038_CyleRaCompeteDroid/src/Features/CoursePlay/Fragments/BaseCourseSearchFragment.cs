@@ -3,6 +3,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
+using SearchView = AndroidX.AppCompat.Widget.SearchView;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
 using CyleRa.Compete.Base.ViewModels;
@@ -55,7 +56,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         public override void OnDestroy()
         {
             base.OnDestroy();
-            // The view model outlives the view and is released only when the fragment itself is
+            // The view model of the current view is released when the fragment itself is
             // destroyed.
             ViewModel?.Dispose();
         }
@@ -71,6 +72,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             // The view model must exist before SetupView and the search bar and list are wired,
             // and Initialize runs last so any results it reports find the adapter already in
             // place.
+            ViewModel?.Dispose();
             ViewModel = CreateViewModel();
             SetupView(view);
             SetupSearchBar();
