@@ -71,6 +71,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             // The view model must exist before the setup steps, which read LinkedHandicapEnabled
             // and the empty-results message from it. Initialize runs last, once the adapter and
             // placeholder are ready for its callbacks.
+            ViewModel?.Dispose();
             ViewModel = CreateViewModel();
 
             SetupView(view);
