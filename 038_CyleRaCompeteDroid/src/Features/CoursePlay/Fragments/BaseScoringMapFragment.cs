@@ -314,7 +314,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             WindSpeedLabel.Text = GpsViewModel.WindSpeedText;
             WindDirectionLabel.Text = GpsViewModel.WindDirectionText;
 
-            UpdateWindArrow();
+            TryMapOperation(UpdateWindArrow);
         }
 
         /// <summary>
@@ -457,27 +457,28 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 
         protected void UpdateWindArrow()
         {
-            // This needs MapView to be set. It is called directly from OnGpsWeatherUpdated, which
-            // does not go through TryMapOperation.
+            // This needs MapView to be set. OnGpsWeatherUpdated calls it through TryMapOperation.
             var cameraPosition = MapView.CameraPosition;
             var mapHeading = cameraPosition.Bearing;
             // The wind angle is given relative to the map bearing, so the arrow keeps pointing the
             // true wind direction when the map is rotated.
             var windAngleDegrees = ((float)GpsViewModel.GetHeadingAdjustedWindAngle(mapHeading));
 
-            // RotateAnimation only changes how the arrow is drawn. Setting Rotation when the
-            // animation ends makes the final angle stick, so the next animation starts from it.
+            // RotateAnimation only changes how the arrow is drawn, on top of Rotation, so it turns
+            // by the difference. Setting Rotation when the animation ends makes the final angle
+            // stick, so the next animation starts from it.
             var animationListener = new AnimationListener()
             {
                 AnimationEnd = (animation) =>
                 {
+                    WindArrowView.ClearAnimation();
                     WindArrowView.Rotation = windAngleDegrees;
                 }
             };
 
             // The arrow rotates about its own centre (0.5, 0.5) over 300 ms, and FillAfter holds
             // the end frame until Rotation is applied.
-            var animation = new RotateAnimation(WindArrowView.Rotation, windAngleDegrees,
+            var animation = new RotateAnimation(0f, windAngleDegrees - WindArrowView.Rotation,
                 Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f)
             {
                 Interpolator = new LinearInterpolator(),
