@@ -62,6 +62,30 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.GamesChallenges
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            RestoreData(savedInstanceState);
+        }
+
+        /// <summary>
+        /// Runs in OnCreate, before OnCreateView builds the view model. A null value from JSON keeps
+        /// the current property.
+        /// </summary>
+        private void RestoreData(Bundle savedInstanceState)
+        {
+            if (savedInstanceState != null)
+            {
+                var games = JsonConvert.DeserializeObject<GamesChallenges>(savedInstanceState.GetString(GamesKey));
+                var results = JsonConvert.DeserializeObject<IList<ChallengeResult>>(savedInstanceState.GetString(ResultsKey));
+
+                if (games != null)
+                {
+                    Games = games;
+                }
+
+                if (results != null)
+                {
+                    ChallengeResults = results;
+                }
+            }
         }
 
         /// <summary>
@@ -92,31 +116,6 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.GamesChallenges
             outState.PutString(ResultsKey, resultsJson);
 
             base.OnSaveInstanceState(outState);
-        }
-
-        /// <summary>
-        /// Runs after OnCreateView. Values restored here replace the ones the view model was built
-        /// with only for later use. A null value from JSON keeps the current property.
-        /// </summary>
-        public override void OnViewStateRestored(Bundle savedInstanceState)
-        {
-            if (savedInstanceState != null)
-            {
-                var games = JsonConvert.DeserializeObject<GamesChallenges>(savedInstanceState.GetString(GamesKey));
-                var results = JsonConvert.DeserializeObject<IList<ChallengeResult>>(savedInstanceState.GetString(ResultsKey));
-
-                if (games != null)
-                {
-                    Games = games;
-                }
-
-                if (results != null)
-                {
-                    ChallengeResults = results;
-                }
-            }
-
-            base.OnViewStateRestored(savedInstanceState);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
