@@ -53,8 +53,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = inflater.Inflate(Resource.Layout.fragment_select_side_games, container, false);
-            // The spinner is shown before the async setup starts; this fragment never hides it, so
-            // the view model must clear it.
+            // The spinner is shown before the async setup starts; after a successful setup the view
+            // model must clear it.
             IsBusy(true);
             // Not awaited: OnCreateView returns the view at once, and the buttons and list are
             // wired up later when the round game has loaded.
@@ -64,10 +64,18 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
 
         public virtual async Task InitializeAsync(View view)
         {
-            // The view model must exist before SetupView, which reads its action texts.
-            await SetupViewModelAsync();
-            SetupView(view);
-            ViewModel.ViewActivated();
+            try
+            {
+                // The view model must exist before SetupView, which reads its action texts.
+                await SetupViewModelAsync();
+                SetupView(view);
+                ViewModel.ViewActivated();
+            }
+            catch (System.Exception ex)
+            {
+                FirebaseCrashlytics.Instance.RecordException(Java.Lang.Throwable.FromException(ex));
+                IsBusy(false);
+            }
         }
 
         public virtual async Task SetupViewModelAsync()
