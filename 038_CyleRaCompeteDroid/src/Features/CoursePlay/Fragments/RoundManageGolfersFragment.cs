@@ -72,8 +72,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            // ViewModel is null if the view was never created, so disposal then would throw here.
-            ViewModel.Dispose();
+            // ViewModel is null if the view was never created, so there is nothing to dispose then.
+            ViewModel?.Dispose();
         }
 
         public override void OnResume()
