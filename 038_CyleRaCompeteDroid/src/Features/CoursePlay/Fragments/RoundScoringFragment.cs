@@ -33,8 +33,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
     public abstract class BaseRoundScoringFragment : BaseFragment, IRoundScoringViewManager, ISwipeRefreshContainer
     {
         /// <summary>
-        /// Keeps the view model from being initialized again on every start. It is also initialized
-        /// once in OnViewCreated.
+        /// Keeps the view model from being initialized again on every start. OnViewCreated
+        /// initializes it and sets the flag, so OnStart does not do so a second time.
         /// </summary>
         private bool _isLoaded;
 
@@ -101,6 +101,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             SetupScoringFragment();
 
             ViewModel.Initialize();
+            _isLoaded = true;
         }
 
         protected override void Dispose(bool disposing)
@@ -145,7 +146,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 		
         public override void OnPause()
         {
-            base.OnStop();
+            base.OnPause();
 			
             NavigationBarTitleButton.Click -= NavigationBarTitleButtonPressed;
             NavigationBarLeftButton.Click -= NavigationBarLeftButtonPressed;
