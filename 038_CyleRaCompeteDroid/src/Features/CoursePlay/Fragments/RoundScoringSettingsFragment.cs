@@ -43,9 +43,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            // The view model is disposed after the base, and this assumes OnCreateView has already
-            // run, because ViewModel is otherwise null.
-            ViewModel.Dispose();
+            // The view model is disposed after the base; it is null if OnCreateView has not run.
+            ViewModel?.Dispose();
         }
         
         protected virtual RoundScoringSettingsViewModel CreateViewModel()
