@@ -116,8 +116,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
             GameName.Text = Challenge?.SideGame?.SideGameTemplateName ?? string.Empty;
 
             GameType = view.FindViewById<TextView>(Resource.Id.scoring_text_view);
-            // Only SideGame is null-checked here; a null Name would throw inside ToUpper.
-            GameType.Text = Challenge?.SideGame?.Name.ToUpper() ?? string.Empty;
+            // SideGame and Name are both null-checked here; a null Name leaves the label empty.
+            GameType.Text = Challenge?.SideGame?.Name?.ToUpper() ?? string.Empty;
             
             GameSummary = view.FindViewById<TextView>(Resource.Id.description_label);
             GameSummary.Text = Challenge?.SideGameTemplateSummary?.Description ?? string.Empty;
