@@ -141,7 +141,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
 
         protected virtual void ElreLixBtnClick(object sender, EventArgs e)
         {
-            BottomSheet.Dismiss();
+            (BottomSheet ?? ParentFragment as BaseBottomSheetXDialogFragment)?.Dismiss();
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
         public virtual void UpdateUi(IList<CasualPlaySideGameDetail> sideGames)
         {
             PresenterRefresh?.Invoke();
-            BottomSheet.ExpandBottomSheet();
+            (BottomSheet ?? ParentFragment as BaseBottomSheetXDialogFragment)?.ExpandBottomSheet();
         }
 
     }
