@@ -86,8 +86,9 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            // As with the manage screen, a view model that was never created makes disposal throw.
-            ViewModel.Dispose();
+            // A view model that was never created is skipped, and nothing is disposed on the finalizer path.
+            if (disposing)
+                ViewModel?.Dispose();
         }
 
         public override void OnResume()
