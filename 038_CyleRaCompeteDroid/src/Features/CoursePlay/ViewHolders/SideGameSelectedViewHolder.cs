@@ -32,8 +32,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
         }
 
         /// <summary>
-        /// Both references are tried because the holder may have been bound with either kind; a
-        /// reused holder can still hold the item from an earlier bind of the other kind.
+        /// Both references are tried because the holder may have been bound with either kind;
+        /// binding one kind clears the reference to the other.
         /// </summary>
         private void CloseImageClick(object sender, EventArgs e)
         {
@@ -44,6 +44,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
         public void SetUi(SideGameTemplateVariantItem item)
         {
             sideGame = item;
+            challenge = null;
 
             // A null item shows empty text and loads a null URL.
             TitleText.Text = item?.DisplayName ?? string.Empty;
@@ -53,6 +54,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
         public void SetUi(SideGameChallengeItem item)
         {
             challenge = item;
+            sideGame = null;
 
             TitleText.Text = item?.Name ?? string.Empty;
             SetSideGameImage(item?.IconUrl);
