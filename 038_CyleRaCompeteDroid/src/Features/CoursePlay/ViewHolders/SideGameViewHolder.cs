@@ -32,8 +32,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
 
         private void ItemViewClick(object sender, EventArgs e)
         {
-            // Both are invoked, so a holder bound first as one kind and later as the other fires
-            // both callbacks.
+            // Each SetUi clears the other kind, so only the most recently bound callback fires.
             item?.Click?.Invoke();
             itemVariant?.Click?.Invoke();
         }
@@ -41,6 +40,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
         public void SetUi(SideGameTemplateItem item)
         {
             this.item = item;
+            this.itemVariant = null;
 
             //Visibility
             selectedImage.Visibility = item.Selected ? ViewStates.Visible : ViewStates.Gone;
@@ -61,6 +61,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
         public void SetUi(SideGameTemplateVariantItem item)
         {
             this.itemVariant = item;
+            this.item = null;
 
             //Visibility
             selectedImage.Visibility = item.Selected ? ViewStates.Visible : ViewStates.Gone;
