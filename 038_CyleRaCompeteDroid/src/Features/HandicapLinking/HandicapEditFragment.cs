@@ -88,7 +88,7 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
             RangeTextView = view.FindViewById<TextView>(Resource.Id.rangeText);
             if (RangeTextView != null)
             {
-                RangeTextView.Text = TextResource.HandicapRangeText;
+                RangeTextView.Text = HandicapValue < 0 ? TextResource.PlusHandicapRangeText : TextResource.HandicapRangeText;
             }
 
             HandicapEditText = view.FindViewById<EditText>(Resource.Id.handicapInput);
@@ -106,12 +106,6 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
                 );
 
                 BottomSheet?.ExpandBottomSheet();
-
-                // Zero leaves the box empty so the user types without deleting a leading "0".
-                if (HandicapValue != 0)
-                {
-                    HandicapEditText.Text = HandicapValue.ToString(CultureInfo.InvariantCulture);
-                }
             }
 
             PlusHandicapSwitch = view.FindViewById<SwitchCompat>(Resource.Id.plusSwitch);
@@ -122,6 +116,13 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
                 PlusHandicapSwitch.Checked = HandicapValue < 0;
                 PlusHandicapSwitch!.CheckedChange -= UpdateRangeText;
                 PlusHandicapSwitch!.CheckedChange += UpdateRangeText;
+            }
+
+            // Zero leaves the box empty so the user types without deleting a leading "0".
+            // The switch carries the sign, so the box gets the absolute value.
+            if (HandicapEditText != null && HandicapValue != 0)
+            {
+                HandicapEditText.Text = Math.Abs(HandicapValue).ToString(CultureInfo.InvariantCulture);
             }
 
             return view;
