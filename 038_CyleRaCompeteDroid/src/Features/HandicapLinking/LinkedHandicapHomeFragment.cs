@@ -318,9 +318,8 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
                                 .Into(UserImage);
             }
             // Fewer than three revisions show the start-round card instead of the chart. When
-            // HandicapRevisions is null, the comparison is false, so the else branch runs with a
-            // null list.
-            if (history == null || history.HandicapRevisions?.Count < 3)
+            // HandicapRevisions is null, the start-round card is shown as well.
+            if (history == null || history.HandicapRevisions == null || history.HandicapRevisions.Count < 3)
             {
                 HandicapChartView.Visibility = ViewStates.Gone;
                 CardEmptyStartRoundLayout.Visibility = ViewStates.Visible;
