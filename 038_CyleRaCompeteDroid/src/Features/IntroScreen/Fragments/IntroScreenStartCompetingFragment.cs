@@ -114,9 +114,15 @@ namespace CyleRa.Compete.Droid.Features.IntroScreen.Fragments
                 {
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
-                        // This starts MainActivity without finishing this activity; by the time
-                        // the task completes, the fragment may already be detached.
-                        this.StartActivity(new Intent(this.Context, typeof(MainActivity)));
+                        // This starts MainActivity and finishes this activity; by the time the
+                        // task completes, the fragment may already be detached, so it is skipped then.
+                        var activity = this.Activity;
+                        if (!this.IsAdded || activity == null)
+                        {
+                            return;
+                        }
+                        this.StartActivity(new Intent(activity, typeof(MainActivity)));
+                        activity.Finish();
                     });
                 }
             });
