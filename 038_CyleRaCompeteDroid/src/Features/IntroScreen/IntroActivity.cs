@@ -49,14 +49,21 @@ namespace CyleRa.Compete.Droid.Features.IntroScreen
         public override void OnBackPressed()
         {
             // A null handler counts as not handled, so back falls through to popping the back
-            // stack.
+            // stack, or to the default behaviour when the stack is empty.
             var invoked = OnBackPressInvokedFunc?.Invoke() ?? false;
             if (!invoked)
             {
-                SupportFragmentManager.PopBackStack();
-                // The handler is cleared after a pop so it cannot act on a page that is no longer
-                // shown.
-                OnBackPressInvokedFunc = null;
+                if (SupportFragmentManager.BackStackEntryCount > 0)
+                {
+                    SupportFragmentManager.PopBackStack();
+                    // The handler is cleared after a pop so it cannot act on a page that is no longer
+                    // shown.
+                    OnBackPressInvokedFunc = null;
+                }
+                else
+                {
+                    base.OnBackPressed();
+                }
             }
         }
 
