@@ -95,10 +95,10 @@ namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
             SetEntryFeePriceFormatted(item.EntryFee);
             this.title.Visibility = ViewStates.Visible;
             this.detail.Visibility = ViewStates.Visible;
-            // Reset because the group-scoring binding may have changed the caption. The secondary
-            // button's visibility is never restored here, so after a completed group-scoring
-            // binding it stays hidden.
+            // Reset because the group-scoring binding may have changed the caption and hidden the
+            // secondary button.
             this.primaryBtn.Text = "View Details";
+            this.secondaryBtn.Visibility = ViewStates.Visible;
         }
 
         public virtual void SetUi(GroupScoringInviteViewItem item)
@@ -157,6 +157,11 @@ namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
                     })
                     .Transform(new CircleTransformation())
                     .Into(profileImageView);
+            }
+            else
+            {
+                this.profileImageView.Visibility = ViewStates.Invisible;
+                this.initialsView.Visibility = ViewStates.Visible;
             }
         }
 
