@@ -160,6 +160,7 @@ namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
             }
             else
             {
+                ImageService.Instance.CancelWorkForView(profileImageView);
                 this.profileImageView.Visibility = ViewStates.Invisible;
                 this.initialsView.Visibility = ViewStates.Visible;
             }

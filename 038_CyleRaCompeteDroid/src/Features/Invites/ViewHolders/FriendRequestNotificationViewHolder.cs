@@ -106,6 +106,7 @@ namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
             } else
             {
                 // Clears any photo left from the holder's previous binding.
+                ImageService.Instance.CancelWorkForView(imageView);
                 imageView.SetImageDrawable(null);
                 this.imageView.Visibility = ViewStates.Invisible;
                 this.initialsView.Visibility = ViewStates.Visible;
