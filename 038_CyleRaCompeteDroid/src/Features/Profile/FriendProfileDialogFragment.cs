@@ -64,6 +64,9 @@ namespace CyleRa.Compete.Droid.Features.Profile
             Dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
             Dialog.SetCanceledOnTouchOutside(true);
 
+            if (FriendDetailPopUp == null)
+                return null;
+
             var view = inflater.Inflate(Resource.Layout.friendProfileDialog, container, false);
 
             InititalizeView(view);
@@ -199,8 +202,8 @@ namespace CyleRa.Compete.Droid.Features.Profile
         {
             if (FriendDetailPopUp == null)
             {
-                // Dismissal is queued, so OnCreateView may still run afterwards, and it reads
-                // FriendDetailPopUp without a null check.
+                // Dismissal is queued, so OnCreateView may still run afterwards; it then returns
+                // no view.
                 DismissAllowingStateLoss();
                 return;
             }
