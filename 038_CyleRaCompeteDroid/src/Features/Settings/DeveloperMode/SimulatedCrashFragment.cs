@@ -35,14 +35,13 @@ namespace CyleRa.Compete.Droid.Features.Settings.DeveloperMode
         public override View OnCreateView(LayoutInflater inflater,
             ViewGroup container, Bundle savedInstanceState)
         {
-            // The inflated layout is discarded and the fragment's View property is returned
-            // instead.
-            inflater.Inflate(Resource.Layout.fragment_developermode_simulatedcrash
+            // The inflated layout is returned as the fragment's view.
+            var view = inflater.Inflate(Resource.Layout.fragment_developermode_simulatedcrash
                 , container, false);
 
             this.ViewModel.Initialize();
 
-            return View;
+            return view;
         }
 
         public void NavigateBack()
