@@ -23,11 +23,14 @@ namespace CyleRa.Compete.Droid.Features.Social.Friends
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_fragcontainer);
 
+            if (savedInstanceState != null)
+                return;
+
             var fragment = new CompetitionInviteFriendListFragment();
             fragment.Arguments = this.Intent.Extras;
 
-            // Replace adds a new fragment on every activity creation, including after a
-            // configuration change.
+            // Replace adds a new fragment on first creation only; after a configuration
+            // change the restored fragment is kept.
             this.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content, fragment).Commit();
         }
     }
