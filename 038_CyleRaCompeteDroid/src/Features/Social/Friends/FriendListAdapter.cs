@@ -241,6 +241,8 @@ namespace CyleRa.Compete.Droid.Features.Social.Friends
 
         public Action CellAction { get; set; }
 
+        private string currentImageUrl;
+
         public FriendItemViewHolder(View itemView) : base(itemView)
         {
             ItemView.Click += (a, e) => { CellAction?.Invoke(); };
@@ -252,6 +254,7 @@ namespace CyleRa.Compete.Droid.Features.Social.Friends
             // row therefore never shows the previous user's photo while loading.
             ImageProfile.Visibility = ViewStates.Gone;
             Initials.SetValue(initials);
+            currentImageUrl = imageUrl;
 
             if (!string.IsNullOrWhiteSpace(imageUrl))
             {
@@ -263,7 +266,10 @@ namespace CyleRa.Compete.Droid.Features.Social.Friends
                         // the view.
                         ItemView.Post(() =>
                         {
-                            ImageProfile.Visibility = ViewStates.Visible;
+                            if (currentImageUrl == imageUrl)
+                            {
+                                ImageProfile.Visibility = ViewStates.Visible;
+                            }
                         });
                     })
                     .Into(ImageProfile);
