@@ -182,7 +182,7 @@ namespace CyleRa.Compete.Droid.Services.DeviceServices
                                 this.LocationRequest.SetInterval(1000);
                                 break;
                             case DeviceLocationAccuracy.Best:
-                                this.LocationRequest.SetPriority(LocationRequest.PriorityBalancedPowerAccuracy);
+                                this.LocationRequest.SetPriority(LocationRequest.PriorityHighAccuracy);
                                 this.LocationRequest.SetFastestInterval(1000);
                                 this.LocationRequest.SetInterval(1000);
                                 break;
