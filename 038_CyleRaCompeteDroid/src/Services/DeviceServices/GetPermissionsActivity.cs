@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -38,10 +39,10 @@ namespace CyleRa.Compete.Droid.Services.DeviceServices
         {
             if (requestCode == PermissionsRequestCode)
             {
-                // Only the first permission's result is checked. An empty result array, which
+                // Every permission's result is checked. An empty result array, which
                 // occurs when the request is interrupted, counts as denied.
-                var result = grantResults?.Length > 0 ? grantResults[0] : (Permission?)null;
-                if (result != null && result == Permission.Granted)
+                var allGranted = grantResults?.Length > 0 && grantResults.All(r => r == Permission.Granted);
+                if (allGranted)
                 {
                     this.SendBroadcast(new Intent(ACTION_GRANTED));
                 }
