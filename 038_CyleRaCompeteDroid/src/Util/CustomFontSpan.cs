@@ -53,9 +53,9 @@ namespace CyleRa.Compete.Droid.Util
             else
             {
                 var oldStyle = paint.Typeface?.Style ?? 0;
-                // Only the styles set on both the current paint typeface and the new one are
-                // faked, so nothing is added that neither asked for.
-                var addStyle = oldStyle & Typeface.Style;
+                // Only the styles set on the current paint typeface that the new one lacks are
+                // faked, so nothing is added that the new typeface already has.
+                var addStyle = oldStyle & ~Typeface.Style;
 
                 if (addStyle.HasFlag(TypefaceStyle.Bold))
                 {
