@@ -88,7 +88,7 @@ public abstract class BasicXViewHolder : AndroidX.RecyclerView.Widget.RecyclerVi
     {
         // Keep Backgrpund/Forground
         this.originalBackground = itemView.Background;
-        this.originalForeground = itemView.Foreground;
+        this.originalForeground = Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M ? itemView.Foreground : null;
 
         // This subscription is removed in Dispose; a reused holder keeps it and only resets Click.
         itemView.Click += OnClick;
@@ -118,7 +118,7 @@ public abstract class BasicXViewHolder : AndroidX.RecyclerView.Widget.RecyclerVi
             // the current look stays.
             if (ItemView.Context.Theme.ResolveAttribute(Resource.Attribute.selectableItemBackground, outValue, true))
             {
-                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M)
                 {
                     ItemView.Foreground = ItemView.Context.GetDrawable(outValue.ResourceId);
                 }
