@@ -1,4 +1,6 @@
 using CyleRa.CoursePlay.Scoring.Score;
+using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace CyleRa.CoursePlay.Scoring.Model
@@ -38,7 +40,7 @@ namespace CyleRa.CoursePlay.Scoring.Model
 					};
 
 					var playerHandicapValue = matchPlayer.Groups["handicap"].Value;
-					if (double.TryParse(playerHandicapValue, out double playerHandicap))
+					if (double.TryParse(playerHandicapValue, NumberStyles.Float, CultureInfo.InvariantCulture, out double playerHandicap))
 					{
 						player.Handicap = playerHandicap;
 					}
@@ -56,7 +58,7 @@ namespace CyleRa.CoursePlay.Scoring.Model
 		public override string ToString()
 		{
 			// Subclasses add the "|f:" or "|u:" prefix; this writes only "id:handicap".
-			return $"{Id}{Team.TeamDataSeparator}{Handicap}";
+			return FormattableString.Invariant($"{Id}{Team.TeamDataSeparator}{Handicap}");
 		}
 	}
 }
