@@ -296,7 +296,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
                 foreach (var holeNumber in Holes.Keys)
                 {
                     var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeNumber, MainPlayerId);
-                    if (strokes == null)
+                    if (strokes == null || strokes == -1)
                     {
                         isComplete = false;
                         break;
@@ -314,9 +314,9 @@ namespace CyleRa.CoursePlay.Scoring.Score
         {
             get
             {
-                var count = StrokesPerHoleAndId?.Count ?? 0;
+                var count = (StrokesPerHoleAndId == null) ? 0 : Holes.Keys.Sum(h => Players.Keys.Count(p => (GetIntPerHoleAndId(StrokesPerHoleAndId, h, p) ?? -1) != -1));
                 // This compares the count of stored stroke entries with players times holes. The
-                // -1 entries written by TrimScorecardsToCompletedNineHoles still count here.
+                // -1 entries written by TrimScorecardsToCompletedNineHoles are not counted here.
                 return (count == Players.Count * Holes.Count);
             }
         }
@@ -343,7 +343,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
                 for (int holeNumber = 1; holeNumber <= stopHole; holeNumber++)
                 {
                     var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeNumber, MainPlayerId);
-                    if (strokes == null)
+                    if (strokes == null || strokes == -1)
                     {
                         isFrontComplete = false;
                         break;
@@ -357,7 +357,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
                     for (int holeNumber = 10; holeNumber <= HoleCount; holeNumber++)
                     {
                         var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeNumber, MainPlayerId);
-                        if (strokes == null)
+                        if (strokes == null || strokes == -1)
                         {
                             isBackComplete = false;
                             break;
@@ -448,7 +448,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
                 foreach (int player in Players.Keys)
                 {
                     var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeCheckIndex, player);
-                    if (strokes == null)
+                    if (strokes == null || strokes == -1)
                     {
                         isFrontComplete = false;
                         // This break only leaves the player loop. The loop over holes keeps going,
@@ -467,7 +467,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
                     foreach (int player in Players.Keys)
                     {
                         var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeCheckIndex, player);
-                        if (strokes == null)
+                        if (strokes == null || strokes == -1)
                         {
                             isBackComplete = false;
                             break;
