@@ -35,8 +35,8 @@ namespace CyleRa.CoursePlay.Extensions
                                          int handicap = (int)(p.Handicap);
                                          // The handicap comes from the first player of the team
                                          // that has this id; the player's own value is used only
-                                         // if the lookup yields null.
-                                         double extraStroke = (handicapById?[p.Id]) ?? handicap;
+                                         // if the lookup finds no entry.
+                                         double extraStroke = handicapById != null && handicapById.TryGetValue(p.Id, out double teamHandicap) ? teamHandicap : handicap;
                                          if (roundData.UserId == p.Id)
                                          {
                                              return new Scoring.Model.Player()
@@ -78,11 +78,11 @@ namespace CyleRa.CoursePlay.Extensions
                     {
                         // The user's own hole summaries are the ones without a FriendId; each
                         // friend's are matched by FriendId.
-                        currentHoleSummaries = holeSummaries.Where(h => !h.FriendId.HasValue);
+                        currentHoleSummaries = holeSummaries?.Where(h => !h.FriendId.HasValue);
                     }
                     else
                     {
-                        currentHoleSummaries = holeSummaries.Where(h => h.FriendId == p.Id);
+                        currentHoleSummaries = holeSummaries?.Where(h => h.FriendId == p.Id);
                     }
                     for (int i = 0; i < totalHoles; i++)
                     {
