@@ -167,9 +167,9 @@ namespace CyleRa.CoursePlay.XForm
                 map.Pins.Add(cpin);
             }
 
-            // Radius takes the metre distance d, halves it and passes it to FromMiles, so 300 m
-            // gives a 150-mile radius.
-            var mapSpan = MapSpan.FromCenterAndRadius(map.Center, Distance.FromMiles(d / 2));
+            // Radius takes the metre distance d, halves it and passes it to FromMeters, so 300 m
+            // gives a 150-metre radius.
+            var mapSpan = MapSpan.FromCenterAndRadius(map.Center, Distance.FromMeters(d / 2));
             map.MoveToRegion(mapSpan);
         }
         protected CustomHolePin MakeHolePin(CustomPinType type, Position position) => new CustomHolePin {PinType=type, Position=position, Label=string.Empty};
