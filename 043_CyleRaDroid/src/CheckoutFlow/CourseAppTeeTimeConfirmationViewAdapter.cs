@@ -173,25 +173,28 @@ namespace CyleRa.Droid.CheckoutFlow
         protected override Tuple<int, int> GetTypeIndexOrUndefinedType(int position)
         {
             int infoItemCount = RateInfoItemCount;
+            int infoRowCount = Confirmation != null ? infoItemCount * 2 - 1 : infoItemCount;
             // Interleaved rate info layout: 0 facility, 1 separator, 2 date, 3 separator, 4 rate.
-            if (position < infoItemCount * 2 - 1)
+            // Without a confirmation the rows are not interleaved and map onto the even slots.
+            if (position < infoRowCount)
             {
                 int itemType = FacilityInfoType;
+                int layoutPosition = Confirmation != null ? position : position * 2;
 
                 //Rate info after separator
-                if (position == 1)
+                if (layoutPosition == 1)
                 {
                     itemType = SeparatorType;
                 }
-                else if (position == 2)
+                else if (layoutPosition == 2)
                 {
                     itemType = TeeTimeDateType;
                 }
-                else if (position == 3)
+                else if (layoutPosition == 3)
                 {
                     itemType = SeparatorType;
                 }
-                else if (position == 4)
+                else if (layoutPosition == 4)
                 {
                     itemType = TeeTimeRateType;
                 }
@@ -200,9 +203,9 @@ namespace CyleRa.Droid.CheckoutFlow
             }
             else
             {
-                // Must subtract the same 2n-1 as ItemCount and OnBindViewHolder, or partner and
-                // later rows shift.
-                position -= infoItemCount > 0 ? infoItemCount * 2 - 1 : 0;
+                // Must subtract the same rate info row count as ItemCount and OnBindViewHolder, or
+                // partner and later rows shift.
+                position -= infoItemCount > 0 ? infoRowCount : 0;
 
                 if(PartnerBooking && position < PartnerBookingViewRow.Count + 1)
                 {
