@@ -108,7 +108,7 @@ namespace CyleRa.Droid.CheckoutFlow
         /// </summary>
         public void DidSelectSearchItem(GolfPartner searchItem)
         {
-            PlayerPartner.Copy(searchItem);
+            PlayerPartner?.Copy(searchItem);
             // Leaves the search screen before notifying, so the callback runs with the previous
             // screen restored.
             Activity.OnBackPressed();
