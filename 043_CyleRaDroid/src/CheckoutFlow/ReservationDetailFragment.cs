@@ -133,8 +133,8 @@ namespace CyleRa.Droid.CheckoutFlow
         }
 
         /// <summary>
-        /// On the second unauthenticated callback the user goes back, but execution still continues
-        /// below and the login screen is shown again.
+        /// On the second unauthenticated callback the user goes back and the login screen is not
+        /// shown again.
         /// </summary>
         public override void OnNotAuthenticated()
         {
@@ -142,6 +142,7 @@ namespace CyleRa.Droid.CheckoutFlow
             if (HasPromptedLogin)
             {
                 OnBack();
+                return;
             }
 
             // Show the login screen if we have not prompted the user to log in.
@@ -210,13 +211,26 @@ namespace CyleRa.Droid.CheckoutFlow
         }
 
         /// <summary>
-        /// The task is not awaited; the busy overlay is cleared inside the async method on each
-        /// path it returns from normally.
+        /// The task runs through a helper; the busy overlay is cleared inside the async method on
+        /// each path it returns from normally, and by the helper if it throws.
         /// </summary>
         protected override void ShowPayCheckIn()
         {
             IsBusy(true);
-            ShowPayCheckInAsync();
+            RunPayCheckInAsync();
+        }
+
+        private async void RunPayCheckInAsync()
+        {
+            try
+            {
+                await ShowPayCheckInAsync();
+            }
+            catch (Exception ex)
+            {
+                IsBusy(false);
+                ShowErrorDialog(ex);
+            }
         }
 
         protected virtual async Task ShowPayCheckInAsync()
@@ -256,11 +270,11 @@ namespace CyleRa.Droid.CheckoutFlow
                 // gives 3, which opens the count picker.
                 var playerCount = bookingInfo.TotalNumberOfPlayers - bookingInfo.NumberOfPlayersCheckedIn;
                 System.Console.WriteLine($"SMARTPLAY PlayerCount == {playerCount}");
-                // Exactly one remaining player goes straight to payment with all slots, so no
-                // picker is shown.
+                // Exactly one remaining player goes straight to payment with the one free slot, so
+                // no picker is shown.
                 if (playerCount == 1)
                 {
-                    PayAndCheckInActivity.ShowPayAndCheckIn(Activity, this.ReservationId, this.ReservationDetail.Facility.ID, bookingInfo.Slots, smartPlayReservationDetail);
+                    GolferCountSelectionAction(1);
                 }
                 else
                 {
