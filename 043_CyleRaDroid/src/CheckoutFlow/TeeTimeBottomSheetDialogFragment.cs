@@ -93,7 +93,8 @@ namespace CyleRa.Droid.CheckoutFlow
             // returned.
             _toolbar = View.FindViewById<CheckoutToolbar>(Resource.Id.viewToolbar);
 
-            LoadCheckoutFragment();
+            if (savedInstanceState == null)
+                LoadCheckoutFragment();
         }
 
         private void LoadCheckoutFragment()
