@@ -198,9 +198,8 @@ namespace CyleRa.Droid.CheckoutFlow
                 // top at index 0.
                 int indexOfResService = viewAdapter.Policies.IndexOf(viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_NOTES"));
                 viewAdapter.Policies.Insert(indexOfResService + 1, new PolicyItem() { Key = "COURSE_TERMS_AND_CONDITIONS", Details = ReservationDetail.Invoice.TermsAndConditions });
-                // Assumes a tee-time policy entry is present; FirstOrDefault returning null would
-                // throw here.
-                viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY").Details = CyleRaApiConstant.TeeTimePolicy;
+                var teeTimePolicy = viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
+                if (teeTimePolicy != null) teeTimePolicy.Details = CyleRaApiConstant.TeeTimePolicy;
             }
         }
 

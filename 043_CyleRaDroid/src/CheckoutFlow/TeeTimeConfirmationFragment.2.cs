@@ -178,7 +178,8 @@ namespace CyleRa.Droid.CheckoutFlow
                         Key = "COURSE_TERMS_AND_CONDITIONS",
                         Details = invoice.TermsAndConditions
                     });
-                    ((TeeTimeReservationViewAdapter)viewAdapter).Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY").Details = CyleRaApiConstant.TeeTimePolicy;
+                    var teeTimePolicy = ((TeeTimeReservationViewAdapter)viewAdapter).Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
+                    if (teeTimePolicy != null) teeTimePolicy.Details = CyleRaApiConstant.TeeTimePolicy;
                 }
             }
         }
@@ -330,7 +331,9 @@ namespace CyleRa.Droid.CheckoutFlow
             CheckoutToolbar.SetRightIconButton(Resource.Drawable.icon_action_share, () => {
                 // Reads CheckoutData when tapped, not when the button is set up, so it shares
                 // whatever data is current at that moment.
-                ShareUtil.ShareTeeTime(Activity, CheckoutData.TeeTimeResult, CheckoutData.Facility.FacilityName);
+                var data = CheckoutData;
+                if (data == null) return;
+                ShareUtil.ShareTeeTime(Activity, data.TeeTimeResult, data.Facility.FacilityName);
             });
             CheckoutToolbar.Title = TeeTimeCheckoutFlowResource.TeeTimeConfirmationScreenTitle;
         }

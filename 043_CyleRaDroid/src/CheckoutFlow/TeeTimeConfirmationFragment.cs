@@ -154,7 +154,8 @@ namespace CyleRa.Droid.CheckoutFlow
                         Key = "COURSE_TERMS_AND_CONDITIONS",
                         Details = invoice.TermsAndConditions
                     });
-                    ((TeeTimeReservationViewAdapter)viewAdapter).Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY").Details = CyleRaApiConstant.TeeTimePolicy;
+                    var teeTimePolicy = ((TeeTimeReservationViewAdapter)viewAdapter).Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
+                    if (teeTimePolicy != null) teeTimePolicy.Details = CyleRaApiConstant.TeeTimePolicy;
                 }
             }
         }

@@ -194,9 +194,8 @@ namespace CyleRa.Droid.CheckoutFlow
                 // add repeated entries.
                 var index = viewAdapter.Policies.IndexOf(viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_NOTES"));
                 viewAdapter.Policies.Insert(index + 1, new PolicyItem {Key = "COURSE_TERMS_AND_CONDITIONS", Details = displayInvoice.TermsAndConditions});
-                // This assumes a "TEE_TIME_POLICY" entry exists. FirstOrDefault would return null
-                // otherwise.
-                viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY").Details = CyleRaApiConstant.TeeTimePolicy;
+                var teeTimePolicy = viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
+                if (teeTimePolicy != null) teeTimePolicy.Details = CyleRaApiConstant.TeeTimePolicy;
             }
 
             RefreshViewAdapterSafely();
