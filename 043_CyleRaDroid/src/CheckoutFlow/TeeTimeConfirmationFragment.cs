@@ -300,7 +300,9 @@ namespace CyleRa.Droid.CheckoutFlow
             CheckoutToolbar.SetRightIconButton(Resource.Drawable.icon_action_share, () => {
                 // Reads CheckoutData when tapped, not when the button is set up, so it shares
                 // whatever data is current at that moment.
-                ShareUtil.ShareTeeTime(Activity, CheckoutData.TeeTimeResult, CheckoutData.Facility.FacilityName);
+                var data = CheckoutData;
+                if (data == null) return;
+                ShareUtil.ShareTeeTime(Activity, data.TeeTimeResult, data.Facility.FacilityName);
             });
             CheckoutToolbar.Title = TeeTimeCheckoutFlowResource.TeeTimeConfirmationScreenTitle;
         }
