@@ -55,9 +55,9 @@ namespace CyleRa.Droid.CheckoutFlow.ViewHolders
             // data.Event. If the message lacks that phrase, TrySetSpan leaves the text without a
             // link.
             var clickableSpan = new HyperlinkAttributeSpan(string.Empty, (text) => data.Event.Invoke(data, null));
-            // The span is built on the raw Message, not the HTML-parsed text, and it replaces the
+            // The span is built on the HTML-parsed text, and it replaces the
             // formatted copy that SetData set just before.
-            var spannableString = new SpannableString(data.Message);
+            var spannableString = new SpannableString(UIUtil.FromHtml(data.Message, "-"));
 
             SpannableStringUtil.TrySetSpan(spannableString, clickableSpan, "electronically authorize");
 

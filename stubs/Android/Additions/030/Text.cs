@@ -46,6 +46,13 @@ namespace Android.Text
             text = source ?? "";
         }
 
+        /// <summary>The text with the spans that it already carries (those of a spannable string).</summary>
+        public SpannableString (ICharSequence source) : this (source?.ToString ())
+        {
+            if (source is SpannableString spanned)
+                spans.AddRange (spanned.spans);
+        }
+
         public IList<SpanRange> Spans { get { return spans.AsReadOnly (); } }
 
         /// <summary>Marks text [start, end) with the span; a range outside the text throws.</summary>
