@@ -182,10 +182,10 @@ namespace CyleRa.CoursePlay.Droid.Scorecards
 
         public virtual void OnScorecardHistory(PagedList<RoundData> history)
         {
-            // The data is assigned off the UI thread, before the redraw is posted.
-            viewAdapter.Scorecards = history;
+            // The data is assigned on the UI thread, with the redraw.
             RunActionOnUiThread(() =>
             {
+                viewAdapter.Scorecards = history;
                 SwitchToContentView();
                 RefreshViewAdapterSafely(recyclerView);
             });

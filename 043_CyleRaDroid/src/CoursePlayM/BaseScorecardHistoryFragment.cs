@@ -43,6 +43,8 @@ namespace CyleRa.Droid.CoursePlayM
 
         protected string courseId;   // used to route user back to current course (if they came directly from there)
 
+        private int startGeneration;
+
         public BaseScorecardHistoryFragment(string courseId)
         {
             this.courseId = courseId;
@@ -94,7 +96,10 @@ namespace CyleRa.Droid.CoursePlayM
         {
             base.OnStart();
 
+            var generation = ++startGeneration;
             var round = await roundScoringService.ResumeRoundAsync();
+            if (generation != startGeneration)
+                return;
             // Set before the presenter is registered and history is queried, so the first load
             // already knows whether a round can be resumed.
             ScorecardManager.resume = round == null ? false : true;
@@ -121,6 +126,7 @@ namespace CyleRa.Droid.CoursePlayM
         /// </summary>
         public override void OnStop()
         {
+            startGeneration++;
             listBottomDetector.OnScrollToBottomEvent -= OnLoadMore;
 
             ScorecardManager.UnsetScorecardPresenter(this);
@@ -186,14 +192,14 @@ namespace CyleRa.Droid.CoursePlayM
         }
 
         /// <summary>
-        /// May be called off the UI thread; only the view work is marshalled, the data swap happens
-        /// immediately.
+        /// May be called off the UI thread; the data swap and the view work are both marshalled
+        /// to the UI thread.
         /// </summary>
         public virtual void OnScorecardHistory(PagedList<RoundData> history)
         {
-            viewAdapter.Scorecards = history;
-
             RunActionOnUiThread(() => {
+                viewAdapter.Scorecards = history;
+
                 SwitchToContentView();
 
                 RefreshViewAdapterSafely(recyclerView);
