@@ -31,11 +31,8 @@ namespace CyleRa.Droid.CoursePlayM
             zoomLayout = view.FindViewById<ZoomLayout>(Resource.Id.zoomLayout);
             scorecardImage = view.FindViewById<ImageView>(Resource.Id.scorecardImage);
 
-            // On recreation the image is not requested again here.
-            if (savedInstanceState == null)
-            {
-                LoadScorecardImage();
-            }
+            // The image is requested for every newly inflated view, including on recreation.
+            LoadScorecardImage();
 
             return view;
         }
@@ -62,7 +59,7 @@ namespace CyleRa.Droid.CoursePlayM
 
         private void CalculateScale()
         {
-            var scorecardWidth = zoomLayout.Width;
+            var scorecardWidth = scorecardImage.Width;
             // Fits the image to the screen width less a 10 px margin, e.g. (1080 - 10) / 2140 =
             // 0.5.
             minScrollZoom = (View.Width - 10f) / scorecardWidth;
