@@ -141,9 +141,8 @@ namespace CyleRa.Mobile.Salesforce.Droid.Providers
                             Locator.Get<IDeviceInfoService>().SFMCAttributes = keys;
                         }
 
-                        // First throws if ModuleIdentities is empty; the null check covers only a
-                        // null Values.
-                        var identity = sdk.Identity.ModuleIdentities.Values?.First();
+                        // Yields null when ModuleIdentities is empty or its Values is null.
+                        var identity = sdk.Identity.ModuleIdentities.Values?.FirstOrDefault();
 
                         var identityProperties = identity?.CustomProperties;
 
