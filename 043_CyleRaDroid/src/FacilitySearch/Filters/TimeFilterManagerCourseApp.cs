@@ -49,6 +49,8 @@ namespace CyleRa.Droid.FacilitySearch.Filters
             // slider.
             seekbar.GetThumb(0).SetValue(FilterProvider.MinHour == 0 ? minHour : FilterProvider.MinHour);
             seekbar.GetThumb(1).SetValue(FilterProvider.MaxHour == 0 ? maxHour : FilterProvider.MaxHour);
+            minH = FilterProvider.MinHour;
+            maxH = FilterProvider.MaxHour;
             // The handler is added only here, so calling again with true adds a second handler.
             if (registerEvent)
             {
