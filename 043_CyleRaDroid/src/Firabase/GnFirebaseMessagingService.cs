@@ -54,7 +54,7 @@ namespace CyleRa.Droid.Firabase
 			}
 			// The same request code and notification id are used for every message. A new
 			// notification replaces the previous one, and OneShot lets its intent fire only once.
-			var pendingIntent = PendingIntent.GetActivity(this, NotificationId, intent, PendingIntentFlags.OneShot);
+			var pendingIntent = PendingIntent.GetActivity(this, NotificationId, intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 			var notificationBuilder = new NotificationCompat.Builder(this, "12345ChannelID")
 				.SetContentTitle(messageTitle)
 				.SetSmallIcon(Resource.Drawable.ic_launcher)
