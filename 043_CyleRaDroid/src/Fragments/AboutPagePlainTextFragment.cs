@@ -22,18 +22,31 @@ namespace CyleRa.Droid.Fragments
         public TextView Title { get; protected set; }
         public TextView Body { get; protected set; }
 
+        public AboutPagePlainTextFragment()
+        {
+        }
+
         /// <summary>
-        /// Title and body are held only in fields, not in arguments, so the fragment relies on
-        /// being created through this constructor.
+        /// Title and body are held in fields and also stored in the arguments, so they are
+        /// available again when the system recreates the fragment.
         /// </summary>
         public AboutPagePlainTextFragment(string title, string body)
         {
             _title = title;
             _body = body;
+            var args = new Android.OS.Bundle();
+            args.PutString("title", title);
+            args.PutString("body", body);
+            Arguments = args;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
+            if (_title == null && _body == null && Arguments != null)
+            {
+                _title = Arguments.GetString("title");
+                _body = Arguments.GetString("body");
+            }
             var rootView = inflater.Inflate(Resource.Layout.about_page_plain_text, container, false);
             Body = rootView.FindViewById<TextView>(Resource.Id.body);
             Body.Text = _body;
