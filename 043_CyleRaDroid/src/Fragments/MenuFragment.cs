@@ -243,13 +243,13 @@ namespace CyleRa.Droid.Fragments
         }
 
         /// <summary>
-        /// The list data is replaced right away, but the adapter is notified only after the profile
-        /// lookup, together with the greeting and the login label.
+        /// The list data is replaced and the adapter notified only after the profile lookup,
+        /// together with the greeting and the login label.
         /// </summary>
         public void OnRefresh(System.Collections.Generic.IEnumerable<GnFeatureItemBase> menuItems)
         {
             MenuViewAdapter viewAdapter = this.recyclerView.GetAdapter() as MenuViewAdapter;
-            viewAdapter.Data = menuItems?.ToList();
+            var menuData = menuItems?.ToList();
             Task.Run(async () =>
             {
                 Cylera.Mobile.Services.Authentication.Models.UserProfile user = await Locator.Get<IAuthenticationService>().GetUserProfileAsync(false).ConfigureAwait(false);
@@ -262,6 +262,7 @@ namespace CyleRa.Droid.Fragments
                     {
                         this.showLoginButtonView.Text = IsAuthenticated ? MenuSettings.MenuResource.EditProfile.ToUpper() : MenuSettings.MenuResource.LoginText.ToUpper();
                         this.SetGreetingUi(name: name);
+                        viewAdapter.Data = menuData;
                         viewAdapter.NotifyDataSetChanged();
                     });
             });
