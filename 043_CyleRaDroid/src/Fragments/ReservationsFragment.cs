@@ -46,7 +46,7 @@ namespace CyleRa.Droid.Fragments
             // A saved state bundle takes precedence over the launching intent's extras; with
             // neither, the current flag is kept.
             var args = bundle ?? Activity?.Intent?.Extras;
-            hasToolbarAlready = args?.GetBoolean("ToolbarKey") ?? hasToolbarAlready;
+            hasToolbarAlready = args?.GetBoolean("ToolbarKey", hasToolbarAlready) ?? hasToolbarAlready;
         }
 
         protected override void SetupToolbar(Toolbar toolbar)
