@@ -105,11 +105,16 @@ namespace CyleRa.Droid.Fragments.Subnavigation.Favorites
         {
             set
             {
-                // A null or empty URL leaves whatever image the recycled view already showed.
+                // A null or empty URL clears whatever image the recycled view already showed.
                 if(!string.IsNullOrEmpty(value))
                 {
                     // The loaded image is cropped to a circle before it is shown.
                     ImageService.Instance.LoadUrl(value).Transform(new CircleTransformation()).Into(networkImageView);
+                }
+                else
+                {
+                    ImageService.Instance.CancelWorkForView(networkImageView);
+                    networkImageView.SetImageDrawable(null);
                 }
             }
         }
