@@ -88,10 +88,10 @@ namespace CyleRa.Droid.Geofence
             {
                 var intent = new Intent(Context, GeofenceBroadcastReceiverType);
 
-                // From API 23 the Immutable flag is set. UpdateCurrent keeps one PendingIntent and
-                // replaces its extras on reuse.
-                PendingIntentFlags intentFlags = (int)Build.VERSION.SdkInt >= 23
-                    ? PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable
+                // From API 31 the Mutable flag is set so location services can fill in transition
+                // data. UpdateCurrent keeps one PendingIntent and replaces its extras on reuse.
+                PendingIntentFlags intentFlags = (int)Build.VERSION.SdkInt >= 31
+                    ? PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable
                     : PendingIntentFlags.UpdateCurrent;
 
                 // Request code 0 with the same receiver intent yields the same PendingIntent

@@ -14,6 +14,7 @@ namespace Android.App
     [System.Flags]
     public enum PendingIntentFlags
     {
+        Mutable = 33554432,
         Immutable = 67108864,
         UpdateCurrent = 134217728,
         CancelCurrent = 268435456,
