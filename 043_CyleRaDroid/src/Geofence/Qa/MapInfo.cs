@@ -56,6 +56,11 @@ namespace CyleRa.Droid.Geofence.Qa
             {
                 this.OnCameraMoveStarted?.Invoke();
             };
+
+            googleMap.MarkerClick += (sender, e) =>
+            {
+                this.OnMarkerClick?.Invoke(e.Marker);
+            };
         }
 
         /// <summary>
