@@ -120,6 +120,8 @@ namespace CyleRa.Droid.Inbox.Fragments.Details
 
 			// Set last, so redraws only start once every view field is assigned.
 			_viewIsAlive = true;
+			// Draws data that loaded before this view existed.
+			SetupViewWithData();
 
 			return result;
 		}
