@@ -70,9 +70,11 @@ namespace CyleRa.Droid.Membership.MembershipAds
         #region Initializing
         protected virtual void Initialize(Bundle bundle)
         {
-            // Saved state is preferred over the activity's intent extras. If the key is missing,
-            // -1 is used.
-            bundle = bundle ?? Activity?.Intent?.Extras;
+            // Saved state is preferred over the fragment's arguments, then the activity's intent
+            // extras. If the key is missing, -1 is used.
+            bundle = bundle != null && bundle.ContainsKey(TypeKey) ? bundle
+                : Arguments != null && Arguments.ContainsKey(TypeKey) ? Arguments
+                : Activity?.Intent?.Extras;
             type = bundle?.GetInt(TypeKey, -1) ?? type;
             TryToParseType(type, out productType);
         }
