@@ -151,9 +151,9 @@ namespace CyleRa.Droid.OnlineStore.Adapters.GiftCertificates
 
         public override void OnDetachedFromRecyclerView(RecyclerView recyclerView)
         {
-            // Assumes a payment holder was created. If the adapter is detached before the payment
+            // Does not assume a payment holder was created. If the adapter is detached before the payment
             // row is created, _paymentHolder is still null here.
-            _paymentHolder.OnPress -= OnKeyActionEvent;
+            if (_paymentHolder != null) _paymentHolder.OnPress -= OnKeyActionEvent;
             _paymentHolder = null;
             base.OnDetachedFromRecyclerView(recyclerView);
         }
