@@ -83,7 +83,8 @@ namespace CyleRa.Droid.Membership.MembershipInfo
             base.OnDetachedFromRecyclerView(recyclerView);
             // Detaching from the RecyclerView removes the change handler, so the collection stops
             // triggering redraws.
-            _memberships.CollectionChanged -= OnMembershipsCollectionChanged;
+            if (_memberships != null)
+                _memberships.CollectionChanged -= OnMembershipsCollectionChanged;
         }
     }
 }

@@ -60,7 +60,8 @@ namespace CyleRa.Droid.OnlineStore.Adapters.GiftCertificates
         {
             base.OnDetachedFromRecyclerView(recyclerView);
             // Stops collection change notifications once the list no longer shows this adapter.
-            this.viewModels.CollectionChanged -= OnCollectionChanged;
+            if (this.viewModels != null)
+                this.viewModels.CollectionChanged -= OnCollectionChanged;
         }
 
         public virtual void SetViewModel(ExtendedObservableCollection<GiftCertificateInfoViewModel> viewModels)
