@@ -74,6 +74,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters
         public MembershipCheckoutViewAdapter(Context context, MembershipCheckoutViewModel viewModel)
         {
             this.viewModel = viewModel ?? throw new ArgumentNullException();
+            this.context = context;
             layoutInflater = LayoutInflater.From(context);
 
             // Stored in a field so the same delegate instance is available wherever the listener
@@ -286,8 +287,8 @@ namespace CyleRa.Droid.OnlineStore.Adapters
 
                 if (IsCvvRequired)
                 {
-                    count++;
                     CvvPosition = count;
+                    count++;
                 }
 
                 return count;
