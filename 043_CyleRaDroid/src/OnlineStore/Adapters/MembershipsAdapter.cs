@@ -39,6 +39,14 @@ namespace CyleRa.Droid.OnlineStore.Adapters
             base.OnDetachedFromRecyclerView(recyclerView);
             if (memberships != null)
                 memberships.CollectionChanged -= OnMembershipsCollectionChanged;
+            subscribedToCollectionChangedEvent = false;
+        }
+
+        public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
+        {
+            base.OnAttachedToRecyclerView(recyclerView);
+            if (memberships != null)
+                SubscribeToCollectionChangedEventsIfNeeded();
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -82,10 +90,13 @@ namespace CyleRa.Droid.OnlineStore.Adapters
         }
 
         /// <summary>
-        /// The collection is stored here, and subscription happens only once per adapter.
+        /// The collection is stored here, and the subscription moves from any previous collection to it.
         /// </summary>
         public void SetMemberships(ExtendedObservableCollection<MembershipInfoViewModel> memberships)
         {
+            if (this.memberships != null)
+                this.memberships.CollectionChanged -= OnMembershipsCollectionChanged;
+            subscribedToCollectionChangedEvent = false;
             this.memberships = memberships;
             SubscribeToCollectionChangedEventsIfNeeded();
         }

@@ -62,13 +62,23 @@ namespace CyleRa.Droid.OnlineStore.Adapters.GiftCertificates
             // Stops collection change notifications once the list no longer shows this adapter.
             if (this.viewModels != null)
                 this.viewModels.CollectionChanged -= OnCollectionChanged;
+            this.subscribedToCollectionChangedEvent = false;
+        }
+
+        public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
+        {
+            base.OnAttachedToRecyclerView(recyclerView);
+            if (this.viewModels != null)
+                this.SubscribeToCollectionChangedEventsIfNeeded();
         }
 
         public virtual void SetViewModel(ExtendedObservableCollection<GiftCertificateInfoViewModel> viewModels)
         {
+            if (this.viewModels != null)
+                this.viewModels.CollectionChanged -= OnCollectionChanged;
+            this.subscribedToCollectionChangedEvent = false;
             this.viewModels = viewModels;
-            // Subscribes only the first time this is called. A later call swaps the collection but
-            // leaves the subscription as it is.
+            // The subscription moves from any previous collection to this one.
             this.SubscribeToCollectionChangedEventsIfNeeded();
         }
 
