@@ -384,7 +384,7 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
             policiesTextView.SetBackgroundColor(Color.LightGoldenrodYellow);
             // The policy text flashes yellow for 1000 ms when it first appears, to draw attention
             // to the agreement.
-            policiesTextView.Handler.PostDelayed(() =>
+            policiesTextView.PostDelayed(() =>
             {
                 policiesTextView.SetBackgroundColor(Color.White);
             }, 1000);
