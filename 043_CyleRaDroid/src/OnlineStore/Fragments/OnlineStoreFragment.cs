@@ -36,6 +36,8 @@ namespace CyleRa.Droid.OnlineStore.Fragments
 
         private int _activeTabByDefault;
 
+        private Task _initTask;
+
         private IEnumerable<int> _facilityIds;
 
         protected SubnavigationAdapter viewPagerAdapter;
@@ -65,8 +67,8 @@ namespace CyleRa.Droid.OnlineStore.Fragments
 
             ViewModel = CreateViewModel();
 
-            // Not awaited, so the tabs may be read before loading completes.
-            ViewModel.InitAsync(_facilityIds);
+            // Not awaited here; RefreshTabsAsync awaits it before reading the tabs.
+            _initTask = ViewModel.InitAsync(_facilityIds);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -97,29 +99,31 @@ namespace CyleRa.Droid.OnlineStore.Fragments
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            // Runs on a thread-pool thread, and RefreshTabsAsync touches views directly. It reads
-            // ViewModel.Tabs at whatever point loading has reached.
-            Task.Run(RefreshTabsAsync);
+            // Runs on the main thread, and RefreshTabsAsync touches views directly. It reads
+            // ViewModel.Tabs once loading has completed.
+            _ = RefreshTabsAsync();
         }
 
         #endregion
         void ActivateDefaultTab()
         {
-            // A tab chosen by the user takes priority when tabs are rebuilt. The requested default
-            // is used once and then reset to 0.
-            if (selectedTab != null)
-            {
-                tabbarLayout.GetTabAt(selectedTab.Position).Select();
-            }
-            else if (tabbarLayout.TabCount > _activeTabByDefault)
+            // The requested default is used once and then reset to 0. After that, a tab chosen
+            // by the user takes priority when tabs are rebuilt.
+            if (_activeTabByDefault > 0 && tabbarLayout.TabCount > _activeTabByDefault)
             {
                 tabbarLayout.GetTabAt(_activeTabByDefault).Select();
                 _activeTabByDefault = 0;
+            }
+            else if (selectedTab != null)
+            {
+                tabbarLayout.GetTabAt(selectedTab.Position).Select();
             }
         }
 
         public virtual async Task RefreshTabsAsync()
         {
+            await _initTask;
+
             var tabList = ViewModel.Tabs.ToList();
 
             // Create and assign data on Primary ViewPager
