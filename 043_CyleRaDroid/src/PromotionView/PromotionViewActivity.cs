@@ -45,11 +45,18 @@ namespace CyleRa.Droid.PromotionView
 
             // If the activity was started without extras, PromoQuery stays null and the fragment
             // later throws when it tries to load its content.
-            var promotionViewFragment = new PromotionViewFragment
+            if (savedInstanceState == null)
             {
-                PromoQuery = Intent?.Extras?.ToPromoQuery()
-            };
-            PushFragment(promotionViewFragment);
+                var promotionViewFragment = new PromotionViewFragment
+                {
+                    PromoQuery = Intent?.Extras?.ToPromoQuery()
+                };
+                PushFragment(promotionViewFragment);
+            }
+            else if (SupportFragmentManager.FindFragmentById(FragmentContainerId) is PromotionViewFragment restoredFragment)
+            {
+                restoredFragment.PromoQuery = Intent?.Extras?.ToPromoQuery();
+            }
         }
 
         /// <summary>
