@@ -67,7 +67,7 @@ namespace CyleRa.Droid.PromotionView
 
             WebView = view.FindViewById<WebView>(Resource.Id.promotional_webview);
             WebView.Settings.JavaScriptEnabled = true;
-            WebView.Settings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            WebView.Settings.MixedContentMode = MixedContentHandling.NeverAllow;
             WebView.SetWebViewClient(new WebClient(this));
 
             PrimaryActionButton = view.FindViewById<Android.Widget.Button>(Resource.Id.primaryActionButton);

@@ -37,9 +37,9 @@ namespace CyleRa.Droid.QuasaVexOverlay
             //Put webview
             WebView = new WebView(this);
             WebView.SetBackgroundResource(Resource.Color.light_grey_blue);
-            // JavaScript is enabled and mixed content is allowed for the sponsor page.
+            // JavaScript is enabled and mixed content is blocked for the sponsor page.
             WebView.Settings.JavaScriptEnabled = true;
-            WebView.Settings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            WebView.Settings.MixedContentMode = MixedContentHandling.NeverAllow;
             WebView.SetOnTouchListener(this);
             var lp = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             container.AddView(WebView, lp);
