@@ -146,7 +146,7 @@ namespace CyleRa.Droid.QuickLinks
             settings.JavaScriptEnabled = true;
             settings.BuiltInZoomControls = false;
             settings.DomStorageEnabled = true;
-            settings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            settings.MixedContentMode = MixedContentHandling.NeverAllow;
             settings.LoadsImagesAutomatically = true;
             settings.AllowContentAccess = true;
             settings.AllowFileAccess = true;
