@@ -80,9 +80,13 @@ namespace CyleRa.Droid.RateApp
         {
             pkg = pkg ?? context.PackageName;
             // Both config URLs are format strings with the package name at {0}; a null config URL
-            // makes string.Format throw here.
-            var directAppStoreUrl = string.Format(DirectAppStoreUrl, pkg);
-            var appStoreUrl = string.Format(AppStoreUrl, pkg);
+            // stays null, and nothing is opened when neither is available.
+            var directFormat = DirectAppStoreUrl;
+            var appFormat = AppStoreUrl;
+            var directAppStoreUrl = directFormat == null ? null : string.Format(directFormat, pkg);
+            var appStoreUrl = appFormat == null ? null : string.Format(appFormat, pkg);
+            if (directAppStoreUrl == null && appStoreUrl == null)
+                return;
        
             context.OpenAppInGooglePlay(directAppStoreUrl, appStoreUrl);
         }
