@@ -166,7 +166,7 @@ namespace CyleRa.Droid.Rewards.ViewHolders
                 SecondPromoCodeExpiration.Text = expirationString;
                 SecondPromoCodeExpiringSoonLayout.Visibility = expirationDate > utcOneWeekDate ? ViewStates.Gone : ViewStates.Visible;
 
-                SecondPromoCodeCard.Visibility = ViewStates.Visible;
+                SecondPromoCodeCard.Visibility = partnerBenefitItem.IsMember ? ViewStates.Visible : ViewStates.Gone;
             }
             else
             {
