@@ -109,7 +109,8 @@ namespace CyleRa.Droid.SearchResult
             var parentView = (LinearLayout) view;
             // Removes the facility rows added by Initialize, leaving the first two children of the
             // parent in place.
-            parentView.RemoveViews(2, _facilities?.Count() ?? 0);
+            if (_facilities?.Count() > 1)
+                parentView.RemoveViews(2, _facilities.Count());
             _provider.ResetSelectedFacilitiesToDefaults();
         }
     }
