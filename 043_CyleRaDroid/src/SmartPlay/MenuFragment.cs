@@ -110,8 +110,8 @@ namespace CyleRa.Droid.SmartPlay
             this.adapter = new MenuAdapterCourseApp(menuItems);
             layoutManager.SetSpanSizeLookup(new SpanSizeLookup(this.adapter));
             // The first item decides the grid: one column for menu items, two otherwise. An empty
-            // list throws here, and a null list gives two columns.
-            int spanCount = menuItems?[0] is MenuItemMenu ? 1 : 2;
+            // list or a null list gives two columns.
+            int spanCount = menuItems?.Count > 0 && menuItems[0] is MenuItemMenu ? 1 : 2;
             // Decorations add up, so each call adds another 20 px spacing on top of earlier ones.
             this.recyclerView.AddItemDecoration(new GridSpacingItemDecoration(spanCount, 20, true));
             this.recyclerView.SetAdapter(this.adapter);
