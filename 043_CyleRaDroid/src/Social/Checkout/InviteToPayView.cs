@@ -63,8 +63,8 @@ namespace CyleRa.Droid.Social.Checkout
             var details = $"{name} has invited you to play and split the cost for this round.";
 
             var bitmapHelper = Locator.Get<IBitmapPhotoRepository>();
-            // profile is dereferenced here without a null check, unlike the lines above it.
-            var avatarImageUrl = bitmapHelper.GetPhotoWebUrl(profile.AvatarUrl);
+            // Without a profile there is no avatar URL, so only the initials are shown.
+            var avatarImageUrl = profile == null ? null : bitmapHelper.GetPhotoWebUrl(profile.AvatarUrl);
 
             // Initials are shown first, as a placeholder; the avatar image then loads over them
             // when a URL exists.
