@@ -72,7 +72,7 @@ namespace CyleRa.Droid.Social.ProfileScreen
 
             var activity = GetActivity();
             // When no birth date is known, the picker opens on the view model's default date.
-            var dateOfBirth = (ValueProvider?.DateOfBirth ?? CustomerProfileEditViewModel.DateOfBirthDefault).ToUniversalTime();
+            var dateOfBirth = ValueProvider?.DateOfBirth ?? CustomerProfileEditViewModel.DateOfBirthDefault;
 
             dialog = new Android.App.DatePickerDialog(activity, Resource.Style.AppTheme_Dialog_Primary,
                 OnDateOfBirthChanged, dateOfBirth.Year, dateOfBirth.Month - 1, dateOfBirth.Day);
