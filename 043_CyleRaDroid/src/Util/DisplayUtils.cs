@@ -86,6 +86,8 @@ namespace CyleRa.Droid.Util
                 // The offset of 8 is the length of ` style="`, so the search starts inside the
                 // attribute value and finds its closing quote.
                 var indexStyleEnd = htmlFilter.IndexOf("\"", indexStyle + 8);
+                if (indexStyleEnd == -1)
+                    break;
                 htmlFilter = htmlFilter.Substring(0, indexStyle) + htmlFilter.Substring(indexStyleEnd + 1);
                 // Each pass removes one style attribute, and the search restarts from the
                 // beginning because the string has shrunk.
