@@ -22,7 +22,7 @@ namespace CyleRa.Droid.Util
                 // Not cancellable, so the user cannot dismiss the spinner with back or by tapping
                 // outside; only HideProgress removes it.
                 var loader = new LoadingDialogFragment { Cancelable = false };
-                loader.Show(manager, LoadingDialogFragment.DialogTag);
+                loader.ShowNow(manager, LoadingDialogFragment.DialogTag);
             }
             catch (System.Exception e)
             {
