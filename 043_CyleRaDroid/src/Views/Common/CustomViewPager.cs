@@ -31,6 +31,11 @@ namespace CyleRa.Droid.Views.Common
             return !IsPagingDisabled && base.OnInterceptTouchEvent(ev);
         }
 
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            return !IsPagingDisabled && base.OnTouchEvent(e);
+        }
+
         protected override void OnPageScrolled(int position, float offset, int offsetPixels)
         {
             base.OnPageScrolled(position, offset, offsetPixels);
