@@ -67,8 +67,8 @@ namespace CyleRa.Droid.Views.ZoomLayout
                 var correctedY = zoomEngine.EnsureTranslationBounds(0, false);
                 if (correctedX != 0f || correctedY != 0)
                 {
-                    // Return immediately, changing state to give time for the
-                    // correction to take place.
+                    // Move the content back into bounds, then return.
+                    zoomEngine.ApplyScaledPan(correctedX, correctedY);
                     zoomEngine.SetState(State.None);
                     return;
                 }
