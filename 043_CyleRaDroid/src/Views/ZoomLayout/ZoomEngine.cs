@@ -649,7 +649,7 @@ namespace CyleRa.Droid.Views.ZoomLayout
 
         public void ZoomOut()
         {
-            ZoomBy(ZoomOutMagnification, true);
+            ZoomBy(1f / ZoomOutMagnification, true);
         }
 
         public void RealZoomTo(float realZoom, bool animate)
