@@ -48,7 +48,9 @@ namespace CyleRa.Droid.Views.ZoomLayout
             bool verticalPanEnabled = a.GetBoolean(Resource.Styleable.ZoomEngine_verticalPanEnabled, true);
             bool overPinchable = a.GetBoolean(Resource.Styleable.ZoomEngine_overPinchable, true);
             bool zoomEnabled = a.GetBoolean(Resource.Styleable.ZoomEngine_zoomEnabled, true);
-            bool clickableChildren = a.GetBoolean(Resource.Styleable.ZoomLayout_clickableChildren, false);
+            var layoutAttrs = context.Theme.ObtainStyledAttributes(attrs, Resource.Styleable.ZoomLayout, defStyleAttr, 0);
+            bool clickableChildren = layoutAttrs.GetBoolean(Resource.Styleable.ZoomLayout_clickableChildren, false);
+            layoutAttrs.Recycle();
             // -1 means "not set". Only values above -1 are passed on, so the engine keeps its own
             // limits otherwise.
             float minZoom = a.GetFloat(Resource.Styleable.ZoomEngine_minZoom, -1f);
