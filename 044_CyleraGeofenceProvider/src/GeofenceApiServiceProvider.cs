@@ -57,8 +57,8 @@ namespace Cylera.Geofence.Provider
                 IList<LocationResult> locationResults = await api.SearchLocationsAsync(
                     geoCoordinate.Latitude,
                     geoCoordinate.Longitude,
-                    100,
-                    17);
+                    radiusInMiles,
+                    maxResultCount);
 
                 // A null result from the service becomes an empty list, and null entries are
                 // dropped, so callers never get null or a null element.
