@@ -36,7 +36,7 @@ namespace CyleRa.Mobile.AppStyle.Droid
         {
             if (IsTintingRequired)
             {
-                TintDrawable(view.Context, view.Drawable, colorResId);
+                view.SetImageDrawable(TintDrawable(view.Context, view.Drawable, colorResId));
             }
         }
 
@@ -45,13 +45,19 @@ namespace CyleRa.Mobile.AppStyle.Droid
             if (IsTintingRequired)
             {
                 var context = textView.Context;
+                var tinted = new List<Drawable>();
                 foreach (var drawable in drawables)
                 {
                     if (drawable != null)
                     {
-                        TintDrawable(context, drawable, colorResId);
+                        tinted.Add(TintDrawable(context, drawable, colorResId));
+                    }
+                    else
+                    {
+                        tinted.Add(null);
                     }
                 }
+                textView.SetCompoundDrawablesRelative(tinted[0], tinted[1], tinted[2], tinted[3]);
             }
         }
 
