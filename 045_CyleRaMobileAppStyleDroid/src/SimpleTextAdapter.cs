@@ -40,6 +40,8 @@ namespace CyleRa.Mobile.AppStyle.Droid
 
         public override long GetItemId(int position) => position;
 
+        public override Java.Lang.Object GetItem(int position) => Data[position] as Java.Lang.Object ?? new Java.Lang.String(GetItemText(position));
+
         public override View GetDropDownView(int position, View convertView, ViewGroup parent)
         {
             return BindView(position, convertView, parent, itemViewResId);
