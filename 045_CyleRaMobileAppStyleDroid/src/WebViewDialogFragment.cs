@@ -24,9 +24,9 @@ namespace CyleRa.Mobile.AppStyle.Droid
             settings.LoadWithOverviewMode = true;
             settings.UseWideViewPort = false;
             // The message is sent base64 encoded so characters such as '#' or '%' aren't read as
-            // URL syntax; ASCII encoding turns any non-ASCII character into '?'.
-            var encodedHtml = Base64.EncodeToString(Encoding.ASCII.GetBytes(message), Base64Flags.NoPadding);
-            webView.LoadData(encodedHtml, "text/html", "base64");
+            // URL syntax; UTF-8 encoding keeps non-ASCII characters intact.
+            var encodedHtml = Base64.EncodeToString(Encoding.UTF8.GetBytes(message), Base64Flags.NoPadding);
+            webView.LoadData(encodedHtml, "text/html; charset=utf-8", "base64");
         }
     }
 }
