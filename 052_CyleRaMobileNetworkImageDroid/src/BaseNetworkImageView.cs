@@ -43,6 +43,10 @@ namespace CyleRa.Mobile.NetworkImage.Droid
                 SetLoadingImageUrl(url);
                 LoadNetworkImage(url);
             }
+            else
+            {
+                SetLoadingImageUrl(string.Empty);
+            }
         }
         
 
