@@ -232,6 +232,8 @@ namespace Cylera.Mobile.Notification.ViewModel.Notification
             {
                 // The loader row from the previous page is removed before the new page is
                 // appended, so only one loader is ever at the end.
+                InvokeOnMainThread(() =>
+                {
                 if (Items?.LastOrDefault() is LoadingMoreNotificationItem loader) { Items.Remove(loader); }
 
                 if (items.Count == nRequest.Limit)
@@ -259,6 +261,7 @@ namespace Cylera.Mobile.Notification.ViewModel.Notification
                         Items.Add(notificationItem);
                     }
                 }
+                });
             }
             InvokeOnMainThread(() => { viewManager?.RefreshItems(); });
         }
@@ -368,7 +371,7 @@ namespace Cylera.Mobile.Notification.ViewModel.Notification
                 item = new FriendRequestNotificationItem
                 {
                     Initials = FormatInitials(senderName),
-                    ImageUrl = GetUserImageUrl(sender.Avatar),
+                    ImageUrl = GetUserImageUrl(sender?.Avatar),
                     Message = $"You received a friend request from:\n{senderName}",
                     MessageHighlights = new List<string> { senderName, "friend request" }
                 };
@@ -398,7 +401,7 @@ namespace Cylera.Mobile.Notification.ViewModel.Notification
                 item = new CompetitionJoinedNotificationItem
                 {
                     Initials = FormatInitials(customerName),
-                    ImageUrl = GetUserImageUrl(customer.Avatar),
+                    ImageUrl = GetUserImageUrl(customer?.Avatar),
                     CompetitionSearchCode = joinCompetition?.Competition?.EasySearchCode,
                     NewPlayerName = customerName,
                     CompetitionName = competitionName,
