@@ -161,8 +161,8 @@ namespace Cylera.Mobile.Services.Authentication.Droid
             // does not feed back through OnSliderValueChanged and fire OnValueChanged again.
             valueSlider.ValueChanged -= OnSliderValueChanged;
             // Example: Value 1.2 with range 0..3 gives progress 0.4 and thumb position 400. The
-            // value is divided by the range without subtracting MinValue.
-            var sliderProgress = Value / ValueRange;
+            // offset from MinValue is divided by the range.
+            var sliderProgress = (Value - MinValue) / ValueRange;
             SliderValue = (int)(sliderProgress * SliderRange);
             valueSlider.ValueChanged += OnSliderValueChanged;
         }
@@ -184,7 +184,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid
         protected virtual void OnSliderValueChanged(object sender, EventArgs args)
         {
             // Example: thumb at 400 with range 0..3 gives 1.2 before clamping and rounding.
-            SetValue(SliderProgress * ValueRange);
+            SetValue(MinValue + SliderProgress * ValueRange);
             TriggerValueChanged();
             UpdateTextUi();
         }
