@@ -424,6 +424,9 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
                 case AccountDataInput.UserLastName:
                     ViewModel.UserProfile.LastName = value;
                     break;
+                case AccountDataInput.UserEmailAddress:
+                    ViewModel.UserProfile.EmailAddress = value;
+                    break;
                 case AccountDataInput.UserPhoneNumber:
                     ViewModel.UserProfile.PhoneNumber = value;
                     break;
