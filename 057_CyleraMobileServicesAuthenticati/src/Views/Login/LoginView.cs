@@ -90,8 +90,8 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login {
         public override void OnCreate(Bundle savedInstanceState) {
             base.OnCreate(savedInstanceState);
             // Saved state takes priority over the arguments. No save of GuestModeKey happens in
-            // this class, so a restored instance reads false unless a subclass writes it.
-            guestModeOn = savedInstanceState != null ? savedInstanceState.GetBoolean(GuestModeKey) : this.Arguments?.GetBoolean(GuestModeKey) ?? false;
+            // this class, so a restored instance falls back to the arguments unless a subclass writes it.
+            guestModeOn = savedInstanceState != null && savedInstanceState.ContainsKey(GuestModeKey) ? savedInstanceState.GetBoolean(GuestModeKey) : this.Arguments?.GetBoolean(GuestModeKey) ?? false;
             // Keeps an existing view model if this instance already has one.
             viewModel = viewModel ?? CreateViewModel();
         }
@@ -117,6 +117,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login {
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
             // Inflate the layout for this fragment
             var root = inflater.Inflate(Resource.Layout.fragment_login, container, false);
+            viewModel = viewModel ?? CreateViewModel();
 
             BackgroundColor = DroidColors.BrandPrimary;
             this.Activity.Window.SetStatusBarColor(ColorUtil.GetColor(this.Activity, Resource.Color.primary));
@@ -306,9 +307,10 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login {
         #endregion
 
         public override void OnDestroyView() {
-            // The view model is created in OnCreate but disposed here. A view rebuilt while the
-            // fragment is still alive reuses the disposed instance.
+            // The view model is disposed here and cleared so that a view rebuilt while the
+            // fragment is still alive creates a new instance.
             viewModel.Dispose();
+            viewModel = null;
             base.OnDestroyView();
         }
     }
