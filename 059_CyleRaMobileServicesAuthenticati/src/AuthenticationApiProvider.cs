@@ -118,8 +118,7 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
                 }
             }
 
-            // Address is dereferenced without a check, so a response with no address throws here.
-            // The calling method's catch turns that into an error response.
+            // A response with no address gives a profile whose Address is null.
             var userProfile = new UserProfile
             {
                 Guid = customer.CustomerGuid,
@@ -130,7 +129,7 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
                 DateOfBirth = customer.DateOfBirth,
                 PhoneNumber = customer.PhoneNumber,
                 Username = customer.UserName,
-                Address = new UserProfileAddress
+                Address = customer.Address == null ? null : new UserProfileAddress
                 {
                     Line1 = customer.Address.Line1,
                     Line2 = customer.Address.Line2,
@@ -347,8 +346,8 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
                     handicap = userProfile.Handicap.Value.ToString(CultureInfo.InvariantCulture);
 
                 // The record is fetched, updated and re-read by the profile's own email address,
-                // so that address must match an existing customer. userProfile.Address must be
-                // non-null, or the address copy below throws.
+                // so that address must match an existing customer. The address is copied only when
+                // both the profile and the stored record have one.
                 var customer = await api.GetCustomerAsync(userProfile.EmailAddress);
                 customer.FirstName = userProfile.FirstName;
                 customer.LastName = userProfile.LastName;
@@ -360,12 +359,15 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
                 customer.Handicap1 = handicap;
 
                 var untouchedAddress = customer.Address;
-                untouchedAddress.Line1 = userProfile.Address.Line1;
-                untouchedAddress.Line2 = userProfile.Address.Line2;
-                untouchedAddress.City = userProfile.Address.City;
-                untouchedAddress.PostalCode = userProfile.Address.PostalCode;
-                untouchedAddress.StateProvinceCode = userProfile.Address.StateProvinceCode;
-                untouchedAddress.Country = userProfile.Address.Country;
+                if (untouchedAddress != null && userProfile.Address != null)
+                {
+                    untouchedAddress.Line1 = userProfile.Address.Line1;
+                    untouchedAddress.Line2 = userProfile.Address.Line2;
+                    untouchedAddress.City = userProfile.Address.City;
+                    untouchedAddress.PostalCode = userProfile.Address.PostalCode;
+                    untouchedAddress.StateProvinceCode = userProfile.Address.StateProvinceCode;
+                    untouchedAddress.Country = userProfile.Address.Country;
+                }
 
                 await api.UpdateCustomerProfileAsync(userProfile.EmailAddress, customer);
                 customer = await api.GetCustomerAsync(userProfile.EmailAddress);
