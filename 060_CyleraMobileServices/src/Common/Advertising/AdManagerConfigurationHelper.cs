@@ -45,10 +45,10 @@ namespace Cylera.Mobile.Services.Common.Advertising
 		public static bool IsAppVersionSupported(this IAdManagerConfiguration config, string versionPattern = VersionRegex)
 		{
 			var currentVersion = config.CurrentAppVersion;
-			if (IsValidAppVersion(currentVersion, versionPattern) && IsValidAppVersion(config.MinAppSupportedVersion, versionPattern))
+			if (IsValidAppVersion(currentVersion, versionPattern) && IsValidAppVersion(config.MinAppSupportedVersion, versionPattern)
+			    && Version.TryParse(config.MinAppSupportedVersion, out var minVersion)
+			    && Version.TryParse(currentVersion, out var latestVersion))
 			{
-				var minVersion = new Version(config.MinAppSupportedVersion);
-				var latestVersion = new Version(currentVersion);
 				// For example, a current version of 2.10 is at least a minimum of 2.9, because
 				// parts compare numerically.
 				return latestVersion >= minVersion;
@@ -69,9 +69,9 @@ namespace Cylera.Mobile.Services.Common.Advertising
 		public static bool TryFromHtmlHexString(this string hexValue, out IAdColor color, IAdColor defaultColor = null)
 		{
 			color = FromHtmlHexString(hexValue, defaultColor);
-			// Reference comparison: a valid hex string always yields a new object, so it returns
-			// true even when the colour equals the default.
-			return color != defaultColor;
+			// A valid hex string always yields a new object, so it returns true even when the
+			// colour equals the default.
+			return IsValidHtmlColor(hexValue, ColorHexRegex);
 		}
 
 		public static IAdColor FromHtmlHexString(this string hexValue, IAdColor defaultColor = null)

@@ -297,8 +297,8 @@ namespace Cylera.Mobile.Services.Common.Advertising.ViewModels
 				return;
 			}
 
-			// TryFromHtmlHexString reports success only when the result differs by reference from
-			// the fallback, so invalid hex leaves the current value as it is.
+			// TryFromHtmlHexString reports success only for valid hex, so invalid hex leaves the
+			// current value as it is.
 			if (adEvent.ButtonPrimaryColorHex.TryFromHtmlHexString(
 				out var buttonPrimaryColorFromEvent, defaultButtonPrimaryColor))
 			{
