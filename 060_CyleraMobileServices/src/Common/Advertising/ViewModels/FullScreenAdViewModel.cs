@@ -20,6 +20,7 @@ namespace Cylera.Mobile.Services.Common.Advertising.ViewModels
 		protected IAdColor currentButtonPrimaryColor;
 		protected string currentButtonText;
 		protected IAdEvent adEvent;
+		private DateTimeOffset adPresentedTime;
 
 		private IAdManagerConfiguration Configuration
 		{
@@ -368,8 +369,8 @@ namespace Cylera.Mobile.Services.Common.Advertising.ViewModels
 			try
 			{
 				var timeNow = DateTimeOffset.UtcNow;
-				var lastTime = await GetLastTimeAdLoadedAsync();
-				// A default timestamp means no presentation was ever saved; the duration is then
+				var lastTime = adPresentedTime;
+				// A default timestamp means this ad was never presented; the duration is then
 				// reported as TimeSpan.MinValue.
 				bool adLoadedSuccessfully = lastTime != default(DateTimeOffset);
 				TimeSpan adDuration = adLoadedSuccessfully ? timeNow - lastTime : TimeSpan.MinValue;
@@ -432,7 +433,8 @@ namespace Cylera.Mobile.Services.Common.Advertising.ViewModels
 					// The save happens only after the animate call returns without throwing, so a
 					// failed presentation does not start the interval.
 					viewManager?.AnimateAdPresentation(AdView, 0.5f);
-					SaveAdPresentationDateTime(DateTimeOffset.UtcNow);
+					adPresentedTime = DateTimeOffset.UtcNow;
+					SaveAdPresentationDateTime(adPresentedTime);
 				}
 				catch (Exception ex)
 				{
