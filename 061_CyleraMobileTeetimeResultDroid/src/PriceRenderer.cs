@@ -22,8 +22,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid
     public class PriceRenderer : DefaultClusterRenderer
     {
         /// <summary>
-        /// Bitmaps are cached by price text plus selection state, so markers with the same price
-        /// share one bitmap.
+        /// Bitmaps are cached by price text plus selection and hot-deal state, so markers with the
+        /// same price and state share one bitmap.
         /// </summary>
         protected MemoryLimitedLruCache memoryCache;
         protected IList<string> memoryCacheKeys;
@@ -156,9 +156,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid
         /// </summary>
         public void SelectMarker(PriceClusterItem obj)
         {
-            // Also returns when both are null. A null obj with a non-null selection goes on to the
-            // lookup below.
-            if (obj?.Index == PriceClusterItemSelected?.Index)
+            // Also returns when obj is null, so the previous selection stays.
+            if (obj == null || obj.Index == PriceClusterItemSelected?.Index)
             {// no need to be selected more than once
                 return;
             }
@@ -189,8 +188,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid
         // Create a badge using the textView
         Bitmap MakeIcon(PriceClusterItem obj, bool selected = false)
         {
-            // The hot-deal flag is not part of the key.
-            var key = $"{obj.Price.ToString()}{selected.ToString()}";
+            // The hot-deal flag is part of the key.
+            var key = $"{obj.Price.ToString()}{selected.ToString()}{obj.IsHotDeal.ToString()}";
             var value = memoryCache.Get(key) as Bitmap;
             if (value != null)
             {
