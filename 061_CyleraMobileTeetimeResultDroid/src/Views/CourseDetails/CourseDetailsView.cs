@@ -177,6 +177,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.CourseDetails
         public override void OnSaveInstanceState(Bundle outState)
         {
             this.adapter?.CourseDetailMapViewHolder?.MapView?.OnSaveInstanceState(outState);
+            outState.PutInt(TagId, this.facilityId);
             base.OnSaveInstanceState(outState);
         }
 
