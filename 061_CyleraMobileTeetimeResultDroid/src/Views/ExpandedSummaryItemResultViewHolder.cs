@@ -70,8 +70,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views
 		void DealsOnlyToggle()
 		{
 			// Reads the row from the latest RefreshResults; a tap before the first results arrive
-			// would find it null.
-			result.FlipOnlyDeals();
+			// does nothing.
+			result?.FlipOnlyDeals();
 		}
 
         public override void SetUi(Activity activity, ItemSummaryResult item, int position, bool addMarginTop, bool isRichMediaOn = false)
