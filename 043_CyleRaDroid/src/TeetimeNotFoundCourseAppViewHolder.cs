@@ -27,9 +27,14 @@ namespace CyleRa.Droid
             if (Message != null)
             {
                 var color = new Color(ContextCompat.GetColor(ItemView.Context, Resource.Color.select_search_description));
-                // If subMessage is not found, start is -1 and SetSpan throws. A null subMessage
-                // also throws.
+                // If subMessage is not found, the text is shown without styling. A null
+                // subMessage throws.
                 var start = fullMessage.IndexOf(subMessage, System.StringComparison.CurrentCultureIgnoreCase);
+                if (start < 0)
+                {
+                    Message.Text = fullMessage;
+                    return;
+                }
                 var end = start + subMessage.Length;
                 var sString = new SpannableString(fullMessage);
                 // Both spans cover the same matched range; only the first case-insensitive match

@@ -56,8 +56,13 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult.Adapter
             if (Message != null)
             {
                 var color = new Color(ContextCompat.GetColor(ItemView.Context, Resource.Color.primary));
-                // IndexOf returns -1 when subMessage is absent, which gives a negative span start.
+                // IndexOf returns -1 when subMessage is absent; the text is then shown without styling.
                 int start = fullMessage.IndexOf(subMessage, StringComparison.CurrentCultureIgnoreCase);
+                if (start < 0)
+                {
+                    Message.Text = fullMessage;
+                    return;
+                }
                 int end = start + subMessage.Length;
                 ISpannable spannable = new SpannableString(fullMessage);
                 spannable.SetSpan(new ForegroundColorSpan(color), start, end, SpanTypes.ExclusiveExclusive);
