@@ -30,14 +30,24 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
         IMultirateActionsProvider viewProvider;
         protected bool useExpandedTeetimeView;
 
+        const string UseExpandedTeetimeViewKey = "use_expanded_teetime_view";
+
+        public MultirateBottomSheetDialogFragment()
+        {
+        }
+
         public MultirateBottomSheetDialogFragment(bool useExpandedTeetimeView)
         {
             this.useExpandedTeetimeView = useExpandedTeetimeView;
+            var args = new Bundle();
+            args.PutBoolean(UseExpandedTeetimeViewKey, useExpandedTeetimeView);
+            Arguments = args;
         }
 
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            useExpandedTeetimeView = Arguments?.GetBoolean(UseExpandedTeetimeViewKey, useExpandedTeetimeView) ?? useExpandedTeetimeView;
 
             // TargetFragment has to be set before this sheet is created; otherwise creation fails
             // here instead of when rates are bound.
