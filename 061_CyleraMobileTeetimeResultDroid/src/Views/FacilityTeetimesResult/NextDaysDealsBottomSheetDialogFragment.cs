@@ -30,14 +30,27 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult{
         IDealsProvider dealsProvider;
         protected bool useExpandedTeetimeView;
 
+        const string UseExpandedTeetimeViewKey = "use_expanded_teetime_view";
+
+        public NextDaysDealsBottomSheetDialogFragment()
+        {
+        }
+
         public NextDaysDealsBottomSheetDialogFragment(bool useExpandedTeetimeView)
         {
             this.useExpandedTeetimeView = useExpandedTeetimeView;
+            var args = new Bundle();
+            args.PutBoolean(UseExpandedTeetimeViewKey, useExpandedTeetimeView);
+            Arguments = args;
         }
 
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Arguments != null && Arguments.ContainsKey(UseExpandedTeetimeViewKey))
+            {
+                useExpandedTeetimeView = Arguments.GetBoolean(UseExpandedTeetimeViewKey);
+            }
             dealsProvider = TargetFragment as IDealsProvider;
             if (dealsProvider == null)
             {
