@@ -67,8 +67,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
         public override bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request)
         {
             // Returning true blocks the navigation. When there is no item, every URL is allowed.
-            // Only the URL path is passed here, while OnPageStarted passes the full URL.
-            var shouldAllow = Item?.ShouldAllowUrlLoading(request.Url.Path) ?? true;
+            // The full URL is passed here, as in OnPageStarted.
+            var shouldAllow = Item?.ShouldAllowUrlLoading(request.Url?.ToString()) ?? true;
             return !shouldAllow;
         }
 
