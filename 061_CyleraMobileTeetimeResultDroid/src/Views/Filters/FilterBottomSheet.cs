@@ -42,8 +42,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
                 ? savedInstanceState.GetInt(LayoutTag)
                 : Arguments.GetInt(LayoutTag, Resource.Layout.layout_filter_hotdeal);
 
-            // Only the layout is written in OnSaveInstanceState, so after a restore the chip type
-            // and hideMoreFilters read as 0 and false.
+            // The chip type and hideMoreFilters are also written in OnSaveInstanceState, so a
+            // restore keeps them.
             filterType = (TeeTimesFilterType) (savedInstanceState != null
                 ? savedInstanceState.GetInt(FilterChipTag)
                 : Arguments.GetInt(FilterChipTag));
@@ -130,6 +130,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
         {
             base.OnSaveInstanceState(outState);
             outState.PutInt(LayoutTag, layout);
+            outState.PutInt(FilterChipTag, (int) filterType);
+            outState.PutBoolean(HideMoreFiltersTag, Arguments != null && Arguments.GetBoolean(HideMoreFiltersTag, false));
         }
     }
 }
