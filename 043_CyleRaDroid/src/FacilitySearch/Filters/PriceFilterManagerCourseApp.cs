@@ -58,15 +58,16 @@ namespace CyleRa.Droid.FacilitySearch.Filters
             seekbar.StepsThumbsApart = 3;
 
             minPrice = FilterProvider.MinPrice;
-            // A stored max of 0 means no limit, so the thumb is put back at the top stop (100).
-            maxPrice = FilterProvider.MaxPrice == 0 ? MaxPrice : FilterProvider.MaxPrice;
+            // A stored max of 0 means no limit and stays 0; the thumb is put back at the top stop
+            // (100).
+            maxPrice = FilterProvider.MaxPrice;
 
             // Un-subscribe to avoid leak memory
             seekbar.mOnThumbPosChange -= mOnThumbPosChange;
             // Thumb values are set while the handler is detached, so restoring the saved range
             // does not fire it.
             seekbar.GetThumb(0).SetValue(minPrice);
-            seekbar.GetThumb(1).SetValue(maxPrice);
+            seekbar.GetThumb(1).SetValue(maxPrice == 0 ? MaxPrice : maxPrice);
 
             // Subscribing only after the thumbs are placed keeps the handler's fields from being
             // overwritten by the restore.

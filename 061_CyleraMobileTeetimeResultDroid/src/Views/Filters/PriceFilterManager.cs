@@ -53,14 +53,14 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
             seekbar.StepsThumbsApart = 3;
 
             minPrice = FilterProvider.MinPrice;
-            // Stored 0 (unlimited) puts the right thumb at the far end.
-            maxPrice = FilterProvider.MaxPrice == 0 ? 100 : FilterProvider.MaxPrice;
+            // Stored 0 (unlimited) stays 0 and puts the right thumb at the far end.
+            maxPrice = FilterProvider.MaxPrice;
 
             // Listener is removed while the thumbs are set, so loading from the store does not run
             // the handler; removing first also keeps it from being added twice on reset.
             seekbar.mOnThumbPosChange -= mOnThumbPosChange;
             seekbar.GetThumb(0).SetValue(minPrice);
-            seekbar.GetThumb(1).SetValue(maxPrice);          
+            seekbar.GetThumb(1).SetValue(maxPrice == 0 ? 100 : maxPrice);          
             seekbar.mOnThumbPosChange += mOnThumbPosChange;
 
             RefreshLabel();
