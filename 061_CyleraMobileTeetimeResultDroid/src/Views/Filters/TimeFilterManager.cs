@@ -43,6 +43,10 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
             // A stored hour of 0 means unset, so the thumb starts at the slider end.
             seekbar.GetThumb(0).SetValue(FilterProvider.MinHour == 0 ? minHour : (int)FilterProvider.MinHour);
             seekbar.GetThumb(1).SetValue(FilterProvider.MaxHour == 0 ? maxHour : (int)FilterProvider.MaxHour);
+
+            var (_, seedMin, seedMax) = GetLabel(seekbar.GetThumb(0).Value, seekbar.GetThumb(1).Value);
+            minH = seedMin;
+            maxH = seedMax;
         
             if (registerEvent)
             {
@@ -51,8 +55,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
                     var v1 = seekbar.GetThumb(0).Value;
                     var v2 = seekbar.GetThumb(1).Value;
 
-                    // Until a thumb moves, minH and maxH stay 0, so ApplyFilters would store
-                    // "unset" for both.
+                    // minH and maxH follow the thumbs, so ApplyFilters stores the shown range.
                     var (label, min, max) = GetLabel(v1, v2);
                     this.minH = min;
                     this.maxH = max;
