@@ -40,6 +40,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Utils
 
             SpannableString ss = new SpannableString(text);
             int start = text.IndexOf(textToHighlight, System.StringComparison.CurrentCultureIgnoreCase);
+            if (start < 0) { return; }
             int end = start + textToHighlight.Length;
 
             if (OnCLick != null)
