@@ -248,10 +248,10 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels
 		}
 
 		/// <summary>
-		/// Declared without override, so it runs only on a Money-typed reference. Through object,
-		/// for example in string interpolation, object.ToString is used.
+		/// Overrides object.ToString, so it also runs through object, for example in string
+		/// interpolation.
 		/// </summary>
-		public String ToString()
+		public override String ToString()
 		{
 			// Pattern 0 gives "$n" for positives and "($n)" for negatives. The change stays on
 			// this instance's culture for later calls.
