@@ -73,7 +73,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels {
         /// </summary>
         public virtual string MultiRateText => string.Format("+{0} more", Item?.Rates?.Count - 1);
 
-        public virtual bool IsMultiRate => Item?.Rates?.Count > default(int);
+        public virtual bool IsMultiRate => Item?.Rates?.Count > 1;
 
         public virtual bool IsHotDeal => Item?.IsHotDeal ?? false;
 
