@@ -92,7 +92,9 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels {
                     RefreshResults(result, result?.Items?.Count ?? default, false);
                 }
             } catch (Exception ex) {
-                ShowError(ex, key);
+                if (lastRequestKey == key) {
+                    ShowError(ex, key);
+                }
             }
         }
 
