@@ -50,11 +50,12 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.CourseDetails
                 LoadFacilityDetailsAsync(facilityId)).ContinueWith(t =>
                 {
                     // On a fault, t.Exception is an AggregateException that wraps each failed
-                    // load, not the first error alone. This branch never calls IsBusy(false), so
-                    // the busy state stays on after an error.
+                    // load, not the first error alone. This branch also calls IsBusy(false), so
+                    // the busy state clears after an error.
                     if (t.IsFaulted)
                     {
                         viewManager.OnError(t.Exception as Exception);
+                        viewManager.IsBusy(false);
                     }
                     else
                     {
@@ -138,12 +139,12 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.CourseDetails
 
         protected virtual void CombineResults(bool sorting = false)
         {
-            // This runs outside the try, so a null FacilityDetail or a missing stats chain throws
-            // here without reaching OnError. The IxraNex numbers overwrite the facility's own
+            // This runs inside the try, so a null FacilityDetail or a missing stats chain reaches
+            // OnError. The IxraNex numbers overwrite the facility's own
             // rating summary before the summary and review sections read it.
-            UpdateReviewStats();
             try
             {
+                UpdateReviewStats();
                 List<ItemCourseDetailBase> itemCourseDetailList = new List<ItemCourseDetailBase>();
 
                 // Gallery
@@ -218,17 +219,17 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.CourseDetails
                 // Review Summary
                 if (FacilityDetail.RatingSummary.Value.TotalReviewCount > 0)
                 {
-                    var secondaryRatings = this.IxraNexCourse.ReviewStats.Stats.SecondaryRatings;
+                    var secondaryRatings = this.IxraNexCourse?.ReviewStats?.Stats?.SecondaryRatings;
                     var itemReviewSummaryCourseDetail = new ItemReviewSummaryCourseDetail()
                     {
                         ReviewCount = FacilityDetail.RatingSummary.Value.TotalReviewCount,
                         CourseRating = FacilityDetail?.RatingSummary?.Value?.AverageRating ?? 0,
-                        OverallRating = secondaryRatings.OverallFacilitiesCondition,
-                        ValueRating = secondaryRatings.ValueForTheMoney,
-                        PaceofPlayRating = secondaryRatings.Pace,
-                        StaffFriendlinessRating = secondaryRatings.StaffFriendliness,
-                        CourseLayoutRating = secondaryRatings.CourseLayout,
-                        CourseConditionRating = secondaryRatings.CourseConditions,
+                        OverallRating = secondaryRatings?.OverallFacilitiesCondition ?? 0,
+                        ValueRating = secondaryRatings?.ValueForTheMoney ?? 0,
+                        PaceofPlayRating = secondaryRatings?.Pace ?? 0,
+                        StaffFriendlinessRating = secondaryRatings?.StaffFriendliness ?? 0,
+                        CourseLayoutRating = secondaryRatings?.CourseLayout ?? 0,
+                        CourseConditionRating = secondaryRatings?.CourseConditions ?? 0,
                         FilterBy = FilterBy
                     };
 
@@ -277,8 +278,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.CourseDetails
             {
                 viewManager.OnError(e);
             }
-            // This runs after both success and a caught error. Errors thrown before the try skip
-            // it.
+            // This runs after both success and a caught error.
             viewManager.IsBusy(false);
         }
 
