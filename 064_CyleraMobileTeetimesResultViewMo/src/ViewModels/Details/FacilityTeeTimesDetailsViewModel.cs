@@ -691,7 +691,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.Details
 
             // "More" continues from the day after this window, so repeated taps page forward
             // through dates without overlap.
-            nextDealsAction = () => LoadNextDaysDeals(searchMaxDate.AddDays(1), daysInAdvance);
+            nextDealsAction = () => LoadNextDaysDeals(searchMaxDate, daysInAdvance);
 
             var loaderTasks = new List<Task<ResultWrapper>>()
             {
