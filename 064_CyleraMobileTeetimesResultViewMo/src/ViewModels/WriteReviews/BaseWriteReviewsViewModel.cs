@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -135,7 +136,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.WriteReviews
             if (dateTime != null)
             {
                 // Example: a date of 5 March 2024 yields '03/05/2024'.
-                fillDateScript = $"document.getElementById('BVFieldAdditionalfieldDateOfPlayID').value='{dateTime:MM/dd/yyyy}';";
+                fillDateScript = $"document.getElementById('BVFieldAdditionalfieldDateOfPlayID').value='{dateTime.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)}';";
             }
 
             string hideByClassNameScript = "function hideByClassName(className, displayState){var elements = document.getElementsByClassName(className);for (var i = 0; i < elements.length; i++){elements[i].style.display = displayState;}}";
