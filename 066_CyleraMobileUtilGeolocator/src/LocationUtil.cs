@@ -37,6 +37,7 @@ namespace Cylera.Mobile.Util.Geolocator
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
 
                     return null;
