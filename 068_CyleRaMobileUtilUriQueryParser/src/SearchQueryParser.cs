@@ -183,12 +183,12 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
             var t = this.GetQueryParam(LONGITUDE);
             if (s != null && t != null)
             {
-                // Both coordinates must parse, or neither is set; parsing uses the current
+                // Both coordinates must parse, or neither is set; parsing uses the invariant
                 // culture.
                 try
                 {
-                    var lat = double.Parse(s);
-                    var lon = double.Parse(t);
+                    var lat = double.Parse(s, CultureInfo.InvariantCulture);
+                    var lon = double.Parse(t, CultureInfo.InvariantCulture);
 
                     builder.SetLatLon(lat, lon);
                 }
