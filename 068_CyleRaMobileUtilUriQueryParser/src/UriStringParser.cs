@@ -2,6 +2,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Text.RegularExpressions;
 
     using CyleRa.Mobile.Util.UriQuery.Model;
@@ -82,7 +83,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
             {
                 try
                 {
-                    result = double.Parse(s);
+                    result = double.Parse(s, CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
@@ -101,7 +102,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
             {
                 try
                 {
-                    result = float.Parse(s);
+                    result = float.Parse(s, CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
@@ -149,9 +150,8 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
                 queryParams = new Dictionary<string, string>();
                 for (var match = this.QueryParamsRegex.Match(queryString); match.Success; match = match.NextMatch())
                 {
-                    // A repeated key makes Add throw, so a link with a duplicate parameter fails
-                    // to parse.
-                    queryParams.Add(match.Groups[1].Value, match.Groups[2].Value);
+                    // A repeated key keeps the last value seen for it.
+                    queryParams[match.Groups[1].Value] = match.Groups[2].Value;
                 }
             }
 
