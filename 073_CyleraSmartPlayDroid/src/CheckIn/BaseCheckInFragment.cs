@@ -167,12 +167,14 @@ namespace Cylera.Smart.Play.Droid.CheckIn
         public virtual void ShowPayAndCheckIn(long reservationId, long facilityId)
         {
             // The fragment is added rather than replaced and pushed onto the back stack, so back
-            // returns to this check-in screen.
+            // returns to this check-in screen. This screen is capped at started meanwhile, so it
+            // pauses now and resumes (and reloads) when the back stack pops.
             BasePayAndCheckInFragment frag = CreatePayAndCheckInFragment();
             frag.Arguments = BasePayAndCheckInFragment.GetPayAndCheckInArguments(frag.Arguments,reservationId,facilityId);
 
             var transaction = Activity.SupportFragmentManager.BeginTransaction();
             transaction.Add(ContainerId, frag, "CreatePayAndCheckInFragment");
+            transaction.SetMaxLifecycle(this, AndroidX.Lifecycle.Lifecycle.State.Started);
             transaction.AddToBackStack("CreatePayAndCheckInFragment");
             transaction.Commit();
         }

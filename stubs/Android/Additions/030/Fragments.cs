@@ -236,7 +236,7 @@ namespace AndroidX.Fragment.App
                 fragment.OnStart ();
                 fragment.childFragmentManager?.MoveTo (1, true);
             }
-            if (level >= 2) {
+            if (level >= 2 && fragment.maxLevel >= 2) {
                 fragment.resumed = true;
                 fragment.OnResume ();
                 fragment.childFragmentManager?.MoveTo (2, true);
@@ -271,7 +271,7 @@ namespace AndroidX.Fragment.App
                     fragment.started = true;
                     fragment.OnStart ();
                 }
-                if (up && level >= 2 && !fragment.resumed) {
+                if (up && level >= 2 && fragment.maxLevel >= 2 && !fragment.resumed) {
                     fragment.resumed = true;
                     fragment.OnResume ();
                 }
@@ -350,8 +350,8 @@ namespace AndroidX.Fragment.App
     [Register ("androidx/fragment/app/FragmentTransaction", DoNotGenerateAcw = true)]
     public partial class FragmentTransaction : Java.Lang.Object
     {
-        readonly FragmentManager manager;
-        readonly List<Action<List<Action>>> steps = new List<Action<List<Action>>> ();
+        internal readonly FragmentManager manager;
+        internal readonly List<Action<List<Action>>> steps = new List<Action<List<Action>>> ();
         bool addToBackStack;
 
         internal FragmentTransaction (FragmentManager manager)
