@@ -88,6 +88,7 @@ namespace Cylera.Smart.Play.Droid.Checkout
         protected EditText phoneNumber;
         protected View activityRootView;
         protected NestedScrollView scrollView;
+        private bool callPhonePermissionRequested;
 
 	    /// <summary>
 	    /// These are looked up on every access rather than cached, so they are valid only while
@@ -185,14 +186,15 @@ namespace Cylera.Smart.Play.Droid.Checkout
 			callUs.Text = $"Call Us {PhoneNumberWrapper.FormatPhoneNumber(viewModel.GetFacility().PhoneNumber)}";
 			callUs.Click += (e, it) =>
 			{
-				// If the rationale flag is set, the system dialog can still be shown, so the
-				// permission is requested again. Otherwise the request would be silently denied,
+				// On the first request from this screen, or if the rationale flag is set, the system
+				// dialog can still be shown, so the permission is requested. Otherwise the request would be silently denied,
 				// so the user is sent toward app settings through the dialog handled in
 				// OnDialogAction.
 				if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.CallPhone) != Permission.Granted)
 				{
-					if (ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Android.Manifest.Permission.CallPhone))
+					if (!callPhonePermissionRequested || ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Android.Manifest.Permission.CallPhone))
 					{
+						callPhonePermissionRequested = true;
 						ActivityCompat.RequestPermissions(Activity, new[] { Android.Manifest.Permission.CallPhone }, CallPhoneRequestCode);
 					}
 					else
@@ -636,13 +638,14 @@ namespace Cylera.Smart.Play.Droid.Checkout
 		}
 
 		/// <summary>
-		/// A missing active facility finishes the activity without calling base.OnResume or Load.
+		/// A missing active facility finishes the activity without calling Load.
 		/// placeOrderBtn and cardContainer are null if SetupView failed early, hence the checks.
 		/// </summary>
 		public override void OnResume()
 		{
             if (viewModel?.VendorService.ActiveFacility == null)
             {
+                base.OnResume();
                 Activity.Finish();
             }
             else
