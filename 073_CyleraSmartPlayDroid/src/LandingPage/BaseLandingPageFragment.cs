@@ -156,6 +156,8 @@ namespace Cylera.Smart.Play.Droid.LandingPage
 
         protected bool PermissionRequested { get; set; } = false;
 
+        private bool permissionAsked = false;
+
         public virtual void IsBusy(object sender, bool isBusy)
         {
             if (isBusy)
@@ -260,9 +262,14 @@ namespace Cylera.Smart.Play.Droid.LandingPage
 
         public virtual void OnRefresh()
         {
-            // Pull-to-refresh does not load data directly; it only rechecks permission. Data is
-            // loaded in OnResume.
+            // Pull-to-refresh rechecks permission and reloads the data when it is granted. Data is
+            // also loaded in OnResume.
             RequestPositionPermission();
+            if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.AccessFineLocation)
+                 == Permission.Granted)
+            {
+                LoadViewModel();
+            }
         }
 
         public virtual void RequestPositionPermission()
@@ -270,11 +277,12 @@ namespace Cylera.Smart.Play.Droid.LandingPage
             if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.AccessFineLocation)
                  != Permission.Granted)
             {
-                // The request is made only when the rationale flag is true. Otherwise the view
-                // model shows its permission error item instead of prompting.
-                if (ActivityCompat.ShouldShowRequestPermissionRationale(
+                // The request is made the first time, or when the rationale flag is true. Otherwise
+                // the view model shows its permission error item instead of prompting.
+                if (!permissionAsked || ActivityCompat.ShouldShowRequestPermissionRationale(
                       Activity, Android.Manifest.Permission.AccessFineLocation))
                 {
+                    permissionAsked = true;
                     // Set before requesting so OnResume, which runs after the system dialog
                     // closes, knows to check the outcome once.
                     PermissionRequested = true;
