@@ -78,6 +78,8 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
         /// </summary>
         public int CallPhoneRequestCode { get { return 201; } }
 
+        private bool callPhonePermissionRequested;
+
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -143,15 +145,16 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
             deliveryBy = view.FindViewById<TextView>(Resource.Id.server_name);
             callUs = view.FindViewById<TextView>(Resource.Id.call_us);
 
-            // Calling needs the phone permission. When Android says a rationale should be shown it
-            // is requested again; otherwise a dialog offers the app settings, and with the
+            // Calling needs the phone permission. When it has not been asked yet here, or Android says
+            // a rationale should be shown, it is requested; otherwise a dialog offers the app settings, and with the
             // permission already granted the call goes straight through.
             callUs.Click += (object sender, EventArgs l) =>
             {
                 if (ContextCompat.CheckSelfPermission(Activity, Manifest.Permission.CallPhone) != (Android.Content.PM.Permission)Android.Content.PM.Permission.Granted)
                 {
-                    if (ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Manifest.Permission.CallPhone))
+                    if (!callPhonePermissionRequested || ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Manifest.Permission.CallPhone))
                     {
+                        callPhonePermissionRequested = true;
                         ActivityCompat.RequestPermissions(Activity, new string[] { Manifest.Permission.CallPhone }, CallPhoneRequestCode);
                     }
                     else
