@@ -50,10 +50,10 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn
             else
             {
                 rightTitleTextView.SetTextColor(ColorUtil.GetColor(ItemView.Context, global::Android.Resource.Color.Black));
-                titleTextView.SetTypeface(titleTextView.Typeface, TypefaceStyle.Normal);
+                titleTextView.SetTypeface(Typeface.Create(titleTextView.Typeface, TypefaceStyle.Normal), TypefaceStyle.Normal);
                 titleTextView.TextSize = 15f;
                 rightTitleTextView.TextSize = 15f;
-                rightTitleTextView.SetTypeface(rightTitleTextView.Typeface, TypefaceStyle.Normal);
+                rightTitleTextView.SetTypeface(Typeface.Create(rightTitleTextView.Typeface, TypefaceStyle.Normal), TypefaceStyle.Normal);
             }
         }
     }

@@ -78,7 +78,7 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
             }
             else
             {
-                titleTextView.SetTypeface(titleTextView.Typeface,TypefaceStyle.Normal);
+                titleTextView.SetTypeface(Typeface.Create(titleTextView.Typeface, TypefaceStyle.Normal),TypefaceStyle.Normal);
                 titleTextView.TextSize=15;
                 var topMargin = 8;
 
@@ -93,7 +93,7 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
                 rightTitleTextView.SetMargins(ItemView.Context,top:topMargin);
                 rightTitleTextView.SetTextColor(ColorUtil.GetColor(ItemView.Context, Resource.Color.text_black));
                 rightTitleTextView.TextSize=15;
-                rightTitleTextView.SetTypeface(rightTitleTextView.Typeface,TypefaceStyle.Normal);
+                rightTitleTextView.SetTypeface(Typeface.Create(rightTitleTextView.Typeface, TypefaceStyle.Normal),TypefaceStyle.Normal);
                 rightTitleTextView.Visibility = ViewStates.Visible;
             }
         }
