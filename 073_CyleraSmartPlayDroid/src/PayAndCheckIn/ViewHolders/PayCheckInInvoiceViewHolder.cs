@@ -41,6 +41,9 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
             // when it is blank.
             subtitleTextView.Visibility = string.IsNullOrWhiteSpace(subtitleTextView.Text) ? ViewStates.Gone : ViewStates.Visible;
             rightTitleTextView.Text = item.TitleRight;
+            titleTextView.Visibility = ViewStates.Visible;
+            rightTitleTextView.Visibility = ViewStates.Visible;
+            verticalLine.Visibility = ViewStates.Visible;
             
             // A total row with a blank title collapses to just the subtitle. The title, the amount
             // and the divider are all hidden.
@@ -53,8 +56,8 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
             }
             else if(item is PayCheckInInvoiceTotalItem)
             {
-                // Note that no branch restores visibility of the title or divider. Only the
-                // plain-line branch resets the right-hand text to visible and normal styling after
+                // Visibility of the title, amount and divider is restored above. Only the
+                // plain-line branch resets the right-hand text to normal styling after
                 // a holder is recycled.
                 titleTextView.SetTypeface(titleTextView.Typeface,TypefaceStyle.Bold);
                 titleTextView.TextSize=17;
