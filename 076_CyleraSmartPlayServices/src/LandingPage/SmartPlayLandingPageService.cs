@@ -460,7 +460,7 @@ namespace Cylera.Smart.Play.Services.LandingPage
                     for (int i = 0; i < results.Length; i++)
                     {
                         IList<OrderListResponse> result = results[i];
-                        if (result.Count > 0)
+                        if (result?.Count > 0)
                         {
                             foreach (var item in result)
                             {
@@ -474,10 +474,10 @@ namespace Cylera.Smart.Play.Services.LandingPage
                                 this.OrderService.GuestEmail = guestList[0];
                             }
                         }
-                        else
+                        else if (result != null)
                         {
-                            // Emails whose lookup found no orders, including failed lookups, are
-                            // removed from local storage.
+                            // Emails whose lookup found no orders are removed from local storage;
+                            // failed lookups keep their email.
                             emailForRemove.Add(guestList[i]);
                         }
                     }
@@ -493,12 +493,12 @@ namespace Cylera.Smart.Play.Services.LandingPage
                 this.vendorService.ActiveVendor.VendorId, guestEmail, null, null);
             if (response.Success)
             {
-                // Failed calls and a missing result both yield an empty list, so the caller treats
-                // them as having no orders.
+                // A missing result yields an empty list, so the caller treats it as having no
+                // orders; a failed call yields null.
                 var listResponce = response.Result?.ResponseOrderList ?? new List<OrderListResponse>();
                 return listResponce;
             }
-            return new List<OrderListResponse>();
+            return null;
         }
         #endregion
 
