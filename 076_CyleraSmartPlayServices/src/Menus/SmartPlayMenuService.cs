@@ -42,7 +42,7 @@ namespace Cylera.Smart.Play.Services.Menus
         {
             // Fire-and-forget: results and failures only reach callers through LoadMenuResponse
             // and Error.
-            Task.Run(LoadMenuListAsync);
+            Task.Run(LoadMenuListAsync).ContinueWith(t => HandleError(t.Exception?.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         public async Task<IList<Menu>> LoadMenuListAsync()
@@ -55,6 +55,7 @@ namespace Cylera.Smart.Play.Services.Menus
                 || this.MenuCached.FacilityId != this.vendorProvider.ActiveFacility.ID
                 || this.MenuCached.Time != GeneralProvider.MenuCacheTimeMinutes)
             {
+                this.MenuCached = null;
                 // Menus already held by the active facility are wrapped as a successful response,
                 // skipping the API call.
                 var menus = vendorProvider.ActiveFacility.CachedMenu?.Count > 0 ? await Task.FromResult(new Cylera.Mobile.Services.Common.Models.HttpQueryResponse<IList<Menu>>(vendorProvider.ActiveFacility.CachedMenu)) : await menuApiProvider.GetMenuByLocationAsync(vendorProvider.ActiveVendor.VendorId, vendorProvider.ActiveFacility.ID);
