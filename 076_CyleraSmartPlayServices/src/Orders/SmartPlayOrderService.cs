@@ -184,8 +184,7 @@ namespace Cylera.Smart.Play.Services.Orders
 
         protected virtual async Task CreateInvoiceAsync()
         {
-            // Any exception here is swallowed, so failures that do not come through Error leave no
-            // trace and raise no event.
+            // Any exception here is reported through Error.
             try
             {
                 UserProfile profile = await authenticationService.GetUserProfileAsync(false);
@@ -340,8 +339,9 @@ namespace Cylera.Smart.Play.Services.Orders
                     this.Error?.Invoke(this, new ArgumentNullException(nameof(cart)));
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                this.Error?.Invoke(this, exception);
             }
         }
 
@@ -795,7 +795,13 @@ namespace Cylera.Smart.Play.Services.Orders
                     bool updateDeliveryOptionsForOrder = generalProvider.GetSettingEnabled(SmartPlaySetting.UpdateDeliveryOptionsForOrder);
                     if (updateDeliveryOptionsForOrder)
                     {
-                        await this.UpdateDeliveryOptionsForOrderAsync(response.Result.OrderId, deliveryOptions);
+                        // The order is placed by now, so a failed delivery update must not stop
+                        // PurchaseOrderResponse or show the checkout error.
+                        try
+                        {
+                            await this.UpdateDeliveryOptionsForOrderAsync(response.Result.OrderId, deliveryOptions);
+                        }
+                        catch (Exception) { }
                     }
 
                     PurchaseOrderResponse?.Invoke(this, response.Result);
@@ -875,7 +881,7 @@ namespace Cylera.Smart.Play.Services.Orders
             List<Payment> payments = new List<Payment>();
             paymentOption.Amount = new Amount
             {
-                Value = float.Parse(this.Invoice.GrandTotal.Value.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture),
+                Value = float.Parse(this.Invoice.GrandTotal.Value.ToString(CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture),
                 CurrencyCode = this.Invoice.GrandTotal.CurrencyCode,
             };
 
