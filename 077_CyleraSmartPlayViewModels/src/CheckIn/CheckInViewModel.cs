@@ -262,7 +262,7 @@ namespace Cylera.Smart.Play.ViewModels.CheckIn
         protected virtual void Error(object sender, Exception e)
         {
             IsBusy(false);
-            viewManager?.InvokeActionOnMainThread(() => viewManager.OnError(CommonText.ErrorUnknown, e, false));
+            viewManager?.InvokeActionOnMainThread(() => viewManager?.OnError(CommonText.ErrorUnknown, e, false));
         }
     }
 }
