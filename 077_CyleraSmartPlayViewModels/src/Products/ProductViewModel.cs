@@ -79,6 +79,8 @@ namespace Cylera.Smart.Play.ViewModels.Products
 
             // When the session is not valid, nothing is shown, but the busy state is still cleared
             // below.
+            try
+            {
             var valid = await VendorService.ValidateSessionExpirationAsync();
             if (valid)
             {
@@ -94,7 +96,11 @@ namespace Cylera.Smart.Play.ViewModels.Products
                 InvokeActionOnMainThread(() => viewManager.OnResultProducts(productItems, groupItems, categorySelectedPosition, 0));
                 InvokeActionOnMainThread(() => viewManager.UpdateCartCount(CartServiceProvider.CartCount));
             }
-            IsBusy(false);
+            }
+            finally
+            {
+                IsBusy(false);
+            }
         }
 
         /// <summary>
@@ -261,6 +267,8 @@ namespace Cylera.Smart.Play.ViewModels.Products
 
         public virtual async Task ShowCheckoutAsync()
         {
+            try
+            {
             var IsAuthenticated = await authenticationService.IsAuthenticated();
 
             if (!IsAuthenticated)
@@ -273,7 +281,11 @@ namespace Cylera.Smart.Play.ViewModels.Products
             {
                 InvokeActionOnMainThread(viewManager.ShowCheckoutView);
             }
-            IsBusy(false);
+            }
+            finally
+            {
+                IsBusy(false);
+            }
         }
 
         /// <summary>
