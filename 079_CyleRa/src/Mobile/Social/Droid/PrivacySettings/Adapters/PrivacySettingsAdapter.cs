@@ -40,13 +40,9 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
         if(position == 0)
         {
           var welterenHolder = holder as WELTERENPolicyVieHolder;
-          welterenHolder.PolicyActionView.Click += (a, b) =>
-          {
-            _viewManager.OnPrivacyPolicyTapped();
-          };
         }else
         {
-          // Shifts past the header; the click handler below reads this shifted index.
+          // Shifts past the header.
           position = position - 1;
           var psHolder = holder as PrivacySettingsViewHolder;
           var setting = _settingsList[position];
@@ -56,12 +52,6 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
           var selectedValue = _settingsList[position].SettingOptions.Where(x => x.SettingDataValueId == _settingsList[position].UserSelectedValue).FirstOrDefault();
           if (selectedValue !=null)
           psHolder.ValueName.Text = selectedValue.DataValue;
-
-          psHolder.ActionViewSettings.Click += (a, b) =>
-          {
-            var settingSelected = _settingsList[position];
-            _viewManager.OnSettingRowSelected(settingSelected);
-          };
         }
       
     }
@@ -76,9 +66,25 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
       var holder = new PrivacySettingsViewHolder(itemView);
       var nbcholder = new WELTERENPolicyVieHolder(itemView);
       if (viewType == Resource.Layout.layout_privacy_settings_main)
+      {
+        holder.ActionViewSettings.Click += (a, b) =>
+        {
+          var index = holder.AdapterPosition - 1;
+          if (index < 0)
+            return;
+          var settingSelected = _settingsList[index];
+          _viewManager.OnSettingRowSelected(settingSelected);
+        };
         return holder;
+      }
       else
+      {
+        nbcholder.PolicyActionView.Click += (a, b) =>
+        {
+          _viewManager.OnPrivacyPolicyTapped();
+        };
         return nbcholder;
+      }
 
     }
 
