@@ -15,6 +15,11 @@ namespace CyleRa.Droid.Social.PrivacySettings
     {
         private IPrivacySettingsViewManager _viewManager;
         private PrivacySetting _selectedSetting;
+
+        public BasePrivacySettingsValueCourseAppFragment()
+        {
+        }
+
         /// <summary>
         /// References are kept here because the adapter needs them in OnCreateView; constructor
         /// arguments are not restored after recreation.
@@ -29,6 +34,8 @@ namespace CyleRa.Droid.Social.PrivacySettings
         {
          
             var view = base.OnCreateView(inflater, container, savedInstanceState);
+            if (view == null)
+                return null;
             var recyclerView = view.FindViewById<RecyclerView>(Resource.Id.rv_settingsValues);
             // Replaces the adapter the base view set, so these rows come from the course-app
             // adapter.

@@ -31,7 +31,13 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings
 
 
             base.OnCreate(savedInstanceState);
+            if (_selectedSetting == null)
+                DismissAllowingStateLoss();
 
+        }
+
+        public BasePrivacySettingsValueFragment()
+        {
         }
 
         /// <summary>
@@ -51,6 +57,8 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings
         /// </summary>
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (_selectedSetting == null)
+                return null;
             var view = inflater.Inflate(Resource.Layout.layout_privacy_settings_values, container, false);
             var recyclerView = view.FindViewById<RecyclerView>(Resource.Id.privacy_settings_values_recycler_view);
             var layoutMnager = new LinearLayoutManager(Activity);
