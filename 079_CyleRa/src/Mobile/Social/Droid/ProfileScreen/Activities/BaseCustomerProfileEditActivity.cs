@@ -12,6 +12,11 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Activities
         {
             base.OnCreate(savedInstanceState);
 
+            if (savedInstanceState != null)
+            {
+                return;
+            }
+
             // A missing extra becomes mode 0, and the cast does not check that the int is a
             // defined enum value.
             var profileEditingMode = Intent?.Extras?.GetInt(ProfileEditingModeExtra, 0);
