@@ -18,6 +18,10 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+            {
+                return;
+            }
 
             // A missing extra and a stored value of -1 both fall back to -1; either way the
             // fragment is given no id and loads its default profile.
