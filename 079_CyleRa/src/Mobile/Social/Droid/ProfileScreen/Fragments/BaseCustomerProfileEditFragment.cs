@@ -412,9 +412,10 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
         public virtual void OnFieldChanged(UserProfileField field, string value)
         {
-            // Address fields are written unconditionally below, so edits are ignored entirely when
-            // the profile or its address is missing, even for name fields.
-            if (EditViewModel.Profile == null || EditViewModel.Profile.Address == null)
+            // Address fields are written unconditionally below, so their edits are ignored when the
+            // profile or its address is missing; other fields only need the profile.
+            if (EditViewModel.Profile == null || (EditViewModel.Profile.Address == null &&
+                (field == UserProfileField.Line1 || field == UserProfileField.City || field == UserProfileField.PostalCode)))
             {
                 return;
             }
