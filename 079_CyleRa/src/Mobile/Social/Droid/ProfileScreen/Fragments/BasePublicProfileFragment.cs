@@ -144,6 +144,11 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
                 return;
             }
 
+            if (CurrentView != null)
+            {
+                ContentView.RemoveView(CurrentView);
+            }
+
             ContentView.AddView(newView);
             CurrentView = newView;
         }
