@@ -220,10 +220,11 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
                     EditViewModel.Profile.Biography = value;
                     break;
                 case UserProfileField.ProfileDetails_AverageScore:
-                    // Invariant culture means a comma decimal such as "72,5" does not parse the
-                    // way a local format would; NumberStyles.Any also accepts signs, thousands
-                    // separators and currency symbols.
-                    if (float.TryParse(value ?? string.Empty, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var averageScore))
+                    // The current culture is tried first so a local decimal separator such as
+                    // "72,5" parses as typed; invariant culture is the fallback. NumberStyles.Float
+                    // accepts signs and exponents but not thousands separators or currency symbols.
+                    if (float.TryParse(value ?? string.Empty, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out var averageScore)
+                        || float.TryParse(value ?? string.Empty, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out averageScore))
                     {
                         EditViewModel.Profile.AverageScore = averageScore;
                     }
