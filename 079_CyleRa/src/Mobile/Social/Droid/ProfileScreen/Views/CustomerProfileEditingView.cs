@@ -167,6 +167,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
                 UsernameFieldLayout.Visibility = ViewStates.Visible;
                 AddressLine1FieldLayout.Visibility = ViewStates.Visible;
                 CountrySpinner.Visibility = ViewStates.Visible;
+                StateSpinner.Visibility = ViewStates.Visible;
                 CityFieldLayout.Visibility = ViewStates.Visible;
                 PostalCodeFieldLayout.Visibility = ViewStates.Visible;
             }
@@ -305,7 +306,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
             var activity = GetActivity();
             // Falls back to the view model default when no value provider or birth date is
             // present.
-            var defaultDate = (ValueProvider?.DateOfBirth ?? CustomerProfileEditViewModel.DateOfBirthDefault).ToUniversalTime();
+            var defaultDate = ValueProvider?.DateOfBirth ?? CustomerProfileEditViewModel.DateOfBirthDefault;
             // DatePickerDialog months are zero-based, so one is subtracted from the .NET month (1
             // to 12).
             var dialog = new DatePickerDialog(activity, OnDateOfBirthChanged, defaultDate.Year, defaultDate.Month - 1, defaultDate.Day);
