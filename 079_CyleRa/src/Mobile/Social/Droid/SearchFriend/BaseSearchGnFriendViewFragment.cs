@@ -260,11 +260,15 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
         }
 
         /// <summary>
-        /// Always switches the view to suggestions, even if a search result arrived in between.
+        /// Switches the view to suggestions unless search results are already on screen.
         /// </summary>
         public void OnResult(IList<SearchItem> list, bool loadingMore)
         {
             friendsSuggestionAdapter.SetItems(list);
+            if (recyclerView.GetAdapter() is GnFriendAdapter)
+            {
+                return;
+            }
             recyclerView.SetAdapter(friendsSuggestionAdapter);
             RefreshViewAdapterSafely(recyclerView);
         }
