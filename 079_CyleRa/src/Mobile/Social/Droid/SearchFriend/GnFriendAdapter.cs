@@ -75,6 +75,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
                 var holder = new SearchGnInviteViewHolder(itemView);
 
                 holder.TitleTextView.Text = CommonText.NoResultsText;
+                holder.Click += OnInviteNow;
 
                 return holder;
             }
