@@ -83,6 +83,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
             // never shows the previous golfer's photo.
             textCircleView.Visibility = ViewStates.Visible;
             textCircleView.SetValue(item.FullNameInitials);
+            ImageService.Instance.CancelWorkForView(imageView);
             imageView.SetImageBitmap(null);
 
             if (!string.IsNullOrWhiteSpace(Item.UserImageUrl))
