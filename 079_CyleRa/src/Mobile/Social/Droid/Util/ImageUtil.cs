@@ -56,9 +56,9 @@ namespace CyleRa.Mobile.Social.Droid.Util
                     width = defaultSize;
                     height = (int)(defaultSize * ratio);
                 }
-                // RecycleInput frees the source bitmap, so srcBmp must not be used by the caller
+                // The source bitmap is left intact, so srcBmp stays usable by the caller
                 // afterwards.
-                dstBmp = ThumbnailUtils.ExtractThumbnail(srcBmp, width, height, ThumnailExtractOptions.RecycleInput);
+                dstBmp = ThumbnailUtils.ExtractThumbnail(srcBmp, width, height, ThumnailExtractOptions.None);
             }
 
             if (isWidthTheBiggerSide)
