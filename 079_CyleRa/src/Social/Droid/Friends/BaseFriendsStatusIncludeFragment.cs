@@ -231,8 +231,8 @@ namespace CyleRa.Social.Droid.Friends
             guestLink.Text = viewModel.InviteeSubDescription;
             AddInviterImage();
 
-            // btnAction is set only when the button is enabled. It is never cleared, so an earlier
-            // action stays in place after a later disabled result. The disabled look is set here
+            // btnAction is set only when the button is enabled. A disabled result clears it and
+            // makes the button not clickable. The disabled look is set here
             // and never reset to the enabled look.
             if (viewModel.BtnEnabled)
             {
@@ -240,6 +240,8 @@ namespace CyleRa.Social.Droid.Friends
             }
             else
             {
+                btnAction = null;
+                actionButton.Clickable = false;
                 actionButton.SetBackgroundResource(Resource.Drawable.sh_primary_button_disable);
             }
 
