@@ -76,7 +76,7 @@ namespace CyleRa.Social.Droid.ProfileScreen.Views.PersonalProfile.CustomerProfil
                     PlusHandicapRadio.Checked = value < 0;
                     InitializeHandicapValues();
 
-                    var strValue = Math.Abs(value.Value).ToString();
+                    var strValue = Math.Abs(value.Value).ToString(CultureInfo.InvariantCulture);
                     // Whole numbers get a trailing ".0" so the text matches the one-decimal mask.
                     // Example: -3 shows "3.0" with plus checked.
                     if (Math.Abs(value.Value) % 1 == 0)
