@@ -111,6 +111,7 @@ namespace Cylera.Social.Services
         public virtual void InvalidateCache()
         {
             this.customerId = null;
+            this.customerSocialProfileId = null;
             // Forces the next search to look up the user id again.
             this.isCustomerIdInitialized = false;
             this.searchService = new SearchService<IList<ProfileDetails>, ProfileDetails>(3);
