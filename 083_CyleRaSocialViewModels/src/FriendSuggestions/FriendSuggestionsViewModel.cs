@@ -152,7 +152,7 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
             InvokeActionOnMainThread(() =>
             {
                 this.viewManager.OnResult(profiles,
-                    page < e.TotalPages);
+                    page > 1);
 
                 IsBusy(false);
             });
