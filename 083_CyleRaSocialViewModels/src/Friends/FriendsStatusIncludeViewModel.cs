@@ -107,8 +107,12 @@ namespace CyleRa.Social.ViewModels.Friends
                         .GetInvitesByReservationAsync(viewManager.ReservationId, true);
                     var num = 1;
                     // Grouping by invitee profile id keeps only the first invite per id. Invites
-                    // without a profile all share the null key.
-                    var invites = invitesResult?.Items?.GroupBy(x => x?.InviteeProfile?.ProfileId)
+                    // without a profile are grouped by email address instead.
+                    var invites = invitesResult?.Items?.GroupBy(x => new
+                        {
+                            Id = x?.InviteeProfile?.ProfileId,
+                            Email = x?.InviteeProfile == null ? x?.InviteeEmailAddress : null
+                        })
                         .Select(x => x.First())
                         .Select(x =>
                         {
