@@ -108,6 +108,10 @@ namespace CyleRa.Social.ViewModels.Friends
 
         protected virtual void InitializeServices()
         {
+            serviceProvider.InvitePlayService.Error -= OnError;
+            serviceProvider.FriendRequestService.Error -= OnError;
+            serviceProvider.FriendRequestService.FriendListResponse -= OnFriendListResponse;
+            serviceProvider.FriendRequestService.UserNotAuthenticatedError -= OnUserNotAuthenticatedError;
             serviceProvider.InvitePlayService.Error += OnError;
             serviceProvider.FriendRequestService.Error += OnError;
             serviceProvider.FriendRequestService.FriendListResponse += OnFriendListResponse;
@@ -816,8 +820,10 @@ namespace CyleRa.Social.ViewModels.Friends
             });
             // The wait is capped at one second; on timeout the default value is returned, which
             // makes IsViewVisible false.
-            sem.WaitOne(TimeSpan.FromSeconds(1));
-            sem.Dispose();
+            if (sem.WaitOne(TimeSpan.FromSeconds(1)))
+            {
+                sem.Dispose();
+            }
             return result;
         }
     }
