@@ -178,8 +178,8 @@ namespace CyleRa.Social.ViewModels.Notifications
         {
             // Same paging rule as for friend requests. Only pending invites are requested, but
             // dismissed and cancelled invites are included in that query. Invites are never
-            // sorted, no header is added, and no load-more row is added. An empty result adds no
-            // rows at all.
+            // sorted and no header is added. A load-more row is added only while pages remain.
+            // An empty result adds no rows at all.
             invitePlayNotificationPage = loadMore ? invitePlayNotificationPage + 1 : 1;
 
             var invitePlayReservations = await serviceProvider.InvitePlayService.GetReservationInvitesReceivedByProfileAsync(pageNumber: invitePlayNotificationPage,
@@ -210,6 +210,11 @@ namespace CyleRa.Social.ViewModels.Notifications
                                                               ShowCourseDetails,
                                                               ShowProfile,
                                                               serviceProvider.BitmapPhotoRepository));
+            }
+
+            if (invitePlayNotificationPage < (invitePlayReservations?.TotalPages ?? 0))
+            {
+                list.Add(new LoadMoreNotificationItem(CommonText.LoadMoreText, LoadMoreInvitesRequest));
             }
 
             return list;
