@@ -110,5 +110,36 @@ namespace Tests.CourseAppSearch
                 ActivityThread.Stop();
             }
         }
+
+        [Fact]
+        public void FiltersAppliedAgainForTwoGolfersKeepTheTimesChosenBefore()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            try
+            {
+                var backend = new Backend();
+                Plugin.Geolocator.CrossGeolocator.SetPosition(new Plugin.Geolocator.Abstractions.Position(33.75, -84.39));
+                var app = AppHost.CreateApplication("course", AppHost.FindRoot(), data);
+                backend.Answers[$"GET /rest/channel/{CyleRa.Model.AppEnvironment.ChannelId}/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",""MinPrice"":40.0,""MaxPrice"":60.0,""CurrencyCode"":""USD""}],""ResultCount"":1}";
+                Locator.RegisterInstance(TestApiBuilder.For(backend).CyleRaTeetimeResultApi);
+                app.StartActivity(new Intent(app, typeof(MainActivity)));
+                Tests.CourseAppScreens2.AccountScreensTests.WaitFor("TextView #course_name");
+
+                // Times chosen once stay when the filters are applied again for two golfers.
+                AppHost.Execute("tap fab_filters");
+                AppHost.Execute("type hour_bar 9 15");
+                AppHost.Execute("tap btn_filter_now");
+                AppHost.Execute("tap fab_filters");
+                AppHost.Execute("tap two_golfers");
+                Assert.Contains("TextView #chip_time \"9:00 AM - 3:00 PM\"", AppHost.Execute("tap btn_filter_now"));
+                for (var i = 0; i < 100 && !backend.Asked.ToList().Exists(r => r.Contains("&players=2&")); i++) Thread.Sleep(50);
+                var search = Assert.Single(backend.Asked.ToList(), r => r.Contains("&players=2&"));
+                Assert.Contains("&time-min=09%3A00&time-max=15%3A00&", search);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
     }
 }
