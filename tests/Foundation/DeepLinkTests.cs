@@ -31,6 +31,24 @@ namespace CyleRa.Tests.Foundation
         }
 
         [Fact]
+        public void SearchLinkCoordinatesReadAlikeOnAGermanDevice()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var query = new SearchQueryParser().Parse("https://www.teebooking.example/tee-times/search?latitude=39.74&longitude=-104.99");
+
+                Assert.Equal(39.74, query.Latitude);
+                Assert.Equal(-104.99, query.Longitude);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void PastDateIsMovedToTodayUnlessAllowed()
         {
             var past = DateTime.Today.AddDays(-5);
