@@ -141,5 +141,31 @@ namespace Tests.CourseAppSearch
                 ActivityThread.Stop();
             }
         }
+
+        // The facility search's time filter: a window chosen and applied stays when the sheet is opened again and applied untouched.
+        [Fact]
+        public void TheFacilitySearchKeepsItsTimeWindowWhenItsSheetIsAppliedAgainUntouched()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            try
+            {
+                var builder = TestApiBuilder.For(new Backend());
+                var app = AppHost.CreateApplication("course", AppHost.FindRoot(), data);
+                Locator.RegisterInstance(builder.CyleRaTeetimeResultApi);
+                Locator.RegisterInstance(builder.CyleRaFacilitytApi);
+                app.StartActivity(new Intent(app, typeof(CyleRa.Droid.FacilitySearch.FacilitySearchCourseAppActivity)));
+                Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#fragmentCourseAppFacilties_filterBar_time");
+
+                AppHost.Execute("tap fragmentCourseAppFacilties_filterBar_time");
+                AppHost.Execute("type seekbar 9 23");
+                Assert.Contains("#fragmentCourseAppFacilties_filterBar_time \"From 9:00 AM\"", AppHost.Execute("tap fragment_filter_bottom_filter"));
+                AppHost.Execute("tap fragmentCourseAppFacilties_filterBar_time");
+                Assert.Contains("#fragmentCourseAppFacilties_filterBar_time \"From 9:00 AM\"", AppHost.Execute("tap fragment_filter_bottom_filter"));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
     }
 }
