@@ -23,6 +23,38 @@ namespace Tests.CourseAppScreens2
         [Fact]
         public void TheReservationsCancelOpensItsCancellationWorkflow()
         {
+            OpenTheReservationDetail(555,
+                "{\"ReservationID\":555,\"Status\":1,\"EligibleForCancellation\":true,\"Invoice\":{\"FacilityID\":101,\"PlayerCount\":2,\"Time\":\"2030-05-02T09:30:00\"}," +
+                "\"Facility\":{\"ID\":101,\"Name\":\"Pine Links\",\"FacilityTags\":[]}}",
+                "#cancel_button", detail =>
+                {
+                    AppHost.Execute("tap cancel_button");
+                    var workflow = Assert.IsType<CancellationWorkflowActivity>(ActivityThread.CurrentActivity);
+                    var fragment = Assert.IsType<CancellationWorkflowFragment>(workflow.SupportFragmentManager.FindFragmentById(CancellationWorkflowActivity.DefaultFragmentContainerId));
+                    // The detail lists its reservation number once (the app's list places it, not its base).
+                    Assert.Single(System.Text.RegularExpressions.Regex.Matches(detail, "\"555\""));
+                    Assert.Equal(555, fragment.ReservationId);
+                });
+        }
+
+        // A reservation with course terms and no tee-time policy among its policies shows its detail with the terms.
+        [Fact]
+        public void TheReservationDetailShowsTheCourseTermsOfAnInvoiceWithoutATeeTimePolicy()
+        {
+            OpenTheReservationDetail(556,
+                "{\"ReservationID\":556,\"Status\":1,\"Invoice\":{\"FacilityID\":101,\"PlayerCount\":2,\"Time\":\"2030-05-02T09:30:00\"," +
+                "\"TermsAndConditions\":\"Carts stay on the paths.\",\"PolicyItems\":[{\"Key\":\"CANCELLATION_POLICY\",\"Details\":\"Cancel up to 24 hours before the tee time.\"}]}," +
+                "\"Facility\":{\"ID\":101,\"Name\":\"Pine Links\",\"FacilityTags\":[]}}",
+                "Course Terms And Conditions", detail =>
+                {
+                    Assert.Contains("Course Terms And Conditions", detail);
+                    Assert.Contains("Tee Time Cancellation Policy", detail);
+                });
+        }
+
+        /// <summary>The signed-in golfer's reservation (answered with its JSON) opened in the running app; check gets the screen once it shows waitFor.</summary>
+        static void OpenTheReservationDetail(long reservationId, string reservationJson, string waitFor, Action<string> check)
+        {
             IAuthenticationService appAuth = null;
             CyleRaApiService appApi = null;
             try
@@ -30,9 +62,7 @@ namespace Tests.CourseAppScreens2
                 var main = AccountScreensTests.StartToTheMainScreen();
                 (appAuth, appApi) = (Locator.Get<IAuthenticationService>(), Locator.Get<CyleRaApiService>());
                 var backend = new CheckoutHost();
-                backend.Answer("GET /rest/customers/" + CheckoutHost.Email + "/reservations/555",
-                    "{\"ReservationID\":555,\"Status\":1,\"EligibleForCancellation\":true,\"Invoice\":{\"FacilityID\":101,\"PlayerCount\":2,\"Time\":\"2030-05-02T09:30:00\"}," +
-                    "\"Facility\":{\"ID\":101,\"Name\":\"Pine Links\",\"FacilityTags\":[]}}");
+                backend.Answer("GET /rest/customers/" + CheckoutHost.Email + "/reservations/" + reservationId, reservationJson);
                 backend.Answer("GET /rest/channel/5/facilities/101/reviews", "{\"ProductReviewID\":101,\"Reviews\":[]}");
                 backend.Auth.Setup(a => a.IsAuthenticated()).ReturnsAsync(true);
                 Locator.RegisterInstance(backend.Auth.Object);
@@ -42,14 +72,8 @@ namespace Tests.CourseAppScreens2
                 TestServices.Register(backend.Auth.Object);
                 TestServices.Register(Locator.Get<ReservationHistoryManager>());
 
-                ReservationDetailActivity.StartActivity(main, 555, false);
-                var detail = AccountScreensTests.WaitFor("#cancel_button");
-                AppHost.Execute("tap cancel_button");
-                var workflow = Assert.IsType<CancellationWorkflowActivity>(ActivityThread.CurrentActivity);
-                var fragment = Assert.IsType<CancellationWorkflowFragment>(workflow.SupportFragmentManager.FindFragmentById(CancellationWorkflowActivity.DefaultFragmentContainerId));
-                // The detail lists its reservation number once (the app's list places it, not its base).
-                Assert.Single(System.Text.RegularExpressions.Regex.Matches(detail, "\"555\""));
-                Assert.Equal(555, fragment.ReservationId);
+                ReservationDetailActivity.StartActivity(main, reservationId, false);
+                check(AccountScreensTests.WaitFor(waitFor));
             }
             finally
             {
