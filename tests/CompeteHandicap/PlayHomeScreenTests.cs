@@ -45,6 +45,30 @@ namespace Tests.CompeteHandicap
             }
         }
 
+        // A linked golfer whose handicap history comes without a revision list gets the
+        // start-round card in place of the revisions chart.
+        [Fact]
+        public async System.Threading.Tasks.Task TheLinkedHomeWithoutRevisionsShowsTheStartRoundCard()
+        {
+            await CompeteHost.SignIn();
+            CompeteHost.Api.Replies["/social/profiles/by/type/customer/" + CompeteHost.CustomerId] = "{\"ProfileId\":42,\"FirstName\":\"Ann\"}";
+            CompeteHost.Api.Replies["/api/v2/gpa/golfers/access"] = CompeteHost.Ok("{\"Id\":\"a1\",\"GolferId\":\"1234567\",\"AccessStatus\":2}");
+            CompeteHost.Api.Replies["/api/v2/gpa/golfers/1234567"] = CompeteHost.Ok("{\"FirstName\":\"Ann\",\"LastName\":\"Lee\",\"HandicapIndexDisplay\":\"12.4\"}");
+            CompeteHost.Api.Replies["/api/v2/gpa/golfers/1234567/handicapHistory"] = CompeteHost.Ok("{}");
+            var app = CompeteHost.StartAndroid();
+            try
+            {
+                app.StartActivity(new Android.Content.Intent(app, typeof(CyleRa.Compete.Droid.Features.HandicapLinking.LinkedHandicapHomeActivity)));
+                var screen = Await(null, "\"Ann Lee\"");
+                Assert.Contains("LinearLayout #EmptyCardStartRoundLayout\n", screen);
+                Assert.Contains("LineChart #LineChart gone", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
         private const string Fetch = "/v1/projects/com.cylera.compete/namespaces/firebase:fetch";
 
         // With linked handicaps in the remote config, the play home of a golfer with none linked
