@@ -52,5 +52,29 @@ namespace Tests.CompeteOuting
                 ActivityThread.Stop();
             }
         }
+
+        // A plus handicap set in the sheet opens again as a plus handicap, with the switch on.
+        [Fact]
+        public async Task APlusHandicapOpensAgainAsAPlusHandicap()
+        {
+            try
+            {
+                await OpenJoin("{\"PlayerRoundId\":31,\"HandicapPercentage\":100}");
+
+                AppHost.Execute("tap handicap_value");
+                AppHost.Execute("tap plusSwitch");
+                AppHost.Execute("type handicapInput 2.5");
+                Assert.Contains("TextView #handicap_value \"+2.5\"", AppHost.Execute("back"));
+
+                var screen = AppHost.Execute("tap handicap_value");
+                Assert.Contains("#handicapInput \"+2.5\"", screen);
+                Assert.Contains("SwitchCompat #plusSwitch \"Plus handicap switch\" checked", screen);
+                Assert.Contains("TextView #rangeText \"Enter a plus handicap from 0 to 10\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
     }
 }
