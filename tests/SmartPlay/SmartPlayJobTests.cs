@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -77,6 +78,36 @@ namespace Tests.SmartPlay
             Assert.Equal("[9001]", host.Http.Body("POST", "/api/v1/devices/device-1/orders").Replace("\n", "").Replace(" ", ""));
             Assert.Equal((int)DeliveryMethod.Deliver, (int)JObject.Parse(host.Http.Body("POST", "/api/v1/orders/9001/deliveryOptions"))["DeliveryMethod"]);
             Assert.Null(host.Orders.Invoice);
+        }
+
+        [Fact]
+        public async Task PurchaseOnAGermanDevicePaysTheInvoiceTotal()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var host = new SmartPlayHost();
+                host.Http.Answer("POST", "/internal/vendors/V1/invoice", @"{""Id"":""9002"",""Items"":[{""Id"":""i1"",""VariantId"":""v1""}],""GrandTotal"":{""Value"":12.50,""CurrencyCode"":""EUR""}}");
+                host.Http.Answer("POST", "/internal/vendors/V1/purchase", @"{""OrderId"":""9002"",""OrderNumber"":""A-19""}");
+                await host.Menu.LoadMenuListAsync();
+                await host.Cart.LoadCartAsync("42");
+                host.Cart.AddProduct("v1");
+                var invoice = SmartPlayHost.Next<CreatesInvoiceResponse>(h => host.Orders.CreateInvoiceResponse += h, h => host.Orders.Error += h);
+                host.Orders.CreateInvoice(CancellationToken.None);
+                await invoice;
+
+                var purchased = SmartPlayHost.Next<OrderDetailsResponse>(h => host.Orders.PurchaseOrderResponse += h, h => host.Orders.Error += h);
+                host.Orders.EndPurchaseOrder(new Payment { PaymentDetail = new SmartPlayPaymentDetail { WalletOptionId = 3 } }, "5550100", new DeliveryOptions());
+                await purchased;
+
+                var purchase = JObject.Parse(host.Http.Body("POST", "/internal/vendors/V1/purchase"));
+                Assert.Equal(12.5f, (float)purchase["Payments"][0]["Amount"]["Value"]);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
