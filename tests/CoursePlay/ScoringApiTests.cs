@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -66,6 +67,26 @@ namespace Tests.CoursePlay
             Assert.Equal(4, you.HolesScoring[0].NetScore);
             Assert.Equal(StrokeType.Bogey, you.HolesScoring[0].StrokeType);
             Assert.Equal("Ann", card.GameScoring.Single(s => s.Player.Id == 5).Player.Name);
+        }
+
+        [Fact]
+        public async Task ScorecardHistoryRoundOnAGermanDeviceKeepsTheDecimalHandicap()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var backend = new Backend { Answer = RoundJson.Replace("t1|u:1:2,", "t1|u:1:2.4,") };
+                var round = await Api<IScoringRoundApiRefit>(backend).GetRoundAsync(7);
+
+                var you = ((PlayerScorecard)round.GetScorecard()).GameScoring.Single(s => s.Player.Id == 1);
+                Assert.Equal(2.4, you.Player.Handicap, 3);
+                Assert.Equal(4, you.HolesScoring[0].NetScore);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
