@@ -16,6 +16,7 @@ using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.Subscriptions.Services;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using Cylera.Mobile.Services.AuthenticationService;
+using CyleRa.Social.ViewModels.Utils;
 using Google.Android.Material.Tabs;
 using Host;
 using Xunit;
@@ -90,6 +91,38 @@ namespace Tests.CompeteSocial
                 var screen = ActivityThread.DumpScreen();
                 Assert.Contains("RecyclerView #friendsrecyclerview", screen);
                 Assert.Contains("TextView #NameProfile \"Iris Marsh\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // A friend search that finds no golfer offers to invite them: tapping that row opens the share sheet with the
+        // invitation.
+        [Fact]
+        public async Task A_friend_search_that_finds_no_golfer_shares_an_invitation()
+        {
+            AnswerSocialProfile();
+            Api.Replies["/social/profiles/44/friend-suggestions"] = "{\"Items\":[],\"TotalRecords\":0,\"TotalPages\":0,\"Page\":1}";
+            Api.Replies["/social/profiles/search"] = "[]";
+            await SignIn();
+            var app = StartApp();
+            try
+            {
+                MainActivity.ShowMainActivity(app, FeatureItem.Account);
+                RunUntil("\"Friends\" [2]");
+                SearchFriendActivity.Show(ActivityThread.CurrentActivity);
+                RunUntil("#searchBar");
+                AppHost.Execute("type searchBar zzqx");
+                Assert.Contains("TextView #textView5 \"Invite them to " + CommonText.BrandName + "\"", RunUntil("Invite them to"));
+
+                // The invite row's selectable area (the screen's own comes after the list).
+                AppHost.Execute("tap selectable 1");
+                var screen = RunUntil("Share via");
+
+                Assert.StartsWith("Android.App.ShareSheetActivity", screen);
+                Assert.Contains(CommonText.JoinGnSms, screen);
             }
             finally
             {
