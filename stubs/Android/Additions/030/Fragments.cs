@@ -350,8 +350,8 @@ namespace AndroidX.Fragment.App
     [Register ("androidx/fragment/app/FragmentTransaction", DoNotGenerateAcw = true)]
     public partial class FragmentTransaction : Java.Lang.Object
     {
-        internal readonly FragmentManager manager;
-        internal readonly List<Action<List<Action>>> steps = new List<Action<List<Action>>> ();
+        readonly FragmentManager manager;
+        readonly List<Action<List<Action>>> steps = new List<Action<List<Action>>> ();
         bool addToBackStack;
 
         internal FragmentTransaction (FragmentManager manager)

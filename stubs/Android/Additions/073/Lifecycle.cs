@@ -2,7 +2,6 @@
 // Lifecycle.State, which the SmartPlay check-in screen (073) uses to pause itself under the screen
 // it adds: while the transaction holds, the fragment goes no further than the given state; a pop
 // of that transaction lifts the cap, and the fragment resumes with its manager.
-using System.Collections.Generic;
 using Android.Runtime;
 
 namespace AndroidX.Lifecycle

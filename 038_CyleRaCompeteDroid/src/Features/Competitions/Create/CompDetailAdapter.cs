@@ -31,6 +31,13 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 		/// </summary>
 		public override int ItemCount => Items?.Count != null ? Items.Count : 0;
 
+		/// <summary>Whether the holder is still bound to the item (a recycled holder shows another row).</summary>
+		bool Shows(AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder holder, ViewItem item)
+		{
+			var pos = holder.AdapterPosition;
+			return pos >= 0 && pos < Items.Count && ReferenceEquals(Items[pos], item);
+		}
+
 		public override void OnBindViewHolder(AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder holder, int position)
 		{
 			var item = Items[position];
@@ -52,8 +59,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 					// UpdateData reads the EditText directly, so it picks up the current text even
 					// if no TextChanged event has fired yet, while the holder still shows this item.
 					titleItem.UpdateData = () => {
-						var pos = editFieldVH.AdapterPosition;
-						if (pos >= 0 && pos < Items.Count && ReferenceEquals(Items[pos], titleItem))
+						if (Shows(editFieldVH, titleItem))
 							titleItem.Title = editFieldVH.EditText.Text;
 					};
 					editFieldVH.UpdateDataText = (value) => { 
@@ -71,8 +77,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 					editFieldVH.EditText.ImeOptions = global::Android.Views.InputMethods.ImeAction.Done;
 					golfersItem.UpdateData = () => {
 						// Like the title, the field is read only while the holder still shows this item.
-						var pos = editFieldVH.AdapterPosition;
-						if (pos < 0 || pos >= Items.Count || !ReferenceEquals(Items[pos], golfersItem))
+						if (!Shows(editFieldVH, golfersItem))
 							return;
 						// Text that does not parse, including an empty field, sets the count to 0.
 						// Nothing here clamps the count to the hint range.
