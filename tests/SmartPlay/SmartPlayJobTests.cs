@@ -77,7 +77,8 @@ namespace Tests.SmartPlay
             Assert.Equal(SmartPlayHost.Email, (string)purchase["Email"]);
             Assert.Equal("[9001]", host.Http.Body("POST", "/api/v1/devices/device-1/orders").Replace("\n", "").Replace(" ", ""));
             Assert.Equal((int)DeliveryMethod.Deliver, (int)JObject.Parse(host.Http.Body("POST", "/api/v1/orders/9001/deliveryOptions"))["DeliveryMethod"]);
-            Assert.Null(host.Orders.Invoice);
+            // PurchaseOrderResponse is raised just before the invoice is dropped.
+            Assert.True(SpinWait.SpinUntil(() => host.Orders.Invoice == null, 5000));
         }
 
         [Fact]
