@@ -295,8 +295,8 @@ namespace CyleRa.CoursePlay.Scoring.Score
                 bool isComplete = true;
                 foreach (var holeNumber in Holes.Keys)
                 {
-                    var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeNumber, MainPlayerId);
-                    if (strokes == null || strokes == -1)
+                    var strokes = GetStrokesPerHoleAndId(holeNumber, MainPlayerId);
+                    if (strokes == -1)
                     {
                         isComplete = false;
                         break;
@@ -314,7 +314,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
         {
             get
             {
-                var count = (StrokesPerHoleAndId == null) ? 0 : Holes.Keys.Sum(h => Players.Keys.Count(p => (GetIntPerHoleAndId(StrokesPerHoleAndId, h, p) ?? -1) != -1));
+                var count = (StrokesPerHoleAndId == null) ? 0 : Holes.Keys.Sum(h => Players.Keys.Count(p => GetStrokesPerHoleAndId(h, p) != -1));
                 // This compares the count of stored stroke entries with players times holes. The
                 // -1 entries written by TrimScorecardsToCompletedNineHoles are not counted here.
                 return (count == Players.Count * Holes.Count);
@@ -342,8 +342,8 @@ namespace CyleRa.CoursePlay.Scoring.Score
                 // counts as unscored.
                 for (int holeNumber = 1; holeNumber <= stopHole; holeNumber++)
                 {
-                    var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeNumber, MainPlayerId);
-                    if (strokes == null || strokes == -1)
+                    var strokes = GetStrokesPerHoleAndId(holeNumber, MainPlayerId);
+                    if (strokes == -1)
                     {
                         isFrontComplete = false;
                         break;
@@ -356,8 +356,8 @@ namespace CyleRa.CoursePlay.Scoring.Score
                     isBackComplete = true;
                     for (int holeNumber = 10; holeNumber <= HoleCount; holeNumber++)
                     {
-                        var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeNumber, MainPlayerId);
-                        if (strokes == null || strokes == -1)
+                        var strokes = GetStrokesPerHoleAndId(holeNumber, MainPlayerId);
+                        if (strokes == -1)
                         {
                             isBackComplete = false;
                             break;
@@ -447,8 +447,8 @@ namespace CyleRa.CoursePlay.Scoring.Score
             {
                 foreach (int player in Players.Keys)
                 {
-                    var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeCheckIndex, player);
-                    if (strokes == null || strokes == -1)
+                    var strokes = GetStrokesPerHoleAndId(holeCheckIndex, player);
+                    if (strokes == -1)
                     {
                         isFrontComplete = false;
                         // This break only leaves the player loop. The loop over holes keeps going,
@@ -466,8 +466,8 @@ namespace CyleRa.CoursePlay.Scoring.Score
                 {
                     foreach (int player in Players.Keys)
                     {
-                        var strokes = GetIntPerHoleAndId(StrokesPerHoleAndId, holeCheckIndex, player);
-                        if (strokes == null || strokes == -1)
+                        var strokes = GetStrokesPerHoleAndId(holeCheckIndex, player);
+                        if (strokes == -1)
                         {
                             isBackComplete = false;
                             break;
