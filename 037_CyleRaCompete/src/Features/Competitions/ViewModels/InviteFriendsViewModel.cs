@@ -375,8 +375,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         }
 
         /// <summary>
-        /// Both branches check for a matching item first; friends match by CustomerId. Adding an
-        /// item already present, or removing one that is absent, therefore changes nothing.
+        /// Friends match by CustomerId. Adding an item already present, or removing one that is
+        /// absent, changes nothing.
         /// </summary>
         protected virtual void AddOrRemoveInvite(InviteItem invite)
         {
@@ -389,10 +389,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             }
             else
             {
-                if (fullInvites.Any(x => IsSameInvite(x, invite)))
-                {
-                    fullInvites.RemoveAll(x => IsSameInvite(x, invite));
-                }
+                fullInvites.RemoveAll(x => IsSameInvite(x, invite));
             }
         }
 
