@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Graphics;
 using Android.Net;
@@ -37,6 +38,29 @@ namespace CyleRa.Compete.Droid.Util
                 var customTabsIntent = builder.Build();
                 customTabsIntent.LaunchUrl(context, uriUrl);
             }
+        }
+
+        /// <summary>
+        /// Downloads off the UI thread and sets the bitmap back on it, only if isCurrent still
+        /// holds by then; onSet runs after the bitmap is set. Nothing is set when no bitmap comes back.
+        /// </summary>
+        public static void LoadImageBitmapInto(ImageView image, string url, Func<bool> isCurrent, Action onSet = null)
+        {
+            Task.Run(() =>
+            {
+                var bitmap = GetImageBitmapFromUrl(url);
+                if (bitmap != null)
+                {
+                    image.Post(() =>
+                    {
+                        if (isCurrent())
+                        {
+                            image.SetImageBitmap(bitmap);
+                            onSet?.Invoke();
+                        }
+                    });
+                }
+            });
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 namespace CyleRa.Compete.Droid.Features.Competitions
 {
     using System;
-    using System.Threading.Tasks;
     using Android.Views;
     using Android.Widget;
     using AndroidX.CardView.Widget;
@@ -59,22 +58,10 @@ namespace CyleRa.Compete.Droid.Features.Competitions
                 // next bind tries again, while the tile is still made visible.
                 var url = item.HostCompTileConfig.Url;
                 var image = CardImage;
-                Task.Run(() =>
+                UrlUtil.LoadImageBitmapInto(image, url, () => this.item?.HostCompTileConfig?.Url == url, () =>
                 {
-                    var bitmap = UrlUtil.GetImageBitmapFromUrl(url);
-                    if (bitmap != null)
-                    {
-                        image.Post(() =>
-                        {
-                            if (this.item?.HostCompTileConfig?.Url != url)
-                            {
-                                return;
-                            }
-                            image.SetImageBitmap(bitmap);
-                            image.Invalidate();
-                            LastLoadedURL = url;
-                        });
-                    }
+                    image.Invalidate();
+                    LastLoadedURL = url;
                 });
 
                 AdView.Visibility = ViewStates.Visible;

@@ -52,22 +52,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 			// Downloads off the UI thread and sets the bitmap back on it, unless the holder was
 			// bound to another item meanwhile. If no bitmap comes back, the image view keeps
 			// whatever a recycled holder showed before.
-			var url = item.AdConfig.Url;
-			var image = CardImage;
-			System.Threading.Tasks.Task.Run(() =>
-			{
-				var adImage = UrlUtil.GetImageBitmapFromUrl(url);
-				if (adImage != null)
-				{
-					image.Post(() =>
-					{
-						if (boundItem == item)
-						{
-							image.SetImageBitmap(adImage);
-						}
-					});
-				}
-			});
+			UrlUtil.LoadImageBitmapInto(CardImage, item.AdConfig.Url, () => boundItem == item);
 
 			AdView.Visibility = ViewStates.Visible;
 			CardImage.Visibility = ViewStates.Visible;
