@@ -32,12 +32,6 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
     /// </summary>
     public abstract class BaseRoundScoringFragment : BaseFragment, IRoundScoringViewManager, ISwipeRefreshContainer
     {
-        /// <summary>
-        /// Keeps the view model from being initialized again on every start. OnViewCreated
-        /// initializes it and sets the flag, so OnStart does not do so a second time.
-        /// </summary>
-        private bool _isLoaded;
-
         protected RoundScoringViewModel ViewModel { get; set; }
 
         protected BaseScoringMapFragment MapViewFragment { get; set; }
@@ -101,7 +95,6 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             SetupScoringFragment();
 
             ViewModel.Initialize();
-            _isLoaded = true;
         }
 
         protected override void Dispose(bool disposing)
@@ -119,12 +112,6 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         public override void OnStart()
         {
             base.OnStart ();
-            
-            if (!_isLoaded)
-            {
-                ViewModel.Initialize();
-                _isLoaded = true;
-            }
 			
             // Called on every start, including returning from another activity, so the view model
             // can resume its work.
