@@ -28,7 +28,6 @@ namespace CyleRa.CoursePlay.Droid.Settings
 
         public UnitMeasurementSelectFragment(string selected)
         {
-            this._selected = selected;
             var args = new Bundle();
             args.PutString(SelectedKey, selected);
             Arguments = args;
@@ -69,18 +68,16 @@ namespace CyleRa.CoursePlay.Droid.Settings
         protected override void OnViewInflated(View view, TextView header, RecyclerView recyclerView)
         {
             header.Text = CoursePlayModuleResource.UnitOfMeasure;
-            _selected = _selected ?? Arguments?.GetString(SelectedKey);
 
             recyclerView.SetLayoutManager(new LinearLayoutManager(recyclerView.Context));
             var adapter = new UnitMeasurementViewAdapter
             {
                 Fragment = this,
                 Data = listener.GetUnits(),
-                Selected = _selected
+                Selected = Arguments?.GetString(SelectedKey)
             };
             recyclerView.SetAdapter(adapter);
         }
-        private string _selected;
     }
 
     public class UnitMeasurementViewAdapter : RecyclerView.Adapter
