@@ -66,8 +66,7 @@ namespace JalvoLio
 
 		public void OnCrossPublisherUniqueDeviceIdChanged (string crosspublisherId)
 		{
-			if (_handlerRef != null && _handlerRef.TryGetTarget (out var handler) && handler != null)
-				handler (_sender, new CrossPublisherUniqueDeviceIdChangedEventArgs (crosspublisherId));
+			_handler?.Invoke (_sender, new CrossPublisherUniqueDeviceIdChangedEventArgs (crosspublisherId));
 		}
 	}
 }
