@@ -108,14 +108,19 @@ namespace CyleRa.Social.ViewModels.Friends
 
         protected virtual void InitializeServices()
         {
-            serviceProvider.InvitePlayService.Error -= OnError;
-            serviceProvider.FriendRequestService.Error -= OnError;
-            serviceProvider.FriendRequestService.FriendListResponse -= OnFriendListResponse;
-            serviceProvider.FriendRequestService.UserNotAuthenticatedError -= OnUserNotAuthenticatedError;
+            UnsubscribeServices();
             serviceProvider.InvitePlayService.Error += OnError;
             serviceProvider.FriendRequestService.Error += OnError;
             serviceProvider.FriendRequestService.FriendListResponse += OnFriendListResponse;
             serviceProvider.FriendRequestService.UserNotAuthenticatedError += OnUserNotAuthenticatedError;
+        }
+
+        private void UnsubscribeServices()
+        {
+            serviceProvider.InvitePlayService.Error -= OnError;
+            serviceProvider.FriendRequestService.Error -= OnError;
+            serviceProvider.FriendRequestService.FriendListResponse -= OnFriendListResponse;
+            serviceProvider.FriendRequestService.UserNotAuthenticatedError -= OnUserNotAuthenticatedError;
         }
 
         public virtual void Load(bool loadMore = false)
@@ -781,10 +786,7 @@ namespace CyleRa.Social.ViewModels.Friends
 
         public void Dispose()
         {
-            serviceProvider.InvitePlayService.Error -= OnError;
-            serviceProvider.FriendRequestService.Error -= OnError;
-            serviceProvider.FriendRequestService.FriendListResponse -= OnFriendListResponse;
-            serviceProvider.FriendRequestService.UserNotAuthenticatedError -= OnUserNotAuthenticatedError;
+            UnsubscribeServices();
             InvalidateCache();
         }
         
