@@ -37,10 +37,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
     public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
     {
       
-        if(position == 0)
-        {
-          var welterenHolder = holder as WELTERENPolicyVieHolder;
-        }else
+        if(position != 0)
         {
           // Shifts past the header.
           position = position - 1;
