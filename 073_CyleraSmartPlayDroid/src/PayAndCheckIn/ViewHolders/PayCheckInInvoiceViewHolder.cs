@@ -97,7 +97,6 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
                 rightTitleTextView.SetTextColor(ColorUtil.GetColor(ItemView.Context, Resource.Color.text_black));
                 rightTitleTextView.TextSize=15;
                 rightTitleTextView.SetTypeface(Typeface.Create(rightTitleTextView.Typeface, TypefaceStyle.Normal),TypefaceStyle.Normal);
-                rightTitleTextView.Visibility = ViewStates.Visible;
             }
         }
     }
