@@ -643,14 +643,13 @@ namespace Cylera.Smart.Play.Droid.Checkout
 		/// </summary>
 		public override void OnResume()
 		{
+            base.OnResume();
             if (viewModel?.VendorService.ActiveFacility == null)
             {
-                base.OnResume();
                 Activity.Finish();
             }
             else
             {
-	            base.OnResume();
 	            viewModel.Load();
 	            if (placeOrderBtn != null)
 	            {
