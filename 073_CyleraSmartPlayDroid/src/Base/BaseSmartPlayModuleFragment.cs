@@ -1,6 +1,8 @@
 using Android.Content;
+using AndroidX.Core.App;
 using AndroidX.Fragment.App;
 using System;
+using System.Collections.Generic;
 using Android.Util;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
@@ -63,6 +65,17 @@ namespace Cylera.Smart.Play.Droid.Base
         protected void RefreshViewAdapterSafely(RecyclerView recyclerView)
         {
             recyclerView.Post(() => recyclerView.GetAdapter().NotifyDataSetChanged());
+        }
+
+        private readonly HashSet<string> requestedPermissions = new HashSet<string>();
+
+        /// <summary>
+        /// A permission may be requested the first time this screen asks for it, or when Android
+        /// says a rationale should be shown; otherwise the request would be silently denied.
+        /// </summary>
+        protected bool MayRequestPermission(string permission)
+        {
+            return requestedPermissions.Add(permission) || ActivityCompat.ShouldShowRequestPermissionRationale(Activity, permission);
         }
 
         protected virtual void HideKeyboard()

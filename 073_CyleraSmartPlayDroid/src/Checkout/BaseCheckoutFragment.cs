@@ -88,7 +88,6 @@ namespace Cylera.Smart.Play.Droid.Checkout
         protected EditText phoneNumber;
         protected View activityRootView;
         protected NestedScrollView scrollView;
-        private bool callPhonePermissionRequested;
 
 	    /// <summary>
 	    /// These are looked up on every access rather than cached, so they are valid only while
@@ -192,9 +191,8 @@ namespace Cylera.Smart.Play.Droid.Checkout
 				// OnDialogAction.
 				if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.CallPhone) != Permission.Granted)
 				{
-					if (!callPhonePermissionRequested || ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Android.Manifest.Permission.CallPhone))
+					if (MayRequestPermission(Android.Manifest.Permission.CallPhone))
 					{
-						callPhonePermissionRequested = true;
 						ActivityCompat.RequestPermissions(Activity, new[] { Android.Manifest.Permission.CallPhone }, CallPhoneRequestCode);
 					}
 					else

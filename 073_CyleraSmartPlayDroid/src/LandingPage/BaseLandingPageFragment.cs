@@ -156,8 +156,6 @@ namespace Cylera.Smart.Play.Droid.LandingPage
 
         protected bool PermissionRequested { get; set; } = false;
 
-        private bool permissionAsked = false;
-
         public virtual void IsBusy(object sender, bool isBusy)
         {
             if (isBusy)
@@ -279,10 +277,8 @@ namespace Cylera.Smart.Play.Droid.LandingPage
             {
                 // The request is made the first time, or when the rationale flag is true. Otherwise
                 // the view model shows its permission error item instead of prompting.
-                if (!permissionAsked || ActivityCompat.ShouldShowRequestPermissionRationale(
-                      Activity, Android.Manifest.Permission.AccessFineLocation))
+                if (MayRequestPermission(Android.Manifest.Permission.AccessFineLocation))
                 {
-                    permissionAsked = true;
                     // Set before requesting so OnResume, which runs after the system dialog
                     // closes, knows to check the outcome once.
                     PermissionRequested = true;

@@ -78,8 +78,6 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
         /// </summary>
         public int CallPhoneRequestCode { get { return 201; } }
 
-        private bool callPhonePermissionRequested;
-
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -152,9 +150,8 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
             {
                 if (ContextCompat.CheckSelfPermission(Activity, Manifest.Permission.CallPhone) != (Android.Content.PM.Permission)Android.Content.PM.Permission.Granted)
                 {
-                    if (!callPhonePermissionRequested || ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Manifest.Permission.CallPhone))
+                    if (MayRequestPermission(Manifest.Permission.CallPhone))
                     {
-                        callPhonePermissionRequested = true;
                         ActivityCompat.RequestPermissions(Activity, new string[] { Manifest.Permission.CallPhone }, CallPhoneRequestCode);
                     }
                     else
