@@ -6,6 +6,8 @@ using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Device.Services.DataTypes;
+using CyleRa.Compete.Device.Services.Managers;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Features.CoursePlay.Models;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
@@ -45,6 +47,23 @@ namespace Tests.CompeteScreens
             Assert.Equal(new[] { "Round setup", "Competition" }, create.GameTypeList.Cast<GameTypeViewItem>().Select(x => x.Title));
             create.GameTypeList[0].Click();
             screen.WaitFor(nameof(ICoursePlayLandingViewManager.ContinueToSetupRoundView));
+        }
+
+        // Play home's nearest course asks the location service for authorization; a platform that
+        // answers before the request returns (the permission broadcast on the main looper) still
+        // completes it.
+        [Fact]
+        public async Task AnAuthorizationAnsweredBeforeTheRequestReturnsCompletesIt()
+        {
+            Assert.Equal(AuthorizationStatus.Authorized, await new AnsweringAtOnce().RequestAuthorization());
+        }
+
+        class AnsweringAtOnce : BaseDeviceServiceManager
+        {
+            public override bool IsAvailable => true;
+            public override AuthorizationType PreferredAuthorization => AuthorizationType.Default;
+            public override AuthorizationStatus AuthorizationStatus => AuthorizationStatus.Undetermined;
+            protected override void RequestServiceAuthorization(AuthorizationType authorizationType) => CompleteAuthorizationRequest(AuthorizationStatus.Authorized);
         }
     }
 }

@@ -31,13 +31,16 @@ namespace CyleRa.Compete.Device.Services.Managers
                 return Task.FromResult(AuthorizationStatus);
             }
 
-            if (authorizationRequest == null)
+            // The platform may answer, and clear the field, before RequestServiceAuthorization
+            // returns, so the task is taken from a local.
+            var request = authorizationRequest;
+            if (request == null)
             {
-                authorizationRequest = new TaskCompletionSource<AuthorizationStatus>();
+                request = authorizationRequest = new TaskCompletionSource<AuthorizationStatus>();
                 RequestServiceAuthorization(PreferredAuthorization);
             }
 
-            return authorizationRequest.Task;
+            return request.Task;
         }
 
         protected abstract void RequestServiceAuthorization(AuthorizationType authorizationType);
