@@ -16,7 +16,8 @@ namespace Tests.CourseAppCore
             public void InvokeActionOnMainThread(Action action) => action();
             public void IsBusy(object sender, bool isBusy) { }
             public void OnSettingsFetched(IList<PrivacySetting> settingsList) { }
-            public void OnError(Exception ex) { }
+            public Exception Error { get; private set; }
+            public void OnError(Exception ex) => Error = ex;
             public void OnSettingsFailed() { }
             public void OnSettingsUpdated(int settingId, int dataValue, string settingString, string valueDescription) { }
             public void OnSettingRowSelected(PrivacySetting settingsAtIndex) { }
@@ -33,7 +34,9 @@ namespace Tests.CourseAppCore
         class Settings : PrivacySettingsViewModel
         {
             public Settings() : base(new Screen(), new Services()) { }
+            public Screen Screen => (Screen)viewManager;
             public void Filter(IList<PrivacySetting> settings) => FilterPrivacySettingsList(settings);
+            public System.Threading.Tasks.Task Update(int settingId, int value) => UpdatePrivacySettings(settingId, value);
         }
 
         static PrivacySetting Setting(PrivacySettingsEnum id) => new PrivacySetting
@@ -63,6 +66,17 @@ namespace Tests.CourseAppCore
             Assert.Equal(new[] { 8, 6 }, settings.Select(s => s.SettingId));
             Assert.Equal(2, settings[0].SettingOptions.Count);
             Assert.Equal(new[] { (int)PrivacySettingsOptionsEnum.Everyone }, settings[1].SettingOptions.Select(o => o.SettingDataValueId));
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task AnUpdateThatFailsIsReportedToTheScreen()
+        {
+            // Chosen before the social profile loaded: the update cannot be sent.
+            var viewModel = new Settings();
+
+            await viewModel.Update((int)PrivacySettingsEnum.ProfileVisibility, (int)PrivacySettingsOptionsEnum.Everyone);
+
+            Assert.NotNull(viewModel.Screen.Error);
         }
     }
 }

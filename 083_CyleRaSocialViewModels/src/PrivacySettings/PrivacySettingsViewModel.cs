@@ -77,6 +77,7 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
             try
             {
                 var userProfile = await privacySettingsServiceProvider.AuthenticationService.GetUserProfileAsync(false);
+                UserProfile = userProfile;
                 UserGuid = userProfile?.Guid;
             }
             catch
@@ -198,11 +199,13 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
                 else
                 {
                     System.Console.WriteLine("error");
+                    OnSettingsFailed();
                 }
             }
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex);
+                OnError(ex);
             }
         }
 
