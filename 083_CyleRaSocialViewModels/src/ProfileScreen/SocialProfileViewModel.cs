@@ -38,11 +38,11 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         public override Task<bool> IsAuthenticated() => authenticationService.IsAuthenticated();
 
         /// <summary>
-        /// The forceReload flag is not passed on. The service is always called with false.
+        /// The forceReload flag is passed on to the service.
         /// </summary>
         protected override async Task<SocialProfile> GetProfile(bool forceReload)
         {
-            var profile = await socialProfileService.GetSocialProfile(false);
+            var profile = await socialProfileService.GetSocialProfile(forceReload);
             SetProfile(profile);
             return profile;
         }
