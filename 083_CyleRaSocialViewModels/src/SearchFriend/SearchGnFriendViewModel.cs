@@ -111,7 +111,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
                 {
                     // A null result reaches onError with a null exception rather than
                     // onImageReceived.
-                    if (result?.Error == null)
+                    if (result != null && result.Error == null)
                     {
                         onImageReceived(result.Photo);
                     }
