@@ -57,7 +57,8 @@ namespace CyleRa.Social.ViewModels.Utils
 			RenewToken();
 			// The lambdas capture this request's token, not the field, so they test whether this
 			// request has been superseded, not the current one.
-			var args = new ImageCellEventArgs(fileName, token, im => OnImageRecived(fileName, im, token), ex => OnImageError(ex, token));
+			var requestToken = token;
+			var args = new ImageCellEventArgs(fileName, requestToken, im => OnImageRecived(fileName, im, requestToken), ex => OnImageError(ex, requestToken));
 			ImageNeeded?.Invoke(this, args);
 		}
 
@@ -73,10 +74,12 @@ namespace CyleRa.Social.ViewModels.Utils
 		{
 			try
 			{
-				if (oldToken.IsCancellationRequested || im == null)
+				if (oldToken.IsCancellationRequested)
+					return;
+				if (im == null)
 				{
-					// A superseded request also shows the default image here, unlike OnImageError;
-					// a stale success can therefore reset the current image.
+					// A superseded request is ignored above, like in OnImageError, so a stale
+					// success cannot reset the current image.
 					client.OnLoadDefaultImage();
 				}
 				else
