@@ -17,13 +17,14 @@ namespace Golf.Abstractions.Attributes
         }
 
         /// <summary>
-        /// The bounds are parsed as DateTime strings, so results depend on the current culture.
+        /// The bounds are parsed as DateTime strings in the invariant culture.
         /// </summary>
         public DateRangeAttribute(string message)
             : base(typeof(DateTime), "1/1/1753 00:00:00", "12/31/9999 23:59:59")
 
         {
             base.ErrorMessage = message;
+            base.ParseLimitsInInvariantCulture = true;
         }
     }
 }
