@@ -80,9 +80,12 @@ namespace CyleRa.Mobile.NetworkImage.iOS
 
         public virtual void OnImageUnavailable(string url, Exception exception = null)
         {
-            // Unlike the success path, this ignores the URL, so any failure shows the default
-            // image.
-            _imageView.InvokeOnMainThread(() => SwapImage(_defaultImage, true));
+            // Like the success path, a failure for any URL other than the latest requested one is
+            // dropped; otherwise the default image is shown.
+            _imageView.InvokeOnMainThread(() => {
+                if (url == _imageUrl)
+                    SwapImage(_defaultImage, true);
+            });
         }
 	}
 }
