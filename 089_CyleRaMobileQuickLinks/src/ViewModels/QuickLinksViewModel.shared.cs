@@ -218,9 +218,10 @@ namespace CyleRa.Mobile.QuickLinks.ViewModels
 
             if (!sponsorIndex.HasValue)
             {
-                // sponsorChangeDate is not set on the first pick, so it stays at its prior value
-                // and the next check can rotate at once.
+                // sponsorChangeDate is set on the first pick too, so the first sponsor also gets
+                // the minimum impression duration.
                 sponsorIndex = rand.Next(count);
+                sponsorChangeDate = DateTime.Now;
                 updateSponsor = true;
             }
             else
