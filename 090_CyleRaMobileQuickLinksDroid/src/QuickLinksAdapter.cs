@@ -184,6 +184,7 @@ namespace CyleRa.Mobile.QuickLinks.Droid
             {
                 // Width and height are read before the first layout, so they can still be 0 on
                 // first bind.
+                int boundPosition = rvHolder.LayoutPosition;
                 this.viewModel.GetImage(
                     item.ImageUrl,
                     rvHolder.ItemView.Width,
@@ -191,9 +192,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid
                     (bitmap) => 
                     {
                         // The bitmap arrives asynchronously, and the holder may have been recycled
-                        // by then, so the image can land on a different item's view.
+                        // by then, so the image is dropped when the holder no longer shows this row.
                         ActivityUtil.RunActionOnUiThread(this.fragment.Activity, () =>
                         {
+                            if (rvHolder.LayoutPosition != boundPosition)
+                            {
+                                return;
+                            }
+
                             Drawable drawable = bitmap.ToNative();
                             
                             if (rvHolder is SponsorItemViewHolder)
