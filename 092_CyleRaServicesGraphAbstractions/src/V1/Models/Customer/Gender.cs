@@ -8,13 +8,13 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
     [DataContract]
     public enum Gender
     {
-        [DataMember]
+        [EnumMember]
         Undefined = 0,
 
-        [DataMember]
+        [EnumMember]
         Male = 1,
 
-        [DataMember]
+        [EnumMember]
         Female = 2,
 
         // Names the app uses for the members above.
