@@ -8,9 +8,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
     [DataContract]
     public enum CompetitionLeaderBoardType : byte
     {
-        [DataMember]
+        [EnumMember]
         DivisionalLeaderboards = 1,
-        [DataMember]
+        [EnumMember]
         OverallCompetitionLeaderboards = 2,
     }
 }
