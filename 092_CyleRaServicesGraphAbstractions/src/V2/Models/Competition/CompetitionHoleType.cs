@@ -8,11 +8,11 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
     [DataContract]
     public enum CompetitionHoleType : byte
     {
-        [DataMember]
+        [EnumMember]
         FrontNine = 1,
-        [DataMember]
+        [EnumMember]
         BackNine = 2,
-        [DataMember]
+        [EnumMember]
         Eighteen = 3,
     }
 }
