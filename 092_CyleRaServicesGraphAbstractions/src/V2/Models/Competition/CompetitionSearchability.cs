@@ -8,9 +8,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
     [DataContract]
     public enum CompetitionSearchability : byte
     {
-        [DataMember]
+        [EnumMember]
         SearchEnabled = 1,
-        [DataMember]
+        [EnumMember]
         SearchDisabled = 2,
 
         // Names the app uses for the members above.
