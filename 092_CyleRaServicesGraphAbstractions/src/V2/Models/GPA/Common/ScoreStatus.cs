@@ -8,7 +8,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common
     [DataContract]
     public enum ScoreStatus
     {
-        [DataMember]
+        [EnumMember]
         Undefined = 0,
 
         [EnumMember]
