@@ -14,7 +14,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common
         [EnumMember]
         Home = 2,
 
-        [DataMember]
+        [EnumMember]
         Away = 3,
 
         [EnumMember]
