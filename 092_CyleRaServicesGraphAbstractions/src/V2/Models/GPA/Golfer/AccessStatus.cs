@@ -8,7 +8,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer
     [DataContract]
     public enum AccessStatus
     {
-        [DataMember]
+        [EnumMember]
         Undefined = 0,
 
         [EnumMember]
@@ -17,7 +17,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer
         [EnumMember]
         Inactive = 2,
 
-        [DataMember]
+        [EnumMember]
         Approved = 3,
 
         // Names the app uses for the members above.
