@@ -36,7 +36,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Invite
         /// <summary>
         /// Value 3 is used only by this member.
         /// </summary>
-        [DataMember]
+        [EnumMember]
         CompeteGolfOuting = 3,
 
         // Names the app uses for the members above.
