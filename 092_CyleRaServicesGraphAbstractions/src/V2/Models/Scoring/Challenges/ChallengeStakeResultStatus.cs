@@ -12,13 +12,13 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         /// <summary>
         /// A pending result status
         /// </summary>
-        [DataMember]
+        [EnumMember]
         Pending = 1,
 
         /// <summary>
         /// A final result status
         /// </summary>
-        [DataMember]
+        [EnumMember]
         Final = 2
     }
 }
