@@ -11,19 +11,19 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         /// <summary>
         /// A pending status indicates the stroke play challenge stake is still active and not complete.
         /// </summary>
-        [DataMember]
+        [EnumMember]
         Pending = 1,
 
         /// <summary>
         /// A cancelled status indicates the stroke play challenge stake was cancelled.
         /// </summary>
-        [DataMember]
+        [EnumMember]
         Cancelled = 2,
 
         /// <summary>
         /// A paid out status indicates the stroke play challenge has been completed and winnings have been redistributed.
         /// </summary>
-        [DataMember]
+        [EnumMember]
         PaidOut = 3
     }
 }
