@@ -8,9 +8,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SharedScorecard
     [DataContract]
     public enum SharedScorecardGameStatus : byte
     {
-        NotStarted = 1,
-        InProgress = 3,
-        ScoringCompleted = 5,
+        [EnumMember] NotStarted = 1,
+        [EnumMember] InProgress = 3,
+        [EnumMember] ScoringCompleted = 5,
 
         // Names the app uses for the members above.
         [EnumMember]
