@@ -20,7 +20,7 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
 
         public ProfileDetails UserSocialProfile { get; private set; }
 
-        protected string UserGuid { get; private set; }
+        protected string UserGuid => UserProfile?.Guid;
 
         public bool IsAuthenticated => UserProfile != null;
 
@@ -76,9 +76,7 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
         {
             try
             {
-                var userProfile = await privacySettingsServiceProvider.AuthenticationService.GetUserProfileAsync(false);
-                UserProfile = userProfile;
-                UserGuid = userProfile?.Guid;
+                UserProfile = await privacySettingsServiceProvider.AuthenticationService.GetUserProfileAsync(false);
             }
             catch
             {
