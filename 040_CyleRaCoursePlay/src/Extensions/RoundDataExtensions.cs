@@ -36,7 +36,7 @@ namespace CyleRa.CoursePlay.Extensions
                                          // The handicap comes from the first player of the team
                                          // that has this id; the player's own value is used only
                                          // if the lookup finds no entry.
-                                         double extraStroke = handicapById != null && handicapById.TryGetValue(p.Id, out double teamHandicap) ? teamHandicap : handicap;
+                                         double extraStroke = handicapById.TryGetValue(p.Id, out double teamHandicap) ? teamHandicap : handicap;
                                          if (roundData.UserId == p.Id)
                                          {
                                              return new Scoring.Model.Player()
