@@ -73,7 +73,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
             }
             catch (System.Exception ex)
             {
-                FirebaseCrashlytics.Instance.RecordException(Java.Lang.Throwable.FromException(ex));
+                ReportingUtil.ReportException(ex);
                 IsBusy(false);
             }
         }
