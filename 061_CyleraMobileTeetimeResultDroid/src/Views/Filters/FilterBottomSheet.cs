@@ -42,15 +42,13 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
                 ? savedInstanceState.GetInt(LayoutTag)
                 : Arguments.GetInt(LayoutTag, Resource.Layout.layout_filter_hotdeal);
 
-            // The chip type and hideMoreFilters are also written in OnSaveInstanceState, so a
-            // restore keeps them.
+            // The chip type is also written in OnSaveInstanceState, so a restore keeps it;
+            // hideMoreFilters comes from the arguments, which a restore keeps too.
             filterType = (TeeTimesFilterType) (savedInstanceState != null
                 ? savedInstanceState.GetInt(FilterChipTag)
                 : Arguments.GetInt(FilterChipTag));
 
-            var hideMoreFilters = savedInstanceState != null
-                ? savedInstanceState.GetBoolean(HideMoreFiltersTag)
-                : Arguments.GetBoolean(HideMoreFiltersTag, false);
+            var hideMoreFilters = Arguments.GetBoolean(HideMoreFiltersTag, false);
 
             var view = inflater.Inflate(Resource.Layout.layout_filter_bottom_sheet, container, false);
             var frame = view.FindViewById<FrameLayout>(Resource.Id.container);
@@ -131,7 +129,6 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
             base.OnSaveInstanceState(outState);
             outState.PutInt(LayoutTag, layout);
             outState.PutInt(FilterChipTag, (int) filterType);
-            outState.PutBoolean(HideMoreFiltersTag, Arguments != null && Arguments.GetBoolean(HideMoreFiltersTag, false));
         }
     }
 }
