@@ -16,9 +16,6 @@ namespace CyleRa.Droid.Fragments
     /// </summary>
     public class AboutPagePlainTextFragment : BaseFragment
     {
-        private string _title;
-        private string _body;
-
         public TextView Title { get; protected set; }
         public TextView Body { get; protected set; }
 
@@ -27,13 +24,11 @@ namespace CyleRa.Droid.Fragments
         }
 
         /// <summary>
-        /// Title and body are held in fields and also stored in the arguments, so they are
-        /// available again when the system recreates the fragment.
+        /// Title and body are stored in the arguments, so they are available again when the
+        /// system recreates the fragment.
         /// </summary>
         public AboutPagePlainTextFragment(string title, string body)
         {
-            _title = title;
-            _body = body;
             var args = new Android.OS.Bundle();
             args.PutString("title", title);
             args.PutString("body", body);
@@ -42,14 +37,9 @@ namespace CyleRa.Droid.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
-            if (_title == null && _body == null && Arguments != null)
-            {
-                _title = Arguments.GetString("title");
-                _body = Arguments.GetString("body");
-            }
             var rootView = inflater.Inflate(Resource.Layout.about_page_plain_text, container, false);
             Body = rootView.FindViewById<TextView>(Resource.Id.body);
-            Body.Text = _body;
+            Body.Text = Arguments?.GetString("body");
 
             var toolbar = rootView.FindViewById<Toolbar>(Resource.Id.toolbar);
             // The toolbar is optional in the layout. If it is there, the host must be an
@@ -58,7 +48,7 @@ namespace CyleRa.Droid.Fragments
             {
                 var compatActivity = Activity as AppCompatActivity;
                 compatActivity.SetSupportActionBar(toolbar);
-                compatActivity.SupportActionBar.Title = _title;
+                compatActivity.SupportActionBar.Title = Arguments?.GetString("title");
                 compatActivity.SupportActionBar.SetDisplayHomeAsUpEnabled(true);
                 compatActivity.SupportActionBar.SetDisplayShowHomeEnabled(true);
                 compatActivity.SupportActionBar.SetHomeButtonEnabled(true);
