@@ -37,9 +37,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters
         public override void OnDetachedFromRecyclerView(RecyclerView recyclerView)
         {
             base.OnDetachedFromRecyclerView(recyclerView);
-            if (memberships != null)
-                memberships.CollectionChanged -= OnMembershipsCollectionChanged;
-            subscribedToCollectionChangedEvent = false;
+            UnsubscribeFromCollectionChangedEvents();
         }
 
         public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
@@ -94,9 +92,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters
         /// </summary>
         public void SetMemberships(ExtendedObservableCollection<MembershipInfoViewModel> memberships)
         {
-            if (this.memberships != null)
-                this.memberships.CollectionChanged -= OnMembershipsCollectionChanged;
-            subscribedToCollectionChangedEvent = false;
+            UnsubscribeFromCollectionChangedEvents();
             this.memberships = memberships;
             SubscribeToCollectionChangedEventsIfNeeded();
         }
@@ -123,6 +119,13 @@ namespace CyleRa.Droid.OnlineStore.Adapters
 
             memberships.CollectionChanged += OnMembershipsCollectionChanged;
             subscribedToCollectionChangedEvent = true;
+        }
+
+        private void UnsubscribeFromCollectionChangedEvents()
+        {
+            if (memberships != null)
+                memberships.CollectionChanged -= OnMembershipsCollectionChanged;
+            subscribedToCollectionChangedEvent = false;
         }
     }
 }

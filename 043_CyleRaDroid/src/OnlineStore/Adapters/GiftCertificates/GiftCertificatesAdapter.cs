@@ -60,9 +60,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters.GiftCertificates
         {
             base.OnDetachedFromRecyclerView(recyclerView);
             // Stops collection change notifications once the list no longer shows this adapter.
-            if (this.viewModels != null)
-                this.viewModels.CollectionChanged -= OnCollectionChanged;
-            this.subscribedToCollectionChangedEvent = false;
+            this.UnsubscribeFromCollectionChangedEvents();
         }
 
         public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
@@ -74,9 +72,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters.GiftCertificates
 
         public virtual void SetViewModel(ExtendedObservableCollection<GiftCertificateInfoViewModel> viewModels)
         {
-            if (this.viewModels != null)
-                this.viewModels.CollectionChanged -= OnCollectionChanged;
-            this.subscribedToCollectionChangedEvent = false;
+            this.UnsubscribeFromCollectionChangedEvents();
             this.viewModels = viewModels;
             // The subscription moves from any previous collection to this one.
             this.SubscribeToCollectionChangedEventsIfNeeded();
@@ -95,6 +91,13 @@ namespace CyleRa.Droid.OnlineStore.Adapters.GiftCertificates
 
             this.viewModels.CollectionChanged += OnCollectionChanged;
             this.subscribedToCollectionChangedEvent = true;
+        }
+
+        protected virtual void UnsubscribeFromCollectionChangedEvents()
+        {
+            if (this.viewModels != null)
+                this.viewModels.CollectionChanged -= OnCollectionChanged;
+            this.subscribedToCollectionChangedEvent = false;
         }
     }
 }
