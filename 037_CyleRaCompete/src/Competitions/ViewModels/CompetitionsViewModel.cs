@@ -155,7 +155,7 @@ namespace CyleRa.Compete.Competitions.ViewModels
         {
             // A missing response or UnSeen value counts as 0. Counts above 10 set hideCount, so 12
             // gives (12, true) and 10 gives (10, false).
-            var count = (int)(response?.UnSeen ?? 0);
+            var count = response?.UnSeen ?? 0;
             var hideCount = count > 10;
             RunOnUiThread(() => ViewManager.SetNotificationCount(count, hideCount));
         }

@@ -172,7 +172,7 @@ namespace CyleRa.Compete.CoursePlay.Models
 
             var competition = competitionDetails.Competition;
             var golfCourse = competitionDetails?.GolfCourse;
-            var selectedCourseId = (int?)golfCourse?.CourseId;
+            var selectedCourseId = golfCourse?.CourseId;
             // The course is locked whenever the competition supplies one.
             var isCourseEditable = selectedCourseId == null;
             // More than 9 holes means 18; exactly 9, fewer, or no course or hole count (a null

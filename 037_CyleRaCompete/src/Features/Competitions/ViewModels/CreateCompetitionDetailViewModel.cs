@@ -429,7 +429,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     TitleLabel = "Competition Format",
                     RoundTypeId = (long?)(int?)selectedGameFormatId,
-                    SelectedRoundType = (string)selectedGameFormatValue,
+                    SelectedRoundType = selectedGameFormatValue,
                     HandicapValue = configuration.HandicapPercentage
                 },
 

@@ -21,8 +21,8 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
         {
             // A missing marker or distance counts as 0, so a marker with only a front-nine
             // distance of 3200 totals 3200.
-            var frontDist = (short?) teeMarker?.FrontNineDistanceYards ?? 0;
-            var backDist = (short?) teeMarker?.BackNineDistanceYards ?? 0;
+            var frontDist = teeMarker?.FrontNineDistanceYards ?? 0;
+            var backDist = teeMarker?.BackNineDistanceYards ?? 0;
 
             return frontDist + backDist;
         }
@@ -37,8 +37,8 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
                 return teeMarker.GetTotalDistanceYards();
             }
 
-            var frontDist = (short?) teeMarker?.FrontNineFemaleDistanceYards ?? 0;
-            var backDist = (short?) teeMarker?.BackNineFemaleDistanceYards ?? 0;
+            var frontDist = teeMarker?.FrontNineFemaleDistanceYards ?? 0;
+            var backDist = teeMarker?.BackNineFemaleDistanceYards ?? 0;
 
             return frontDist + backDist;
         }
