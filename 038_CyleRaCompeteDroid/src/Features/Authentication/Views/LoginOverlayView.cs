@@ -79,7 +79,7 @@ namespace CyleRa.Compete.Droid.Features.Authentication.Views
             {
 				try
 				{
-                    if (((Fragment)fragment)?.View is ViewGroup targetView && targetView != null)
+                    if (fragment?.View is ViewGroup targetView && targetView != null)
                     {
                         targetView.DismissLoginOverlay();
                     }

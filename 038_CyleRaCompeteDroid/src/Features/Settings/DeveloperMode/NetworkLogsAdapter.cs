@@ -22,7 +22,7 @@ namespace CyleRa.Compete.Droid.Features.Settings.DeveloperMode
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var networkLog = (string)this.Items[position];
+            var networkLog = this.Items[position];
 
             this.GetTextView(holder).Text = networkLog;
 

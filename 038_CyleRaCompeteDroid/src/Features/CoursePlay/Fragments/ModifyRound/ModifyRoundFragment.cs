@@ -43,7 +43,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
         {
             // The inflater passed in is replaced with the activity's own, so the layout inflates
             // with the activity's theme.
-            inflater = (LayoutInflater)Activity.LayoutInflater;
+            inflater = Activity.LayoutInflater;
             var view = inflater.Inflate(Resource.Layout.fragment_modify_round, container, false);
 
             // Defaults to false when no arguments bundle was supplied.

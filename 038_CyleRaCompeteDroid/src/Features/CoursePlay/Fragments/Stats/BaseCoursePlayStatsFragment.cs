@@ -40,7 +40,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats
 
             // Page 0 is the 18-hole view and page 1 the 9-hole view; PageToggle and the pager
             // adapter both rely on this order.
-            viewPager = (ViewPager)view.FindViewById<ViewPager>(Resource.Id._viewPager);
+            viewPager = view.FindViewById<ViewPager>(Resource.Id._viewPager);
             viewPager.NestedScrollingEnabled = true;
             viewPager.PageScrolled += OnPageScrolled;
 
