@@ -7,8 +7,7 @@ namespace CyleRa.Compete.Base.Models
 		public static T Create<T>() where T : ViewItem, new()
 		{
 			// Plain items start not clickable.
-			var item = new T() {Clickable = false};
-			return item;
+			return new T() {Clickable = false};
 		}
 
 		public static T Create<T, U>(U @object) where T : ViewItem<U>, new()
@@ -22,8 +21,7 @@ namespace CyleRa.Compete.Base.Models
 		{
 			// List items are clickable with a detail decoration. A null handler leaves them
 			// clickable, but a tap does nothing.
-			var toReturn = new T() {Clickable = true, Click = clickHandler}.SetDetailDecoration();
-			return toReturn;
+			return new T() {Clickable = true, Click = clickHandler}.SetDetailDecoration();
 		}
 
 		public static T CreateForList<T, U>(U @object, Action clickHandler = null) where T : ViewItem<U>, new()

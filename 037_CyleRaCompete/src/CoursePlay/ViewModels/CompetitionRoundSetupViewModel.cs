@@ -51,8 +51,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         protected override IList<ViewItem> BuildRoundSetupItems()
         {
-            var items = base.BuildRoundSetupItems();
-            return items;
+            return base.BuildRoundSetupItems();
         }
 
         public override void HandleError(Exception error)

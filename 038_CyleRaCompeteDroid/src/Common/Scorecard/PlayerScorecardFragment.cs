@@ -119,8 +119,7 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
 
         public static PlayerScorecardFragment NewInstance()
         {
-            PlayerScorecardFragment f = new PlayerScorecardFragment();
-            return f;
+            return new PlayerScorecardFragment();
         }
 
         public override RoundScorecardViewModel CreateViewModel()
