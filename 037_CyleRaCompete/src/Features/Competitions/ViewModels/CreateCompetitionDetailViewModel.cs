@@ -557,7 +557,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// picker is already open there it is removed, otherwise it is inserted. Afterwards any
         /// picker open for the other side is closed, so at most one is shown.
         /// </summary>
-        protected virtual void SelectDateTimeAction1(bool startTime)
+        protected virtual void ToggleSelectDateTimeItem(bool startTime)
         {
             var dateTime = Items.FirstOrDefault(x => (x is CompetitionDateItem) && (((CompetitionDateItem)x).Start == startTime));
             var itemPos = Items.IndexOf(dateTime);
