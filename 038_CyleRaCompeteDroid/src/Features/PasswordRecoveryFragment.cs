@@ -27,9 +27,9 @@ namespace CyleRa.Compete.Droid.Features
         /// Android recreates fragments through a parameterless constructor. This one has none, so
         /// viewModel would be missing after the fragment is recreated.
         /// </summary>
-        public PasswordRecoveryFragment(CompeteLoginViewModel viewMiodel)
+        public PasswordRecoveryFragment(CompeteLoginViewModel viewModel)
         {
-            this.viewModel = viewMiodel;
+            this.viewModel = viewModel;
         }
 
         public override void OnCreate(Bundle savedInstanceState)

@@ -122,17 +122,17 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 // page has items. The "Past Competitions" heading is always added.
                 if (competitionsTask.Result != null && competitionsTask.Result.Items?.Count > 0)
                 {
-                    var brecords = BuildOwnCompetitionsItems(competitionsTask.Result.Items, user);
+                    var ownCompetitionItems = BuildOwnCompetitionsItems(competitionsTask.Result.Items, user);
                     // The load-more row goes inside this section's own list rather than the
                     // top-level result, so further pages are appended within the section.
-                    if (brecords.Count == itemsXPage)
+                    if (ownCompetitionItems.Count == itemsXPage)
                     {
-                        brecords.Add(new BaseCompetitionLoadMoreItem());
+                        ownCompetitionItems.Add(new BaseCompetitionLoadMoreItem());
                     }
                     var item = new CompetitionHomeItem()
                     {
                         Title = "Active Competitions",
-                        Competitions = brecords
+                        Competitions = ownCompetitionItems
                     };
                     result.Add(item);
                     result.Add(space);
@@ -143,9 +143,9 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
                 if (pastCompetitionsTask.Result != null && pastCompetitionsTask.Result.Items?.Count > 0)
                 {
-                    var preceords = BuildPastCompetitions(pastCompetitionsTask.Result.Items, user);
-                    result.AddRange(preceords);
-                    if (preceords.Count == itemsXPage)
+                    var pastCompetitionItems = BuildPastCompetitions(pastCompetitionsTask.Result.Items, user);
+                    result.AddRange(pastCompetitionItems);
+                    if (pastCompetitionItems.Count == itemsXPage)
                     {
                         result.Add(new CompetitionLoadMoreItem());
                     }

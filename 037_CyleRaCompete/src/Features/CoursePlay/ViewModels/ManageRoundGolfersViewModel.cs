@@ -33,7 +33,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels
 
         void OpenRoundManageGolfers(RoundGolferItem golferItem);
 
-        void OpenChangeGroup(long cunrrentGroupId,
+        void OpenChangeGroup(long currentGroupId,
             IList<GolfOutingRoundTeeGroup> groups,
             RecentSocialInteractionProfileEntryBase golferProfile,
             RoundGolferItem golferItem);

@@ -202,14 +202,14 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
         {
             var sharedScorecard = roundContext.PlayerRounds?.SharedScorecardId;
             var handicapPercentage = roundSetupService.HandicapPercentage;
-            var sdieGameTemplates = roundSetupService.SideGameTemplates;
+            var sideGameTemplates = roundSetupService.SideGameTemplates;
 
             // Side games are skipped, not treated as an error, when there is no shared scorecard
             // or no templates.
-            if (sharedScorecard != null && sdieGameTemplates != null)
+            if (sharedScorecard != null && sideGameTemplates != null)
             {
                 // Create the side games
-                var sideGames = await CreateSideGames(sharedScorecard.Value, handicapPercentage, sdieGameTemplates);
+                var sideGames = await CreateSideGames(sharedScorecard.Value, handicapPercentage, sideGameTemplates);
                 roundContext.SideGames = sideGames;
             }
         }

@@ -8,8 +8,8 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
 		{
 		    // The cast yields null when the current activity is not an AppCompatActivity, and the
 		    // next line then throws.
-		    var currentActiviry = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as AndroidX.AppCompat.App.AppCompatActivity;
-		    var fragmentManager = currentActiviry.SupportFragmentManager;
+		    var currentActivity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as AndroidX.AppCompat.App.AppCompatActivity;
+		    var fragmentManager = currentActivity.SupportFragmentManager;
             var transaction = fragmentManager.BeginTransaction();
             var existingDialogFragment = fragmentManager.FindFragmentByTag(ReviewAppDialogFragment.DialogTag);
             // The removal and back-stack entry are only staged in this transaction; Show commits

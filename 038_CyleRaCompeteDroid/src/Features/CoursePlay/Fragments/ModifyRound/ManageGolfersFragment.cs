@@ -164,7 +164,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
         /// Only the golfer item reaches the change-group screen; the group id, groups and profile
         /// arguments are not used.
         /// </summary>
-        public void OpenChangeGroup(long cunrrentGroupId,
+        public void OpenChangeGroup(long currentGroupId,
             IList<GolfOutingRoundTeeGroup> groups,
             RecentSocialInteractionProfileEntryBase golferProfile,
             RoundGolferItem golferItem)
