@@ -143,7 +143,7 @@ namespace CyleRa.Compete.Droid.Fragments
 
             // Fragment takes precedence over HtmlInfo, and only one of them is shown. With neither
             // set, the sheet shows just the header.
-            var container2 = view.FindViewById<LinearLayout>(Resource.Id.bottomSheetLayout);
+            var bottomSheetLayout = view.FindViewById<LinearLayout>(Resource.Id.bottomSheetLayout);
             if (Fragment != null && ChildFragmentManager != null)
             {
                 this.ChildFragmentManager.BeginTransaction().Replace(Resource.Id.parentFrameLayout, Fragment).CommitAllowingStateLoss();
@@ -172,7 +172,7 @@ namespace CyleRa.Compete.Droid.Fragments
                     childView.TextFormatted = Html.FromHtml(HtmlInfo);
                 }
 
-                container2.AddView(childView);
+                bottomSheetLayout.AddView(childView);
             }
 
             // Resizes the sheet when the keyboard opens, so input fields inside stay visible.

@@ -418,10 +418,10 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             if (holeScore != null)
             {
                 var holePar = scoreChangeContext.HolePar;
-                var holeScore1 = scoreChangeContext.Strokes ?? 0;
+                var strokes = scoreChangeContext.Strokes ?? 0;
 
-                holeScore.GrossScore = holeScore1;
-                holeScore.GrossToPar = ScorecardUtil.GetGrossToPar(holeScore1, holePar);
+                holeScore.GrossScore = strokes;
+                holeScore.GrossToPar = ScorecardUtil.GetGrossToPar(strokes, holePar);
 
                 holeScore.NetScore = null;
                 holeScore.NetToPar = 0;

@@ -242,7 +242,7 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
             var result = personValidator.ValidateValue(firstName);
             // Both names are checked with the same validator; only the contains-characters result
             // or an empty value marks a name invalid.
-            var result3 = personValidator.ValidateValue(lastName);
+            var lastNameResult = personValidator.ValidateValue(lastName);
             if (string.IsNullOrEmpty(firstName) || result == ValidationReason.PersonNameContainsCharacters)
             {
                 valid = false;
@@ -261,7 +261,7 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
                         defaultHintTextColor);
             }
             //last name validation
-            if (string.IsNullOrEmpty(lastName) || result3 == ValidationReason.PersonNameContainsCharacters)
+            if (string.IsNullOrEmpty(lastName) || lastNameResult == ValidationReason.PersonNameContainsCharacters)
             {
                 valid = false;
                 AddNewInviteByEmailFragment.EditTextStyle(

@@ -68,8 +68,8 @@ namespace CyleRa.Compete.Services.GraphApi.Util
                 var firstTrimmed = firstParts.Select(x => $"{x.Substring(0, 1).ToUpper()}.").ToList();
                 var lastTrimmed = CommonTextUtil.Capitalize(lastName.Split(' ')[0]);
                 var first = firstTrimmed[0];
-                var short1 = $"{first} {lastTrimmed}";
-                return short1.Trim();
+                var shortName = $"{first} {lastTrimmed}";
+                return shortName.Trim();
             }
             catch
             {
