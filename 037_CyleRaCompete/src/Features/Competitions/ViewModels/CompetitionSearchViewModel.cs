@@ -151,7 +151,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Radius = distanceFilter.Distance,
                     GameFormat = roundTypeFilter.RoundTypeFilterSelected?.SearchParam,
                     StrokesFrom = priceRangeFilter.From ?? 0,
-                    StrokesTo = 100,
+                    StrokesTo = SearchPriceRangeFilterItem.Max,
                     OrderBy = sortFilter.SortingType.GetSortingTypeSearchValue(),
                     SortAscending = true,
                     Username = null
@@ -179,7 +179,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                         Radius = 0,
                         GameFormat = roundTypeFilter.RoundTypeFilterSelected?.SearchParam,
                         StrokesFrom = priceRangeFilter.From ?? 0,
-                        StrokesTo = 100,
+                        StrokesTo = SearchPriceRangeFilterItem.Max,
                         OrderBy = sortFilter.SortingType.GetSortingTypeSearchValue(),
                         SortAscending = true,
                         Username = null
@@ -264,7 +264,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Radius = distanceFilter.Distance,
                     GameFormat = roundTypeFilter.RoundTypeFilterSelected?.SearchParam,
                     StrokesFrom = priceRangeFilter.From ?? 0,
-                    StrokesTo = 100,
+                    StrokesTo = SearchPriceRangeFilterItem.Max,
                     OrderBy = sortFilter.SortingType.GetSortingTypeSearchValue(),
                     SortAscending = true,
                     Username = null
