@@ -4,7 +4,7 @@ using CyleRa.Compete.Navigation.Models;
 using Xunit;
 using Xunit.Abstractions;
 
-namespace Tests.CompeteScreens2
+namespace Tests.CompeteNav
 {
     /// <summary>
     /// The main screen's features that open the app's own screens, on the Android stand-in as the
