@@ -6,7 +6,7 @@ using CyleRa.Checkout.Service.Model;
 using CyleRa.Droid.CheckoutFlow;
 using CyleRa.Droid.CheckoutPackage;
 using Moq;
-using Tests.CourseAppScreens2;
+using Tests.CourseAppAccount;
 using Xunit;
 
 namespace Tests.Checkout

@@ -15,7 +15,7 @@ using CyleRa.Model;
 using Refit;
 using Host;
 using Tests.CoursePlay;
-using Tests.CourseAppScreens2;
+using Tests.CourseAppAccount;
 using Tests.SharedServices;
 using Xunit;
 

@@ -16,7 +16,7 @@ using Cylera.Mobile.Services.AuthenticationService;
 using Host;
 using Moq;
 using Tests.CourseAppScreens;
-using Tests.CourseAppScreens2;
+using Tests.CourseAppAccount;
 using Tests.SmartPlay;
 using Xunit;
 

@@ -34,7 +34,7 @@ namespace Tests.CourseAppSearch
             var authService = (IAuthenticationService)null;
             try
             {
-                Tests.CourseAppScreens2.AccountScreensTests.StartToTheMainScreen();
+                Tests.CourseAppAccount.AccountScreensTests.StartToTheMainScreen();
                 authService = Locator.Get<IAuthenticationService>();
                 // The golfer's own address has an account, so only a token asked with force is given.
                 var auth = new Mock<IAuthenticationService>();
@@ -60,13 +60,13 @@ namespace Tests.CourseAppSearch
 
                 AppHost.Execute("tap course_action");
                 Assert.IsType<CourseDetailsActivity>(ActivityThread.CurrentActivity);
-                Tests.CourseAppScreens2.AccountScreensTests.WaitFor("TextView #par \"72\"");
+                Tests.CourseAppAccount.AccountScreensTests.WaitFor("TextView #par \"72\"");
                 // The first row is the gallery; the course row after it holds the button.
                 AppHost.Execute("tap write_reviews_button 2");
 
                 Assert.IsType<WriteReviewActivity>(ActivityThread.CurrentActivity);
                 Assert.Contains("WebView #reviewsWebView \"https://teebooking.example/customer-token/login?returnUrl=%2Fcourses%2F42%2Fwrite-review%2F9%2Fgn_android\"",
-                    Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#reviewsWebView \"https"));
+                    Tests.CourseAppAccount.AccountScreensTests.WaitFor("#reviewsWebView \"https"));
             }
             finally
             {

@@ -71,7 +71,7 @@ namespace Tests.CourseAppSearch
                 Locator.RegisterInstance(builder.CyleRaFacilitytApi);
 
                 app.StartActivity(new Intent(app, typeof(MainActivity)));
-                var screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("TextView #course_name");
+                var screen = Tests.CourseAppAccount.AccountScreensTests.WaitFor("TextView #course_name");
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains("TextView #price_range \"$40", screen);
                 Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facility-summaries?q=geolocation&latitude=33.75&longitude=-84.39"));
@@ -91,7 +91,7 @@ namespace Tests.CourseAppSearch
                 Assert.Contains(backend.Asked.ToList(), r => r.Contains("&players=2&") && r.Contains("&price-min=20&price-max=60&"));
 
                 AppHost.Execute("tap fab_map");
-                screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#header_course_name \"Pine Hills\"");
+                screen = Tests.CourseAppAccount.AccountScreensTests.WaitFor("#header_course_name \"Pine Hills\"");
                 Assert.StartsWith("CyleRa.Droid.MapActivity", screen);
                 Assert.Contains("#header_course_name \"Pine Hills\"", screen);
                 AppHost.Execute("back");
@@ -99,7 +99,7 @@ namespace Tests.CourseAppSearch
                 backend.Answers[$"GET /rest/channel/{channel}/facilities/1001"] = @"{""ID"":1001,""Name"":""Pine Hills"",""Address"":{""Line1"":""1 Fairway Dr"",""City"":""Atlanta""}}";
                 backend.Answers[$"GET /rest/channel/{channel}/facilities/1001/tee-times/sold"] = "[]";
                 AppHost.Execute("tap course_name");
-                screen = Tests.CourseAppScreens2.AccountScreensTests.WaitFor("\"1 Fairway Dr, Atlanta");
+                screen = Tests.CourseAppAccount.AccountScreensTests.WaitFor("\"1 Fairway Dr, Atlanta");
                 Assert.StartsWith("CyleRa.Droid.FacilityTeetimesDetailsActivity", screen);
                 Assert.Contains("TextView #course_name \"Pine Hills\"", screen);
                 Assert.Contains(backend.Asked, r => r.StartsWith($"GET /rest/channel/{channel}/facilities/1001?expand="));
@@ -123,7 +123,7 @@ namespace Tests.CourseAppSearch
                 backend.Answers[$"GET /rest/channel/{CyleRa.Model.AppEnvironment.ChannelId}/facility-summaries"] = @"{""Items"":[{""ID"":1001,""Name"":""Pine Hills"",""MinPrice"":40.0,""MaxPrice"":60.0,""CurrencyCode"":""USD""}],""ResultCount"":1}";
                 Locator.RegisterInstance(TestApiBuilder.For(backend).CyleRaTeetimeResultApi);
                 app.StartActivity(new Intent(app, typeof(MainActivity)));
-                Tests.CourseAppScreens2.AccountScreensTests.WaitFor("TextView #course_name");
+                Tests.CourseAppAccount.AccountScreensTests.WaitFor("TextView #course_name");
 
                 // Times chosen once stay when the filters are applied again for two golfers.
                 AppHost.Execute("tap fab_filters");
@@ -154,7 +154,7 @@ namespace Tests.CourseAppSearch
                 Locator.RegisterInstance(builder.CyleRaTeetimeResultApi);
                 Locator.RegisterInstance(builder.CyleRaFacilitytApi);
                 app.StartActivity(new Intent(app, typeof(CyleRa.Droid.FacilitySearch.FacilitySearchCourseAppActivity)));
-                Tests.CourseAppScreens2.AccountScreensTests.WaitFor("#fragmentCourseAppFacilties_filterBar_time");
+                Tests.CourseAppAccount.AccountScreensTests.WaitFor("#fragmentCourseAppFacilties_filterBar_time");
 
                 AppHost.Execute("tap fragmentCourseAppFacilties_filterBar_time");
                 AppHost.Execute("type seekbar 9 23");

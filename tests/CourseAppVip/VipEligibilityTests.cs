@@ -7,7 +7,7 @@ using CyleRa.Business.Util;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Manager;
 using Moq;
-using Tests.CourseAppScreens2;
+using Tests.CourseAppAccount;
 using Xunit;
 
 namespace Tests.CourseAppVip

@@ -12,7 +12,7 @@ using CyleRa.Checkout.VIP;
 using Host;
 using Moq;
 using Newtonsoft.Json;
-using Tests.CourseAppScreens2;
+using Tests.CourseAppAccount;
 using Xunit;
 using CustomerProductOffer = CyleRa.Business.Membership.Service.CustomerProductOffer;
 using IMembershipPopUpService = CyleRa.Business.Services.Membership.IMembershipPopUpService;

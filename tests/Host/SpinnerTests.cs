@@ -5,7 +5,7 @@ using CyleRa.Droid;
 using CyleRa.Mobile.GeoData.Service;
 using Cylera.Mobile.Services.Authentication.ViewModels;
 using Host;
-using Tests.CourseAppScreens2;
+using Tests.CourseAppAccount;
 using Tests.SharedServices;
 using Xunit;
 

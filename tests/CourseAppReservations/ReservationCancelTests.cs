@@ -9,10 +9,11 @@ using Cylera.Mobile.Services.AuthenticationService;
 using Host;
 using Moq;
 using Tests.Checkout;
+using Tests.CourseAppAccount;
 using Tests.TeetimesResult;
 using Xunit;
 
-namespace Tests.CourseAppScreens2
+namespace Tests.CourseAppReservations
 {
     /// <summary>
     /// A reservation's cancel action in the running course app.

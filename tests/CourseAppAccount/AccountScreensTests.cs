@@ -10,7 +10,7 @@ using Host;
 using Tests.SharedServices;
 using Xunit;
 
-namespace Tests.CourseAppScreens2
+namespace Tests.CourseAppAccount
 {
     /// <summary>
     /// The log-in's create-account form in the running course app.
