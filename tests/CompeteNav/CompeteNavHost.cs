@@ -16,7 +16,7 @@ namespace Tests.CompeteNav
             ActivityThread.Stop();
             if (CompeteHost.Alerts != null)
             {
-                AlertUtil.Presenter = (IAlertPresenter)(object)CompeteHost.Alerts;
+                AlertUtil.Presenter = (IAlertPresenter)CompeteHost.Alerts;
             }
         }
     }
