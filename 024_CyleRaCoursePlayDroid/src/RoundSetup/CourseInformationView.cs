@@ -8,11 +8,7 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
 {
     public class CourseInformationView : ICourseInformationItemView
     {
-        /// <summary>
-        /// Views are paired by index. t1 to t5 are the labels and b1 to b5 are the values for par,
-        /// holes, yardage, slope and rating, in that order.
-        /// </summary>
-        private readonly ATextView nameView, t1, t2, t3, t4, t5, b1, b2, b3, b4, b5;
+        private readonly ATextView nameView, parLabelView, holesLabelView, yardageLabelView, slopeLabelView, ratingLabelView, parValueView, holesValueView, yardageValueView, slopeValueView, ratingValueView;
 
         public CourseInformationView(AView view)
         {
@@ -23,22 +19,22 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
             // views at positions 0 and 1. Otherwise a cast gives null and a setter throws.
             var container = view.FindViewById(Resource.Id.hole_attribute_container) as Android.Views.ViewGroup;
 
-            var p = GetChildViews(container, 0);
-            var h = GetChildViews(container, 1);
-            var y = GetChildViews(container, 2);
-            var s = GetChildViews(container, 3);
-            var r = GetChildViews(container, 4);
+            var par = GetChildViews(container, 0);
+            var holes = GetChildViews(container, 1);
+            var yardage = GetChildViews(container, 2);
+            var slope = GetChildViews(container, 3);
+            var rating = GetChildViews(container, 4);
 
-            t1 = p.Item1;
-            b1 = p.Item2;
-            t2 = h.Item1;
-            b2 = h.Item2;
-            t3 = y.Item1;
-            b3 = y.Item2;
-            t4 = s.Item1;
-            b4 = s.Item2;
-            t5 = r.Item1;
-            b5 = r.Item2;
+            parLabelView = par.Item1;
+            parValueView = par.Item2;
+            holesLabelView = holes.Item1;
+            holesValueView = holes.Item2;
+            yardageLabelView = yardage.Item1;
+            yardageValueView = yardage.Item2;
+            slopeLabelView = slope.Item1;
+            slopeValueView = slope.Item2;
+            ratingLabelView = rating.Item1;
+            ratingValueView = rating.Item2;
         }
 
 
@@ -48,11 +44,11 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
         /// </summary>
         protected Tuple<ATextView, ATextView> GetChildViews(Android.Views.ViewGroup container, int index)
         {
-            var hbc = container.GetChildAt(index) as Android.Views.ViewGroup;
-            var t1 = hbc.GetChildAt(0) as Android.Widget.TextView;
-            var t2 = hbc.GetChildAt(1) as Android.Widget.TextView;
+            var group = container.GetChildAt(index) as Android.Views.ViewGroup;
+            var label = group.GetChildAt(0) as Android.Widget.TextView;
+            var value = group.GetChildAt(1) as Android.Widget.TextView;
 
-            return new Tuple<ATextView, ATextView>(t1, t2);
+            return new Tuple<ATextView, ATextView>(label, value);
         }
 
 
@@ -63,53 +59,53 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
 
         public string ParLabel
         {
-            set => t1.Text = value;
+            set => parLabelView.Text = value;
         }
 
         public string HolesLabel
         {
-            set => t2.Text = value;
+            set => holesLabelView.Text = value;
         }
 
         public string YardageLabel
         {
-            set => t3.Text = value;
+            set => yardageLabelView.Text = value;
         }
 
         public string SlopeLabel
         {
-            set => t4.Text = value;
+            set => slopeLabelView.Text = value;
         }
 
         public string RatingLabel
         {
-            set => t5.Text = value;
+            set => ratingLabelView.Text = value;
         }
 
 
         public string ParValue
         {
-            set => b1.Text = value;
+            set => parValueView.Text = value;
         }
 
         public string HolesValue
         {
-            set => b2.Text = value;
+            set => holesValueView.Text = value;
         }
 
         public string YardageValue
         {
-            set => b3.Text = value;
+            set => yardageValueView.Text = value;
         }
 
         public string SlopeValue
         {
-            set => b4.Text = value;
+            set => slopeValueView.Text = value;
         }
 
         public string RatingValue
         {
-            set => b5.Text = value;
+            set => ratingValueView.Text = value;
         }
     }
 }
