@@ -156,7 +156,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
             // Restores the hole viewed last; this needs the grid and navigation buttons built just
             // above.
             SetHoleSelection(viewModel.Round.LastHoleNumberViewed);
-            DevLocationCoordinatesService.SetCoordinate0(this);
+            DevLocationCoordinatesService.SetTeeCoordinate(this);
 
             holeNumberTxt.SetBackgroundColor(DroidColors.Accent);
         }
@@ -349,7 +349,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
         protected virtual void OnHoleSelectedChanged(OnHoleSelectedChangedEventArgs e)
         {
             HoleSelectedChanged?.Invoke(this, e);
-            DevLocationCoordinatesService.SetCoordinate0(this);
+            DevLocationCoordinatesService.SetTeeCoordinate(this);
         }
 
         protected virtual void OnScoringChanged(int id, int pos)

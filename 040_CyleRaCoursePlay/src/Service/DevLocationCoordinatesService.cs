@@ -10,9 +10,9 @@ namespace CyleRa.CoursePlay.Service
     {
         public static bool IsEnabled { get; set; }
 
-        public static GeoCoordinate Coordinate0 { get; private set; }
+        public static GeoCoordinate TeeCoordinate { get; private set; }
 
-        public static void SetCoordinate0(IGpsRound round)
+        public static void SetTeeCoordinate(IGpsRound round)
         {
             if (!IsEnabled)
             {
@@ -21,7 +21,7 @@ namespace CyleRa.CoursePlay.Service
             var tee = round?.HoleFeatureCoordinates?.TeeDefault;
             if (tee != null)
             {
-                Coordinate0 = tee.GeoCoordinate;
+                TeeCoordinate = tee.GeoCoordinate;
             }
         }
     }
