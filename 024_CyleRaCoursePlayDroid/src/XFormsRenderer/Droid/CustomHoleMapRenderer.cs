@@ -408,14 +408,12 @@ namespace XFormsRenderer.Droid
         {
             layoutDistance.Text = text;
 
-            int fieldWith = CenterDistanceLabelsHeight;
-            int filedHeight = CenterDistanceLabelsWidth;
+            int fieldHeight = CenterDistanceLabelsHeight;
+            int fieldWidth = CenterDistanceLabelsWidth;
 
 
             var bmp = iconGenerator.MakeIcon();
-            // Width is CenterDistanceLabelsWidth and height CenterDistanceLabelsHeight; the local
-            // names are swapped.
-            var bmp1 = Bitmap.CreateBitmap(filedHeight, fieldWith, Bitmap.Config.Argb8888);
+            var bmp1 = Bitmap.CreateBitmap(fieldWidth, fieldHeight, Bitmap.Config.Argb8888);
 
             var width = bmp.Width;
             var height = bmp.Height;
@@ -424,7 +422,7 @@ namespace XFormsRenderer.Droid
             Canvas canvas1 = new Canvas(bmp1);
 
             // Scale the icon to the width of bmp1
-            float xScale1 = ((float)filedHeight) / width;           
+            float xScale1 = ((float)fieldWidth) / width;           
             // Same factor on both axes keeps the text aspect; for example, a 120 px wide icon
             // becomes 2× to fill 240 px.
             float yScale1 = xScale1;
