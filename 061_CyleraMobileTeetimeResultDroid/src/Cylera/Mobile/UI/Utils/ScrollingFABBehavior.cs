@@ -23,7 +23,7 @@ namespace Cylera.Mobile.UI.Utils
             move = Dip2px(250);
         }
 
-        ObjectAnimator anm1, anm2;
+        ObjectAnimator hideAnimator, showAnimator;
         bool visible = true;
         int move;
         Context context;
@@ -42,35 +42,35 @@ namespace Cylera.Mobile.UI.Utils
             // later events in the same direction do nothing.
             if (dyConsumed > 0 && visible)
             {
-                if (anm1 == null)
+                if (hideAnimator == null)
                 {
-                    anm1 = ObjectAnimator.OfFloat(fab, "translationY", 0, move);
-                    anm1.SetInterpolator(new FastOutSlowInInterpolator());
-                    anm1.SetDuration(200).Start();
+                    hideAnimator = ObjectAnimator.OfFloat(fab, "translationY", 0, move);
+                    hideAnimator.SetInterpolator(new FastOutSlowInInterpolator());
+                    hideAnimator.SetDuration(200).Start();
                 }
                 else
                 {
                     // Cancel the opposite slide first so two animators never drive translationY at
                     // once.
-                    if (anm2 != null && anm2.IsRunning)
-                        anm2.Cancel();
-                    anm1.Start();
+                    if (showAnimator != null && showAnimator.IsRunning)
+                        showAnimator.Cancel();
+                    hideAnimator.Start();
                 }
                 visible = false;
             }
             else if ((dyConsumed < 0) && !visible)
             {
-                if (anm2 == null)
+                if (showAnimator == null)
                 {
-                    anm2 = ObjectAnimator.OfFloat(fab, "translationY", move, 0);
-                    anm2.SetInterpolator(new FastOutSlowInInterpolator());
-                    anm2.SetDuration(200).Start();
+                    showAnimator = ObjectAnimator.OfFloat(fab, "translationY", move, 0);
+                    showAnimator.SetInterpolator(new FastOutSlowInInterpolator());
+                    showAnimator.SetDuration(200).Start();
                 }
                 else
                 {
-                    if (anm1 != null && anm1.IsRunning)
-                        anm1.Cancel();
-                    anm2.Start();
+                    if (hideAnimator != null && hideAnimator.IsRunning)
+                        hideAnimator.Cancel();
+                    showAnimator.Start();
                 }
                 visible = true;
             }
