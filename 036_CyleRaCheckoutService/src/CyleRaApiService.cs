@@ -177,7 +177,7 @@ namespace CyleRa.Checkout.Service
 
         public virtual async Task<OrderCheckoutConfirmation> CreateOrderCheckoutAsync(bool isGuest, string emailAddress, OrderCheckout orderCheckout)
         {
-            // workaround for GN-13851
+            // Workaround: slashes in a restricted-rate message are sent as dashes.
             foreach (var itemDetail in orderCheckout.Details)
             {
                 // Only tee-time details are touched, and only when their invoice has a non-blank
@@ -414,7 +414,7 @@ namespace CyleRa.Checkout.Service
 
         public async Task SaveCreditCardAsync(string customeremail, CreditCardPaymentOption creditCardPaymentOption)
         {
-            // #GN14684 - Card Activation Unsuccessful
+            // A four-digit expiry year is sent as its last two digits; with four the card could not be activated.
             var exp = creditCardPaymentOption.ExpirationYear;
             if (exp.Length == 4)
             {
