@@ -54,7 +54,7 @@ namespace CyleRa.Checkout.Droid {
         protected static int SidecartCreateAccountDialogCode = 206;
         protected static int InvalidVipPaymentMethodDialogCode = 207;
 
-        protected override TeeTimeCheckoutData CheckoutData { get => ((BaseTeeTimeCheckoutFlowManager)GetTeeTimeCheckoutManager()).CheckoutData; }
+        protected override TeeTimeCheckoutData CheckoutData { get => GetTeeTimeCheckoutManager().CheckoutData; }
 
         protected TeeTimeInvoice FinalCheckoutInvoice { get => CheckoutData.FinalCheckoutInvoice; }
 

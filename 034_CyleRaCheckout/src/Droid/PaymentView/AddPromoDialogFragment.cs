@@ -81,7 +81,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
         {
             // The view is inflated with a null parent because AlertDialog hosts it through
             // SetView.
-            LayoutInflater inflater = (LayoutInflater)LayoutInflater.FromContext(Activity);
+            LayoutInflater inflater = LayoutInflater.FromContext(Activity);
             View view = inflater.Inflate(
                 Resource.Layout.fragment_add_promo_dialog_fragment,
                 null);

@@ -130,7 +130,7 @@ namespace CyleRa.Checkout.VIP.Droid
 
         protected virtual void Spinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            CancellationReasonId = (int)e.Position;
+            CancellationReasonId = e.Position;
         }
 
         public virtual void LoadEstimatedSavings(CyleRa.Checkout.Model.Invoice.EstimatedSavings estimatedSavings)
