@@ -132,7 +132,7 @@ namespace CyleRa.Checkout.Service.Manager
         /// </summary>
         public void ClearDetailCache()
         {
-            detailCache = (IDictionary<long, ReservationConfirmationDetail>)new ConcurrentDictionary<long, ReservationConfirmationDetail>();
+            detailCache = new ConcurrentDictionary<long, ReservationConfirmationDetail>();
         }
 
         /// <summary>
