@@ -136,7 +136,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views
             activity.SupportActionBar.SetHomeButtonEnabled(true);
             toolbar.NavigationClick += (sender, e) =>
             {
-                ((Activity)activity).OnBackPressed();
+                activity.OnBackPressed();
             };
 
             InitializeBottomSheet();
@@ -168,7 +168,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views
                 },
                 OnStateChangedAction = (bottomSheet, state) =>
                 {
-                    bool IsStateCollapsed = (int)Google.Android.Material.BottomSheet.BottomSheetBehavior.StateCollapsed == state;
+                    bool IsStateCollapsed = Google.Android.Material.BottomSheet.BottomSheetBehavior.StateCollapsed == state;
                     // The course name opens the sheet on tap only while the sheet is collapsed.
                     HeaderCourseName.Clickable = IsStateCollapsed;
                     

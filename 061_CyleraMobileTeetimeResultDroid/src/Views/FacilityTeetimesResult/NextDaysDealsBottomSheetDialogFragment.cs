@@ -60,7 +60,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult{
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = (View)inflater.Inflate(Resource.Layout.layout_next_days_deals, container, false);
+            var view = inflater.Inflate(Resource.Layout.layout_next_days_deals, container, false);
             var recyclerview = view.FindViewById<RecyclerView>(Resource.Id.recyclerview);
             // Without an active activity or any deals, no adapter is attached and the sheet stays
             // empty.

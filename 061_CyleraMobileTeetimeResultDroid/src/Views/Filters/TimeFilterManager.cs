@@ -41,8 +41,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
             seekbar.StepsThumbsApart = 3;
 
             // A stored hour of 0 means unset, so the thumb starts at the slider end.
-            seekbar.GetThumb(0).SetValue(FilterProvider.MinHour == 0 ? minHour : (int)FilterProvider.MinHour);
-            seekbar.GetThumb(1).SetValue(FilterProvider.MaxHour == 0 ? maxHour : (int)FilterProvider.MaxHour);
+            seekbar.GetThumb(0).SetValue(FilterProvider.MinHour == 0 ? minHour : FilterProvider.MinHour);
+            seekbar.GetThumb(1).SetValue(FilterProvider.MaxHour == 0 ? maxHour : FilterProvider.MaxHour);
 
             var (_, seedMin, seedMax) = GetLabel(seekbar.GetThumb(0).Value, seekbar.GetThumb(1).Value);
             minH = seedMin;
