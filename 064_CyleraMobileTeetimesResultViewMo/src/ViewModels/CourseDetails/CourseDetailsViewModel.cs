@@ -54,7 +54,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.CourseDetails
                     // the busy state clears after an error.
                     if (t.IsFaulted)
                     {
-                        viewManager.OnError(t.Exception as Exception);
+                        viewManager.OnError(t.Exception);
                         viewManager.IsBusy(false);
                     }
                     else
