@@ -32,8 +32,7 @@ namespace CyleRa.Checkout.Model.Pay
         /// </summary>
         public override int GetHashCode()
         {
-            int result = Number != null ? Number.GetHashCode() : 0;
-            return result;
+            return Number != null ? Number.GetHashCode() : 0;
         }
     }
 }
