@@ -189,9 +189,8 @@ namespace CyleRa.Checkout.Service
             }
             // The guest endpoint takes the email twice, once as the customer and once as the final
             // argument.
-            var res = isGuest ? await InvoiceApi.CreateOrderCheckoutGuest(ChannelId, emailAddress, orderCheckout, emailAddress)
+            return isGuest ? await InvoiceApi.CreateOrderCheckoutGuest(ChannelId, emailAddress, orderCheckout, emailAddress)
                 : await InvoiceApi.CreateOrderCheckout(ChannelId, emailAddress, orderCheckout);
-            return res;
         }
 
         public async Task<OrderCheckoutConfirmation> CreateOrderCheckoutStagedAsync(bool isGuest, string emailAddress, string stagedId)
