@@ -177,8 +177,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels {
                 }
             }
             deals.AddRange(result);
-            result = deals;
-            return result;
+            return deals;
         }
 
         /// <summary>
