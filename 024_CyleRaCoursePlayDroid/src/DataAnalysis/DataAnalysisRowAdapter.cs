@@ -251,7 +251,7 @@ namespace CyleRa.CoursePlay.Droid.DataAnalysis
         private AppCompatRadioButton btn18;
         private AppCompatRadioButton btn9;
         public View headerLayout;
-        public IBitmapImageService IBmageService { get; set; }
+        public IBitmapImageService BitmapImageService { get; set; }
 
         #region Sponsor version only
         
@@ -350,7 +350,7 @@ namespace CyleRa.CoursePlay.Droid.DataAnalysis
         private AmazingChartView chart;
         private TextView titleText, bestText, averageText, worstText, tripleText;
         private TextView doubleText, bogeyText, parText, birdieText, eagleText;
-        public IBitmapImageService IBmageService { get; set; }
+        public IBitmapImageService BitmapImageService { get; set; }
 
         #region Sponsor version only
         public ImageView SponsorImageView => ItemView.FindViewById<ImageView>(Resource.Id.view_tester23);
