@@ -21,10 +21,10 @@ namespace CyleRa.Checkout.Droid.SplitPaymentView
 
     public override void OnViewCreated(View view, Bundle savedInstanceState)
     {
-      Button sappBtn = view.FindViewById<Button>(Resource.Id.primaryActionButton);
+      Button primaryActionButton = view.FindViewById<Button>(Resource.Id.primaryActionButton);
       // The overlay is its own activity, so the primary button closes it and returns to the
       // caller.
-      sappBtn.Click += delegate 
+      primaryActionButton.Click += delegate 
       {
         Activity?.Finish();
       };
