@@ -86,12 +86,12 @@ namespace CyleRa.Checkout.VIP
 
         protected virtual async Task<List<string>> GetReasonsAsync()
         {
-            var reasostentity = await productService.GetAutoRenewalCancellationReasonsAsync();
+            var cancellationReasons = await productService.GetAutoRenewalCancellationReasonsAsync();
 
             var reasonsList = new List<string>();
             // Placeholder at index 0, so a real reason sits at its service list position plus one.
             reasonsList.Add("Select a reason for modification");
-            foreach (AutoRenewalCancellationReasons.ProductCancellationReason reason in reasostentity.ProductCancellationReasons)
+            foreach (AutoRenewalCancellationReasons.ProductCancellationReason reason in cancellationReasons.ProductCancellationReasons)
             {
                 reasonsList.Add(reason.Description);
             }
