@@ -131,10 +131,10 @@ namespace Cylera.Mobile.TeetimeResult.Droid
 
         protected override void OnBeforeClusterItemRendered(Java.Lang.Object obj, MarkerOptions markerOptions)
         {
-            var clusterKepler = (PriceClusterItem)obj;
+            var clusterItem = (PriceClusterItem)obj;
 
             // Draw the cluster item for the first time.
-            var icon = MakeIcon(clusterKepler);
+            var icon = MakeIcon(clusterItem);
             markerOptions.SetIcon(BitmapDescriptorFactory.FromBitmap(icon));
         }
 
