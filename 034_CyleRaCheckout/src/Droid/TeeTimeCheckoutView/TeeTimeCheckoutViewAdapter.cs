@@ -415,7 +415,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 		/// </summary>
 		protected virtual Tuple<int, int> GetTypeIndex(int position)
 		{
-			var item0 = position;
+			var adapterPosition = position;
 			if (ShowInviteToPay)
 			{
 				// Post-decrement: position 0 returns the invite row, and every later position is
@@ -551,7 +551,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 				{
 					// Stores the absolute position captured before any section offsets were
 					// subtracted.
-					CvvPosition = item0;
+					CvvPosition = adapterPosition;
 					return new Tuple<int, int>(CvvInputType, position);
 				}
 
