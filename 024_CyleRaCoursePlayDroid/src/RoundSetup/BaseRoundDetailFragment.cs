@@ -43,10 +43,10 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
 
             viewSwitcher = view.FindViewById<ViewSwitcher>(Resource.Id.view_switcher);
 
-            var container0 = view.FindViewById(Resource.Id.static_information_view_container);
-            var actionLabel = container0.FindViewById<TextView>(Resource.Id.main_action);
+            var staticInformationContainer = view.FindViewById(Resource.Id.static_information_view_container);
+            var actionLabel = staticInformationContainer.FindViewById<TextView>(Resource.Id.main_action);
             TextViewStyles.SetPrimaryStyleAsButton(actionLabel);
-            staticInformationView = new StaticInformationView(container0);
+            staticInformationView = new StaticInformationView(staticInformationContainer);
             staticInformationView.OnActionEvent += OnStaticViewAction;
 
             swipeRefresh = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swipe_refresh);
