@@ -300,8 +300,8 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
             var spanColor2 = new ForegroundColorSpan(color);
             var size = (int)System.Math.Round(dpToPx(Context, 16));
 
-            var span12 = new AbsoluteSizeSpan(size);
-            var span22 = new AbsoluteSizeSpan(size);
+            var sizeSpan = new AbsoluteSizeSpan(size);
+            var sizeSpan2 = new AbsoluteSizeSpan(size);
 
             // Positions are found again because the weekday swap changes the length. Bold, the
             // grey color and the 16dp size go on the part before the first ", " and on the time
@@ -314,8 +314,8 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
             span.SetSpan(spanColor, 0, indexStart, SpanTypes.InclusiveInclusive);
             span.SetSpan(spanColor2, indexHour + at.Length, stringDate.Length, SpanTypes.InclusiveInclusive);
 
-            span.SetSpan(span12, 0, indexStart, SpanTypes.InclusiveInclusive);
-            span.SetSpan(span22, indexHour + at.Length, stringDate.Length, SpanTypes.InclusiveInclusive);
+            span.SetSpan(sizeSpan, 0, indexStart, SpanTypes.InclusiveInclusive);
+            span.SetSpan(sizeSpan2, indexHour + at.Length, stringDate.Length, SpanTypes.InclusiveInclusive);
 
             orderDate.TextFormatted = span;
             orderNumber.Text = "Order # " + orderDetail.OrderNumber;
