@@ -274,7 +274,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.Utils
                 result = result.Replace("€", overrideSymbol);
             }
             // A price of exactly 100 gets "+" because it is the open top of the price slider.
-            if (price == 100)
+            if (price == PriceRangeMaximum)
             {
                 result += "+";
             }
