@@ -48,7 +48,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.ViewManagers.Details
         void OnNextDealsInfoReceived(List<ItemTeetimeResult> items, Action nextDeals);
         void OnErrorNextDeals(Exception obj);
         void OnConnectivityErrorNextDeals(Exception obj);
-        void OnApiResultErrorNextDeals(Exception arg1, HttpStatusCode arg2);
+        void OnApiResultErrorNextDeals(Exception ex, HttpStatusCode statusCode);
         /// <summary>
         /// The title, message and button text are passed in ready to display, so the view builds no
         /// text of its own.
