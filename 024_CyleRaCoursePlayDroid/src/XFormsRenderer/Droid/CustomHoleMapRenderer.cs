@@ -443,8 +443,7 @@ namespace XFormsRenderer.Droid
             canvas1.DrawBitmap(bmp, mat, paint);
 
 
-            var m = BitmapDescriptorFactory.FromBitmap(bmp1);
-            return m;
+            return BitmapDescriptorFactory.FromBitmap(bmp1);
         }
 
         /// <summary>
