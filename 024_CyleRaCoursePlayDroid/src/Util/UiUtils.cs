@@ -525,9 +525,9 @@ namespace CyleRa.CoursePlay.Droid.Util
         {
             // The drawable is tinted and then set again on the thumb, so the slider picks up the
             // changed tint.
-            Drawable thumb10 = slider.GetThumb(inx).GetThumb();
-            thumb10.SetTintList(ColorStateList.ValueOf(DroidColors.Accent));
-            slider.GetThumb(inx).SetThumb(thumb10);
+            Drawable thumbDrawable = slider.GetThumb(inx).GetThumb();
+            thumbDrawable.SetTintList(ColorStateList.ValueOf(DroidColors.Accent));
+            slider.GetThumb(inx).SetThumb(thumbDrawable);
         }
     }
 
