@@ -10,17 +10,17 @@ namespace CyleRa.Checkout.Service
         /// <summary>
         /// Reservation Id or from any other source.
         /// </summary>
-        public readonly long L;
+        public readonly long Value;
 
         /// <summary>
         /// Constructor takes in the value
         /// </summary>
-        /// <param name="l">The value to carry</param>
-        public LongEventArgs(long l)
+        /// <param name="value">The value to carry</param>
+        public LongEventArgs(long value)
         {
             // The value is stored as given; zero or negative numbers are accepted without any
             // check.
-            L = l;
+            Value = value;
         }
     }
 }
