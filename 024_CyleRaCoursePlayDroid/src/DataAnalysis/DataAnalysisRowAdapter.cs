@@ -300,11 +300,11 @@ namespace CyleRa.CoursePlay.Droid.DataAnalysis
             // The initial selection follows the isEighteen value passed to the constructor.
             if(isEighteen)
             {
-                (segmentedGroup as Android.Widget.RadioGroup).Check(Resource.Id.holes18);
+                segmentedGroup.Check(Resource.Id.holes18);
             }
             else
             {
-                (segmentedGroup as Android.Widget.RadioGroup).Check(Resource.Id.holes9);
+                segmentedGroup.Check(Resource.Id.holes9);
             }
 
 

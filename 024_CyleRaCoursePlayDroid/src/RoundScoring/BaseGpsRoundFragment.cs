@@ -102,7 +102,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
             {
                 Util.ActivityUtil.SetPrimaryStylesWithToolBar(null, Activity);
                 Activity.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
-                Activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)View.SystemUiVisibility;
+                Activity.Window.DecorView.SystemUiVisibility = View.SystemUiVisibility;
             }
         }
 
@@ -150,7 +150,7 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
             // DelayHideBottomSheet collapses it.
             bottomSheetBehavior.State = BottomSheetBehavior.StateExpanded;
             var gpsManager = GpsRoundScoringFragment.NewInstance(this);
-            FragmentManager.BeginTransaction().Replace(Resource.Id.content_inner_frame, gpsManager as AndroidX.Fragment.App.Fragment, "GpsRoundScoringFragment").Commit();
+            FragmentManager.BeginTransaction().Replace(Resource.Id.content_inner_frame, gpsManager, "GpsRoundScoringFragment").Commit();
 
             DelayHideBottomSheet();
             // Restores the hole viewed last; this needs the grid and navigation buttons built just
