@@ -9,7 +9,7 @@ namespace CyleRa.CoursePlay.Scoring.Score
     public class PlayerScorecard : Scorecard<PlayerScoring>
     {
         [IgnoreDataMember]
-        public override bool IsDraw => ((ICollection<IPlayer>)Winners).Count > 1;
+        public override bool IsDraw => Winners.Count > 1;
 
         public virtual int GetToPar(int id)
         {
