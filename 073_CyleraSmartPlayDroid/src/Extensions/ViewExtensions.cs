@@ -49,8 +49,8 @@ namespace Cylera.Smart.Play.Droid.Extensions
            // From API 24 (N) the option-taking overload is used in legacy mode, which matches the
            // parsing of the older one-argument call.
            textView.TextFormatted = (Build.VERSION.SdkInt >= BuildVersionCodes.N)
-                                      ? Html.FromHtml(htmlText, FromHtmlOptions.ModeLegacy) as ICharSequence
-                                      : Html.FromHtml(htmlText) as ICharSequence;
+                                      ? Html.FromHtml(htmlText, FromHtmlOptions.ModeLegacy)
+                                      : Html.FromHtml(htmlText);
         }
     }
 }

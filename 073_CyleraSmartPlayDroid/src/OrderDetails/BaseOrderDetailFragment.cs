@@ -148,7 +148,7 @@ namespace Cylera.Smart.Play.Droid.OrderDetails
             // permission already granted the call goes straight through.
             callUs.Click += (object sender, EventArgs l) =>
             {
-                if (ContextCompat.CheckSelfPermission(Activity, Manifest.Permission.CallPhone) != (Android.Content.PM.Permission)Android.Content.PM.Permission.Granted)
+                if (ContextCompat.CheckSelfPermission(Activity, Manifest.Permission.CallPhone) != Android.Content.PM.Permission.Granted)
                 {
                     if (MayRequestPermission(Manifest.Permission.CallPhone))
                     {

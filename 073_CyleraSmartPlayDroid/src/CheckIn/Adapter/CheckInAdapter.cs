@@ -127,7 +127,7 @@ namespace Cylera.Smart.Play.Droid.CheckIn.Adapter
 
 
             // An exact type match is used, so subclasses of AdWebViewHolder do not trigger the ad.
-            if (((object)holder).GetType() != typeof(AdWebViewHolder) || !_adFragmentProvider.ShowAd())
+            if (holder.GetType() != typeof(AdWebViewHolder) || !_adFragmentProvider.ShowAd())
             {
                 return;
             }
