@@ -12,11 +12,11 @@ namespace CyleRa.CoursePlay.Scoring.Score
         {
             // Flattens every team into (player, team) pairs; the query is deferred, so it is
             // enumerated twice below.
-            var tmp = teamList.SelectMany(t => t.Players, (t, p) => new { Player = p, TeamId = t.Id });
+            var playerTeams = teamList.SelectMany(t => t.Players, (t, p) => new { Player = p, TeamId = t.Id });
             // ToDictionary throws if one player id appears in two teams, so a player may belong to
             // only one team.
-            PlayerPerTeamDistribution = tmp.ToDictionary(r => r.Player.Id, r => r.TeamId);
-            var playerList = tmp.Select(r => r.Player).ToList<IPlayer>();
+            PlayerPerTeamDistribution = playerTeams.ToDictionary(r => r.Player.Id, r => r.TeamId);
+            var playerList = playerTeams.Select(r => r.Player).ToList<IPlayer>();
             base.Initialize(holeList, playerList, slopeInfo, statTracking, useHandicapScoring, handicapPercentage);
         }
 
