@@ -114,14 +114,14 @@ namespace CyleRa.Checkout.Service.Manager.Payment
 		{
 			var passFail = new PassFail<Wallet>();
 
-			var mWalletTotal = Wallet;
+			var wallet = Wallet;
 
 			// A cached wallet is reused unless a refresh is forced; listeners are still notified.
-			if (mWalletTotal != null && !forceQuery)
+			if (wallet != null && !forceQuery)
 			{
 				TriggerWalletUpdatedEvent();
 			}
-			else if ((mWalletTotal == null
+			else if ((wallet == null
 						|| forceQuery))
 			{
 				// A query already in progress is not repeated; this call then returns an empty
@@ -132,12 +132,12 @@ namespace CyleRa.Checkout.Service.Manager.Payment
 
 					try
 					{
-						mWalletTotal = await _paymentService.GetWalletAsync(_emailAddress);
-						Wallet = mWalletTotal;
+						wallet = await _paymentService.GetWalletAsync(_emailAddress);
+						Wallet = wallet;
 						// Balances are sorted largest first; a missing balance counts as 0.
-						if (mWalletTotal?.AccountBalances?.Count > 0)
-							mWalletTotal.AccountBalances = mWalletTotal.AccountBalances.OrderByDescending(x => x.Balance?.Value ?? 0).ToList();
-						passFail.Data = mWalletTotal;
+						if (wallet?.AccountBalances?.Count > 0)
+							wallet.AccountBalances = wallet.AccountBalances.OrderByDescending(x => x.Balance?.Value ?? 0).ToList();
+						passFail.Data = wallet;
 					}
 					catch (Exception e)
 					{
