@@ -104,8 +104,8 @@ namespace CyleRa.Business.Inbox
                 await _cache.GetBlockAsync(page).ConfigureAwait(false) :
                 await _cache.GetAllAsync(page).ConfigureAwait(false);
 
-            // EXP-11400 - If we have the value in the local cache only pull back unexpired notifications and
-            //             update the notifications with whether they have been viewed on premise.
+            // If we have the value in the local cache only pull back unexpired notifications and
+            // update the notifications with whether they have been viewed on premise.
             notifications.Items = notifications.Items
                 .Where(r => r.ExpirationDate == null || r.ExpirationDate >= System.DateTime.UtcNow)
                 .Select(r =>
