@@ -152,7 +152,7 @@ namespace CyleRa.Model
                 var index = 0;
                 AllFeatures = new List<GnFeatureItemBase>();
                 var bottomNav = section.GetSection("bottomNav");
-                foreach (var item in ((IConfiguration)bottomNav).GetChildren())
+                foreach (var item in bottomNav.GetChildren())
                 {
                     AllFeatures.Add(GetFeatureItem(item, index, GnFeatureZone.BottomNavigationZone));
                     index++;
