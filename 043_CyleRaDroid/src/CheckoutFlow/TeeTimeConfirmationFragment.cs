@@ -144,17 +144,17 @@ namespace CyleRa.Droid.CheckoutFlow
             {
                 // "== false" is true only when Policies is not null and holds no terms entry; a
                 // null list skips the whole block.
-                if (((TeeTimeReservationViewAdapter)viewAdapter).Policies?.Any(o => o.Key == "COURSE_TERMS_AND_CONDITIONS") == false)
+                if (viewAdapter.Policies?.Any(o => o.Key == "COURSE_TERMS_AND_CONDITIONS") == false)
                 {
                     // If no TEE_TIME_NOTES entry exists, IndexOf returns -1, so the terms go in at
                     // index 0. Example: notes at index 2 put the terms at index 3.
-                    var indexNotes = ((TeeTimeReservationViewAdapter)viewAdapter).Policies.IndexOf(((TeeTimeReservationViewAdapter)viewAdapter).Policies.FirstOrDefault(x => x.Key == "TEE_TIME_NOTES"));
-                    ((TeeTimeReservationViewAdapter)viewAdapter).Policies.Insert(indexNotes + 1, new PolicyItem()
+                    var indexNotes = viewAdapter.Policies.IndexOf(viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_NOTES"));
+                    viewAdapter.Policies.Insert(indexNotes + 1, new PolicyItem()
                     {
                         Key = "COURSE_TERMS_AND_CONDITIONS",
                         Details = invoice.TermsAndConditions
                     });
-                    var teeTimePolicy = ((TeeTimeReservationViewAdapter)viewAdapter).Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
+                    var teeTimePolicy = viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
                     if (teeTimePolicy != null) teeTimePolicy.Details = CyleRaApiConstant.TeeTimePolicy;
                 }
             }
