@@ -107,7 +107,7 @@ namespace CyleRa.Droid.CheckoutFlow
             // button is toggled right away, so it can be disabled before the spinner appears.
             swipeRefresh.Post(() => {
                 swipeRefresh.Refreshing = flag;
-                UIUtil.AnimateViewBlocker((Android.App.Activity)Activity, this.View, Resource.Id.checkoutLoadingView, flag);
+                UIUtil.AnimateViewBlocker(Activity, this.View, Resource.Id.checkoutLoadingView, flag);
             });
 
             GetContinueToCheckoutAction().Enabled = !flag;
