@@ -138,7 +138,7 @@ namespace CyleRa.Droid.Inbox.Fragments.Details
 			actionBar.SetCustomView(customViewContainer, lp);
 			actionBar.SetDisplayHomeAsUpEnabled(true);
 			// The subject goes in the action bar label, not in the fragment layout.
-			Caption = (TextView)(activity as AppCompatActivity).SupportActionBar.CustomView.FindViewById(Resource.Id.action_bar_label);
+			Caption = (TextView)activity.SupportActionBar.CustomView.FindViewById(Resource.Id.action_bar_label);
 		}
 
 		private void SetStyles()
