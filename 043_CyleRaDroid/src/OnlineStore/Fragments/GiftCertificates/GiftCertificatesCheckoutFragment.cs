@@ -88,7 +88,7 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
             base.OnCreate(savedInstanceState);
             if (ViewModel == null)
             {
-                ViewModel = new GiftCertificateCheckoutViewModel((IGiftCertificateCheckoutViewManager)this, Locator.Get<IAuthenticationService>(), Locator.Get<IPaymentManager>()
+                ViewModel = new GiftCertificateCheckoutViewModel(this, Locator.Get<IAuthenticationService>(), Locator.Get<IPaymentManager>()
                     , Locator.Get<ICyleRaPaymentService>(), Locator.Get<GiftCertificateCheckoutManager>());
             }
             ViewModel.Initialize();
