@@ -31,7 +31,7 @@ namespace CyleRa.Droid.QuasaVexOverlay
         {
             base.OnCreate(savedInstanceState);
             var container = new FrameLayout(this);
-            container.SetBackgroundColor(new Color(GetColor((int)Resource.Color.light_grey_blue)));
+            container.SetBackgroundColor(new Color(GetColor(Resource.Color.light_grey_blue)));
             SetContentView(container);
 
             //Put webview
@@ -54,7 +54,7 @@ namespace CyleRa.Droid.QuasaVexOverlay
             // A 10 dp margin is converted to pixels. At a density of 3.0 this is 30 px.
             var margin = UiUtils.DipToPx(this, 10);
             closeLp.SetMargins(margin, margin, margin, margin);
-            closeButton.SetBackgroundColor(new Color(GetColor((int)Resource.Color.light_grey_blue)));
+            closeButton.SetBackgroundColor(new Color(GetColor(Resource.Color.light_grey_blue)));
             closeButton.SetImageResource(Resource.Drawable.close);
             closeButton.Click += delegate
             {
