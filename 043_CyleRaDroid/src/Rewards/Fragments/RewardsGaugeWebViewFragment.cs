@@ -24,7 +24,7 @@ namespace CyleRa.Droid.Rewards.Fragments
 
         public static Fragment NewInstance(Context context)
         {
-            return (Fragment)Instantiate(context, typeof(RewardsGaugeWebViewFragment).GetClassName(), null);
+            return Instantiate(context, typeof(RewardsGaugeWebViewFragment).GetClassName(), null);
         }
         
         public override void TryOpenNativeInnerWebview(string url) => UrlUtil.TryOpenNativeInnerWebview(Context, url);
