@@ -73,7 +73,7 @@ namespace CyleRa.Droid.SmartPlay.CheckIn
         {
             // Assumes the host is an AppCompatActivity with a support action bar; otherwise this
             // throws.
-            var activity = (AppCompatActivity)(Activity as AppCompatActivity);
+            var activity = Activity as AppCompatActivity;
             activity.SupportActionBar.Title = title;
 
 	        // A new adapter is built on every refresh rather than updating the old one's items.
