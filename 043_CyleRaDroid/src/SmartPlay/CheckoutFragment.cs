@@ -76,7 +76,7 @@ namespace CyleRa.Droid.SmartPlay
         }
 
         public override void ShowPaymentManager()
-            => ShowPaymentManager(this.Activity as Activity);
+            => ShowPaymentManager(this.Activity);
 
         /// <summary>
         /// Static so other screens can open the payment manager. A null activity does nothing.
