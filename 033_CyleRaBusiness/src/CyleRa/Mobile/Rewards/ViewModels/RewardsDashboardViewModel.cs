@@ -71,7 +71,7 @@ namespace CyleRa.Mobile.Rewards.ViewModels
 			get
 			{
 				// Points held plus points still needed, e.g. 300 + 200 = 500 gives progress 0.6.
-				var totalRewardsPointsEarnedThisYear = (float)RewardsPoints + (float)(RewardsProfile?.PointsToNextReward ?? 0L);
+				var totalRewardsPointsEarnedThisYear = RewardsPoints + (float)(RewardsProfile?.PointsToNextReward ?? 0L);
 				// Guards against division by zero before any profile is loaded.
 				if (totalRewardsPointsEarnedThisYear > 0.0f)
 				{
