@@ -492,11 +492,11 @@ namespace CyleRa.Business.Rewards.ViewModels
 			// Soonest expiry comes first. Expired or used rewards are dropped, and a reward with
 			// no expiration date fails the comparison, so it is dropped too.
 			var filteredRewardsSorted = referencedRewardsItemSorted?.Where(x => x.ExpirationDate?.ToUniversalTime() > DateTime.UtcNow && !x.WasUsed);
-			var stuffisNOtNull = filteredRewardsSorted?.Select(ToRewardItem);
-			var stuffIsNOtNull2 = stuffisNOtNull?.Where(x => x != null);
+			var rewardItems = filteredRewardsSorted?.Select(ToRewardItem);
+			var nonNullRewardItems = rewardItems?.Where(x => x != null);
 			
 			// Returns null when the profile has no Rewards list.
-			return stuffIsNOtNull2?.ToList();
+			return nonNullRewardItems?.ToList();
 		}
 
 		protected virtual RewardItemBase ToRewardItem(RewardsItem reward)
@@ -539,10 +539,10 @@ namespace CyleRa.Business.Rewards.ViewModels
 			// Soonest expiry first. A credit must be unexpired, available and carry a listed
 			// CouponId.
 			var filteredTeeTimeCreditsItemsSorted = referencedTeeTimeCreditsItemSorted?.Where(x => (x.ExpirationDate.ToUniversalTime() > DateTime.UtcNow) && x.IsAvailable && teeTimeCreditIdArray.Contains(x.CouponId));
-			var stuffisNotNull = filteredTeeTimeCreditsItemsSorted?.Select(ToRewardItem);
-			var stuffisNotNull2 = stuffisNotNull?.Where(x => x != null).ToList();
+			var creditItems = filteredTeeTimeCreditsItemsSorted?.Select(ToRewardItem);
+			var nonNullCreditItems = creditItems?.Where(x => x != null).ToList();
 		
-			return stuffisNotNull2;
+			return nonNullCreditItems;
 		}
 
 		protected virtual List<RewardItemBase> GetXNumberOfTeeTimeCredits(List<RewardItemBase> platformSpecificRewards)
