@@ -222,7 +222,7 @@ namespace CyleRa.Business.Services.Geofence.Qa
                 sessions = sessions.OrderByDescending(x => x.DateTime);
 
                 //get last 5 (6) and remove everything after
-                int maxSessions5 = maxSessions - 1;
+                int lastKeptSessionIndex = maxSessions - 1;
                 // This is at least 1, because it is only reached when sessCount exceeds
                 // maxSessions.
                 int sessToRemove = sessCount - maxSessions;
@@ -230,7 +230,7 @@ namespace CyleRa.Business.Services.Geofence.Qa
                 // Sessions are sorted newest first, so this skips the newest maxSessions and
                 // removes the rest. For example, with 8 sessions and a limit of 5, GetRange(5, 3)
                 // removes the three oldest.
-                IDictionary<string, GeofenceSessionInfoLog> sessionsToRemove = sessions.ToList().GetRange(maxSessions5 + 1, sessToRemove).ToDictionary(x => x.Key);
+                IDictionary<string, GeofenceSessionInfoLog> sessionsToRemove = sessions.ToList().GetRange(lastKeptSessionIndex + 1, sessToRemove).ToDictionary(x => x.Key);
 
                 //remove all with sessionkey in previous list
                 await InvalidateObjects<EnterGeofenceLog>(sessionsToRemove);
@@ -253,15 +253,15 @@ namespace CyleRa.Business.Services.Geofence.Qa
                 // If any fix in the group was reported to the API, only the reported ones are
                 // kept. Otherwise only the first one is kept, which is the earliest because of the
                 // DateTime sort in GetAllAsync.
-                var list2 = list.Where(x => (x as UserPositionLog)?.IsReportedToApi ?? false).ToList();
+                var reportedLogs = list.Where(x => (x as UserPositionLog)?.IsReportedToApi ?? false).ToList();
 
-                if (list2.Count == 0)
+                if (reportedLogs.Count == 0)
                 {
                     list = list.GetRange(0, 1); 
                 }
                 else
                 {
-                    list = list2;
+                    list = reportedLogs;
                 }
             }
 
