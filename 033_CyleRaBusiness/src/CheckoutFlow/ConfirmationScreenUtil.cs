@@ -84,8 +84,8 @@ namespace CyleRa.Business.CheckoutFlow
                 partnerPrices?.Sum(price => price.GreensFeeItem?.Original ?? 0);
 
 
-            decimal? guestPrice2 = data.GuestRate == null ? null : (decimal?)data.GuestRate;
-            decimal? alternatePrice2 = data.AlternateSinglePlayerPriceAmount;
+            decimal? guestGreenFeesSinglePlayer = data.GuestRate == null ? null : (decimal?)data.GuestRate;
+            decimal? alternateGreenFeesSinglePlayer = data.AlternateSinglePlayerPriceAmount;
 
             // These additions must stay after otherGreenFee is worked out, or the per-player fee
             // would include other parties' fees.
@@ -283,8 +283,8 @@ namespace CyleRa.Business.CheckoutFlow
 				// and are not included in it.
 				screen.InvoiceBill = new CourseAppCheckoutInvoicePaymentBill(
 	                otherGreenFee,
-	                guestPrice2,
-	                alternatePrice2,
+	                guestGreenFeesSinglePlayer,
+	                alternateGreenFeesSinglePlayer,
 	                buyerCount + guestCount,
 	                buyerCount,
 	                guestCount,
