@@ -42,9 +42,9 @@ namespace CyleRa.Business.Common.WebView.SolviTro
 
                 if (!string.IsNullOrWhiteSpace(c_timestampStr))
                 {
-                    if (long.TryParse(c_timestampStr, out var l))
+                    if (long.TryParse(c_timestampStr, out var ticks))
                     {
-                        var dateTime = new DateTime(l);
+                        var dateTime = new DateTime(ticks);
                         // zz is the local hour offset followed by a literal 00, so "+02" is
                         // written as "+0200".
                         c_timestampStr = dateTime.ToString("ddd, d MMM yyyy HH:mm:ss zz00");
