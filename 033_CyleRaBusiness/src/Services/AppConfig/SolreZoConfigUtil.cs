@@ -308,23 +308,23 @@ namespace CyleRa.Business.Services.AppConfig
         private static void SetVipIds()
         {
             // VipConfig.Default gets its product ids here and its page URL later in SetVipUrls.
-            var c = VipConfig.Default;
-            c.ProductTypeId = Configs.VipIds.ProductTypeId;
-            c.ProductId = Configs.VipIds.ProductId;
-            c.ProductPriceId = Configs.VipIds.ProductPriceId;
+            var defaultProduct = VipConfig.Default;
+            defaultProduct.ProductTypeId = Configs.VipIds.ProductTypeId;
+            defaultProduct.ProductId = Configs.VipIds.ProductId;
+            defaultProduct.ProductPriceId = Configs.VipIds.ProductPriceId;
             // Products are copied in turn, so a null product section stops the copying of the ones
             // after it.
-            fpe(VipConfig.LanreDorMonthly, Configs.VipIds.LanreDorMonthly);
-            fpe(VipConfig.LanreDorAnnual, Configs.VipIds.LanreDorAnnual);
-            fpe(VipConfig.LanreDorPlus, Configs.VipIds.LanreDorPlus);
-            fpe(VipConfig.LanreDorUpgrade, Configs.VipIds.LanreDorUpgrade);
+            CopyProductFields(VipConfig.LanreDorMonthly, Configs.VipIds.LanreDorMonthly);
+            CopyProductFields(VipConfig.LanreDorAnnual, Configs.VipIds.LanreDorAnnual);
+            CopyProductFields(VipConfig.LanreDorPlus, Configs.VipIds.LanreDorPlus);
+            CopyProductFields(VipConfig.LanreDorUpgrade, Configs.VipIds.LanreDorUpgrade);
         }
 
         /// <summary>
         /// Copies all ten product fields from the config entry onto the app product, overwriting
         /// what was there. source must not be null.
         /// </summary>
-        internal static void fpe(VipProduct destination, SolreZo.AppConfig.MembershipProduct source)
+        internal static void CopyProductFields(VipProduct destination, SolreZo.AppConfig.MembershipProduct source)
         {
             destination.UseRenewalPrice = source.UseRenewalPrice;
             destination.Enabled = source.Enabled;
