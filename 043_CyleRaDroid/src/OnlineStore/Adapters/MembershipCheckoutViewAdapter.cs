@@ -305,7 +305,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters
         /// </summary>
         protected virtual Tuple<int, int> GetTypeIndex(int position)
         {
-            var p = position;
+            var originalPosition = position;
 
             // product info
             if (position == 0)
@@ -332,7 +332,7 @@ namespace CyleRa.Droid.OnlineStore.Adapters
                 {
                     // Records the CVV row's adapter position when it is laid out, for callers that
                     // need to locate that row.
-                    CvvPosition = p;
+                    CvvPosition = originalPosition;
                     return new Tuple<int, int>(CvvInputType, position);
                 }
 
