@@ -199,9 +199,9 @@ namespace CyleRa.Droid.OnlineStore.Adapters
             var vh = GetViewHolder(parent, viewType);
             if (viewType == PolicyType)
             {
-                var vh2 = vh as NotesViewHolder;
-                vh2.OnPolicyPressEvent -= ShowPolicyEvent;
-                vh2.OnPolicyPressEvent += ShowPolicyEvent;
+                var notesHolder = vh as NotesViewHolder;
+                notesHolder.OnPolicyPressEvent -= ShowPolicyEvent;
+                notesHolder.OnPolicyPressEvent += ShowPolicyEvent;
             }
             else if (vh is SingleActionViewHolder<TextView>)
             {
