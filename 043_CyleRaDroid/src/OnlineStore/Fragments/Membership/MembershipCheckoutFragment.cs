@@ -588,9 +588,9 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
         {
             ExecuteActionOnUiThread(() =>
             {
-                var t = new MembershipsConfirmationFragment();
+                var confirmationFragment = new MembershipsConfirmationFragment();
                 int containerId = (Activity as BaseActivity).FragmentContainerId;
-                ShowFragment(containerId, t);
+                ShowFragment(containerId, confirmationFragment);
             });
         }
 
