@@ -821,8 +821,8 @@ namespace CyleRa.Droid.Views.ZoomLayout
         {
             // Progress is clamped to 1 after 100 ms of wall-clock time. Example: 50 ms gives 0.5
             // before easing.
-            var z = Math.Min(1f, delta / 100f);
-            return Interpolator.GetInterpolation(z);
+            var progress = Math.Min(1f, delta / 100f);
+            return Interpolator.GetInterpolation(progress);
         }
 
         private void ApplyZoom(float newZoom, bool allowOverPinch)
