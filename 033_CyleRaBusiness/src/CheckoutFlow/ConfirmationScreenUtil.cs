@@ -183,7 +183,7 @@ namespace CyleRa.Business.CheckoutFlow
 
 
 			// Buyer(s) payments 
-			IAmountCharged bnpl = null;
+			IAmountCharged cardPayment = null;
 			decimal giftCardAmountCharged = 0; 
             decimal accountBalanceAmountCharged = 0;
 			decimal creditCardAmountCharged = 0;
@@ -198,22 +198,22 @@ namespace CyleRa.Business.CheckoutFlow
 			if (alternateConfirmation != null){
 				buyerAllPayments = buyerAllPayments.Concat(alternateConfirmation.PaymentDetails).ToArray();
 			}
-			// `bnpl` keeps the last card or MasterPass payment seen. Both kinds add to the card
+			// `cardPayment` keeps the last card or MasterPass payment seen. Both kinds add to the card
 			// total.
-			foreach (var pydt in buyerAllPayments){
-				if (pydt.CreditCardPayment != null){
-					bnpl = pydt.CreditCardPayment;
-					creditCardAmountCharged += (decimal)bnpl.AmountCharged;
+			foreach (var paymentDetail in buyerAllPayments){
+				if (paymentDetail.CreditCardPayment != null){
+					cardPayment = paymentDetail.CreditCardPayment;
+					creditCardAmountCharged += (decimal)cardPayment.AmountCharged;
 				}
-				if (pydt.GiftCardPayment != null){
-					giftCardAmountCharged += (decimal)pydt.GiftCardPayment.AmountCharged;
+				if (paymentDetail.GiftCardPayment != null){
+					giftCardAmountCharged += (decimal)paymentDetail.GiftCardPayment.AmountCharged;
 				}
-				if (pydt.AccountBalancePayment != null){
-					accountBalanceAmountCharged += (decimal)pydt.AccountBalancePayment.AmountCharged;
+				if (paymentDetail.AccountBalancePayment != null){
+					accountBalanceAmountCharged += (decimal)paymentDetail.AccountBalancePayment.AmountCharged;
 				}
-				if (pydt.MasterPassPayment != null){
-					bnpl = pydt.MasterPassPayment;
-					creditCardAmountCharged += (decimal)bnpl.AmountCharged;
+				if (paymentDetail.MasterPassPayment != null){
+					cardPayment = paymentDetail.MasterPassPayment;
+					creditCardAmountCharged += (decimal)cardPayment.AmountCharged;
 				}
 			}
 
@@ -224,7 +224,7 @@ namespace CyleRa.Business.CheckoutFlow
                 CreditCardPaymentDetail creditCardPaymentDetail = productDetail.PaymentDetails[0];
                 // The product card is shown as the payment only when no reservation card payment
                 // was found. Its amount is counted either way.
-                if (bnpl == null)
+                if (cardPayment == null)
                 {
                     var ccType = creditCardPaymentDetail.CreditCardType;
                     // This changes the caller's payment detail. For example, "Visa ending 1234"
@@ -243,8 +243,8 @@ namespace CyleRa.Business.CheckoutFlow
                         }                    
                     }
                     
-                    bnpl = creditCardPaymentDetail;
-                    screen.Payments = new List<IAmountCharged>() { bnpl };
+                    cardPayment = creditCardPaymentDetail;
+                    screen.Payments = new List<IAmountCharged>() { cardPayment };
                 }
 
                 creditCardAmountCharged += (decimal)creditCardPaymentDetail.AmountCharged;
