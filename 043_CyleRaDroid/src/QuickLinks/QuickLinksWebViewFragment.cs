@@ -219,14 +219,14 @@ namespace CyleRa.Droid.QuickLinks
         {
             if (View != null)
             {
-                float alphaInicial = 1f;
+                float alphaInitial = 1f;
                 float alphaFinal = busy ? 1f : 0f;
-                long duracao = busy ? 0 : 300;
+                long duration = busy ? 0 : 300;
 
-                FadeInView.Alpha = alphaInicial;
+                FadeInView.Alpha = alphaInitial;
 
-                ObjectAnimator fadeInAnimator = ObjectAnimator.OfFloat(FadeInView, "alpha", alphaInicial, alphaFinal);
-                fadeInAnimator.SetDuration(duracao);
+                ObjectAnimator fadeInAnimator = ObjectAnimator.OfFloat(FadeInView, "alpha", alphaInitial, alphaFinal);
+                fadeInAnimator.SetDuration(duration);
                 fadeInAnimator.Start();
                 
                 ProgressBar.Indeterminate = busy;
