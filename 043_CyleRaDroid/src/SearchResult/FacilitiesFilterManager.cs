@@ -55,32 +55,32 @@ namespace CyleRa.Droid.SearchResult
                         new AndroidX.ConstraintLayout.Widget.ConstraintLayout(view.Context);
                     linearLayout.SetPadding(10,10,10,10);
                     linearLayout.LayoutParameters = new ViewGroup.LayoutParams(-1, -2);
-                    var switchv = new Switch(this.view.Context);
+                    var facilitySwitch = new Switch(this.view.Context);
 
                     var textView = new TextView(this.view.Context);
                     textView.Text = facilityFilter.Name;
                     textView.SetTextColor(Color.Black);
 
-                    SwitchCompatStyles.SetPrimaryStyle(switchv);
+                    SwitchCompatStyles.SetPrimaryStyle(facilitySwitch);
 
                     // A switch starts on only if its ID is already in the provider's selection; a
                     // null selection leaves every switch off.
-                    switchv.Checked = _provider.FacilitiesSelected?.Contains(facilityFilter.ID) ?? false;
-                    switchv.Id = CyleRa.Resource.Id.soundswitch;
+                    facilitySwitch.Checked = _provider.FacilitiesSelected?.Contains(facilityFilter.ID) ?? false;
+                    facilitySwitch.Id = CyleRa.Resource.Id.soundswitch;
                     // Syncs the in-memory flag with the switch so the one-selected guard counts
                     // from the state shown on screen.
-                    _facilities.First(q => q.ID == facilityFilter.ID).IsChecked = switchv.Checked;
+                    _facilities.First(q => q.ID == facilityFilter.ID).IsChecked = facilitySwitch.Checked;
                     parentView.AddView(linearLayout);
                     linearLayout.AddView(textView);
-                    linearLayout.AddView(switchv);
+                    linearLayout.AddView(facilitySwitch);
 
-                    switchv.CheckedChange += (sender, e) =>
+                    facilitySwitch.CheckedChange += (sender, e) =>
                         Facility_CheckedChange(sender, e, facilityFilter.ID);
 
                     AndroidX.ConstraintLayout.Widget.ConstraintSet constraintSetProgress = new AndroidX.ConstraintLayout.Widget.ConstraintSet();
-                    constraintSetProgress.Connect(switchv.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right);
-                    constraintSetProgress.Connect(switchv.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top);
-                    constraintSetProgress.Connect(switchv.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left);
+                    constraintSetProgress.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right);
+                    constraintSetProgress.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top);
+                    constraintSetProgress.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left);
                     constraintSetProgress.ApplyTo(linearLayout);
                 });
             }
@@ -97,8 +97,8 @@ namespace CyleRa.Droid.SearchResult
             // is not cleared and at least one stays selected.
             if (!e.IsChecked && _facilities.Where(r => r.IsChecked).Count() == 1)
             {
-                var aswitch = (Switch)sender;
-                aswitch.Checked = true;
+                var facilitySwitch = (Switch)sender;
+                facilitySwitch.Checked = true;
             }
             else
                 _facilities.First(r => r.ID == id).IsChecked = e.IsChecked;
