@@ -51,10 +51,10 @@ namespace CyleRa.Droid.SearchResult
             {
                 _facilities?.ToList()?.ForEach(facilityFilter =>
                 {
-                    AndroidX.ConstraintLayout.Widget.ConstraintLayout linearLayout =
+                    AndroidX.ConstraintLayout.Widget.ConstraintLayout rowLayout =
                         new AndroidX.ConstraintLayout.Widget.ConstraintLayout(view.Context);
-                    linearLayout.SetPadding(10,10,10,10);
-                    linearLayout.LayoutParameters = new ViewGroup.LayoutParams(-1, -2);
+                    rowLayout.SetPadding(10,10,10,10);
+                    rowLayout.LayoutParameters = new ViewGroup.LayoutParams(-1, -2);
                     var facilitySwitch = new Switch(this.view.Context);
 
                     var textView = new TextView(this.view.Context);
@@ -70,18 +70,18 @@ namespace CyleRa.Droid.SearchResult
                     // Syncs the in-memory flag with the switch so the one-selected guard counts
                     // from the state shown on screen.
                     _facilities.First(q => q.ID == facilityFilter.ID).IsChecked = facilitySwitch.Checked;
-                    parentView.AddView(linearLayout);
-                    linearLayout.AddView(textView);
-                    linearLayout.AddView(facilitySwitch);
+                    parentView.AddView(rowLayout);
+                    rowLayout.AddView(textView);
+                    rowLayout.AddView(facilitySwitch);
 
                     facilitySwitch.CheckedChange += (sender, e) =>
                         Facility_CheckedChange(sender, e, facilityFilter.ID);
 
-                    AndroidX.ConstraintLayout.Widget.ConstraintSet constraintSetProgress = new AndroidX.ConstraintLayout.Widget.ConstraintSet();
-                    constraintSetProgress.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right);
-                    constraintSetProgress.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top);
-                    constraintSetProgress.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left);
-                    constraintSetProgress.ApplyTo(linearLayout);
+                    AndroidX.ConstraintLayout.Widget.ConstraintSet rowConstraints = new AndroidX.ConstraintLayout.Widget.ConstraintSet();
+                    rowConstraints.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Right);
+                    rowConstraints.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Top);
+                    rowConstraints.Connect(facilitySwitch.Id, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left, 0, AndroidX.ConstraintLayout.Widget.ConstraintSet.Left);
+                    rowConstraints.ApplyTo(rowLayout);
                 });
             }
         }
