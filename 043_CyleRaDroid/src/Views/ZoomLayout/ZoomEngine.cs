@@ -821,7 +821,7 @@ namespace CyleRa.Droid.Views.ZoomLayout
         {
             // Progress is clamped to 1 after 100 ms of wall-clock time. Example: 50 ms gives 0.5
             // before easing.
-            var progress = Math.Min(1f, delta / 100f);
+            var progress = Math.Min(1f, delta / (float)AnimationDuration);
             return Interpolator.GetInterpolation(progress);
         }
 
