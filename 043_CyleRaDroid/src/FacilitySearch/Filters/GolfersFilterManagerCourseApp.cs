@@ -93,8 +93,8 @@ namespace CyleRa.Droid.FacilitySearch.Filters
         /// </summary>
         public string GetStringValue(int player)
         {
-            var tmp = player > 1 ? "GOLFERS" : "GOLFER";
-            return player == 0 ? "Players" : $"{player} {tmp}";
+            var golferWord = player > 1 ? "GOLFERS" : "GOLFER";
+            return player == 0 ? "Players" : $"{player} {golferWord}";
         }
 
         public override void Reset()
