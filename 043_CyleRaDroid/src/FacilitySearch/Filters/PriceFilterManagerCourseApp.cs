@@ -82,8 +82,8 @@ namespace CyleRa.Droid.FacilitySearch.Filters
         public static string GetStringValue(int minPrice, int maxPrice, string currencySymbol)
         {
             maxPrice = maxPrice == 0 ? MaxPrice : maxPrice;
-            var tmp = maxPrice >= MaxPrice ? "100+" : $"{maxPrice}";
-            return $"{currencySymbol}{minPrice} - {currencySymbol}{tmp}";
+            var maxPriceText = maxPrice >= MaxPrice ? "100+" : $"{maxPrice}";
+            return $"{currencySymbol}{minPrice} - {currencySymbol}{maxPriceText}";
         }
 
         private void RefreshLabel()
