@@ -282,13 +282,13 @@ namespace CyleRa.Business.TeetimesResult
                 // ignoreConfig is false. Both requests run concurrently.
                 if (!ignoreConfig && config?.AlternateTeeTimeWorkflow?.IsEnabled == true)
                 {
-                    var p = new TradeTimeOfferPredicate
+                    var tradeOfferPredicate = new TradeTimeOfferPredicate
                     {
                         Date = filters.ActiveSearchDate,
                         Facilityid = facilityId
                     };
 
-                    taskTradeResult = api.GetTradeTimeOffersByFacilityAsync(p);
+                    taskTradeResult = api.GetTradeTimeOffersByFacilityAsync(tradeOfferPredicate);
                     tasks.Add(taskTradeResult);
                 }
 
