@@ -490,11 +490,11 @@ namespace CyleRa.Business.Util
                         }
 
                         latestRates.Add(resultItem);
-                        var p = new Money((decimal)r.SinglePlayerPrice.GreensFees, r.SinglePlayerPrice.GreensFees.CurrencyCode);
-                        if (minPrice == null) minPrice = p;
-                        if (maxPrice == null) maxPrice = p;
-                        if (p < minPrice) minPrice = p;
-                        else if (p > maxPrice) maxPrice = p;
+                        var ratePrice = new Money((decimal)r.SinglePlayerPrice.GreensFees, r.SinglePlayerPrice.GreensFees.CurrencyCode);
+                        if (minPrice == null) minPrice = ratePrice;
+                        if (maxPrice == null) maxPrice = ratePrice;
+                        if (ratePrice < minPrice) minPrice = ratePrice;
+                        else if (ratePrice > maxPrice) maxPrice = ratePrice;
                     }
 
                     if (minPrice != maxPrice)
