@@ -49,10 +49,9 @@ namespace CyleRa.Droid
 			else if (holder is CourseDetailReviewViewHolder courseDetailReviewViewHolder)
 			{
 				RatingStyles.SetPrimaryStyle(courseDetailReviewViewHolder.Rating);
-				// The double cast through object lets the compiler accept the conversion; it
-				// throws at run time if Recomended is not actually a TextView.
-				TextViewStyles.SetPrimaryStyleWithoutBackgroundWithImage((TextView)(object)courseDetailReviewViewHolder.Recomended);
-				TextViewStyles.SetPrimaryStyleWithoutBackgroundWithImage((TextView)(object)courseDetailReviewViewHolder.Verified);
+				// The cast throws at run time if Recomended is not actually a TextView.
+				TextViewStyles.SetPrimaryStyleWithoutBackgroundWithImage((TextView)courseDetailReviewViewHolder.Recomended);
+				TextViewStyles.SetPrimaryStyleWithoutBackgroundWithImage((TextView)courseDetailReviewViewHolder.Verified);
 			}
 			else if (holder is CourseDetailReviewSummaryViewHolder courseDetailReviewSummaryViewHolder)
 			{
