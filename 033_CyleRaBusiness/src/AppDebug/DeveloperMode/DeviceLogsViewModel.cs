@@ -167,8 +167,7 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
             {
                 var prefix = text.Substring(0, 2);
                 var end = text.Substring(text.Length - 2, 2);
-                var data = $"{prefix}******{end}";
-                return data;
+                return $"{prefix}******{end}";
             }
             catch (Exception)
             {
