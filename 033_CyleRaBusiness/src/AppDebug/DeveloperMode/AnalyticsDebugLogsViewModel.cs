@@ -229,8 +229,7 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
 
         public static DataTable JsonStringToTable(string jsonContent)
         {
-            DataTable dt = JsonConvert.DeserializeObject<DataTable>(jsonContent);
-            return dt;
+            return JsonConvert.DeserializeObject<DataTable>(jsonContent);
         }
 
         /// <summary>
