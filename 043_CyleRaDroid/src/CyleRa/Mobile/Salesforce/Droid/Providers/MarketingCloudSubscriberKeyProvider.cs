@@ -150,13 +150,13 @@ namespace CyleRa.Mobile.Salesforce.Droid.Providers
                             && identityProperties.Count > 0
                             && identityProperties.ContainsKey("attributes"))
                         {
-                            var attributes2 = identityProperties["attributes"];
+                            var identityAttributesValue = identityProperties["attributes"];
 
-                            if (attributes2 != null)
+                            if (identityAttributesValue != null)
                             {
-                                var attributes3 = new JavaDictionary<string, string>(attributes2.Handle, JniHandleOwnership.DoNotRegister);
+                                var identityAttributes = new JavaDictionary<string, string>(identityAttributesValue.Handle, JniHandleOwnership.DoNotRegister);
 
-                                foreach (var attrib in attributes3)
+                                foreach (var attrib in identityAttributes)
                                 {
 
                                 }
