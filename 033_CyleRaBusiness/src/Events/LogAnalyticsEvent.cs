@@ -112,13 +112,13 @@ namespace CyleRa.Business.Events
             {
                 // Values are enumerated from a Dictionary, whose order is not guaranteed to match
                 // insertion order.
-                var pars = new LogAnalyticsEvent(eventKey, parameters.Values.Select(x => x.Value).ToList());
+                var analyticsEvent = new LogAnalyticsEvent(eventKey, parameters.Values.Select(x => x.Value).ToList());
                 // With no items, ItemsParameterKey and ItemParameters stay null.
                 if (items?.Count > 0)
                 {
-                    pars.AddItems(ItemsKey, items);
+                    analyticsEvent.AddItems(ItemsKey, items);
                 }
-                return pars;
+                return analyticsEvent;
             }
         }
 
