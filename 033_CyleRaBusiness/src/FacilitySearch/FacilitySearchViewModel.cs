@@ -137,17 +137,17 @@ namespace CyleRa.Business.FacilitySearch
             var facilities = new List<FacilitySearchInfoViewModel>();
             foreach (var dto in dtos)
             {
-                var f = new FacilitySearchInfoViewModel();
-                f.MapFromBusinessObject(dto).OpenEvent = GetOpenDetailsCommand(f);
+                var facility = new FacilitySearchInfoViewModel();
+                facility.MapFromBusinessObject(dto).OpenEvent = GetOpenDetailsCommand(facility);
 
                 // Distance is in miles. It stays 0 when the location or the facility's coordinates
                 // are missing.
-                if (location != null && f.Latitude.HasValue && f.Longitude.HasValue)
+                if (location != null && facility.Latitude.HasValue && facility.Longitude.HasValue)
                 {
-                    f.Distance = GeoUtil.Distance(f.Latitude.Value, f.Longitude.Value, location.Lat, location.Lon, DistanceUnit.Miles);
+                    facility.Distance = GeoUtil.Distance(facility.Latitude.Value, facility.Longitude.Value, location.Lat, location.Lon, DistanceUnit.Miles);
                 }
 
-                facilities.Add(f);
+                facilities.Add(facility);
             }
             return facilities;
         }
