@@ -156,8 +156,8 @@ namespace CyleRa.Droid.OnlineStore.Fragments
             // and child 1 of each tab view is its label. A change to the library layout breaks
             // this cast.
             var vg = (ViewGroup)((ViewGroup)tabbarLayout.GetChildAt(0)).GetChildAt(tab.Position);
-            var tW = (TextView)vg.GetChildAt(1);
-            tW.SetTypeface(tW.Typeface, TypefaceStyle.Bold);
+            var tabLabel = (TextView)vg.GetChildAt(1);
+            tabLabel.SetTypeface(tabLabel.Typeface, TypefaceStyle.Bold);
 
             selectedTab = tab;
         }
@@ -165,9 +165,9 @@ namespace CyleRa.Droid.OnlineStore.Fragments
         public void OnTabUnselected(TabLayout.Tab tab)
         {
             var vg = (ViewGroup)((ViewGroup)tabbarLayout.GetChildAt(0)).GetChildAt(tab.Position);
-            var tW = (TextView)vg.GetChildAt(1);
+            var tabLabel = (TextView)vg.GetChildAt(1);
             // Passing a null typeface resets the label to the default font, not just its style.
-            tW.SetTypeface(null, TypefaceStyle.Normal);
+            tabLabel.SetTypeface(null, TypefaceStyle.Normal);
         }
     }
 }
