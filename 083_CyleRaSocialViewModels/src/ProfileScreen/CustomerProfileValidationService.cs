@@ -338,7 +338,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         protected virtual bool IsZipCodeApiError(ErrorCode code, string messageLower)
         {
             // Code 128 maps to the postal code field whatever the message says.
-            return (int)code == 128 || 
+            return code == ErrorCode.InvalidZipCode || 
                 (code == ErrorCode.InvalidMemberInformationNumbers && messageLower.Contains(Resource.InputPostalCode));
         }
     }
