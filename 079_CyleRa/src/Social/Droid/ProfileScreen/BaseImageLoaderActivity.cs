@@ -48,13 +48,13 @@ namespace CyleRa.Social.Droid.ProfileScreen
             // the crop request.
             if ((int) resultCode == (int) Android.App.Result.Ok && data != null) //Picture Selected
             {
-                if (requestCode == 100)
+                if (requestCode == ImagePicker.RequestCode)
                 {
                     OnImagesSelected(data);
                     return;
                 }
 
-                if (requestCode == 69)
+                if (requestCode == UCrop.RequestCrop)
                 {
                     OnImageCropped(data);
                     return;
