@@ -232,9 +232,9 @@ namespace CyleRa.Social.Droid.ProfileScreen
                 var matrix = new Matrix();
                 matrix.PostRotate(rotationInDegrees);
 
-                var btp = DecodeFile(path);
-                btp = Bitmap.CreateBitmap(btp, 0, 0, btp.Width, btp.Height, matrix, true);
-                var destPath = SaveCorrectedCopyImage(btp);
+                var bitmap = DecodeFile(path);
+                bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
+                var destPath = SaveCorrectedCopyImage(bitmap);
                 uri = GetUri(destPath);
             }
 
