@@ -501,18 +501,14 @@ namespace CyleRa.Social.ViewModels.Friends
                     throw new IsFullException();
                 }
                 var taskList = new List<Task<bool>>();
-                Task<bool> t1;
                 if (invitesUpdate?.Count > 0 || invitesByEmail?.Count > 0)
                 {
-                    t1 = serviceProvider.InvitePlayService.CreateReservationInviteAsync(viewManager.ReservationId, invitesUpdate, invitesByEmail, viewManager.IsSplitPayment);
-                    taskList.Add(t1);
+                    taskList.Add(serviceProvider.InvitePlayService.CreateReservationInviteAsync(viewManager.ReservationId, invitesUpdate, invitesByEmail, viewManager.IsSplitPayment));
                 }
 
-                Task<bool> t2;
                 if (revokedInvites?.Count > 0)
                 {
-                    t2 = serviceProvider.InvitePlayService.RevokeReservationInviteByProfileIdAsync(revokedInvites);
-                    taskList.Add(t2);
+                    taskList.Add(serviceProvider.InvitePlayService.RevokeReservationInviteByProfileIdAsync(revokedInvites));
                 }
 
                 // Creating and revoking run at the same time; a false result from either is
