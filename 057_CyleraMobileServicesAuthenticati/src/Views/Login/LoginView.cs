@@ -16,7 +16,6 @@ using CyleRa.Mobile.AppStyle.Droid;
 using CyleRa.Mobile.AppTheme.Droid;
 using CyleRa.Mobile.AppTheme;
 using System.Threading.Tasks;
-using Android.Graphics.Drawables;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -135,8 +134,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login {
                 var id = (int)typeof(Resource.Drawable).GetField("ic_cylera_login_samsung").GetValue(null);
                 GNImageView.SetImageResource(id);
             } else { 
-                Drawable ax = DroidDrawables.BrandLogoCompactLight;
-                GNImageView.SetImageDrawable(ax);
+                GNImageView.SetImageDrawable(DroidDrawables.BrandLogoCompactLight);
             }
 
             EmailEd = root.FindViewById<EditText>(Resource.Id.email_address_ed);
