@@ -16,8 +16,6 @@ namespace Cylera.Social.Model
                DateFormatHandling = Newtonsoft.Json.DateFormatHandling.MicrosoftDateFormat,
             };
             string jsonText = Newtonsoft.Json.JsonConvert.SerializeObject(dt, settings);
-            // The result of this round trip is never used.
-            DateTime dt2 = Newtonsoft.Json.JsonConvert.DeserializeObject<DateTime>(jsonText, settings);
 
             // Turns the JSON-escaped slashes back into plain ones before the quotes are stripped.
             jsonText = System.Text.RegularExpressions.Regex.Unescape(jsonText);
