@@ -61,7 +61,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
     {
       var itemView = LayoutInflater.From(parent.Context).Inflate(viewType, parent, false);
       var holder = new PrivacySettingsViewHolder(itemView);
-      var nbcholder = new WELTERENPolicyVieHolder(itemView);
+      var nbcholder = new WELTERENPolicyViewHolder(itemView);
       if (viewType == Resource.Layout.layout_privacy_settings_main)
       {
         holder.ActionViewSettings.Click += (a, b) =>

@@ -9,12 +9,12 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.ViewHolders
   /// <summary>
   /// Header row linking to the privacy policy; it is always at position 0 of the settings list.
   /// </summary>
-  public class WELTERENPolicyVieHolder:BaseClickableViewHolder
+  public class WELTERENPolicyViewHolder:BaseClickableViewHolder
   {
     public TextView Description { get; private set; }
     public View PolicyActionView { get; private set; }
 
-    public WELTERENPolicyVieHolder(Android.Views.View itemView)
+    public WELTERENPolicyViewHolder(Android.Views.View itemView)
       : base(Resource.Id.selectable, itemView)
     {
       Description = itemView.FindViewById<TextView>(Resource.Id.welteren_privacy_policy_description);
