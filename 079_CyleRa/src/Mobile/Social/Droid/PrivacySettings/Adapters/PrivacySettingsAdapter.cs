@@ -61,7 +61,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
     {
       var itemView = LayoutInflater.From(parent.Context).Inflate(viewType, parent, false);
       var holder = new PrivacySettingsViewHolder(itemView);
-      var nbcholder = new WELTERENPolicyViewHolder(itemView);
+      var policyHolder = new WELTERENPolicyViewHolder(itemView);
       if (viewType == Resource.Layout.layout_privacy_settings_main)
       {
         holder.ActionViewSettings.Click += (a, b) =>
@@ -76,11 +76,11 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
       }
       else
       {
-        nbcholder.PolicyActionView.Click += (a, b) =>
+        policyHolder.PolicyActionView.Click += (a, b) =>
         {
           _viewManager.OnPrivacyPolicyTapped();
         };
-        return nbcholder;
+        return policyHolder;
       }
 
     }
