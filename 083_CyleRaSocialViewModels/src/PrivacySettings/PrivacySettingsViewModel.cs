@@ -61,7 +61,7 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
             });
         }
 
-        public virtual void UpdatePrivacySettingsTest(int settingId, int settingValue){
+        public virtual void UpdatePrivacySettingsInBackground(int settingId, int settingValue){
             System.Threading.Tasks.Task.Run(async () =>
             {
                 await UpdatePrivacySettings(settingId, settingValue);

@@ -145,7 +145,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings
         /// </summary>
         public virtual void OnSettingsUpdated(int settingId, int dataValue, string settingString, string valueDescription)
         {
-            viewModel.UpdatePrivacySettingsTest(settingId, dataValue);
+            viewModel.UpdatePrivacySettingsInBackground(settingId, dataValue);
         }
 
         public virtual void OnSettingRowSelected(Cylera.Social.Model.PrivacySetting settingSelected)
