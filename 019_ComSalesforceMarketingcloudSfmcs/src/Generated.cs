@@ -310,13 +310,13 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk {
 			/// FAILURE
 			/// </java-name>
 			[global::Android.Runtime.Register ("FAILURE")]
-			public const int Failure = (int) -1;
+			public const int Failure = -1;
 
 			/// <java-name>
 			/// SUCCESS
 			/// </java-name>
 			[global::Android.Runtime.Register ("SUCCESS")]
-			public const int Success = (int) 1;
+			public const int Success = 1;
 
 			[global::Android.Runtime.Register ("Companion")]
 			public static global::Com.Salesforce.Marketingcloud.Sfmcsdk.InitializationStatusCompanion Companion {

@@ -10,23 +10,23 @@ namespace Com.Jalvonex.Badgeview {
 	public class BadgeView : global::Android.Views.View {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.jalvonex.badgeview']/class[@name='BadgeView']/field[@name='SHAPE_CIRCLE']"
 		[Register ("SHAPE_CIRCLE")]
-		public const int ShapeCircle = (int) 1;
+		public const int ShapeCircle = 1;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.jalvonex.badgeview']/class[@name='BadgeView']/field[@name='SHAPE_OVAL']"
 		[Register ("SHAPE_OVAL")]
-		public const int ShapeOval = (int) 3;
+		public const int ShapeOval = 3;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.jalvonex.badgeview']/class[@name='BadgeView']/field[@name='SHAPE_RECTANGLE']"
 		[Register ("SHAPE_RECTANGLE")]
-		public const int ShapeRectangle = (int) 2;
+		public const int ShapeRectangle = 2;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.jalvonex.badgeview']/class[@name='BadgeView']/field[@name='SHAPE_SQUARE']"
 		[Register ("SHAPE_SQUARE")]
-		public const int ShapeSquare = (int) 5;
+		public const int ShapeSquare = 5;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.jalvonex.badgeview']/class[@name='BadgeView']/field[@name='SHAPTE_ROUND_RECTANGLE']"
 		[Register ("SHAPTE_ROUND_RECTANGLE")]
-		public const int ShapteRoundRectangle = (int) 4;
+		public const int ShapteRoundRectangle = 4;
 		internal static new IntPtr java_class_handle;
 		internal static new IntPtr class_ref {
 			get {

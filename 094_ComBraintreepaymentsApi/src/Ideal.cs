@@ -10,23 +10,23 @@ namespace Com.Braintreepayments.Api
 	public class Ideal : global::Java.Lang.Object {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.braintreepayments.api']/class[@name='Ideal']/field[@name='IDEAL_RESULT_ID']"
 		[Register ("IDEAL_RESULT_ID")]
-		protected const string IdealResultId = (string) "com.braintreepayments.api.Ideal.IDEAL_RESULT_ID";
+		protected const string IdealResultId = "com.braintreepayments.api.Ideal.IDEAL_RESULT_ID";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.braintreepayments.api']/class[@name='Ideal']/field[@name='MAX_POLLING_DELAY']"
 		[Register ("MAX_POLLING_DELAY")]
-		protected const int MaxPollingDelay = (int) 10000;
+		protected const int MaxPollingDelay = 10000;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.braintreepayments.api']/class[@name='Ideal']/field[@name='MAX_POLLING_RETRIES']"
 		[Register ("MAX_POLLING_RETRIES")]
-		protected const int MaxPollingRetries = (int) 10;
+		protected const int MaxPollingRetries = 10;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.braintreepayments.api']/class[@name='Ideal']/field[@name='MIN_POLLING_DELAY']"
 		[Register ("MIN_POLLING_DELAY")]
-		protected const int MinPollingDelay = (int) 1000;
+		protected const int MinPollingDelay = 1000;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.braintreepayments.api']/class[@name='Ideal']/field[@name='MIN_POLLING_RETRIES']"
 		[Register ("MIN_POLLING_RETRIES")]
-		protected const int MinPollingRetries = (int) 0;
+		protected const int MinPollingRetries = 0;
 		/// <summary>
 		/// Cached global class reference, filled on first use by FindClass and reused afterwards,
 		/// so every static call below resolves the Java class at most once per process.

@@ -107,11 +107,11 @@ namespace Com.Teldazo.Smrv.Swiper {
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.teldazo.smrv.swiper']/class[@name='Swiper']/field[@name='BEGIN_DIRECTION']"
 		[Register ("BEGIN_DIRECTION")]
-		protected const int BeginDirection = (int) 0x1;
+		protected const int BeginDirection = 0x1;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.teldazo.smrv.swiper']/class[@name='Swiper']/field[@name='END_DIRECTION']"
 		[Register ("END_DIRECTION")]
-		protected const int EndDirection = (int) -1;
+		protected const int EndDirection = -1;
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.teldazo.smrv.swiper']/class[@name='Swiper']/method[@name='getDirection' and count(parameter)=0]"
 		public virtual int Direction {

@@ -9,39 +9,39 @@ namespace Bindings.CrashlyticsKit.Beta
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='APPLICATION_ID']"
 		[Register ("APPLICATION_ID")]
-		public const string ApplicationId = (string) "com.crashlytics.android.beta";
+		public const string ApplicationId = "com.crashlytics.android.beta";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='ARTIFACT_ID']"
 		[Register ("ARTIFACT_ID")]
-		public const string ArtifactId = (string) "beta";
+		public const string ArtifactId = "beta";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='BUILD_NUMBER']"
 		[Register ("BUILD_NUMBER")]
-		public const string BuildNumber = (string) "dev";
+		public const string BuildNumber = "dev";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='BUILD_TYPE']"
 		[Register ("BUILD_TYPE")]
-		public const string BuildType = (string) "release";
+		public const string BuildType = "release";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='DEBUG']"
 		[Register ("DEBUG")]
-		public const bool Debug = (bool) false;
+		public const bool Debug = false;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='FLAVOR']"
 		[Register ("FLAVOR")]
-		public const string Flavor = (string) "";
+		public const string Flavor = "";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='GROUP']"
 		[Register ("GROUP")]
-		public const string Group = (string) "com.crashlytics.sdk.android";
+		public const string Group = "com.crashlytics.sdk.android";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='VERSION_CODE']"
 		[Register ("VERSION_CODE")]
-		public const int VersionCode = (int) 1;
+		public const int VersionCode = 1;
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.beta']/class[@name='BuildConfig']/field[@name='VERSION_NAME']"
 		[Register ("VERSION_NAME")]
-		public const string VersionName = (string) "1.2.4";
+		public const string VersionName = "1.2.4";
 
 		/// <summary>
 		/// BuildConfig is registered only to expose its constants. Those constants are compiled

@@ -14,47 +14,47 @@ namespace Bindings.CrashlyticsKit.Core {
 		/// APPLICATION_ID
 		/// </java-name>
 		[global::Android.Runtime.Register ("APPLICATION_ID")]
-		public const string ApplicationId = (string) "com.crashlytics.android.core";
+		public const string ApplicationId = "com.crashlytics.android.core";
 		/// <java-name>
 		/// ARTIFACT_ID
 		/// </java-name>
 		[global::Android.Runtime.Register ("ARTIFACT_ID")]
-		public const string ArtifactId = (string) "crashlytics-core";
+		public const string ArtifactId = "crashlytics-core";
 		/// <java-name>
 		/// BUILD_NUMBER
 		/// </java-name>
 		[global::Android.Runtime.Register ("BUILD_NUMBER")]
-		public const string BuildNumber = (string) "dev";
+		public const string BuildNumber = "dev";
 		/// <java-name>
 		/// BUILD_TYPE
 		/// </java-name>
 		[global::Android.Runtime.Register ("BUILD_TYPE")]
-		public const string BuildType = (string) "release";
+		public const string BuildType = "release";
 		/// <java-name>
 		/// DEBUG
 		/// </java-name>
 		[global::Android.Runtime.Register ("DEBUG")]
-		public const bool Debug = (bool) false;
+		public const bool Debug = false;
 		/// <java-name>
 		/// FLAVOR
 		/// </java-name>
 		[global::Android.Runtime.Register ("FLAVOR")]
-		public const string Flavor = (string) "";
+		public const string Flavor = "";
 		/// <java-name>
 		/// GROUP
 		/// </java-name>
 		[global::Android.Runtime.Register ("GROUP")]
-		public const string Group = (string) "com.crashlytics.sdk.android";
+		public const string Group = "com.crashlytics.sdk.android";
 		/// <java-name>
 		/// VERSION_CODE
 		/// </java-name>
 		[global::Android.Runtime.Register ("VERSION_CODE")]
-		public const int VersionCode = (int) 1;
+		public const int VersionCode = 1;
 		/// <java-name>
 		/// VERSION_NAME
 		/// </java-name>
 		[global::Android.Runtime.Register ("VERSION_NAME")]
-		public const string VersionName = (string) "2.3.16";
+		public const string VersionName = "2.3.16";
 		/// <summary>
 		/// Global reference to the Java class, shared by every instance. FindClass fills it on
 		/// first use and returns the cached handle after that, so it must stay static.

@@ -8,31 +8,31 @@ namespace Com.Valnolor.Tracker.R8config
     {
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='BUILD_TYPE']"
         [global::Android.Runtime.Register ("BUILD_TYPE")]
-        public const global::System.String BuildType = (global::System.String) "release";
+        public const global::System.String BuildType = "release";
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='DEBUG']"
         [global::Android.Runtime.Register ("DEBUG")]
-        public const global::System.Boolean Debug = (global::System.Boolean) false;
+        public const global::System.Boolean Debug = false;
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='LIBRARY_PACKAGE_NAME']"
         [global::Android.Runtime.Register ("LIBRARY_PACKAGE_NAME")]
-        public const global::System.String LibraryPackageName = (global::System.String) "com.valnolor.tracker.r8config";
+        public const global::System.String LibraryPackageName = "com.valnolor.tracker.r8config";
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='SDK_BUILD_TIME_MILLIS']"
         [global::Android.Runtime.Register ("SDK_BUILD_TIME_MILLIS")]
-        public const long SdkBuildTimeMillis = (long) 1720628513815L;
+        public const long SdkBuildTimeMillis = 1720628513815L;
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='SDK_COMPANY']"
         [global::Android.Runtime.Register ("SDK_COMPANY")]
-        public const global::System.String SdkCompany = (global::System.String) "VALVOTO";
+        public const global::System.String SdkCompany = "VALVOTO";
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='SDK_MODULE_NAME']"
         [global::Android.Runtime.Register ("SDK_MODULE_NAME")]
-        public const global::System.String SdkModuleName = (global::System.String) "R8Config";
+        public const global::System.String SdkModuleName = "R8Config";
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='SDK_NAME']"
         [global::Android.Runtime.Register ("SDK_NAME")]
-        public const global::System.String SdkName = (global::System.String) "AndroidTracker";
+        public const global::System.String SdkName = "AndroidTracker";
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='SDK_VERSION']"
         [global::Android.Runtime.Register ("SDK_VERSION")]
-        public const global::System.String SdkVersion = (global::System.String) "5.6.0";
+        public const global::System.String SdkVersion = "5.6.0";
         // Metadata.xml XPath field reference: path="/api/package[@name='com.valnolor.tracker.r8config']/class[@name='BuildConfig']/field[@name='SDK_VERSION_DECLARATION']"
         [global::Android.Runtime.Register ("SDK_VERSION_DECLARATION")]
-        public const global::System.String SdkVersionDeclaration = (global::System.String) "!SDK-VERSION-STRING!:com.valnolor.tracker:r8config:release:5.6.0";
+        public const global::System.String SdkVersionDeclaration = "!SDK-VERSION-STRING!:com.valnolor.tracker:r8config:release:5.6.0";
 
         /// <summary>
         /// Handle of the Java class object, shared by every instance and resolved through the

@@ -11,7 +11,7 @@ namespace Bindings.CrashlyticsKit.Core.Internal.Models
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.crashlytics.android.core.internal.models']/class[@name='ThreadData']/field[@name='IMPORTANCE_CRASHED_THREAD']"
 		[Register ("IMPORTANCE_CRASHED_THREAD")]
-		public const int ImportanceCrashedThread = (int) 4;
+		public const int ImportanceCrashedThread = 4;
 		/// <summary>
 		/// JNI field ID for "frames", looked up on first use and reused for the rest of the
 		/// process, since field IDs stay valid while the class is loaded.
