@@ -16,7 +16,7 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
         /// Joins the names with a space and trims, so a missing part leaves no stray space; the
         /// result is title cased.
         /// </summary>
-        public static string GetName(string s1, string s2) => $"{s1} {s2}".Trim().ToTitleCase();
+        public static string GetName(string firstName, string lastName) => $"{firstName} {lastName}".Trim().ToTitleCase();
 
         /// <summary>
         /// Gives up to two upper-case initials, first name and last name, after stripping
