@@ -231,9 +231,9 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
 				this.mPriceMin = 0;
 				this.mPriceMax = 0;
 				this.mDate = null;
-				this.mTimeMinCode = 0;
+				this.mTimeMinCode = SearchQueryConst.TIME_CODE_MIN;
 				// 48 means no end-time limit.
-				this.mTimeMaxCode = 48;
+				this.mTimeMaxCode = SearchQueryConst.TIME_CODE_MAX;
 				this.mPromoCode = string.Empty;
 				this.mView = string.Empty;
 				// The set passed to SetSort is stored and handed to the built query as is.
@@ -357,7 +357,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
 					// A maximum now before the floor reopens the end to 48.
 					if (this.mTimeMaxCode < this.mTimeMinCode)
 					{
-						this.mTimeMaxCode = 48;
+						this.mTimeMaxCode = SearchQueryConst.TIME_CODE_MAX;
 					}
 				}
 
