@@ -179,16 +179,16 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
 
         private void ParseLocation(SearchQuery.Builder builder)
         {
-            var s = this.GetQueryParam(LATITUDE);
-            var t = this.GetQueryParam(LONGITUDE);
-            if (s != null && t != null)
+            var latitudeParam = this.GetQueryParam(LATITUDE);
+            var longitudeParam = this.GetQueryParam(LONGITUDE);
+            if (latitudeParam != null && longitudeParam != null)
             {
                 // Both coordinates must parse, or neither is set; parsing uses the invariant
                 // culture.
                 try
                 {
-                    var lat = double.Parse(s, CultureInfo.InvariantCulture);
-                    var lon = double.Parse(t, CultureInfo.InvariantCulture);
+                    var lat = double.Parse(latitudeParam, CultureInfo.InvariantCulture);
+                    var lon = double.Parse(longitudeParam, CultureInfo.InvariantCulture);
 
                     builder.SetLatLon(lat, lon);
                 }
