@@ -198,8 +198,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
             }
 
             // A missing radius sends 0 to the builder.
-            var r = this.ParseInt(this.GetQueryParam(RADIUS));
-            builder.SetRadius(r);
+            builder.SetRadius(this.ParseInt(this.GetQueryParam(RADIUS)));
         }
 
         private void ParsePlayerCount(SearchQuery.Builder builder)
