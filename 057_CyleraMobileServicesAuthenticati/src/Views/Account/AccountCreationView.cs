@@ -191,9 +191,9 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
 						var firstNameEd = view.FindViewById<EditText>(Resource.Id.firstNameEd);
 						var lastNameEd = view.FindViewById<EditText>(Resource.Id.lastNameEd);
 						var phoneNumberEd = view.FindViewById<EditText>(Resource.Id.phoneNumberEd);
-						var usafSwitch = view.FindViewById<Switch>(Resource.Id.age_switch);
+						var ageSwitch = view.FindViewById<Switch>(Resource.Id.age_switch);
 
-						viewModel.ValidatePersonalInfo(firstNameEd.Text, lastNameEd.Text, phoneNumberEd.Text, usafSwitch.Checked);
+						viewModel.ValidatePersonalInfo(firstNameEd.Text, lastNameEd.Text, phoneNumberEd.Text, ageSwitch.Checked);
 						break;
 
 					case 2:
