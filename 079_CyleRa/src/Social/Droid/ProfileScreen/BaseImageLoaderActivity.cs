@@ -74,10 +74,10 @@ namespace CyleRa.Social.Droid.ProfileScreen
                 // and then dropped.
                 var fragments = GetVisibleFragments();
                 var path = UCrop.GetOutput(data);
-                var userBack = MediaStore.Images.Media.GetBitmap(ContentResolver, path);
+                var bitmap = MediaStore.Images.Media.GetBitmap(ContentResolver, path);
                 foreach (var fragment in fragments)
                 {
-                    fragment.OnImageSelected(path, userBack);
+                    fragment.OnImageSelected(path, bitmap);
                 }
             }
             catch (System.Exception e)
