@@ -43,16 +43,16 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
         {
             if (holder is PrivacySettingsValueViewHolder)
             {
-                var rateHolder = holder as PrivacySettingsValueViewHolder;
+                var valueHolder = holder as PrivacySettingsValueViewHolder;
                 PrivacySettingOption setting;
                 setting = _selectedSetting.SettingOptions[position];
 
 
-                rateHolder.ValueName.Text = setting.DataValue;
+                valueHolder.ValueName.Text = setting.DataValue;
 
                 // Sends the setting id and the option's data value id; the description strings go
                 // along for the view manager's use.
-                rateHolder.ActionView.Click += (a, b) =>
+                valueHolder.ActionView.Click += (a, b) =>
                 {
                     var settingOption = _selectedSetting.SettingOptions[position];
                     _viewManager.OnSettingsUpdated(_selectedSetting.SettingId, settingOption.SettingDataValueId,_selectedSetting.Description,settingOption.DataValue);
@@ -63,11 +63,11 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
                 // previous row's state.
                 if (_selectedSetting.SettingOptions[position].SettingDataValueId==_selectedSetting.UserSelectedValue)
                 {
-                    rateHolder.CheckImage.Visibility = ViewStates.Visible;
+                    valueHolder.CheckImage.Visibility = ViewStates.Visible;
                 }
                 else
                 {
-                   rateHolder.CheckImage.Visibility = ViewStates.Gone;
+                   valueHolder.CheckImage.Visibility = ViewStates.Gone;
                 }
             }
         }
@@ -78,11 +78,11 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var itemView = LayoutInflater.From(parent.Context).Inflate(viewType, parent, false);
-            var rateholder = new PrivacySettingsValueViewHolder(itemView);
+            var valueHolder = new PrivacySettingsValueViewHolder(itemView);
             if (viewType == Resource.Layout.layout_privacy_settings_value_description)
-                return rateholder;
+                return valueHolder;
             else
-                return rateholder;
+                return valueHolder;
         }
 
 
