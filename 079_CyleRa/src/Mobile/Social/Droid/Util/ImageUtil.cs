@@ -12,11 +12,11 @@ namespace CyleRa.Mobile.Social.Droid.Util
         /// Returns null when the drawable is not a BitmapDrawable or has no bitmap, so callers must
         /// keep a fallback image.
         /// </summary>
-        public static RoundedBitmapDrawable RoundedShape(this Drawable drw, Resources res, int? sizePx = null)
+        public static RoundedBitmapDrawable RoundedShape(this Drawable drawable, Resources res, int? sizePx = null)
         {
 			RoundedBitmapDrawable roundedBitmapDrawable = null;
 			
-			var bitmap = (drw as BitmapDrawable)?.Bitmap?.CropSquareBitmap(res, sizePx);
+			var bitmap = (drawable as BitmapDrawable)?.Bitmap?.CropSquareBitmap(res, sizePx);
 			if (bitmap != null)
 			{
 				roundedBitmapDrawable = RoundedBitmapDrawableFactory.Create(res, bitmap);
