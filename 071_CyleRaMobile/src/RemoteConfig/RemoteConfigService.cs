@@ -109,8 +109,7 @@ namespace CyleRa.Mobile.RemoteConfig
                 var response = await client.GetAsync(url).ConfigureAwait(false);
                 response.EnsureSuccessStatusCode();
 
-                var contenBody = response.Content;
-                responseBody = await contenBody.ReadAsStringAsync();
+                responseBody = await response.Content.ReadAsStringAsync();
 
                 if (isLogDebug)
                 {
