@@ -61,8 +61,8 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings
                 return null;
             var view = inflater.Inflate(Resource.Layout.layout_privacy_settings_values, container, false);
             var recyclerView = view.FindViewById<RecyclerView>(Resource.Id.privacy_settings_values_recycler_view);
-            var layoutMnager = new LinearLayoutManager(Activity);
-            recyclerView.SetLayoutManager(layoutMnager);
+            var layoutManager = new LinearLayoutManager(Activity);
+            recyclerView.SetLayoutManager(layoutManager);
             recyclerView.SetAdapter(new PrivacySettingsValuesAdapter(_viewManager, this, _selectedSetting));
 
 

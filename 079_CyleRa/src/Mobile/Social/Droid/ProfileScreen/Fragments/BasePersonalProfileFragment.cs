@@ -191,9 +191,9 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
             SocialProfileHeaderView.LayoutParameters = defaultLayoutParams;
 
             // Social profile
-            LinearLayout.LayoutParams socialProfileLasyoutparams = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, 0);
+            LinearLayout.LayoutParams socialProfileLayoutParams = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, 0);
             SocialProfileView = (SocialProfileView)inflater.Inflate(global::CyleRa.Social.Droid.Resource.Layout.layout_profile_social_view, container, false);
-            SocialProfileView.LayoutParameters = socialProfileLasyoutparams;
+            SocialProfileView.LayoutParameters = socialProfileLayoutParams;
 
             // Add views to layout
             ContentView.AddView(CustomerProfileHeaderView);
