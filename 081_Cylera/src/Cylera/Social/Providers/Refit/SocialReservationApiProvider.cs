@@ -70,9 +70,9 @@ public class SocialReservationApiProvider : ISocialReservationApiProvider
         {
             // On success the response carries the identifier returned by the call. On failure its
             // long value is not set by this code.
-            var reservationInvitateionId = await this.api.CreateReservationInviteAsync(reservationInviteCreationInfo);
+            var reservationInviteId = await this.api.CreateReservationInviteAsync(reservationInviteCreationInfo);
 
-            return new HttpQueryResponse<long>(reservationInvitateionId);
+            return new HttpQueryResponse<long>(reservationInviteId);
         }
         catch (ApiException ex)
         {
