@@ -414,7 +414,7 @@ namespace Cylera.Mobile.Notification.ViewModel.Notification
                 var imageUrl = compUpdateModel?.Competition?.Course?.ImageUrl ?? DefaultCourseImageUrl;
                 var competitionName = compUpdateModel?.Competition?.Name ?? string.Empty;
                 var message = $"Competition {{0}} has been updated";
-                List<string> hightlights = new List<string>{ competitionName };
+                List<string> highlights = new List<string>{ competitionName };
 
                 var compUpdateItem = new CompetitionUpdateNotificationItem();
                 // Subtypes are tested before the base update type, which is the default when none
@@ -449,7 +449,7 @@ namespace Cylera.Mobile.Notification.ViewModel.Notification
                 }
                 compUpdateItem.ImageUrl = imageUrl;
                 compUpdateItem.Message = string.Format(message, competitionName);
-                compUpdateItem.MessageHighlights = hightlights;
+                compUpdateItem.MessageHighlights = highlights;
                 item = compUpdateItem;
             }
             else if (model is CustomerNotificationGroupScoringInvite groupInviteModel)
