@@ -10,7 +10,7 @@ namespace CyleRa.Mobile.AppTheme.Themes.Ext
 		public static uint ColorToUInt(this Color color) =>
 			(uint)((color.A << 24) | (color.R << 16) | (color.G << 8) | color.B);
 
-		public static uint ToUint(this Color? color, uint dafaultValue) =>
-			color?.ColorToUInt() ?? dafaultValue;
+		public static uint ToUint(this Color? color, uint defaultValue) =>
+			color?.ColorToUInt() ?? defaultValue;
 	}
 }
