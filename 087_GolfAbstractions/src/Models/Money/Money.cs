@@ -11,7 +11,7 @@ namespace Golf.Abstractions.Models.Money
     public readonly struct Money : IComparable<Money>, IEquatable<Money>
     {
         const string CURRENCY_MISMATCH = "Cannot implicitly convert between two currencies.";
-        private readonly decimal m;
+        private readonly decimal _amount;
 
         /// <summary>
         /// A missing currency becomes XXX and a missing amount becomes 0.
@@ -20,11 +20,11 @@ namespace Golf.Abstractions.Models.Money
         public Money(CurrencyCode? currencyCode, decimal? amount)
         {
             CurrencyCode = currencyCode ?? CurrencyCode.XXX;
-            m = amount ?? 0;
+            _amount = amount ?? 0;
         }
 
         [DataMember]
-        public decimal Amount => m;
+        public decimal Amount => _amount;
 
         [DataMember]
         public CurrencyCode CurrencyCode { get; }
