@@ -60,8 +60,7 @@ namespace JalvoLio
 			// Unknown or already collected handlers are ignored.
 			if (item == null)
 				return;
-			CrossPublisherUniqueDeviceIdChangeDelegateAdapter tmp;
-			registry.TryRemove (item.HandlerRef, out tmp);
+			registry.TryRemove (item.HandlerRef, out _);
 		}
 
 		public void OnCrossPublisherUniqueDeviceIdChanged (string crosspublisherId)

@@ -59,8 +59,7 @@ namespace JalvoLio.Streaming
 			// Unknown or already collected handlers are ignored.
 			if (item == null)
 				return;
-			StreamingListenerAdapter tmp;
-			registry.TryRemove (item.HandlerRef, out tmp);
+			registry.TryRemove (item.HandlerRef, out _);
 		}
 
 		public void OnStateChanged (int oldState, int newState, IDictionary<string, string> eventLabels, int time)
