@@ -53,16 +53,16 @@ namespace CyleRa.Mobile.AppTheme.Themes
             ImageVariant variant)
         {
             string ret = null;
-            uint cv = (uint)variant.Sanitize();
+            uint variantIndex = (uint)variant.Sanitize();
             if (image.IsVariantImage())
             {
                 switch (image)
                 {
                     case Image.BrandLogo:
-                        ret = BrandLogoImages[cv];
+                        ret = BrandLogoImages[variantIndex];
                         break;
                     case Image.BrandLogoCompact:
-                        ret = BrandLogoCompactImages[cv];
+                        ret = BrandLogoCompactImages[variantIndex];
                         break;
                 }
             }
