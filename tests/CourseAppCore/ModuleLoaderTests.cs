@@ -15,7 +15,6 @@ using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
 using CyleRa.Business.Services.Features;
 using CyleRa.Mobile.Models.DataContracts;
-using Cylera.Mobile.TeetimesResult.Providers;
 using System.Threading;
 using Moq;
 using Xunit;

@@ -34,7 +34,6 @@ using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Droid.CheckoutFlow.Views;
 using CyleRa.Droid.QuickLinks;
-using Android.Widget;
 using FFImageLoading;
 
 namespace CyleRa.Droid.CheckoutFlow

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Cylera.Mobile.Services.Common.Droid.Util;
-using Cylera.Mobile.Services.Common.Droid.Util;
 using CyleRa.Mobile.Social.Droid;
 using CyleRa.Social.ViewModels.Notifications;
 using CyleRa.Social.ViewModels.Utils;

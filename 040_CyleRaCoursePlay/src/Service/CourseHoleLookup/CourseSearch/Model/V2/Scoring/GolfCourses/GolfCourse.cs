@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using System.Runtime.Serialization;
 
 namespace CyleRa.CoursePlay.Service.CourseHoleLookup.CourseSearch.Model.V2.Scoring.GolfCourses
 {
