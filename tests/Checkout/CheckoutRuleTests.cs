@@ -90,6 +90,19 @@ namespace Tests.Checkout
             Assert.Equal("Residents only", screen.RestrictedRateMessage);
         }
 
+        [Fact]
+        public void TheConfirmationSplitsAProductCardTypeWrittenWithACapitalEnding()
+        {
+            CheckoutJobTests.SideCart("SIDECART");
+            var card = new CyleRa.Checkout.Model.PayDetail.CreditCardPaymentDetail { CreditCardType = "Visa Ending 1234", AmountCharged = new CyleRa.Mobile.Models.DataContracts.Money("USD", 50) };
+            var product = new CyleRa.Checkout.Model.Order.PurchaseDetail { PaymentDetails = new List<CyleRa.Checkout.Model.PayDetail.CreditCardPaymentDetail> { card } };
+
+            CyleRa.Business.CheckoutFlow.ConfirmationScreenUtil.SetData(new Mock<ITeeTimeConfirmationScreen>().SetupAllProperties().Object,
+                new TeeTimeCheckoutData(101, 7, 9001, 2, false, false, false, 0, 0, null, null, false), new FacilitySummary(), null, null, null, null, null, productDetail: product);
+
+            Assert.Equal(("Visa", "1234"), (card.CreditCardType, card.LastFour));
+        }
+
         [Theory]
         [InlineData("4111111111111111", CreditCardType.Visa)]
         [InlineData("411111111111", CreditCardType.InvalidLength)]

@@ -232,7 +232,7 @@ namespace CyleRa.Business.CheckoutFlow
                     // "ending".
                     if (ccType.ToLower().Contains("ending"))
                     {
-                        creditCardPaymentDetail.CreditCardType = ccType.Substring(0, ccType.IndexOf("ending", StringComparison.Ordinal) -1);
+                        creditCardPaymentDetail.CreditCardType = ccType.Substring(0, ccType.IndexOf("ending", StringComparison.OrdinalIgnoreCase) -1);
                         var pattern = @"\b(\d{4})\b";
                         var lastFour = System.Text.RegularExpressions.Regex.Matches(ccType, pattern);
 
