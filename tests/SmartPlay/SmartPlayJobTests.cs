@@ -9,7 +9,10 @@ using Cylera.Smart.Play.Model.Data;
 using Cylera.Smart.Play.Model.DataContracts;
 using Cylera.Smart.Play.Model.Utils;
 using Cylera.Smart.Play.Services.Carts;
+using Cylera.Smart.Play.ViewModels.Checkout;
+using Cylera.Smart.Play.ViewModels.Checkout.Data;
 using CyleRa.SmartPlay.WebApi.Contracts;
+using Moq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -109,6 +112,25 @@ namespace Tests.SmartPlay
             {
                 CultureInfo.CurrentCulture = culture;
             }
+        }
+
+        [Fact]
+        public async Task CheckoutForAPickupButtonOnlyCourseOffersPickupAloneAndSelectsIt()
+        {
+            var host = new SmartPlayHost();
+            host.Http.Answer("GET", "/internal/vendors/V1/course/42/settings", @"{""VendorId"":""V1"",""OrderMethod"":3}");
+            var offered = new TaskCompletionSource<DeliveryOptionsInfo>();
+            var screen = new Mock<ICheckoutViewManager>();
+            screen.Setup(s => s.InvokeActionOnMainThread(It.IsAny<Action>())).Callback<Action>(a => a());
+            screen.Setup(s => s.SetupDeliveryOptions(It.IsAny<DeliveryOptionsInfo>())).Callback<DeliveryOptionsInfo>(o => offered.TrySetResult(o));
+            var checkout = new CheckoutViewModel(screen.Object, host.Orders, host.Auth.Object, host.General.Object, host.Payment.Object);
+
+            checkout.GetDeliveryOptions();
+
+            var options = await offered.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.True(options.IsPickupAvaliable);
+            Assert.False(options.IsDeliveryAvaliable);
+            Assert.Equal(DeliveryMethod.Pickup, checkout.SelectedDeliveryMethod);
         }
 
         [Fact]

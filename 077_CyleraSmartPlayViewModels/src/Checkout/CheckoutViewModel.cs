@@ -486,12 +486,14 @@ namespace Cylera.Smart.Play.ViewModels.Checkout
             
             // Each course order method decides which buttons appear and which delivery method
             // starts selected. An unknown or missing setting falls to the default branch.
+            // showDeliveryOption is passed below as the pickup button's flag, showPickupOption as
+            // the delivery button's.
             switch ((OrderMethod?)course?.OrderMethod)
             {
-                case OrderMethod.PickupButtonOnly:
+                case OrderMethod.PickupAndDeliver:
                     showDeliveryOption = showPickupOption = true;
                     break;
-                case OrderMethod.PickupAndDeliver:
+                case OrderMethod.PickupButtonOnly:
                     showDeliveryOption = true;
                     DeliveryOptionSelected(DeliveryMethod.Pickup);
                     break;
