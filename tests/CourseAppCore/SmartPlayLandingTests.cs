@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Cylera.Smart.Play.Model.Data;
+using Cylera.Smart.Play.Model.DataContracts;
 using Cylera.Smart.Play.Model.Providers;
 using Cylera.Smart.Play.Model.Services.LandingPage;
+using Cylera.Smart.Play.Model.Services.Vendor;
 using Cylera.Smart.Play.Services.Devices;
 using Cylera.Smart.Play.Services.LandingPage;
 using Cylera.Smart.Play.ViewModels.LandingPage;
@@ -23,11 +25,12 @@ namespace Tests.CourseAppCore
         {
             public readonly TaskCompletionSource<IList<LandingPageItem>> Items = new TaskCompletionSource<IList<LandingPageItem>>();
             public bool MenuOffered;
+            public bool Busy;
             public ISmartPlayLandingPageService LandingPageService { get; set; }
             public long? FacilityId { get; set; }
             public bool IsOnBackgroundMode => false;
             public void InvokeActionOnMainThread(Action action) => action();
-            public void IsBusy(object sender, bool isBusy) { }
+            public void IsBusy(object sender, bool isBusy) => Busy = isBusy;
             public void OnLandingPageResult(IList<LandingPageItem> landingPageItems) => Items.TrySetResult(landingPageItems);
             public void DisplaySmartPlayMenuButtons(bool isSmartPlayMenuEnabled, string startBtnLabel, string exploreBtnLabel) => MenuOffered = isSmartPlayMenuEnabled;
             public void ShowError(string message, Exception ex) => Items.TrySetException(ex);
@@ -60,6 +63,22 @@ namespace Tests.CourseAppCore
             Assert.Equal("Desert Links", course.CourseName);
             Assert.True(course.IsSmartPlayMenuEnabled);
             Assert.True(screen.MenuOffered);
+        }
+
+        [Fact]
+        public void LandingPageAnsweredWithoutAResponseStopsShowingBusy()
+        {
+            var landing = new Mock<ISmartPlayLandingPageService>();
+            landing.Setup(l => l.VendorService).Returns(Mock.Of<ISmartPlayVendorService>());
+            landing.Setup(l => l.LoadLandingPage(It.IsAny<long?>()))
+                .Callback(() => landing.Raise(l => l.LoadLandingPageResponse += null, landing.Object, (LandingPageResponse)null));
+            var screen = new Screen();
+            var viewModel = new LandingPageViewModel(screen, landing.Object);
+            viewModel.SubscribeEvents();
+
+            viewModel.Load();
+
+            Assert.False(screen.Busy);
         }
     }
 }

@@ -202,9 +202,10 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		/// <param name="landingPageResponse">The landing page response.</param>
 		protected virtual void OnLoadLandingPageResponse(object sender, LandingPageResponse landingPageResponse)
 		{
-			// A null response returns early without clearing the busy state.
+			// A null response shows nothing new; only the busy state set by Load is cleared.
 			if (landingPageResponse == null)
 			{
+				IsBusy(false);
 				return;
 			}
 
