@@ -465,9 +465,8 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.Utils
             var altRate = CreateAlternateRate(rate, config);
             var oldPrice = rate.SinglePlayerPrice;
             var newPrice = GetTradePrice(rate, timeOffer);
-            // The original rate's fee object is changed in place to the trade price, while the
-            // alternate keeps the old price object; the alternate copy must be made first, or it
-            // would carry the new fee.
+            // The alternate holds the rate's own price object, so the fee changed here in place
+            // gives both the trade price, the price the alternate is offered and booked at.
             rate.SinglePlayerPrice.GreensFees =
                 new CyleRa.Mobile.Models.DataContracts.Money(oldPrice.GreensFees.CurrencyCode, newPrice);
 
