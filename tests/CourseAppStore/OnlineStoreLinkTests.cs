@@ -51,5 +51,29 @@ namespace Tests.CourseAppStore
                 ActivityThread.Stop();
             }
         }
+
+        // Details the system makes again after recreation (parameterless, without their view models) leave for the store's list.
+        [Fact]
+        public void MembershipDetailsMadeAgainWithoutTheirViewModelsLeaveForTheStoresList()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+            try
+            {
+                var app = AppHost.CreateApplication("course", AppHost.FindRoot(), data);
+                OnlineStoreActivity.Show(app, 0, new[] { 12 });
+                ActivityThread.RunUntilIdle();
+                var store = Assert.IsType<OnlineStoreActivity>(ActivityThread.CurrentActivity);
+
+                store.SupportFragmentManager.BeginTransaction()
+                    .Replace(store.FragmentContainerId, new MembershipDetailsFragment()).AddToBackStack(null).Commit();
+                ActivityThread.RunUntilIdle();
+
+                Assert.IsType<OnlineStoreFragment>(store.SupportFragmentManager.FindFragmentById(store.FragmentContainerId));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
     }
 }

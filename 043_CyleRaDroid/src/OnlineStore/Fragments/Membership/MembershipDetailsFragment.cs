@@ -77,6 +77,10 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
         public override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            // A fragment the system recreated has no view models; it shows no view and OnResume
+            // takes it off the screen.
+            if (MembershipInfoViewModel == null)
+                return;
             
             // Must run before OnCreateView, which reads _selectedPaymentPlan to fill the plan
             // description.
@@ -85,6 +89,8 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
+            if (MembershipInfoViewModel == null)
+                return null;
             var view = inflater.Inflate(Resource.Layout.fragment_select_membership_details, container, false);
 
             _membershipNameTextView = view.FindViewById<TextView>(Resource.Id.membershipNameTextView);
@@ -112,6 +118,12 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
         public override void OnResume()
         {
             base.OnResume();
+            // Without its view models the fragment leaves for the screen under it.
+            if (MembershipInfoViewModel == null)
+            {
+                FragmentManager.PopBackStack();
+                return;
+            }
             (Activity as OnlineStoreActivity).SetScreenTitle(CourseAppsResources.MembershipDetails);
 
             // Click handlers are attached in OnResume and removed in OnPause so each card holds
@@ -125,6 +137,11 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
 
         public override void OnPause()
         {
+            if (MembershipInfoViewModel == null)
+            {
+                base.OnPause();
+                return;
+            }
             foreach (var paymentPlanCardView in _onlineStorePaymentPlanCardViews)
             {
                 paymentPlanCardView.Click -= PaymentPlanCardClicked;
