@@ -28,14 +28,14 @@ namespace CyleRa.Droid.OnlineStore
             SetContentView(Resource.Layout.base_container_mvp);
             Toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
             SetScreenTitle("Online Store");
-            // After the activity is recreated the old fragment is swapped for a new one built from
-            // the intent, so what it held before is not kept.
+            // A new fragment built from the intent is placed only on a first create. After the
+            // activity is recreated the screens the system has restored are kept.
             if (this.SupportFragmentManager.FindFragmentById(FragmentContainerId) == null)
             {
                 SupportFragmentManager.BeginTransaction()
                     .Add(FragmentContainerId, new OnlineStoreFragment() { Arguments = Intent.Extras }).Commit();
             }
-            else
+            else if (savedInstanceState == null)
             {
                 SupportFragmentManager.BeginTransaction().Replace(FragmentContainerId, new OnlineStoreFragment() { Arguments = Intent.Extras }).Commit();
             }
