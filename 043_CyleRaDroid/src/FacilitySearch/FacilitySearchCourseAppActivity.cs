@@ -28,9 +28,8 @@ namespace CyleRa.Droid.FacilitySearch
 
             SetScreenTitle("Facilities");
 
-            // Whether or not a fragment is already in the container, a new one is placed there.
-            // Replace drops the one restored by the system, so the list view model and its load
-            // start over.
+            // A new fragment is placed in the container only on a first create. After recreation
+            // the one the system has restored there is kept.
             if (SupportFragmentManager.FindFragmentById(FragmentContainerId) == null)
             {
                 SupportFragmentManager
@@ -38,7 +37,7 @@ namespace CyleRa.Droid.FacilitySearch
                 .Add(FragmentContainerId, new FacilitySearchCourseAppFragment() { Arguments = Intent.Extras })
                 .Commit();
             }
-            else
+            else if (savedInstanceState == null)
             {
                 SupportFragmentManager
                 .BeginTransaction()
