@@ -76,6 +76,10 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
 
         protected string ActionDialogTag { get; set; } = "ActionDialogTag";
 
+        public GiftCertificateDetailsFragment()
+        {
+        }
+
         public GiftCertificateDetailsFragment(ICyleRaFacilityService facilityService, GiftCertificateInfoViewModel giftCertificateInfoViewModel, GiftCertificatesViewModel giftCertificatesViewModel)
         {
             _facilityService = facilityService ?? throw new ArgumentNullException(nameof(facilityService));
@@ -86,6 +90,10 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            // A fragment the system recreated has no certificate; it shows no view and OnResume
+            // takes it off the screen.
+            if (_giftCertificateInfoViewModel == null)
+                return;
 
             // The view model is created only once per fragment instance, so it survives view
             // recreation along with its chosen tier, price and date.
@@ -97,6 +105,8 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (_giftCertificateInfoViewModel == null)
+                return null;
             var view = inflater.Inflate(global::CyleRa.Droid.Resource.Layout.fragment_GiftCertificateDetails, container, false);
 
             View itemView = inflater.Inflate(global::CyleRa.Droid.Resource.Layout.CourseInfoReviewView, container, false);
@@ -160,6 +170,12 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
         public override void OnResume()
         {
             base.OnResume();
+            // Without its certificate the fragment leaves for the screen under it.
+            if (_giftCertificateInfoViewModel == null)
+            {
+                FragmentManager.PopBackStack();
+                return;
+            }
             (Activity as OnlineStoreActivity).SetScreenTitle(CourseAppsResources.GiftCertificateDetails);
 
             // Handlers are attached in OnResume and removed in OnPause. Each resume then adds
@@ -175,6 +191,8 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
         public override void OnPause()
         {
             base.OnPause();
+            if (_giftCertificateInfoViewModel == null)
+                return;
             
             giftCard25.Click -= AmountClick;
             giftCard50.Click -= AmountClick;
