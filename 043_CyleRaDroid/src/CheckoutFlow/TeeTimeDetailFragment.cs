@@ -190,8 +190,8 @@ namespace CyleRa.Droid.CheckoutFlow
             if (displayInvoice != null)
             {
                 // If there is no "TEE_TIME_NOTES" entry, IndexOf returns -1 and the terms go in at
-                // position 0. Since the terms are inserted on every UI refresh, repeated refreshes
-                // add repeated entries.
+                // position 0. DetailScreenUtil.SetData above gives each refresh a new policy list,
+                // so the terms stand there once.
                 var index = viewAdapter.Policies.IndexOf(viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_NOTES"));
                 viewAdapter.Policies.Insert(index + 1, new PolicyItem {Key = "COURSE_TERMS_AND_CONDITIONS", Details = displayInvoice.TermsAndConditions});
                 var teeTimePolicy = viewAdapter.Policies.FirstOrDefault(x => x.Key == "TEE_TIME_POLICY");
