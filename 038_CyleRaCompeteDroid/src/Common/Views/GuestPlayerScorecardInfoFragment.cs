@@ -17,7 +17,7 @@ namespace CyleRa.Compete.Droid.Common.Views
     /// <summary>
     /// Dialog body for adding or editing a guest player's e-mail. GuestInfo and ViewModel must be
     /// set, through Instance, before the view is created, because SetupView and ValidateFields read
-    /// them directly.
+    /// them directly; recreated by the system without them, the fragment closes its sheet.
     /// </summary>
     public class GuestPlayerScorecardInfoFragment : BaseFragment
     {
@@ -50,6 +50,12 @@ namespace CyleRa.Compete.Droid.Common.Views
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (ViewModel == null)
+            {
+                (ParentFragment as AndroidX.Fragment.App.DialogFragment)?.DismissAllowingStateLoss();
+                return null;
+            }
+
             View view = inflater.Inflate(Resource.Layout.dialog_guest_player_scorecard_info, container, false);
             SetupView(view);
             return view;
