@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reactive.Linq;
 using Android.App;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Droid.Account;
+using CyleRa.Compete.Droid.Features;
 using CyleRa.Compete.Services.IntroScreen;
 using Cylera.Mobile.Services.AuthenticationService;
 using Host;
@@ -64,6 +66,34 @@ namespace Tests.Host
             {
                 Tests.CompeteNav.CompeteNavHost.Stop();
                 CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil = reporting;
+            }
+        }
+
+        // The recovery page that Android recreates through its parameterless constructor still sends the link.
+        [Fact]
+        public void ARecreatedPasswordRecoveryPageSendsTheResetLink()
+        {
+            var data = NewDataFolder();
+            CompeteHost.Api.Replies["/rest/customers/" + CompeteHost.Email + "/forgot-password-emails"] = "";
+            try
+            {
+                AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
+                Locator.Get<IAppIntroScreenService>().SetFirstInstall();
+                ActivityThread.Stop();
+                AppHost.Start("compete", AppHost.FindRoot(), data);
+                LoginActivity.Show(ActivityThread.CurrentActivity, false);
+                ActivityThread.RunUntilIdle();
+                var login = (LoginActivity)ActivityThread.CurrentActivity;
+                login.SupportFragmentManager.BeginTransaction().Replace(Android.Resource.Id.Content,
+                    AndroidX.Fragment.App.Fragment.Instantiate(login, typeof(PasswordRecoveryFragment).FullName, null)).CommitNow();
+
+                AppHost.Execute("type passwordRecoveryEmailEditText " + CompeteHost.Email);
+                var screen = Await("tap passwordRecoverySendButton", "dialog");
+                Assert.Contains(Locator.Get<Cylera.Mobile.Services.Authentication.Models.PasswordRecoverySettings>().SuccessText, screen);
+            }
+            finally
+            {
+                Tests.CompeteNav.CompeteNavHost.Stop();
             }
         }
 

@@ -25,7 +25,7 @@ namespace CyleRa.Compete.Droid.Account
     {
         private const string NavigateBackToHomeExtra = "NavigateBackToHome";
 
-        protected CompeteLoginViewModel ViewModel { get; set; }
+        public CompeteLoginViewModel ViewModel { get; protected set; }
         protected EditText emailEditText;
         protected EditText passwordEditText;
         protected Button loginButton;

@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using CyleRa.Compete.Droid.Account;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Features.Login.Resources;
 using CyleRa.Compete.Features.Login.ViewModels;
@@ -24,9 +25,13 @@ namespace CyleRa.Compete.Droid.Features
         protected CompeteLoginViewModel viewModel;
 
         /// <summary>
-        /// Android recreates fragments through a parameterless constructor. This one has none, so
-        /// viewModel would be missing after the fragment is recreated.
+        /// Android recreates fragments through the parameterless constructor; the fragment then
+        /// takes the view model of the sign-in screen that hosts it when its view is created.
         /// </summary>
+        public PasswordRecoveryFragment()
+        {
+        }
+
         public PasswordRecoveryFragment(CompeteLoginViewModel viewModel)
         {
             this.viewModel = viewModel;
@@ -39,6 +44,7 @@ namespace CyleRa.Compete.Droid.Features
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            viewModel ??= (Activity as LoginActivity)?.ViewModel;
             // attachToRoot is false because the fragment manager attaches the returned view
             // itself.
             var view =  inflater.Inflate(Resource.Layout.fragment_login_password_recovery, container, attachToRoot:false);
