@@ -100,6 +100,28 @@ namespace Tests.CourseAppAccount
             }
         }
 
+        // The log-in's view made again from saved state, as after a rotation, gets its background image and overlay.
+        [Fact]
+        public void ARestoredLogInViewKeepsItsBackground()
+        {
+            try
+            {
+                LoginActivity.Show(StartToTheMainScreen());
+                ActivityThread.RunUntilIdle();
+                var login = Assert.IsType<LoginActivity>(ActivityThread.CurrentActivity);
+                var fragment = Assert.Single(login.SupportFragmentManager.Fragments);
+
+                var saved = new Android.OS.Bundle();
+                var root = (Android.Views.ViewGroup)fragment.OnCreateView(login.LayoutInflater, null, saved);
+                fragment.OnViewCreated(root, saved);
+                Assert.IsType<Android.Widget.ImageView>(root.GetChildAt(0));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
         // The log-in's guest form (guest checkout): an invalid one stays open with its errors, a valid email and phone close the log-in.
         [Fact]
         public void TheGuestFormTakesAnEmailAndPhoneAndClosesTheLogIn()

@@ -19,12 +19,10 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views {
         public override void OnViewCreated(View view, Bundle savedInstanceState) {
             base.OnViewCreated(view, savedInstanceState);
 
-            // Only on first creation; after a restore the image and overlay are not added, and
-            // ImageView and ColorOverlayView stay null in the new instance.
-            if (savedInstanceState == null) {
-                SetupImageView(view);
-                SetupColorOverlayView(view);
-            }
+            // Every created view is freshly inflated, a restored one too, so each gets the image
+            // and overlay.
+            SetupImageView(view);
+            SetupColorOverlayView(view);
         }
 
         protected virtual void SetupImageView(View rootView) {
