@@ -98,6 +98,39 @@ namespace Tests.CompeteSocial
             }
         }
 
+        // Closing the friend picker with an invite not yet sent asks first; confirming closes it.
+        [Fact]
+        public async Task Confirming_the_close_of_the_friend_picker_with_an_unsent_invite_closes_it()
+        {
+            AnswerSocialProfile();
+            Api.Replies["/social/profiles/44/friends"] = "{\"Items\":[],\"TotalRecords\":0,\"TotalPages\":0,\"Page\":1}";
+            await SignIn();
+            var app = StartApp();
+            var presenter = AlertUtil.Presenter;
+            AlertUtil.Presenter = Tests.CompeteCore.Screen.Of<IAlertPresenter>(out var alerts);
+            try
+            {
+                var intent = new Android.Content.Intent(app, typeof(FriendListActivity));
+                intent.PutExtra("SelectionMaxCount", 8);
+                app.StartActivity(intent);
+                RunUntil(CommonText.FriendRequestEmptyTextBtn);
+                var picker = (FriendListActivity)ActivityThread.CurrentActivity;
+                picker.SupportFragmentManager.Fragments.OfType<FriendListViewFragment>().Single().AddFriendViaEmail("dee@golf.test");
+
+                AppHost.Execute("tap home");
+                var alert = (Alert)alerts.WaitFor(nameof(IAlertPresenter.PresentAlertAsync))[0];
+                var confirm = alert.Actions.Single(x => x.Title == CommonText.InviteFriendsConfirmCloseBtn1);
+                confirm.Handler(confirm);
+                ActivityThread.RunUntilIdle();
+                Assert.True(picker.IsFinishing);
+            }
+            finally
+            {
+                AlertUtil.Presenter = presenter;
+                ActivityThread.Stop();
+            }
+        }
+
         // A friend search that finds no golfer offers to invite them: tapping that row opens the share sheet with the
         // invitation.
         [Fact]

@@ -202,8 +202,8 @@ namespace CyleRa.Compete.Droid.Features.Profile
 
             toolbar.NavigationClick += (sender, e) =>
             {
-                // With unsaved changes the screen stays open and only an alert is shown. Without
-                // changes it closes at once.
+                // With unsaved changes an alert asks first, and its confirm button closes the
+                // screen. Without changes it closes at once.
                 if (viewModel.AnyUpdate())
                 {
                     string title = CommonText.InviteFriendsConfirmCloseTitle;
@@ -215,6 +215,7 @@ namespace CyleRa.Compete.Droid.Features.Profile
                         Alert.Builder builder = new Alert.Builder();
                         builder.SetTitle(title)
                         .SetMessage(message)
+                        .AddAction(okBtn, AlertActionStyle.Default, _ => OnClose())
                         .AddAction(cancelBtn, AlertActionStyle.Cancel, null);
                         AlertUtil.PresentAlert(builder.Build());
                     });
