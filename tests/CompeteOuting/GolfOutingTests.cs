@@ -110,6 +110,24 @@ namespace Tests.CompeteOuting
         }
 
         [Fact]
+        public async Task QuickRoundJoin_ADoubleTapOnDeclineDeclinesOnce()
+        {
+            await AnswerOutingRound();
+            Api.Replies["/api/v2/invite/received/type/CompeteGolfOuting/5/decline"] = "{\"ResultMetadata\":{\"ResponseType\":0}}";
+            var view = Screen.Of<IQuickRoundJoinViewManager>(out var screen);
+            screen.Answers["get_OutingID"] = 5;
+            var viewModel = new QuickRoundJoinViewModel(view);
+            var declines = Api.Sent.Count(x => x.Request.RequestUri.AbsolutePath.EndsWith("/5/decline"));
+
+            viewModel.PerformSecondaryAction();
+            viewModel.PerformSecondaryAction();
+
+            screen.WaitFor(nameof(IQuickRoundJoinViewManager.NavigateToPlayTab));
+            await Task.Delay(300);
+            Assert.Equal(declines + 1, Api.Sent.Count(x => x.Request.RequestUri.AbsolutePath.EndsWith("/5/decline")));
+        }
+
+        [Fact]
         public async Task ModifyRound_AddsTheChosenGameToTheRoundAndTheSummaryShowsIt()
         {
             var scoring = await AnswerOutingRound();

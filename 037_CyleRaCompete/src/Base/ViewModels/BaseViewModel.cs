@@ -140,13 +140,13 @@ namespace CyleRa.Compete.Base.ViewModels
 				return false;
 			}
 
+			// Set on the calling thread, before the task is queued, so a second call made before
+			// the task starts is refused too. InvokeIsBusy moves the view update onto the UI thread.
+			IsLoading = true;
 			Task.Run(async () =>
 			{
 				try
 				{
-					// Set on the background thread. InvokeIsBusy moves the view update onto the UI
-					// thread.
-					IsLoading = true;
 					// A null taskFunc completes at once, so loading switches on and then off.
 					await (taskFunc?.Invoke() ?? Task.CompletedTask);
 				}
