@@ -2,7 +2,11 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Features.Login.ViewManagers;
+using CyleRa.Compete.Features.Login.ViewModels;
+using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.ReviewApp;
+using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.AuthenticationService;
 using Xunit;
 
@@ -23,6 +27,20 @@ namespace Tests.CompeteCore
             Assert.True(await auth.IsAuthenticated());
             var profile = CompeteHost.Api.Sent.Last(x => x.Request.Method == HttpMethod.Get && System.Uri.UnescapeDataString(x.Request.RequestUri.AbsolutePath).EndsWith("/customers/" + CompeteHost.Email)).Request;
             Assert.True(profile.Headers.Contains("CustomerToken"));
+        }
+
+        [Fact]
+        public void SignInWithNoUserName_EndsTheBusyState()
+        {
+            CompeteHost.Load();
+            var viewModel = new CompeteLoginViewModel(Screen.Of<ICompeteLoginViewManager>(out var screen), Locator.Get<IAuthenticationService>(),
+                Locator.Get<INavigationService>(), Locator.Get<PasswordRecoverySettings>());
+
+            viewModel.SignIn(null, "secret");
+
+            // The busy changes reach the screen on the UI thread, in either order.
+            var busy = new[] { screen.WaitFor(nameof(ICompeteLoginViewManager.IsBusy))[0], screen.WaitFor(nameof(ICompeteLoginViewManager.IsBusy))[0] };
+            Assert.Contains(false, busy);
         }
 
         [Fact]

@@ -165,9 +165,10 @@ namespace CyleRa.Compete.Features.Login.ViewModels
 
             IsBusy(true);
             lastLoginAttempt = DateTime.Now;
-            user = user.Trim();
             try
             {
+                // A null user name throws here and is reported like a failed sign-in.
+                user = user.Trim();
                 await authService.AuthenticateUserAsync(user, password, FinalAuthenticationAsync);
             }
             catch (Exception ex)
