@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Base.Models;
+using CyleRa.Compete.Competitions.ViewModels;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using CyleRa.Compete.Features.Invites.Models;
@@ -71,6 +72,18 @@ namespace Tests.CompeteCore
             var more = (List<BaseGeoSearchItem>)screen.WaitFor(nameof(ICompetitionSearchViewManager.LoadMoreCompetitionResponse))[0];
             Assert.Equal("Cup 7", ((GeoSearchCompItem)more.Single()).CompetitionName);
             Assert.Contains("\"Page\":2,", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/stateAndCountry")).Body);
+        }
+
+        [Fact]
+        public async Task MyCompetitionsLoadMorePast_AnEmptyPageEndsThePastListNotTheActiveOne()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/createdOrJoined"] = Ok("{\"Items\":[],\"Paging\":{\"Page\":2,\"RecordsPerPage\":20}}");
+            var viewModel = new MyCompetitionsViewModel(Screen.Of<IMyCompetitionsViewManager>(out var screen), Locator.Get<ICompetitionLookupService>(), Locator.Get<IAuthenticationService>());
+
+            viewModel.LoadMorePastCompetition();
+
+            Assert.Empty((List<BaseCompetitionHomeItem>)screen.WaitFor(nameof(IMyCompetitionsViewManager.LoadMorePastCompetitionResponse))[0]);
         }
 
         [Fact]

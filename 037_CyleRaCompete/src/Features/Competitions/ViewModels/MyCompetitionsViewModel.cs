@@ -432,8 +432,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     RecordsPerPage = itemsXPage,
                     Scope = CompetitionScope.PastOrCompleted
                 });
-                // An empty or null page makes the view remove a load-more row instead of
-                // appending.
+                // An empty or null page appends nothing, so the view only removes the past list's
+                // load-more row.
                 if (pastCompetitions?.Items?.Count > 0)
                 {
                     List<BaseCompetitionHomeItem> result = new List<BaseCompetitionHomeItem>();
@@ -450,7 +450,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 }
                 else
                 {
-                    RunOnUiThread(ViewManager.RemoveLoadMoreMyCompetition);
+                    RunOnUiThread(() => ViewManager.LoadMorePastCompetitionResponse(new List<BaseCompetitionHomeItem>()));
                 }
             }
             catch(Exception ex)
