@@ -86,6 +86,29 @@ namespace Tests.CompeteCore
             Assert.Empty((List<BaseCompetitionHomeItem>)screen.WaitFor(nameof(IMyCompetitionsViewManager.LoadMorePastCompetitionResponse))[0]);
         }
 
+        // A page loaded into the Active strip stays in the strip that shows, after its row is bound again.
+        [Fact]
+        public void MyCompetitionsStrip_KeepsALoadedPageWhenItsRowIsBoundAgain()
+        {
+            var app = Android.App.ActivityThread.Start(null, typeof(CyleRa.Compete.Droid.Resource), new[] { System.IO.Path.Combine(global::Host.AppHost.FindRoot(), global::Host.AppHost.PartOf("compete"), "Resources") });
+            try
+            {
+                var adapter = new CyleRa.Compete.Droid.Features.Competitions.CompetitionHomeAdapter();
+                adapter.UpdateData(new List<BaseCompetitionHomeItem> { new CompetitionHomeItem { Competitions = new List<BaseCompetitionItem> { new BaseCompetitionLoadMoreItem() } } });
+                var row = (CyleRa.Compete.Droid.Features.Competitions.CompetitionHomeRowViewHolder)adapter.OnCreateViewHolder(new Android.Widget.LinearLayout(app), adapter.GetItemViewType(0));
+                adapter.OnBindViewHolder(row, 0);
+                adapter.OnBindViewHolder(row, 0);
+
+                adapter.LoadMoreStripItems(new List<BaseCompetitionItem> { new OwnCompetitionItem() });
+
+                Assert.IsType<OwnCompetitionItem>(Assert.Single(((CyleRa.Compete.Droid.Features.Competitions.CompetitionItemsAdapter)row.List.GetAdapter()).Items));
+            }
+            finally
+            {
+                Android.App.ActivityThread.Stop();
+            }
+        }
+
         [Fact]
         public async Task Leaderboard_FavouritesFirstThenEveryoneByPosition()
         {

@@ -28,7 +28,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
         /// </summary>
         public Action LoadMoreListAction { get; set; }
 
-        protected List<CompetitionItemsAdapter> StripAdapters { get; } = new List<CompetitionItemsAdapter>();
+        protected Dictionary<CompetitionHomeItem, CompetitionItemsAdapter> StripAdapters { get; } = new Dictionary<CompetitionHomeItem, CompetitionItemsAdapter>();
 
         public override int ItemCount => Items.Count;
 
@@ -55,12 +55,12 @@ namespace CyleRa.Compete.Droid.Features.Competitions
         /// </summary>
         public void LoadMoreStripItems(List<BaseCompetitionItem> items)
         {
-            StripAdapters.FirstOrDefault()?.LoadMoreItems(items ?? new List<BaseCompetitionItem>());
+            StripAdapters.Values.FirstOrDefault()?.LoadMoreItems(items ?? new List<BaseCompetitionItem>());
         }
 
         public void RemoveStripLoadMore()
         {
-            var strip = StripAdapters.FirstOrDefault();
+            var strip = StripAdapters.Values.FirstOrDefault();
             if (strip?.Items.Count > 0)
             {
                 strip.RemoveLoadMoreItem();
@@ -125,8 +125,11 @@ namespace CyleRa.Compete.Droid.Features.Competitions
                 case CompetitionHomeItem homeItem:
                     var competitions = homeItem.Competitions ?? new List<BaseCompetitionItem>();
                     row.Set(homeItem.Title, competitions.Count == 0 ? homeItem.EmptyMessage : homeItem.Subtitle, homeItem.ShowAllCompetitionsAction == null ? null : "See All", homeItem.ShowAllCompetitionsAction);
-                    var stripAdapter = new CompetitionItemsAdapter(competitions, LoadMoreStripAction);
-                    StripAdapters.Add(stripAdapter);
+                    // A rebound row keeps its strip's adapter, with the pages loaded into it.
+                    if (!StripAdapters.TryGetValue(homeItem, out var stripAdapter))
+                    {
+                        StripAdapters[homeItem] = stripAdapter = new CompetitionItemsAdapter(competitions, LoadMoreStripAction);
+                    }
                     row.List.SetLayoutManager(new LinearLayoutManager(row.ItemView.Context, LinearLayoutManager.Horizontal, false));
                     row.List.SetAdapter(stripAdapter);
                     row.List.Visibility = ViewStates.Visible;
