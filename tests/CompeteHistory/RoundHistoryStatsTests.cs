@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Droid;
+using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats;
 using CyleRa.Compete.Navigation.Models;
 using Host;
 using Xunit;
@@ -49,6 +52,31 @@ namespace Tests.CompeteHistory
 
                 MainActivity.ShowMainActivity(app, FeatureItem.Competitions, deepLinkUrl: "https://compete.example/shared-scorecard/9/updated");
                 Assert.StartsWith("CyleRa.Compete.Droid.Features.CoursePlay.Activities.ScoresGamesHistoryActivity", RunUntil("ScoresGamesHistoryActivity\n"));
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        // An eighteen-hole Stats page that Android makes again from its arguments still asks for eighteen-hole statistics.
+        [Fact]
+        public async Task A_stats_page_made_again_keeps_its_round_length()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/scoring/playerRounds/stats/summary"] = Ok("{}");
+            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N")));
+            try
+            {
+                MainActivity.ShowMainActivity(app, FeatureItem.Stats);
+                RunUntil("#cp_stats_detail_content");
+                var main = (AndroidX.AppCompat.App.AppCompatActivity)ActivityThread.CurrentActivity;
+                var sent = Api.Sent.Count;
+                var page = AndroidX.Fragment.App.Fragment.Instantiate(main, typeof(StatsDetailFragment).FullName, new StatsDetailFragment(RoundType.Back).Arguments);
+                main.SupportFragmentManager.BeginTransaction().Replace(Android.Resource.Id.Content, page).CommitNow();
+                ActivityThread.RunUntilIdle();
+
+                Assert.Contains(Api.Sent.Skip(sent), s => s.Request.RequestUri.Query == "?numberOfHoles=18");
             }
             finally
             {

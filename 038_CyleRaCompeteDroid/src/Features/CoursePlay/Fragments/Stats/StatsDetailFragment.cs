@@ -10,12 +10,22 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats
         protected long? roundId;
 
         /// <summary>
+        /// Android makes the page again through this constructor; roundType then comes from the
+        /// arguments that the round-type constructor set.
+        /// </summary>
+        public StatsDetailFragment()
+        {
+        }
+
+        /// <summary>
         /// Only the round-type constructor sets roundType. With the roundId constructor, roundType
         /// keeps its default value.
         /// </summary>
         public StatsDetailFragment(RoundType roundType)
         {
             this.roundType = roundType;            
+            Arguments = new Android.OS.Bundle();
+            Arguments.PutInt(nameof(RoundType), (int)roundType);
         }
 
         public StatsDetailFragment(long roundId)
@@ -28,6 +38,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Stats
             var authenticationService = Bootstrapping.Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>();
             var playerRoundStatsService = Bootstrapping.Locator.Get<IPlayerRoundStatsService>();
 
+            roundType = (RoundType)(Arguments?.GetInt(nameof(RoundType)) ?? (int)roundType);
             // roundId is not passed on, so the view model receives only the round type.
             return new CoursePlayStatsViewModel(this, authenticationService, playerRoundStatsService, roundType);
         }
