@@ -90,7 +90,7 @@ namespace Tests.CompeteCore
         [Fact]
         public void MyCompetitionsStrip_KeepsALoadedPageWhenItsRowIsBoundAgain()
         {
-            var app = Android.App.ActivityThread.Start(null, typeof(CyleRa.Compete.Droid.Resource), new[] { System.IO.Path.Combine(global::Host.AppHost.FindRoot(), global::Host.AppHost.PartOf("compete"), "Resources") });
+            var app = StartAndroid();
             try
             {
                 var adapter = new CyleRa.Compete.Droid.Features.Competitions.CompetitionHomeAdapter();
