@@ -74,6 +74,34 @@ namespace Tests.CompeteCore
             Assert.Contains("\"Page\":2,", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/stateAndCountry")).Body);
         }
 
+        // Signed in with no competitions and location off, the home list is short; a sponsor placed further down still shows, last.
+        [Fact]
+        public async Task Home_ASponsorPlacedPastAShortListShowsLast()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/createdOrJoined"] = Ok("{\"Items\":[],\"Paging\":{\"Page\":1,\"RecordsPerPage\":5}}");
+            Api.Replies["/api/cylera_compete_droid_prod"] = "{\"specificSettings\":{\"adds\":[{\"index\":6,\"enabled\":true,\"title\":\"Pro Shop\"}]}}";
+            var network = Screen.Of<Cylera.Mobile.Services.Common.MessageHandler.INetworkStatusProvider>(out var networkScreen);
+            networkScreen.Answers["IsInternetConnected"] = true;
+            var viewModel = new CompetitionsViewModel(Screen.Of<CyleRa.Compete.Competitions.ViewManagers.ICompetitionsViewManager>(out var screen), Locator.Get<IAuthenticationService>(),
+                Locator.Get<ISocialProfileService>(), Locator.Get<IBitmapPhotoRepository>(), Locator.Get<ICompetitionsService>(), Locator.Get<ICompetitionLookupService>(),
+                Locator.Get<IDeviceLocationManager>(), Locator.Get<Cylera.Mobile.Notification.Model.Service.INotificationService>(),
+                new CyleRa.Compete.Services.AppSettings.AppSettingService(Locator.Get<CyleRa.Compete.Services.AppSettings.Providers.IAppSettingApiProvider>()), network);
+
+            try
+            {
+                viewModel.ReloadView();
+
+                var items = (List<BaseCompetitionHomeItem>)screen.WaitFor(nameof(CyleRa.Compete.Competitions.ViewManagers.ICompetitionsViewManager.LoadDataResponse))[0];
+                Assert.Equal("Pro Shop", Assert.IsType<CompetitionHomeAddItem>(items.Last()).Adds.Title);
+            }
+            finally
+            {
+                // The sponsors must not reach a later start's settings.
+                lock (Api.Replies) Api.Replies.Remove("/api/cylera_compete_droid_prod");
+            }
+        }
+
         [Fact]
         public async Task MyCompetitionsLoadMorePast_AnEmptyPageEndsThePastListNotTheActiveOne()
         {

@@ -360,9 +360,9 @@ namespace CyleRa.Compete.Competitions.ViewModels
                     // Each sponsor's Index is a position in the finished home list, where 0 is the
                     // top spacer. Sponsors arrive sorted by Index, so each insert counts the
                     // sponsors placed before it. For example, Index 1 and Index 3 end up at
-                    // positions 1 and 3. An Index above the list's current count makes Insert
-                    // throw.
-                    listItems.Insert(addItem.Index, addItem);
+                    // positions 1 and 3. An Index above the list's current count, as in the
+                    // shorter list when signed out or without a location, puts the sponsor last.
+                    listItems.Insert(Math.Min(addItem.Index, listItems.Count), addItem);
                 }
             }
 
