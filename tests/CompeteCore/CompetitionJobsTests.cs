@@ -35,10 +35,7 @@ namespace Tests.CompeteCore
         {
             await SignIn();
             Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Ok("{\"Data\":[" + Competition(5, "Spring Cup", 25) + "],\"SuggestedData\":[],\"Paging\":{\"Page\":1,\"RecordsPerPage\":10}}");
-            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77,\"CourseName\":\"Pine Hills\"}");
-            var view = Screen.Of<ICompetitionSearchViewManager>(out var screen);
-            var viewModel = new CompetitionSearchViewModel(view, Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
-            viewModel.Initialize();
+            var viewModel = Search(out var screen);
             ((SearchDateRangeFilterItem)viewModel.Filters.Single(x => x is SearchDateRangeFilterItem)).Until = new DateTime(2027, 3, 5);
             var types = (SearchRoundTypeFilterItem)viewModel.Filters.Single(x => x is SearchRoundTypeFilterItem);
             types.RoundTypeFilterSelected = types.RoundTypes[1];
@@ -59,10 +56,7 @@ namespace Tests.CompeteCore
             await SignIn();
             string Page(params int[] ids) => Ok("{\"Data\":[" + string.Join(",", ids.Select(id => Competition(id, "Cup " + id, 0))) + "],\"Paging\":{\"Page\":1,\"RecordsPerPage\":2}}");
             Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Page(5, 6);
-            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77,\"CourseName\":\"Pine Hills\"}");
-            var view = Screen.Of<ICompetitionSearchViewManager>(out var screen);
-            var viewModel = new CompetitionSearchViewModel(view, Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
-            viewModel.Initialize();
+            var viewModel = Search(out var screen);
             viewModel.Load();
             Assert.Equal(2, ((List<BaseGeoSearchItem>)screen.WaitFor(nameof(ICompetitionSearchViewManager.CompetitionsResponse))[0]).Count);
             Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Page(7);
@@ -72,6 +66,27 @@ namespace Tests.CompeteCore
             var more = (List<BaseGeoSearchItem>)screen.WaitFor(nameof(ICompetitionSearchViewManager.LoadMoreCompetitionResponse))[0];
             Assert.Equal("Cup 7", ((GeoSearchCompItem)more.Single()).CompetitionName);
             Assert.Contains("\"Page\":2,", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/stateAndCountry")).Body);
+        }
+
+        [Fact]
+        public async Task SearchFilterChangedAfterLoadMore_AsksForTheFirstPageAgain()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Ok("{\"Data\":[" + Competition(5, "Cup 5", 0) + "],\"Paging\":{\"Page\":1,\"RecordsPerPage\":1}}");
+            var viewModel = Search(out var screen);
+            viewModel.Load();
+            screen.WaitFor(nameof(ICompetitionSearchViewManager.CompetitionsResponse));
+            string SentPage() => System.Text.RegularExpressions.Regex.Match(Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/stateAndCountry")).Body, "\"Page\":\\d+").Value;
+            var firstPage = SentPage();
+            viewModel.LoadMore();
+            screen.WaitFor(nameof(ICompetitionSearchViewManager.LoadMoreCompetitionResponse));
+
+            var distance = (SearchDistanceFilterItem)viewModel.Filters.Single(x => x is SearchDistanceFilterItem);
+            distance.Distance = 25;
+            distance.SetFilterAction();
+
+            screen.WaitFor(nameof(ICompetitionSearchViewManager.CompetitionsResponse));
+            Assert.Equal(firstPage, SentPage());
         }
 
         // Signed in with no competitions and location off, the home list is short; a sponsor placed further down still shows, last.
@@ -204,6 +219,17 @@ namespace Tests.CompeteCore
 
             Assert.Equal("Confirmation", ((Alert)Alerts.WaitFor("PresentAlertAsync")[0]).Title);
             Assert.Equal(HttpMethod.Put, Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/withdraw")).Request.Method);
+        }
+
+        /// <summary>
+        /// The search screen's view model, initialized, with course 77 answered.
+        /// </summary>
+        private static CompetitionSearchViewModel Search(out Screen screen)
+        {
+            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77,\"CourseName\":\"Pine Hills\"}");
+            var viewModel = new CompetitionSearchViewModel(Screen.Of<ICompetitionSearchViewManager>(out screen), Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
+            viewModel.Initialize();
+            return viewModel;
         }
 
         /// <summary>

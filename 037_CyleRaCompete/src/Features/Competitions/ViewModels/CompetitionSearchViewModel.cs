@@ -356,6 +356,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         {
             RunOnUiThread(() => ViewManager.IsBusy(true));
 
+            // The changed filters start again from the first page, as Initialize sets it.
+            page = 0;
             Task.Run(LoadAsync);
         }
 
