@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -62,6 +63,24 @@ namespace Tests.CompeteCore
             {
                 Locator.RegisterInstance(started);
             }
+        }
+
+        [Fact]
+        public void SaveRecording_AFailedSaveIsShownToTheUser()
+        {
+            CompeteHost.Load();
+            CompeteHost.Alerts.Clear();
+            var device = Screen.Of<CyleRa.Compete.Device.Data.Interfaces.IDeviceDataService>(out var deviceScreen);
+            deviceScreen.Answers["get_Data"] = new List<CyleRa.Compete.Device.Data.Models.DeviceData> { new CyleRa.Compete.Device.Data.Models.DeviceData() };
+            var records = Screen.Of<CyleRa.Compete.DataRecording.Interfaces.IDataRecordsService>(out var recordsScreen);
+            recordsScreen.Answers["CreateDataRecord"] = Task.FromException<CyleRa.Compete.DataRecording.Models.DataRecord>(new System.IO.IOException("The recording could not be stored."));
+            var movement = PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>();
+            var viewModel = new CyleRa.Compete.DataRecording.ViewModels.DataRecordingViewModel(Screen.Of<CyleRa.Compete.DataRecording.ViewModels.IDataRecordingViewManager>(out _),
+                device, records, movement, new CyleRa.Compete.DataProcessing.Detectors.DeviceDoubleTapDetector(movement));
+
+            viewModel.SaveRecording("Drive", default, default, default);
+
+            Assert.Equal("The recording could not be stored.", ((CyleRa.Compete.Alerts.Models.Alert)CompeteHost.Alerts.WaitFor("PresentAlertAsync")[0]).Message);
         }
 
         [Fact]

@@ -101,14 +101,18 @@ namespace CyleRa.Compete.DataRecording.ViewModels
             if (data?.Count > 0)
             {
                 var createTask = RecordsService.CreateDataRecord(recordingName, data, swingTemplate, deviceType, devicePosition);
-                // Only a task that ran to completion reaches the view; a faulted or cancelled one
-                // is not reported.
+                // Only a task that ran to completion reaches the view; a faulted one is shown as
+                // an error, and a cancelled one carries no error to show.
                 createTask.ContinueWith(t =>
                 {
                     // Callback called on background thread, so we need to run logic on UI thread
                     if (t.Status == TaskStatus.RanToCompletion)
                     {
                         RunOnUiThread(() => ViewManager.OnDataRecordCreated(t.Result));
+                    }
+                    else if (t.IsFaulted)
+                    {
+                        RunOnUiThread(() => HandleError(t.Exception.InnerException));
                     }
                 });
             }
