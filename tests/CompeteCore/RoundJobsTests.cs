@@ -90,6 +90,21 @@ namespace Tests.CompeteCore
         }
 
         [Fact]
+        public async Task PastScorecardAccept_AFailedAcceptIsShownAndTheScreenStaysOpen()
+        {
+            await SignIn();
+            Alerts.Clear();
+            // The accept route is not answered: the server refuses it.
+            var viewModel = new PastScoresGamesViewModel(Screen.Of<IPastScoresGamesViewManager>(out var screen), Locator.Get<IPlayerRoundsService>(),
+                new CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound.PlayerRoundDetail { PlayerRoundId = 37 });
+
+            viewModel.AcceptScorecardAsync();
+
+            Alerts.WaitFor("PresentAlertAsync");
+            Assert.DoesNotContain(screen.Calls, x => x.Name == nameof(IPastScoresGamesViewManager.CloseScoresGamesView));
+        }
+
+        [Fact]
         public async Task Round_AloneStillCreatesTheChosenSideGame()
         {
             var (setup, scoring) = await NewRound(18);

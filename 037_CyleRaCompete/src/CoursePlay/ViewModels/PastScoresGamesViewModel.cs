@@ -30,13 +30,21 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         public void AcceptScorecardAsync()
         {
             // Returns at once; the service call and the close run on a thread-pool thread, so
-            // callers cannot await either.
+            // callers cannot await either. A failed call is shown as an error and the view stays
+            // open.
             Task.Run(async () =>
             {
-                await RoundsService.AcceptSharedScorecardPlayerRoundAsync(PlayerRound.PlayerRoundId);
-                // Closing touches the view, so it goes back to the UI thread, and only after the
-                // accept call completes without throwing.
-                RunOnUiThread(PastScoresGamesViewManager.CloseScoresGamesView);
+                try
+                {
+                    await RoundsService.AcceptSharedScorecardPlayerRoundAsync(PlayerRound.PlayerRoundId);
+                    // Closing touches the view, so it goes back to the UI thread, and only after the
+                    // accept call completes without throwing.
+                    RunOnUiThread(PastScoresGamesViewManager.CloseScoresGamesView);
+                }
+                catch (Exception e)
+                {
+                    HandleError(e);
+                }
             });
         }
 
@@ -44,10 +52,17 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         {
             Task.Run(async () =>
             {
-                // Unlike accepting, deleting needs both the shared scorecard id and the player
-                // round id.
-                await RoundsService.DeleteSharedScorecardPlayerRoundAsync(SharedScorecard.SharedScorecardId, PlayerRound.PlayerRoundId);
-                RunOnUiThread(PastScoresGamesViewManager.CloseScoresGamesView);
+                try
+                {
+                    // Unlike accepting, deleting needs both the shared scorecard id and the player
+                    // round id.
+                    await RoundsService.DeleteSharedScorecardPlayerRoundAsync(SharedScorecard.SharedScorecardId, PlayerRound.PlayerRoundId);
+                    RunOnUiThread(PastScoresGamesViewManager.CloseScoresGamesView);
+                }
+                catch (Exception e)
+                {
+                    HandleError(e);
+                }
             });
         }
         #endregion
