@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace CyleRa.Mobile.Util.UriQuery.Model
@@ -139,7 +140,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
 				this.TimeMaxCode == other.TimeMaxCode &&
 				string.Equals(this.PromoCode, other.PromoCode) &&
 				string.Equals(this.View, other.View) &&
-				object.Equals(this.Sort, other.Sort) &&
+				(this.Sort == other.Sort || (this.Sort != null && other.Sort != null && this.Sort.SetEquals(other.Sort))) &&
 				string.Equals(this.Query, other.Query) &&
 				string.Equals(this.MobileQuery, other.MobileQuery) &&
 				this.PrivateCoursesOnly == other.PrivateCoursesOnly
@@ -170,8 +171,8 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
 			hash = (31 * hash) + this.TimeMaxCode;
 			hash = (31 * hash) + (this.PromoCode ?? string.Empty).GetHashCode();
 			hash = (31 * hash) + (this.View ?? string.Empty).GetHashCode();
-			// Sort is compared and hashed by set reference, not by content.
-			hash = (31 * hash) + (this.Sort?.GetHashCode() ?? 0);
+			// Sort is compared and hashed by its tokens, in any order.
+			hash = (31 * hash) + (this.Sort?.Aggregate(0, (h, s) => h + (s?.GetHashCode() ?? 0)) ?? 0);
 			hash = (31 * hash) + (this.Query ?? string.Empty).GetHashCode();
 			hash = (31 * hash) + (this.MobileQuery ?? string.Empty).GetHashCode();
 			hash = (31 * hash) + (this.PrivateCoursesOnly ? 1 : 0);

@@ -59,6 +59,18 @@ namespace CyleRa.Tests.Foundation
         }
 
         [Fact]
+        public void OneSearchLinkReadTwiceGivesEqualQueries()
+        {
+            var link = $"https://www.teebooking.example/tee-times/search?date={Date(DateTime.Today.AddDays(2))}&players=2&sortby=name.0";
+
+            var first = new SearchQueryParser().Parse(link);
+            var second = new SearchQueryParser().Parse(link);
+
+            Assert.Equal(first, second);
+            Assert.Equal(first.GetHashCode(), second.GetHashCode());
+        }
+
+        [Fact]
         public void PromoLinkReadsPackedAndPlainParameters()
         {
             var packed = Convert.ToBase64String(Encoding.UTF8.GetBytes("pageTitle=Spring%20Sale&contentUrl=https%3A%2F%2Fcdn.example%2Fp.html"));
