@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Checkout.Model.Invoice;
+using CyleRa.Checkout.Model.PayOption;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
@@ -111,6 +112,26 @@ namespace Tests.Checkout
         public void CardTypeComesFromTheNumberPrefixAndLength(string number, CreditCardType type)
         {
             Assert.Equal(type, CreditCardUtil.GetCardType(number));
+        }
+
+        [Fact]
+        public void ACardIsFoundInASetByEveryOptionEqualToIt()
+        {
+            var stored = new CreditCardPaymentOption { WalletOptionId = 3, Name = "Pat Lee", Type = "Visa", LastFour = "1111", ExpirationMonth = "12", ExpirationYear = "30" };
+            var renamed = new CreditCardPaymentOption { WalletOptionId = 3, Name = "P. Lee", Type = "Visa", LastFour = "1111", ExpirationMonth = "12", ExpirationYear = "30" };
+            var typedIn = new CreditCardPaymentOption { Name = "Pat Lee", Type = "Visa", Number = "4111 1111 1111 1111", ExpirationMonth = "12", ExpirationYear = "30" };
+            var cards = new HashSet<CreditCardPaymentOption> { stored };
+
+            Assert.True(renamed.Equals(stored) && typedIn.Equals(stored));
+            Assert.True(cards.Contains(renamed) && cards.Contains(typedIn));
+        }
+
+        [Fact]
+        public void ACardWhoseTypeIsNotKnownCanBeKeptInASet()
+        {
+            var card = new CreditCardPaymentOption { WalletOptionId = 3, Name = "Pat Lee", LastFour = "1111", ExpirationMonth = "12", ExpirationYear = "30" };
+
+            Assert.Contains(card, new HashSet<CreditCardPaymentOption> { card });
         }
 
         [Fact]

@@ -213,20 +213,13 @@ namespace CyleRa.Checkout.Model.PayOption
         }
 
         /// <summary>
-        /// Mixes the same fields as Equals, including WalletOptionId, with multiplier 31.
+        /// Equals lets a shared wallet id alone decide, and otherwise compares the card fields
+        /// whatever the ids, so two equal options may have no field or id in common. Every option
+        /// therefore hashes alike, and Equals tells them apart.
         /// </summary>
         public override int GetHashCode()
         {
-            int result = Name != null ? Name.GetHashCode() : 0;
-            result = 31 * result + Type.GetHashCode();
-            result = 31 * result + GetNonNullLastFour().GetHashCode();
-            result = 31 * result + ( ExpirationMonth != null ? ExpirationMonth.GetHashCode() : 0 );
-            result = 31 * result + ( ExpirationYear != null ? ExpirationYear.GetHashCode() : 0 );
-            result = 31 * result + ( Address != null ? Address.GetHashCode() : 0 );
-            result = 31 * result + ( PostalCode != null ? PostalCode.GetHashCode() : 0 );
-            result = 31 * result + ( CountryCode != null ? CountryCode.GetHashCode() : 0 );
-            result = 31 * result + WalletOptionId.GetHashCode();
-            return result;
+            return 0;
         }
     }
 }
