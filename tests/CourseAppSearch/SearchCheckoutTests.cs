@@ -142,6 +142,25 @@ namespace Tests.CourseAppSearch
             }
         }
 
+        [Fact]
+        public void ResetFiltersAppliedGiveTheDefaultSortAgain()
+        {
+            try
+            {
+                Tests.CourseAppAccount.AccountScreensTests.StartToTheMainScreen();
+
+                // Price, then the distance button, each applied; then the filters are reset and applied.
+                foreach (var view in new[] { "fab_filters", "sort_price", "btn_filter_now", "fab_filters", "sort_distance", "btn_filter_now", "fab_filters", "btn_reset_filter", "btn_filter_now" })
+                    AppHost.Execute("tap " + view);
+
+                Assert.Equal(Cylera.Mobile.TeetimesResult.Models.TeetimeSortingType.Distance, Locator.Get<Cylera.Mobile.TeetimesResult.Providers.ITeetimesFiltersProvider>().Sorting);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
         // The facility search's time filter: a window chosen and applied stays when the sheet is opened again and applied untouched.
         [Fact]
         public void TheFacilitySearchKeepsItsTimeWindowWhenItsSheetIsAppliedAgainUntouched()

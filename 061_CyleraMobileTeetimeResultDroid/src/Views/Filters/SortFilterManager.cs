@@ -38,8 +38,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
         }
 
         /// <summary>
-        /// Re-checks the button from the provider each call, so a Reset followed by
-        /// Initialize(false) shows the reset value.
+        /// Re-checks the button and reseeds the pending choice from the provider each call, so a
+        /// Reset followed by Initialize(false) shows and applies the reset value.
         /// </summary>
         public override void Initialize(bool registerEvent = true)
         {
@@ -47,13 +47,12 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
             // Throws KeyNotFoundException if the provider holds a sorting value missing from
             // sortingIds.
             segmentedGroup.Check(sortingIds[FilterProvider.Sorting]);
+            // The pending choice is seeded on each call, after the check, so after a Reset it is
+            // the reset value even where the checked button stays the same.
+            sorting = FilterProvider.Sorting;
 
             if (registerEvent)
             {
-                // The pending choice is seeded only when events are registered; a re-initialize
-                // without events leaves the earlier pending value in place.
-                sorting = FilterProvider.Sorting;
-
                 segmentedGroup.CheckedChange += (sender, e) =>
                 {
                     int selectedId = e.CheckedId;
