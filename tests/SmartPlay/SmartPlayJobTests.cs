@@ -11,6 +11,7 @@ using Cylera.Smart.Play.Model.Utils;
 using Cylera.Smart.Play.Services.Carts;
 using Cylera.Smart.Play.ViewModels.Checkout;
 using Cylera.Smart.Play.ViewModels.Checkout.Data;
+using Cylera.Smart.Play.ViewModels.Utils;
 using CyleRa.SmartPlay.WebApi.Contracts;
 using Moq;
 using Newtonsoft.Json.Linq;
@@ -131,6 +132,23 @@ namespace Tests.SmartPlay
             Assert.True(options.IsPickupAvaliable);
             Assert.False(options.IsDeliveryAvaliable);
             Assert.Equal(DeliveryMethod.Pickup, checkout.SelectedDeliveryMethod);
+        }
+
+        [Fact]
+        public async Task CheckoutWithNoActiveCourseShowsAnErrorInsteadOfTheDeliveryOptions()
+        {
+            var host = new SmartPlayHost();
+            host.Vendor.ActivateFacility(null);
+            var shown = new TaskCompletionSource<string>();
+            var screen = new Mock<ICheckoutViewManager>();
+            screen.Setup(s => s.InvokeActionOnMainThread(It.IsAny<Action>())).Callback<Action>(a => a());
+            screen.Setup(s => s.ShowError(It.IsAny<Exception>(), It.IsAny<string>())).Callback<Exception, string>((e, m) => shown.TrySetResult(m));
+            var checkout = new CheckoutViewModel(screen.Object, host.Orders, host.Auth.Object, host.General.Object, host.Payment.Object);
+
+            checkout.GetDeliveryOptions();
+
+            Assert.Equal(CommonText.ErrorUnknown, await shown.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+            screen.Verify(s => s.SetupDeliveryOptions(It.IsAny<DeliveryOptionsInfo>()), Times.Never);
         }
 
         [Fact]

@@ -476,59 +476,66 @@ namespace Cylera.Smart.Play.ViewModels.Checkout
 
         protected virtual async void GetDeliveryOptionsAsync()
         {
-            var vendorId = VendorService?.ActiveVendor?.VendorId;
-            var courseId = VendorService.ActiveFacility.ID;
-
-            var courseSettings = await VendorService.GetCourseSettingsAsync(vendorId, courseId);
-            var course = courseSettings;
-            bool showDeliveryOption = false;
-            bool showPickupOption = false;
-            
-            // Each course order method decides which buttons appear and which delivery method
-            // starts selected. An unknown or missing setting falls to the default branch.
-            // showDeliveryOption is passed below as the pickup button's flag, showPickupOption as
-            // the delivery button's.
-            switch ((OrderMethod?)course?.OrderMethod)
+            try
             {
-                case OrderMethod.PickupAndDeliver:
-                    showDeliveryOption = showPickupOption = true;
-                    break;
-                case OrderMethod.PickupButtonOnly:
-                    showDeliveryOption = true;
-                    DeliveryOptionSelected(DeliveryMethod.Pickup);
-                    break;
-                case OrderMethod.GuestDelivery:
-                    showPickupOption = true;
-                    DeliveryOptionSelected(DeliveryMethod.Deliver);
-                    break;
-                default:
-                    // In the default branch the PickupDefault setting decides which single button
-                    // is shown and which method is preselected.
-                    showPickupOption = generalProvider.GetSettingEnabled(SmartPlaySetting.PickupDefault);
-                    if (showPickupOption)
-                    {
-                        DeliveryOptionSelected(DeliveryMethod.Deliver);
-                    }
-                    else
-                    {
+                var vendorId = VendorService?.ActiveVendor?.VendorId;
+                var courseId = VendorService.ActiveFacility.ID;
+
+                var courseSettings = await VendorService.GetCourseSettingsAsync(vendorId, courseId);
+                var course = courseSettings;
+                bool showDeliveryOption = false;
+                bool showPickupOption = false;
+            
+                // Each course order method decides which buttons appear and which delivery method
+                // starts selected. An unknown or missing setting falls to the default branch.
+                // showDeliveryOption is passed below as the pickup button's flag, showPickupOption as
+                // the delivery button's.
+                switch ((OrderMethod?)course?.OrderMethod)
+                {
+                    case OrderMethod.PickupAndDeliver:
+                        showDeliveryOption = showPickupOption = true;
+                        break;
+                    case OrderMethod.PickupButtonOnly:
                         showDeliveryOption = true;
                         DeliveryOptionSelected(DeliveryMethod.Pickup);
-                    }
-                    break;
+                        break;
+                    case OrderMethod.GuestDelivery:
+                        showPickupOption = true;
+                        DeliveryOptionSelected(DeliveryMethod.Deliver);
+                        break;
+                    default:
+                        // In the default branch the PickupDefault setting decides which single button
+                        // is shown and which method is preselected.
+                        showPickupOption = generalProvider.GetSettingEnabled(SmartPlaySetting.PickupDefault);
+                        if (showPickupOption)
+                        {
+                            DeliveryOptionSelected(DeliveryMethod.Deliver);
+                        }
+                        else
+                        {
+                            showDeliveryOption = true;
+                            DeliveryOptionSelected(DeliveryMethod.Pickup);
+                        }
+                        break;
+                }
+
+                var deliveryOptions = new DeliveryOptionsInfo(
+                    CommonText.DeliveryOptionRequired,
+                    CommonText.PickupButtonTitle,
+                    showDeliveryOption,
+                    CommonText.PickupSelectedMessage,
+                    CommonText.DeliveryButtonTitle,
+                    showPickupOption,
+                    selectedDeliveryOption => DeliveryOptionSelected(selectedDeliveryOption),
+                    ShowDeliveryInfoBottomSheet
+                );
+
+                InvokeActionOnMainThread(() => viewManager.SetupDeliveryOptions(deliveryOptions));
             }
-
-            var deliveryOptions = new DeliveryOptionsInfo(
-                CommonText.DeliveryOptionRequired,
-                CommonText.PickupButtonTitle,
-                showDeliveryOption,
-                CommonText.PickupSelectedMessage,
-                CommonText.DeliveryButtonTitle,
-                showPickupOption,
-                selectedDeliveryOption => DeliveryOptionSelected(selectedDeliveryOption),
-                ShowDeliveryInfoBottomSheet
-            );
-
-            InvokeActionOnMainThread(() => viewManager.SetupDeliveryOptions(deliveryOptions));
+            catch (Exception ex)
+            {
+                ShowErrorMessage(ex);
+            }
         }
 
         protected virtual void ShowDeliveryInfoBottomSheet()
