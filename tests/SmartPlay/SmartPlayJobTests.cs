@@ -152,6 +152,26 @@ namespace Tests.SmartPlay
         }
 
         [Fact]
+        public async Task CheckoutWhosePaymentRefreshFailsShowsTheErrorAndStopsShowingBusy()
+        {
+            var host = new SmartPlayHost();
+            host.General.Setup(g => g.IsSmartPlaySessionActiveAsync()).ReturnsAsync(true);
+            host.Payment.Setup(p => p.UpdatePaymentDataAsync()).ThrowsAsync(new TaskCanceledException());
+            var shown = new TaskCompletionSource<string>();
+            var busy = true;
+            var screen = new Mock<ICheckoutViewManager>();
+            screen.Setup(s => s.InvokeActionOnMainThread(It.IsAny<Action>())).Callback<Action>(a => a());
+            screen.Setup(s => s.IsBusy(It.IsAny<object>(), It.IsAny<bool>())).Callback<object, bool>((_, b) => busy = b);
+            screen.Setup(s => s.ShowError(It.IsAny<Exception>(), It.IsAny<string>())).Callback<Exception, string>((e, m) => shown.TrySetResult(m));
+            var checkout = new CheckoutViewModel(screen.Object, host.Orders, host.Auth.Object, host.General.Object, host.Payment.Object);
+
+            checkout.Load();
+
+            Assert.Equal(CommonText.ErrorTimeoutMessage, await shown.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+            Assert.False(busy);
+        }
+
+        [Fact]
         public async Task CheckInPostsOpenSlotsAndKeepsTheReservationForLater()
         {
             var host = new SmartPlayHost();

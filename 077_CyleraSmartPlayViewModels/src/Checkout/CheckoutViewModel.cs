@@ -81,22 +81,29 @@ namespace Cylera.Smart.Play.ViewModels.Checkout
 
         protected virtual async Task LoadAsync()
         {
-            // An expired session skips the invoice request entirely, so the busy indicator is
-            // cleared here; otherwise it is cleared when the invoice or an error arrives.
-            var valid = await VendorService.ValidateSessionExpirationAsync(true);
-            if (valid)
+            try
             {
-                // The payment selection is refreshed before the invoice request so the view has
-                // the card to show when the invoice appears.
-                await UpdatePaymentSelected();
-                // A new token source is made for each load so Cancel only affects the latest
-                // invoice request.
-                CreateInvoice = new CancellationTokenSource();
-                orderService.CreateInvoice(CreateInvoice.Token);
+                // An expired session skips the invoice request entirely, so the busy indicator is
+                // cleared here; otherwise it is cleared when the invoice or an error arrives.
+                var valid = await VendorService.ValidateSessionExpirationAsync(true);
+                if (valid)
+                {
+                    // The payment selection is refreshed before the invoice request so the view has
+                    // the card to show when the invoice appears.
+                    await UpdatePaymentSelected();
+                    // A new token source is made for each load so Cancel only affects the latest
+                    // invoice request.
+                    CreateInvoice = new CancellationTokenSource();
+                    orderService.CreateInvoice(CreateInvoice.Token);
+                }
+                else
+                {
+                    IsBusy(false);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                IsBusy(false);
+                ShowErrorMessage(ex);
             }
         }
 
