@@ -80,5 +80,30 @@ namespace Tests.CourseAppCore
 
             Assert.False(screen.Busy);
         }
+
+        [Fact]
+        public async Task LandingPageListsEachRecentOrderWhenOneOrdersDetailCannotBeHad()
+        {
+            var host = new SmartPlayHost();
+            host.Http.Answer("GET", "/internal/vendors/V1/course/42/order/1", @"{""OrderId"":""1"",""OrderNumber"":""INV1""}");
+            var landing = new Mock<ISmartPlayLandingPageService>();
+            landing.Setup(l => l.VendorService).Returns(host.Vendor);
+            landing.Setup(l => l.OrderService).Returns(host.Orders);
+            landing.Setup(l => l.GeneralProvider).Returns(host.General.Object);
+            // The landing page service answers from a pool thread, with the orders placed at the course.
+            landing.Setup(l => l.LoadLandingPage(It.IsAny<long?>())).Callback(() => Task.Run(() => landing.Raise(l => l.LoadLandingPageResponse += null, landing.Object,
+                new LandingPageResponse { LatestOrders = new OrderSummariesResponse { ResponseOrderList = new List<OrderListResponse> {
+                    new OrderListResponse { OrderId = "1", OrderNumber = "INV1", FacilityId = 42, DateCreated = new DateTime(2026, 5, 1, 10, 0, 0) },
+                    new OrderListResponse { OrderId = "2", OrderNumber = "INV2", FacilityId = 42, DateCreated = new DateTime(2026, 5, 1, 11, 0, 0) } } } })));
+            var screen = new Screen();
+            var viewModel = new LandingPageViewModel(screen, landing.Object);
+            viewModel.SubscribeEvents();
+
+            viewModel.Load();
+
+            var orders = (await screen.Items.Task.WaitAsync(TimeSpan.FromSeconds(10))).Cast<LatestOrderCellItem>().ToList();
+            Assert.Equal(new[] { "Order #INV2", "Order #INV1" }, orders.Select(o => o.OrderNumber));
+            Assert.All(orders, o => Assert.Equal(Cylera.Smart.Play.ViewModels.Utils.CommonText.LandingPageMenuOrderStatesDefault, o.Status));
+        }
     }
 }

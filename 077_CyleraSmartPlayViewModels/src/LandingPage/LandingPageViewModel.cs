@@ -233,9 +233,9 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 					// the loop can apply to later orders only.
 					var orderDetail = landingPageService.OrderService.GetOrderDetailAsync(order?.OrderId, order.FacilityId, isImportantOnly);
 					// Reading Result blocks the calling thread until each order detail request
-					// completes, one order at a time. A faulted request throws here and no landing
-					// page result is sent, so the busy state set by Load is left on.
-					string orderStatus = OrderStatus(orderDetail.Result.OrderStatus);
+					// completes, one order at a time. A detail that could not be had (null) shows
+					// the default status.
+					string orderStatus = OrderStatus(orderDetail.Result?.OrderStatus ?? default);
 
 					Data.LatestOrderCellItem menuLatestOrderItem = new Data.LatestOrderCellItem(orderId
 						, orderStatus
