@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading.Tasks;
 using Cylera.Social.Model;
 using Cylera.Social.Providers.Refit;
@@ -53,6 +54,20 @@ namespace Tests.SharedServices
             var cached = await Next<SearchQueryResultResponseEventArgs>(h => search.SearchQueryResultResponse += h, () => search.SearchGnFriends("jane", 1, 10));
             Assert.Equal(ProfileRelationshipType.FriendRequestSent, cached.Items.Single().Relationship.Type);
             Assert.Equal(1, stub.Count("GET /social/profiles/search"));
+        }
+
+        [Fact]
+        public async Task FriendSearchWhoseProfileLookupFails_AnswersWithNoResults()
+        {
+            var stub = new ApiStub().On("GET /social/profiles/by/type/customer/c-1", "", HttpStatusCode.InternalServerError);
+            var search = new SocialSearchFriendService(new SignedIn(), new SocialUserProfileApiProvider(stub.Client<ISocialUserProfileApiProviderRefit>()),
+                new SocialFriendshipApiProvider(stub.Client<ISocialFriendshipApiProviderRefit>()), ProfileService(stub));
+            search.InvalidateCache();
+
+            var result = await Next<SearchQueryResultResponseEventArgs>(h => search.SearchQueryResultResponse += h, () => search.SearchGnFriends("jane", 1, 10));
+
+            Assert.Equal("jane", result.Query);
+            Assert.Null(result.Items);
         }
 
         [Fact]

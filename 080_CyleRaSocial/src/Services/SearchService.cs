@@ -39,7 +39,7 @@ namespace Cylera.Social.Services
             bool useCache = true)
         {
             // Checked here, before the background task starts, so a null function throws to the
-            // caller instead of being swallowed by the catch in SearchAsync.
+            // caller instead of being answered as no results in SearchAsync.
             queryFunc = queryFunc?? throw new ArgumentNullException(nameof(queryFunc));
             // Fire and forget: the task is not awaited or returned, so the callback runs on a
             // thread-pool thread and callers cannot tell when it finishes.
@@ -67,7 +67,8 @@ namespace Cylera.Social.Services
                     // never replaces a stale cached entry.
                     if(!useCache || !this.QueryMap.TryGetValue(query, out results))
                     {
-                        results = await queryFunc();
+                        // A query that throws, as on a network failure, is answered as no results.
+                        try { results = await queryFunc(); } catch { results = default; }
                         // Null or empty results are not cached, so the same query is fetched again
                         // next time.
                         var hasResults = results?.Count > 0;
