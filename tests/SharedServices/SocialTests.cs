@@ -6,6 +6,9 @@ using System.Threading.Tasks;
 using Cylera.Social.Model;
 using Cylera.Social.Providers.Refit;
 using Cylera.Social.Services;
+using CyleRa.Social.ViewModels.FriendSuggestions;
+using Cylera.Mobile.Services.AuthenticationService;
+using Moq;
 using Xunit;
 
 namespace Tests.SharedServices
@@ -101,6 +104,28 @@ namespace Tests.SharedServices
             await Next<EventArgs>(h => service.UserNotAuthenticatedError += (s, e) => h(s, e), () => service.LoadFriendSuggestions(1, 10));
 
             Assert.Empty(stub.Requests);
+        }
+
+        [Fact]
+        public async Task FriendSuggestionsWhileSignedOut_AskTheScreenForSignIn()
+        {
+            var stub = new ApiStub();
+            var service = new FriendRequestService(new SocialFriendshipApiProvider(stub.Client<ISocialFriendshipApiProviderRefit>()),
+                new SocialUserProfileApiProvider(stub.Client<ISocialUserProfileApiProviderRefit>()), ProfileService(stub, new SignedIn { CustomerId = null }));
+            var services = new Mock<IFriendSuggestionsServiceProvider>();
+            services.Setup(p => p.FriendRequestService).Returns(service);
+            services.Setup(p => p.AuthenticationService).Returns(Mock.Of<IAuthenticationService>());
+            var askedToSignIn = new TaskCompletionSource<bool>();
+            var screen = new Mock<IFriendSuggestionsViewManager>();
+            screen.Setup(s => s.InvokeActionOnMainThread(It.IsAny<Action>())).Callback<Action>(a => a());
+            screen.Setup(s => s.OnUserNotAuthenticatedError()).Callback(() => askedToSignIn.TrySetResult(true));
+            var suggestions = new FriendSuggestionsViewModel(screen.Object, services.Object);
+            suggestions.Initialize();
+
+            suggestions.LoadFriendSuggestions();
+
+            Assert.True(await askedToSignIn.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            screen.Verify(s => s.OnError(It.IsAny<object>(), It.IsAny<string>()), Times.Never);
         }
 
         [Fact]

@@ -80,6 +80,7 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
         protected virtual void OnUserNotAuthenticatedError(object sender, EventArgs e)
         {
             IsBusy(false);
+            InvokeActionOnMainThread(this.viewManager.OnUserNotAuthenticatedError);
         }
 
         protected virtual void IsBusy(bool isBusy)
