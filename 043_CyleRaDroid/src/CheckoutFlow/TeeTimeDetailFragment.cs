@@ -247,10 +247,15 @@ namespace CyleRa.Droid.CheckoutFlow
 
         private void CalculateRateForNewPartner(GolfPartner partner) {
             // The rate lookup runs off the UI thread. Both UI updates are marshalled back, and the
-            // invoice query only starts after the lookup is awaited.
+            // invoice query only starts after the lookup is awaited. A failed lookup is shown as an
+            // error, leaves the partner's rate unset and still ends in the invoice query.
             Task.Run(async () => {
                 RunOnUiThread(() => UpdateLoadingUi(true));
-                await PlayerPartnerUtil.CalculateRateFor(partner, CheckoutData.FacilityId, CheckoutData.RateId, CheckoutData.AlternateRateId);
+                try {
+                    await PlayerPartnerUtil.CalculateRateFor(partner, CheckoutData.FacilityId, CheckoutData.RateId, CheckoutData.AlternateRateId);
+                } catch (Exception exception) {
+                    OnException(exception);
+                }
                 RunOnUiThread(() => TriggerQueryInvoice());
             });
         }
