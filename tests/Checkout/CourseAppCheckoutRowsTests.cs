@@ -5,11 +5,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Widget;
+using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Business;
 using CyleRa.Business.PartnerBooking;
 using CyleRa.Business.Services.CourseAppsApi;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels;
+using CyleRa.Checkout.Droid;
+using CyleRa.Checkout.Droid.TeeTimeCheckoutView;
 using CyleRa.Checkout.Droid.ViewHolders;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Model;
@@ -113,6 +116,27 @@ namespace Tests.Checkout
             lock (backend.Requests)
             {
                 return backend.Requests.Count(r => r.Request.StartsWith("GET /applications/" + CyleraConfigConstant.ApplicationId + "/teetimes/invoice?"));
+            }
+        }
+
+        // A donation picker that Android makes again after a rotation (parameterless, without its
+        // charity) closes its sheet instead of crashing.
+        [Fact]
+        public void ADonationPickerMadeAgainClosesItsSheet()
+        {
+            try
+            {
+                var main = AccountScreensTests.StartToTheMainScreen();
+                var sheet = CheckoutBottomSheetDialogFragment.GetInstance(false, 3);
+                sheet.Fragment = Fragment.Instantiate(main, typeof(CharityCustomFragment).FullName, null);
+                sheet.ShowNow(main.SupportFragmentManager, "BottomSheetDialog");
+                ActivityThread.RunUntilIdle();
+
+                Assert.DoesNotContain("dialog BottomSheetDialog", ActivityThread.DumpScreen());
+            }
+            finally
+            {
+                ActivityThread.Stop();
             }
         }
     }

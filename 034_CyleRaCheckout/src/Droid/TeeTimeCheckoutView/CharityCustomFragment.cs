@@ -43,6 +43,13 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
         protected Action Dismiss;
 
         /// <summary>
+        /// Android makes the picker again through this constructor after a rotation or restore;
+        /// without its charity and callback it closes its sheet.
+        /// </summary>
+        public CharityCustomFragment() {
+        }
+
+        /// <summary>
         /// DueNow is the order total before any donation; every total shown is DueNow plus the
         /// selected donation.
         /// </summary>
@@ -59,6 +66,10 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
+            if (Item == null) {
+                (ParentFragment as AndroidX.Fragment.App.DialogFragment)?.DismissAllowingStateLoss();
+                return null;
+            }
             return inflater.Inflate(Resource.Layout.fragment_charity_custom, container, false);
         }
 
