@@ -12,6 +12,7 @@ using CyleRa.Business.PartnerBooking;
 using CyleRa.Business.Services.CourseAppsApi;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels;
 using CyleRa.Checkout.Droid;
+using CyleRa.Checkout.Droid.PromoSelector;
 using CyleRa.Checkout.Droid.TeeTimeCheckoutView;
 using CyleRa.Checkout.Droid.ViewHolders;
 using CyleRa.Checkout.Service;
@@ -119,16 +120,18 @@ namespace Tests.Checkout
             }
         }
 
-        // A donation picker that Android makes again after a rotation (parameterless, without its
-        // charity) closes its sheet instead of crashing.
-        [Fact]
-        public void ADonationPickerMadeAgainClosesItsSheet()
+        // A donation picker or promo code selector that Android makes again after a rotation
+        // (parameterless, without what its sheet handed it) closes its sheet instead of crashing.
+        [Theory]
+        [InlineData(typeof(CharityCustomFragment))]
+        [InlineData(typeof(PromoSelectorFragment))]
+        public void APickerMadeAgainClosesItsSheet(System.Type picker)
         {
             try
             {
                 var main = AccountScreensTests.StartToTheMainScreen();
                 var sheet = CheckoutBottomSheetDialogFragment.GetInstance(false, 3);
-                sheet.Fragment = Fragment.Instantiate(main, typeof(CharityCustomFragment).FullName, null);
+                sheet.Fragment = Fragment.Instantiate(main, picker.FullName, null);
                 sheet.ShowNow(main.SupportFragmentManager, "BottomSheetDialog");
                 ActivityThread.RunUntilIdle();
 

@@ -29,6 +29,14 @@ namespace CyleRa.Checkout.Droid.PromoSelector
     protected EventHandler removeAllClicked;
     protected PromoCodeAdapter promoAdapter;
 
+    /// <summary>
+    /// Android makes the selector again through this constructor after a rotation or restore;
+    /// without its promoSelectorModal it closes its sheet.
+    /// </summary>
+    public PromoSelectorFragment()
+    {
+    }
+
     public PromoSelectorFragment(PromoSelectorView promoSelectorModal)
     {
       this.promoSelectorModal = promoSelectorModal;
@@ -41,6 +49,11 @@ namespace CyleRa.Checkout.Droid.PromoSelector
 
     public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
     {
+      if (promoSelectorModal == null)
+      {
+        (ParentFragment as AndroidX.Fragment.App.DialogFragment)?.DismissAllowingStateLoss();
+        return null;
+      }
       return inflater.Inflate(Resource.Layout.fragment_promo_selector, container, false);
     }
 
