@@ -28,8 +28,9 @@ using Xunit;
 namespace Tests.Checkout
 {
     /// <summary>
-    /// The course app's tee-time detail and checkout lists in the running app: each row is made by
-    /// the holder of its own type.
+    /// The course app's tee-time detail and checkout screens in the running app: each list row is
+    /// made by the holder of its own type; a partner's rate lookup that fails; checkout sheets that
+    /// Android makes again.
     /// </summary>
     [Collection("CompeteLocator")]
     public class CourseAppCheckoutRowsTests
@@ -120,17 +121,19 @@ namespace Tests.Checkout
             }
         }
 
-        // A donation picker or promo code selector that Android makes again after a rotation
-        // (parameterless, without what its sheet handed it) closes its sheet instead of crashing.
+        // A checkout sheet and the donation picker or promo code selector it held, made again by
+        // Android after a rotation (parameterless, without what the checkout handed them), close
+        // instead of crashing.
         [Theory]
-        [InlineData(typeof(CharityCustomFragment))]
-        [InlineData(typeof(PromoSelectorFragment))]
-        public void APickerMadeAgainClosesItsSheet(System.Type picker)
+        [InlineData(typeof(CheckoutBottomSheetDialogFragment), typeof(CharityCustomFragment))]
+        [InlineData(typeof(CheckoutBottomSheetDialogFragment), typeof(PromoSelectorFragment))]
+        [InlineData(typeof(CheckoutBaseBottomSheetDialogFragment), typeof(PromoSelectorFragment))]
+        public void APickerMadeAgainClosesItsSheet(System.Type sheetType, System.Type picker)
         {
             try
             {
                 var main = AccountScreensTests.StartToTheMainScreen();
-                var sheet = CheckoutBottomSheetDialogFragment.GetInstance(false, 3);
+                var sheet = (CheckoutBottomSheetDialogFragment)Fragment.Instantiate(main, sheetType.FullName, null);
                 sheet.Fragment = Fragment.Instantiate(main, picker.FullName, null);
                 sheet.ShowNow(main.SupportFragmentManager, "BottomSheetDialog");
                 ActivityThread.RunUntilIdle();

@@ -8,6 +8,14 @@ namespace CyleRa.Droid.CheckoutFlow
     {
         protected AnalyticsPromoCodeViewModel analyticsPromoCodeViewModel;
 
+        /// <summary>
+        /// Android makes the sheet again through this constructor after a rotation or restore; it
+        /// then has no view model, and the picker it held closes it.
+        /// </summary>
+        public CheckoutBaseBottomSheetDialogFragment()
+        {
+        }
+
         public CheckoutBaseBottomSheetDialogFragment(AnalyticsPromoCodeViewModel analyticsPromoCodeViewModel)
         {
             this.analyticsPromoCodeViewModel = analyticsPromoCodeViewModel;
@@ -15,12 +23,13 @@ namespace CyleRa.Droid.CheckoutFlow
 
         /// <summary>
         /// Dismissal by any route clears the promo selector flag, so the view model never reports a
-        /// closed sheet as visible.
+        /// closed sheet as visible; a sheet made again has no view model to clear.
         /// </summary>
         public override void OnDismiss(IDialogInterface dialog)
         {
             base.OnDismiss(dialog);
-            this.analyticsPromoCodeViewModel.IsPromoSelectorBoxVisible = false;
+            if (this.analyticsPromoCodeViewModel != null)
+                this.analyticsPromoCodeViewModel.IsPromoSelectorBoxVisible = false;
         }
 
     }
