@@ -483,66 +483,70 @@ namespace Cylera.Smart.Play.ViewModels.Checkout
 
         protected virtual async void GetDeliveryOptionsAsync()
         {
+            var vendorId = VendorService?.ActiveVendor?.VendorId;
+            CourseSettings courseSettings;
             try
             {
-                var vendorId = VendorService?.ActiveVendor?.VendorId;
+                // With no active course, or a failed settings request, the checkout error is
+                // shown and no delivery options are set up.
                 var courseId = VendorService.ActiveFacility.ID;
 
-                var courseSettings = await VendorService.GetCourseSettingsAsync(vendorId, courseId);
-                var course = courseSettings;
-                bool showDeliveryOption = false;
-                bool showPickupOption = false;
-            
-                // Each course order method decides which buttons appear and which delivery method
-                // starts selected. An unknown or missing setting falls to the default branch.
-                // showDeliveryOption is passed below as the pickup button's flag, showPickupOption as
-                // the delivery button's.
-                switch ((OrderMethod?)course?.OrderMethod)
-                {
-                    case OrderMethod.PickupAndDeliver:
-                        showDeliveryOption = showPickupOption = true;
-                        break;
-                    case OrderMethod.PickupButtonOnly:
-                        showDeliveryOption = true;
-                        DeliveryOptionSelected(DeliveryMethod.Pickup);
-                        break;
-                    case OrderMethod.GuestDelivery:
-                        showPickupOption = true;
-                        DeliveryOptionSelected(DeliveryMethod.Deliver);
-                        break;
-                    default:
-                        // In the default branch the PickupDefault setting decides which single button
-                        // is shown and which method is preselected.
-                        showPickupOption = generalProvider.GetSettingEnabled(SmartPlaySetting.PickupDefault);
-                        if (showPickupOption)
-                        {
-                            DeliveryOptionSelected(DeliveryMethod.Deliver);
-                        }
-                        else
-                        {
-                            showDeliveryOption = true;
-                            DeliveryOptionSelected(DeliveryMethod.Pickup);
-                        }
-                        break;
-                }
-
-                var deliveryOptions = new DeliveryOptionsInfo(
-                    CommonText.DeliveryOptionRequired,
-                    CommonText.PickupButtonTitle,
-                    showDeliveryOption,
-                    CommonText.PickupSelectedMessage,
-                    CommonText.DeliveryButtonTitle,
-                    showPickupOption,
-                    selectedDeliveryOption => DeliveryOptionSelected(selectedDeliveryOption),
-                    ShowDeliveryInfoBottomSheet
-                );
-
-                InvokeActionOnMainThread(() => viewManager.SetupDeliveryOptions(deliveryOptions));
+                courseSettings = await VendorService.GetCourseSettingsAsync(vendorId, courseId);
             }
             catch (Exception ex)
             {
                 ShowErrorMessage(ex);
+                return;
             }
+            var course = courseSettings;
+            bool showDeliveryOption = false;
+            bool showPickupOption = false;
+            
+            // Each course order method decides which buttons appear and which delivery method
+            // starts selected. An unknown or missing setting falls to the default branch.
+            // showDeliveryOption is passed below as the pickup button's flag, showPickupOption as
+            // the delivery button's.
+            switch ((OrderMethod?)course?.OrderMethod)
+            {
+                case OrderMethod.PickupAndDeliver:
+                    showDeliveryOption = showPickupOption = true;
+                    break;
+                case OrderMethod.PickupButtonOnly:
+                    showDeliveryOption = true;
+                    DeliveryOptionSelected(DeliveryMethod.Pickup);
+                    break;
+                case OrderMethod.GuestDelivery:
+                    showPickupOption = true;
+                    DeliveryOptionSelected(DeliveryMethod.Deliver);
+                    break;
+                default:
+                    // In the default branch the PickupDefault setting decides which single button
+                    // is shown and which method is preselected.
+                    showPickupOption = generalProvider.GetSettingEnabled(SmartPlaySetting.PickupDefault);
+                    if (showPickupOption)
+                    {
+                        DeliveryOptionSelected(DeliveryMethod.Deliver);
+                    }
+                    else
+                    {
+                        showDeliveryOption = true;
+                        DeliveryOptionSelected(DeliveryMethod.Pickup);
+                    }
+                    break;
+            }
+
+            var deliveryOptions = new DeliveryOptionsInfo(
+                CommonText.DeliveryOptionRequired,
+                CommonText.PickupButtonTitle,
+                showDeliveryOption,
+                CommonText.PickupSelectedMessage,
+                CommonText.DeliveryButtonTitle,
+                showPickupOption,
+                selectedDeliveryOption => DeliveryOptionSelected(selectedDeliveryOption),
+                ShowDeliveryInfoBottomSheet
+            );
+
+            InvokeActionOnMainThread(() => viewManager.SetupDeliveryOptions(deliveryOptions));
         }
 
         protected virtual void ShowDeliveryInfoBottomSheet()
