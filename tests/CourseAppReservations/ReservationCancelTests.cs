@@ -2,6 +2,7 @@ using System;
 using Android.App;
 using CyleRa.Business;
 using CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow;
+using CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.DropDown;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Droid.CheckoutFlow;
@@ -36,6 +37,26 @@ namespace Tests.CourseAppReservations
                     Assert.Single(System.Text.RegularExpressions.Regex.Matches(detail, "\"555\""));
                     Assert.Equal(555, fragment.ReservationId);
                 });
+        }
+
+        // A reason drop-down that Android makes again after a rotation (parameterless, without its
+        // field) closes its sheet instead of crashing.
+        [Fact]
+        public void AReasonDropDownMadeAgainClosesItsSheet()
+        {
+            try
+            {
+                var main = AccountScreensTests.StartToTheMainScreen();
+                var dropDown = (CancellationDropdownFragment)AndroidX.Fragment.App.Fragment.Instantiate(main, typeof(CancellationDropdownFragment).FullName, null);
+                dropDown.ShowNow(main.SupportFragmentManager, "CancellationReasonDropdown");
+                ActivityThread.RunUntilIdle();
+
+                Assert.DoesNotContain("dialog BottomSheetDialog", ActivityThread.DumpScreen());
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
         }
 
         // A reservation with course terms and no tee-time policy among its policies shows its detail with the terms.

@@ -19,6 +19,14 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.DropDown
 
         public Action<string, CancellationDropDownFieldViewItem> Selected { get; set; }
 
+        /// <summary>
+        /// Android makes the drop-down again through this constructor after a rotation or restore;
+        /// without its field it closes its sheet.
+        /// </summary>
+        public CancellationDropdownFragment()
+        {
+        }
+
         public CancellationDropdownFragment(CancellationDropDownFieldViewItem item)
         {
             Item = item;
@@ -26,6 +34,11 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.DropDown
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (Item == null)
+            {
+                DismissAllowingStateLoss();
+                return null;
+            }
             var view = LayoutInflater.Inflate(Resource.Layout.fragment_cancellation_workflow_dropdown, container, false);
 
             var titleTextView = view?.FindViewById<TextView>(Resource.Id.title);
@@ -55,8 +68,8 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.DropDown
 
         public override void OnDestroyView()
         {
-            // Adapter is null if view setup returned early. This line then throws.
-            Adapter.Selected -= OnItemSelected;
+            // Adapter is null if view setup returned early; there is then nothing to unsubscribe.
+            if (Adapter != null) Adapter.Selected -= OnItemSelected;
             base.OnDestroyView();
         }
     }
