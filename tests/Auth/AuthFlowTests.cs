@@ -1,5 +1,7 @@
 using System.Net;
 using System.Threading.Tasks;
+using CyleRa.Business.Authentication.Services;
+using CyleRa.Business.Authentication.ViewModels;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.Authentication.ViewModels;
 using CyleRa.Mobile.Services.AuthenticationServiceRefit;
@@ -48,6 +50,20 @@ namespace Tests.Auth
             var call = stub.Last("POST /rest/customers/ann@golf.test/forgot-password-emails");
             Assert.Contains("channelid=21400", call.Request.RequestUri.Query);
             Assert.Contains("https://app.test/reset", call.Body);
+        }
+
+        [Fact]
+        public void CourseAppRecoverPassword_RefusedByTheServer_ShowsTheGeneralError()
+        {
+            var stub = new ApiStub().On("POST /user/authenticate/forgot", "", HttpStatusCode.InternalServerError);
+            var screen = new RecoveryScreen();
+            var settings = new PasswordRecoverySettings { SuccessText = "Check your inbox", GeneralErrorText = "Try again later" };
+            var service = new AuthenticationCourseAppService(stub.Client<IAuthenticationCourseAppApiRefit>());
+            var viewModel = new PasswordRecoveryCourseAppViewModel(service, screen, AuthenticationTests.CreateService(stub), settings);
+
+            viewModel.RecoverPassword(Email);
+
+            Assert.Equal("OnError Try again later", screen.Next());
         }
 
         [Fact]

@@ -69,12 +69,17 @@ namespace Tests.Host
             }
         }
 
-        // The recovery page that Android recreates through its parameterless constructor still sends the link.
-        [Fact]
-        public void ARecreatedPasswordRecoveryPageSendsTheResetLink()
+        // The recovery page that Android recreates through its parameterless constructor still sends the link;
+        // a reset request the server fails (null: answered 404) shows the general error text instead.
+        [Theory]
+        [InlineData("", true)]
+        [InlineData(null, false)]
+        public void ARecreatedPasswordRecoveryPageSendsTheResetLink(string reply, bool sent)
         {
             var data = NewDataFolder();
-            CompeteHost.Api.Replies["/rest/customers/" + CompeteHost.Email + "/forgot-password-emails"] = "";
+            var reporting = CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil;
+            CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil = new TestReporting(CompeteHost.Api);
+            CompeteHost.Api.Replies["/rest/customers/" + CompeteHost.Email + "/forgot-password-emails"] = reply;
             try
             {
                 AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
@@ -89,11 +94,13 @@ namespace Tests.Host
 
                 AppHost.Execute("type passwordRecoveryEmailEditText " + CompeteHost.Email);
                 var screen = Await("tap passwordRecoverySendButton", "dialog");
-                Assert.Contains(Locator.Get<Cylera.Mobile.Services.Authentication.Models.PasswordRecoverySettings>().SuccessText, screen);
+                var settings = Locator.Get<Cylera.Mobile.Services.Authentication.Models.PasswordRecoverySettings>();
+                Assert.Contains(sent ? settings.SuccessText : settings.GeneralErrorText, screen);
             }
             finally
             {
                 Tests.CompeteNav.CompeteNavHost.Stop();
+                CyleRa.Compete.Util.ReportingUtil.DeviceReportingUtil = reporting;
             }
         }
 

@@ -34,8 +34,15 @@ namespace CyleRa.Business.Authentication.ViewModels
                
                 if (isEmailValid)
                 {
-                    await _authCourseAppService.SendForgotPasswordRequestAsync(emailAddress);
-                    OnSuccess(settings.TitleSuccessText, settings.SuccessText);
+                    var response = await _authCourseAppService.SendForgotPasswordRequestAsync(emailAddress);
+                    if (response.Success)
+                    {
+                        OnSuccess(settings.TitleSuccessText, settings.SuccessText);
+                    }
+                    else
+                    {
+                        OnError(settings.TitleErrorText, settings.GeneralErrorText, response.Error);
+                    }
                 }
                 else
                 {

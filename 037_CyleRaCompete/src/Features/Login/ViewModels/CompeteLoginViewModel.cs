@@ -119,9 +119,16 @@ namespace CyleRa.Compete.Features.Login.ViewModels
                 var isValid = IsValid(new EmailValidator().ValidateValue(emailAddress, true));
                 if (isValid)
                 {
-                    await authService.SendForgotPasswordRequestAsync(emailAddress, settings);
-                    // The alert's only button runs NavigateBack.
-                    ShowMessage(settings.TitleSuccessText, settings.SuccessText, ViewManager.NavigateBack);
+                    var response = await authService.SendForgotPasswordRequestAsync(emailAddress, settings);
+                    if (response.Success)
+                    {
+                        // The alert's only button runs NavigateBack.
+                        ShowMessage(settings.TitleSuccessText, settings.SuccessText, ViewManager.NavigateBack);
+                    }
+                    else
+                    {
+                        HandleError(new GeneralException(settings.TitleErrorText, settings.GeneralErrorText));
+                    }
                 }
                 else
                 {
